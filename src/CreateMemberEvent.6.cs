@@ -1,0 +1,4193 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public partial class CreateMemberEvent : MonoBehaviour
+{
+	/// <summary>
+	/// Picks one automatic event for a single member and either resolves it at once through the
+	/// clan head's standing orders or appends it to Mainload.Event_now. ShijiaIndex -1 is the
+	/// player's household, -2 the royal house, and 0 or more a rival family. MemberClass 0 is a
+	/// born member and 1 a spouse. memberIndex indexes the list that these two select. At most one
+	/// event is produced per call. Each branch returns as soon as it has queued or resolved its
+	/// event, except the num 51 branch and the final num 167 branch.
+	/// </summary>
+	public static void Create_AutoShijiaEvent(int ShijiaIndex, int MemberClass, int memberIndex)
+	{
+		// If ShijiaIndex is below -2, none of the branches below replace this list. GetRanom(0) is
+		// then called on an empty list, and what it returns is not shown here.
+		List<int> list = new List<int>();
+		if (ShijiaIndex == -1)
+		{
+			list = new List<int>
+			{
+				7,
+				13,
+				24,
+				28,
+				29,
+				30,
+				43,
+				61,
+				62,
+				63,
+				64,
+				65,
+				67,
+				102,
+				103,
+				121,
+				122,
+				123,
+				124,
+				125,
+				126,
+				127,
+				128,
+				129,
+				130,
+				131
+			};
+			// The fewer members the household has, the likelier it is to be forced onto event 7.
+			// With 5 members the chance is (9-5)*5 = 20 in 100. With 9 or more members the bound
+			// is zero or negative, so the list is never forced.
+			if (TrueRandom.GetRanom(100) < (9 - Mainload.Member_now.Count) * 5)
+			{
+				// Replacing the list with the single entry 7 makes the pick below always land on
+				// event 7.
+				List<int> list2 = new List<int>();
+				list2.Add(7);
+				list = list2;
+			}
+		}
+		else if (ShijiaIndex == -2)
+		{
+			// Royal-house pool. Every entry is equally likely.
+			List<int> list3 = new List<int>();
+			list3.Add(2);
+			list3.Add(40);
+			list3.Add(76);
+			list3.Add(77);
+			list3.Add(78);
+			list3.Add(79);
+			list3.Add(81);
+			list3.Add(86);
+			list3.Add(87);
+			list3.Add(166);
+			list3.Add(167);
+			list = list3;
+		}
+		else if (ShijiaIndex >= 0)
+		{
+			// Rival-family pool. Repeated entries weight the draw. Event 1 appears 20 times, 17
+			// appears 10 times and 19 appears 6 times, out of 69 entries. That gives 1 a chance of
+			// 20/69, roughly 29%.
+			List<int> list4 = new List<int>();
+			list4.Add(1);
+			list4.Add(1);
+			list4.Add(1);
+			list4.Add(1);
+			list4.Add(1);
+			list4.Add(1);
+			list4.Add(1);
+			list4.Add(1);
+			list4.Add(1);
+			list4.Add(1);
+			list4.Add(1);
+			list4.Add(1);
+			list4.Add(1);
+			list4.Add(1);
+			list4.Add(1);
+			list4.Add(1);
+			list4.Add(1);
+			list4.Add(1);
+			list4.Add(1);
+			list4.Add(1);
+			list4.Add(17);
+			list4.Add(17);
+			list4.Add(17);
+			list4.Add(17);
+			list4.Add(17);
+			list4.Add(17);
+			list4.Add(17);
+			list4.Add(17);
+			list4.Add(17);
+			list4.Add(17);
+			list4.Add(19);
+			list4.Add(19);
+			list4.Add(19);
+			list4.Add(19);
+			list4.Add(19);
+			list4.Add(19);
+			list4.Add(2);
+			list4.Add(3);
+			list4.Add(4);
+			list4.Add(8);
+			list4.Add(10);
+			list4.Add(11);
+			list4.Add(12);
+			list4.Add(14);
+			list4.Add(15);
+			list4.Add(16);
+			list4.Add(18);
+			list4.Add(21);
+			list4.Add(22);
+			list4.Add(25);
+			list4.Add(26);
+			list4.Add(27);
+			list4.Add(32);
+			list4.Add(33);
+			list4.Add(35);
+			list4.Add(36);
+			list4.Add(37);
+			list4.Add(38);
+			list4.Add(39);
+			list4.Add(47);
+			list4.Add(48);
+			list4.Add(49);
+			list4.Add(50);
+			list4.Add(51);
+			list4.Add(60);
+			list4.Add(161);
+			list4.Add(162);
+			list4.Add(163);
+			list = list4;
+		}
+		// An event is drawn uniformly from the chosen list. Whether it actually fires depends on
+		// its own branch below. When a branch's conditions fail, the call simply ends with nothing
+		// queued.
+		int ranom = TrueRandom.GetRanom(list.Count);
+		int num = list[ranom];
+		if (num == 1)
+		{
+			if (ShijiaIndex >= 0 && MemberClass == 0)
+			{
+				// ShiJia_Now[i][3] is a family-level score and Member_other[..][15] is a
+				// member-level score. They are summed in most branches below to scale the chance
+				// of an event.
+				float familyValue = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+				float memberValue = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+				float totalValue = familyValue + memberValue;
+				// The event fires only for a member whose score is at least 30, whose family score
+				// is above zero, and whose field 16 equals "16". The sum is compared against a
+				// roll in 0..59. For example, 20 + 35 = 55 gives roughly 55/60.
+				if (TrueRandom.GetRanom(60) < totalValue && memberValue >= 30f && familyValue > 0f && Mainload.Member_other[ShijiaIndex][memberIndex][16] == "16")
+				{
+					// Event 1 is handed entirely to FormulaData and never touches Event_now here.
+					FormulaData.GetGuan_ShijiaEventAuto(ShijiaIndex, memberIndex);
+					return;
+				}
+			}
+		}
+		else if (num == 2)
+		{
+			if ((ShijiaIndex == -2 || ShijiaIndex >= 0) && MemberClass == 0)
+			{
+				if (ShijiaIndex == -2)
+				{
+					// For the royal house, field 15 must be "0". Field 14 must exceed 80. The
+					// extra roll needs value/40 to beat GetRanom(100), so a value of 120 gives 3
+					// in 100.
+					if (Mainload.Member_King[memberIndex][15] == "0")
+					{
+						string text = Mainload.Member_King[memberIndex][0];
+						float num2 = float.Parse(Mainload.Member_King[memberIndex][14]);
+						// The condition also requires field 8 below 50, and sub-field 4 of field 2
+						// equal to "1". The second '@' part of field 9's first segment must not be
+						// "5". Age (field 3) must be at least OldFenjie[2].
+						if (num2 > 80f && TrueRandom.GetRanom(100) < num2 / 40f && float.Parse(Mainload.Member_King[memberIndex][8]) < 50f && Mainload.Member_King[memberIndex][2].Split(new char[]
+						{
+							'|'
+						})[4] == "1" && Mainload.Member_King[memberIndex][9].Split(new char[]
+						{
+							'|'
+						})[0].Split(new char[]
+						{
+							'@'
+						})[1] != "5" && int.Parse(Mainload.Member_King[memberIndex][3]) >= Mainload.OldFenjie[2])
+						{
+							// If the event's decision ID is in the clan head's current orders, it
+							// is resolved now instead of being queued for the player.
+							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[2][5]))
+							{
+								ZuZhang_ResolveShiJiaEvent(2, ShijiaIndex, 0, memberIndex, -1, 0, -1, "null");
+								return;
+							}
+							// Queued events are stored as ["20", "type|actor|target|payload|0"].
+							// Each actor or target is "family@class@name". "null" marks an empty
+							// slot.
+							List<List<string>> event_now = Mainload.Event_now;
+							List<string> list5 = new List<string>();
+							list5.Add("20");
+							list5.Add(string.Concat(new string[]
+							{
+								"2|",
+								ShijiaIndex.ToString(),
+								"@0@",
+								text,
+								"|null|null|0"
+							}));
+							event_now.Add(list5);
+							return;
+						}
+					}
+				}
+				else if (Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" || Mainload.Member_other[ShijiaIndex][memberIndex][16] == "16")
+				{
+					string text2 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+					float num3 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+					float num4 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+					// For rival families, the two scores must sum to more than 160. The roll is
+					// out of 300, so a sum of 200 fires roughly 2 times in 3. Family field 7 must
+					// exceed 30. The member's first rank segment must be "5@n@…" with n at least
+					// 5.
+					if (num3 + num4 > 160f && TrueRandom.GetRanom(300) < num3 + num4 && float.Parse(Mainload.ShiJia_Now[ShijiaIndex][7]) > 30f && Mainload.Member_other[ShijiaIndex][memberIndex][9].Split(new char[]
+					{
+						'|'
+					})[0].Split(new char[]
+					{
+						'@'
+					})[0] == "5" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][9].Split(new char[]
+					{
+						'|'
+					})[0].Split(new char[]
+					{
+						'@'
+					})[1]) >= 5)
+					{
+						if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[2][5]))
+						{
+							ZuZhang_ResolveShiJiaEvent(2, ShijiaIndex, 0, memberIndex, -1, 0, -1, "null");
+							return;
+						}
+						List<List<string>> event_now2 = Mainload.Event_now;
+						List<string> list6 = new List<string>();
+						list6.Add("20");
+						list6.Add(string.Concat(new string[]
+						{
+							"2|",
+							ShijiaIndex.ToString(),
+							"@0@",
+							text2,
+							"|null|null|0"
+						}));
+						event_now2.Add(list6);
+						return;
+					}
+				}
+			}
+		}
+		else if (num == 3)
+		{
+			// Event 3 is only for a rival member whose field 16 is "16".
+			if (ShijiaIndex >= 0 && MemberClass == 0 && Mainload.Member_other[ShijiaIndex][memberIndex][16] == "16")
+			{
+				string memberName = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+				float familyValue = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+				float memberValue = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+				string[] guan = Mainload.Member_other[ShijiaIndex][memberIndex][9].Split(new char[]
+				{
+					'|'
+				})[0].Split(new char[]
+				{
+					'@'
+				});
+				// The chance is (family + member)/10 out of 100. The member's rank triple must
+				// match one of the listed combinations, and "5@6@…" matches on its second part
+				// alone.
+				if (TrueRandom.GetRanom(100) < (familyValue + memberValue) / 10f && guan[0] == "5" && ((guan[1] == "2" && guan[2] == "3") || (guan[1] == "4" && int.Parse(guan[2]) >= 7) || (guan[1] == "5" && guan[2] == "2") || guan[1] == "6"))
+				{
+					// Family field 8 is a '|' list of "family@relation" pairs. A pair is drawn at
+					// random, and only a negative relation continues.
+					string[] relations = Mainload.ShiJia_Now[ShijiaIndex][8].Split(new char[]
+					{
+						'|'
+					});
+					int relationIndex = TrueRandom.GetRanom(relations.Length);
+					if (float.Parse(relations[relationIndex].Split(new char[]
+					{
+						'@'
+					})[1]) < 0f)
+					{
+						int targetShijia = int.Parse(relations[relationIndex].Split(new char[]
+						{
+							'@'
+						})[0]);
+						int targetIndex = -1;
+						// A rival family as the target. A random member is chosen, and that
+						// member's rank must be "5@…" with a third part other than "0".
+						if (targetShijia >= 0)
+						{
+							if (Mainload.Member_other[targetShijia].Count > 0)
+							{
+								targetIndex = TrueRandom.GetRanom(Mainload.Member_other[targetShijia].Count);
+								string[] targetGuan = Mainload.Member_other[targetShijia][targetIndex][9].Split(new char[]
+								{
+									'|'
+								})[0].Split(new char[]
+								{
+									'@'
+								});
+								if (targetGuan[0] == "5" && targetGuan[2] != "0")
+								{
+									// The payload "4@n" carries n in 0..11 for family targets. The
+									// royal-house cases below use 0..4.
+									string eventArg = TrueRandom.GetRanom(12).ToString();
+									if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[3][5]))
+									{
+										ZuZhang_ResolveShiJiaEvent(3, ShijiaIndex, 0, memberIndex, targetShijia, 0, targetIndex, "4@" + eventArg);
+										return;
+									}
+									List<string> eventEntry = new List<string>();
+									eventEntry.Add("20");
+									eventEntry.Add(string.Concat(new string[]
+									{
+										"3|",
+										ShijiaIndex.ToString(),
+										"@0@",
+										memberName,
+										"|",
+										targetShijia.ToString(),
+										"@0@",
+										Mainload.Member_other[targetShijia][targetIndex][0],
+										"|4@",
+										eventArg,
+										"|0"
+									}));
+									Mainload.Event_now.Add(eventEntry);
+									return;
+								}
+							}
+						}
+						else if (targetShijia == -2)
+						{
+							// For a royal-house target, 70% of draws pick a born royal member, who
+							// is checked for age, sub-field 4 of field 2, and rank. The other 30%
+							// pick a royal spouse without any checks.
+							if (TrueRandom.GetRanom(100) < 70)
+							{
+								if (Mainload.Member_King.Count > 0)
+								{
+									targetIndex = TrueRandom.GetRanom(Mainload.Member_King.Count);
+									if (int.Parse(Mainload.Member_King[targetIndex][3]) >= Mainload.OldFenjie[1] && Mainload.Member_King[targetIndex][2].Split(new char[]
+									{
+										'|'
+									})[4] == "1" && Mainload.Member_King[targetIndex][9].Split(new char[]
+									{
+										'|'
+									})[0].Split(new char[]
+									{
+										'@'
+									})[1] != "5")
+									{
+										string eventArg = TrueRandom.GetRanom(5).ToString();
+										if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[3][5]))
+										{
+											ZuZhang_ResolveShiJiaEvent(3, ShijiaIndex, 0, memberIndex, targetShijia, 0, targetIndex, "4@" + eventArg);
+											return;
+										}
+										List<string> eventEntry = new List<string>();
+										eventEntry.Add("20");
+										eventEntry.Add(string.Concat(new string[]
+										{
+											"3|",
+											ShijiaIndex.ToString(),
+											"@0@",
+											memberName,
+											"|",
+											targetShijia.ToString(),
+											"@0@",
+											Mainload.Member_King[targetIndex][0],
+											"|4@",
+											eventArg,
+											"|0"
+										}));
+										Mainload.Event_now.Add(eventEntry);
+										return;
+									}
+								}
+							}
+							else if (Mainload.Member_King_qu.Count > 0)
+							{
+								targetIndex = TrueRandom.GetRanom(Mainload.Member_King_qu.Count);
+								string eventArg = TrueRandom.GetRanom(5).ToString();
+								if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[3][5]))
+								{
+									// Class 1 is passed here because the target comes from
+									// Member_King_qu.
+									ZuZhang_ResolveShiJiaEvent(3, ShijiaIndex, 0, memberIndex, targetShijia, 1, targetIndex, "4@" + eventArg);
+									return;
+								}
+								List<string> eventEntry = new List<string>();
+								eventEntry.Add("20");
+								eventEntry.Add(string.Concat(new string[]
+								{
+									"3|",
+									ShijiaIndex.ToString(),
+									"@0@",
+									memberName,
+									"|",
+									targetShijia.ToString(),
+									"@1@",
+									Mainload.Member_King_qu[targetIndex][0],
+									"|4@",
+									eventArg,
+									"|0"
+								}));
+								Mainload.Event_now.Add(eventEntry);
+								return;
+							}
+						}
+					}
+				}
+			}
+		}
+		else
+		{
+			if (num == 4)
+			{
+				if (ShijiaIndex >= 0 && MemberClass == 0 && Mainload.Member_other[ShijiaIndex][memberIndex][16] == "16")
+				{
+					string text3 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+					float num5 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+					float num6 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+					// Event 4 fires with chance (family + member)/20 out of 100. The member must
+					// hold a "5@…" rank whose third part is not "0".
+					if (TrueRandom.GetRanom(100) < (num5 + num6) / 20f && Mainload.Member_other[ShijiaIndex][memberIndex][9].Split(new char[]
+					{
+						'|'
+					})[0].Split(new char[]
+					{
+						'@'
+					})[0] == "5" && Mainload.Member_other[ShijiaIndex][memberIndex][9].Split(new char[]
+					{
+						'|'
+					})[0].Split(new char[]
+					{
+						'@'
+					})[2] != "0")
+					{
+						if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[4][5]))
+						{
+							ZuZhang_ResolveShiJiaEvent(4, ShijiaIndex, 0, memberIndex, -1, 0, -1, "null");
+							return;
+						}
+						List<List<string>> event_now3 = Mainload.Event_now;
+						List<string> list7 = new List<string>();
+						list7.Add("20");
+						list7.Add(string.Concat(new string[]
+						{
+							"4|",
+							ShijiaIndex.ToString(),
+							"@0@",
+							text3,
+							"|null|null|0"
+						}));
+						event_now3.Add(list7);
+						return;
+					}
+				}
+			}
+			else if (num == 7)
+			{
+				// Event 7 needs FamilyData[2] to be at least 2 and the household to have fewer
+				// than 9 members. The chance is (9 - count)*10. The time must be after year 1
+				// month 2 and before year 10.
+				if (int.Parse(Mainload.FamilyData[2]) >= 2 && TrueRandom.GetRanom(100) < (9 - Mainload.Member_now.Count) * 10 && (Mainload.Time_now[0] > 1 || (Mainload.Time_now[0] == 1 && Mainload.Time_now[1] > 2)) && Mainload.Time_now[0] < 10)
+				{
+					// The generated value shrinks as the household grows. With 3 members it is 21
+					// - 9 + 0..1, so 12 or 13. It never drops below the 8..10 floor.
+					int num7 = TrueRandom.GetRanom(2) + 21 - Mainload.Member_now.Count * 3;
+					if (num7 < 8)
+					{
+						num7 = 8 + TrueRandom.GetRanom(3);
+					}
+					// Alternates with household size: 0 when the member count is even and 1 when
+					// it is odd.
+					int num8 = Mainload.Member_now.Count % 2;
+					string text4 = TrueRandom.GetRanom(AllText.Text_PinXing.Count).ToString();
+					// The pick for this event is -1, meaning no member of the player's household.
+					// The payload "17@parity@value@trait" is enough for the resolver.
+					if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+					{
+						ZuZhang_ResolveShiJiaEvent(num, -1, 0, -1, -1, 0, -1, string.Concat(new string[]
+						{
+							"17@",
+							num8.ToString(),
+							"@",
+							num7.ToString(),
+							"@",
+							text4
+						}));
+						return;
+					}
+					List<List<string>> event_now4 = Mainload.Event_now;
+					List<string> list8 = new List<string>();
+					list8.Add("20");
+					list8.Add(string.Concat(new string[]
+					{
+						num.ToString(),
+						"|4|null|17@",
+						num8.ToString(),
+						"@",
+						num7.ToString(),
+						"@",
+						text4,
+						"|0"
+					}));
+					event_now4.Add(list8);
+					return;
+				}
+			}
+			else if (num == 8)
+			{
+				// Event 8 needs a rival member whose field 16 is "0". Both family and member
+				// scores must be non-negative.
+				if (ShijiaIndex >= 0 && MemberClass == 0 && Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0")
+				{
+					string text5 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+					float num9 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+					float num10 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+					float num11 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][17]);
+					if (num9 >= 0f && num10 >= 0f)
+					{
+						// GetRanom(Member_now.Count) is called with no check for an empty
+						// household.
+						int ranom2 = TrueRandom.GetRanom(Mainload.Member_now.Count);
+						// The chosen household member must be of age (field 6 at least
+						// OldFenjie[1]) with field 15 "0". Their field 16 must be above 40 and
+						// more than twice the rival's field 17. The rival must also be of age.
+						if (int.Parse(Mainload.Member_now[ranom2][6]) >= Mainload.OldFenjie[1] && Mainload.Member_now[ranom2][15] == "0" && float.Parse(Mainload.Member_now[ranom2][16]) > num11 * 2f && float.Parse(Mainload.Member_now[ranom2][16]) > 40f && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1])
+						{
+							// The decision lookup uses slot 4 of AllShiJiaEvent_Auto, while the
+							// event passed on is 8.
+							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[4][5]))
+							{
+								ZuZhang_ResolveShiJiaEvent(8, ShijiaIndex, 0, memberIndex, -1, 0, ranom2, "null");
+								return;
+							}
+							List<List<string>> event_now5 = Mainload.Event_now;
+							List<string> list9 = new List<string>();
+							list9.Add("20");
+							list9.Add(string.Concat(new string[]
+							{
+								"8|",
+								ShijiaIndex.ToString(),
+								"@0@",
+								text5,
+								"|-1@0@",
+								Mainload.Member_now[ranom2][0],
+								"|null|0"
+							}));
+							event_now5.Add(list9);
+							return;
+						}
+					}
+				}
+			}
+			else if (num == 10 || num == 11 || num == 12)
+			{
+				if (ShijiaIndex >= 0 && MemberClass == 0)
+				{
+					bool flag = false;
+					// The first '|' part of family field 5 is matched against the first part of
+					// every Fudi_now entry. These events fire only when a match exists.
+					string text6 = Mainload.ShiJia_Now[ShijiaIndex][5].Split(new char[]
+					{
+						'|'
+					})[0];
+					for (int i = 0; i < Mainload.Fudi_now.Count; i++)
+					{
+						if (Mainload.Fudi_now[i][0].Split(new char[]
+						{
+							'|'
+						})[0] == text6)
+						{
+							flag = true;
+							break;
+						}
+					}
+					if (flag)
+					{
+						float num12 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+						float num13 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+						string text7 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+						// The chance is (family + member)/20 out of 100. The member must have
+						// field 16 "0" and be of age.
+						if (TrueRandom.GetRanom(100) < (num12 + num13) / 20f && Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1])
+						{
+							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+							{
+								ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, memberIndex, -1, 0, -1, "null");
+								return;
+							}
+							List<List<string>> event_now6 = Mainload.Event_now;
+							List<string> list10 = new List<string>();
+							list10.Add("20");
+							list10.Add(string.Concat(new string[]
+							{
+								num.ToString(),
+								"|",
+								ShijiaIndex.ToString(),
+								"@",
+								MemberClass.ToString(),
+								"@",
+								text7,
+								"|null|null|0"
+							}));
+							event_now6.Add(list10);
+							return;
+						}
+					}
+				}
+			}
+			else if (num == 13)
+			{
+				// FamilyData[2] is capped at 10, so this event never exceeds a 10 in 100 chance.
+				int num14 = int.Parse(Mainload.FamilyData[2]);
+				if (num14 > 10)
+				{
+					num14 = 10;
+				}
+				if (TrueRandom.GetRanom(100) < num14)
+				{
+					// A random index into AllXiQu is drawn. The event fires only if that index is
+					// not already listed in XiQuHave_Now.
+					int ranom3 = TrueRandom.GetRanom(Mainload.AllXiQu.Count);
+					bool flag2 = false;
+					for (int j = 0; j < Mainload.XiQuHave_Now.Count; j++)
+					{
+						if (Mainload.XiQuHave_Now[j][0] == ranom3.ToString())
+						{
+							flag2 = true;
+							break;
+						}
+					}
+					if (!flag2)
+					{
+						if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+						{
+							ZuZhang_ResolveShiJiaEvent(num, -1, 0, -1, -1, 0, -1, "22@" + ranom3.ToString());
+							return;
+						}
+						List<List<string>> event_now7 = Mainload.Event_now;
+						List<string> list11 = new List<string>();
+						list11.Add("20");
+						list11.Add(num.ToString() + "|3|null|22@" + ranom3.ToString() + "|0");
+						event_now7.Add(list11);
+						return;
+					}
+				}
+			}
+			else if (num == 14)
+			{
+				// Event 14 can only happen in months 1 and 2. Events 15 and 16 below use months
+				// 9–10 and 6–7. Otherwise the three follow the same pattern.
+				if (Mainload.Time_now[1] >= 1 && Mainload.Time_now[1] <= 2 && ShijiaIndex >= 0)
+				{
+					bool flag3 = false;
+					string text8 = Mainload.ShiJia_Now[ShijiaIndex][5].Split(new char[]
+					{
+						'|'
+					})[0];
+					for (int k = 0; k < Mainload.Fudi_now.Count; k++)
+					{
+						if (Mainload.Fudi_now[k][0].Split(new char[]
+						{
+							'|'
+						})[0] == text8)
+						{
+							flag3 = true;
+							break;
+						}
+					}
+					if (flag3)
+					{
+						// text9 stays "null" when the member fails the checks. In that case the
+						// fire test below skips the event.
+						float num15 = 0f;
+						string text9 = "null";
+						if (MemberClass == 0)
+						{
+							if (Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1])
+							{
+								text9 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+								// Family score × 5 + member score, then divided by 10 for the
+								// chance. For example, 10*5 + 30 = 80 gives 8 in 100.
+								num15 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]) * 5f + float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+							}
+						}
+						else if (Mainload.Member_Other_qu[ShijiaIndex][memberIndex][9] == "0")
+						{
+							text9 = Mainload.Member_Other_qu[ShijiaIndex][memberIndex][0];
+							num15 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]) * 5f + float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12]);
+						}
+						if (text9 != "null" && TrueRandom.GetRanom(100) < num15 / 10f)
+						{
+							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+							{
+								ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, memberIndex, -1, 0, -1, "null");
+								return;
+							}
+							List<List<string>> event_now8 = Mainload.Event_now;
+							List<string> list12 = new List<string>();
+							list12.Add("20");
+							list12.Add(string.Concat(new string[]
+							{
+								num.ToString(),
+								"|",
+								ShijiaIndex.ToString(),
+								"@",
+								MemberClass.ToString(),
+								"@",
+								text9,
+								"|null|null|0"
+							}));
+							event_now8.Add(list12);
+							return;
+						}
+					}
+				}
+			}
+			else if (num == 15)
+			{
+				if (Mainload.Time_now[1] >= 9 && Mainload.Time_now[1] <= 10 && ShijiaIndex >= 0)
+				{
+					bool flag4 = false;
+					string text10 = Mainload.ShiJia_Now[ShijiaIndex][5].Split(new char[]
+					{
+						'|'
+					})[0];
+					for (int l = 0; l < Mainload.Fudi_now.Count; l++)
+					{
+						if (Mainload.Fudi_now[l][0].Split(new char[]
+						{
+							'|'
+						})[0] == text10)
+						{
+							flag4 = true;
+							break;
+						}
+					}
+					if (flag4)
+					{
+						float num16 = 0f;
+						string text11 = "null";
+						if (MemberClass == 0)
+						{
+							if (Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1])
+							{
+								text11 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+								num16 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]) * 5f + float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+							}
+						}
+						else if (Mainload.Member_Other_qu[ShijiaIndex][memberIndex][9] == "0")
+						{
+							text11 = Mainload.Member_Other_qu[ShijiaIndex][memberIndex][0];
+							num16 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]) * 5f + float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12]);
+						}
+						if (text11 != "null" && TrueRandom.GetRanom(100) < num16 / 10f)
+						{
+							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+							{
+								ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, memberIndex, -1, 0, -1, "null");
+								return;
+							}
+							List<List<string>> event_now9 = Mainload.Event_now;
+							List<string> list13 = new List<string>();
+							list13.Add("20");
+							list13.Add(string.Concat(new string[]
+							{
+								num.ToString(),
+								"|",
+								ShijiaIndex.ToString(),
+								"@",
+								MemberClass.ToString(),
+								"@",
+								text11,
+								"|null|null|0"
+							}));
+							event_now9.Add(list13);
+							return;
+						}
+					}
+				}
+			}
+			else if (num == 16)
+			{
+				if (Mainload.Time_now[1] >= 6 && Mainload.Time_now[1] <= 7 && ShijiaIndex >= 0)
+				{
+					bool flag5 = false;
+					string text12 = Mainload.ShiJia_Now[ShijiaIndex][5].Split(new char[]
+					{
+						'|'
+					})[0];
+					for (int m = 0; m < Mainload.Fudi_now.Count; m++)
+					{
+						if (Mainload.Fudi_now[m][0].Split(new char[]
+						{
+							'|'
+						})[0] == text12)
+						{
+							flag5 = true;
+							break;
+						}
+					}
+					if (flag5)
+					{
+						float num17 = 0f;
+						string text13 = "null";
+						if (MemberClass == 0)
+						{
+							if (Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1])
+							{
+								text13 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+								num17 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]) * 5f + float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+							}
+						}
+						else if (Mainload.Member_Other_qu[ShijiaIndex][memberIndex][9] == "0")
+						{
+							text13 = Mainload.Member_Other_qu[ShijiaIndex][memberIndex][0];
+							num17 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]) * 5f + float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12]);
+						}
+						if (text13 != "null" && TrueRandom.GetRanom(100) < num17 / 10f)
+						{
+							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+							{
+								ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, memberIndex, -1, 0, -1, "null");
+								return;
+							}
+							List<List<string>> event_now10 = Mainload.Event_now;
+							List<string> list14 = new List<string>();
+							list14.Add("20");
+							list14.Add(string.Concat(new string[]
+							{
+								num.ToString(),
+								"|",
+								ShijiaIndex.ToString(),
+								"@",
+								MemberClass.ToString(),
+								"@",
+								text13,
+								"|null|null|0"
+							}));
+							event_now10.Add(list14);
+							return;
+						}
+					}
+				}
+			}
+			else if (num == 17)
+			{
+				if (ShijiaIndex >= 0 && MemberClass == 0)
+				{
+					float num18 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+					float num19 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+					// The chance is family×5 + member + 10 out of 100, so a score of 0 still gives
+					// 10 in 100. The player's household needs more than one member.
+					if (TrueRandom.GetRanom(100) < num18 * 5f + num19 + 10f && num18 >= 0f && num19 >= 0f && (Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" || Mainload.Member_other[ShijiaIndex][memberIndex][16] == "16") && Mainload.Member_now.Count > 1)
+					{
+						string text14 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+						// The rival must be at least OldFenjie[1] and below OldFenjie[2] in age,
+						// have field 21 "0", and have sub-field 4 of field 2 equal to "1".
+						if (int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) < Mainload.OldFenjie[2] && Mainload.Member_other[ShijiaIndex][memberIndex][21] == "0" && Mainload.Member_other[ShijiaIndex][memberIndex][2].Split(new char[]
+						{
+							'|'
+						})[4] == "1")
+						{
+							List<int> list15 = new List<int>();
+							// Only every fourth household member is scanned, starting at a random
+							// offset of 0..3. Candidates outside that stride are never considered
+							// in this call.
+							for (int n = TrueRandom.GetRanom(4); n < Mainload.Member_now.Count; n += 4)
+							{
+								// A candidate must be in the same age band, have fields 26 and 15
+								// at "0" and sub-field 4 of field 4 at "0", and hold no "5@…"
+								// rank.
+								if (int.Parse(Mainload.Member_now[n][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[n][6]) < Mainload.OldFenjie[2] && Mainload.Member_now[n][26] == "0" && Mainload.Member_now[n][15] == "0" && Mainload.Member_now[n][4].Split(new char[]
+								{
+									'|'
+								})[4] == "0" && Mainload.Member_now[n][12].Split(new char[]
+								{
+									'|'
+								})[0].Split(new char[]
+								{
+									'@'
+								})[0] != "5")
+								{
+									list15.Add(n);
+								}
+							}
+							if (list15.Count > 0)
+							{
+								int num20 = list15[TrueRandom.GetRanom(list15.Count)];
+								if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+								{
+									// The actor index is looked up again by name instead of
+									// reusing memberIndex.
+									ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, text14), -1, 0, num20, "null");
+									return;
+								}
+								List<List<string>> event_now11 = Mainload.Event_now;
+								List<string> list16 = new List<string>();
+								list16.Add("20");
+								list16.Add(string.Concat(new string[]
+								{
+									num.ToString(),
+									"|",
+									ShijiaIndex.ToString(),
+									"@",
+									MemberClass.ToString(),
+									"@",
+									text14,
+									"|-1@0@",
+									Mainload.Member_now[num20][0],
+									"|null|0"
+								}));
+								event_now11.Add(list16);
+								return;
+							}
+						}
+					}
+				}
+			}
+			else if (num == 18)
+			{
+				if (ShijiaIndex >= 0 && MemberClass == 0)
+				{
+					float num21 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+					float num22 = 0f;
+					string text15 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+					num22 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+					if (TrueRandom.GetRanom(100) < (num21 + num22) / 10f && (Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" || Mainload.Member_other[ShijiaIndex][memberIndex][16] == "16") && Mainload.Member_now.Count > 1)
+					{
+						// Scans the same family for a member whose field 2 sub-field 9 equals this
+						// member's name. The first match that also passes the age, field 21 and
+						// sub-field 4 checks is used.
+						for (int num23 = 0; num23 < Mainload.Member_other[ShijiaIndex].Count; num23++)
+						{
+							if (text15 == Mainload.Member_other[ShijiaIndex][num23][2].Split(new char[]
+							{
+								'|'
+							})[9] && int.Parse(Mainload.Member_other[ShijiaIndex][num23][3]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_other[ShijiaIndex][num23][3]) < Mainload.OldFenjie[2] && Mainload.Member_other[ShijiaIndex][num23][21] == "0" && Mainload.Member_other[ShijiaIndex][num23][2].Split(new char[]
+							{
+								'|'
+							})[4] == "0")
+							{
+								if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+								{
+									ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, text15), ShijiaIndex, 0, num23, "null");
+									return;
+								}
+								List<List<string>> event_now12 = Mainload.Event_now;
+								List<string> list17 = new List<string>();
+								list17.Add("20");
+								list17.Add(string.Concat(new string[]
+								{
+									num.ToString(),
+									"|",
+									ShijiaIndex.ToString(),
+									"@",
+									MemberClass.ToString(),
+									"@",
+									text15,
+									"|",
+									ShijiaIndex.ToString(),
+									"@0@",
+									Mainload.Member_other[ShijiaIndex][num23][0],
+									"|null|0"
+								}));
+								event_now12.Add(list17);
+								return;
+							}
+						}
+					}
+				}
+			}
+			else if (num == 19)
+			{
+				if (ShijiaIndex >= 0 && MemberClass == 0)
+				{
+					string text16 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+					// A random city is drawn. The branches below look for an empty post in it,
+					// marked by "-2|null".
+					int ranom4 = TrueRandom.GetRanom(Mainload.All_City.Count);
+					string[] array = Mainload.Member_other[ShijiaIndex][memberIndex][9].Split(new char[]
+					{
+						'|'
+					})[0].Split(new char[]
+					{
+						'@'
+					});
+					float num24 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+					float num25 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+					// City slot [0][0] with a first part of "-1" takes the city-level path.
+					// Otherwise a random sub-area is examined in the else branch.
+					if (num24 >= 0f && num25 >= 0f && (Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" || Mainload.Member_other[ShijiaIndex][memberIndex][16] == "16") && Mainload.CityData_now[ranom4][0][0].Split(new char[]
+					{
+						'|'
+					})[0] == "-1")
+					{
+						// City-level posts are slots 1..4. Slot 1 uses a different rank
+						// requirement from slots 2..4.
+						int ranom5 = TrueRandom.GetRanom(4) + 1;
+						if (Mainload.CityData_now[ranom4][0][ranom5] == "-2|null")
+						{
+							if (ranom5 == 1)
+							{
+								if (array[0] == "5" && (array[1] == "3" && array[2] == "0" || (array[1] == "2" && array[2] == "1") || (array[1] == "2" && array[2] == "2") || (array[1] == "2" && array[2] == "3")))
+								{
+									// Every third household member is scanned from a random start
+									// of 0..2. The first one who is of age and holds the rank
+									// triple 5@4@2 makes the event fire.
+									for (int num26 = TrueRandom.GetRanom(3); num26 < Mainload.Member_now.Count; num26 += 3)
+									{
+										if (int.Parse(Mainload.Member_now[num26][6]) >= Mainload.OldFenjie[1])
+										{
+											string[] array2 = Mainload.Member_now[num26][12].Split(new char[]
+											{
+												'|'
+											})[0].Split(new char[]
+											{
+												'@'
+											});
+											if (array2[0] == "5" && array2[1] == "4" && array2[2] == "2")
+											{
+												if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+												{
+													ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, text16), -1, 0, -1, "1@5@3@1@" + ranom4.ToString() + "@-1");
+													return;
+												}
+												List<List<string>> event_now13 = Mainload.Event_now;
+												List<string> list18 = new List<string>();
+												list18.Add("20");
+												list18.Add(string.Concat(new string[]
+												{
+													num.ToString(),
+													"|",
+													ShijiaIndex.ToString(),
+													"@",
+													MemberClass.ToString(),
+													"@",
+													text16,
+													"|null|1@5@3@1@",
+													ranom4.ToString(),
+													"@-1|0"
+												}));
+												event_now13.Add(list18);
+												return;
+											}
+										}
+									}
+								}
+							}
+							else if (array[0] == "5" && ((array[1] == "2" && array[2] == "0") || (array[1] == "1" && array[2] == "1")))
+							{
+								// For slots 2..4, the qualifying household ranks are 5@4@2 or
+								// 5@3@1 held in this same city.
+								for (int num27 = TrueRandom.GetRanom(3); num27 < Mainload.Member_now.Count; num27 += 3)
+								{
+									if (int.Parse(Mainload.Member_now[num27][6]) >= Mainload.OldFenjie[1])
+									{
+										string[] array3 = Mainload.Member_now[num27][12].Split(new char[]
+										{
+											'|'
+										})[0].Split(new char[]
+										{
+											'@'
+										});
+										if ((array3[0] == "5" && array3[1] == "4" && array3[2] == "2") || (array3[0] == "5" && array3[1] == "3" && array3[2] == "1" && array3[3] == ranom4.ToString()))
+										{
+											if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+											{
+												// In this payload, slot 2..4 is encoded as ranom5 -
+												// 1, giving 1..3.
+												ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, text16), -1, 0, -1, "1@5@2@" + (ranom5 - 1).ToString() + "@" + ranom4.ToString() + "@-1");
+												return;
+											}
+											List<List<string>> event_now14 = Mainload.Event_now;
+											List<string> list19 = new List<string>();
+											list19.Add("20");
+											list19.Add(string.Concat(new string[]
+											{
+												num.ToString(),
+												"|",
+												ShijiaIndex.ToString(),
+												"@",
+												MemberClass.ToString(),
+												"@",
+												text16,
+												"|null|1@5@2@",
+												(ranom5 - 1).ToString(),
+												"@",
+												ranom4.ToString(),
+												"@-1|0"
+											}));
+											event_now14.Add(list19);
+											return;
+										}
+									}
+								}
+							}
+						}
+					}
+					else if (num24 >= 0f && num25 >= 0f && (Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" || Mainload.Member_other[ShijiaIndex][memberIndex][16] == "16"))
+					{
+						// Draws a sub-area index in 0..Count-2. Its data sits at ranom6 + 1,
+						// because entry 0 is the city itself.
+						int ranom6 = TrueRandom.GetRanom(Mainload.CityData_now[ranom4].Count - 1);
+						if (Mainload.CityData_now[ranom4][ranom6 + 1][5].Split(new char[]
+						{
+							'|'
+						})[0] == "-1")
+						{
+							int ranom7 = TrueRandom.GetRanom(3);
+							if (Mainload.CityData_now[ranom4][ranom6 + 1][ranom7] == "-2|null")
+							{
+								if (ranom7 == 0)
+								{
+									if (array[0] == "5" && ((array[1] == "1" && array[2] == "0") || (array[1] == "0" && array[2] == "1") || (array[1] == "0" && array[2] == "2")))
+									{
+										for (int num28 = TrueRandom.GetRanom(3); num28 < Mainload.Member_now.Count; num28 += 3)
+										{
+											if (int.Parse(Mainload.Member_now[num28][6]) >= Mainload.OldFenjie[1])
+											{
+												string[] array4 = Mainload.Member_now[num28][12].Split(new char[]
+												{
+													'|'
+												})[0].Split(new char[]
+												{
+													'@'
+												});
+												if ((array4[0] == "5" && array4[1] == "4" && array4[2] == "2") || (array4[0] == "5" && array4[1] == "3" && array4[2] == "1" && array4[3] == ranom4.ToString()))
+												{
+													if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+													{
+														ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, text16), -1, 0, -1, "1@5@1@1@" + ranom4.ToString() + "@" + ranom6.ToString());
+														return;
+													}
+													List<List<string>> event_now15 = Mainload.Event_now;
+													List<string> list20 = new List<string>();
+													list20.Add("20");
+													list20.Add(string.Concat(new string[]
+													{
+														num.ToString(),
+														"|",
+														ShijiaIndex.ToString(),
+														"@",
+														MemberClass.ToString(),
+														"@",
+														text16,
+														"|null|1@5@1@1@",
+														ranom4.ToString(),
+														"@",
+														ranom6.ToString(),
+														"|0"
+													}));
+													event_now15.Add(list20);
+													return;
+												}
+											}
+										}
+									}
+								}
+								else if (array[0] == "5" && array[1] == "0" && array[2] == "0")
+								{
+									for (int num29 = TrueRandom.GetRanom(3); num29 < Mainload.Member_now.Count; num29 += 3)
+									{
+										if (int.Parse(Mainload.Member_now[num29][6]) >= Mainload.OldFenjie[1])
+										{
+											string[] array5 = Mainload.Member_now[num29][12].Split(new char[]
+											{
+												'|'
+											})[0].Split(new char[]
+											{
+												'@'
+											});
+											// Slots 1 and 2 of a sub-area also accept a household
+											// member holding 5@1@1 in this exact city and
+											// sub-area.
+											if ((array5[0] == "5" && array5[1] == "4" && array5[2] == "2") || (array5[0] == "5" && array5[1] == "3" && array5[2] == "1" && array5[3] == ranom4.ToString()) || (array5[0] == "5" && array5[1] == "1" && array5[2] == "1" && array5[3] == ranom4.ToString() && array5[4] == ranom6.ToString()))
+											{
+												if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+												{
+													ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, text16), -1, 0, -1, string.Concat(new string[]
+													{
+														"1@5@0@",
+														ranom7.ToString(),
+														"@",
+														ranom4.ToString(),
+														"@",
+														ranom6.ToString()
+													}));
+													return;
+												}
+												List<List<string>> event_now16 = Mainload.Event_now;
+												List<string> list21 = new List<string>();
+												list21.Add("20");
+												list21.Add(string.Concat(new string[]
+												{
+													num.ToString(),
+													"|",
+													ShijiaIndex.ToString(),
+													"@",
+													MemberClass.ToString(),
+													"@",
+													text16,
+													"|null|1@5@0@",
+													ranom7.ToString(),
+													"@",
+													ranom4.ToString(),
+													"@",
+													ranom6.ToString(),
+													"|0"
+												}));
+												event_now16.Add(list21);
+												return;
+											}
+										}
+									}
+								}
+							}
+						}
+					}
+				}
+			}
+			else if (num == 21 || num == 22)
+			{
+				if (ShijiaIndex >= 0)
+				{
+					float num30 = 0f;
+					string text17 = "null";
+					if (MemberClass == 0)
+					{
+						if (Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1])
+						{
+							text17 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+							num30 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]) + float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+						}
+					}
+					else if (Mainload.Member_Other_qu[ShijiaIndex][memberIndex][9] == "0")
+					{
+						text17 = Mainload.Member_Other_qu[ShijiaIndex][memberIndex][0];
+						num30 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]) + float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12]);
+					}
+					// The chance is (family + member)/20 out of 100. The first war entry that
+					// belongs to this family supplies the two location parts.
+					if (text17 != "null" && TrueRandom.GetRanom(100) < num30 / 20f)
+					{
+						for (int num31 = 0; num31 < Mainload.WarEvent_Now.Count; num31++)
+						{
+							if (Mainload.WarEvent_Now[num31][0] == ShijiaIndex.ToString())
+							{
+								string text18 = Mainload.WarEvent_Now[num31][3].Split(new char[]
+								{
+									'|'
+								})[0];
+								string text19 = Mainload.WarEvent_Now[num31][3].Split(new char[]
+								{
+									'|'
+								})[1];
+								if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+								{
+									ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, memberIndex, -1, 0, -1, string.Concat(new string[]
+									{
+										"18@",
+										text18,
+										"@",
+										text19,
+										"@0"
+									}));
+									return;
+								}
+								List<List<string>> event_now17 = Mainload.Event_now;
+								List<string> list22 = new List<string>();
+								list22.Add("20");
+								list22.Add(string.Concat(new string[]
+								{
+									num.ToString(),
+									"|",
+									ShijiaIndex.ToString(),
+									"@",
+									MemberClass.ToString(),
+									"@",
+									text17,
+									"|null|18@",
+									text18,
+									"@",
+									text19,
+									"@0|0"
+								}));
+								event_now17.Add(list22);
+								return;
+							}
+						}
+					}
+				}
+			}
+			else if (num == 24)
+			{
+				int num32 = int.Parse(Mainload.FamilyData[2]);
+				if (num32 > 10)
+				{
+					num32 = 10;
+				}
+				// FamilyData[5] must be positive. Its value is also compared against costs in
+				// events 38 and 39.
+				if (TrueRandom.GetRanom(100) < num32 && int.Parse(Mainload.FamilyData[5]) > 0)
+				{
+					int num33 = Mainload.PropIDForHanMen[TrueRandom.GetRanom(Mainload.PropIDForHanMen.Count)];
+					// The payload's last number is always in 80..119. The same range is used in
+					// events 28, 29 and 38/39.
+					string text20 = (TrueRandom.GetRanom(40) + 80).ToString();
+					if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+					{
+						ZuZhang_ResolveShiJiaEvent(num, -1, 0, -1, -1, 0, -1, string.Concat(new string[]
+						{
+							"5@",
+							num33.ToString(),
+							"@1@",
+							text20
+						}));
+						return;
+					}
+					List<List<string>> event_now18 = Mainload.Event_now;
+					List<string> list23 = new List<string>();
+					list23.Add("20");
+					list23.Add(string.Concat(new string[]
+					{
+						num.ToString(),
+						"|3|null|5@",
+						num33.ToString(),
+						"@1@",
+						text20,
+						"|0"
+					}));
+					event_now18.Add(list23);
+					return;
+				}
+			}
+			else if (num == 25)
+			{
+				if (ShijiaIndex >= 0 && MemberClass == 0)
+				{
+					float num34 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+					float num35 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+					if (TrueRandom.GetRanom(100) < (num34 + num35) / 10f && Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1])
+					{
+						if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+						{
+							ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, 0, memberIndex, -1, 0, -1, "null");
+							return;
+						}
+						List<List<string>> event_now19 = Mainload.Event_now;
+						List<string> list24 = new List<string>();
+						list24.Add("20");
+						list24.Add(string.Concat(new string[]
+						{
+							num.ToString(),
+							"|",
+							ShijiaIndex.ToString(),
+							"@0@",
+							Mainload.Member_other[ShijiaIndex][memberIndex][0],
+							"|null|null|0"
+						}));
+						event_now19.Add(list24);
+						return;
+					}
+				}
+			}
+			else if (num == 26)
+			{
+				if (ShijiaIndex >= 0)
+				{
+					string text21 = "null";
+					float num36 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+					if (MemberClass == 0)
+					{
+						if (Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1])
+						{
+							text21 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+						}
+						// The member's score is added even when the member fails the checks.
+						// text21 then stays "null" and blocks the event.
+						num36 += float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+					}
+					else if (MemberClass == 1)
+					{
+						if (Mainload.Member_Other_qu[ShijiaIndex][memberIndex][9] == "0")
+						{
+							text21 = Mainload.Member_Other_qu[ShijiaIndex][memberIndex][0];
+						}
+						num36 += float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12]);
+					}
+					// The chance is (family + member)/40. The player's FamilyData[2] must be at
+					// least the rival family's field 2.
+					if (text21 != "null" && TrueRandom.GetRanom(100) < num36 / 40f && int.Parse(Mainload.FamilyData[2]) >= int.Parse(Mainload.ShiJia_Now[ShijiaIndex][2]))
+					{
+						if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+						{
+							ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, 0, memberIndex, -1, 0, -1, "null");
+							return;
+						}
+						List<List<string>> event_now20 = Mainload.Event_now;
+						List<string> list25 = new List<string>();
+						list25.Add("20");
+						list25.Add(string.Concat(new string[]
+						{
+							num.ToString(),
+							"|",
+							ShijiaIndex.ToString(),
+							"@0@",
+							text21,
+							"|null|null|0"
+						}));
+						event_now20.Add(list25);
+						return;
+					}
+				}
+			}
+			else if (num == 27)
+			{
+				if (ShijiaIndex >= 0 && MemberClass == 0)
+				{
+					float num37 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+					float num38 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+					// The stat pair compared is chosen at random: 0 compares fields 4/7, 1
+					// compares 5/8, 2 compares 7/10. Both sides must be at least 20.
+					string text22 = TrueRandom.GetRanom(3).ToString();
+					bool flag6 = false;
+					int num39 = -1;
+					float num40 = 0f;
+					float num41 = 0f;
+					float num42 = 0f;
+					if (Mainload.Member_now.Count > 0)
+					{
+						num39 = TrueRandom.GetRanom(Mainload.Member_now.Count);
+						// The drawn household member must be at least OldFenjie[0] and have field
+						// 15 "0". Otherwise num39 is reset and the event cannot fire.
+						if (int.Parse(Mainload.Member_now[num39][6]) < Mainload.OldFenjie[0] || Mainload.Member_now[num39][15] != "0")
+						{
+							num39 = -1;
+						}
+						else
+						{
+							num40 = float.Parse(Mainload.Member_now[num39][7]);
+							num41 = float.Parse(Mainload.Member_now[num39][8]);
+							num42 = float.Parse(Mainload.Member_now[num39][10]);
+						}
+					}
+					if (num39 >= 0)
+					{
+						if (text22 == "0")
+						{
+							if (float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][4]) >= 20f && num40 >= 20f)
+							{
+								flag6 = true;
+							}
+						}
+						else if (text22 == "1")
+						{
+							if (float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][5]) >= 20f && num41 >= 20f)
+							{
+								flag6 = true;
+							}
+						}
+						else if (text22 == "2")
+						{
+							if (float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][7]) >= 20f && num42 >= 20f)
+							{
+								flag6 = true;
+							}
+						}
+					}
+					if (flag6 && TrueRandom.GetRanom(100) < (num37 + num38) / 20f && Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1])
+					{
+						if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+						{
+							ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, 0, memberIndex, -1, 0, num39, "11@" + text22);
+							return;
+						}
+						List<List<string>> event_now21 = Mainload.Event_now;
+						List<string> list26 = new List<string>();
+						list26.Add("20");
+						list26.Add(string.Concat(new string[]
+						{
+							num.ToString(),
+							"|",
+							ShijiaIndex.ToString(),
+							"@0@",
+							Mainload.Member_other[ShijiaIndex][memberIndex][0],
+							"|-1@0@",
+							Mainload.Member_now[num39][0],
+							"|11@",
+							text22,
+							"|0"
+						}));
+						event_now21.Add(list26);
+						return;
+					}
+				}
+			}
+			else if (num == 28)
+			{
+				int num43 = int.Parse(Mainload.FamilyData[2]);
+				if (num43 > 10)
+				{
+					num43 = 10;
+				}
+				if (TrueRandom.GetRanom(100) < num43 && int.Parse(Mainload.FamilyData[5]) > 0)
+				{
+					int num44 = Mainload.PropIDForDanYao[TrueRandom.GetRanom(Mainload.PropIDForDanYao.Count)];
+					string text23 = (TrueRandom.GetRanom(40) + 80).ToString();
+					if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+					{
+						ZuZhang_ResolveShiJiaEvent(num, -1, 0, -1, -1, 0, -1, string.Concat(new string[]
+						{
+							"5@",
+							num44.ToString(),
+							"@1@",
+							text23
+						}));
+						return;
+					}
+					List<List<string>> event_now22 = Mainload.Event_now;
+					List<string> list27 = new List<string>();
+					list27.Add("20");
+					list27.Add(string.Concat(new string[]
+					{
+						num.ToString(),
+						"|1|null|5@",
+						num44.ToString(),
+						"@1@",
+						text23,
+						"|0"
+					}));
+					event_now22.Add(list27);
+					return;
+				}
+			}
+			else if (num == 29)
+			{
+				int num45 = int.Parse(Mainload.FamilyData[2]);
+				if (num45 > 10)
+				{
+					num45 = 10;
+				}
+				if (TrueRandom.GetRanom(100) < num45 && int.Parse(Mainload.FamilyData[5]) > 0)
+				{
+					int num46 = Mainload.PropIDForFuZhou[TrueRandom.GetRanom(Mainload.PropIDForFuZhou.Count)];
+					string text24 = (TrueRandom.GetRanom(40) + 80).ToString();
+					if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+					{
+						ZuZhang_ResolveShiJiaEvent(num, -1, 0, -1, -1, 0, -1, string.Concat(new string[]
+						{
+							"5@",
+							num46.ToString(),
+							"@1@",
+							text24
+						}));
+						return;
+					}
+					List<List<string>> event_now23 = Mainload.Event_now;
+					List<string> list28 = new List<string>();
+					list28.Add("20");
+					list28.Add(string.Concat(new string[]
+					{
+						num.ToString(),
+						"|1|null|5@",
+						num46.ToString(),
+						"@1@",
+						text24,
+						"|0"
+					}));
+					event_now23.Add(list28);
+					return;
+				}
+			}
+			else if (num == 30)
+			{
+				// This is a 1-in-100 roll for a household member younger than OldFenjie[1] with
+				// field 15 "0".
+				if (ShijiaIndex == -1 && MemberClass == 0 && TrueRandom.GetRanom(100) < 1 && int.Parse(Mainload.Member_now[memberIndex][6]) < Mainload.OldFenjie[1] && Mainload.Member_now[memberIndex][15] == "0")
+				{
+					string text25 = Mainload.Buff_SuanMing[TrueRandom.GetRanom(Mainload.Buff_SuanMing.Count)].ToString();
+					bool flag7 = false;
+					// Field 23 is a '|' list of "id@…" entries. An id already present blocks
+					// adding it again.
+					if (Mainload.Member_now[memberIndex][23] != "null")
+					{
+						foreach (string text26 in Mainload.Member_now[memberIndex][23].Split(new char[]
+						{
+							'|'
+						}))
+						{
+							if (text26.Split(new char[]
+							{
+								'@'
+							})[0] == text25)
+							{
+								flag7 = true;
+								break;
+							}
+						}
+					}
+					// Ids "4" and "5" are also blocked by sub-field 4 of field 4, with "4" blocked
+					// when it is "0" and "5" blocked when it is "1".
+					if (text25 == "4" && Mainload.Member_now[memberIndex][4].Split(new char[]
+					{
+						'|'
+					})[4] == "0")
+					{
+						flag7 = true;
+					}
+					else if (text25 == "5" && Mainload.Member_now[memberIndex][4].Split(new char[]
+					{
+						'|'
+					})[4] == "1")
+					{
+						flag7 = true;
+					}
+					if (!flag7)
+					{
+						// The entry is written to field 23 before the event is queued or resolved.
+						// It stays even though the event is only announced afterwards.
+						if (Mainload.Member_now[memberIndex][23] == "null")
+						{
+							Mainload.Member_now[memberIndex][23] = text25 + "@-1";
+						}
+						else
+						{
+							Mainload.Member_now[memberIndex][23] = Mainload.Member_now[memberIndex][23] + "|" + text25 + "@-1";
+						}
+						if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+						{
+							ZuZhang_ResolveShiJiaEvent(num, -1, 0, -1, -1, 0, memberIndex, "15@" + text25);
+							return;
+						}
+						List<List<string>> event_now24 = Mainload.Event_now;
+						List<string> list29 = new List<string>();
+						list29.Add("20");
+						list29.Add(string.Concat(new string[]
+						{
+							num.ToString(),
+							"|1|-1@0@",
+							Mainload.Member_now[memberIndex][0],
+							"|15@",
+							text25,
+							"|0"
+						}));
+						event_now24.Add(list29);
+						return;
+					}
+				}
+			}
+			else if (num == 32)
+			{
+				if (ShijiaIndex >= 0 && MemberClass == 0)
+				{
+					// The payload amount is 300000..600000 in steps of 100000.
+					int num47 = (TrueRandom.GetRanom(4) + 3) * 100000;
+					string text27 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+					float num48 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+					float num49 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+					// The chance is (family + member)/10. Event 33 below uses /20. Both need field
+					// 16 "0", a rank that is not "5@…", and a member of age.
+					if (TrueRandom.GetRanom(100) < (num48 + num49) / 10f && Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && Mainload.Member_other[ShijiaIndex][memberIndex][9].Split(new char[]
+					{
+						'|'
+					})[0].Split(new char[]
+					{
+						'@'
+					})[0] != "5" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1])
+					{
+						if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+						{
+							ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, memberIndex, -1, 0, -1, "0@" + num47.ToString());
+							return;
+						}
+						List<List<string>> event_now25 = Mainload.Event_now;
+						List<string> list30 = new List<string>();
+						list30.Add("20");
+						list30.Add(string.Concat(new string[]
+						{
+							num.ToString(),
+							"|",
+							ShijiaIndex.ToString(),
+							"@",
+							MemberClass.ToString(),
+							"@",
+							text27,
+							"|null|0@",
+							num47.ToString(),
+							"|0"
+						}));
+						event_now25.Add(list30);
+						return;
+					}
+				}
+			}
+			else if (num == 33)
+			{
+				if (ShijiaIndex >= 0 && MemberClass == 0)
+				{
+					int num50 = (TrueRandom.GetRanom(4) + 3) * 100000;
+					string text28 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+					float num51 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+					float num52 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+					if (TrueRandom.GetRanom(100) < (num51 + num52) / 20f && Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && Mainload.Member_other[ShijiaIndex][memberIndex][9].Split(new char[]
+					{
+						'|'
+					})[0].Split(new char[]
+					{
+						'@'
+					})[0] != "5" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1])
+					{
+						if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+						{
+							ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, memberIndex, -1, 0, -1, "0@" + num50.ToString());
+							return;
+						}
+						List<List<string>> event_now26 = Mainload.Event_now;
+						List<string> list31 = new List<string>();
+						list31.Add("20");
+						list31.Add(string.Concat(new string[]
+						{
+							num.ToString(),
+							"|",
+							ShijiaIndex.ToString(),
+							"@",
+							MemberClass.ToString(),
+							"@",
+							text28,
+							"|null|0@",
+							num50.ToString(),
+							"|0"
+						}));
+						event_now26.Add(list31);
+						return;
+					}
+				}
+			}
+			else if (num == 35)
+			{
+				if (ShijiaIndex >= 0 && MemberClass == 0)
+				{
+					string text29 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+					float num53 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+					float num54 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+					if (TrueRandom.GetRanom(100) < (num53 + num54) / 10f && Mainload.Member_other[ShijiaIndex][memberIndex][16] == "16" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1] && Mainload.Member_now.Count > 0)
+					{
+						int ranom8 = TrueRandom.GetRanom(Mainload.Member_now.Count);
+						// The drawn household member needs field 7 at least 30 and an age of at
+						// least OldFenjie[0]. Event 36 checks field 9 and event 37 checks field 10
+						// instead.
+						if (float.Parse(Mainload.Member_now[ranom8][7]) >= 30f && float.Parse(Mainload.Member_now[ranom8][6]) >= Mainload.OldFenjie[0])
+						{
+							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+							{
+								ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, memberIndex, -1, 0, ranom8, "null");
+								return;
+							}
+							List<List<string>> event_now27 = Mainload.Event_now;
+							List<string> list32 = new List<string>();
+							list32.Add("20");
+							list32.Add(string.Concat(new string[]
+							{
+								num.ToString(),
+								"|",
+								ShijiaIndex.ToString(),
+								"@",
+								MemberClass.ToString(),
+								"@",
+								text29,
+								"|-1@0@",
+								Mainload.Member_now[ranom8][0],
+								"|null|0"
+							}));
+							event_now27.Add(list32);
+							return;
+						}
+					}
+				}
+			}
+			else if (num == 36)
+			{
+				if (ShijiaIndex >= 0)
+				{
+					string text30 = "null";
+					float num55 = 0f;
+					float num56 = 0f;
+					if (MemberClass == 0)
+					{
+						if (Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1] && (Mainload.Member_other[ShijiaIndex][memberIndex][9].Split(new char[]
+						{
+							'|'
+						})[0].Split(new char[]
+						{
+							'@'
+						})[0] != "5" || (Mainload.Member_other[ShijiaIndex][memberIndex][9].Split(new char[]
+						{
+							'|'
+						})[0].Split(new char[]
+						{
+							'@'
+						})[0] == "5" && Mainload.Member_other[ShijiaIndex][memberIndex][9].Split(new char[]
+						{
+							'|'
+						})[0].Split(new char[]
+						{
+							'@'
+						})[2] == "0")))
+						{
+							text30 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+							num55 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+							num56 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+						}
+					}
+					else if (MemberClass == 1 && Mainload.Member_Other_qu[ShijiaIndex][memberIndex][9] == "0")
+					{
+						text30 = Mainload.Member_Other_qu[ShijiaIndex][memberIndex][0];
+						num55 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+						num56 = float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12]);
+					}
+					// The fire test does not check text30. A member who failed the checks adds 0
+					// to the chance, so the roll never succeeds.
+					if (TrueRandom.GetRanom(100) < (num55 + num56) / 10f && Mainload.Member_now.Count > 0)
+					{
+						int ranom9 = TrueRandom.GetRanom(Mainload.Member_now.Count);
+						if (float.Parse(Mainload.Member_now[ranom9][9]) >= 30f && float.Parse(Mainload.Member_now[ranom9][6]) >= Mainload.OldFenjie[1])
+						{
+							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+							{
+								ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, memberIndex, -1, 0, ranom9, "null");
+								return;
+							}
+							List<List<string>> event_now28 = Mainload.Event_now;
+							List<string> list33 = new List<string>();
+							list33.Add("20");
+							list33.Add(string.Concat(new string[]
+							{
+								num.ToString(),
+								"|",
+								ShijiaIndex.ToString(),
+								"@",
+								MemberClass.ToString(),
+								"@",
+								text30,
+								"|-1@0@",
+								Mainload.Member_now[ranom9][0],
+								"|null|0"
+							}));
+							event_now28.Add(list33);
+							return;
+						}
+					}
+				}
+			}
+			else if (num == 37)
+			{
+				if (ShijiaIndex >= 0)
+				{
+					string text31 = "null";
+					float num57 = 0f;
+					float num58 = 0f;
+					if (MemberClass == 0)
+					{
+						if (Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1])
+						{
+							text31 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+							num57 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+							num58 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+						}
+					}
+					else if (MemberClass == 1 && Mainload.Member_Other_qu[ShijiaIndex][memberIndex][9] == "0")
+					{
+						text31 = Mainload.Member_Other_qu[ShijiaIndex][memberIndex][0];
+						num57 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+						num58 = float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12]);
+					}
+					if (TrueRandom.GetRanom(100) < (num57 + num58) / 10f && Mainload.Member_now.Count > 0)
+					{
+						int ranom10 = TrueRandom.GetRanom(Mainload.Member_now.Count);
+						if (float.Parse(Mainload.Member_now[ranom10][10]) >= 30f && float.Parse(Mainload.Member_now[ranom10][6]) >= Mainload.OldFenjie[1])
+						{
+							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+							{
+								ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, memberIndex, -1, 0, ranom10, "null");
+								return;
+							}
+							List<List<string>> event_now29 = Mainload.Event_now;
+							List<string> list34 = new List<string>();
+							list34.Add("20");
+							list34.Add(string.Concat(new string[]
+							{
+								num.ToString(),
+								"|",
+								ShijiaIndex.ToString(),
+								"@",
+								MemberClass.ToString(),
+								"@",
+								text31,
+								"|-1@0@",
+								Mainload.Member_now[ranom10][0],
+								"|null|0"
+							}));
+							event_now29.Add(list34);
+							return;
+						}
+					}
+				}
+			}
+			else if (num == 38 || num == 39)
+			{
+				if (ShijiaIndex >= 0)
+				{
+					// A random item ID is drawn from the first price table, taken from the first
+					// '|' part of an entry.
+					int num59 = int.Parse(Mainload.PropPrice_Now[0][TrueRandom.GetRanom(Mainload.PropPrice_Now[0].Count)].Split(new char[]
+					{
+						'|'
+					})[0]);
+					// The cost is 300..1000 in steps of 100. Event 38 needs FamilyData[5] to cover
+					// it; event 39 does not.
+					int num60 = (TrueRandom.GetRanom(8) + 3) * 100;
+					string text32 = (TrueRandom.GetRanom(40) + 80).ToString();
+					string text33 = "null";
+					float num61 = 0f;
+					float num62 = 0f;
+					if (MemberClass == 0)
+					{
+						if (Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1] && (Mainload.Member_other[ShijiaIndex][memberIndex][9].Split(new char[]
+						{
+							'|'
+						})[0].Split(new char[]
+						{
+							'@'
+						})[0] != "5" || (Mainload.Member_other[ShijiaIndex][memberIndex][9].Split(new char[]
+						{
+							'|'
+						})[0].Split(new char[]
+						{
+							'@'
+						})[0] == "5" && Mainload.Member_other[ShijiaIndex][memberIndex][9].Split(new char[]
+						{
+							'|'
+						})[0].Split(new char[]
+						{
+							'@'
+						})[2] == "0")))
+						{
+							text33 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+							num61 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+							num62 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+						}
+					}
+					else if (MemberClass == 1 && Mainload.Member_Other_qu[ShijiaIndex][memberIndex][9] == "0")
+					{
+						text33 = Mainload.Member_Other_qu[ShijiaIndex][memberIndex][0];
+						num61 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+						num62 = float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12]);
+					}
+					if (TrueRandom.GetRanom(100) < (num61 + num62) / 10f && ((num == 38 && int.Parse(Mainload.FamilyData[5]) >= num60) || num == 39))
+					{
+						if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+						{
+							ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, memberIndex, -1, 0, -1, string.Concat(new string[]
+							{
+								"5@",
+								num59.ToString(),
+								"@",
+								num60.ToString(),
+								"@",
+								text32
+							}));
+							return;
+						}
+						List<List<string>> event_now30 = Mainload.Event_now;
+						List<string> list35 = new List<string>();
+						list35.Add("20");
+						list35.Add(string.Concat(new string[]
+						{
+							num.ToString(),
+							"|",
+							ShijiaIndex.ToString(),
+							"@",
+							MemberClass.ToString(),
+							"@",
+							text33,
+							"|null|5@",
+							num59.ToString(),
+							"@",
+							num60.ToString(),
+							"@",
+							text32,
+							"|0"
+						}));
+						event_now30.Add(list35);
+						return;
+					}
+				}
+			}
+			else if (num == 40)
+			{
+				// The chance is FamilyData[4]×20 out of 100, so a value of 5 or more always fires.
+				// The royal member must have field 15 "0" and be of age.
+				if (ShijiaIndex == -2 && MemberClass == 0 && TrueRandom.GetRanom(100) < float.Parse(Mainload.FamilyData[4]) * 20f && Mainload.Member_King[memberIndex][15] == "0" && int.Parse(Mainload.Member_King[memberIndex][3]) >= Mainload.OldFenjie[1])
+				{
+					string text34 = Mainload.Member_King[memberIndex][0];
+					int ranom11 = TrueRandom.GetRanom(Mainload.All_City.Count);
+					int num63 = -1;
+					string[] array6 = new string[]
+					{
+						"-2",
+						"null"
+					};
+					// About 84% of draws pick a sub-area. The count comes from the part after '~'
+					// in the city's text, in the language chosen by SetData[4].
+					if (TrueRandom.GetRanom(100) > 15)
+					{
+						num63 = TrueRandom.GetRanom(AllText.Text_City[ranom11][Mainload.SetData[4]].Split(new char[]
+						{
+							'~'
+						})[1].Split(new char[]
+						{
+							'|'
+						}).Length);
+					}
+					if (num63 == -1)
+					{
+						if (Mainload.CityData_now[ranom11][0][0].Split(new char[]
+						{
+							'|'
+						})[0] == "-1")
+						{
+							int ranom12 = TrueRandom.GetRanom(4) + 1;
+							array6 = Mainload.CityData_now[ranom11][0][ranom12].Split(new char[]
+							{
+								'|'
+							});
+						}
+					}
+					else if (Mainload.CityData_now[ranom11][num63 + 1][5].Split(new char[]
+					{
+						'|'
+					})[0] == "-1")
+					{
+						int ranom13 = TrueRandom.GetRanom(3);
+						array6 = Mainload.CityData_now[ranom11][num63 + 1][ranom13].Split(new char[]
+						{
+							'|'
+						});
+					}
+					// array6 starts as "-2|null", so when no post-holder was found this check
+					// fails and the event is skipped.
+					if (int.Parse(array6[0]) >= 0)
+					{
+						int num64 = int.Parse(array6[0]);
+						string text35 = array6[1];
+						for (int num65 = 0; num65 < Mainload.Member_other[num64].Count; num65++)
+						{
+							if (Mainload.Member_other[num64][num65][0] == array6[1])
+							{
+								if (Mainload.Member_other[num64][num65][13] != "null")
+								{
+									string[] array7 = Mainload.Member_other[num64][num65][13].Split(new char[]
+									{
+										'|'
+									});
+									for (int num66 = 0; num66 < array7.Length; num66++)
+									{
+										// Looks for the post-holder's first listed event whose
+										// category (AllMemberEventData field 7) is "3".
+										if (Mainload.AllMemberEventData[int.Parse(array7[num66].Split(new char[]
+										{
+											'@'
+										})[0])][7] == "3")
+										{
+											if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+											{
+												ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, memberIndex, num64, 0, num65, "2@" + array7[num66]);
+												return;
+											}
+											List<List<string>> event_now31 = Mainload.Event_now;
+											List<string> list36 = new List<string>();
+											list36.Add("20");
+											list36.Add(string.Concat(new string[]
+											{
+												num.ToString(),
+												"|",
+												ShijiaIndex.ToString(),
+												"@",
+												MemberClass.ToString(),
+												"@",
+												text34,
+												"|",
+												num64.ToString(),
+												"@0@",
+												text35,
+												"|2@",
+												array7[num66],
+												"|0"
+											}));
+											event_now31.Add(list36);
+											return;
+										}
+									}
+								}
+								// Once the name is matched, the search ends whether or not an
+								// event was found.
+								return;
+							}
+						}
+					}
+				}
+			}
+			else if (num == 43)
+			{
+				// Event 43 is for a household spouse whose field 31 first part is negative, at a
+				// 30 in 100 chance.
+				if (ShijiaIndex == -1 && MemberClass == 1 && Mainload.Member_qu.Count > 0 && TrueRandom.GetRanom(100) < 30 && float.Parse(Mainload.Member_qu[memberIndex][31].Split(new char[]
+				{
+					'|'
+				})[0]) < 0f)
+				{
+					if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+					{
+						ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, 1, memberIndex, -1, 0, -1, "null");
+						return;
+					}
+					List<List<string>> event_now32 = Mainload.Event_now;
+					List<string> list37 = new List<string>();
+					list37.Add("20");
+					list37.Add(string.Concat(new string[]
+					{
+						num.ToString(),
+						"|-1@1@",
+						Mainload.Member_qu[memberIndex][0],
+						"|null|null|0"
+					}));
+					event_now32.Add(list37);
+					return;
+				}
+			}
+			else if (num == 47)
+			{
+				if (ShijiaIndex >= 0)
+				{
+					string text36 = "null";
+					float num67 = 0f;
+					float num68 = 0f;
+					if (MemberClass == 0)
+					{
+						if ((Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" || Mainload.Member_other[ShijiaIndex][memberIndex][16] == "16") && (int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1] && Mainload.Member_other[ShijiaIndex][memberIndex][2].Split(new char[]
+						{
+							'|'
+						})[8] == "11"))
+						{
+							text36 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+							num67 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+							num68 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+						}
+					}
+					else if (MemberClass == 1 && Mainload.Member_Other_qu[ShijiaIndex][memberIndex][9] == "0" && Mainload.Member_Other_qu[ShijiaIndex][memberIndex][2].Split(new char[]
+					{
+						'|'
+					})[8] == "11")
+					{
+						text36 = Mainload.Member_Other_qu[ShijiaIndex][memberIndex][0];
+						num67 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+						num68 = float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12]);
+					}
+					// Nothing here checks text36. A member who failed the checks adds 0 to the
+					// chance, so the roll cannot succeed.
+					if (TrueRandom.GetRanom(100) < (num67 + num68) / 20f)
+					{
+						string[] array8 = Mainload.ShiJia_Now[ShijiaIndex][8].Split(new char[]
+						{
+							'|'
+						});
+						int ranom14 = TrueRandom.GetRanom(array8.Length);
+						if (float.Parse(array8[ranom14].Split(new char[]
+						{
+							'@'
+						})[1]) < 0f)
+						{
+							int num69 = int.Parse(array8[ranom14].Split(new char[]
+							{
+								'@'
+							})[0]);
+							int num70 = -1;
+							if (num69 >= 0 && Mainload.Member_other[num69].Count > 0)
+							{
+								num70 = TrueRandom.GetRanom(Mainload.Member_other[num69].Count);
+								if ((Mainload.Member_other[num69][num70][9].Split(new char[]
+								{
+									'|'
+								})[0].Split(new char[]
+								{
+									'@'
+								})[0] != "5" || (Mainload.Member_other[num69][num70][9].Split(new char[]
+								{
+									'|'
+								})[0].Split(new char[]
+								{
+									'@'
+								})[0] == "5" && Mainload.Member_other[num69][num70][9].Split(new char[]
+								{
+									'|'
+								})[0].Split(new char[]
+								{
+									'@'
+								})[2] == "0")) && (int.Parse(Mainload.Member_other[num69][num70][3]) >= Mainload.OldFenjie[1] && Mainload.Member_other[num69][num70][16] == "0"))
+								{
+									if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[47][5]))
+									{
+										ZuZhang_ResolveShiJiaEvent(47, ShijiaIndex, MemberClass, memberIndex, num69, 0, num70, "null");
+										return;
+									}
+									List<List<string>> event_now33 = Mainload.Event_now;
+									List<string> list38 = new List<string>();
+									list38.Add("20");
+									list38.Add(string.Concat(new string[]
+									{
+										"47|",
+										ShijiaIndex.ToString(),
+										"@",
+										MemberClass.ToString(),
+										"@",
+										text36,
+										"|",
+										num69.ToString(),
+										"@0@",
+										Mainload.Member_other[num69][num70][0],
+										"|null|0"
+									}));
+									event_now33.Add(list38);
+									return;
+								}
+							}
+						}
+					}
+				}
+			}
+			else if (num == 48 || num == 50 || num == 51)
+			{
+				if (ShijiaIndex >= 0)
+				{
+					float shijiaValue = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+					string actorName = "null";
+					if (MemberClass == 0)
+					{
+						if (Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1])
+						{
+							actorName = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+							shijiaValue += float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+						}
+					}
+					else if (Mainload.Member_Other_qu[ShijiaIndex][memberIndex][9] == "0")
+					{
+						actorName = Mainload.Member_Other_qu[ShijiaIndex][memberIndex][0];
+						shijiaValue += float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12]);
+					}
+					// The chance is (family + member)/5 out of 100. Family field 8 must not be
+					// "null" before its relations are split.
+					if (actorName != "null" && TrueRandom.GetRanom(100) < shijiaValue / 5f && Mainload.ShiJia_Now[ShijiaIndex][8] != "null")
+					{
+						string[] relations = Mainload.ShiJia_Now[ShijiaIndex][8].Split(new char[]
+						{
+							'|'
+						});
+						string[] relation = relations[TrueRandom.GetRanom(relations.Length)].Split(new char[]
+						{
+							'@'
+						});
+						int targetShijia = int.Parse(relation[0]);
+						float relationValue = float.Parse(relation[1]);
+						string[] memberEvents = new string[0];
+						int targetClass = TrueRandom.GetRanom(2);
+						string targetName = "null";
+						int targetIndex = 0;
+						if (targetShijia >= 0)
+						{
+							if (targetClass == 0)
+							{
+								// The index is drawn before the count check. The check below only
+								// blocks reading from an empty list.
+								targetIndex = TrueRandom.GetRanom(Mainload.Member_other[targetShijia].Count);
+								if (Mainload.Member_other[targetShijia].Count > 0)
+								{
+									targetName = Mainload.Member_other[targetShijia][targetIndex][0];
+									if (Mainload.Member_other[targetShijia][targetIndex][13] != "null")
+									{
+										memberEvents = Mainload.Member_other[targetShijia][targetIndex][13].Split(new char[]
+										{
+											'|'
+										});
+									}
+								}
+							}
+							else
+							{
+								targetIndex = TrueRandom.GetRanom(Mainload.Member_Other_qu[targetShijia].Count);
+								if (Mainload.Member_Other_qu[targetShijia].Count > 0)
+								{
+									targetName = Mainload.Member_Other_qu[targetShijia][targetIndex][0];
+									if (Mainload.Member_Other_qu[targetShijia][targetIndex][14] != "null")
+									{
+										memberEvents = Mainload.Member_Other_qu[targetShijia][targetIndex][14].Split(new char[]
+										{
+											'|'
+										});
+									}
+								}
+							}
+							// Negative relations drive 48 and 50, using the target's first event
+							// of category "0" or "3". The call returns even when none is found.
+							if (relationValue < 0f && (num == 48 || num == 50))
+							{
+								for (int eventIndex = 0; eventIndex < memberEvents.Length; eventIndex++)
+								{
+									string eventKind = Mainload.AllMemberEventData[int.Parse(memberEvents[eventIndex].Split(new char[]
+									{
+										'@'
+									})[0])][7];
+									if (eventKind == "0" || eventKind == "3")
+									{
+										if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+										{
+											ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, actorName), targetShijia, targetClass, targetIndex, "2@" + memberEvents[eventIndex]);
+											return;
+										}
+										List<string> eventEntry = new List<string>();
+										eventEntry.Add("20");
+										eventEntry.Add(string.Concat(new string[]
+										{
+											num.ToString(),
+											"|",
+											ShijiaIndex.ToString(),
+											"@",
+											MemberClass.ToString(),
+											"@",
+											actorName,
+											"|",
+											targetShijia.ToString(),
+											"@",
+											targetClass.ToString(),
+											"@",
+											targetName,
+											"|2@",
+											memberEvents[eventIndex],
+											"|0"
+										}));
+										Mainload.Event_now.Add(eventEntry);
+										return;
+									}
+								}
+								return;
+							}
+							// Positive relations drive 51. Every event of category "4" produces
+							// its own resolution or queued entry, so one call can add several.
+							if (relationValue > 0f && num == 51)
+							{
+								for (int eventIndex = 0; eventIndex < memberEvents.Length; eventIndex++)
+								{
+									if (Mainload.AllMemberEventData[int.Parse(memberEvents[eventIndex].Split(new char[]
+									{
+										'@'
+									})[0])][7] == "4")
+									{
+										if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+										{
+											ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, actorName), targetShijia, targetClass, targetIndex, "2@" + memberEvents[eventIndex]);
+										}
+										else
+										{
+											List<string> eventEntry = new List<string>();
+											eventEntry.Add("20");
+											eventEntry.Add(string.Concat(new string[]
+											{
+												num.ToString(),
+												"|",
+												ShijiaIndex.ToString(),
+												"@",
+												MemberClass.ToString(),
+												"@",
+												actorName,
+												"|",
+												targetShijia.ToString(),
+												"@",
+												targetClass.ToString(),
+												"@",
+												targetName,
+												"|2@",
+												memberEvents[eventIndex],
+												"|0"
+											}));
+											Mainload.Event_now.Add(eventEntry);
+										}
+									}
+								}
+								return;
+							}
+						}
+					}
+				}
+			}
+			else
+			{
+				if (num == 49)
+				{
+					if (ShijiaIndex >= 0)
+					{
+						float num71 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+						string text37 = "null";
+						if (MemberClass == 0)
+						{
+							if (Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1])
+							{
+								text37 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+								num71 += float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+							}
+						}
+						else if (Mainload.Member_Other_qu[ShijiaIndex][memberIndex][9] == "0")
+						{
+							text37 = Mainload.Member_Other_qu[ShijiaIndex][memberIndex][0];
+							num71 += float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12]);
+						}
+						// The chance compares the summed scores directly against a 0..99 roll, so
+						// a sum of 100 or more always fires.
+						if (text37 != "null" && TrueRandom.GetRanom(100) < num71)
+						{
+							// The target is taken from the same family as the actor, and it may be
+							// the actor themselves.
+							int num72 = ShijiaIndex;
+							int ranom15 = TrueRandom.GetRanom(2);
+							int num73 = 0;
+							string text38 = "null";
+							string[] array9 = new string[0];
+							float num74 = 0f;
+							string text39 = "0";
+							if (ranom15 == 0)
+							{
+								if (Mainload.Member_other[num72].Count > 0)
+								{
+									num73 = TrueRandom.GetRanom(Mainload.Member_other[num72].Count);
+									text38 = Mainload.Member_other[num72][num73][0];
+									if (Mainload.Member_other[num72][num73][13] != "null")
+									{
+										array9 = Mainload.Member_other[num72][num73][13].Split(new char[]
+										{
+											'|'
+										});
+									}
+									num74 = float.Parse(Mainload.Member_other[num72][num73][15]);
+									text39 = Mainload.Member_other[num72][num73][16];
+								}
+							}
+							else if (ranom15 == 1 && Mainload.Member_Other_qu[num72].Count > 0)
+							{
+								num73 = TrueRandom.GetRanom(Mainload.Member_Other_qu[num72].Count);
+								text38 = Mainload.Member_Other_qu[num72][num73][0];
+								if (Mainload.Member_Other_qu[num72][num73][14] != "null")
+								{
+									array9 = Mainload.Member_Other_qu[num72][num73][14].Split(new char[]
+									{
+										'|'
+									});
+								}
+								num74 = float.Parse(Mainload.Member_Other_qu[num72][num73][12]);
+								text39 = Mainload.Member_Other_qu[num72][num73][9];
+							}
+							// The target needs a score above 5 and a status field of "0", and the
+							// family score must be positive. The first event of category "1" is
+							// used.
+							if (num74 > 5f && float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]) > 0f && text39 == "0")
+							{
+								for (int num75 = 0; num75 < array9.Length; num75++)
+								{
+									if (Mainload.AllMemberEventData[int.Parse(array9[num75].Split(new char[]
+									{
+										'@'
+									})[0])][7] == "1")
+									{
+										if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+										{
+											ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, memberIndex, num72, ranom15, num73, "2@" + array9[num75]);
+											return;
+										}
+										List<List<string>> event_now34 = Mainload.Event_now;
+										List<string> list39 = new List<string>();
+										list39.Add("20");
+										list39.Add(string.Concat(new string[]
+										{
+											num.ToString(),
+											"|",
+											ShijiaIndex.ToString(),
+											"@",
+											MemberClass.ToString(),
+											"@",
+											text37,
+											"|",
+											num72.ToString(),
+											"@",
+											ranom15.ToString(),
+											"@",
+											text38,
+											"|2@",
+											array9[num75],
+											"|0"
+										}));
+										event_now34.Add(list39);
+										return;
+									}
+								}
+								return;
+							}
+						}
+					}
+				}
+				else if (num == 60)
+				{
+					if (ShijiaIndex >= 0)
+					{
+						float num76 = 0f;
+						float num77 = 0f;
+						string text40 = "null";
+						if (MemberClass == 0)
+						{
+							if (Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1])
+							{
+								text40 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+								num76 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+								num77 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+							}
+						}
+						else if (MemberClass == 1 && Mainload.Member_Other_qu[ShijiaIndex][memberIndex][9] == "0")
+						{
+							text40 = Mainload.Member_Other_qu[ShijiaIndex][memberIndex][0];
+							num76 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+							num77 = float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12]);
+						}
+						// Event 60 is always queued. It never consults the clan head's orders.
+						if (TrueRandom.GetRanom(100) < (num76 + num77) / 20f)
+						{
+							string text41 = Mainload.PropIDForBaoWu[TrueRandom.GetRanom(Mainload.PropIDForBaoWu.Count)].ToString();
+							string text42 = "1";
+							string text43 = "100";
+							List<List<string>> event_now35 = Mainload.Event_now;
+							List<string> list40 = new List<string>();
+							list40.Add("20");
+							list40.Add(string.Concat(new string[]
+							{
+								num.ToString(),
+								"|",
+								ShijiaIndex.ToString(),
+								"@",
+								MemberClass.ToString(),
+								"@",
+								text40,
+								"|null|5@",
+								text41,
+								"@",
+								text42,
+								"@",
+								text43,
+								"|0"
+							}));
+							event_now35.Add(list40);
+							return;
+						}
+					}
+				}
+				else if (num == 61)
+				{
+					// FamilyData[2] is capped at 20 here, where the similar events use 10.
+					int num78 = int.Parse(Mainload.FamilyData[2]);
+					if (num78 > 20)
+					{
+						num78 = 20;
+					}
+					if (Mainload.MenKe_Now.Count > 0 && TrueRandom.GetRanom(100) < num78)
+					{
+						int ranom16 = TrueRandom.GetRanom(Mainload.MenKe_Now.Count);
+						string text44 = Mainload.MenKe_Now[ranom16][9].Split(new char[]
+						{
+							'|'
+						})[2];
+						string text45 = Mainload.MenKe_Now[ranom16][0];
+						if (Mainload.Member_now.Count > 0)
+						{
+							int ranom17 = TrueRandom.GetRanom(Mainload.Member_now.Count);
+							// The event fires only when the randomly drawn household member has
+							// the name stored in the retainer's field 9, part 2, and sub-field 2
+							// of field 4 is "0".
+							if (text44 == Mainload.Member_now[ranom17][0] && Mainload.Member_now[ranom17][4].Split(new char[]
+							{
+								'|'
+							})[2] == "0")
+							{
+								if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+								{
+									// -100 stands in as the family index for a retainer actor in
+									// the resolver call. The queued string uses -22 for the same
+									// actor.
+									ZuZhang_ResolveShiJiaEvent(num, -100, 0, ranom16, -1, 0, ranom17, "null");
+									return;
+								}
+								List<List<string>> event_now36 = Mainload.Event_now;
+								List<string> list41 = new List<string>();
+								list41.Add("20");
+								list41.Add(string.Concat(new string[]
+								{
+									num.ToString(),
+									"|-22@0@",
+									text45,
+									"|-1@0@",
+									text44,
+									"|null|0"
+								}));
+								event_now36.Add(list41);
+								return;
+							}
+						}
+					}
+				}
+				else if (num == 62)
+				{
+					if (ShijiaIndex == -1 && MemberClass == 0)
+					{
+						int num79 = 0;
+						if (Mainload.Member_now[memberIndex][23] != "null")
+						{
+							string[] array10 = Mainload.Member_now[memberIndex][23].Split(new char[]
+							{
+								'|'
+							});
+							for (int num80 = 0; num80 < array10.Length; num80++)
+							{
+								if (array10[num80].Split(new char[]
+								{
+									'@'
+								})[0] == "10" || array10[num80].Split(new char[]
+								{
+									'@'
+								})[0] == "2")
+								{
+									// Holding entry "10" or "2" in field 23 raises the chance from
+									// 20 to 50 in 100.
+									num79 = 30;
+									break;
+								}
+							}
+						}
+						// The home index comes from field 3 part 0. Fudi_now at that index must
+						// have field 2 at least 10.
+						if (TrueRandom.GetRanom(100) < 20 + num79 && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[memberIndex][6]) < Mainload.OldFenjie[2] && Mainload.Member_now[memberIndex][4].Split(new char[]
+						{
+							'|'
+						})[4] == "1" && Mainload.Member_now[memberIndex][15] == "0" && int.Parse(Mainload.Fudi_now[int.Parse(Mainload.Member_now[memberIndex][3].Split(new char[]
+						{
+							'|'
+						})[0])][2]) >= 10)
+						{
+							string text46 = Mainload.Member_now[memberIndex][0];
+							string text47 = TrueRandom.GetRanom(2).ToString();
+							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+							{
+								ZuZhang_ResolveShiJiaEvent(num, -1, 0, -1, -1, 0, memberIndex, "17@" + text47 + "@1");
+								return;
+							}
+							List<List<string>> event_now37 = Mainload.Event_now;
+							List<string> list42 = new List<string>();
+							list42.Add("20");
+							list42.Add(string.Concat(new string[]
+							{
+								num.ToString(),
+								"|2|-1@0@",
+								text46,
+								"|17@",
+								text47,
+								"@1|0"
+							}));
+							event_now37.Add(list42);
+							return;
+						}
+					}
+				}
+				else if (num == 63)
+				{
+					if (ShijiaIndex == -1 && MemberClass == 0)
+					{
+						// Shifts the required age window by 0..4 years above OldFenjie[0]. The
+						// same offset is carried in the payload.
+						int num81 = TrueRandom.GetRanom(5) + Mainload.OldFenjie[0];
+						string text48 = TrueRandom.GetRanom(2).ToString();
+						int num82 = 0;
+						if (Mainload.Member_now[memberIndex][23] != "null")
+						{
+							string[] array11 = Mainload.Member_now[memberIndex][23].Split(new char[]
+							{
+								'|'
+							});
+							for (int num83 = 0; num83 < array11.Length; num83++)
+							{
+								if (array11[num83].Split(new char[]
+								{
+									'@'
+								})[0] == "10" || array11[num83].Split(new char[]
+								{
+									'@'
+								})[0] == "2")
+								{
+									num82 = 30;
+									break;
+								}
+							}
+						}
+						if (TrueRandom.GetRanom(100) < 20 + num82 && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldFenjie[1] + num81 && int.Parse(Mainload.Member_now[memberIndex][6]) < Mainload.OldFenjie[2] + num81 && Mainload.Member_now[memberIndex][4].Split(new char[]
+						{
+							'|'
+						})[4] == "1")
+						{
+							string text49 = TrueRandom.GetRanom(AllText.Text_PinXing.Count).ToString();
+							string text50 = Mainload.Member_now[memberIndex][0];
+							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+							{
+								ZuZhang_ResolveShiJiaEvent(num, -1, 0, -1, -1, 0, memberIndex, string.Concat(new string[]
+								{
+									"17@",
+									text48,
+									"@",
+									num81.ToString(),
+									"@",
+									text49
+								}));
+								return;
+							}
+							List<List<string>> event_now38 = Mainload.Event_now;
+							List<string> list43 = new List<string>();
+							list43.Add("20");
+							list43.Add(string.Concat(new string[]
+							{
+								num.ToString(),
+								"|4|-1@0@",
+								text50,
+								"|17@",
+								text48,
+								"@",
+								num81.ToString(),
+								"@",
+								text49,
+								"|0"
+							}));
+							event_now38.Add(list43);
+							return;
+						}
+					}
+				}
+				else if (num == 64)
+				{
+					if (ShijiaIndex == -1 && MemberClass == 0)
+					{
+						int num84 = 0;
+						if (Mainload.Member_now[memberIndex][23] != "null")
+						{
+							string[] array12 = Mainload.Member_now[memberIndex][23].Split(new char[]
+							{
+								'|'
+							});
+							bool flag8 = false;
+							for (int num85 = 0; num85 < array12.Length; num85++)
+							{
+								if (array12[num85].Split(new char[]
+								{
+									'@'
+								})[0] == "10" || array12[num85].Split(new char[]
+								{
+									'@'
+								})[0] == "2")
+								{
+									num84 = 30;
+								}
+								else if (array12[num85].Split(new char[]
+								{
+									'@'
+								})[0] == "0" || array12[num85].Split(new char[]
+								{
+									'@'
+								})[0] == "1")
+								{
+									// Holding entry "0" or "1" blocks the event by driving the
+									// bound to -1000000, no matter what other entries there are.
+									flag8 = true;
+									break;
+								}
+							}
+							if (flag8)
+							{
+								num84 = -1000000;
+							}
+						}
+						// The age window is OldShengYu[0]..OldShengYu[1] inclusive. Field 25 must
+						// be "-1" and the home's field 2 must exceed 10.
+						if (TrueRandom.GetRanom(100) < 20 + num84 && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldShengYu[0] && int.Parse(Mainload.Member_now[memberIndex][6]) <= Mainload.OldShengYu[1] && Mainload.Member_now[memberIndex][4].Split(new char[]
+						{
+							'|'
+						})[4] == "0" && Mainload.Member_now[memberIndex][15] == "0" && Mainload.Member_now[memberIndex][25] == "-1" && Mainload.Member_now[memberIndex][26] == "0" && int.Parse(Mainload.Fudi_now[int.Parse(Mainload.Member_now[memberIndex][3].Split(new char[]
+						{
+							'|'
+						})[0])][2]) > 10)
+						{
+							// Field 25 is set before the clan-head check, so it changes even when
+							// the event is resolved at once.
+							Mainload.Member_now[memberIndex][25] = "10";
+							string text51 = Mainload.Member_now[memberIndex][0];
+							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+							{
+								ZuZhang_ResolveShiJiaEvent(num, -1, 0, -1, -1, 0, memberIndex, "null");
+								return;
+							}
+							List<List<string>> event_now39 = Mainload.Event_now;
+							List<string> list44 = new List<string>();
+							list44.Add("20");
+							list44.Add(string.Concat(new string[]
+							{
+								num.ToString(),
+								"|2|-1@0@",
+								text51,
+								"|null|0"
+							}));
+							event_now39.Add(list44);
+							return;
+						}
+					}
+				}
+				else if (num == 65)
+				{
+					if (ShijiaIndex == -1 && MemberClass == 0)
+					{
+						int num86 = 0;
+						if (Mainload.Member_now[memberIndex][23] != "null")
+						{
+							string[] array13 = Mainload.Member_now[memberIndex][23].Split(new char[]
+							{
+								'|'
+							});
+							for (int num87 = 0; num87 < array13.Length; num87++)
+							{
+								if (array13[num87].Split(new char[]
+								{
+									'@'
+								})[0] == "10")
+								{
+									num86 = 30;
+									break;
+								}
+							}
+						}
+						if (TrueRandom.GetRanom(100) < 20 + num86 && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[memberIndex][6]) < Mainload.OldFenjie[2] && Mainload.Member_now[memberIndex][15] == "0" && Mainload.Member_now[memberIndex][26] == "0" && Mainload.Member_now.Count > 1)
+						{
+							int num88 = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count);
+							if (Mainload.Member_other[num88].Count > 0)
+							{
+								int num89 = TrueRandom.GetRanom(Mainload.Member_other[num88].Count);
+								// The pair must differ in sub-field 4. Whichever side has
+								// sub-field 4 equal to "0" must not hold a "5@…" rank.
+								if (Mainload.Member_other[num88][num89][2].Split(new char[]
+								{
+									'|'
+								})[4] != Mainload.Member_now[memberIndex][4].Split(new char[]
+								{
+									'|'
+								})[4] && ((Mainload.Member_other[num88][num89][2].Split(new char[]
+								{
+									'|'
+								})[4] == "0" && Mainload.Member_other[num88][num89][9].Split(new char[]
+								{
+									'|'
+								})[0].Split(new char[]
+								{
+									'@'
+								})[0] != "5") || (Mainload.Member_now[memberIndex][4].Split(new char[]
+								{
+									'|'
+								})[4] == "0" && Mainload.Member_now[memberIndex][12].Split(new char[]
+								{
+									'|'
+								})[0].Split(new char[]
+								{
+									'@'
+								})[0] != "5")) && (int.Parse(Mainload.Member_other[num88][num89][3]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_other[num88][num89][3]) < Mainload.OldFenjie[2] && Mainload.Member_other[num88][num89][16] == "0" && Mainload.Member_other[num88][num89][21] == "0"))
+								{
+									if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+									{
+										ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, 0, memberIndex, num88, 0, num89, "null");
+										return;
+									}
+									List<List<string>> event_now40 = Mainload.Event_now;
+									List<string> list45 = new List<string>();
+									list45.Add("20");
+									list45.Add(string.Concat(new string[]
+									{
+										num.ToString(),
+										"|-1@0@",
+										Mainload.Member_now[memberIndex][0],
+										"|",
+										num88.ToString(),
+										"@0@",
+										Mainload.Member_other[num88][num89][0],
+										"|null|0"
+									}));
+									event_now40.Add(list45);
+									return;
+								}
+							}
+						}
+					}
+				}
+				else if (num == 67)
+				{
+					// The chance is Member_now.Count - 10, so this never fires for households of
+					// 10 or fewer.
+					if (ShijiaIndex == -1 && MemberClass == 0 && TrueRandom.GetRanom(100) < Mainload.Member_now.Count - 10 && float.Parse(Mainload.Member_now[memberIndex][11]) < 0f && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldFenjie[1] && Mainload.Member_now[memberIndex][26] != "1" && Mainload.Member_now[memberIndex][26] != "3" && Mainload.Member_now[memberIndex][22] == "0" && Mainload.Member_now[memberIndex][12].Split(new char[]
+					{
+						'|'
+					})[0].Split(new char[]
+					{
+						'@'
+					})[0] != "5")
+					{
+						if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+						{
+							ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, 0, memberIndex, -1, 0, -1, "null");
+							return;
+						}
+						List<List<string>> event_now41 = Mainload.Event_now;
+						List<string> list46 = new List<string>();
+						list46.Add("20");
+						list46.Add(string.Concat(new string[]
+						{
+							num.ToString(),
+							"|-1@0@",
+							Mainload.Member_now[memberIndex][0],
+							"|null|null|0"
+						}));
+						event_now41.Add(list46);
+						return;
+					}
+				}
+				else if (num == 76)
+				{
+					// FamilyData[9] must be "0". A random war entry is picked, and only royal
+					// ("-2") entries continue.
+					if (Mainload.WarEvent_Now.Count > 0 && Mainload.FamilyData[9] == "0")
+					{
+						int ranom18 = TrueRandom.GetRanom(Mainload.WarEvent_Now.Count);
+						if (Mainload.WarEvent_Now[ranom18][0] == "-2" && TrueRandom.GetRanom(100) < float.Parse(Mainload.FamilyData[4]) && int.Parse(Mainload.FamilyData[2]) >= 10)
+						{
+							string text52 = Mainload.PropIDLiangCao[TrueRandom.GetRanom(Mainload.PropIDLiangCao.Count)].ToString();
+							// The amount is 2000..9000 in steps of 1000.
+							string text53 = ((TrueRandom.GetRanom(8) + 2) * 1000).ToString();
+							string text54 = "100";
+							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+							{
+								ZuZhang_ResolveShiJiaEvent(num, -1, 0, -1, -1, 0, -1, string.Concat(new string[]
+								{
+									"5@",
+									text52,
+									"@",
+									text53,
+									"@",
+									text54
+								}));
+								return;
+							}
+							List<List<string>> event_now42 = Mainload.Event_now;
+							List<string> list47 = new List<string>();
+							list47.Add("20");
+							list47.Add(string.Concat(new string[]
+							{
+								num.ToString(),
+								"|0|null|5@",
+								text52,
+								"@",
+								text53,
+								"@",
+								text54,
+								"|0"
+							}));
+							event_now42.Add(list47);
+							return;
+						}
+					}
+				}
+				else if (num == 77)
+				{
+					if (Mainload.WarEvent_Now.Count > 0 && Mainload.FamilyData[9] == "0")
+					{
+						int ranom19 = TrueRandom.GetRanom(Mainload.WarEvent_Now.Count);
+						if (Mainload.WarEvent_Now[ranom19][0] == "-2")
+						{
+							bool flag9 = false;
+							if (Mainload.Member_now.Count > 0)
+							{
+								int ranom20 = TrueRandom.GetRanom(Mainload.Member_now.Count);
+								if (Mainload.Member_now[ranom20][12].Split(new char[]
+								{
+									'|'
+								})[0].Split(new char[]
+								{
+									'@'
+								})[0] == "5" && Mainload.Member_now[ranom20][12].Split(new char[]
+								{
+									'|'
+								})[0].Split(new char[]
+								{
+									'@'
+								})[1] == "3" && Mainload.Member_now[ranom20][12].Split(new char[]
+								{
+									'|'
+								})[0].Split(new char[]
+								{
+									'@'
+								})[2] == "1")
+								{
+									flag9 = true;
+								}
+							}
+							string text55 = Mainload.WarEvent_Now[ranom19][3].Split(new char[]
+							{
+								'|'
+							})[0];
+							string text56 = Mainload.WarEvent_Now[ranom19][3].Split(new char[]
+							{
+								'|'
+							})[1];
+							// Each side's strength is the product of two fields. The shortfall is
+							// divided by field 5 and rounded up, with a minimum of 1000. For
+							// example, 10*400 vs 8*700 gives a gap of 1600, and 1600/400 = 4,
+							// raised to 1000.
+							int num90 = int.Parse(Mainload.WarEvent_Now[ranom19][4]) * int.Parse(Mainload.WarEvent_Now[ranom19][5]);
+							int num91 = int.Parse(Mainload.WarEvent_Now[ranom19][7]) * int.Parse(Mainload.WarEvent_Now[ranom19][8]);
+							if (flag9 && num90 < num91)
+							{
+								int num92 = Mathf.CeilToInt((num91 - num90) / float.Parse(Mainload.WarEvent_Now[ranom19][5]));
+								if (num92 < 1000)
+								{
+									num92 = 1000;
+								}
+								if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+								{
+									ZuZhang_ResolveShiJiaEvent(num, -1, 0, -1, -1, 0, -1, string.Concat(new string[]
+									{
+										"18@",
+										text55,
+										"@",
+										text56,
+										"@",
+										num92.ToString()
+									}));
+									return;
+								}
+								List<List<string>> event_now43 = Mainload.Event_now;
+								List<string> list48 = new List<string>();
+								list48.Add("20");
+								list48.Add(string.Concat(new string[]
+								{
+									num.ToString(),
+									"|0|null|18@",
+									text55,
+									"@",
+									text56,
+									"@",
+									num92.ToString(),
+									"|0"
+								}));
+								event_now43.Add(list48);
+								return;
+							}
+						}
+					}
+				}
+				else if (num == 78)
+				{
+					if (Mainload.WarEvent_Now.Count > 0 && Mainload.FamilyData[9] == "0")
+					{
+						int ranom21 = TrueRandom.GetRanom(Mainload.WarEvent_Now.Count);
+						if (Mainload.WarEvent_Now[ranom21][0] == "-2" && TrueRandom.GetRanom(100) < float.Parse(Mainload.FamilyData[4]))
+						{
+							// (1..10)*100 times field 4. For example, 3*100*20 = 6000.
+							string text57 = ((TrueRandom.GetRanom(10) + 1) * 100 * int.Parse(Mainload.WarEvent_Now[ranom21][4])).ToString();
+							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+							{
+								ZuZhang_ResolveShiJiaEvent(num, -1, 0, -1, -1, 0, -1, "0@" + text57);
+								return;
+							}
+							List<List<string>> event_now44 = Mainload.Event_now;
+							List<string> list49 = new List<string>();
+							list49.Add("20");
+							list49.Add(num.ToString() + "|0|null|0@" + text57 + "|0");
+							event_now44.Add(list49);
+							return;
+						}
+					}
+				}
+				else if (num == 79)
+				{
+					if (ShijiaIndex == -2 && MemberClass == 0 && TrueRandom.GetRanom(100) < float.Parse(Mainload.FamilyData[4]) && TrueRandom.GetRanom(100) < float.Parse(Mainload.ShiJia_king[2]) && Mainload.FamilyData[9] != "1" && int.Parse(Mainload.Member_King[memberIndex][3]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_King[memberIndex][3]) < Mainload.OldFenjie[2] && Mainload.Member_King[memberIndex][20] == "0" && Mainload.Member_King[memberIndex][15] == "0" && Mainload.Member_King[memberIndex][9].Split(new char[]
+					{
+						'|'
+					})[0].Split(new char[]
+					{
+						'@'
+					})[1] != "5" && Mainload.Member_now.Count > 0)
+					{
+						int ranom22 = TrueRandom.GetRanom(Mainload.Member_now.Count);
+						if (int.Parse(Mainload.Member_now[ranom22][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[ranom22][6]) < Mainload.OldFenjie[2] && Mainload.Member_now[ranom22][26] == "0" && (Mainload.Member_now[ranom22][15] == "0" || Mainload.Member_now[ranom22][15] == "16") && Mainload.Member_now[ranom22][4].Split(new char[]
+						{
+							'|'
+						})[4] != Mainload.Member_King[memberIndex][2].Split(new char[]
+						{
+							'|'
+						})[4])
+						{
+							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+							{
+								ZuZhang_ResolveShiJiaEvent(num, -1, 0, -1, -2, 0, memberIndex, "12@-1@0@" + Mainload.Member_now[ranom22][0]);
+								return;
+							}
+							List<List<string>> event_now45 = Mainload.Event_now;
+							List<string> list50 = new List<string>();
+							list50.Add("20");
+							list50.Add(string.Concat(new string[]
+							{
+								num.ToString(),
+								"|0|-2@0@",
+								Mainload.Member_King[memberIndex][0],
+								"|12@-1@0@",
+								Mainload.Member_now[ranom22][0],
+								"|0"
+							}));
+							event_now45.Add(list50);
+							return;
+						}
+					}
+				}
+				else if (num == 81)
+				{
+					bool flag10 = false;
+					if (ShijiaIndex == -2 && MemberClass == 0 && Mainload.Member_King[memberIndex][9].Split(new char[]
+					{
+						'|'
+					})[0].Split(new char[]
+					{
+						'@'
+					})[1] == "5")
+					{
+						flag10 = true;
+					}
+					// This needs GetRanom(10) + 9 < FamilyData[4]. A value of 19 or more always
+					// passes and one of 9 or less never does.
+					if (flag10 && TrueRandom.GetRanom(10) + 9 < float.Parse(Mainload.FamilyData[4]))
+					{
+						int ranom23 = TrueRandom.GetRanom(2);
+						int num93 = -1;
+						int num94 = -1;
+						int num95 = 0;
+						int num96 = 0;
+						if (ranom23 == 0)
+						{
+							if (Mainload.WarEvent_Now.Count <= 0 && FormulaData.KingJunToWar() && Mainload.CityID_CanAttack.Count > 0)
+							{
+								int num97 = Mainload.CityID_CanAttack[TrueRandom.GetRanom(Mainload.CityID_CanAttack.Count)];
+								List<int> list51 = new List<int>();
+								for (int num98 = 1; num98 < Mainload.CityData_now[num97].Count; num98++)
+								{
+									if (Mainload.CityData_now[num97][num98][5].Split(new char[]
+									{
+										'|'
+									})[0] != "-1")
+									{
+										// Stored as the sub-area index without the +1 offset that
+										// CityData_now uses.
+										list51.Add(num98 - 1);
+									}
+								}
+								if (list51.Count > 0)
+								{
+									int num99 = list51[TrueRandom.GetRanom(list51.Count)];
+									bool flag11 = false;
+									for (int num100 = 0; num100 < Mainload.TaskHD_Now.Count; num100++)
+									{
+										// Task keys are "city|sub-area". An existing task at the
+										// same place blocks this event.
+										if (Mainload.TaskHD_Now[num100][1] == num97.ToString() + "|" + num99.ToString())
+										{
+											flag11 = true;
+											break;
+										}
+									}
+									if (Mainload.CityData_now[num97][num99 + 1][5].Split(new char[]
+									{
+										'|'
+									})[0] != "-1" && !flag11)
+									{
+										num95 = num97;
+										num96 = num99;
+										num94 = 53;
+										for (int num101 = TrueRandom.GetRanom(3); num101 < Mainload.Member_now.Count; num101 += 3)
+										{
+											if (Mainload.Member_now[num101][12].Split(new char[]
+											{
+												'|'
+											})[0].Split(new char[]
+											{
+												'@'
+											})[0] == "5" && Mainload.Member_now[num101][12].Split(new char[]
+											{
+												'|'
+											})[0].Split(new char[]
+											{
+												'@'
+											})[1] == "6" && Mainload.Member_now[num101][12].Split(new char[]
+											{
+												'|'
+											})[0].Split(new char[]
+											{
+												'@'
+											})[2] == "1")
+											{
+												num93 = num101;
+												break;
+											}
+										}
+									}
+								}
+								else
+								{
+									bool flag12 = false;
+									for (int num102 = 0; num102 < Mainload.TaskHD_Now.Count; num102++)
+									{
+										if (Mainload.TaskHD_Now[num102][1] == num97.ToString() + "|-1")
+										{
+											flag12 = true;
+											break;
+										}
+									}
+									if (Mainload.CityData_now[num97][0][0].Split(new char[]
+									{
+										'|'
+									})[0] != "-1" && !flag12)
+									{
+										num95 = num97;
+										num96 = -1;
+										num94 = 53;
+										for (int num103 = TrueRandom.GetRanom(3); num103 < Mainload.Member_now.Count; num103 += 3)
+										{
+											if (Mainload.Member_now[num103][12].Split(new char[]
+											{
+												'|'
+											})[0].Split(new char[]
+											{
+												'@'
+											})[0] == "5" && Mainload.Member_now[num103][12].Split(new char[]
+											{
+												'|'
+											})[0].Split(new char[]
+											{
+												'@'
+											})[1] == "6" && Mainload.Member_now[num103][12].Split(new char[]
+											{
+												'|'
+											})[0].Split(new char[]
+											{
+												'@'
+											})[2] == "1")
+											{
+												num93 = num103;
+												break;
+											}
+										}
+									}
+								}
+							}
+						}
+						else if (ranom23 == 1)
+						{
+							for (int num104 = 0; num104 < Mainload.Guan_JingCheng.Count; num104++)
+							{
+								for (int num105 = 1; num105 < Mainload.Guan_JingCheng[num104].Count; num105++)
+								{
+									if (Mainload.Guan_JingCheng[num104][num105] == "-2|null")
+									{
+										// The loop exits by pushing num104 past the end. The
+										// stored city value is offset by 4 from the list index.
+										num95 = num104 + 4;
+										num96 = num105;
+										num104 = Mainload.Guan_JingCheng.Count + 1;
+										break;
+									}
+								}
+							}
+							// Slot 0 of each list is skipped, so num96 above 0 means a vacancy was
+							// found. num95 is always at least 4 after a hit.
+							if (num95 > 0 && num96 > 0)
+							{
+								for (int num106 = TrueRandom.GetRanom(3); num106 < Mainload.Member_now.Count; num106 += 3)
+								{
+									if (Mainload.Member_now[num106][12].Split(new char[]
+									{
+										'|'
+									})[0].Split(new char[]
+									{
+										'@'
+									})[0] == "5" && Mainload.Member_now[num106][12].Split(new char[]
+									{
+										'|'
+									})[0].Split(new char[]
+									{
+										'@'
+									})[1] == "6" && Mainload.Member_now[num106][12].Split(new char[]
+									{
+										'|'
+									})[0].Split(new char[]
+									{
+										'@'
+									})[2] == "1")
+									{
+										num93 = num106;
+										num94 = 54;
+										break;
+									}
+								}
+							}
+						}
+						// Fires only if a location was set and a household member with rank 5@6@1
+						// was found.
+						if (num94 != -1 && num93 >= 0)
+						{
+							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+							{
+								ZuZhang_ResolveShiJiaEvent(num, -1, 0, -1, -1, 0, num93, string.Concat(new object[]
+								{
+									"28@",
+									num94,
+									"@",
+									num95,
+									"@",
+									num96
+								}));
+								return;
+							}
+							List<List<string>> event_now46 = Mainload.Event_now;
+							List<string> list52 = new List<string>();
+							list52.Add("20");
+							list52.Add(string.Concat(new object[]
+							{
+								num,
+								"|0|-1@0@",
+								Mainload.Member_now[num93][0],
+								"|28@",
+								num94,
+								"@",
+								num95,
+								"@",
+								num96,
+								"|0"
+							}));
+							event_now46.Add(list52);
+							return;
+						}
+					}
+				}
+				else if (num == 86)
+				{
+					if (Mainload.Member_now.Count > 0 && Mainload.FamilyData[9] == "0")
+					{
+						int ranom24 = TrueRandom.GetRanom(Mainload.Member_now.Count);
+						// This needs no active tasks, no wars, FamilyData[4] of at least 1, and a
+						// randomly chosen member for whom is_WuGuan holds.
+						if (Mainload.TaskHD_Now.Count <= 0 && Mainload.WarEvent_Now.Count <= 0 && float.Parse(Mainload.FamilyData[4]) >= 1f && FormulaData.is_WuGuan(Mainload.Member_now[ranom24][12].Split(new char[]
+						{
+							'|'
+						})[0]) && Mainload.CityID_CanAttack.Count > 0)
+						{
+							int num107 = Mainload.CityID_CanAttack[TrueRandom.GetRanom(Mainload.CityID_CanAttack.Count)];
+							List<int> list53 = new List<int>();
+							for (int num108 = 1; num108 < Mainload.CityData_now[num107].Count; num108++)
+							{
+								if (Mainload.CityData_now[num107][num108][5].Split(new char[]
+								{
+									'|'
+								})[0] != "-1")
+								{
+									list53.Add(num108 - 1);
+								}
+							}
+							if (list53.Count > 0)
+							{
+								int num109 = list53[TrueRandom.GetRanom(list53.Count)];
+								if (Mainload.CityData_now[num107][num109 + 1][5].Split(new char[]
+								{
+									'|'
+								})[0] != "-1" && float.Parse(Mainload.FamilyData[4]) >= 1f)
+								{
+									if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[86][5]))
+									{
+										ZuZhang_ResolveShiJiaEvent(86, -2, 0, -1, -1, 0, -1, "7@" + num107.ToString() + "@" + num109.ToString());
+										return;
+									}
+									List<List<string>> event_now47 = Mainload.Event_now;
+									List<string> list54 = new List<string>();
+									list54.Add("20");
+									list54.Add(string.Concat(new object[]
+									{
+										"86|0|null|7@",
+										num107,
+										"@",
+										num109,
+										"|0"
+									}));
+									event_now47.Add(list54);
+									return;
+								}
+							}
+							else if (Mainload.CityData_now[num107][0][0].Split(new char[]
+							{
+								'|'
+							})[0] != "-1" && float.Parse(Mainload.FamilyData[4]) >= 4f)
+							{
+								if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[86][5]))
+								{
+									ZuZhang_ResolveShiJiaEvent(86, -2, 0, -1, -1, 0, -1, "7@" + num107.ToString() + "@-1");
+									return;
+								}
+								List<List<string>> event_now48 = Mainload.Event_now;
+								List<string> list55 = new List<string>();
+								list55.Add("20");
+								list55.Add(string.Concat(new object[]
+								{
+									"86|0|null|7@",
+									num107,
+									"@-1|0"
+								}));
+								event_now48.Add(list55);
+								return;
+							}
+						}
+					}
+				}
+				else if (num == 87)
+				{
+					if (Mainload.WarEvent_Now.Count > 0 && Mainload.FamilyData[9] == "0")
+					{
+						int ranom25 = TrueRandom.GetRanom(Mainload.WarEvent_Now.Count);
+						// Needs a player war ("-1"), a 1 in 100 roll, and a 0..29 roll above the
+						// royal field 2.
+						if (Mainload.WarEvent_Now[ranom25][0] == "-1" && TrueRandom.GetRanom(100) < 1 && TrueRandom.GetRanom(30) > float.Parse(Mainload.ShiJia_king[2]))
+						{
+							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+							{
+								// The resolver payload repeats part 0 of field 3, where the queued
+								// entry below uses parts 0 and 1.
+								ZuZhang_ResolveShiJiaEvent(num, -1, 0, -1, -1, 0, -1, "7@" + Mainload.WarEvent_Now[ranom25][3].Split(new char[]
+								{
+									'|'
+								})[0] + "@" + Mainload.WarEvent_Now[ranom25][3].Split(new char[]
+								{
+									'|'
+								})[0]);
+								return;
+							}
+							List<List<string>> event_now49 = Mainload.Event_now;
+							List<string> list56 = new List<string>();
+							list56.Add("20");
+							list56.Add(string.Concat(new string[]
+							{
+								num.ToString(),
+								"|0|null|7@",
+								Mainload.WarEvent_Now[ranom25][3].Split(new char[]
+								{
+									'|'
+								})[0],
+								"@",
+								Mainload.WarEvent_Now[ranom25][3].Split(new char[]
+								{
+									'|'
+								})[1],
+								"|0"
+							}));
+							event_now49.Add(list56);
+							return;
+						}
+					}
+				}
+				else if (num == 102)
+				{
+					// The chance grows with the number of spouses, 10 each, so 10 or more always
+					// pass.
+					if (ShijiaIndex == -1 && MemberClass == 1 && TrueRandom.GetRanom(100) < Mainload.Member_qu.Count * 10)
+					{
+						int ranom26 = TrueRandom.GetRanom(Mainload.Member_qu.Count);
+						// The two spouses must differ and share field 2 sub-field 9. Both need
+						// field 11 "0", and the other spouse needs field 5 at most 30.
+						if (memberIndex != ranom26 && Mainload.Member_qu[memberIndex][2].Split(new char[]
+						{
+							'|'
+						})[9] == Mainload.Member_qu[ranom26][2].Split(new char[]
+						{
+							'|'
+						})[9] && Mainload.Member_qu[memberIndex][29] != "2" && Mainload.Member_qu[memberIndex][11] == "0" && Mainload.Member_qu[ranom26][11] == "0" && int.Parse(Mainload.Member_qu[ranom26][5]) <= 30)
+						{
+							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+							{
+								ZuZhang_ResolveShiJiaEvent(num, -1, 1, memberIndex, -1, 1, ranom26, "null");
+								return;
+							}
+							List<List<string>> event_now50 = Mainload.Event_now;
+							List<string> list57 = new List<string>();
+							list57.Add("20");
+							list57.Add(string.Concat(new string[]
+							{
+								num.ToString(),
+								"|-1@1@",
+								Mainload.Member_qu[memberIndex][0],
+								"|-1@1@",
+								Mainload.Member_qu[ranom26][0],
+								"|null|0"
+							}));
+							event_now50.Add(list57);
+							return;
+						}
+					}
+				}
+				else if (num == 103)
+				{
+					if (ShijiaIndex == -1 && MemberClass == 0 && TrueRandom.GetRanom(100) < Mainload.Member_now.Count * 10)
+					{
+						int ranom27 = TrueRandom.GetRanom(Mainload.Member_now.Count);
+						// The two household members must share field 4 sub-field 1. Both need
+						// field 15 "0" and an age in [OldFenjie[0], OldFenjie[2]).
+						if (memberIndex != ranom27 && Mainload.Member_now[memberIndex][4].Split(new char[]
+						{
+							'|'
+						})[1] == Mainload.Member_now[ranom27][4].Split(new char[]
+						{
+							'|'
+						})[1] && Mainload.Member_now[memberIndex][15] == "0" && Mainload.Member_now[ranom27][15] == "0" && int.Parse(Mainload.Member_now[ranom27][6]) < Mainload.OldFenjie[2] && int.Parse(Mainload.Member_now[ranom27][6]) >= Mainload.OldFenjie[0] && int.Parse(Mainload.Member_now[memberIndex][6]) < Mainload.OldFenjie[2] && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldFenjie[0])
+						{
+							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+							{
+								ZuZhang_ResolveShiJiaEvent(num, -1, 0, memberIndex, -1, 0, ranom27, "null");
+								return;
+							}
+							List<List<string>> event_now51 = Mainload.Event_now;
+							List<string> list58 = new List<string>();
+							list58.Add("20");
+							list58.Add(string.Concat(new string[]
+							{
+								num.ToString(),
+								"|-1@0@",
+								Mainload.Member_now[memberIndex][0],
+								"|-1@0@",
+								Mainload.Member_now[ranom27][0],
+								"|null|0"
+							}));
+							event_now51.Add(list58);
+							return;
+						}
+					}
+				}
+				else if (num == 121)
+				{
+					if (ShijiaIndex == -1 && MemberClass == 0 && Mainload.Member_now.Count > 0 && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[memberIndex][6]) < Mainload.OldFenjie[2] && TrueRandom.GetRanom(100) < 10 && float.Parse(Mainload.Member_now[memberIndex][8]) > 30f && Mainload.Member_now[memberIndex][12].Split(new char[]
+					{
+						'|'
+					})[0].Split(new char[]
+					{
+						'@'
+					})[0] != "5" && (Mainload.Member_now[memberIndex][5] == "11" || Mainload.Member_now[memberIndex][5] == "12" || Mainload.Member_now[memberIndex][5] == "14") && Mainload.Member_now[memberIndex][15] == "0")
+					{
+						// The amount is 10000..25000 in steps of 5000. Events 121–131 never
+						// consult the clan head's orders.
+						int num109 = (TrueRandom.GetRanom(4) + 2) * 5000;
+						List<List<string>> event_now52 = Mainload.Event_now;
+						List<string> list59 = new List<string>();
+						list59.Add("20");
+						list59.Add(string.Concat(new string[]
+						{
+							num.ToString(),
+							"|7|-1@0@",
+							Mainload.Member_now[memberIndex][0],
+							"|0@",
+							num109.ToString(),
+							"|0"
+						}));
+						event_now52.Add(list59);
+						return;
+					}
+				}
+				else if (num == 122)
+				{
+					if (ShijiaIndex == -1 && MemberClass == 0 && Mainload.Member_now.Count > 0)
+					{
+						// The base chance is 5, raised to 30 by entry "2" or "10" in field 23.
+						int num110 = 5;
+						if (Mainload.Member_now[memberIndex][23] != "null")
+						{
+							string[] array14 = Mainload.Member_now[memberIndex][23].Split(new char[]
+							{
+								'|'
+							});
+							for (int num111 = 0; num111 < array14.Length; num111++)
+							{
+								if (array14[num111].Split(new char[]
+								{
+									'@'
+								})[0] == "2" || array14[num111].Split(new char[]
+								{
+									'@'
+								})[0] == "10")
+								{
+									num110 = 30;
+									break;
+								}
+							}
+						}
+						if (int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[memberIndex][6]) < Mainload.OldFenjie[2] && Mainload.Member_now[memberIndex][12].Split(new char[]
+						{
+							'|'
+						})[0].Split(new char[]
+						{
+							'@'
+						})[0] != "5" && Mainload.Member_now[memberIndex][5] != "2" && Mainload.Member_now[memberIndex][5] != "4" && Mainload.Member_now[memberIndex][5] != "5" && Mainload.Member_now[memberIndex][5] != "9" && Mainload.Member_now[memberIndex][5] != "10" && Mainload.Member_now[memberIndex][5] != "13" && TrueRandom.GetRanom(100) < num110 && Mainload.Member_now[memberIndex][15] == "0")
+						{
+							List<List<string>> event_now53 = Mainload.Event_now;
+							List<string> list60 = new List<string>();
+							list60.Add("20");
+							list60.Add(string.Concat(new string[]
+							{
+								num.ToString(),
+								"|7|-1@0@",
+								Mainload.Member_now[memberIndex][0],
+								"|null|0"
+							}));
+							event_now53.Add(list60);
+							return;
+						}
+					}
+				}
+				else if (num == 123 || num == 124)
+				{
+					if (ShijiaIndex == -1 && MemberClass == 0 && Mainload.Member_now.Count > 0 && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldFenjie[0] && int.Parse(Mainload.Member_now[memberIndex][6]) < Mainload.OldFenjie[1] && TrueRandom.GetRanom(100) < 10 && Mainload.Member_now[memberIndex][5] != "2" && Mainload.Member_now[memberIndex][5] != "4" && Mainload.Member_now[memberIndex][5] != "5" && Mainload.Member_now[memberIndex][5] != "9" && Mainload.Member_now[memberIndex][5] != "10" && Mainload.Member_now[memberIndex][5] != "13" && Mainload.Member_now[memberIndex][15] == "0")
+					{
+						// The amount is 1000..2500 in steps of 500.
+						int num112 = (TrueRandom.GetRanom(4) + 2) * 500;
+						List<List<string>> event_now54 = Mainload.Event_now;
+						List<string> list61 = new List<string>();
+						list61.Add("20");
+						list61.Add(string.Concat(new string[]
+						{
+							num.ToString(),
+							"|7|-1@0@",
+							Mainload.Member_now[memberIndex][0],
+							"|0@",
+							num112.ToString(),
+							"|0"
+						}));
+						event_now54.Add(list61);
+						return;
+					}
+				}
+				else if (num == 125)
+				{
+					if (ShijiaIndex == -1 && MemberClass == 0 && Mainload.Member_now.Count > 0 && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[memberIndex][6]) < Mainload.OldFenjie[2] && TrueRandom.GetRanom(100) < 10 && float.Parse(Mainload.Member_now[memberIndex][8]) > 50f && Mainload.Member_now[memberIndex][15] == "0")
+					{
+						int ranom28 = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count);
+						if (Mainload.Member_other[ranom28].Count > 0 && float.Parse(Mainload.ShiJia_Now[ranom28][3]) >= 0f)
+						{
+							int ranom29 = TrueRandom.GetRanom(Mainload.Member_other[ranom28].Count);
+							if (int.Parse(Mainload.Member_other[ranom28][ranom29][3]) >= Mainload.OldFenjie[1] && float.Parse(Mainload.Member_other[ranom28][ranom29][5]) < 20f && Mainload.Member_other[ranom28][ranom29][9].Split(new char[]
+							{
+								'|'
+							})[0].Split(new char[]
+							{
+								'@'
+							})[0] != "5" && Mainload.Member_other[ranom28][ranom29][16] == "0" && float.Parse(Mainload.Member_other[ranom28][ranom29][15]) >= 0f)
+							{
+								List<List<string>> event_now55 = Mainload.Event_now;
+								List<string> list62 = new List<string>();
+								list62.Add("20");
+								list62.Add(string.Concat(new string[]
+								{
+									num.ToString(),
+									"|",
+									ranom28.ToString(),
+									"@0@",
+									Mainload.Member_other[ranom28][ranom29][0],
+									"|-1@0@",
+									Mainload.Member_now[memberIndex][0],
+									"|null|0"
+								}));
+								event_now55.Add(list62);
+								return;
+							}
+						}
+					}
+				}
+				else if (num == 126)
+				{
+					if (ShijiaIndex == -1 && MemberClass == 0 && Mainload.Member_now.Count > 0 && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldFenjie[1] && TrueRandom.GetRanom(100) < 5 && Mainload.Member_now[memberIndex][15] == "0")
+					{
+						int ranom30 = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count);
+						if (Mainload.Member_other[ranom30].Count > 0 && float.Parse(Mainload.ShiJia_Now[ranom30][3]) >= 0f)
+						{
+							int ranom31 = TrueRandom.GetRanom(Mainload.Member_other[ranom30].Count);
+							if (int.Parse(Mainload.Member_other[ranom30][ranom31][3]) >= Mainload.OldFenjie[1] && Mainload.Member_other[ranom30][ranom31][16] == "0" && float.Parse(Mainload.Member_other[ranom30][ranom31][15]) >= 0f)
+							{
+								List<List<string>> event_now56 = Mainload.Event_now;
+								List<string> list63 = new List<string>();
+								list63.Add("20");
+								list63.Add(string.Concat(new string[]
+								{
+									num.ToString(),
+									"|",
+									ranom30.ToString(),
+									"@0@",
+									Mainload.Member_other[ranom30][ranom31][0],
+									"|-1@0@",
+									Mainload.Member_now[memberIndex][0],
+									"|null|0"
+								}));
+								event_now56.Add(list63);
+								return;
+							}
+						}
+					}
+				}
+				else if (num == 127)
+				{
+					if (ShijiaIndex == -1 && MemberClass == 0 && Mainload.Member_now.Count > 0 && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[memberIndex][6]) < Mainload.OldFenjie[2] && TrueRandom.GetRanom(100) < float.Parse(Mainload.Member_now[memberIndex][8]) && float.Parse(Mainload.Member_now[memberIndex][8]) > 50f && Mainload.Member_now[memberIndex][26] == "0" && Mainload.Member_now[memberIndex][4].Split(new char[]
+					{
+						'|'
+					})[4] == "1" && Mainload.Member_now[memberIndex][15] == "0")
+					{
+						int ranom32 = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count);
+						if (Mainload.Member_other[ranom32].Count > 0 && float.Parse(Mainload.ShiJia_Now[ranom32][3]) >= 0f)
+						{
+							int ranom33 = TrueRandom.GetRanom(Mainload.Member_other[ranom32].Count);
+							if (int.Parse(Mainload.Member_other[ranom32][ranom33][3]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_other[ranom32][ranom33][3]) < Mainload.OldFenjie[2] && Mainload.Member_other[ranom32][ranom33][9].Split(new char[]
+							{
+								'|'
+							})[0].Split(new char[]
+							{
+								'@'
+							})[0] != "5" && Mainload.Member_other[ranom32][ranom33][16] == "0" && Mainload.Member_other[ranom32][ranom33][21] == "0" && Mainload.Member_other[ranom32][ranom33][2].Split(new char[]
+							{
+								'|'
+							})[4] == "0" && float.Parse(Mainload.Member_other[ranom32][ranom33][15]) >= 0f && FormulaData.isHaveHouseMemberNow(memberIndex))
+							{
+								List<List<string>> event_now57 = Mainload.Event_now;
+								List<string> list64 = new List<string>();
+								list64.Add("20");
+								list64.Add(string.Concat(new string[]
+								{
+									num.ToString(),
+									"|",
+									ranom32.ToString(),
+									"@0@",
+									Mainload.Member_other[ranom32][ranom33][0],
+									"|-1@0@",
+									Mainload.Member_now[memberIndex][0],
+									"|null|0"
+								}));
+								event_now57.Add(list64);
+								// Only events 127 and 128 add progress to task counter 48 after
+								// queuing.
+								FormulaData.TaskOrder_AddNum(48, 1);
+								return;
+							}
+						}
+					}
+				}
+				else if (num == 128)
+				{
+					if (ShijiaIndex == -1 && MemberClass == 0 && Mainload.Member_now.Count > 0 && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[memberIndex][6]) < Mainload.OldFenjie[2] && TrueRandom.GetRanom(100) < float.Parse(Mainload.Member_now[memberIndex][7]) && float.Parse(Mainload.Member_now[memberIndex][7]) > 50f && Mainload.Member_now[memberIndex][26] == "0" && Mainload.Member_now[memberIndex][4].Split(new char[]
+					{
+						'|'
+					})[4] == "1" && Mainload.Member_now[memberIndex][15] == "0")
+					{
+						int ranom34 = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count);
+						if (Mainload.Member_other[ranom34].Count > 0 && float.Parse(Mainload.ShiJia_Now[ranom34][3]) >= 0f)
+						{
+							int ranom35 = TrueRandom.GetRanom(Mainload.Member_other[ranom34].Count);
+							if (int.Parse(Mainload.Member_other[ranom34][ranom35][3]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_other[ranom34][ranom35][3]) < Mainload.OldFenjie[2] && Mainload.Member_other[ranom34][ranom35][9].Split(new char[]
+							{
+								'|'
+							})[0].Split(new char[]
+							{
+								'@'
+							})[0] != "5" && Mainload.Member_other[ranom34][ranom35][16] == "0" && Mainload.Member_other[ranom34][ranom35][21] == "0" && Mainload.Member_other[ranom34][ranom35][2].Split(new char[]
+							{
+								'|'
+							})[4] == "0" && float.Parse(Mainload.Member_other[ranom34][ranom35][15]) >= 0f && FormulaData.isHaveHouseMemberNow(memberIndex))
+							{
+								List<List<string>> event_now58 = Mainload.Event_now;
+								List<string> list65 = new List<string>();
+								list65.Add("20");
+								list65.Add(string.Concat(new string[]
+								{
+									num.ToString(),
+									"|",
+									ranom34.ToString(),
+									"@0@",
+									Mainload.Member_other[ranom34][ranom35][0],
+									"|-1@0@",
+									Mainload.Member_now[memberIndex][0],
+									"|null|0"
+								}));
+								event_now58.Add(list65);
+								FormulaData.TaskOrder_AddNum(48, 1);
+								return;
+							}
+						}
+					}
+				}
+				else if (num == 129)
+				{
+					if (ShijiaIndex == -1 && MemberClass == 0 && Mainload.Member_now.Count > 0 && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[memberIndex][6]) < Mainload.OldFenjie[2] && Mainload.Member_now[memberIndex][12].Split(new char[]
+					{
+						'|'
+					})[0].Split(new char[]
+					{
+						'@'
+					})[0] != "5" && Mainload.Member_now[memberIndex][4].Split(new char[]
+					{
+						'|'
+					})[6] == "2" && TrueRandom.GetRanom(60) < float.Parse(Mainload.Member_now[memberIndex][33]) && Mainload.Member_now[memberIndex][15] == "0")
+					{
+						int ranom36 = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count);
+						if (Mainload.Member_other[ranom36].Count > 0 && float.Parse(Mainload.ShiJia_Now[ranom36][3]) >= 0f)
+						{
+							int ranom37 = TrueRandom.GetRanom(Mainload.Member_other[ranom36].Count);
+							// The target must be at least OldFenjie[2] in age. The actor must have
+							// field 4 sub-field 6 equal to "2", with the chance equal to field 33
+							// out of 60.
+							if (int.Parse(Mainload.Member_other[ranom36][ranom37][3]) >= Mainload.OldFenjie[2] && Mainload.Member_other[ranom36][ranom37][16] == "0" && float.Parse(Mainload.Member_other[ranom36][ranom37][15]) >= 0f)
+							{
+								List<List<string>> event_now59 = Mainload.Event_now;
+								List<string> list66 = new List<string>();
+								list66.Add("20");
+								list66.Add(string.Concat(new string[]
+								{
+									num.ToString(),
+									"|",
+									ranom36.ToString(),
+									"@0@",
+									Mainload.Member_other[ranom36][ranom37][0],
+									"|-1@0@",
+									Mainload.Member_now[memberIndex][0],
+									"|null|0"
+								}));
+								event_now59.Add(list66);
+								return;
+							}
+						}
+					}
+				}
+				else if (num == 130)
+				{
+					if (ShijiaIndex == -1 && MemberClass == 0 && Mainload.Member_now.Count > 0 && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[memberIndex][6]) < Mainload.OldFenjie[2] && TrueRandom.GetRanom(100) < 5 && float.Parse(Mainload.Member_now[memberIndex][8]) > 30f && Mainload.Member_now[memberIndex][15] == "0")
+					{
+						int ranom38 = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count);
+						if (Mainload.Member_other[ranom38].Count > 0 && float.Parse(Mainload.ShiJia_Now[ranom38][3]) >= 0f)
+						{
+							int ranom39 = TrueRandom.GetRanom(Mainload.Member_other[ranom38].Count);
+							if (int.Parse(Mainload.Member_other[ranom38][ranom39][3]) >= Mainload.OldFenjie[1] && float.Parse(Mainload.Member_other[ranom38][ranom39][5]) < 20f && Mainload.Member_other[ranom38][ranom39][9].Split(new char[]
+							{
+								'|'
+							})[0].Split(new char[]
+							{
+								'@'
+							})[0] != "5" && Mainload.Member_other[ranom38][ranom39][16] == "0" && float.Parse(Mainload.Member_other[ranom38][ranom39][15]) >= 0f)
+							{
+								List<List<string>> event_now60 = Mainload.Event_now;
+								List<string> list67 = new List<string>();
+								list67.Add("20");
+								list67.Add(string.Concat(new string[]
+								{
+									num.ToString(),
+									"|",
+									ranom38.ToString(),
+									"@0@",
+									Mainload.Member_other[ranom38][ranom39][0],
+									"|-1@0@",
+									Mainload.Member_now[memberIndex][0],
+									"|null|0"
+								}));
+								event_now60.Add(list67);
+								return;
+							}
+						}
+					}
+				}
+				else if (num == 131)
+				{
+					if (ShijiaIndex == -1 && MemberClass == 0 && Mainload.Member_now.Count > 0 && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[memberIndex][6]) < Mainload.OldFenjie[2] && TrueRandom.GetRanom(100) < 5 && Mainload.Member_now[memberIndex][4].Split(new char[]
+					{
+						'|'
+					})[4] == "1" && Mainload.Member_now[memberIndex][12].Split(new char[]
+					{
+						'|'
+					})[0].Split(new char[]
+					{
+						'@'
+					})[0] != "5" && Mainload.Member_now[memberIndex][15] == "0" && (Mainload.Member_now[memberIndex][5] == "3" || Mainload.Member_now[memberIndex][5] == "5" || Mainload.Member_now[memberIndex][5] == "6"))
+					{
+						int num113 = -1;
+						int num114 = -1;
+						if (Mainload.CityID_CanAttack.Count > 0)
+						{
+							int num115 = Mainload.CityID_CanAttack[TrueRandom.GetRanom(Mainload.CityID_CanAttack.Count)];
+							List<int> list68 = new List<int>();
+							for (int num116 = 1; num116 < Mainload.CityData_now[num115].Count; num116++)
+							{
+								if (Mainload.CityData_now[num115][num116][5].Split(new char[]
+								{
+									'|'
+								})[0] != "-1")
+								{
+									list68.Add(num116 - 1);
+								}
+							}
+							if (list68.Count > 0)
+							{
+								int num117 = list68[TrueRandom.GetRanom(list68.Count)];
+								// This needs sub-area field 5 part 3 to be below 50. That part is
+								// then changed through YiBaiNumChange with 30..49, even before the
+								// event is queued.
+								if (float.Parse(Mainload.CityData_now[num115][num117 + 1][5].Split(new char[]
+								{
+									'|'
+								})[3]) < 50f)
+								{
+									num113 = num115;
+									num114 = num117;
+									Mainload.CityData_now[num115][num117 + 1][5] = string.Concat(new string[]
+									{
+										Mainload.CityData_now[num115][num117 + 1][5].Split(new char[]
+										{
+											'|'
+										})[0],
+										"|",
+										Mainload.CityData_now[num115][num117 + 1][5].Split(new char[]
+										{
+											'|'
+										})[1],
+										"|",
+										Mainload.CityData_now[num115][num117 + 1][5].Split(new char[]
+										{
+											'|'
+										})[2],
+										"|",
+										FormulaData.YiBaiNumChange(Mainload.CityData_now[num115][num117 + 1][5].Split(new char[]
+										{
+											'|'
+										})[3], (TrueRandom.GetRanom(20) + 30).ToString(), true)
+									});
+								}
+							}
+							else if (Mainload.CityData_now[num115][0][0].Split(new char[]
+							{
+								'|'
+							})[0] != "-1" && float.Parse(Mainload.CityData_now[num115][0][0].Split(new char[]
+							{
+								'|'
+							})[3]) < 50f)
+							{
+								num113 = num115;
+								num114 = -1;
+								Mainload.CityData_now[num115][0][0] = string.Concat(new string[]
+								{
+									Mainload.CityData_now[num115][0][0].Split(new char[]
+									{
+										'|'
+									})[0],
+									"|",
+									Mainload.CityData_now[num115][0][0].Split(new char[]
+									{
+										'|'
+									})[1],
+									"|",
+									Mainload.CityData_now[num115][0][0].Split(new char[]
+									{
+										'|'
+									})[2],
+									"|",
+									FormulaData.YiBaiNumChange(Mainload.CityData_now[num115][0][0].Split(new char[]
+									{
+										'|'
+									})[3], (TrueRandom.GetRanom(20) + 30).ToString(), true)
+								});
+							}
+						}
+						// num113 is set only when a place was actually changed, so the event and
+						// the change always go together.
+						if (num113 != -1)
+						{
+							List<List<string>> event_now61 = Mainload.Event_now;
+							List<string> list69 = new List<string>();
+							list69.Add("20");
+							list69.Add(string.Concat(new object[]
+							{
+								num,
+								"|-1@0@",
+								Mainload.Member_now[memberIndex][0],
+								"|null|33@",
+								num113,
+								"@",
+								num114,
+								"|0"
+							}));
+							event_now61.Add(list69);
+							return;
+						}
+					}
+				}
+				else if (num == 161)
+				{
+					// For a spouse with field 2 sub-field 1 "-1", field 9 "0" and field 8 below
+					// 50. The chance is 90 - field 8, so a value of 10 gives 80 in 100.
+					if (ShijiaIndex >= 0 && MemberClass == 1 && Mainload.Member_Other_qu[ShijiaIndex][memberIndex][2].Split(new char[]
+					{
+						'|'
+					})[1] == "-1" && Mainload.Member_Other_qu[ShijiaIndex][memberIndex][9] == "0" && float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][8]) < 50f && TrueRandom.GetRanom(100) < 90f - float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][8]))
+					{
+						List<List<string>> event_now62 = Mainload.Event_now;
+						List<string> list70 = new List<string>();
+						list70.Add("20");
+						list70.Add(string.Concat(new string[]
+						{
+							num.ToString(),
+							"|",
+							ShijiaIndex.ToString(),
+							"@1@",
+							Mainload.Member_Other_qu[ShijiaIndex][memberIndex][0],
+							"|null|10@",
+							FormulaData.GetShijiaName(ShijiaIndex, false),
+							"@0|0"
+						}));
+						event_now62.Add(list70);
+						return;
+					}
+				}
+				else if (num == 162)
+				{
+					if (ShijiaIndex >= 0 && MemberClass == 1 && Mainload.Member_Other_qu[ShijiaIndex][memberIndex][2].Split(new char[]
+					{
+						'|'
+					})[1] == "-1" && Mainload.Member_Other_qu[ShijiaIndex][memberIndex][9] == "0" && float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][16]) < 50f && TrueRandom.GetRanom(100) < 90f - float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][16]))
+					{
+						List<List<string>> event_now63 = Mainload.Event_now;
+						List<string> list71 = new List<string>();
+						list71.Add("20");
+						list71.Add(string.Concat(new string[]
+						{
+							num.ToString(),
+							"|",
+							ShijiaIndex.ToString(),
+							"@1@",
+							Mainload.Member_Other_qu[ShijiaIndex][memberIndex][0],
+							"|null|10@",
+							FormulaData.GetShijiaName(ShijiaIndex, false),
+							"@0|0"
+						}));
+						event_now63.Add(list71);
+						return;
+					}
+				}
+				else if (num == 163)
+				{
+					// Uses field 3 as the chance out of 100. It must lie between 30 and
+					// OldFenjie[2], with field 13 "-1" and field 23 "null".
+					if (ShijiaIndex >= 0 && MemberClass == 1 && Mainload.Member_Other_qu[ShijiaIndex][memberIndex][2].Split(new char[]
+					{
+						'|'
+					})[1] == "-1" && Mainload.Member_Other_qu[ShijiaIndex][memberIndex][2].Split(new char[]
+					{
+						'|'
+					})[4] == "0" && Mainload.Member_Other_qu[ShijiaIndex][memberIndex][9] == "0" && Mainload.Member_Other_qu[ShijiaIndex][memberIndex][13] == "-1" && Mainload.Member_Other_qu[ShijiaIndex][memberIndex][23] == "null" && TrueRandom.GetRanom(100) < int.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][3]) && int.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][3]) >= 30 && int.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][3]) <= Mainload.OldFenjie[2])
+					{
+						List<List<string>> event_now64 = Mainload.Event_now;
+						List<string> list72 = new List<string>();
+						list72.Add("20");
+						list72.Add(string.Concat(new string[]
+						{
+							num.ToString(),
+							"|",
+							ShijiaIndex.ToString(),
+							"@1@",
+							Mainload.Member_Other_qu[ShijiaIndex][memberIndex][0],
+							"|null|10@",
+							FormulaData.GetShijiaName(ShijiaIndex, false),
+							"@0|0"
+						}));
+						event_now64.Add(list72);
+						return;
+					}
+				}
+				else if (num == 166)
+				{
+					if (ShijiaIndex == -2 && MemberClass == 1 && Mainload.Member_King_qu[memberIndex][13] == "-1" && Mainload.Member_King_qu[memberIndex][2].Split(new char[]
+					{
+						'|'
+					})[1] == "-1" && Mainload.Member_King_qu[memberIndex][2].Split(new char[]
+					{
+						'|'
+					})[4] == "0" && Mainload.Member_King_qu[memberIndex][9] == "0" && Mainload.Member_King_qu[memberIndex][23] == "null" && TrueRandom.GetRanom(100) < int.Parse(Mainload.Member_King_qu[memberIndex][3]) && int.Parse(Mainload.Member_King_qu[memberIndex][3]) >= 30 && int.Parse(Mainload.Member_King_qu[memberIndex][3]) <= Mainload.OldFenjie[2])
+					{
+						List<List<string>> event_now65 = Mainload.Event_now;
+						List<string> list73 = new List<string>();
+						list73.Add("20");
+						list73.Add(string.Concat(new string[]
+						{
+							num.ToString(),
+							"|",
+							ShijiaIndex.ToString(),
+							"@1@",
+							Mainload.Member_King_qu[memberIndex][0],
+							"|null|10@",
+							FormulaData.GetShijiaName(ShijiaIndex, false),
+							"@0|0"
+						}));
+						event_now65.Add(list73);
+						return;
+					}
+				}
+				else if (num == 167 && ShijiaIndex == -2 && MemberClass == 1 && Mainload.Member_King_qu[memberIndex][2].Split(new char[]
+				{
+					'|'
+				})[1] == "-1" && Mainload.Member_King_qu[memberIndex][9] == "0" && float.Parse(Mainload.Member_King_qu[memberIndex][8]) < 50f && TrueRandom.GetRanom(100) < 90f - float.Parse(Mainload.Member_King_qu[memberIndex][8]))
+				{
+					List<List<string>> event_now66 = Mainload.Event_now;
+					List<string> list74 = new List<string>();
+					list74.Add("20");
+					list74.Add(string.Concat(new string[]
+					{
+						num.ToString(),
+						"|",
+						ShijiaIndex.ToString(),
+						"@1@",
+						Mainload.Member_King_qu[memberIndex][0],
+						"|null|10@",
+						FormulaData.GetShijiaName(ShijiaIndex, false),
+						"@0|0"
+					}));
+					event_now66.Add(list74);
+				}
+			}
+		}
+	}
+}

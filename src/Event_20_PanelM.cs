@@ -1,0 +1,2231 @@
+using System;
+using System.Collections.Generic;
+using DG.Tweening;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+
+/// <summary>
+/// Settles a change of ruling house. Shijia_NewKing and MemberIndex_NewKing must be set before the
+/// object is activated, because OnEnable reads them at once. On the first activation OnEnable also
+/// runs before Start.
+/// </summary>
+public class Event_20_PanelM : MonoBehaviour
+{
+	/// <summary>
+	/// -2 means the new ruler is already in Mainload.Member_King. -1 means the ruler comes from
+	/// Mainload.Member_now. 0 or more is an index into ShiJia_Now, Member_other and
+	/// Member_Other_qu. Any other value only strips and clears the royal lists, then shows the tip.
+	/// </summary>
+	public int Shijia_NewKing;
+
+	/// <summary>
+	/// Index into the list picked by Shijia_NewKing: Member_King for -2, Member_now for -1,
+	/// Member_other[Shijia_NewKing] otherwise.
+	/// </summary>
+	public int MemberIndex_NewKing;
+
+	private GameObject PerOldKingMemberActA;
+
+	/// <summary>
+	/// IDs captured while the cards are built, so SureBT removes rows by identity even though
+	/// promotions and lookups run in between. Only the -2 path fills or reads this list.
+	/// </summary>
+	private List<string> MemberID_RemoveMemberKing;
+
+	private List<string> MemberID_RemoveMemberKingQu;
+
+	/// <summary>
+	/// Set only in the -2 path. SureBT uses it to find the ruler again if Member_King has shifted
+	/// since the panel opened.
+	/// </summary>
+	private string MemberID_NewKing;
+
+	private void Awake()
+	{
+		// If the prefab is missing this yields null, and every Instantiate in OnEnableShow would
+		// then fail.
+		this.PerOldKingMemberActA = (GameObject)Resources.Load("PerOldKingMemberAct");
+	}
+
+	private void Start()
+	{
+		// Added once in Start, so re-enabling the panel does not stack click handlers.
+		base.transform.Find("SureBT").GetComponent<Button>().onClick.AddListener(new UnityAction(this.SureBT));
+		this.InitShow();
+	}
+
+	private void OnEnable()
+	{
+		// The ID is taken now, while MemberIndex_NewKing is known to point at the intended row.
+		if (this.Shijia_NewKing == -2)
+		{
+			this.MemberID_NewKing = Mainload.Member_King[this.MemberIndex_NewKing][0];
+		}
+		// Parks the panel 500 units above centre and tweens it down over 0.3 s. The OutBack ease
+		// overshoots slightly before settling at 0.
+		base.transform.localPosition = new Vector3(0f, 500f, 0f);
+		this.OnEnableData();
+		this.OnEnableShow();
+		base.transform.DOLocalMoveY(0f, 0.3f, false).SetEase(Ease.OutBack, 1f);
+	}
+
+	private void InitShow()
+	{
+		base.transform.Find("Title").GetComponent<Text>().text = AllText.Text_UIA[884][Mainload.SetData[4]];
+		base.transform.Find("SureBT").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[885][Mainload.SetData[4]];
+	}
+
+	/// <summary>
+	/// The lists are rebuilt on every show, so removals chosen on an earlier opening never carry
+	/// over.
+	/// </summary>
+	private void OnEnableData()
+	{
+		this.MemberID_RemoveMemberKing = new List<string>();
+		this.MemberID_RemoveMemberKingQu = new List<string>();
+	}
+
+	private void OnEnableShow()
+	{
+		// Destroy is deferred to the end of the frame, so childCount and GetChild(i) stay stable
+		// while this loop runs. The old cards still sit beside the new ones until then.
+		for (int i = 0; i < base.transform.Find("AllMember").Find("Viewport").Find("Content").childCount; i++)
+		{
+			UnityEngine.Object.Destroy(base.transform.Find("AllMember").Find("Viewport").Find("Content").GetChild(i).gameObject);
+		}
+		// Running count of placed cards. It drives both the grid slot of each card and the final
+		// content height.
+		int num = 0;
+		if (this.Shijia_NewKing == -2)
+		{
+			for (int j = 0; j < Mainload.Member_King.Count; j++)
+			{
+				// Only old royals whose first rank block in column 9 has second field 5, 3 or 4
+				// are shown and marked for removal. These are the same values SureBT later assigns
+				// to the ruler and the ruler's children. The new ruler is skipped by ID.
+				if (this.MemberID_NewKing != Mainload.Member_King[j][0] && (Mainload.Member_King[j][9].Split(new char[]
+				{
+					'|'
+				})[0].Split(new char[]
+				{
+					'@'
+				})[1] == "5" || Mainload.Member_King[j][9].Split(new char[]
+				{
+					'|'
+				})[0].Split(new char[]
+				{
+					'@'
+				})[1] == "3" || Mainload.Member_King[j][9].Split(new char[]
+				{
+					'|'
+				})[0].Split(new char[]
+				{
+					'@'
+				})[1] == "4"))
+				{
+					// The row is recorded by ID, not by index j, because SureBT deletes it only
+					// after several passes that can insert or reorder rows.
+					this.MemberID_RemoveMemberKing.Add(Mainload.Member_King[j][0]);
+					GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.PerOldKingMemberActA);
+					gameObject.transform.GetComponent<PerOldKingMemberAct>().ShowID = 0;
+					gameObject.transform.GetComponent<PerOldKingMemberAct>().Member_Class = 0;
+					gameObject.transform.GetComponent<PerOldKingMemberAct>().MemberIndex = j;
+					gameObject.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+					gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+					// Five cards per row, 110 apart horizontally and 190 apart vertically.
+					// Example: num = 7 gives column 2 and row 1, so the position is (290, -260).
+					gameObject.transform.localPosition = new Vector3((float)(70 + 110 * (num % 5)), (float)(-70 - 190 * Mathf.FloorToInt((float)num / 5f)), 0f);
+					num++;
+				}
+			}
+			for (int k = 0; k < Mainload.Member_King_qu.Count; k++)
+			{
+				// Part 9 of column 2 links a spouse row to a partner's ID. Spouses of the new
+				// ruler are therefore kept. Only spouses whose column 18 rank is 5 or 8 are
+				// listed.
+				if (this.MemberID_NewKing != Mainload.Member_King_qu[k][2].Split(new char[]
+				{
+					'|'
+				})[9] && (Mainload.Member_King_qu[k][18].Split(new char[]
+				{
+					'|'
+				})[0].Split(new char[]
+				{
+					'@'
+				})[1] == "5" || Mainload.Member_King_qu[k][18].Split(new char[]
+				{
+					'|'
+				})[0].Split(new char[]
+				{
+					'@'
+				})[1] == "8"))
+				{
+					// Spouse rows are recorded by their own ID in column 0, not by the partner ID
+					// used in the filter above.
+					this.MemberID_RemoveMemberKingQu.Add(Mainload.Member_King_qu[k][0]);
+					GameObject gameObject2 = UnityEngine.Object.Instantiate<GameObject>(this.PerOldKingMemberActA);
+					gameObject2.transform.GetComponent<PerOldKingMemberAct>().ShowID = 0;
+					gameObject2.transform.GetComponent<PerOldKingMemberAct>().Member_Class = 1;
+					gameObject2.transform.GetComponent<PerOldKingMemberAct>().MemberIndex = k;
+					gameObject2.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+					gameObject2.transform.localScale = new Vector3(1f, 1f, 1f);
+					gameObject2.transform.localPosition = new Vector3((float)(70 + 110 * (num % 5)), (float)(-70 - 190 * Mathf.FloorToInt((float)num / 5f)), 0f);
+					num++;
+				}
+			}
+		}
+		else
+		{
+			// Outside the -2 path the whole royal roster is replaced, so every current member and
+			// spouse is shown. Nothing is recorded for removal.
+			for (int l = 0; l < Mainload.Member_King.Count; l++)
+			{
+				GameObject gameObject3 = UnityEngine.Object.Instantiate<GameObject>(this.PerOldKingMemberActA);
+				gameObject3.transform.GetComponent<PerOldKingMemberAct>().ShowID = 0;
+				gameObject3.transform.GetComponent<PerOldKingMemberAct>().Member_Class = 0;
+				gameObject3.transform.GetComponent<PerOldKingMemberAct>().MemberIndex = l;
+				gameObject3.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+				gameObject3.transform.localScale = new Vector3(1f, 1f, 1f);
+				gameObject3.transform.localPosition = new Vector3((float)(70 + 110 * (num % 5)), (float)(-70 - 190 * Mathf.FloorToInt((float)num / 5f)), 0f);
+				num++;
+			}
+			for (int m = 0; m < Mainload.Member_King_qu.Count; m++)
+			{
+				GameObject gameObject4 = UnityEngine.Object.Instantiate<GameObject>(this.PerOldKingMemberActA);
+				gameObject4.transform.GetComponent<PerOldKingMemberAct>().ShowID = 0;
+				gameObject4.transform.GetComponent<PerOldKingMemberAct>().Member_Class = 1;
+				gameObject4.transform.GetComponent<PerOldKingMemberAct>().MemberIndex = m;
+				gameObject4.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+				gameObject4.transform.localScale = new Vector3(1f, 1f, 1f);
+				gameObject4.transform.localPosition = new Vector3((float)(70 + 110 * (num % 5)), (float)(-70 - 190 * Mathf.FloorToInt((float)num / 5f)), 0f);
+				num++;
+			}
+		}
+		// Height covers whole rows plus an 80 margin. Example: 7 cards need 2 rows, giving 80 +
+		// 380 = 460. With no cards the height is 80.
+		base.transform.Find("AllMember").Find("Viewport").Find("Content")
+			.GetComponent<RectTransform>()
+			.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(80 + 190 * Mathf.CeilToInt((float)num / 5f)));
+	}
+
+	/// <summary>
+	/// Public so other code can force a rebuild. It clears the removal lists first, so SureBT works
+	/// on the latest selection.
+	/// </summary>
+	public void UpdateMember()
+	{
+		this.OnEnableData();
+		this.OnEnableShow();
+	}
+
+	private void SureBT()
+	{
+		// The ruler already belongs to the royal roster. Their kin are promoted in place and the
+		// recorded old royals are dropped.
+		if (this.Shijia_NewKing == -2)
+		{
+			// The stored index may be stale if Member_King changed while the panel was open, so it
+			// is re-resolved by the ID captured in OnEnable.
+			if (this.MemberIndex_NewKing < Mainload.Member_King.Count)
+			{
+				if (Mainload.Member_King[this.MemberIndex_NewKing][0] != this.MemberID_NewKing)
+				{
+					this.MemberIndex_NewKing = FormulaData.Get_Memberindex(-2, 0, this.MemberID_NewKing);
+				}
+			}
+			else
+			{
+				this.MemberIndex_NewKing = FormulaData.Get_Memberindex(-2, 0, this.MemberID_NewKing);
+			}
+			FormulaData.FanWang_Rem(this.MemberIndex_NewKing);
+			// Rank 5 in column 9, the same block MemberNowToMemberKing and
+			// MemberOthertToMemberKing write for a new ruler.
+			Mainload.Member_King[this.MemberIndex_NewKing][9] = "6@5@0@-1@-1|0";
+			Mainload.Member_King[this.MemberIndex_NewKing][28] = "6";
+			FormuAct.XunXingEnd();
+			FormuAct.JueWeiGet_ForTeacher(Mainload.Member_King[this.MemberIndex_NewKing][29]);
+			// Column 14 is adjusted through YiBaiNumChange using the first '|' part of
+			// AllShiJiaEvent_Auto[2][1]. A ruler built from scratch gets that same part written
+			// straight into column 14.
+			Mainload.Member_King[this.MemberIndex_NewKing][14] = FormulaData.YiBaiNumChange(Mainload.Member_King[this.MemberIndex_NewKing][14], Mainload.AllShiJiaEvent_Auto[2][1].Split(new char[]
+			{
+				'|'
+			})[0], true);
+			FormulaData.AddMemberStory(4, -2, this.MemberIndex_NewKing, "94", "null", "null");
+			FormulaData.MemberDataChangeForState(0, 1, -2, 0, this.MemberIndex_NewKing);
+			// Collects the IDs of the ruler's children so their spouses can be found in the
+			// Member_King_qu pass further down.
+			List<string> list = new List<string>();
+			for (int i = 0; i < Mainload.Member_King.Count; i++)
+			{
+				// On kin rows, part 9 of column 2 holds the parent's ID, as written by
+				// MemberNowToMemberKingA and B.
+				if (Mainload.Member_King[i][2].Split(new char[]
+				{
+					'|'
+				})[9] == Mainload.Member_King[this.MemberIndex_NewKing][0])
+				{
+					list.Add(Mainload.Member_King[i][0]);
+					// Column 2 part 4 equal to "0" gives rank 3. Any other value gives rank 4.
+					if (Mainload.Member_King[i][2].Split(new char[]
+					{
+						'|'
+					})[4] == "0")
+					{
+						Mainload.Member_King[i][9] = "6@3@0@-1@-1|0";
+					}
+					else
+					{
+						Mainload.Member_King[i][9] = "6@4@0@-1@-1|0";
+					}
+					FormulaData.MemberDataChangeForState(0, 1, -2, 0, i);
+				}
+			}
+			// Spouses of the new ruler: rank 5 when part 2 of the first rank block in column 18 is
+			// "0", otherwise rank 8. Part 2 of the new block is then replaced by the spouse's own
+			// column 2 part 4.
+			for (int j = 0; j < Mainload.Member_King_qu.Count; j++)
+			{
+				if (Mainload.Member_King_qu[j][2].Split(new char[]
+				{
+					'|'
+				})[9] == Mainload.Member_King[this.MemberIndex_NewKing][0])
+				{
+					if (Mainload.Member_King_qu[j][18].Split(new char[]
+					{
+						'|'
+					})[0].Split(new char[]
+					{
+						'@'
+					})[2] == "0")
+					{
+						Mainload.Member_King_qu[j][18] = "1@5@" + Mainload.Member_King_qu[j][2].Split(new char[]
+						{
+							'|'
+						})[4] + "@-1@-1|0";
+						// Event 83 is queued only for spouses whose column 2 part 1 is "-1". The
+						// same test below routes their prestige to FamilyLvSW.
+						if (Mainload.Member_King_qu[j][2].Split(new char[]
+						{
+							'|'
+						})[1] == "-1")
+						{
+							Mainload.Event_now.Add(new List<string>
+							{
+								"20",
+								"83|0|-2@1@" + Mainload.Member_King_qu[j][0] + "|1@1@5@" + Mainload.Member_King_qu[j][2].Split(new char[]
+								{
+									'|'
+								})[4] + "@-1@-1|0"
+							});
+						}
+					}
+					else
+					{
+						Mainload.Member_King_qu[j][18] = "1@8@" + Mainload.Member_King_qu[j][2].Split(new char[]
+						{
+							'|'
+						})[4] + "@-1@-1|0";
+						if (Mainload.Member_King_qu[j][2].Split(new char[]
+						{
+							'|'
+						})[1] == "-1")
+						{
+							Mainload.Event_now.Add(new List<string>
+							{
+								"20",
+								"83|0|-2@1@" + Mainload.Member_King_qu[j][0] + "|1@1@8@" + Mainload.Member_King_qu[j][2].Split(new char[]
+								{
+									'|'
+								})[4] + "@-1@-1|0"
+							});
+						}
+					}
+					// Prestige goes to the player's family when column 2 part 1 is "-1", or to
+					// family index N when it is N ≥ 0. Values below -1 change nothing. A value
+					// that is not an integer makes int.Parse throw.
+					if (Mainload.Member_King_qu[j][2].Split(new char[]
+					{
+						'|'
+					})[1] == "-1")
+					{
+						FormulaData.FamilyLvSW(int.Parse(Mainload.AllShenFenData[1][int.Parse(Mainload.Member_King_qu[j][18].Split(new char[]
+						{
+							'|'
+						})[0].Split(new char[]
+						{
+							'@'
+						})[1])][1]));
+					}
+					else if (int.Parse(Mainload.Member_King_qu[j][2].Split(new char[]
+					{
+						'|'
+					})[1]) >= 0)
+					{
+						FormulaData.ShijiaOtherLvSW(int.Parse(Mainload.AllShenFenData[1][int.Parse(Mainload.Member_King_qu[j][18].Split(new char[]
+						{
+							'|'
+						})[0].Split(new char[]
+						{
+							'@'
+						})[1])][1]), int.Parse(Mainload.Member_King_qu[j][2].Split(new char[]
+						{
+							'|'
+						})[1]));
+					}
+					FormulaData.MemberDataChangeForState(0, 1, -2, 1, j);
+				}
+			}
+			// Spouses of the ruler's children. The mapping is the reverse of the one used for kin
+			// rows: own column 2 part 4 "0" gives rank 4, anything else rank 3. The existing part
+			// 2 of the rank block is kept.
+			for (int k = 0; k < Mainload.Member_King_qu.Count; k++)
+			{
+				if (list.Contains(Mainload.Member_King_qu[k][2].Split(new char[]
+				{
+					'|'
+				})[9]))
+				{
+					if (Mainload.Member_King_qu[k][2].Split(new char[]
+					{
+						'|'
+					})[4] == "0")
+					{
+						Mainload.Member_King_qu[k][18] = "1@4@" + Mainload.Member_King_qu[k][18].Split(new char[]
+						{
+							'|'
+						})[0].Split(new char[]
+						{
+							'@'
+						})[2] + "@-1@-1|0";
+					}
+					else
+					{
+						Mainload.Member_King_qu[k][18] = "1@3@" + Mainload.Member_King_qu[k][18].Split(new char[]
+						{
+							'|'
+						})[0].Split(new char[]
+						{
+							'@'
+						})[2] + "@-1@-1|0";
+					}
+					if (Mainload.Member_King_qu[k][2].Split(new char[]
+					{
+						'|'
+					})[1] == "-1")
+					{
+						FormulaData.FamilyLvSW(int.Parse(Mainload.AllShenFenData[1][int.Parse(Mainload.Member_King_qu[k][18].Split(new char[]
+						{
+							'|'
+						})[0].Split(new char[]
+						{
+							'@'
+						})[1])][1]));
+					}
+					else if (int.Parse(Mainload.Member_King_qu[k][2].Split(new char[]
+					{
+						'|'
+					})[1]) >= 0)
+					{
+						FormulaData.ShijiaOtherLvSW(int.Parse(Mainload.AllShenFenData[1][int.Parse(Mainload.Member_King_qu[k][18].Split(new char[]
+						{
+							'|'
+						})[0].Split(new char[]
+						{
+							'@'
+						})[1])][1]), int.Parse(Mainload.Member_King_qu[k][2].Split(new char[]
+						{
+							'|'
+						})[1]));
+					}
+					FormulaData.MemberDataChangeForState(0, 1, -2, 1, k);
+				}
+			}
+			// Removal runs after all promotions, matching by the IDs recorded at display time.
+			// Stepping l back keeps the next row from being skipped after RemoveAt.
+			for (int l = 0; l < Mainload.Member_King.Count; l++)
+			{
+				if (this.MemberID_RemoveMemberKing.Contains(Mainload.Member_King[l][0]))
+				{
+					Mainload.Member_King.RemoveAt(l);
+					l--;
+				}
+			}
+			// The prestige taken away is read from column 18 as it stands now, so a spouse both
+			// promoted above and listed for removal loses the promoted rank's value.
+			for (int m = 0; m < Mainload.Member_King_qu.Count; m++)
+			{
+				if (this.MemberID_RemoveMemberKingQu.Contains(Mainload.Member_King_qu[m][0]))
+				{
+					if (Mainload.Member_King_qu[m][2].Split(new char[]
+					{
+						'|'
+					})[1] == "-1")
+					{
+						FormulaData.FamilyLvSW(-int.Parse(Mainload.AllShenFenData[1][int.Parse(Mainload.Member_King_qu[m][18].Split(new char[]
+						{
+							'|'
+						})[0].Split(new char[]
+						{
+							'@'
+						})[1])][1]));
+					}
+					else if (int.Parse(Mainload.Member_King_qu[m][2].Split(new char[]
+					{
+						'|'
+					})[1]) >= 0)
+					{
+						FormulaData.ShijiaOtherLvSW(-int.Parse(Mainload.AllShenFenData[1][int.Parse(Mainload.Member_King_qu[m][18].Split(new char[]
+						{
+							'|'
+						})[0].Split(new char[]
+						{
+							'@'
+						})[1])][1]), int.Parse(Mainload.Member_King_qu[m][2].Split(new char[]
+						{
+							'|'
+						})[1]));
+					}
+					Mainload.Member_King_qu.RemoveAt(m);
+					m--;
+				}
+			}
+		}
+		else
+		{
+			// The whole royal roster is discarded. Only spouse rows have their prestige taken back
+			// before the lists are replaced; Member_King rows get no adjustment.
+			for (int n = 0; n < Mainload.Member_King_qu.Count; n++)
+			{
+				if (Mainload.Member_King_qu[n][2].Split(new char[]
+				{
+					'|'
+				})[1] == "-1")
+				{
+					FormulaData.FamilyLvSW(-int.Parse(Mainload.AllShenFenData[1][int.Parse(Mainload.Member_King_qu[n][18].Split(new char[]
+					{
+						'|'
+					})[0].Split(new char[]
+					{
+						'@'
+					})[1])][1]));
+				}
+				else if (int.Parse(Mainload.Member_King_qu[n][2].Split(new char[]
+				{
+					'|'
+				})[1]) >= 0)
+				{
+					FormulaData.ShijiaOtherLvSW(-int.Parse(Mainload.AllShenFenData[1][int.Parse(Mainload.Member_King_qu[n][18].Split(new char[]
+					{
+						'|'
+					})[0].Split(new char[]
+					{
+						'@'
+					})[1])][1]), int.Parse(Mainload.Member_King_qu[n][2].Split(new char[]
+					{
+						'|'
+					})[1]));
+				}
+			}
+			Mainload.Member_King = new List<List<string>>();
+			Mainload.Member_King_qu = new List<List<string>>();
+			if (this.Shijia_NewKing == -1)
+			{
+				// Six-entry record for the ruling house. It takes the family's column 1, a value
+				// from KingTongZhiForJun for the first '|' part of KingCityData_now[0], "100",
+				// TrueRandom.GetRanom(5) + 5, then "null" twice.
+				Mainload.ShiJia_king = new List<string>
+				{
+					Mainload.FamilyData[1],
+					FormulaData.KingTongZhiForJun(int.Parse(Mainload.KingCityData_now[0].Split(new char[]
+					{
+						'|'
+					})[0])).ToString(),
+					"100",
+					(TrueRandom.GetRanom(5) + 5).ToString(),
+					"null",
+					"null"
+				};
+				FormuAct.ShijiaRelax_King_Other(-1);
+				// Column 9 is cleared on every other family, and each family is queued in
+				// NewCreateShijia as "<column 5>|<index>".
+				for (int num = 0; num < Mainload.ShiJia_Now.Count; num++)
+				{
+					Mainload.ShiJia_Now[num][9] = "0";
+					Mainload.NewCreateShijia.Add(Mainload.ShiJia_Now[num][5] + "|" + num.ToString());
+				}
+				Mainload.FamilyData[9] = "1";
+				// If the event's decision ID is among the current ZuZhang decisions, the event is
+				// resolved at once. Otherwise it is queued as event 84.
+				if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[84][5]))
+				{
+					CreateMemberEvent.ZuZhang_ResolveShiJiaEvent(84, -1, 0, -1, -1, 0, -1, "null");
+				}
+				else
+				{
+					Mainload.Event_now.Add(new List<string>
+					{
+						"20",
+						"84|0|null|null|0"
+					});
+				}
+				// Must run while Member_now[MemberIndex_NewKing] still exists. Every later step in
+				// this branch also reads that row, so the ruler is deleted last.
+				this.MemberNowToMemberKing();
+				// list2 holds the ruler's children from column 2. list3 fills with their children
+				// while the scan below runs.
+				List<string> list2 = new List<string>();
+				List<string> list3 = new List<string>();
+				if (Mainload.Member_now[this.MemberIndex_NewKing][2] != "null")
+				{
+					string[] array = Mainload.Member_now[this.MemberIndex_NewKing][2].Split(new char[]
+					{
+						'|'
+					});
+					for (int num2 = 0; num2 < array.Length; num2++)
+					{
+						list2.Add(array[num2]);
+					}
+				}
+				// The scan starts at the ruler and only moves forward. A child is found only if it
+				// sits after the ruler, and a grandchild only if it sits after its parent, since
+				// list3 grows as parents are reached.
+				for (int num3 = this.MemberIndex_NewKing; num3 < Mainload.Member_now.Count; num3++)
+				{
+					if (list2.Contains(Mainload.Member_now[num3][0]) || list3.Contains(Mainload.Member_now[num3][0]))
+					{
+						if (Mainload.Member_now[num3][2] != "null")
+						{
+							string[] array = Mainload.Member_now[num3][2].Split(new char[]
+							{
+								'|'
+							});
+							for (int num4 = 0; num4 < array.Length; num4++)
+							{
+								list3.Add(array[num4]);
+							}
+						}
+						if (list2.Contains(Mainload.Member_now[num3][0]))
+						{
+							this.MemberNowToMemberKingA(num3, Mainload.Member_now[this.MemberIndex_NewKing][0]);
+						}
+						else
+						{
+							// Finds the row whose column 2 lists this member as a child. Setting
+							// num5 to 1000000 ends the outer loop on the first match. If no row
+							// matches, the parent ID stays "null".
+							string fuMuID = "null";
+							for (int num5 = 0; num5 < Mainload.Member_now.Count; num5++)
+							{
+								if (Mainload.Member_now[num5][2] != "null")
+								{
+									string[] array2 = Mainload.Member_now[num5][2].Split(new char[]
+									{
+										'|'
+									});
+									string[] array = array2;
+									for (int num6 = 0; num6 < array.Length; num6++)
+									{
+										string text = array[num6];
+										if (text == Mainload.Member_now[num3][0])
+										{
+											fuMuID = Mainload.Member_now[num5][0];
+											num5 = 1000000;
+											break;
+										}
+									}
+								}
+							}
+							this.MemberNowToMemberKingB(num3, fuMuID);
+						}
+						// Column 19 is split on '~'. When part 1 of the first '@' block is below
+						// 100 and a second segment exists, the last '|' entry of that segment is
+						// passed to BackBook_MemberNow before the row is deleted.
+						string[] array3 = Mainload.Member_now[num3][19].Split(new char[]
+						{
+							'~'
+						});
+						if (int.Parse(array3[0].Split(new char[]
+						{
+							'@'
+						})[1]) < 100 && array3.Length > 1)
+						{
+							FormulaData.BackBook_MemberNow(array3[1].Split(new char[]
+							{
+								'|'
+							})[array3[1].Split(new char[]
+							{
+								'|'
+							}).Length - 1], int.Parse(Mainload.Member_now[num3][3].Split(new char[]
+							{
+								'|'
+							})[0]), array3[0].Split(new char[]
+							{
+								'@'
+							})[2], num3, false);
+						}
+					}
+				}
+				// Deletion is a separate pass, so the copying loop above never sees shifted
+				// indices. Every deleted row lies after the ruler, so MemberIndex_NewKing stays
+				// valid afterwards.
+				for (int num7 = this.MemberIndex_NewKing; num7 < Mainload.Member_now.Count; num7++)
+				{
+					if (list2.Contains(Mainload.Member_now[num7][0]) || list3.Contains(Mainload.Member_now[num7][0]))
+					{
+						FormulaData.Member_now_Delete(num7, true);
+						num7--;
+					}
+				}
+				// The ruler's own spouses are checked first, then children's spouses, then
+				// grandchildren's. Each matched row is copied before it is deleted, and num8 steps
+				// back to stay on the shifted row.
+				for (int num8 = 0; num8 < Mainload.Member_qu.Count; num8++)
+				{
+					if (Mainload.Member_now[this.MemberIndex_NewKing][0] == Mainload.Member_qu[num8][2].Split(new char[]
+					{
+						'|'
+					})[9])
+					{
+						this.MemberQuToMemberKingQuHF(num8);
+						FormulaData.Member_qu_Delete(num8);
+						num8--;
+					}
+					else if (list2.Contains(Mainload.Member_qu[num8][2].Split(new char[]
+					{
+						'|'
+					})[9]))
+					{
+						this.MemberQuToMemberKingQuA(num8);
+						FormulaData.Member_qu_Delete(num8);
+						num8--;
+					}
+					else if (list3.Contains(Mainload.Member_qu[num8][2].Split(new char[]
+					{
+						'|'
+					})[9]))
+					{
+						this.MemberQuToMemberKingQuB(num8);
+						FormulaData.Member_qu_Delete(num8);
+						num8--;
+					}
+				}
+				// The ruler's source row goes last, after every step that reads it by index.
+				FormulaData.Member_now_Delete(this.MemberIndex_NewKing, true);
+			}
+			else if (this.Shijia_NewKing >= 0)
+			{
+				// Rebuilds column 5 of the new ruling-house record from the family's column 8.
+				// Entries whose first '@' part is "-2" are dropped and "<index>@100" is appended.
+				// Example: "3@40|-2@20" for family 5 gives "3@40|5@100". If every entry is
+				// dropped, the result is "5@100".
+				string[] array4 = Mainload.ShiJia_Now[this.Shijia_NewKing][8].Split(new char[]
+				{
+					'|'
+				});
+				string text2 = "null";
+				for (int num9 = 0; num9 < array4.Length; num9++)
+				{
+					if (array4[num9].Split(new char[]
+					{
+						'@'
+					})[0] != "-2")
+					{
+						if (text2 == "null")
+						{
+							text2 = array4[num9];
+						}
+						else
+						{
+							text2 = text2 + "|" + array4[num9];
+						}
+					}
+				}
+				if (text2 == "null")
+				{
+					text2 = this.Shijia_NewKing.ToString() + "@100";
+				}
+				else
+				{
+					text2 = text2 + "|" + this.Shijia_NewKing.ToString() + "@100";
+				}
+				Mainload.ShiJia_king = new List<string>
+				{
+					Mainload.ShiJia_Now[this.Shijia_NewKing][1],
+					FormulaData.KingTongZhiForJun(int.Parse(Mainload.KingCityData_now[0].Split(new char[]
+					{
+						'|'
+					})[0])).ToString(),
+					Mainload.ShiJia_Now[this.Shijia_NewKing][3],
+					(TrueRandom.GetRanom(5) + 5).ToString(),
+					"null",
+					text2
+				};
+				FormuAct.ShijiaRelax_King_Other(this.Shijia_NewKing);
+				// Only the family that now rules keeps "1" in column 9. Every family, the ruling
+				// one included, is queued in NewCreateShijia.
+				for (int num10 = 0; num10 < Mainload.ShiJia_Now.Count; num10++)
+				{
+					if (num10 == this.Shijia_NewKing)
+					{
+						Mainload.ShiJia_Now[num10][9] = "1";
+					}
+					else
+					{
+						Mainload.ShiJia_Now[num10][9] = "0";
+					}
+					Mainload.NewCreateShijia.Add(Mainload.ShiJia_Now[num10][5] + "|" + num10.ToString());
+				}
+				Mainload.FamilyData[9] = "0";
+				// Must run before the loops below. They read
+				// Member_other[Shijia_NewKing][MemberIndex_NewKing], and its deletion is left to
+				// the end.
+				this.MemberOthertToMemberKing();
+				List<string> list4 = new List<string>();
+				List<string> list5 = new List<string>();
+				// In other families the children list is column 14, not column 2.
+				if (Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][14] != "null")
+				{
+					string[] array = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][14].Split(new char[]
+					{
+						'|'
+					});
+					for (int num11 = 0; num11 < array.Length; num11++)
+					{
+						list4.Add(array[num11]);
+					}
+				}
+				// Unlike the player path, each row is deleted inside this same loop. Stepping
+				// num12 back keeps the scan in place. Rows before the ruler are never touched, so
+				// the ruler's index holds.
+				for (int num12 = this.MemberIndex_NewKing; num12 < Mainload.Member_other[this.Shijia_NewKing].Count; num12++)
+				{
+					if (list4.Contains(Mainload.Member_other[this.Shijia_NewKing][num12][0]) || list5.Contains(Mainload.Member_other[this.Shijia_NewKing][num12][0]))
+					{
+						if (Mainload.Member_other[this.Shijia_NewKing][num12][14] != "null")
+						{
+							string[] array = Mainload.Member_other[this.Shijia_NewKing][num12][14].Split(new char[]
+							{
+								'|'
+							});
+							for (int num13 = 0; num13 < array.Length; num13++)
+							{
+								list5.Add(array[num13]);
+							}
+						}
+						if (list4.Contains(Mainload.Member_other[this.Shijia_NewKing][num12][0]))
+						{
+							this.MemberOtherToMemberKingA(num12);
+						}
+						else
+						{
+							this.MemberOtherToMemberKingB(num12);
+						}
+						FormulaData.Member_Other_Delete(this.Shijia_NewKing, num12);
+						num12--;
+					}
+				}
+				// Same three-tier spouse routing as for the player's family, against
+				// Member_Other_qu of the same family.
+				for (int num14 = 0; num14 < Mainload.Member_Other_qu[this.Shijia_NewKing].Count; num14++)
+				{
+					if (Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][0] == Mainload.Member_Other_qu[this.Shijia_NewKing][num14][2].Split(new char[]
+					{
+						'|'
+					})[9])
+					{
+						this.MemberOtherQuToMemberKingQuHF(num14);
+						FormulaData.Member_OtherQu_Delete(this.Shijia_NewKing, num14);
+						num14--;
+					}
+					else if (list4.Contains(Mainload.Member_Other_qu[this.Shijia_NewKing][num14][2].Split(new char[]
+					{
+						'|'
+					})[9]))
+					{
+						this.MemberOtherQuToMemberKingQuA(num14);
+						FormulaData.Member_OtherQu_Delete(this.Shijia_NewKing, num14);
+						num14--;
+					}
+					else if (list5.Contains(Mainload.Member_Other_qu[this.Shijia_NewKing][num14][2].Split(new char[]
+					{
+						'|'
+					})[9]))
+					{
+						this.MemberOtherQuToMemberKingQuB(num14);
+						FormulaData.Member_OtherQu_Delete(this.Shijia_NewKing, num14);
+						num14--;
+					}
+				}
+				FormulaData.Member_Other_Delete(this.Shijia_NewKing, this.MemberIndex_NewKing);
+			}
+			// The tip is shown only when the ruling house changes. The family name from
+			// GetShijiaName replaces each '@' in the text.
+			Mainload.Tip_Show.Add(new List<string>
+			{
+				"0",
+				AllText.Text_TipShow[102][Mainload.SetData[4]].Replace("@", FormulaData.GetShijiaName(this.Shijia_NewKing, false))
+			});
+		}
+		// Reached on every path.
+		Mainload.isShowPanel = false;
+		base.transform.parent.parent.Find("Back").gameObject.SetActive(false);
+		// Assumes this panel's event is at the head of Event_now. Events 83 and 84 queued above
+		// are appended at the tail, so they are not the one removed here.
+		Mainload.Event_now.RemoveAt(0);
+		base.transform.parent.gameObject.SetActive(false);
+		base.gameObject.SetActive(false);
+	}
+
+	/// <summary>
+	/// Adds the player-family ruler to Member_King as a 31-column row. Columns that hold no source
+	/// value get fixed defaults.
+	/// </summary>
+	private void MemberNowToMemberKing()
+	{
+		// Clears column 0 of every WangGData_now row before the ruler is installed.
+		for (int i = 0; i < Mainload.WangGData_now.Count; i++)
+		{
+			Mainload.WangGData_now[i][0] = "null";
+		}
+		FormulaData.MemberDataChangeForState(0, 1, -1, 0, this.MemberIndex_NewKing);
+		string text = "null";
+		string text2 = "null";
+		string text3 = "null";
+		string text4 = "0";
+		string text5 = "0";
+		string text6 = "0";
+		string text7 = "0";
+		string text8 = "0";
+		string text9 = "0";
+		string text10 = "null";
+		string text11 = "null";
+		string text12 = Mainload.AllShiJiaEvent_Auto[2][1].Split(new char[]
+		{
+			'|'
+		})[0];
+		string text13 = "0";
+		string text14 = "0";
+		string text15 = "0";
+		string text16 = "0";
+		string text17 = "0";
+		string text18 = "0";
+		string text19 = "0";
+		string text20 = "null";
+		text = Mainload.Member_now[this.MemberIndex_NewKing][0];
+		text2 = Mainload.Member_now[this.MemberIndex_NewKing][1];
+		string[] array = Mainload.Member_now[this.MemberIndex_NewKing][4].Split(new char[]
+		{
+			'|'
+		});
+		// Column 2 is rebuilt with source part 9 moved to position 1 and source column 5 appended.
+		// Parts 1 and 8 are left out, and part 8 goes to column 27 instead. The last slot is the
+		// parent ID, "null" for the ruler. Member_now column 4 needs at least 10 '|' parts.
+		text3 = string.Concat(new string[]
+		{
+			array[0],
+			"|",
+			array[9],
+			"|",
+			array[2],
+			"|",
+			array[3],
+			"|",
+			array[4],
+			"|",
+			array[5],
+			"|",
+			array[6],
+			"|",
+			array[7],
+			"|",
+			Mainload.Member_now[this.MemberIndex_NewKing][5],
+			"|null"
+		});
+		text4 = Mainload.Member_now[this.MemberIndex_NewKing][6];
+		text5 = Mainload.Member_now[this.MemberIndex_NewKing][7];
+		text6 = Mainload.Member_now[this.MemberIndex_NewKing][8];
+		text7 = Mainload.Member_now[this.MemberIndex_NewKing][9];
+		text8 = Mainload.Member_now[this.MemberIndex_NewKing][10];
+		text9 = Mainload.Member_now[this.MemberIndex_NewKing][25];
+		text10 = Mainload.Member_now[this.MemberIndex_NewKing][2];
+		text13 = Mainload.Member_now[this.MemberIndex_NewKing][16];
+		text14 = Mainload.Member_now[this.MemberIndex_NewKing][20];
+		text15 = Mainload.Member_now[this.MemberIndex_NewKing][21];
+		text16 = Mainload.Member_now[this.MemberIndex_NewKing][26];
+		text17 = Mainload.Member_now[this.MemberIndex_NewKing][27];
+		text18 = Mainload.Member_now[this.MemberIndex_NewKing][31];
+		text19 = Mainload.Member_now[this.MemberIndex_NewKing][33];
+		text20 = Mainload.Member_now[this.MemberIndex_NewKing][36];
+		text11 = Mainload.Member_now[this.MemberIndex_NewKing][23];
+		// Column 8 is TrueRandom.GetRanom(40) + 60. Column 9 is rank 5, and column 29 starts as
+		// "-2|null".
+		Mainload.Member_King.Add(new List<string>
+		{
+			text,
+			text2,
+			text3,
+			text4,
+			text5,
+			text6,
+			text7,
+			text8,
+			(TrueRandom.GetRanom(40) + 60).ToString(),
+			"6@5@0@-1@-1|0",
+			"0|0",
+			text9,
+			"null",
+			text10,
+			text12,
+			"0",
+			text13,
+			"1",
+			text14,
+			text15,
+			text16,
+			text17,
+			text18,
+			text19,
+			"null",
+			text20,
+			text11,
+			array[8],
+			"6",
+			"-2|null",
+			"0|0|0|0"
+		});
+		FormuAct.XunXingEnd();
+		FormulaData.AddMemberStory(4, -2, Mainload.Member_King.Count - 1, "94", "null", "null");
+		// The ruler's prestige is AllShenFenData[6][5][1], the same table row kin ranks use below.
+		FormulaData.FamilyLvSW(int.Parse(Mainload.AllShenFenData[6][5][1]));
+	}
+
+	/// <summary>
+	/// Ruler from another family. Columns are copied in the order the Member_other row already has.
+	/// Prestige goes to that family through ShijiaOtherLvSW, not to the player's family.
+	/// </summary>
+	private void MemberOthertToMemberKing()
+	{
+		for (int i = 0; i < Mainload.WangGData_now.Count; i++)
+		{
+			Mainload.WangGData_now[i][0] = "null";
+		}
+		FormulaData.MemberDataChangeForState(0, 1, this.Shijia_NewKing, 0, this.MemberIndex_NewKing);
+		string text = "null";
+		string text2 = "null";
+		string text3 = "null";
+		string text4 = "0";
+		string text5 = "0";
+		string text6 = "0";
+		string text7 = "0";
+		string text8 = "0";
+		string text9 = "0";
+		string text10 = "null";
+		string text11 = "null";
+		string text12 = "0";
+		string text13 = "0";
+		string text14 = "0";
+		string text15 = "0";
+		string text16 = "0";
+		string text17 = "0";
+		string text18 = "0";
+		string text19 = "0";
+		string text20 = "null";
+		string text21 = "null";
+		string text22 = "100";
+		text = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][0];
+		text2 = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][1];
+		text3 = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][2];
+		text4 = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][3];
+		text5 = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][4];
+		text6 = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][5];
+		text7 = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][6];
+		text8 = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][7];
+		text9 = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][12];
+		text11 = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][14];
+		text12 = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][15];
+		text13 = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][17];
+		text14 = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][19];
+		text15 = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][20];
+		text16 = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][21];
+		text17 = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][22];
+		text18 = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][24];
+		text19 = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][25];
+		text20 = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][27];
+		text21 = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][29];
+		text22 = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][31];
+		// Column 12 is always "null" here, because text10 is never assigned.
+		Mainload.Member_King.Add(new List<string>
+		{
+			text,
+			text2,
+			text3,
+			text4,
+			text5,
+			text6,
+			text7,
+			text8,
+			(TrueRandom.GetRanom(40) + 60).ToString(),
+			"6@5@0@-1@-1|0",
+			"0|0",
+			text9,
+			text10,
+			text11,
+			text12,
+			"0",
+			text13,
+			"1",
+			text14,
+			text15,
+			text16,
+			text17,
+			text18,
+			text19,
+			"null",
+			text20,
+			text21,
+			text22,
+			"6",
+			"-2|null",
+			"0|0|0|0"
+		});
+		FormuAct.XunXingEnd();
+		FormulaData.AddMemberStory(4, -2, Mainload.Member_King.Count - 1, "94", "null", "null");
+		FormulaData.ShijiaOtherLvSW(int.Parse(Mainload.AllShenFenData[6][5][1]), this.Shijia_NewKing);
+	}
+
+	/// <summary>
+	/// A ruler's child from the player's family. Column 2 carries FuMuID as its parent ID, and
+	/// column 14 is fixed at "100".
+	/// </summary>
+	private void MemberNowToMemberKingA(int MemberIndex, string FuMuID)
+	{
+		FormulaData.MemberDataChangeForState(0, 1, -1, 0, MemberIndex);
+		string text = "null";
+		string text2 = "null";
+		string text3 = "null";
+		string text4 = "0";
+		string text5 = "0";
+		string text6 = "0";
+		string text7 = "0";
+		string text8 = "0";
+		string text9 = "0";
+		string text10 = "null";
+		string text11 = "null";
+		string text12 = "0";
+		string text13 = "0";
+		string text14 = "0";
+		string text15 = "0";
+		string text16 = "0";
+		string text17 = "0";
+		string text18 = "0";
+		string text19 = "0";
+		string text20 = "null";
+		string text21 = "null";
+		string text22 = "null";
+		text = Mainload.Member_now[MemberIndex][0];
+		text2 = Mainload.Member_now[MemberIndex][1];
+		string[] array = Mainload.Member_now[MemberIndex][4].Split(new char[]
+		{
+			'|'
+		});
+		text3 = string.Concat(new string[]
+		{
+			array[0],
+			"|",
+			array[9],
+			"|",
+			array[2],
+			"|",
+			array[3],
+			"|",
+			array[4],
+			"|",
+			array[5],
+			"|",
+			array[6],
+			"|",
+			array[7],
+			"|",
+			Mainload.Member_now[MemberIndex][5],
+			"|",
+			FuMuID
+		});
+		text4 = Mainload.Member_now[MemberIndex][6];
+		text5 = Mainload.Member_now[MemberIndex][7];
+		text6 = Mainload.Member_now[MemberIndex][8];
+		text7 = Mainload.Member_now[MemberIndex][9];
+		text8 = Mainload.Member_now[MemberIndex][10];
+		text9 = Mainload.Member_now[MemberIndex][25];
+		text10 = Mainload.Member_now[MemberIndex][2];
+		text12 = "100";
+		text13 = Mainload.Member_now[MemberIndex][16];
+		text14 = Mainload.Member_now[MemberIndex][20];
+		text15 = Mainload.Member_now[MemberIndex][21];
+		text16 = Mainload.Member_now[MemberIndex][26];
+		text17 = Mainload.Member_now[MemberIndex][27];
+		text18 = Mainload.Member_now[MemberIndex][31];
+		text19 = Mainload.Member_now[MemberIndex][33];
+		text20 = Mainload.Member_now[MemberIndex][36];
+		text22 = Mainload.Member_now[MemberIndex][23];
+		// Column 2 part 4 "0" gives rank 3 and "1" gives rank 4, each adding that rank's
+		// AllShenFenData[6] value. Any other value leaves rank "null" and adds no prestige.
+		if (array[4] == "0")
+		{
+			text21 = "6@3@0@-1@-1|0";
+			FormulaData.FamilyLvSW(int.Parse(Mainload.AllShenFenData[6][3][1]));
+		}
+		else if (array[4] == "1")
+		{
+			text21 = "6@4@0@-1@-1|0";
+			FormulaData.FamilyLvSW(int.Parse(Mainload.AllShenFenData[6][4][1]));
+		}
+		Mainload.Member_King.Add(new List<string>
+		{
+			text,
+			text2,
+			text3,
+			text4,
+			text5,
+			text6,
+			text7,
+			text8,
+			(TrueRandom.GetRanom(40) + 60).ToString(),
+			text21,
+			"0|0",
+			text9,
+			text11,
+			text10,
+			text12,
+			"0",
+			text13,
+			"1",
+			text14,
+			text15,
+			text16,
+			text17,
+			text18,
+			text19,
+			"null",
+			text20,
+			text22,
+			array[8],
+			"6",
+			"-2|null",
+			"0|0|0|0"
+		});
+	}
+
+	/// <summary>
+	/// A grandchild from the player's family. It gets ranks 0 and 1 under the same part-4 rule as
+	/// MemberNowToMemberKingA.
+	/// </summary>
+	private void MemberNowToMemberKingB(int MemberIndex, string FuMuID)
+	{
+		FormulaData.MemberDataChangeForState(0, 1, -1, 0, MemberIndex);
+		string text = "null";
+		string text2 = "null";
+		string text3 = "null";
+		string text4 = "0";
+		string text5 = "0";
+		string text6 = "0";
+		string text7 = "0";
+		string text8 = "0";
+		string text9 = "0";
+		string text10 = "null";
+		string text11 = "null";
+		string text12 = "0";
+		string text13 = "0";
+		string text14 = "0";
+		string text15 = "0";
+		string text16 = "0";
+		string text17 = "0";
+		string text18 = "0";
+		string text19 = "0";
+		string text20 = "null";
+		string text21 = "null";
+		string text22 = "null";
+		text = Mainload.Member_now[MemberIndex][0];
+		text2 = Mainload.Member_now[MemberIndex][1];
+		string[] array = Mainload.Member_now[MemberIndex][4].Split(new char[]
+		{
+			'|'
+		});
+		text3 = string.Concat(new string[]
+		{
+			array[0],
+			"|",
+			array[9],
+			"|",
+			array[2],
+			"|",
+			array[3],
+			"|",
+			array[4],
+			"|",
+			array[5],
+			"|",
+			array[6],
+			"|",
+			array[7],
+			"|",
+			Mainload.Member_now[MemberIndex][5],
+			"|",
+			FuMuID
+		});
+		text4 = Mainload.Member_now[MemberIndex][6];
+		text5 = Mainload.Member_now[MemberIndex][7];
+		text6 = Mainload.Member_now[MemberIndex][8];
+		text7 = Mainload.Member_now[MemberIndex][9];
+		text8 = Mainload.Member_now[MemberIndex][10];
+		text9 = Mainload.Member_now[MemberIndex][25];
+		text10 = Mainload.Member_now[MemberIndex][2];
+		text12 = "100";
+		text13 = Mainload.Member_now[MemberIndex][16];
+		text14 = Mainload.Member_now[MemberIndex][20];
+		text15 = Mainload.Member_now[MemberIndex][21];
+		text16 = Mainload.Member_now[MemberIndex][26];
+		text17 = Mainload.Member_now[MemberIndex][27];
+		text18 = Mainload.Member_now[MemberIndex][31];
+		text19 = Mainload.Member_now[MemberIndex][33];
+		text20 = Mainload.Member_now[MemberIndex][36];
+		text22 = Mainload.Member_now[MemberIndex][23];
+		if (array[4] == "0")
+		{
+			text21 = "6@0@0@-1@-1|0";
+			FormulaData.FamilyLvSW(int.Parse(Mainload.AllShenFenData[6][0][1]));
+		}
+		else if (array[4] == "1")
+		{
+			text21 = "6@1@0@-1@-1|0";
+			FormulaData.FamilyLvSW(int.Parse(Mainload.AllShenFenData[6][1][1]));
+		}
+		Mainload.Member_King.Add(new List<string>
+		{
+			text,
+			text2,
+			text3,
+			text4,
+			text5,
+			text6,
+			text7,
+			text8,
+			(TrueRandom.GetRanom(40) + 60).ToString(),
+			text21,
+			"0|0",
+			text9,
+			text11,
+			text10,
+			text12,
+			"0",
+			text13,
+			"1",
+			text14,
+			text15,
+			text16,
+			text17,
+			text18,
+			text19,
+			"null",
+			text20,
+			text22,
+			array[8],
+			"6",
+			"-2|null",
+			"0|0|0|0"
+		});
+	}
+
+	/// <summary>
+	/// The ruler's spouse from Member_qu. The 27-column Member_King_qu row is laid out differently
+	/// from the source: source 18 lands at 13, 31 at 21, 26 at 22 and 3 at 23. Rank goes in column
+	/// 18.
+	/// </summary>
+	private void MemberQuToMemberKingQuHF(int MemberIndex)
+	{
+		FormulaData.MemberDataChangeForState(0, 1, -1, 1, MemberIndex);
+		string text = "null";
+		string text2 = "null";
+		string text3 = "null";
+		string text4 = "null";
+		string text5 = "0";
+		string text6 = "0";
+		string text7 = "0";
+		string text8 = "0";
+		string text9 = "0";
+		string text10 = "0";
+		string text11 = "0";
+		string text12 = "100";
+		string text13 = "0";
+		string text14 = "null";
+		string text15 = "0";
+		string text16 = "0";
+		string text17 = "0";
+		string text18 = "null";
+		string text19 = "null";
+		string text20 = "0";
+		string text21 = "null";
+		string text22 = "null";
+		string text23 = "0|0";
+		text = Mainload.Member_qu[MemberIndex][0];
+		text2 = Mainload.Member_qu[MemberIndex][1];
+		text3 = Mainload.Member_qu[MemberIndex][2];
+		text4 = Mainload.Member_qu[MemberIndex][3];
+		text5 = Mainload.Member_qu[MemberIndex][5];
+		text6 = Mainload.Member_qu[MemberIndex][6];
+		text7 = Mainload.Member_qu[MemberIndex][7];
+		text8 = Mainload.Member_qu[MemberIndex][8];
+		text9 = Mainload.Member_qu[MemberIndex][9];
+		text10 = Mainload.Member_qu[MemberIndex][10];
+		text11 = Mainload.Member_qu[MemberIndex][12];
+		text13 = Mainload.Member_qu[MemberIndex][18];
+		text15 = Mainload.Member_qu[MemberIndex][15];
+		text16 = Mainload.Member_qu[MemberIndex][16];
+		text17 = Mainload.Member_qu[MemberIndex][19];
+		text19 = Mainload.Member_qu[MemberIndex][21];
+		text20 = Mainload.Member_qu[MemberIndex][23];
+		text21 = Mainload.Member_qu[MemberIndex][26];
+		text22 = Mainload.Member_qu[MemberIndex][27];
+		text23 = Mainload.Member_qu[MemberIndex][31];
+		// Source column 29 "0" gives rank 5, anything else rank 8. Part 2 of the rank block is the
+		// spouse's own column 2 part 4.
+		if (Mainload.Member_qu[MemberIndex][29] == "0")
+		{
+			text18 = "1@5@" + Mainload.Member_qu[MemberIndex][2].Split(new char[]
+			{
+				'|'
+			})[4] + "@-1@-1|0";
+			FormulaData.FamilyLvSW(int.Parse(Mainload.AllShenFenData[1][5][1]));
+		}
+		else
+		{
+			text18 = "1@8@" + Mainload.Member_qu[MemberIndex][2].Split(new char[]
+			{
+				'|'
+			})[4] + "@-1@-1|0";
+			FormulaData.FamilyLvSW(int.Parse(Mainload.AllShenFenData[1][8][1]));
+		}
+		Mainload.Member_King_qu.Add(new List<string>
+		{
+			text,
+			text2,
+			text3,
+			text5,
+			text6,
+			text7,
+			text8,
+			text9,
+			text10,
+			"0",
+			text11,
+			"1",
+			text12,
+			text13,
+			text14,
+			text15,
+			text16,
+			text17,
+			text18,
+			text19,
+			text20,
+			text23,
+			text21,
+			text4,
+			text22,
+			"6",
+			"null"
+		});
+	}
+
+	/// <summary>
+	/// Spouse of a ruler's child. Here source column 29 fills part 2 of the rank block instead of
+	/// choosing the rank.
+	/// </summary>
+	private void MemberQuToMemberKingQuA(int MemberIndex)
+	{
+		FormulaData.MemberDataChangeForState(0, 1, -1, 1, MemberIndex);
+		string text = "null";
+		string text2 = "null";
+		string text3 = "null";
+		string text4 = "null";
+		string text5 = "0";
+		string text6 = "0";
+		string text7 = "0";
+		string text8 = "0";
+		string text9 = "0";
+		string text10 = "0";
+		string text11 = "0";
+		string text12 = "100";
+		string text13 = "0";
+		string text14 = "null";
+		string text15 = "0";
+		string text16 = "0";
+		string text17 = "0";
+		string text18 = "null";
+		string text19 = "null";
+		string text20 = "0";
+		string text21 = "null";
+		string text22 = "null";
+		string text23 = "0|0";
+		text = Mainload.Member_qu[MemberIndex][0];
+		text2 = Mainload.Member_qu[MemberIndex][1];
+		text3 = Mainload.Member_qu[MemberIndex][2];
+		text4 = Mainload.Member_qu[MemberIndex][3];
+		text5 = Mainload.Member_qu[MemberIndex][5];
+		text6 = Mainload.Member_qu[MemberIndex][6];
+		text7 = Mainload.Member_qu[MemberIndex][7];
+		text8 = Mainload.Member_qu[MemberIndex][8];
+		text9 = Mainload.Member_qu[MemberIndex][9];
+		text10 = Mainload.Member_qu[MemberIndex][10];
+		text11 = Mainload.Member_qu[MemberIndex][12];
+		text13 = Mainload.Member_qu[MemberIndex][18];
+		text15 = Mainload.Member_qu[MemberIndex][15];
+		text16 = Mainload.Member_qu[MemberIndex][16];
+		text17 = Mainload.Member_qu[MemberIndex][19];
+		text19 = Mainload.Member_qu[MemberIndex][21];
+		text20 = Mainload.Member_qu[MemberIndex][23];
+		text21 = Mainload.Member_qu[MemberIndex][26];
+		text22 = Mainload.Member_qu[MemberIndex][27];
+		text23 = Mainload.Member_qu[MemberIndex][31];
+		// Part 4 "1" gives rank 3 and anything else rank 4. This is the reverse of the kin-row
+		// mapping, where "0" gives 3.
+		if (text3.Split(new char[]
+		{
+			'|'
+		})[4] == "1")
+		{
+			if (Mainload.Member_qu[MemberIndex][29] == "0")
+			{
+				text18 = "1@3@0@-1@-1|0";
+			}
+			else
+			{
+				text18 = "1@3@1@-1@-1|0";
+			}
+			FormulaData.FamilyLvSW(int.Parse(Mainload.AllShenFenData[1][3][1]));
+		}
+		else
+		{
+			if (Mainload.Member_qu[MemberIndex][29] == "0")
+			{
+				text18 = "1@4@0@-1@-1|0";
+			}
+			else
+			{
+				text18 = "1@4@1@-1@-1|0";
+			}
+			FormulaData.FamilyLvSW(int.Parse(Mainload.AllShenFenData[1][4][1]));
+		}
+		Mainload.Member_King_qu.Add(new List<string>
+		{
+			text,
+			text2,
+			text3,
+			text5,
+			text6,
+			text7,
+			text8,
+			text9,
+			text10,
+			"0",
+			text11,
+			"1",
+			text12,
+			text13,
+			text14,
+			text15,
+			text16,
+			text17,
+			text18,
+			text19,
+			text20,
+			text23,
+			text21,
+			text4,
+			text22,
+			"6",
+			"null"
+		});
+	}
+
+	/// <summary>
+	/// Spouse of a grandchild. Ranks are 0 and 1 under the same reversed part-4 rule.
+	/// </summary>
+	private void MemberQuToMemberKingQuB(int MemberIndex)
+	{
+		FormulaData.MemberDataChangeForState(0, 1, -1, 1, MemberIndex);
+		string text = "null";
+		string text2 = "null";
+		string text3 = "null";
+		string text4 = "null";
+		string text5 = "0";
+		string text6 = "0";
+		string text7 = "0";
+		string text8 = "0";
+		string text9 = "0";
+		string text10 = "0";
+		string text11 = "0";
+		string text12 = "100";
+		string text13 = "0";
+		string text14 = "null";
+		string text15 = "0";
+		string text16 = "0";
+		string text17 = "0";
+		string text18 = "null";
+		string text19 = "null";
+		string text20 = "0";
+		string text21 = "null";
+		string text22 = "null";
+		string text23 = "0|0";
+		text = Mainload.Member_qu[MemberIndex][0];
+		text2 = Mainload.Member_qu[MemberIndex][1];
+		text3 = Mainload.Member_qu[MemberIndex][2];
+		text4 = Mainload.Member_qu[MemberIndex][3];
+		text5 = Mainload.Member_qu[MemberIndex][5];
+		text6 = Mainload.Member_qu[MemberIndex][6];
+		text7 = Mainload.Member_qu[MemberIndex][7];
+		text8 = Mainload.Member_qu[MemberIndex][8];
+		text9 = Mainload.Member_qu[MemberIndex][9];
+		text10 = Mainload.Member_qu[MemberIndex][10];
+		text11 = Mainload.Member_qu[MemberIndex][12];
+		text13 = Mainload.Member_qu[MemberIndex][18];
+		text15 = Mainload.Member_qu[MemberIndex][15];
+		text16 = Mainload.Member_qu[MemberIndex][16];
+		text17 = Mainload.Member_qu[MemberIndex][19];
+		text19 = Mainload.Member_qu[MemberIndex][21];
+		text20 = Mainload.Member_qu[MemberIndex][23];
+		text21 = Mainload.Member_qu[MemberIndex][26];
+		text22 = Mainload.Member_qu[MemberIndex][27];
+		text23 = Mainload.Member_qu[MemberIndex][31];
+		if (text3.Split(new char[]
+		{
+			'|'
+		})[4] == "1")
+		{
+			if (Mainload.Member_qu[MemberIndex][29] == "0")
+			{
+				text18 = "1@0@0@-1@-1|0";
+			}
+			else
+			{
+				text18 = "1@0@1@-1@-1|0";
+			}
+			FormulaData.FamilyLvSW(int.Parse(Mainload.AllShenFenData[1][0][1]));
+		}
+		else
+		{
+			if (Mainload.Member_qu[MemberIndex][29] == "0")
+			{
+				text18 = "1@1@0@-1@-1|0";
+			}
+			else
+			{
+				text18 = "1@1@1@-1@-1|0";
+			}
+			FormulaData.FamilyLvSW(int.Parse(Mainload.AllShenFenData[1][1][1]));
+		}
+		Mainload.Member_King_qu.Add(new List<string>
+		{
+			text,
+			text2,
+			text3,
+			text5,
+			text6,
+			text7,
+			text8,
+			text9,
+			text10,
+			"0",
+			text11,
+			"1",
+			text12,
+			text13,
+			text14,
+			text15,
+			text16,
+			text17,
+			text18,
+			text19,
+			text20,
+			text23,
+			text21,
+			text4,
+			text22,
+			"6",
+			"null"
+		});
+	}
+
+	/// <summary>
+	/// Child of a ruler from another family. Column 2 is copied as is, so its parent part is not
+	/// rewritten.
+	/// </summary>
+	private void MemberOtherToMemberKingA(int MemberIndex)
+	{
+		FormulaData.MemberDataChangeForState(0, 1, this.Shijia_NewKing, 0, MemberIndex);
+		string text = "null";
+		string text2 = "null";
+		string text3 = "null";
+		string text4 = "0";
+		string text5 = "0";
+		string text6 = "0";
+		string text7 = "0";
+		string text8 = "0";
+		string text9 = "0";
+		string text10 = "null";
+		string text11 = "null";
+		string text12 = "0";
+		string text13 = "0";
+		string text14 = "0";
+		string text15 = "0";
+		string text16 = "0";
+		string text17 = "0";
+		string text18 = "0";
+		string text19 = "0";
+		string text20 = "null";
+		string text21 = "null";
+		string text22 = "null";
+		string text23 = "100";
+		text = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][0];
+		text2 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][1];
+		text3 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][2];
+		text4 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][3];
+		text5 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][4];
+		text6 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][5];
+		text7 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][6];
+		text8 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][7];
+		text9 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][12];
+		text11 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][14];
+		text12 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][15];
+		text13 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][17];
+		text14 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][19];
+		text15 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][20];
+		text16 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][21];
+		text17 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][22];
+		text18 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][24];
+		text19 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][25];
+		text20 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][27];
+		text21 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][29];
+		text23 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][31];
+		// Part 4 "0" gives rank 3 and "1" rank 4. Other values leave rank "null" with no prestige
+		// change.
+		if (text3.Split(new char[]
+		{
+			'|'
+		})[4] == "0")
+		{
+			text22 = "6@3@0@-1@-1|0";
+			FormulaData.ShijiaOtherLvSW(int.Parse(Mainload.AllShenFenData[6][3][1]), this.Shijia_NewKing);
+		}
+		else if (text3.Split(new char[]
+		{
+			'|'
+		})[4] == "1")
+		{
+			text22 = "6@4@0@-1@-1|0";
+			FormulaData.ShijiaOtherLvSW(int.Parse(Mainload.AllShenFenData[6][4][1]), this.Shijia_NewKing);
+		}
+		Mainload.Member_King.Add(new List<string>
+		{
+			text,
+			text2,
+			text3,
+			text4,
+			text5,
+			text6,
+			text7,
+			text8,
+			(TrueRandom.GetRanom(40) + 60).ToString(),
+			text22,
+			"0|0",
+			text9,
+			text10,
+			text11,
+			text12,
+			"0",
+			text13,
+			"1",
+			text14,
+			text15,
+			text16,
+			text17,
+			text18,
+			text19,
+			"null",
+			text20,
+			text21,
+			text23,
+			"6",
+			"-2|null",
+			"0|0|0|0"
+		});
+	}
+
+	/// <summary>
+	/// Grandchild from another family. It gets ranks 0 and 1 under the same part-4 rule.
+	/// </summary>
+	private void MemberOtherToMemberKingB(int MemberIndex)
+	{
+		FormulaData.MemberDataChangeForState(0, 1, this.Shijia_NewKing, 0, MemberIndex);
+		string text = "null";
+		string text2 = "null";
+		string text3 = "null";
+		string text4 = "0";
+		string text5 = "0";
+		string text6 = "0";
+		string text7 = "0";
+		string text8 = "0";
+		string text9 = "0";
+		string text10 = "null";
+		string text11 = "null";
+		string text12 = "0";
+		string text13 = "0";
+		string text14 = "0";
+		string text15 = "0";
+		string text16 = "0";
+		string text17 = "0";
+		string text18 = "0";
+		string text19 = "0";
+		string text20 = "null";
+		string text21 = "null";
+		string text22 = "null";
+		string text23 = "100";
+		text = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][0];
+		text2 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][1];
+		text3 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][2];
+		text4 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][3];
+		text5 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][4];
+		text6 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][5];
+		text7 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][6];
+		text8 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][7];
+		text9 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][12];
+		text11 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][14];
+		text12 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][15];
+		text13 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][17];
+		text14 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][19];
+		text15 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][20];
+		text16 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][21];
+		text17 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][22];
+		text18 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][24];
+		text19 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][25];
+		text20 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][27];
+		text21 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][29];
+		text23 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][31];
+		if (text3.Split(new char[]
+		{
+			'|'
+		})[4] == "0")
+		{
+			text22 = "6@0@0@-1@-1|0";
+			FormulaData.ShijiaOtherLvSW(int.Parse(Mainload.AllShenFenData[6][0][1]), this.Shijia_NewKing);
+		}
+		else if (text3.Split(new char[]
+		{
+			'|'
+		})[4] == "1")
+		{
+			text22 = "6@1@0@-1@-1|0";
+			FormulaData.ShijiaOtherLvSW(int.Parse(Mainload.AllShenFenData[6][1][1]), this.Shijia_NewKing);
+		}
+		Mainload.Member_King.Add(new List<string>
+		{
+			text,
+			text2,
+			text3,
+			text4,
+			text5,
+			text6,
+			text7,
+			text8,
+			(TrueRandom.GetRanom(40) + 60).ToString(),
+			text22,
+			"0|0",
+			text9,
+			text10,
+			text11,
+			text12,
+			"0",
+			text13,
+			"1",
+			text14,
+			text15,
+			text16,
+			text17,
+			text18,
+			text19,
+			"null",
+			text20,
+			text21,
+			text23,
+			"6",
+			"-2|null",
+			"0|0|0|0"
+		});
+	}
+
+	/// <summary>
+	/// The ruler's spouse from Member_Other_qu. The layout matches the player-family version,
+	/// except source 20 lands at column 21 and the rank decision reads source column 22.
+	/// </summary>
+	private void MemberOtherQuToMemberKingQuHF(int MemberIndex)
+	{
+		FormulaData.MemberDataChangeForState(0, 1, this.Shijia_NewKing, 1, MemberIndex);
+		string text = "null";
+		string text2 = "null";
+		string text3 = "null";
+		string text4 = "0";
+		string text5 = "0";
+		string text6 = "0";
+		string text7 = "0";
+		string text8 = "0";
+		string text9 = "0";
+		string text10 = "0";
+		string text11 = "0";
+		string text12 = "0";
+		string text13 = "null";
+		string text14 = "0";
+		string text15 = "0";
+		string text16 = "0";
+		string text17 = "null";
+		string text18 = "null";
+		string text19 = "0";
+		string text20 = "null";
+		string text21 = "null";
+		string text22 = "null";
+		string text23 = "0|0";
+		text = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][0];
+		text2 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][1];
+		text3 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][2];
+		text4 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][3];
+		text5 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][4];
+		text6 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][5];
+		text7 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][6];
+		text8 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][7];
+		text9 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][8];
+		text10 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][10];
+		text11 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][12];
+		text12 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][13];
+		text14 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][15];
+		text15 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][16];
+		text16 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][17];
+		text18 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][18];
+		text19 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][19];
+		text20 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][21];
+		text21 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][23];
+		text22 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][24];
+		text23 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][20];
+		if (Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][22] == "0")
+		{
+			text17 = "1@5@" + Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][2].Split(new char[]
+			{
+				'|'
+			})[4] + "@-1@-1|0";
+			FormulaData.ShijiaOtherLvSW(int.Parse(Mainload.AllShenFenData[1][5][1]), this.Shijia_NewKing);
+		}
+		else
+		{
+			text17 = "1@8@" + Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][2].Split(new char[]
+			{
+				'|'
+			})[4] + "@-1@-1|0";
+			FormulaData.ShijiaOtherLvSW(int.Parse(Mainload.AllShenFenData[1][8][1]), this.Shijia_NewKing);
+		}
+		Mainload.Member_King_qu.Add(new List<string>
+		{
+			text,
+			text2,
+			text3,
+			text4,
+			text5,
+			text6,
+			text7,
+			text8,
+			text9,
+			"0",
+			text10,
+			"1",
+			text11,
+			text12,
+			text13,
+			text14,
+			text15,
+			text16,
+			text17,
+			text18,
+			text19,
+			text23,
+			text20,
+			text21,
+			text22,
+			"6",
+			"null"
+		});
+		// Checked after the add, so the new row's column 2 part 1 decides whether event 83 is
+		// queued. Only a spouse whose column 2 part 1 is "-1" raises it.
+		int num = Mainload.Member_King_qu.Count - 1;
+		if (text17.Split(new char[]
+		{
+			'|'
+		})[0].Split(new char[]
+		{
+			'@'
+		})[1] == "5")
+		{
+			if (Mainload.Member_King_qu[num][2].Split(new char[]
+			{
+				'|'
+			})[1] == "-1")
+			{
+				Mainload.Event_now.Add(new List<string>
+				{
+					"20",
+					"83|0|-2@1@" + Mainload.Member_King_qu[num][0] + "|1@1@5@" + Mainload.Member_King_qu[num][2].Split(new char[]
+					{
+						'|'
+					})[4] + "@-1@-1|0"
+				});
+				return;
+			}
+		}
+		else if (text17.Split(new char[]
+		{
+			'|'
+		})[0].Split(new char[]
+		{
+			'@'
+		})[1] == "8" && Mainload.Member_King_qu[num][2].Split(new char[]
+		{
+			'|'
+		})[1] == "-1")
+		{
+			Mainload.Event_now.Add(new List<string>
+			{
+				"20",
+				"83|0|-2@1@" + Mainload.Member_King_qu[num][0] + "|1@1@8@" + Mainload.Member_King_qu[num][2].Split(new char[]
+				{
+					'|'
+				})[4] + "@-1@-1|0"
+			});
+		}
+	}
+
+	/// <summary>
+	/// Spouse of a child from another family. Source column 22 fills part 2 of the rank block.
+	/// </summary>
+	private void MemberOtherQuToMemberKingQuA(int MemberIndex)
+	{
+		FormulaData.MemberDataChangeForState(0, 1, this.Shijia_NewKing, 1, MemberIndex);
+		string text = "null";
+		string text2 = "null";
+		string text3 = "null";
+		string text4 = "0";
+		string text5 = "0";
+		string text6 = "0";
+		string text7 = "0";
+		string text8 = "0";
+		string text9 = "0";
+		string text10 = "0";
+		string text11 = "0";
+		string text12 = "0";
+		string text13 = "null";
+		string text14 = "0";
+		string text15 = "0";
+		string text16 = "0";
+		string text17 = "null";
+		string text18 = "null";
+		string text19 = "0";
+		string text20 = "null";
+		string text21 = "null";
+		string text22 = "null";
+		string text23 = "0|0";
+		text = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][0];
+		text2 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][1];
+		text3 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][2];
+		text4 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][3];
+		text5 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][4];
+		text6 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][5];
+		text7 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][6];
+		text8 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][7];
+		text9 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][8];
+		text10 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][10];
+		text11 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][12];
+		text12 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][13];
+		text14 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][15];
+		text15 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][16];
+		text16 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][17];
+		text18 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][18];
+		text19 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][19];
+		text20 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][21];
+		text21 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][23];
+		text22 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][24];
+		text23 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][20];
+		if (text3.Split(new char[]
+		{
+			'|'
+		})[4] == "1")
+		{
+			if (Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][22] == "0")
+			{
+				text17 = "1@3@0@-1@-1|0";
+			}
+			else
+			{
+				text17 = "1@3@1@-1@-1|0";
+			}
+			FormulaData.ShijiaOtherLvSW(int.Parse(Mainload.AllShenFenData[1][3][1]), this.Shijia_NewKing);
+		}
+		else
+		{
+			if (Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][22] == "0")
+			{
+				text17 = "1@4@0@-1@-1|0";
+			}
+			else
+			{
+				text17 = "1@4@1@-1@-1|0";
+			}
+			FormulaData.ShijiaOtherLvSW(int.Parse(Mainload.AllShenFenData[1][4][1]), this.Shijia_NewKing);
+		}
+		Mainload.Member_King_qu.Add(new List<string>
+		{
+			text,
+			text2,
+			text3,
+			text4,
+			text5,
+			text6,
+			text7,
+			text8,
+			text9,
+			"0",
+			text10,
+			"1",
+			text11,
+			text12,
+			text13,
+			text14,
+			text15,
+			text16,
+			text17,
+			text18,
+			text19,
+			text23,
+			text20,
+			text21,
+			text22,
+			"6",
+			"null"
+		});
+	}
+
+	/// <summary>
+	/// Spouse of a grandchild from another family. Ranks are 0 and 1, with the same reversed part-4
+	/// rule.
+	/// </summary>
+	private void MemberOtherQuToMemberKingQuB(int MemberIndex)
+	{
+		FormulaData.MemberDataChangeForState(0, 1, this.Shijia_NewKing, 1, MemberIndex);
+		string text = "null";
+		string text2 = "null";
+		string text3 = "null";
+		string text4 = "0";
+		string text5 = "0";
+		string text6 = "0";
+		string text7 = "0";
+		string text8 = "0";
+		string text9 = "0";
+		string text10 = "0";
+		string text11 = "0";
+		string text12 = "0";
+		string text13 = "null";
+		string text14 = "0";
+		string text15 = "0";
+		string text16 = "0";
+		string text17 = "null";
+		string text18 = "null";
+		string text19 = "0";
+		string text20 = "null";
+		string text21 = "null";
+		string text22 = "null";
+		string text23 = "0|0";
+		text = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][0];
+		text2 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][1];
+		text3 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][2];
+		text4 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][3];
+		text5 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][4];
+		text6 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][5];
+		text7 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][6];
+		text8 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][7];
+		text9 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][8];
+		text10 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][10];
+		text11 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][12];
+		text12 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][13];
+		text14 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][15];
+		text15 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][16];
+		text16 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][17];
+		text18 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][18];
+		text19 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][19];
+		text20 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][21];
+		text21 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][23];
+		text22 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][24];
+		text23 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][20];
+		if (text3.Split(new char[]
+		{
+			'|'
+		})[4] == "1")
+		{
+			if (Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][22] == "0")
+			{
+				text17 = "1@0@0@-1@-1|0";
+			}
+			else
+			{
+				text17 = "1@0@1@-1@-1|0";
+			}
+			FormulaData.ShijiaOtherLvSW(int.Parse(Mainload.AllShenFenData[1][0][1]), this.Shijia_NewKing);
+		}
+		else
+		{
+			if (Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][22] == "0")
+			{
+				text17 = "1@1@0@-1@-1|0";
+			}
+			else
+			{
+				text17 = "1@1@1@-1@-1|0";
+			}
+			FormulaData.ShijiaOtherLvSW(int.Parse(Mainload.AllShenFenData[1][1][1]), this.Shijia_NewKing);
+		}
+		Mainload.Member_King_qu.Add(new List<string>
+		{
+			text,
+			text2,
+			text3,
+			text4,
+			text5,
+			text6,
+			text7,
+			text8,
+			text9,
+			"0",
+			text10,
+			"1",
+			text11,
+			text12,
+			text13,
+			text14,
+			text15,
+			text16,
+			text17,
+			text18,
+			text19,
+			text23,
+			text20,
+			text21,
+			text22,
+			"6",
+			"null"
+		});
+	}
+}

@@ -1,0 +1,799 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public partial class FormuAct : MonoBehaviour {
+	/// <summary>
+	/// Resolves an impeachment event between member A and member B. It returns two items: "1" or
+	/// "0", then the message text. The first item is "1" only when the roll succeeds and A is from
+	/// the player's family (ShijiaIndex_A == -1). Success also drops the pending event from A's
+	/// list and from the capital event list.
+	/// </summary>
+	public static List<string> PingXi_Tanhe(int ShijiaIndex_A, int MemberClass_A, int MemberIndexA, int ShijiaIndex_B, int MemberIndex_B, string EventID) {
+        string Result = "0";
+        string value = AllText.Text_JiaoHuJinDu[350][Mainload.SetData[4]];
+        int num = 0;
+        string a = "null";
+        string b = "null";
+        // A's name is used later to match the capital event entry. If ShijiaIndex_A matches no
+        // branch, or MemberClass_A is neither 0 nor 1, the name stays the literal "null".
+        if (ShijiaIndex_A == -1) {
+            a = Mainload.Member_now[MemberIndexA][0];
+        } else if (ShijiaIndex_A == -100) {
+            a = Mainload.Member_Hanmen[MemberIndexA][0];
+        } else if (ShijiaIndex_A == -2) {
+            if (MemberClass_A == 0) {
+                a = Mainload.Member_King[MemberIndexA][0];
+            } else if (MemberClass_A == 1) {
+                a = Mainload.Member_King_qu[MemberIndexA][0];
+            }
+        } else if (ShijiaIndex_A >= 0) {
+            a = Mainload.Member_other[ShijiaIndex_A][MemberIndexA][0];
+        }
+        // Pass chance, out of 100, depends on who B is. If B is in the player's family (-1), it is
+        // always 100. If B is from the commoner list (-100), it is 100 when any current member
+        // outranks B; otherwise it comes from the tally below. If B is from another family, it
+        // comes from a rank and reputation formula.
+        if (ShijiaIndex_B == -1) {
+            num = 100;
+            b = Mainload.Member_now[MemberIndex_B][0];
+        } else if (ShijiaIndex_B == -100) {
+            b = Mainload.Member_Hanmen[MemberIndex_B][0];
+            // B's rank level is the number after '@' in the first '|' item of field 9.
+            int num2 = int.Parse(Mainload.Member_Hanmen[MemberIndex_B][9].Split(new char[] {
+                '|'
+            })[0].Split(new char[] {
+                '@'
+            })[1]);
+            for (int i = 0; i < Mainload.Member_now.Count; i++) {
+                // A current member counts as outranking B only when their field 12 entry has type
+                // "5" and a level strictly greater than B's. One such member is enough, so the
+                // loop stops at the first match.
+                if (Mainload.Member_now[i][12].Split(new char[] {
+                    '|'
+                })[0].Split(new char[] {
+                    '@'
+                })[0] == "5" && int.Parse(Mainload.Member_now[i][12].Split(new char[] {
+                    '|'
+                })[0].Split(new char[] {
+                    '@'
+                })[1]) > num2) {
+                    num = 100;
+                    break;
+                }
+            }
+            // This tally runs only when no member outranked B. Each Member_King_qu entry whose
+            // field 2 has "-1" in its second slot adds ten times its field 18 level.
+            if (num == 0) {
+                for (int j = 0; j < Mainload.Member_King_qu.Count; j++) {
+                    if (Mainload.Member_King_qu[j][2].Split(new char[] {
+                        '|'
+                    })[1] == "-1") {
+                        num += int.Parse(Mainload.Member_King_qu[j][18].Split(new char[] {
+                            '|'
+                        })[0].Split(new char[] {
+                            '@'
+                        })[1]) * 10;
+                    }
+                }
+            }
+        } else if (ShijiaIndex_B >= 0) {
+            b = Mainload.Member_other[ShijiaIndex_B][MemberIndex_B][0];
+            // The family-level gap is weighted by 50 and the target family's field 3 by 2.
+            // Example: levels 3 against 2 with field 3 at 10 give (3-2)*50 + 10*2 = 70, before the
+            // Member_King_qu tally is added. A higher target level can make this negative, and
+            // then the roll below never passes.
+            num = Mathf.RoundToInt((float.Parse(Mainload.FamilyData[4]) - float.Parse(Mainload.ShiJia_Now[ShijiaIndex_B][7])) * 50f + float.Parse(Mainload.ShiJia_Now[ShijiaIndex_B][3]) * 2f);
+            for (int k = 0; k < Mainload.Member_King_qu.Count; k++) {
+                if (Mainload.Member_King_qu[k][2].Split(new char[] {
+                    '|'
+                })[1] == "-1") {
+                    num += int.Parse(Mainload.Member_King_qu[k][18].Split(new char[] {
+                        '|'
+                    })[0].Split(new char[] {
+                        '@'
+                    })[1]) * 10;
+                }
+            }
+        }
+        // A chance of 100 or more passes for any roll below 100, which is why the "-1" cases are
+        // certain.
+        if (TrueRandom.GetRanom(100) < num) {
+            value = AllText.Text_JiaoHuJinDu[351][Mainload.SetData[4]];
+            if (ShijiaIndex_A == -1) {
+                Result = "1";
+                // Rebuilds A's '|'-separated event list, keeping every entry except those matching
+                // all three of EventID, B's family index and B's name. If nothing is left, the
+                // field becomes the literal "null", which this data uses for an empty list.
+                string[] array = Mainload.Member_now[MemberIndexA][24].Split(new char[] {
+                    '|'
+                });
+                string text = "null";
+                for (int l = 0; l < array.Length; l++) {
+                    if (array[l].Split(new char[] {
+                        '@'
+                    })[0] != EventID || array[l].Split(new char[] {
+                        '@'
+                    })[1] != ShijiaIndex_B.ToString() || array[l].Split(new char[] {
+                        '@'
+                    })[2] != b) {
+                        if (text == "null") {
+                            text = array[l];
+                        } else {
+                            text = text + "|" + array[l];
+                        }
+                    }
+                }
+                Mainload.Member_now[MemberIndexA][24] = text;
+            } else if (ShijiaIndex_A >= 0) {
+                // Same filtering as above, but for a member of another family, whose list is in
+                // field 13.
+                string[] array2 = Mainload.Member_other[ShijiaIndex_A][MemberIndexA][13].Split(new char[] {
+                    '|'
+                });
+                string text2 = "null";
+                for (int m = 0; m < array2.Length; m++) {
+                    if (array2[m].Split(new char[] {
+                        '@'
+                    })[0] != EventID || array2[m].Split(new char[] {
+                        '@'
+                    })[1] != ShijiaIndex_B.ToString() || array2[m].Split(new char[] {
+                        '@'
+                    })[2] != b) {
+                        if (text2 == "null") {
+                            text2 = array2[m];
+                        } else {
+                            text2 = text2 + "|" + array2[m];
+                        }
+                    }
+                }
+                Mainload.Member_other[ShijiaIndex_A][MemberIndexA][13] = text2;
+            } else if (ShijiaIndex_A == -2) {
+                if (MemberClass_A == 0) {
+                    // A royal member of class 0 keeps this list in field 12.
+                    string[] array3 = Mainload.Member_King[MemberIndexA][12].Split(new char[] {
+                        '|'
+                    });
+                    string text3 = "null";
+                    for (int n = 0; n < array3.Length; n++) {
+                        if (array3[n].Split(new char[] {
+                            '@'
+                        })[0] != EventID || array3[n].Split(new char[] {
+                            '@'
+                        })[1] != ShijiaIndex_B.ToString() || array3[n].Split(new char[] {
+                            '@'
+                        })[2] != b) {
+                            if (text3 == "null") {
+                                text3 = array3[n];
+                            } else {
+                                text3 = text3 + "|" + array3[n];
+                            }
+                        }
+                    }
+                    Mainload.Member_King[MemberIndexA][12] = text3;
+                } else if (MemberClass_A == 1) {
+                    // A royal member of class 1 keeps this list in field 14.
+                    string[] array4 = Mainload.Member_King_qu[MemberIndexA][14].Split(new char[] {
+                        '|'
+                    });
+                    string text4 = "null";
+                    for (int num4 = 0; num4 < array4.Length; num4++) {
+                        if (array4[num4].Split(new char[] {
+                            '@'
+                        })[0] != EventID || array4[num4].Split(new char[] {
+                            '@'
+                        })[1] != ShijiaIndex_B.ToString() || array4[num4].Split(new char[] {
+                            '@'
+                        })[2] != b) {
+                            if (text4 == "null") {
+                                text4 = array4[num4];
+                            } else {
+                                text4 = text4 + "|" + array4[num4];
+                            }
+                        }
+                    }
+                    Mainload.Member_King_qu[MemberIndexA][14] = text4;
+                }
+            }
+            // Finds the capital event entry for this impeachment. Each '^' entry starts with
+            // "L~EventID". Its slots 3 to 6 must hold A's family index, A's name, B's family index
+            // and B's name, in that order. A non-matching slot makes the search skip the entry.
+            int index = 0;
+            string[] array5 = Mainload.KingCityData_now[14].Split(new char[] {
+                '|'
+            });
+            for (int num5 = 0; num5 < array5.Length; num5++) {
+                if (array5[num5].Split(new char[] {
+                    '^'
+                })[0].Split(new char[] {
+                    '~'
+                })[0] == "L" && array5[num5].Split(new char[] {
+                    '^'
+                })[0].Split(new char[] {
+                    '~'
+                })[1] == EventID && array5[num5].Split(new char[] {
+                    '^'
+                })[3] == ShijiaIndex_A.ToString() && array5[num5].Split(new char[] {
+                    '^'
+                })[4] == a && array5[num5].Split(new char[] {
+                    '^'
+                })[5] == ShijiaIndex_B.ToString() && array5[num5].Split(new char[] {
+                    '^'
+                })[6] == b) {
+                    index = num5;
+                    break;
+                }
+            }
+            // The slot searched for is the one this event was stored in, so these match fields
+            // must keep the same layout as the code that writes the entry.
+            FormulaData.RemoveEventG(-1, -1, index);
+        }
+        List<string> list = new List<string>();
+        list.Add(Result);
+        list.Add(value);
+        return list;
+    }
+	/// <summary>
+	/// Disciplines a youth. Four attributes rise by an amount scaled by the youth's growth factors
+	/// and a random multiplier. Field 11 then drops by 20 plus a roll.
+	/// </summary>
+	public static void ChengFa_WanTong(int MemberIndex) {
+        int num = TrueRandom.GetRanom(20) + 20;
+        float num2 = TrueRandom.GetRanom(12) + 12;
+        // The rate is field 4's ninth '|' slot divided by 100. Example: 50 becomes 0.5.
+        float num3 = float.Parse(Mainload.Member_now[MemberIndex][4].Split(new char[] {
+            '|'
+        })[8]) / 100f;
+        // Each growth factor is the sum of one field-31 slot (3 to 6) and one field-32 slot (2 to
+        // 5). These pairs line up with fields 7 to 10 in the order added.
+        List<float> list = new List<float>();
+        list.Add(float.Parse(Mainload.Member_now[MemberIndex][31].Split(new char[] {
+            '|'
+        })[3]) + float.Parse(Mainload.Member_now[MemberIndex][32].Split(new char[] {
+            '|'
+        })[2]));
+        list.Add(float.Parse(Mainload.Member_now[MemberIndex][31].Split(new char[] {
+            '|'
+        })[4]) + float.Parse(Mainload.Member_now[MemberIndex][32].Split(new char[] {
+            '|'
+        })[3]));
+        list.Add(float.Parse(Mainload.Member_now[MemberIndex][31].Split(new char[] {
+            '|'
+        })[5]) + float.Parse(Mainload.Member_now[MemberIndex][32].Split(new char[] {
+            '|'
+        })[4]));
+        list.Add(float.Parse(Mainload.Member_now[MemberIndex][31].Split(new char[] {
+            '|'
+        })[6]) + float.Parse(Mainload.Member_now[MemberIndex][32].Split(new char[] {
+            '|'
+        })[5]));
+        List<float> list2 = list;
+        // Gain = factor * multiplier * rate. Example: a factor of 2, multiplier 15 and rate 0.5
+        // add 15 to field 7.
+        Mainload.Member_now[MemberIndex][7] = (float.Parse(Mainload.Member_now[MemberIndex][7]) + list2[0] * num2 * num3).ToString();
+        Mainload.Member_now[MemberIndex][8] = (float.Parse(Mainload.Member_now[MemberIndex][8]) + list2[1] * num2 * num3).ToString();
+        Mainload.Member_now[MemberIndex][9] = (float.Parse(Mainload.Member_now[MemberIndex][9]) + list2[2] * num2 * num3).ToString();
+        Mainload.Member_now[MemberIndex][10] = (float.Parse(Mainload.Member_now[MemberIndex][10]) + list2[3] * num2 * num3).ToString();
+        // The amount subtracted here is the same num that appears in the tip message below, so the
+        // two stay in step.
+        Mainload.Member_now[MemberIndex][11] = FormulaData.YiBaiNumChange(Mainload.Member_now[MemberIndex][11], (-num).ToString(), false);
+        List<List<string>> tip_Show = Mainload.Tip_Show;
+        List<string> list3 = new List<string>();
+        list3.Add("0");
+        list3.Add(AllText.Text_TipShow[214][Mainload.SetData[4]].Replace("@", num.ToString()));
+        tip_Show.Add(list3);
+    }
+
+    /// <summary>
+    /// Reports a killing to the county office. It always sets the day to advance and always returns
+    /// the same message. On a successful roll it files a case entry on the county and shows a tip.
+    /// </summary>
+    public static string BaoGuanForDeadMember(int CityID, int XianID, string MemberID_BaoGuan, string ShijiaIndex_XiongShou, string MemberIDXiongShou) {
+        string result = AllText.Text_JiaoHuJinDu[322][Mainload.SetData[4]];
+        float num = 0f;
+        // The county record sits at XianID + 1 in the city data. Its field 0 holds the controlling
+        // family index in its first '|' slot.
+        int num2 = int.Parse(Mainload.CityData_now[CityID][XianID + 1][0].Split(new char[] {
+            '|'
+        })[0]);
+        // A negative controller means no family holds the county, so the report always goes
+        // through. Otherwise the chance is the family's field 3 times 5, plus 60. Example: field 3
+        // = 6 gives 90.
+        if (num2 < 0) {
+            num = 100f;
+        } else if (num2 >= 0) {
+            num = float.Parse(Mainload.ShiJia_Now[num2][3]) * 5f + 60f;
+        }
+        if (TrueRandom.GetRanom(100) < num) {
+            // The new case entry uses the '~' and '^' layout that the capital event search in
+            // PingXi_Tanhe reads. It records the reporter's ID, then the killer's family index and
+            // ID.
+            string text = string.Concat(new string[] {
+                "L~77~5@1@1@",
+                CityID.ToString(),
+                "@",
+                XianID.ToString(),
+                "~1^0^6^-1^",
+                MemberID_BaoGuan,
+                "^",
+                ShijiaIndex_XiongShou,
+                "^",
+                MemberIDXiongShou
+            });
+            // Field 6 is a '|' list with "null" for empty. The first entry replaces the marker
+            // instead of being appended after it.
+            if (Mainload.CityData_now[CityID][XianID + 1][6] != "null") {
+                Mainload.CityData_now[CityID][XianID + 1][6] = Mainload.CityData_now[CityID][XianID + 1][6] + "|" + text;
+            } else {
+                Mainload.CityData_now[CityID][XianID + 1][6] = text;
+            }
+            List<List<string>> tip_Show = Mainload.Tip_Show;
+            List<string> list = new List<string>();
+            list.Add("0");
+            list.Add(AllText.Text_TipShow[60][Mainload.SetData[4]]);
+            tip_Show.Add(list);
+        }
+        Mainload.isTimeGoDay = true;
+        return result;
+    }
+	/// <summary>
+	/// Ghostwrites a poem for another family's member. The writer pays stamina before the roll, so
+	/// stamina is spent even on failure.
+	/// </summary>
+	public static string Dai_Xie_Shi_Ci(string TaskData, int MemberClass_Xie, int memberIndex_Xie) {
+        string result = AllText.Text_JiaoHuJinDu[451][Mainload.SetData[4]];
+        // The chance uses the writer's literary value, from field 7 for a current member or field
+        // 6 for a spouse (class 1). A value of 50 or more passes the 50-point roll every time.
+        float num = 0f;
+        if (MemberClass_Xie == 0) {
+            Mainload.Member_now[memberIndex_Xie][30] = (int.Parse(Mainload.Member_now[memberIndex_Xie][30]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
+            num = float.Parse(Mainload.Member_now[memberIndex_Xie][7]);
+        } else if (MemberClass_Xie == 1) {
+            Mainload.Member_qu[memberIndex_Xie][20] = (int.Parse(Mainload.Member_qu[memberIndex_Xie][20]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
+            num = float.Parse(Mainload.Member_qu[memberIndex_Xie][6]);
+        }
+        if (TrueRandom.GetRanom(50) < num) {
+            // TaskData's first '|' segment is "family@class@index". The family is -2 for royals or
+            // 0 and up for other families.
+            int num2 = int.Parse(TaskData.Split(new char[] {
+                '|'
+            })[0].Split(new char[] {
+                '@'
+            })[0]);
+            int num3 = int.Parse(TaskData.Split(new char[] {
+                '|'
+            })[0].Split(new char[] {
+                '@'
+            })[2]);
+            int num4 = 1 + TrueRandom.GetRanom(2);
+            // CGNum[1] rises by one plus a roll, and the message below reports the same number.
+            Mainload.CGNum[1] = (int.Parse(Mainload.CGNum[1]) + num4).ToString();
+            // The relation change with the client's family is returned and shown in the tip, so
+            // the displayed value matches what was applied.
+            float num5 = FormulaData.RelaxChangeShiJia(num3, 0.1f, num2, 0);
+            string text = "null";
+            // The client's name is the first '|' slot of field 2. It stays "null" for a family
+            // index that matches neither branch.
+            if (num2 == -2) {
+                text = Mainload.Member_King[num3][2].Split(new char[] {
+                    '|'
+                })[0];
+            } else if (num2 >= 0) {
+                text = Mainload.Member_other[num2][num3][2].Split(new char[] {
+                    '|'
+                })[0];
+            }
+            List<List<string>> tip_Show = Mainload.Tip_Show;
+            List<string> list = new List<string>();
+            list.Add("0");
+            list.Add(AllText.Text_TipShow[211][Mainload.SetData[4]].Replace("@", text).Replace("$", num5.ToString()));
+            tip_Show.Add(list);
+            result = AllText.Text_JiaoHuJinDu[450][Mainload.SetData[4]].Replace("$", num4.ToString());
+        }
+        return result;
+    }
+	/// <summary>
+	/// Martial contest for a spouse. Stamina is paid up front. If the target cannot be resolved,
+	/// both values stay -1 and message 51 is returned without a roll.
+	/// </summary>
+	public static string Bi_Wu_Zhao_Qin_Task(string TaskData, int MemberIndex) {
+        Mainload.Member_now[MemberIndex][30] = (int.Parse(Mainload.Member_now[MemberIndex][30]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
+        string text = "";
+        int num = 0;
+        float num2 = -1f;
+        float num3 = -1f;
+        // TaskData's first '|' segment is "family@class@index" for the host. The first '@' slot of
+        // the second segment is the index of the member to marry.
+        if (TaskData.Split(new char[] {
+            '|'
+        })[0].Split(new char[] {
+            '@'
+        })[0] == "-2") {
+            // Royal hosts use a fixed level of 40. Other families use their field 2.
+            num2 = float.Parse(Mainload.ShiJia_king[2]);
+            num = 40;
+            if (TaskData.Split(new char[] {
+                '|'
+            })[0].Split(new char[] {
+                '@'
+            })[1] == "0") {
+                num3 = float.Parse(Mainload.Member_King[int.Parse(TaskData.Split(new char[] {
+                    '|'
+                })[0].Split(new char[] {
+                    '@'
+                })[2])][14]);
+            } else if (TaskData.Split(new char[] {
+                '|'
+            })[0].Split(new char[] {
+                '@'
+            })[1] == "1") {
+                num3 = float.Parse(Mainload.Member_King_qu[int.Parse(TaskData.Split(new char[] {
+                    '|'
+                })[0].Split(new char[] {
+                    '@'
+                })[2])][12]);
+            }
+        } else if (int.Parse(TaskData.Split(new char[] {
+            '|'
+        })[0].Split(new char[] {
+            '@'
+        })[0]) >= 0) {
+            num2 = float.Parse(Mainload.ShiJia_Now[int.Parse(TaskData.Split(new char[] {
+                '|'
+            })[0].Split(new char[] {
+                '@'
+            })[0])][3]);
+            num = int.Parse(Mainload.ShiJia_Now[int.Parse(TaskData.Split(new char[] {
+                '|'
+            })[0].Split(new char[] {
+                '@'
+            })[0])][2]);
+            if (TaskData.Split(new char[] {
+                '|'
+            })[0].Split(new char[] {
+                '@'
+            })[1] == "0") {
+                num3 = float.Parse(Mainload.Member_other[int.Parse(TaskData.Split(new char[] {
+                    '|'
+                })[0].Split(new char[] {
+                    '@'
+                })[0])][int.Parse(TaskData.Split(new char[] {
+                    '|'
+                })[0].Split(new char[] {
+                    '@'
+                })[2])][15]);
+            } else if (TaskData.Split(new char[] {
+                '|'
+            })[0].Split(new char[] {
+                '@'
+            })[1] == "1") {
+                num3 = float.Parse(Mainload.Member_Other_qu[int.Parse(TaskData.Split(new char[] {
+                    '|'
+                })[0].Split(new char[] {
+                    '@'
+                })[0])][int.Parse(TaskData.Split(new char[] {
+                    '|'
+                })[0].Split(new char[] {
+                    '@'
+                })[2])][12]);
+            }
+        }
+        if (num2 >= 0f && num3 >= 0f) {
+            // The roll cap is 5 * level, clamped to 50..140. Example: level 6 gives 30, raised to
+            // 50. Royals give 200, cut to 140.
+            int num4 = 5 * num;
+            if (num4 < 50) {
+                num4 = 50;
+            } else if (num4 > 140) {
+                num4 = 140;
+            }
+            // Compares against the contestant's martial value in field 8. A value at or above the
+            // cap always wins.
+            if (TrueRandom.GetRanom(num4) < float.Parse(Mainload.Member_now[MemberIndex][8])) {
+                string shijiaName = FormulaData.GetShijiaName(int.Parse(TaskData.Split(new char[] {
+                    '|'
+                })[0].Split(new char[] {
+                    '@'
+                })[0]), false);
+                string text2 = "null";
+                if (TaskData.Split(new char[] {
+                    '|'
+                })[0].Split(new char[] {
+                    '@'
+                })[0] == "-2") {
+                    text2 = Mainload.Member_King[int.Parse(TaskData.Split(new char[] {
+                        '|'
+                    })[1].Split(new char[] {
+                        '@'
+                    })[0])][2].Split(new char[] {
+                        '|'
+                    })[0];
+                    FormulaData.MemberMarry_act(-1, MemberIndex, -2, int.Parse(TaskData.Split(new char[] {
+                        '|'
+                    })[1].Split(new char[] {
+                        '@'
+                    })[0]), 0, "null", 0, false);
+                    // Reads the last entry of Member_qu, so it has to run after MemberMarry_act.
+                    // Its field 31 first slot feeds the relation gain with the royal family.
+                    FormulaData.RelaxChangeShiJia(-1, FormulaData.ShijiaRelaxAdd_ForRelaxFuqi(float.Parse(Mainload.Member_qu[Mainload.Member_qu.Count - 1][31].Split(new char[] {
+                        '|'
+                    })[0])), -2, 0);
+                } else if (int.Parse(TaskData.Split(new char[] {
+                    '|'
+                })[0].Split(new char[] {
+                    '@'
+                })[0]) >= 0) {
+                    text2 = Mainload.Member_other[int.Parse(TaskData.Split(new char[] {
+                        '|'
+                    })[0].Split(new char[] {
+                        '@'
+                    })[0])][int.Parse(TaskData.Split(new char[] {
+                        '|'
+                    })[1].Split(new char[] {
+                        '@'
+                    })[0])][2].Split(new char[] {
+                        '|'
+                    })[0];
+                    FormulaData.MemberMarry_act(-1, MemberIndex, int.Parse(TaskData.Split(new char[] {
+                        '|'
+                    })[0].Split(new char[] {
+                        '@'
+                    })[0]), int.Parse(TaskData.Split(new char[] {
+                        '|'
+                    })[1].Split(new char[] {
+                        '@'
+                    })[0]), 0, "null", 0, false);
+                    // Same as above for another family. The gain goes to that family's index.
+                    FormulaData.RelaxChangeShiJia(-1, FormulaData.ShijiaRelaxAdd_ForRelaxFuqi(float.Parse(Mainload.Member_qu[Mainload.Member_qu.Count - 1][31].Split(new char[] {
+                        '|'
+                    })[0])), int.Parse(TaskData.Split(new char[] {
+                        '|'
+                    })[0].Split(new char[] {
+                        '@'
+                    })[0]), 0);
+                }
+                text = AllText.Text_JiaoHuJinDu[49][Mainload.SetData[4]].Replace("@", shijiaName).Replace("$", text2);
+                FormulaData.FamilyLvSW(1);
+            } else {
+                text = AllText.Text_JiaoHuJinDu[50][Mainload.SetData[4]];
+            }
+            // The task counter goes up after any resolved contest, won or lost, but not when the
+            // target could not be resolved.
+            FormulaData.TaskOrder_AddNum(48, 1);
+        } else {
+            text = AllText.Text_JiaoHuJinDu[51][Mainload.SetData[4]];
+        }
+        Mainload.isTimeGoDay = true;
+        return text;
+    }
+	/// <summary>
+	/// Literary contest for a spouse. It matches the martial contest except that the roll uses
+	/// literary field 7 and the messages are 52 and 53.
+	/// </summary>
+	public static string Bi_Wen_Zhao_Qin_Task(string TaskData, int MemberIndex) {
+        Mainload.Member_now[MemberIndex][30] = (int.Parse(Mainload.Member_now[MemberIndex][30]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
+        string text = "";
+        int num = 0;
+        float num2 = -1f;
+        float num3 = -1f;
+        if (TaskData.Split(new char[] {
+            '|'
+        })[0].Split(new char[] {
+            '@'
+        })[0] == "-2") {
+            num2 = float.Parse(Mainload.ShiJia_king[2]);
+            num = 40;
+            if (TaskData.Split(new char[] {
+                '|'
+            })[0].Split(new char[] {
+                '@'
+            })[1] == "0") {
+                num3 = float.Parse(Mainload.Member_King[int.Parse(TaskData.Split(new char[] {
+                    '|'
+                })[0].Split(new char[] {
+                    '@'
+                })[2])][14]);
+            } else if (TaskData.Split(new char[] {
+                '|'
+            })[0].Split(new char[] {
+                '@'
+            })[1] == "1") {
+                num3 = float.Parse(Mainload.Member_King_qu[int.Parse(TaskData.Split(new char[] {
+                    '|'
+                })[0].Split(new char[] {
+                    '@'
+                })[2])][12]);
+            }
+        } else if (int.Parse(TaskData.Split(new char[] {
+            '|'
+        })[0].Split(new char[] {
+            '@'
+        })[0]) >= 0) {
+            num2 = float.Parse(Mainload.ShiJia_Now[int.Parse(TaskData.Split(new char[] {
+                '|'
+            })[0].Split(new char[] {
+                '@'
+            })[0])][3]);
+            num = int.Parse(Mainload.ShiJia_Now[int.Parse(TaskData.Split(new char[] {
+                '|'
+            })[0].Split(new char[] {
+                '@'
+            })[0])][2]);
+            if (TaskData.Split(new char[] {
+                '|'
+            })[0].Split(new char[] {
+                '@'
+            })[1] == "0") {
+                num3 = float.Parse(Mainload.Member_other[int.Parse(TaskData.Split(new char[] {
+                    '|'
+                })[0].Split(new char[] {
+                    '@'
+                })[0])][int.Parse(TaskData.Split(new char[] {
+                    '|'
+                })[0].Split(new char[] {
+                    '@'
+                })[2])][15]);
+            } else if (TaskData.Split(new char[] {
+                '|'
+            })[0].Split(new char[] {
+                '@'
+            })[1] == "1") {
+                num3 = float.Parse(Mainload.Member_Other_qu[int.Parse(TaskData.Split(new char[] {
+                    '|'
+                })[0].Split(new char[] {
+                    '@'
+                })[0])][int.Parse(TaskData.Split(new char[] {
+                    '|'
+                })[0].Split(new char[] {
+                    '@'
+                })[2])][12]);
+            }
+        }
+        if (num2 >= 0f && num3 >= 0f) {
+            // Cap is 5 * level, clamped to 50..140. Example: level 20 gives 100.
+            int num4 = 5 * num;
+            if (num4 < 50) {
+                num4 = 50;
+            } else if (num4 > 140) {
+                num4 = 140;
+            }
+            if (TrueRandom.GetRanom(num4) < float.Parse(Mainload.Member_now[MemberIndex][7])) {
+                string shijiaName = FormulaData.GetShijiaName(int.Parse(TaskData.Split(new char[] {
+                    '|'
+                })[0].Split(new char[] {
+                    '@'
+                })[0]), false);
+                string text2 = "null";
+                if (TaskData.Split(new char[] {
+                    '|'
+                })[0].Split(new char[] {
+                    '@'
+                })[0] == "-2") {
+                    text2 = Mainload.Member_King[int.Parse(TaskData.Split(new char[] {
+                        '|'
+                    })[1].Split(new char[] {
+                        '@'
+                    })[0])][2].Split(new char[] {
+                        '|'
+                    })[0];
+                    FormulaData.MemberMarry_act(-1, MemberIndex, -2, int.Parse(TaskData.Split(new char[] {
+                        '|'
+                    })[1].Split(new char[] {
+                        '@'
+                    })[0]), 0, "null", 0, false);
+                    // Must follow MemberMarry_act, because it reads the newest Member_qu entry.
+                    FormulaData.RelaxChangeShiJia(-1, FormulaData.ShijiaRelaxAdd_ForRelaxFuqi(float.Parse(Mainload.Member_qu[Mainload.Member_qu.Count - 1][31].Split(new char[] {
+                        '|'
+                    })[0])), -2, 0);
+                } else if (int.Parse(TaskData.Split(new char[] {
+                    '|'
+                })[0].Split(new char[] {
+                    '@'
+                })[0]) >= 0) {
+                    text2 = Mainload.Member_other[int.Parse(TaskData.Split(new char[] {
+                        '|'
+                    })[0].Split(new char[] {
+                        '@'
+                    })[0])][int.Parse(TaskData.Split(new char[] {
+                        '|'
+                    })[1].Split(new char[] {
+                        '@'
+                    })[0])][2].Split(new char[] {
+                        '|'
+                    })[0];
+                    FormulaData.MemberMarry_act(-1, MemberIndex, int.Parse(TaskData.Split(new char[] {
+                        '|'
+                    })[0].Split(new char[] {
+                        '@'
+                    })[0]), int.Parse(TaskData.Split(new char[] {
+                        '|'
+                    })[1].Split(new char[] {
+                        '@'
+                    })[0]), 0, "null", 0, false);
+                    FormulaData.RelaxChangeShiJia(-1, FormulaData.ShijiaRelaxAdd_ForRelaxFuqi(float.Parse(Mainload.Member_qu[Mainload.Member_qu.Count - 1][31].Split(new char[] {
+                        '|'
+                    })[0])), int.Parse(TaskData.Split(new char[] {
+                        '|'
+                    })[0].Split(new char[] {
+                        '@'
+                    })[0]), 0);
+                }
+                // Only the win and loss messages differ from the martial contest. Message 51 for
+                // an unresolved target is shared.
+                text = AllText.Text_JiaoHuJinDu[52][Mainload.SetData[4]].Replace("@", shijiaName).Replace("$", text2);
+                FormulaData.FamilyLvSW(1);
+            } else {
+                text = AllText.Text_JiaoHuJinDu[53][Mainload.SetData[4]];
+            }
+            FormulaData.TaskOrder_AddNum(48, 1);
+        } else {
+            text = AllText.Text_JiaoHuJinDu[51][Mainload.SetData[4]];
+        }
+        Mainload.isTimeGoDay = true;
+        return text;
+    }
+	/// <summary>
+	/// Member B of the player's family marries into family A as a live-in spouse. B pays stamina
+	/// before the roll.
+	/// </summary>
+	public static string Zhao_Zhui_Event(int ShijiaIndex_A, int MemberClassA, int MemberIndexA, int MemberIndexB) {
+        Mainload.Member_now[MemberIndexB][30] = (int.Parse(Mainload.Member_now[MemberIndexB][30]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
+        string result = AllText.Text_JiaoHuJinDu[39][Mainload.SetData[4]];
+        int num = 0;
+        float num2 = -1f;
+        float num3 = -1f;
+        if (ShijiaIndex_A == -2) {
+            num2 = float.Parse(Mainload.ShiJia_king[2]);
+            // Royals count as level 40, so the roll cap is 25 * 40 = 1000.
+            num = 40;
+            if (MemberClassA == 0) {
+                num3 = float.Parse(Mainload.Member_King[MemberIndexA][14]);
+            } else if (MemberClassA == 1) {
+                num3 = float.Parse(Mainload.Member_King_qu[MemberIndexA][12]);
+            }
+        } else if (ShijiaIndex_A >= 0) {
+            num2 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex_A][3]);
+            num = int.Parse(Mainload.ShiJia_Now[ShijiaIndex_A][2]);
+            if (MemberClassA == 0) {
+                num3 = float.Parse(Mainload.Member_other[ShijiaIndex_A][MemberIndexA][15]);
+            } else if (MemberClassA == 1) {
+                num3 = float.Parse(Mainload.Member_Other_qu[ShijiaIndex_A][MemberIndexA][12]);
+            }
+        }
+        // B's score is the four attributes in fields 7 to 10 plus four times field 20. Example: 40
+        // + 30 + 20 + 10 + 5*4 = 120 against a cap of 250 for a level-10 family.
+        if (num2 >= 0f && num3 >= 0f && TrueRandom.GetRanom(25 * num) < float.Parse(Mainload.Member_now[MemberIndexB][7]) + float.Parse(Mainload.Member_now[MemberIndexB][8]) + float.Parse(Mainload.Member_now[MemberIndexB][9]) + float.Parse(Mainload.Member_now[MemberIndexB][10]) + float.Parse(Mainload.Member_now[MemberIndexB][20]) * 4f) {
+            string shijiaName = FormulaData.GetShijiaName(ShijiaIndex_A, false);
+            string text = "null";
+            if (ShijiaIndex_A == -2) {
+                text = Mainload.Member_King[MemberIndexA][2].Split(new char[] {
+                    '|'
+                })[0];
+                // Here A's side is passed as the home side and B is the one joining, the reverse
+                // of the contest methods.
+                FormulaData.MemberMarry_act(-2, MemberIndexA, -1, MemberIndexB, 0, "null", 0, false);
+                // Reads the newest Member_King_qu entry, so it must follow the marriage call. Here
+                // the relation value is in field 21.
+                FormulaData.RelaxChangeShiJia(MemberIndexA, FormulaData.ShijiaRelaxAdd_ForRelaxFuqi(float.Parse(Mainload.Member_King_qu[Mainload.Member_King_qu.Count - 1][21].Split(new char[] {
+                    '|'
+                })[0])), -2, 0);
+            } else if (ShijiaIndex_A >= 0) {
+                text = Mainload.Member_other[ShijiaIndex_A][MemberIndexA][2].Split(new char[] {
+                    '|'
+                })[0];
+                FormulaData.MemberMarry_act(ShijiaIndex_A, MemberIndexA, -1, MemberIndexB, 0, "null", 0, false);
+                // For other families, the newest entry of that family's spouse list is read, and
+                // its field 20 is used.
+                FormulaData.RelaxChangeShiJia(MemberIndexA, FormulaData.ShijiaRelaxAdd_ForRelaxFuqi(float.Parse(Mainload.Member_Other_qu[ShijiaIndex_A][Mainload.Member_Other_qu[ShijiaIndex_A].Count - 1][20].Split(new char[] {
+                    '|'
+                })[0])), ShijiaIndex_A, 0);
+            }
+            result = AllText.Text_JiaoHuJinDu[40][Mainload.SetData[4]].Replace("@", shijiaName).Replace("$", text);
+            // The reputation gain comes from the event table rather than the fixed 1 used by the
+            // contests.
+            FormulaData.FamilyLvSW(int.Parse(Mainload.AllShiJiaEvent_Auto[18][0]));
+        }
+        Mainload.isTimeGoDay = true;
+        return result;
+    }
+}

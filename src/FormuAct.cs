@@ -1,0 +1,931 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class FormuAct : MonoBehaviour
+{
+	public static List<string> Result_QuAskKing(int ShowID, int King_Index, int KingQu_Index)
+	{
+		List<string> list = new List<string>();
+		list.Add("0");
+		list.Add("0");
+		float num = float.Parse(Mainload.Member_King_qu[KingQu_Index][21].Split(new char[]
+		{
+			'|'
+		})[0]);
+		float num2 = float.Parse(Mainload.Member_King[King_Index][14]);
+		// The gap between field 17 of the consort and field 21 of the ruler is tripled. For
+		// example, 40 - 35 = 5 adds 15 to the threshold.
+		float num3 = (float.Parse(Mainload.Member_King_qu[KingQu_Index][17]) - float.Parse(Mainload.Member_King[King_Index][21])) * 3f;
+		if (ShowID == 0)
+		{
+			if ((float)TrueRandom.GetRanom(60) < num + num3)
+			{
+				List<string> list2 = new List<string>();
+				list2.Add("1");
+				// Only ShowID 0 returns a non-zero amount, num * (roll + 2) / 100. For example,
+				// num 50 with a roll of 3 gives 50 * 5 * 0.01 = 2.5.
+				list2.Add((num * (float)(TrueRandom.GetRanom(5) + 2) * 0.01f).ToString());
+				list = list2;
+			}
+			// The cost comes out of the first part of field 21 whether the roll succeeds or not.
+			// The part after '|' is written back unchanged.
+			Mainload.Member_King_qu[KingQu_Index][21] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[KingQu_Index][21].Split(new char[]
+			{
+				'|'
+			})[0], "-2", true) + "|" + Mainload.Member_King_qu[KingQu_Index][21].Split(new char[]
+			{
+				'|'
+			})[1];
+		}
+		else if (ShowID == 1)
+		{
+			// Only ShowID 1 adds the ruler's field 14 to the threshold.
+			if ((float)TrueRandom.GetRanom(100) < num + num2 + num3)
+			{
+				List<string> list2 = new List<string>();
+				list2.Add("1");
+				list2.Add("0");
+				list = list2;
+			}
+			Mainload.Member_King_qu[KingQu_Index][21] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[KingQu_Index][21].Split(new char[]
+			{
+				'|'
+			})[0], "-10", true) + "|" + Mainload.Member_King_qu[KingQu_Index][21].Split(new char[]
+			{
+				'|'
+			})[1];
+		}
+		else if (ShowID == 2)
+		{
+			if ((float)TrueRandom.GetRanom(80) < num + num3)
+			{
+				List<string> list2 = new List<string>();
+				list2.Add("1");
+				list2.Add("0");
+				list = list2;
+			}
+			Mainload.Member_King_qu[KingQu_Index][21] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[KingQu_Index][21].Split(new char[]
+			{
+				'|'
+			})[0], "-5", true) + "|" + Mainload.Member_King_qu[KingQu_Index][21].Split(new char[]
+			{
+				'|'
+			})[1];
+		}
+		else if (ShowID == 3)
+		{
+			if ((float)TrueRandom.GetRanom(80) < num + num3)
+			{
+				List<string> list2 = new List<string>();
+				list2.Add("1");
+				list2.Add("0");
+				list = list2;
+			}
+			Mainload.Member_King_qu[KingQu_Index][21] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[KingQu_Index][21].Split(new char[]
+			{
+				'|'
+			})[0], "-5", true) + "|" + Mainload.Member_King_qu[KingQu_Index][21].Split(new char[]
+			{
+				'|'
+			})[1];
+		}
+		else if (ShowID == 4)
+		{
+			// ShowID 4 also requires field 5 of the referenced WangGData_now row to exceed 3000.
+			if ((float)TrueRandom.GetRanom(150) < num + num3 && int.Parse(Mainload.WangGData_now[int.Parse(Mainload.Member_King[King_Index][10].Split(new char[]
+			{
+				'|'
+			})[1])][5]) > 3000)
+			{
+				List<string> list2 = new List<string>();
+				list2.Add("1");
+				list2.Add("0");
+				list = list2;
+			}
+			Mainload.Member_King_qu[KingQu_Index][21] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[KingQu_Index][21].Split(new char[]
+			{
+				'|'
+			})[0], "-20", true) + "|" + Mainload.Member_King_qu[KingQu_Index][21].Split(new char[]
+			{
+				'|'
+			})[1];
+		}
+		else if (ShowID == 5)
+		{
+			if ((float)TrueRandom.GetRanom(100) < num + num3)
+			{
+				List<string> list2 = new List<string>();
+				list2.Add("1");
+				list2.Add("0");
+				list = list2;
+			}
+			Mainload.Member_King_qu[KingQu_Index][21] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[KingQu_Index][21].Split(new char[]
+			{
+				'|'
+			})[0], "-15", true) + "|" + Mainload.Member_King_qu[KingQu_Index][21].Split(new char[]
+			{
+				'|'
+			})[1];
+		}
+		else if (ShowID == 6)
+		{
+			if ((float)TrueRandom.GetRanom(150) < num + num3)
+			{
+				List<string> list2 = new List<string>();
+				list2.Add("1");
+				list2.Add("0");
+				list = list2;
+			}
+			Mainload.Member_King_qu[KingQu_Index][21] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[KingQu_Index][21].Split(new char[]
+			{
+				'|'
+			})[0], "-20", true) + "|" + Mainload.Member_King_qu[KingQu_Index][21].Split(new char[]
+			{
+				'|'
+			})[1];
+		}
+		else if (ShowID == 7)
+		{
+			if ((float)TrueRandom.GetRanom(100) < num + num3)
+			{
+				List<string> list2 = new List<string>();
+				list2.Add("1");
+				list2.Add("0");
+				list = list2;
+			}
+			Mainload.Member_King_qu[KingQu_Index][21] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[KingQu_Index][21].Split(new char[]
+			{
+				'|'
+			})[0], "-5", true) + "|" + Mainload.Member_King_qu[KingQu_Index][21].Split(new char[]
+			{
+				'|'
+			})[1];
+		}
+		else if (ShowID == 8)
+		{
+			if ((float)TrueRandom.GetRanom(120) < num + num3)
+			{
+				List<string> list2 = new List<string>();
+				list2.Add("1");
+				list2.Add("0");
+				list = list2;
+			}
+			Mainload.Member_King_qu[KingQu_Index][21] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[KingQu_Index][21].Split(new char[]
+			{
+				'|'
+			})[0], "-15", true) + "|" + Mainload.Member_King_qu[KingQu_Index][21].Split(new char[]
+			{
+				'|'
+			})[1];
+		}
+		else if (ShowID == 9)
+		{
+			if ((float)TrueRandom.GetRanom(100) < num + num3)
+			{
+				List<string> list2 = new List<string>();
+				list2.Add("1");
+				list2.Add("0");
+				list = list2;
+			}
+			Mainload.Member_King_qu[KingQu_Index][21] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[KingQu_Index][21].Split(new char[]
+			{
+				'|'
+			})[0], "-5", true) + "|" + Mainload.Member_King_qu[KingQu_Index][21].Split(new char[]
+			{
+				'|'
+			})[1];
+		}
+		else if (ShowID == 10)
+		{
+			if ((float)TrueRandom.GetRanom(100) < num + num3)
+			{
+				List<string> list2 = new List<string>();
+				list2.Add("1");
+				list2.Add("0");
+				list = list2;
+			}
+			Mainload.Member_King_qu[KingQu_Index][21] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[KingQu_Index][21].Split(new char[]
+			{
+				'|'
+			})[0], "-5", true) + "|" + Mainload.Member_King_qu[KingQu_Index][21].Split(new char[]
+			{
+				'|'
+			})[1];
+		}
+		else if (ShowID == 11)
+		{
+			if ((float)TrueRandom.GetRanom(60) < num + num3)
+			{
+				List<string> list2 = new List<string>();
+				list2.Add("1");
+				list2.Add("0");
+				list = list2;
+			}
+			Mainload.Member_King_qu[KingQu_Index][21] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[KingQu_Index][21].Split(new char[]
+			{
+				'|'
+			})[0], "-2", true) + "|" + Mainload.Member_King_qu[KingQu_Index][21].Split(new char[]
+			{
+				'|'
+			})[1];
+		}
+		// A ShowID outside 0..11 returns ["0","0"] and changes nothing.
+		return list;
+	}
+
+	public static void AutoFengHuangHou(string MemberID_HD, int MemberIndex_HD)
+	{
+		// This runs only when FamilyData[9] is "0", on a roll under 3 of 10, and only if any
+		// consort exists.
+		if (Mainload.FamilyData[9] == "0" && TrueRandom.GetRanom(10) < 3 && Mainload.Member_King_qu.Count > 0)
+		{
+			int ranom = TrueRandom.GetRanom(Mainload.Member_King_qu.Count);
+			if (Mainload.Member_King_qu[ranom][18].Split(new char[]
+			{
+				'|'
+			})[0].Split(new char[]
+			{
+				'@'
+			})[1] == "8" && Mainload.Member_King_qu[ranom][2].Split(new char[]
+			{
+				'|'
+			})[9] == MemberID_HD)
+			{
+				if (Mainload.Member_King[MemberIndex_HD][0] != MemberID_HD)
+				{
+					// The passed index may be stale, so it is looked up again by ID. A negative
+					// result means the member was not found, and nothing happens.
+					MemberIndex_HD = FormulaData.Get_Memberindex(-2, 0, MemberID_HD);
+				}
+				if (MemberIndex_HD >= 0)
+				{
+					// Field 20 goes from 0 to 1, and from 2, 4, 5 or 6 to 3. Any other value is
+					// left alone.
+					if (Mainload.Member_King[MemberIndex_HD][20] == "0")
+					{
+						Mainload.Member_King[MemberIndex_HD][20] = "1";
+					}
+					else if (Mainload.Member_King[MemberIndex_HD][20] == "2" || Mainload.Member_King[MemberIndex_HD][20] == "4" || Mainload.Member_King[MemberIndex_HD][20] == "5" || Mainload.Member_King[MemberIndex_HD][20] == "6")
+					{
+						Mainload.Member_King[MemberIndex_HD][20] = "3";
+					}
+					// This keeps only the third '@' part of the old status and resets the rest.
+					Mainload.Member_King_qu[ranom][18] = string.Concat(new string[]
+					{
+						"1@5@",
+						Mainload.Member_King_qu[ranom][18].Split(new char[]
+						{
+							'|'
+						})[0].Split(new char[]
+						{
+							'@'
+						})[2],
+						"@-1@-1|0"
+					});
+					// The gain of roll + 30 is capped at 100. This path floors the value, while
+					// AutoFenghao ceils it.
+					Mainload.Member_King_qu[ranom][8] = Mathf.FloorToInt(float.Parse(Mainload.Member_King_qu[ranom][8]) + (float)(TrueRandom.GetRanom(50) + 30)).ToString();
+					if (float.Parse(Mainload.Member_King_qu[ranom][8]) > 100f)
+					{
+						Mainload.Member_King_qu[ranom][8] = 100.ToString();
+					}
+					if (Mainload.Member_King_qu[ranom][2].Split(new char[]
+					{
+						'|'
+					})[1] == "-1")
+					{
+						FormulaData.RelaxChangeShiJia(MemberIndex_HD, ((float)(TrueRandom.GetRanom(4) + 2) / 10f), -2, 0);
+						Mainload.Event_now.Add(new List<string>
+						{
+							20.ToString(),
+							string.Concat(new string[]
+							{
+								"83|0|-2@1@",
+								Mainload.Member_King_qu[ranom][0],
+								"|1@1@5@",
+								Mainload.Member_King_qu[ranom][2].Split(new char[]
+								{
+									'|'
+								})[4],
+								"@-1@-1|0"
+							})
+						});
+					}
+					else
+					{
+						FormulaData.RelaxChange_OnLyShiJia(-2, int.Parse(Mainload.Member_King_qu[ranom][2].Split(new char[]
+						{
+							'|'
+						})[1]), (float)(TrueRandom.GetRanom(2) + 1));
+					}
+				}
+			}
+		}
+	}
+
+	public static void AutoFenghao(int Memberindex_KingQu)
+	{
+		// Field 26 being "null" means no title yet, so a consort gets a title at most once. It
+		// also needs status "8" and a field 21 value of at least 60.
+		if (Mainload.FamilyData[9] == "0" && TrueRandom.GetRanom(20) < 1 && Memberindex_KingQu < Mainload.Member_King_qu.Count && Mainload.Member_King_qu[Memberindex_KingQu][26] == "null" && (Mainload.Member_King_qu[Memberindex_KingQu][18].Split(new char[]
+		{
+			'|'
+		})[0].Split(new char[]
+		{
+			'@'
+		})[1] == "8" && float.Parse(Mainload.Member_King_qu[Memberindex_KingQu][21].Split(new char[]
+		{
+			'|'
+		})[0]) >= 60f))
+		{
+			string text = AllText.Text_AllTitleKingQu[TrueRandom.GetRanom(AllText.Text_AllTitleKingQu.Count)][Mainload.SetData[4]];
+			Mainload.Member_King_qu[Memberindex_KingQu][26] = text;
+			Mainload.Member_King_qu[Memberindex_KingQu][8] = Mathf.CeilToInt(float.Parse(Mainload.Member_King_qu[Memberindex_KingQu][8]) + (float)(TrueRandom.GetRanom(50) + 30)).ToString();
+			if (float.Parse(Mainload.Member_King_qu[Memberindex_KingQu][8]) > 100f)
+			{
+				Mainload.Member_King_qu[Memberindex_KingQu][8] = 100.ToString();
+			}
+			if (Mainload.Member_King_qu[Memberindex_KingQu][2].Split(new char[]
+			{
+				'|'
+			})[1] == "-1")
+			{
+				// The event is posted only when field 1 of [2] is "-1". The story entry is always
+				// added.
+				Mainload.Event_now.Add(new List<string>
+				{
+					20.ToString(),
+					string.Concat(new string[]
+					{
+						"191|0|-2@1@",
+						Mainload.Member_King_qu[Memberindex_KingQu][0],
+						"|10@",
+						text,
+						"@null|0"
+					})
+				});
+			}
+			FormulaData.AddMemberStory(5, -2, Memberindex_KingQu, "103", text, "null");
+		}
+	}
+
+	public static List<string> TuoMei_MemberEvent(int MemberIndex_Now, int ActID, List<List<int>> Prop_Selected)
+	{
+		List<string> list = new List<string>();
+		int num = 0;
+		for (int i = 0; i < Prop_Selected.Count; i++)
+		{
+			num += int.Parse(Mainload.AllPropdata[Prop_Selected[i][0]][0]) * Prop_Selected[i][1];
+		}
+		string[] array = Mainload.Member_now[MemberIndex_Now][23].Split(new char[]
+		{
+			'|'
+		});
+		// This makes at most 50 random draws and stops once 10 distinct "clan|member" keys are
+		// found. The result can be shorter or empty. The clan index is drawn from ShiJia_Now but
+		// also used on Member_other, so both lists must have the same length.
+		for (int j = 0; j < 50; j++)
+		{
+			int ranom = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count);
+			int num2 = -1;
+			if (Mainload.Member_other[ranom].Count > 0)
+			{
+				num2 = TrueRandom.GetRanom(Mainload.Member_other[ranom].Count);
+			}
+			if (num2 >= 0 && int.Parse(Mainload.Member_other[ranom][num2][3]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_other[ranom][num2][3]) < Mainload.OldFenjie[2] && Mainload.Member_other[ranom][num2][21] != "1" && Mainload.Member_other[ranom][num2][21] != "3" && Mainload.Member_other[ranom][num2][2].Split(new char[]
+			{
+				'|'
+			})[4] != Mainload.Member_now[MemberIndex_Now][4].Split(new char[]
+			{
+				'|'
+			})[4] && (Mainload.Member_other[ranom][num2][16] == "0" || Mainload.Member_other[ranom][num2][16] == "16"))
+			{
+				bool flag = false;
+				if ((ActID == 0 && Mainload.Member_other[ranom][num2][2].Split(new char[]
+				{
+					'|'
+				})[4] == "0") || (ActID == 1 && Mainload.Member_other[ranom][num2][2].Split(new char[]
+				{
+					'|'
+				})[4] == "1"))
+				{
+					flag = true;
+				}
+				float num3 = float.Parse(Mainload.Member_other[ranom][num2][15]);
+				float num5 = (float.Parse(Mainload.FamilyData[4]) - float.Parse(Mainload.ShiJia_Now[ranom][7])) * 10f;
+				// Spending pressure is the prop total divided by 1000 times the clan's field 2,
+				// floored and capped at 30. For example, 60000 spent against field 2 = 20 gives
+				// floor(60000 / 20000) = 3.
+				int num6 = Mathf.FloorToInt((float)num / (1000f * float.Parse(Mainload.ShiJia_Now[ranom][2])));
+				if (num6 > 30)
+				{
+					num6 = 30;
+				}
+				float num7 = float.Parse(Mainload.Member_now[MemberIndex_Now][16]) + (float)int.Parse(Mainload.Member_now[MemberIndex_Now][20]) - (float.Parse(Mainload.Member_other[ranom][num2][17]) + (float)int.Parse(Mainload.Member_other[ranom][num2][19]));
+				float num8 = float.Parse(Mainload.ShiJia_Now[ranom][3]) + num3;
+				float num9 = 0f;
+				for (int k = 0; k < array.Length; k++)
+				{
+					if (array[k].Split(new char[]
+					{
+						'@'
+					})[0] == "7" || array[k].Split(new char[]
+					{
+						'@'
+					})[0] == "9")
+					{
+						num9 = 50f;
+						break;
+					}
+				}
+				float num10 = 0f;
+				if (flag)
+				{
+					num10 = -50f * float.Parse(Mainload.Member_other[ranom][num2][10]);
+					if (Mainload.Member_other[ranom][num2][9].Split(new char[]
+					{
+						'|'
+					})[0].Split(new char[]
+					{
+						'@'
+					})[0] == "5" || Mainload.Member_other[ranom][num2][11] != "0|0")
+					{
+						// Setting -9000000 pushes the sum below any roll, so this candidate can
+						// never be chosen.
+						num10 = -9000000f;
+					}
+				}
+				if ((float)TrueRandom.GetRanom(100) < num5 + (float)num6 + num7 + num8 + num9 + num10 && !list.Contains(ranom.ToString() + "|" + num2.ToString()))
+				{
+					list.Add(ranom.ToString() + "|" + num2.ToString());
+				}
+			}
+			if (list.Count >= 10)
+			{
+				break;
+			}
+		}
+		return list;
+	}
+
+	public static void ShijiaRelax_King_Other(int ShijiaIndex_NewKing)
+	{
+		for (int i = 0; i < Mainload.ShiJia_Now.Count; i++)
+		{
+			// Only clans whose field 0 is "0" get their relation list rebuilt.
+			if (Mainload.ShiJia_Now[i][0] == "0")
+			{
+				string[] array = Mainload.ShiJia_Now[i][8].Split(new char[]
+				{
+					'|'
+				});
+				string text = "0";
+				if (ShijiaIndex_NewKing >= 0)
+				{
+					for (int j = 0; j < array.Length; j++)
+					{
+						if (array[j].Split(new char[]
+						{
+							'@'
+						})[0] == ShijiaIndex_NewKing.ToString())
+						{
+							text = array[j].Split(new char[]
+							{
+								'@'
+							})[1];
+							break;
+						}
+					}
+				}
+				string text2 = "null";
+				// A relation value of "0" counts as no relation, so no "-2" entry is created.
+				if (text != "0")
+				{
+					text2 = "-2@" + text;
+				}
+				// Old "-2" entries are dropped after the lookup above. The lookup must come first,
+				// and the list ends up with at most one "-2" entry, placed at the front.
+				for (int k = 0; k < array.Length; k++)
+				{
+					if (array[k].Split(new char[]
+					{
+						'@'
+					})[0] != "-2")
+					{
+						if (text2 == "null")
+						{
+							text2 = array[k];
+						}
+						else
+						{
+							text2 = text2 + "|" + array[k];
+						}
+					}
+				}
+				Mainload.ShiJia_Now[i][8] = text2;
+			}
+		}
+		if (ShijiaIndex_NewKing >= 0)
+		{
+			// This runs after the loop, so the new ruler's clan does not get its list rewritten by
+			// the loop.
+			FormulaData.RelaxChange_OnLyShiJia(ShijiaIndex_NewKing, -2, 10000f);
+		}
+	}
+
+	public static void JueWeiGet_ForTeacher(string TeacherData)
+	{
+		if (TeacherData.Split(new char[]
+		{
+			'|'
+		})[0] == "-1")
+		{
+			int num = FormulaData.Get_Memberindex(-1, 0, TeacherData.Split(new char[]
+			{
+				'|'
+			})[1]);
+			if (num >= 0)
+			{
+				int num2 = 0;
+				bool flag = false;
+				for (int i = 1; i < Mainload.Fengdi_now.Count; i++)
+				{
+					if (Mainload.Fengdi_now[i][0] == "1")
+					{
+						num2++;
+					}
+					else if (Mainload.Fengdi_now[i][0] == "0")
+					{
+						// CityData_now is offset by one from Fengdi_now, because entry 0 of
+						// Fengdi_now is skipped.
+						if (Mainload.CityData_now[i - 1][0][15] != "0")
+						{
+							flag = true;
+						}
+					}
+				}
+				bool flag2 = Mainload.Member_now[num][14] == "0|0";
+				bool flag3 = num2 < 3;
+				bool flag4 = flag;
+				// A first title is granted only to a member with none ("0|0"), while fewer than 3
+				// fiefs are taken, and when a free fief exists. Because flag4 is true here, the
+				// next loop always finds a fief, so text is never "0".
+				if (flag2 && flag3 && flag4)
+				{
+					string text = "0";
+					for (int j = 1; j < Mainload.Fengdi_now.Count; j++)
+					{
+						if (Mainload.Fengdi_now[j][0] == "0")
+						{
+							if (Mainload.CityData_now[j - 1][0][15] != "0")
+							{
+								text = j.ToString();
+								break;
+							}
+						}
+					}
+					Mainload.Fengdi_now[int.Parse(text)][0] = "1";
+					Mainload.Member_now[num][14] = "1|" + text;
+					Mainload.AchDataUpdate.Add(new List<int>
+					{
+						19,
+						1
+					});
+					// The "@" in the rank text is replaced by the fief name, both in the current
+					// language.
+					string text2 = AllText.Text_AllJueWei[int.Parse(Mainload.Member_now[num][14].Split(new char[]
+					{
+						'|'
+					})[0])][Mainload.SetData[4]].Replace("@", AllText.Text_AllFengdi[int.Parse(Mainload.Member_now[num][14].Split(new char[]
+					{
+						'|'
+					})[1])][Mainload.SetData[4]]);
+					Mainload.Event_now.Add(new List<string>
+					{
+						20.ToString(),
+						"186|0|-1@0@" + Mainload.Member_now[num][0] + "|10@" + text2 + "@null|0"
+					});
+					return;
+				}
+				// Ranks 1 and 2 go up by one, to a highest rank of 3, and the fief is kept. Rank
+				// 3, or "0|0" when no fief is free, is left unchanged.
+				if (Mainload.Member_now[num][14].Split(new char[]
+				{
+					'|'
+				})[0] == "1" || Mainload.Member_now[num][14].Split(new char[]
+				{
+					'|'
+				})[0] == "2")
+				{
+					Mainload.Member_now[num][14] = (int.Parse(Mainload.Member_now[num][14].Split(new char[]
+					{
+						'|'
+					})[0]) + 1).ToString() + "|" + Mainload.Member_now[num][14].Split(new char[]
+					{
+						'|'
+					})[1];
+					if (Mainload.Member_now[num][14].Split(new char[]
+					{
+						'|'
+					})[0] == "2")
+					{
+						Mainload.AchDataUpdate.Add(new List<int>
+						{
+							20,
+							1
+						});
+					}
+					else if (Mainload.Member_now[num][14].Split(new char[]
+					{
+						'|'
+					})[0] == "3")
+					{
+						Mainload.AchDataUpdate.Add(new List<int>
+						{
+							21,
+							1
+						});
+					}
+					string text3 = AllText.Text_AllJueWei[int.Parse(Mainload.Member_now[num][14].Split(new char[]
+					{
+						'|'
+					})[0])][Mainload.SetData[4]].Replace("@", AllText.Text_AllFengdi[int.Parse(Mainload.Member_now[num][14].Split(new char[]
+					{
+						'|'
+					})[1])][Mainload.SetData[4]]);
+					Mainload.Event_now.Add(new List<string>
+					{
+						20.ToString(),
+						"185|0|-1@0@" + Mainload.Member_now[num][0] + "|10@" + text3 + "@null|0"
+					});
+				}
+			}
+		}
+	}
+
+	public static void KingTeacher_AutoGet(int MemberIndex_King)
+	{
+		float num = 3f;
+		// The chance is 3 in 100 at base, 2 above OldFenjie[1] up to age 30, and 0 past 30.
+		if (int.Parse(Mainload.Member_King[MemberIndex_King][3]) > Mainload.OldFenjie[1] && int.Parse(Mainload.Member_King[MemberIndex_King][3]) <= 30)
+		{
+			num = 2f;
+		}
+		else if (int.Parse(Mainload.Member_King[MemberIndex_King][3]) > 30)
+		{
+			num = 0f;
+		}
+		if ((float)TrueRandom.GetRanom(100) < num)
+		{
+			int ranom = TrueRandom.GetRanom(Mainload.Guan_JingCheng.Count);
+			// Slot 0 of each office list is never picked.
+			int num2 = TrueRandom.GetRanom(Mainload.Guan_JingCheng[ranom].Count - 1) + 1;
+			if (Mainload.Guan_JingCheng[ranom][num2].Split(new char[]
+			{
+				'|'
+			})[0] == "-1")
+			{
+				// The event is 183 when field 9 starts with this exact string, otherwise 184.
+				if (Mainload.Member_King[MemberIndex_King][9].Split(new char[]
+				{
+					'|'
+				})[0] == "6@4@1@-1@-1")
+				{
+					Mainload.Event_now.Add(new List<string>
+					{
+						20.ToString(),
+						"183|0|-1@0@" + Mainload.Guan_JingCheng[ranom][num2].Split(new char[]
+						{
+							'|'
+						})[1] + "|12@-2@0@" + Mainload.Member_King[MemberIndex_King][0] + "|0"
+					});
+					return;
+				}
+				Mainload.Event_now.Add(new List<string>
+				{
+					20.ToString(),
+					"184|0|-1@0@" + Mainload.Guan_JingCheng[ranom][num2].Split(new char[]
+					{
+						'|'
+					})[1] + "|12@-2@0@" + Mainload.Member_King[MemberIndex_King][0] + "|0"
+				});
+			}
+		}
+	}
+
+	public static void UpdateCityData_ForXueYuan(int CityID)
+	{
+		if (int.Parse(Mainload.CityData_now[CityID][0][9]) > 0 && Mainload.CityData_XueYuan_now[CityID][8] > 0f)
+		{
+			// The rounded spend in field 8 is subtracted from the city's field 9.
+			Mainload.CityData_now[CityID][0][9] = (int.Parse(Mainload.CityData_now[CityID][0][9]) - Mathf.RoundToInt(Mainload.CityData_XueYuan_now[CityID][8])).ToString();
+			float num = Mainload.CityData_XueYuan_now[CityID][4];
+			float num2 = Mainload.CityData_XueYuan_now[CityID][5];
+			float num3 = Mainload.CityData_XueYuan_now[CityID][6];
+			float num4 = Mainload.CityData_XueYuan_now[CityID][7];
+			// Each monthly gain is capped at MaxAddPerM_XueYuan. Gain i+4 feeds stat i, and each
+			// stat is then capped at 100.
+			if (num > Mainload.MaxAddPerM_XueYuan)
+			{
+				num = Mainload.MaxAddPerM_XueYuan;
+			}
+			if (num2 > Mainload.MaxAddPerM_XueYuan)
+			{
+				num2 = Mainload.MaxAddPerM_XueYuan;
+			}
+			if (num3 > Mainload.MaxAddPerM_XueYuan)
+			{
+				num3 = Mainload.MaxAddPerM_XueYuan;
+			}
+			if (num4 > Mainload.MaxAddPerM_XueYuan)
+			{
+				num4 = Mainload.MaxAddPerM_XueYuan;
+			}
+			Mainload.CityData_XueYuan_now[CityID][0] = Mainload.CityData_XueYuan_now[CityID][0] + num;
+			Mainload.CityData_XueYuan_now[CityID][1] = Mainload.CityData_XueYuan_now[CityID][1] + num2;
+			Mainload.CityData_XueYuan_now[CityID][2] = Mainload.CityData_XueYuan_now[CityID][2] + num3;
+			Mainload.CityData_XueYuan_now[CityID][3] = Mainload.CityData_XueYuan_now[CityID][3] + num4;
+			if (Mainload.CityData_XueYuan_now[CityID][0] > 100f)
+			{
+				Mainload.CityData_XueYuan_now[CityID][0] = 100f;
+			}
+			if (Mainload.CityData_XueYuan_now[CityID][1] > 100f)
+			{
+				Mainload.CityData_XueYuan_now[CityID][1] = 100f;
+			}
+			if (Mainload.CityData_XueYuan_now[CityID][2] > 100f)
+			{
+				Mainload.CityData_XueYuan_now[CityID][2] = 100f;
+			}
+			if (Mainload.CityData_XueYuan_now[CityID][3] > 100f)
+			{
+				Mainload.CityData_XueYuan_now[CityID][3] = 100f;
+			}
+		}
+	}
+
+	public static float AddData_CityXueYuan(int Cost)
+	{
+		// For example, a cost of 250000 gives 0.5.
+		return (float)Cost / 500000f;
+	}
+
+	public static int CostMax_CityXueYuan(int Lv)
+	{
+		// For example, level 3 gives 30000.
+		return Lv * 10000;
+	}
+
+	public static bool ShijiaLost_AllQu(int ShijiaIndex_NiangJia, string MemberName)
+	{
+		bool result = false;
+		if (ShijiaIndex_NiangJia >= 0)
+		{
+			string text = Mainload.ShiJia_Now[ShijiaIndex_NiangJia][1];
+			int length = text.Length;
+			// Language 0 puts the surname first and other languages put it last. MemberName must
+			// be at least as long as the surname, or Substring throws.
+			if (Mainload.SetData[4] == 0)
+			{
+				if (MemberName.Substring(0, length) != text)
+				{
+					result = true;
+				}
+			}
+			else if (MemberName.Substring(MemberName.Length - length, length) != text)
+			{
+				result = true;
+			}
+		}
+		// This is true when the name does not carry the clan surname. A negative index always
+		// gives false.
+		return result;
+	}
+
+	public static string ShijiaName_AllQu(int ShijiaIndex_NiangJia, string MemberName)
+	{
+		string text = FormulaData.GetShijiaName(ShijiaIndex_NiangJia, false);
+		if (ShijiaIndex_NiangJia >= 0)
+		{
+			string text2 = Mainload.ShiJia_Now[ShijiaIndex_NiangJia][1];
+			int length = text2.Length;
+			if (Mainload.SetData[4] == 0)
+			{
+				if (MemberName.Substring(0, length) != text2)
+				{
+					// A name that does not match its clan falls back to the second '|' part of UI
+					// text 1176.
+					text = AllText.Text_UIA[1176][Mainload.SetData[4]].Split(new char[]
+					{
+						'|'
+					})[1];
+				}
+			}
+			else if (MemberName.Substring(MemberName.Length - length, length) != text2)
+			{
+				text = AllText.Text_UIA[1176][Mainload.SetData[4]].Split(new char[]
+				{
+					'|'
+				})[1];
+			}
+		}
+		return text;
+	}
+
+	public static void NewShijia_InOldShijia(int ShijiaIndex)
+	{
+		int ranom = TrueRandom.GetRanom(150);
+		if (ranom < 2)
+		{
+			int num = TrueRandom.GetRanom(25);
+			// Rolls 5..20 become 1 and 21..24 become 2. Lower rolls are kept as rolled.
+			if (num >= 5 && num <= 20)
+			{
+				num = 1;
+			}
+			else if (num >= 21 && num <= 24)
+			{
+				num = 2;
+			}
+			int num2 = TrueRandom.GetRanom(20) + 10;
+			// The old clan is replaced in place. Only field 5 carries over, and relations start
+			// empty ("null").
+			Mainload.ShiJia_Now[ShijiaIndex] = new List<string>
+			{
+				0.ToString(),
+				RandName.GetXingShiOnly(),
+				num2.ToString(),
+				0.ToString(),
+				0.ToString(),
+				Mainload.ShiJia_Now[ShijiaIndex][5],
+				num.ToString(),
+				0.ToString(),
+				"null",
+				0.ToString(),
+				TrueRandom.GetRanom(InitFudiBuild.AllFudidata.Count).ToString(),
+				FormulaData.JunNum_Shijia(num2, num.ToString()),
+				100.ToString()
+			};
+			Mainload.NewCreateShijia.Add(Mainload.ShiJia_Now[ShijiaIndex][5] + "|" + ShijiaIndex.ToString());
+			for (int i = 0; i < Mainload.ShiJia_Now.Count; i++)
+			{
+				if (i != ShijiaIndex)
+				{
+					string[] array = Mainload.ShiJia_Now[i][8].Split(new char[]
+					{
+						'|'
+					});
+					string text = "null";
+					for (int j = 0; j < array.Length; j++)
+					{
+						// Relation entries keyed by the replaced index are removed. A list that
+						// was "null" stays "null", and a list that empties becomes "null".
+						if (array[j].Split(new char[]
+						{
+							'@'
+						})[0] != ShijiaIndex.ToString())
+						{
+							if (text == "null")
+							{
+								text = array[j];
+							}
+							else
+							{
+								text = text + "|" + array[j];
+							}
+						}
+					}
+					Mainload.ShiJia_Now[i][8] = text;
+				}
+			}
+			string[] array2 = Mainload.ShiJia_king[5].Split(new char[]
+			{
+				'|'
+			});
+			string text2 = "null";
+			for (int k = 0; k < array2.Length; k++)
+			{
+				if (array2[k].Split(new char[]
+				{
+					'@'
+				})[0] != ShijiaIndex.ToString())
+				{
+					if (text2 == "null")
+					{
+						text2 = array2[k];
+					}
+					else
+					{
+						text2 = text2 + "|" + array2[k];
+					}
+				}
+			}
+			Mainload.ShiJia_king[5] = text2;
+			Mainload.Event_now.Add(new List<string>
+			{
+				20.ToString(),
+				"182|2|null|27@" + ShijiaIndex.ToString() + "|0"
+			});
+		}
+	}
+}

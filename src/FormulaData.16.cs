@@ -1,0 +1,840 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public partial class FormulaData : MonoBehaviour
+{
+	/// <summary>
+	/// GuanZhi_Get appoints a member to post GuanIndex at level GuanLv. shijiaIndex -1 selects
+	/// Member_now, -100 selects Member_Hanmen, and 0 or above selects that clan's Member_other
+	/// list. The post cell is then written as "shijiaIndex|name", which GuanZhi_Null later parses
+	/// to find the holder's clan.
+	/// </summary>
+	public static void GuanZhi_Get(int GuanLv, int GuanIndex, int CityID, int XianID, int shijiaIndex, int MemberIndex, bool ShowTip)
+	{
+		string text = "null";
+		string text2 = "null";
+		string text3 = "null";
+		// Every branch stores the post as "5@lv@index@city@county|0" in the member's own record.
+		// The player's family keeps it in column 12; other clans and Hanmen keep it in column 9.
+		if (shijiaIndex == -1)
+		{
+			// The prestige gain from GetShengYuNum goes through YiBaiNumChange, so the result is
+			// clamped to -100..100.
+			Mainload.Member_now[MemberIndex][16] = FormulaData.YiBaiNumChange(Mainload.Member_now[MemberIndex][16], FormulaData.GetShengYuNum(GuanLv).ToString(), true);
+			text2 = Mainload.Member_now[MemberIndex][4].Split('|')[0];
+			text3 = Mainload.Member_now[MemberIndex][0];
+			Mainload.Member_now[MemberIndex][12] = string.Concat(new string[]
+			{
+				"5@",
+				GuanLv.ToString(),
+				"@",
+				GuanIndex.ToString(),
+				"@",
+				CityID.ToString(),
+				"@",
+				XianID.ToString(),
+				"|0"
+			});
+			// The post's value in AllShenFenData[5][lv][4] is added to the family total here.
+			// GuanZhi_Null subtracts the same value when the post is vacated, so the two must stay
+			// symmetric.
+			Mainload.FamilyData[4] = (float.Parse(Mainload.FamilyData[4]) + float.Parse(Mainload.AllShenFenData[5][GuanLv][4])).ToString();
+			if (GuanLv == 0 && CityID != -1 && XianID != -1)
+			{
+				Mainload.AchDataUpdate.Add(new List<int>
+				{
+					0,
+					1
+				});
+			}
+			else if (GuanLv == 1 && CityID != -1 && XianID != -1)
+			{
+				Mainload.AchDataUpdate.Add(new List<int>
+				{
+					1,
+					1
+				});
+			}
+			else if (GuanLv == 2 && CityID != -1)
+			{
+				Mainload.AchDataUpdate.Add(new List<int>
+				{
+					2,
+					1
+				});
+			}
+			else if (GuanLv == 3 && GuanIndex != 0)
+			{
+				if (GuanIndex >= 3 && Mainload.KingCityData_now[15] == "0")
+				{
+					Mainload.KingCityData_now[15] = "1";
+					Mainload.Tip_Show.Add(new List<string>
+					{
+						"0",
+						AllText.Text_TipShow[260][Mainload.SetData[4]]
+					});
+				}
+				Mainload.AchDataUpdate.Add(new List<int>
+				{
+					3,
+					1
+				});
+			}
+			else if (GuanLv == 4)
+			{
+				if (Mainload.KingCityData_now[15] == "0")
+				{
+					Mainload.KingCityData_now[15] = "1";
+					Mainload.Tip_Show.Add(new List<string>
+					{
+						"0",
+						AllText.Text_TipShow[260][Mainload.SetData[4]]
+					});
+				}
+				Mainload.AchDataUpdate.Add(new List<int>
+				{
+					4,
+					1
+				});
+			}
+			else if (GuanLv == 5)
+			{
+				if (Mainload.KingCityData_now[15] == "0")
+				{
+					Mainload.KingCityData_now[15] = "1";
+					Mainload.Tip_Show.Add(new List<string>
+					{
+						"0",
+						AllText.Text_TipShow[260][Mainload.SetData[4]]
+					});
+				}
+				Mainload.AchDataUpdate.Add(new List<int>
+				{
+					5,
+					1
+				});
+			}
+			else if (GuanLv == 6)
+			{
+				if (Mainload.KingCityData_now[15] == "0")
+				{
+					Mainload.KingCityData_now[15] = "1";
+					Mainload.Tip_Show.Add(new List<string>
+					{
+						"0",
+						AllText.Text_TipShow[260][Mainload.SetData[4]]
+					});
+				}
+				Mainload.AchDataUpdate.Add(new List<int>
+				{
+					6,
+					1
+				});
+			}
+		}
+		else if (shijiaIndex >= 0)
+		{
+			Mainload.Member_other[shijiaIndex][MemberIndex][17] = FormulaData.YiBaiNumChange(Mainload.Member_other[shijiaIndex][MemberIndex][17], FormulaData.GetShengYuNum(GuanLv).ToString(), true);
+			text2 = Mainload.Member_other[shijiaIndex][MemberIndex][2].Split('|')[0];
+			text3 = Mainload.Member_other[shijiaIndex][MemberIndex][0];
+			Mainload.Member_other[shijiaIndex][MemberIndex][9] = string.Concat(new string[]
+			{
+				"5@",
+				GuanLv.ToString(),
+				"@",
+				GuanIndex.ToString(),
+				"@",
+				CityID.ToString(),
+				"@",
+				XianID.ToString(),
+				"|0"
+			});
+			Mainload.ShiJia_Now[shijiaIndex][7] = (float.Parse(Mainload.ShiJia_Now[shijiaIndex][7]) + float.Parse(Mainload.AllShenFenData[5][GuanLv][4])).ToString();
+		}
+		else if (shijiaIndex == -100)
+		{
+			Mainload.Member_Hanmen[MemberIndex][17] = FormulaData.YiBaiNumChange(Mainload.Member_Hanmen[MemberIndex][17], FormulaData.GetShengYuNum(GuanLv).ToString(), true);
+			text2 = Mainload.Member_Hanmen[MemberIndex][2].Split('|')[0];
+			text3 = Mainload.Member_Hanmen[MemberIndex][0];
+			Mainload.Member_Hanmen[MemberIndex][9] = string.Concat(new string[]
+			{
+				"5@",
+				GuanLv.ToString(),
+				"@",
+				GuanIndex.ToString(),
+				"@",
+				CityID.ToString(),
+				"@",
+				XianID.ToString(),
+				"|0"
+			});
+		}
+		// The member's state flag is updated for every holder type, including -100.
+		FormulaData.MemberDataChangeForState(16, 1, shijiaIndex, 0, MemberIndex);
+		if (GuanLv == 0 && CityID != -1 && XianID != -1)
+		{
+			// The county row is XianID + 1 because row 0 of a city holds the prefecture-level
+			// posts. Level 1 uses column 0 of that county row, and level 2 uses row 0 at GuanIndex
+			// + 1. GuanZhi_Null clears exactly these cells, so the layouts must match.
+			Mainload.CityData_now[CityID][XianID + 1][GuanIndex] = shijiaIndex.ToString() + "|" + text3;
+		}
+		else if (GuanLv == 1 && CityID != -1 && XianID != -1)
+		{
+			Mainload.CityData_now[CityID][XianID + 1][0] = shijiaIndex.ToString() + "|" + text3;
+		}
+		else if (GuanLv == 2 && CityID != -1)
+		{
+			Mainload.CityData_now[CityID][0][GuanIndex + 1] = shijiaIndex.ToString() + "|" + text3;
+		}
+		else if (GuanLv == 3)
+		{
+			if (GuanIndex == 1 && CityID != -1)
+			{
+				Mainload.CityData_now[CityID][0][1] = shijiaIndex.ToString() + "|" + text3;
+			}
+			else if (GuanIndex >= 3 && GuanIndex <= 14)
+			{
+				// Level-3 indices 3..14 map to KingCityData_now slots 1..12, so index 3 writes
+				// slot 1. GuanZhi_Null reads and clears the same GuanIndex - 2 slot, so both
+				// methods must keep this offset in step.
+				Mainload.KingCityData_now[GuanIndex - 2] = shijiaIndex.ToString() + "|" + text3;
+			}
+		}
+		else if (GuanLv >= 4)
+		{
+			Mainload.Guan_JingCheng[GuanLv - 4][GuanIndex] = shijiaIndex.ToString() + "|" + text3;
+		}
+		// CityID and XianID are used as array indices in these text lookups. Callers that pass -1
+		// for a city-level post must also pass ShowTip false for level 0 or 1.
+		if (ShowTip)
+		{
+			string memberName = string.Empty;
+			if (GuanLv == 0)
+			{
+				text = AllText.Text_JiaoHuJinDu[378][Mainload.SetData[4]].Replace("|", FormulaData.GetShijiaName(shijiaIndex, false)).Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
+				{
+					'~'
+				})[1].Split('|')[XianID])).Replace("~", text2);
+				memberName = AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
+				{
+					'~'
+				})[1].Split('|')[XianID]);
+			}
+			else if (GuanLv == 1)
+			{
+				text = AllText.Text_JiaoHuJinDu[378][Mainload.SetData[4]].Replace("|", FormulaData.GetShijiaName(shijiaIndex, false)).Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
+				{
+					'~'
+				})[1].Split('|')[XianID])).Replace("~", text2);
+				memberName = AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
+				{
+					'~'
+				})[1].Split('|')[XianID]);
+			}
+			else if (GuanLv == 2)
+			{
+				text = AllText.Text_JiaoHuJinDu[378][Mainload.SetData[4]].Replace("|", FormulaData.GetShijiaName(shijiaIndex, false)).Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
+				{
+					'~'
+				})[0])).Replace("~", text2);
+				memberName = AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
+				{
+					'~'
+				})[0]);
+			}
+			else if (GuanLv == 3 && GuanIndex == 1)
+			{
+				text = AllText.Text_JiaoHuJinDu[378][Mainload.SetData[4]].Replace("|", FormulaData.GetShijiaName(shijiaIndex, false)).Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
+				{
+					'~'
+				})[0])).Replace("~", text2);
+				memberName = AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
+				{
+					'~'
+				})[0]);
+			}
+			else if (GuanLv == 3 && GuanIndex >= 3 && GuanIndex <= 14)
+			{
+				text = AllText.Text_JiaoHuJinDu[378][Mainload.SetData[4]].Replace("|", FormulaData.GetShijiaName(shijiaIndex, false)).Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex]).Replace("~", text2);
+				memberName = AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex];
+			}
+			else if (GuanLv >= 4)
+			{
+				text = AllText.Text_JiaoHuJinDu[378][Mainload.SetData[4]].Replace("|", FormulaData.GetShijiaName(shijiaIndex, false)).Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex]).Replace("~", text2);
+				memberName = AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex];
+			}
+			Mainload.Event_Tip.Add(new List<string>
+			{
+				"0",
+				"null",
+				text,
+				"0"
+			});
+			// Story entries are added only for the player's family (type 0) and other clans (type
+			// 2). Hanmen (-100) gets none.
+			if (shijiaIndex == -1)
+			{
+				FormulaData.AddMemberStory(0, shijiaIndex, MemberIndex, "89", memberName, "null");
+			}
+			else if (shijiaIndex >= 0)
+			{
+				FormulaData.AddMemberStory(2, shijiaIndex, MemberIndex, "89", memberName, "null");
+			}
+		}
+	}
+
+	/// <summary>
+	/// GuanZhi_Null vacates a post by resetting its cell to "-2|null". It returns without doing
+	/// anything when GuanIndex is 0 or below. The holder's clan index is read back from the cell
+	/// before the reset, so this step must run before the overwrite.
+	/// </summary>
+	public static void GuanZhi_Null(int GuanLv, int GuanIndex, int CityID, int XianID, string MemberName, int showID, int MemberIndex)
+	{
+		if (GuanIndex > 0)
+		{
+			string text = "null";
+			int num = -2;
+			// Some indices are excluded per level (3 for level 0, 2 for levels 1 and 3, 4 for
+			// level 2). For those indices no cell is cleared, num stays -2, and no total changes.
+			if (GuanLv == 0 && GuanIndex != 0 && GuanIndex != 3)
+			{
+				num = int.Parse(Mainload.CityData_now[CityID][XianID + 1][GuanIndex].Split('|')[0]);
+				Mainload.CityData_now[CityID][XianID + 1][GuanIndex] = "-2|null";
+				if (showID == 1)
+				{
+					text = AllText.Text_JiaoHuJinDu[380][Mainload.SetData[4]].Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
+					{
+						'~'
+					})[0] + AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
+					{
+						'~'
+					})[1].Split('|')[XianID])).Replace("~", MemberName);
+					if (num != -100 && MemberIndex >= 0)
+					{
+						string eventDes = AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
+						{
+							'~'
+						})[1].Split('|')[XianID]);
+						if (num == -1)
+						{
+							FormulaData.AddMemberStory(0, num, MemberIndex, "96", eventDes, "null");
+						}
+						else if (num >= 0)
+						{
+							FormulaData.AddMemberStory(2, num, MemberIndex, "96", eventDes, "null");
+						}
+					}
+				}
+			}
+			else if (GuanLv == 1 && GuanIndex != 0 && GuanIndex != 2)
+			{
+				num = int.Parse(Mainload.CityData_now[CityID][XianID + 1][0].Split('|')[0]);
+				Mainload.CityData_now[CityID][XianID + 1][0] = "-2|null";
+				if (showID == 1)
+				{
+					text = AllText.Text_JiaoHuJinDu[380][Mainload.SetData[4]].Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
+					{
+						'~'
+					})[0] + AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
+					{
+						'~'
+					})[1].Split('|')[XianID])).Replace("~", MemberName);
+					if (num != -100 && MemberIndex >= 0)
+					{
+						string eventDes = AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
+						{
+							'~'
+						})[1].Split('|')[XianID]);
+						if (num == -1)
+						{
+							FormulaData.AddMemberStory(0, num, MemberIndex, "96", eventDes, "null");
+						}
+						else if (num >= 0)
+						{
+							FormulaData.AddMemberStory(2, num, MemberIndex, "96", eventDes, "null");
+						}
+					}
+				}
+			}
+			else if (GuanLv == 2 && GuanIndex != 0 && GuanIndex != 4)
+			{
+				num = int.Parse(Mainload.CityData_now[CityID][0][GuanIndex + 1].Split('|')[0]);
+				Mainload.CityData_now[CityID][0][GuanIndex + 1] = "-2|null";
+				if (showID == 1)
+				{
+					text = AllText.Text_JiaoHuJinDu[380][Mainload.SetData[4]].Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
+					{
+						'~'
+					})[0])).Replace("~", MemberName);
+					if (num != -100 && MemberIndex >= 0)
+					{
+						string eventDes = AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
+						{
+							'~'
+						})[0]);
+						if (num == -1)
+						{
+							FormulaData.AddMemberStory(0, num, MemberIndex, "96", eventDes, "null");
+						}
+						else if (num >= 0)
+						{
+							FormulaData.AddMemberStory(2, num, MemberIndex, "96", eventDes, "null");
+						}
+					}
+				}
+			}
+			else if (GuanLv == 3 && GuanIndex != 0 && GuanIndex != 2)
+			{
+				if (GuanIndex == 1)
+				{
+					num = int.Parse(Mainload.CityData_now[CityID][0][1].Split('|')[0]);
+					Mainload.CityData_now[CityID][0][1] = "-2|null";
+				}
+				else if (GuanIndex >= 3 && GuanIndex <= 14)
+				{
+					num = int.Parse(Mainload.KingCityData_now[GuanIndex - 2].Split('|')[0]);
+					Mainload.KingCityData_now[GuanIndex - 2] = "-2|null";
+				}
+				string arg = string.Empty;
+				if (CityID != -1)
+				{
+					arg = AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
+					{
+						'~'
+					})[0];
+				}
+				if (showID == 1)
+				{
+					text = AllText.Text_JiaoHuJinDu[380][Mainload.SetData[4]].Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", arg)).Replace("~", MemberName);
+					if (num != -100 && MemberIndex >= 0)
+					{
+						string eventDes = AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", arg);
+						if (num == -1)
+						{
+							FormulaData.AddMemberStory(0, num, MemberIndex, "96", eventDes, "null");
+						}
+						else if (num >= 0)
+						{
+							FormulaData.AddMemberStory(2, num, MemberIndex, "96", eventDes, "null");
+						}
+					}
+				}
+			}
+			else if (GuanLv >= 4)
+			{
+				num = int.Parse(Mainload.Guan_JingCheng[GuanLv - 4][GuanIndex].Split('|')[0]);
+				Mainload.Guan_JingCheng[GuanLv - 4][GuanIndex] = "-2|null";
+				// showID picks the message: 0 uses text 379, 1 uses text 380 plus a story entry,
+				// and 2 uses text 381. Below level 4, only 1 produces a message.
+				if (showID == 0)
+				{
+					text = AllText.Text_JiaoHuJinDu[379][Mainload.SetData[4]].Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex]).Replace("~", MemberName);
+				}
+				else if (showID == 1)
+				{
+					text = AllText.Text_JiaoHuJinDu[380][Mainload.SetData[4]].Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex]).Replace("~", MemberName);
+					if (num != -100 && MemberIndex >= 0)
+					{
+						string eventDes = AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex];
+						if (num == -1)
+						{
+							FormulaData.AddMemberStory(0, num, MemberIndex, "96", eventDes, "null");
+						}
+						else if (num >= 0)
+						{
+							FormulaData.AddMemberStory(2, num, MemberIndex, "96", eventDes, "null");
+						}
+					}
+				}
+				else if (showID == 2)
+				{
+					text = AllText.Text_JiaoHuJinDu[381][Mainload.SetData[4]].Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex]);
+				}
+			}
+			// Nothing is posted when no message was built.
+			if (text != "null")
+			{
+				Mainload.Event_Tip.Add(new List<string>
+				{
+					"0",
+					"null",
+					text,
+					"0"
+				});
+			}
+			// Removing the post's value mirrors the addition made in GuanZhi_Get. A holder of -2
+			// or -100 changes no total.
+			if (num == -1)
+			{
+				Mainload.FamilyData[4] = (float.Parse(Mainload.FamilyData[4]) - float.Parse(Mainload.AllShenFenData[5][GuanLv][4])).ToString();
+				return;
+			}
+			if (num >= 0)
+			{
+				Mainload.ShiJia_Now[num][7] = (float.Parse(Mainload.ShiJia_Now[num][7]) - float.Parse(Mainload.AllShenFenData[5][GuanLv][4])).ToString();
+			}
+		}
+	}
+
+	/// <summary>
+	/// ChangeTeacher removes the old tutor's bonuses before adding the new one's. Either index may
+	/// be negative to skip that half. Field 0 of column 31 is kept unchanged.
+	/// </summary>
+	public static void ChangeTeacher(int MemberIndex, int TeacherIndex_last, int TeacherIndex_New)
+	{
+		if (TeacherIndex_last >= 0)
+		{
+			List<float> list = FormulaData.MenKeAddMemberData(TeacherIndex_last);
+			string[] array = Mainload.Member_now[MemberIndex][31].Split('|');
+			Mainload.Member_now[MemberIndex][31] = string.Concat(new string[]
+			{
+				array[0],
+				"|",
+				(float.Parse(array[1]) - list[1]).ToString(),
+				"|",
+				(int.Parse(array[2]) - UnityEngine.Mathf.RoundToInt(list[0])).ToString(),
+				"|",
+				(float.Parse(array[3]) - list[2]).ToString(),
+				"|",
+				(float.Parse(array[4]) - list[3]).ToString(),
+				"|",
+				(float.Parse(array[5]) - list[4]).ToString(),
+				"|",
+				(float.Parse(array[6]) - list[5]).ToString()
+			});
+		}
+		if (TeacherIndex_New >= 0)
+		{
+			List<float> list = FormulaData.MenKeAddMemberData(TeacherIndex_New);
+			string[] array = Mainload.Member_now[MemberIndex][31].Split('|');
+			Mainload.Member_now[MemberIndex][31] = string.Concat(new string[]
+			{
+				array[0],
+				"|",
+				(float.Parse(array[1]) + list[1]).ToString(),
+				"|",
+				(int.Parse(array[2]) + UnityEngine.Mathf.RoundToInt(list[0])).ToString(),
+				"|",
+				(float.Parse(array[3]) + list[2]).ToString(),
+				"|",
+				(float.Parse(array[4]) + list[3]).ToString(),
+				"|",
+				(float.Parse(array[5]) + list[4]).ToString(),
+				"|",
+				(float.Parse(array[6]) + list[5]).ToString()
+			});
+		}
+	}
+
+	/// <summary>
+	/// MenKeAddMemberData returns each stat divided by 500. For example, a stat of 250 gives 0.5.
+	/// The order is list[1]=col 11 and list[2..5]=cols 4..7, which matches fields 1 and 3..6 of
+	/// column 31.
+	/// </summary>
+	public static List<float> MenKeAddMemberData(int MemberIndex)
+	{
+		List<float> list = new List<float>
+		{
+			0f,
+			0f,
+			0f,
+			0f,
+			0f,
+			0f
+		};
+		list[0] = 0f;
+		list[1] = float.Parse(Mainload.MenKe_Now[MemberIndex][11]) / 500f;
+		list[2] = float.Parse(Mainload.MenKe_Now[MemberIndex][4]) / 500f;
+		list[3] = float.Parse(Mainload.MenKe_Now[MemberIndex][5]) / 500f;
+		list[4] = float.Parse(Mainload.MenKe_Now[MemberIndex][6]) / 500f;
+		list[5] = float.Parse(Mainload.MenKe_Now[MemberIndex][7]) / 500f;
+		return list;
+	}
+
+	public static List<float> KingTeacherAddMemberData(float Wen, float Wu, float Shang, float Yi)
+	{
+		List<float> list = new List<float>
+		{
+			0f,
+			0f,
+			0f,
+			0f
+		};
+		list[0] = Wen / 500f;
+		list[1] = Wu / 500f;
+		list[2] = Shang / 500f;
+		list[3] = Yi / 500f;
+		return list;
+	}
+
+	public static int MenkeNumMax()
+	{
+		// The limit is twice FamilyData[2]. For example, 4 gives 8.
+		return int.Parse(Mainload.FamilyData[2]) * 2;
+	}
+
+	/// <summary>
+	/// Each term is minus the absolute distance from the best id, so the result is never positive.
+	/// For example, penalty ids 3 vs 1 and rule ids 2 vs 2 give -2*2 + 0 = -4.
+	/// </summary>
+	public static float ShengYuChange_EventG(int XingFaID_Now, int XingFaID_Best, int ZeFaID_Now, int ZeFaID_Best)
+	{
+		int num = 0;
+		int num2 = 0;
+		if (XingFaID_Now > XingFaID_Best)
+		{
+			num = XingFaID_Best - XingFaID_Now;
+		}
+		else
+		{
+			num = XingFaID_Now - XingFaID_Best;
+		}
+		if (ZeFaID_Now > ZeFaID_Best)
+		{
+			num2 = ZeFaID_Best - ZeFaID_Now;
+		}
+		else
+		{
+			num2 = ZeFaID_Now - ZeFaID_Best;
+		}
+		return (float)(num * 2 + num2);
+	}
+
+	public static void RelaxEventG_Shijia(int ShijiaIndex, int memberIndex, int ShowID, int XingFa_Cha, int ZeFa_Cha)
+	{
+		// The penalty difference counts double relative to the rule difference, and the sum is
+		// clamped to ±3. For example, 2 + 4*0.5 = 4 becomes 3.
+		float num = (float)XingFa_Cha + (float)ZeFa_Cha * 0.5f;
+		if (num > 3f)
+		{
+			num = 3f;
+		}
+		else if (num < -3f)
+		{
+			num = -3f;
+		}
+		FormulaData.RelaxChangeShiJia(memberIndex, num, ShijiaIndex, ShowID);
+	}
+
+	/// <summary>
+	/// RelaxChangeShiJia applies a per-member change of 40 times the input, doubled for class 1
+	/// members. The whole-clan score instead moves by the raw input. For example, an input of 2
+	/// gives 80, or 160 for class 1.
+	/// </summary>
+	public static float RelaxChangeShiJia(int memberIndex, float ShijiaRelax_Change, int ShijiaIndex, int MemberClassID)
+	{
+		float num = ShijiaRelax_Change * 40f;
+		if (ShijiaIndex >= 0)
+		{
+			if (memberIndex >= 0)
+			{
+				if (MemberClassID == 0 && memberIndex < Mainload.Member_other[ShijiaIndex].Count)
+				{
+					Mainload.Member_other[ShijiaIndex][memberIndex][15] = FormulaData.YiBaiNumChange(Mainload.Member_other[ShijiaIndex][memberIndex][15], num.ToString(), true);
+					// Any member whose relation reaches 30 or more advances task 34, even if it
+					// was already above 30.
+					if (float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]) >= 30f)
+					{
+						FormulaData.TaskOrder_AddNum(34, 1);
+					}
+				}
+				else if (MemberClassID == 1 && memberIndex < Mainload.Member_Other_qu[ShijiaIndex].Count)
+				{
+					num *= 2f;
+					Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12] = FormulaData.YiBaiNumChange(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12], num.ToString(), true);
+					if (float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12]) >= 30f)
+					{
+						FormulaData.TaskOrder_AddNum(34, 1);
+					}
+				}
+			}
+			Mainload.ShiJia_Now[ShijiaIndex][3] = FormulaData.YiBaiNumChange(Mainload.ShiJia_Now[ShijiaIndex][3], ShijiaRelax_Change.ToString(), true);
+		}
+		else if (ShijiaIndex == -1)
+		{
+			if (memberIndex >= 0)
+			{
+				if (MemberClassID == 0 && memberIndex < Mainload.Member_now.Count)
+				{
+					// The player's own members move by the floored raw change, not by the ×40
+					// value, and are clamped to -100..100 here.
+					Mainload.Member_now[memberIndex][11] = (int.Parse(Mainload.Member_now[memberIndex][11]) + UnityEngine.Mathf.FloorToInt(ShijiaRelax_Change)).ToString();
+					if (int.Parse(Mainload.Member_now[memberIndex][11]) < -100)
+					{
+						Mainload.Member_now[memberIndex][11] = "-100";
+					}
+					else if (int.Parse(Mainload.Member_now[memberIndex][11]) > 100)
+					{
+						Mainload.Member_now[memberIndex][11] = "100";
+					}
+				}
+				else if (MemberClassID == 1 && memberIndex < Mainload.Member_qu.Count)
+				{
+					num *= 2f;
+					Mainload.Member_qu[memberIndex][10] = (int.Parse(Mainload.Member_qu[memberIndex][10]) + UnityEngine.Mathf.FloorToInt(ShijiaRelax_Change)).ToString();
+					if (int.Parse(Mainload.Member_qu[memberIndex][10]) < -100)
+					{
+						Mainload.Member_qu[memberIndex][10] = "-100";
+					}
+					else if (int.Parse(Mainload.Member_qu[memberIndex][10]) > 100)
+					{
+						Mainload.Member_qu[memberIndex][10] = "100";
+					}
+				}
+			}
+		}
+		else if (ShijiaIndex == -2)
+		{
+			if (memberIndex >= 0)
+			{
+				if (MemberClassID == 0 && memberIndex < Mainload.Member_King.Count)
+				{
+					Mainload.Member_King[memberIndex][14] = FormulaData.YiBaiNumChange(Mainload.Member_King[memberIndex][14], num.ToString(), true);
+				}
+				else if (MemberClassID == 1 && memberIndex < Mainload.Member_King_qu.Count)
+				{
+					num *= 2f;
+					Mainload.Member_King_qu[memberIndex][12] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[memberIndex][12], num.ToString(), true);
+				}
+			}
+			Mainload.ShiJia_king[2] = FormulaData.YiBaiNumChange(Mainload.ShiJia_king[2], ShijiaRelax_Change.ToString(), true);
+		}
+		// The returned value is limited to ±200. The stored fields are already clamped to ±100 by
+		// YiBaiNumChange.
+		if (num < -200f)
+		{
+			num = -200f;
+		}
+		else if (num > 200f)
+		{
+			num = 200f;
+		}
+		return num;
+	}
+
+	/// <summary>
+	/// YiBaiNumChange_Zheng clamps to 0..100. With isFloat false the value is rounded, so 45.5 + 0
+	/// gives "46".
+	/// </summary>
+	public static string YiBaiNumChange_Zheng(string NowNum, string AddNum, bool isFloat)
+	{
+		float num = float.Parse(NowNum) + float.Parse(AddNum);
+		if (num > 100f)
+		{
+			num = 100f;
+		}
+		else if (num < 0f)
+		{
+			num = 0f;
+		}
+		string result = "0";
+		if (isFloat)
+		{
+			result = num.ToString();
+		}
+		else
+		{
+			result = UnityEngine.Mathf.RoundToInt(num).ToString();
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// YiBaiNumChange clamps the sum to -100..100. For example, 90 + 25 gives "100".
+	/// </summary>
+	public static string YiBaiNumChange(string NowNum, string AddNum, bool isFloat)
+	{
+		float num = float.Parse(NowNum) + float.Parse(AddNum);
+		if (num > 100f)
+		{
+			num = 100f;
+		}
+		else if (num < -100f)
+		{
+			num = -100f;
+		}
+		string result = "0";
+		if (isFloat)
+		{
+			result = num.ToString();
+		}
+		else
+		{
+			result = UnityEngine.Mathf.RoundToInt(num).ToString();
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// YiShiNumChange clamps the sum to -10..10.
+	/// </summary>
+	public static string YiShiNumChange(string NowNum, string AddNum, bool isFloat)
+	{
+		float num = float.Parse(NowNum) + float.Parse(AddNum);
+		if (num > 10f)
+		{
+			num = 10f;
+		}
+		else if (num < -10f)
+		{
+			num = -10f;
+		}
+		string result = "0";
+		if (isFloat)
+		{
+			result = num.ToString();
+		}
+		else
+		{
+			result = UnityEngine.Mathf.RoundToInt(num).ToString();
+		}
+		return result;
+	}
+
+	public static string Create_LiHuiID(int id)
+	{
+		int num = 0;
+		if (id == 1)
+		{
+			num = 30;
+		}
+		return TrueRandom.GetRanom(Mainload.AllLookNum[id][0]).ToString() + "|" + (TrueRandom.GetRanom(Mainload.AllLookNum[id][1]) + num).ToString() + "|" + TrueRandom.GetRanom(Mainload.AllLookNum[id][2]).ToString() + "|" + TrueRandom.GetRanom(Mainload.AllLookNum[id][3]).ToString();
+	}
+
+	public static int PuNumForZhuZhai(int IndexB)
+	{
+		// The capacity is the building's per-level value (first field of column 3) times the
+		// level. For example, 5 at level 3 gives 15.
+		return int.Parse(Mainload.AllBuilddata[int.Parse(Mainload.BuildInto_m[IndexB][1])][3].Split('|')[0]) * int.Parse(Mainload.BuildInto_m[IndexB][2]);
+	}
+
+	public static int PuNum_PuFang(int ClassID, int Lv)
+	{
+		return int.Parse(Mainload.AllBuilddata[ClassID][7].Split('|')[17]) * Lv;
+	}
+
+	public static int NongNum_NongRoom(int ClassID, int Lv)
+	{
+		return int.Parse(Mainload.AllBuilddata[ClassID][7].Split('|')[18]) * Lv;
+	}
+
+	public static List<int> QANumForXiTai(int IndexB)
+	{
+		// For example, level 5 gives {3, 4}: ceil(5/2) and one more.
+		int num = UnityEngine.Mathf.CeilToInt(float.Parse(Mainload.BuildInto_m[IndexB][2]) / 2f);
+		int item = num + 1;
+		return new List<int>
+		{
+			num,
+			item
+		};
+	}
+
+	public static int PaiNumForCiTang(int BIndex)
+	{
+		// For example, level 3 gives 6.
+		return int.Parse(Mainload.BuildInto_m[BIndex][2]) * 2;
+	}
+}

@@ -1,0 +1,864 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class MainUpdate : MonoBehaviour
+{
+	/// <summary>
+	/// For each land flagged "1", this grows one town or village, adds law output, pays land
+	/// income, updates farms, mines, hills, lakes, forests, open tiles and troops, and then applies
+	/// the charges for the first Time_now[1].
+	/// </summary>
+	private void Fengdi_Dixing_Update()
+	{
+		// Collects "i@m" pairs, joined by '|', for farms whose harvest produced something. It
+		// stays "null" when none did, and then no event is queued.
+		string text = "null";
+		// Sums [5] of the player's farms in land 0 only; the monthly charge below is computed from
+		// it.
+		int num = 0;
+		for (int i = 0; i < Mainload.Fengdi_now.Count; i++)
+		{
+			// Lands not marked "1" are skipped entirely, including their mines and troops.
+			if (!(Mainload.Fengdi_now[i][0] == "1"))
+			{
+				continue;
+			}
+			int num2 = 0;
+			float num3 = 0f;
+			float num4 = 0f;
+			float num5 = 0f;
+			if (Mainload.Fengdi_now[i][3] != "null")
+			{
+				string[] array = Mainload.Fengdi_now[i][3].Split('|');
+				for (int j = 0; j < array.Length; j++)
+				{
+					// Each law id in [3] indexes AllFengdiLawdata, whose [0] holds four '|' values
+					// summed into num2–num5. "null" means no laws, so every sum stays 0.
+					num2 += int.Parse(Mainload.AllFengdiLawdata[int.Parse(array[j])][0].Split('|')[0]);
+					num3 += float.Parse(Mainload.AllFengdiLawdata[int.Parse(array[j])][0].Split('|')[1]);
+					num4 += float.Parse(Mainload.AllFengdiLawdata[int.Parse(array[j])][0].Split('|')[2]);
+					num5 += float.Parse(Mainload.AllFengdiLawdata[int.Parse(array[j])][0].Split('|')[3]);
+				}
+			}
+			// With no laws, num6 is 1.
+			int num6 = num2 + 1;
+			// 60% of the time a town is tried first, falling back to villages; otherwise villages
+			// are tried first, falling back to towns. The same pattern with 50%, 10% and 90% picks
+			// the target for [3], [5] and [4] below.
+			if (TrueRandom.GetRanom(100) < 60)
+			{
+				if (Mainload.Zhen_now[i].Count > 0)
+				{
+					int ranom = TrueRandom.GetRanom(Mainload.Zhen_now[i].Count);
+					if (int.Parse(Mainload.Zhen_now[i][ranom][2]) < 1500)
+					{
+						if (num6 != 0)
+						{
+							Mainload.isFengdiDataChange = true;
+						}
+						// Growth = ceil(num6 × pop / 50). For example, 400 with num6 = 1 becomes
+						// 408. The cap is checked before adding, so 1490 can reach 1520. A
+						// population of 0 never grows.
+						Mainload.Zhen_now[i][ranom][2] = (int.Parse(Mainload.Zhen_now[i][ranom][2]) + Mathf.CeilToInt(num6 * ((float)int.Parse(Mainload.Zhen_now[i][ranom][2]) / 50f))).ToString();
+					}
+				}
+				else if (Mainload.Cun_now[i].Count > 0)
+				{
+					int ranom2 = TrueRandom.GetRanom(Mainload.Cun_now[i].Count);
+					if (int.Parse(Mainload.Cun_now[i][ranom2][2]) < 500)
+					{
+						if (num6 != 0)
+						{
+							Mainload.isFengdiDataChange = true;
+						}
+						Mainload.Cun_now[i][ranom2][2] = (int.Parse(Mainload.Cun_now[i][ranom2][2]) + Mathf.CeilToInt(num6 * ((float)int.Parse(Mainload.Cun_now[i][ranom2][2]) / 50f))).ToString();
+					}
+				}
+			}
+			else if (Mainload.Cun_now[i].Count > 0)
+			{
+				int ranom3 = TrueRandom.GetRanom(Mainload.Cun_now[i].Count);
+				if (int.Parse(Mainload.Cun_now[i][ranom3][2]) < 500)
+				{
+					if (num6 != 0)
+					{
+						Mainload.isFengdiDataChange = true;
+					}
+					Mainload.Cun_now[i][ranom3][2] = (int.Parse(Mainload.Cun_now[i][ranom3][2]) + Mathf.CeilToInt(num6 * ((float)int.Parse(Mainload.Cun_now[i][ranom3][2]) / 50f))).ToString();
+				}
+			}
+			else if (Mainload.Zhen_now[i].Count > 0)
+			{
+				int ranom4 = TrueRandom.GetRanom(Mainload.Zhen_now[i].Count);
+				if (int.Parse(Mainload.Zhen_now[i][ranom4][2]) < 1500)
+				{
+					if (num6 != 0)
+					{
+						Mainload.isFengdiDataChange = true;
+					}
+					Mainload.Zhen_now[i][ranom4][2] = (int.Parse(Mainload.Zhen_now[i][ranom4][2]) + Mathf.CeilToInt(num6 * ((float)int.Parse(Mainload.Zhen_now[i][ranom4][2]) / 50f))).ToString();
+				}
+			}
+			string[] array2 = Mainload.Fengdi_now[i][2].Split('|');
+			// num7 = (40 − 3 × first field of [2]) / 10, floored at 0. A value of 10 gives 1; 14
+			// or more gives 0.
+			float num7 = (40f - (float.Parse(array2[0]) + float.Parse(array2[0]) + float.Parse(array2[0]))) / 10f;
+			if (num7 < 0f)
+			{
+				num7 = 0f;
+			}
+			// As an index GetRanom(n) must stay below n, so the multiplier is 3–6.
+			float num8 = (num5 + num7) * (TrueRandom.GetRanom(4) + 3);
+			if (TrueRandom.GetRanom(100) < 50)
+			{
+				if (Mainload.Zhen_now[i].Count > 0)
+				{
+					int ranom5 = TrueRandom.GetRanom(Mainload.Zhen_now[i].Count);
+					Mainload.Zhen_now[i][ranom5][3] = FormulaData.YiBaiNumChange(Mainload.Zhen_now[i][ranom5][3], num8.ToString(), true);
+				}
+				else if (Mainload.Cun_now[i].Count > 0)
+				{
+					int ranom6 = TrueRandom.GetRanom(Mainload.Cun_now[i].Count);
+					Mainload.Cun_now[i][ranom6][3] = FormulaData.YiBaiNumChange(Mainload.Cun_now[i][ranom6][3], num8.ToString(), true);
+				}
+			}
+			else if (Mainload.Cun_now[i].Count > 0)
+			{
+				int ranom7 = TrueRandom.GetRanom(Mainload.Cun_now[i].Count);
+				Mainload.Cun_now[i][ranom7][3] = FormulaData.YiBaiNumChange(Mainload.Cun_now[i][ranom7][3], num8.ToString(), true);
+			}
+			else if (Mainload.Zhen_now[i].Count > 0)
+			{
+				int ranom8 = TrueRandom.GetRanom(Mainload.Zhen_now[i].Count);
+				Mainload.Zhen_now[i][ranom8][3] = FormulaData.YiBaiNumChange(Mainload.Zhen_now[i][ranom8][3], num8.ToString(), true);
+			}
+			// The result is either 0 or num3, so half the time nothing is added. The same holds
+			// for num10 below.
+			float num9 = num3 * TrueRandom.GetRanom(2);
+			if (num9 != 0f)
+			{
+				Mainload.isFengdiDataChange = true;
+			}
+			if (TrueRandom.GetRanom(100) < 10)
+			{
+				if (Mainload.Zhen_now[i].Count > 0)
+				{
+					int ranom9 = TrueRandom.GetRanom(Mainload.Zhen_now[i].Count);
+					Mainload.Zhen_now[i][ranom9][5] = FormulaData.YiBaiNumChange(Mainload.Zhen_now[i][ranom9][5], num9.ToString(), true);
+				}
+				else if (Mainload.Cun_now[i].Count > 0)
+				{
+					int ranom10 = TrueRandom.GetRanom(Mainload.Cun_now[i].Count);
+					Mainload.Cun_now[i][ranom10][5] = FormulaData.YiBaiNumChange(Mainload.Cun_now[i][ranom10][5], num9.ToString(), true);
+				}
+			}
+			else if (Mainload.Cun_now[i].Count > 0)
+			{
+				int ranom11 = TrueRandom.GetRanom(Mainload.Cun_now[i].Count);
+				Mainload.Cun_now[i][ranom11][5] = FormulaData.YiBaiNumChange(Mainload.Cun_now[i][ranom11][5], num9.ToString(), true);
+			}
+			else if (Mainload.Zhen_now[i].Count > 0)
+			{
+				int ranom12 = TrueRandom.GetRanom(Mainload.Zhen_now[i].Count);
+				Mainload.Zhen_now[i][ranom12][5] = FormulaData.YiBaiNumChange(Mainload.Zhen_now[i][ranom12][5], num9.ToString(), true);
+			}
+			float num10 = num4 * TrueRandom.GetRanom(2);
+			if (num10 != 0f)
+			{
+				Mainload.isFengdiDataChange = true;
+			}
+			if (TrueRandom.GetRanom(100) < 90)
+			{
+				if (Mainload.Zhen_now[i].Count > 0)
+				{
+					int ranom13 = TrueRandom.GetRanom(Mainload.Zhen_now[i].Count);
+					Mainload.Zhen_now[i][ranom13][4] = FormulaData.YiBaiNumChange(Mainload.Zhen_now[i][ranom13][4], num10.ToString(), true);
+				}
+				else if (Mainload.Cun_now[i].Count > 0)
+				{
+					int ranom14 = TrueRandom.GetRanom(Mainload.Cun_now[i].Count);
+					Mainload.Cun_now[i][ranom14][4] = FormulaData.YiBaiNumChange(Mainload.Cun_now[i][ranom14][4], num10.ToString(), true);
+				}
+			}
+			else if (Mainload.Cun_now[i].Count > 0)
+			{
+				int ranom15 = TrueRandom.GetRanom(Mainload.Cun_now[i].Count);
+				Mainload.Cun_now[i][ranom15][4] = FormulaData.YiBaiNumChange(Mainload.Cun_now[i][ranom15][4], num10.ToString(), true);
+			}
+			else if (Mainload.Zhen_now[i].Count > 0)
+			{
+				int ranom16 = TrueRandom.GetRanom(Mainload.Zhen_now[i].Count);
+				Mainload.Zhen_now[i][ranom16][4] = FormulaData.YiBaiNumChange(Mainload.Zhen_now[i][ranom16][4], num10.ToString(), true);
+			}
+			// Totals over every village and town of this land, taken after this update's growth,
+			// so the income credited below includes it.
+			int num11 = 0;
+			float num12 = 0f;
+			float num13 = 0f;
+			for (int k = 0; k < Mainload.Cun_now[i].Count; k++)
+			{
+				num11 += int.Parse(Mainload.Cun_now[i][k][2]);
+				num12 += float.Parse(Mainload.Cun_now[i][k][5]);
+				num13 += float.Parse(Mainload.Cun_now[i][k][4]);
+			}
+			for (int l = 0; l < Mainload.Zhen_now[i].Count; l++)
+			{
+				num11 += int.Parse(Mainload.Zhen_now[i][l][2]);
+				num12 += float.Parse(Mainload.Zhen_now[i][l][5]);
+				num13 += float.Parse(Mainload.Zhen_now[i][l][4]);
+			}
+			FormulaData.ChangeCoins(FormulaData.FengdiGetCoins(i, num11, num12, num13));
+			// Reset for each land, so each land can offer at most one farm per update.
+			bool flag = false;
+			for (int m = 0; m < Mainload.NongZ_now[i].Count; m++)
+			{
+				// "-1" in [0] marks the player's farms; other farms only go through the [8] offer
+				// states below.
+				if (Mainload.NongZ_now[i][m][0] == "-1")
+				{
+					if (i == 0)
+					{
+						num += int.Parse(Mainload.NongZ_now[i][m][5]);
+					}
+					float num14 = 0f;
+					// num14 is 0 when no head row matches [16].
+					for (int n = 0; n < Mainload.ZhuangTou_now[i][m].Count; n++)
+					{
+						if (Mainload.ZhuangTou_now[i][m][n][0] == Mainload.NongZ_now[i][m][16])
+						{
+							num14 = float.Parse(Mainload.ZhuangTou_now[i][m][n][4]);
+							break;
+						}
+					}
+					// [24] holds three '|' tenant-class counts, and [7] is the capacity. Below
+					// capacity a tenant may arrive, above it one leaves, and at exactly capacity
+					// neither branch runs.
+					if (int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[0]) + int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[1]) + int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[2]) < int.Parse(Mainload.NongZ_now[i][m][7]))
+					{
+						// Arrival score = ([10] + [11] + 2×[12] + 0.7×num14) × (10 − [3])² / 100.
+						// For example, 10, 10, 5 and num14 = 10 give 37; with [3] = 2 that becomes
+						// 37 × 0.64 ≈ 23.7, so a roll out of 60 succeeds about 24 times in 60. A
+						// [3] of 10 makes the score 0, so no tenant ever arrives.
+						if (TrueRandom.GetRanom(60) < (float.Parse(Mainload.NongZ_now[i][m][10]) + float.Parse(Mainload.NongZ_now[i][m][11]) + float.Parse(Mainload.NongZ_now[i][m][12]) * 2f + num14 * 0.7f) * ((10f - float.Parse(Mainload.NongZ_now[i][m][3])) * (10f - float.Parse(Mainload.NongZ_now[i][m][3])) / 100f))
+						{
+							// Only while the player views this exact farm ("Z|i|m") outside the
+							// edit modes; the shown count is capped at MemberQShowNum[1].
+							if (!Mainload.isBuildEdit && !Mainload.isBuildMode && !Mainload.isShiFeiMode && Mainload.SceneID.Split('|')[0] == "Z" && int.Parse(Mainload.SceneID.Split('|')[1]) == i && int.Parse(Mainload.SceneID.Split('|')[2]) == m)
+							{
+								Mainload.PLNQCanShowNow++;
+								if (Mainload.PLNQCanShowNow > Mainload.MemberQShowNum[1])
+								{
+									Mainload.PLNQCanShowNow = Mainload.MemberQShowNum[1];
+								}
+							}
+							int num15 = FormulaData.NongHuComeClass(Mainload.NongZ_now[i][m][26], Mainload.NongZ_now[i][m][24], 0);
+							if (num15 == 0)
+							{
+								if (Mainload.SceneID.Split('|')[0] == "Z")
+								{
+									Mainload.LastNonghuNum_Open[0]++;
+								}
+								Mainload.NongZ_now[i][m][24] = int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[0]) + 1 + "|" + Mainload.NongZ_now[i][m][24].Split('|')[1] + "|" + Mainload.NongZ_now[i][m][24].Split('|')[2];
+							}
+							else if (num15 == 1)
+							{
+								if (Mainload.SceneID.Split('|')[0] == "Z")
+								{
+									Mainload.LastNonghuNum_Open[1]++;
+								}
+								Mainload.NongZ_now[i][m][24] = Mainload.NongZ_now[i][m][24].Split('|')[0] + "|" + (int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[1]) + 1) + "|" + Mainload.NongZ_now[i][m][24].Split('|')[2];
+							}
+							else if (num15 == 2)
+							{
+								if (Mainload.SceneID.Split('|')[0] == "Z")
+								{
+									Mainload.LastNonghuNum_Open[2]++;
+								}
+								Mainload.NongZ_now[i][m][24] = Mainload.NongZ_now[i][m][24].Split('|')[0] + "|" + Mainload.NongZ_now[i][m][24].Split('|')[1] + "|" + (int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[2]) + 1);
+							}
+						}
+					}
+					else if (int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[0]) + int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[1]) + int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[2]) > int.Parse(Mainload.NongZ_now[i][m][7]))
+					{
+						bool flag2 = false;
+						// Tenants are never removed while the player is viewing this farm.
+						if (Mainload.SceneID.Split('|')[0] == "Z" && Mainload.SceneID.Split('|')[1] == i.ToString() && Mainload.SceneID.Split('|')[2] == m.ToString())
+						{
+							flag2 = true;
+						}
+						if (!flag2)
+						{
+							int num16 = FormulaData.NongHuComeClass(Mainload.NongZ_now[i][m][26], Mainload.NongZ_now[i][m][24], 1);
+							if (num16 == 0)
+							{
+								if (int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[0]) > 0)
+								{
+									Mainload.NongZ_now[i][m][24] = int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[0]) - 1 + "|" + Mainload.NongZ_now[i][m][24].Split('|')[1] + "|" + Mainload.NongZ_now[i][m][24].Split('|')[2];
+								}
+							}
+							else if (num16 == 1)
+							{
+								if (int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[1]) > 0)
+								{
+									Mainload.NongZ_now[i][m][24] = Mainload.NongZ_now[i][m][24].Split('|')[0] + "|" + (int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[1]) - 1) + "|" + Mainload.NongZ_now[i][m][24].Split('|')[2];
+								}
+							}
+							else if (num16 == 2 && int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[2]) > 0)
+							{
+								Mainload.NongZ_now[i][m][24] = Mainload.NongZ_now[i][m][24].Split('|')[0] + "|" + Mainload.NongZ_now[i][m][24].Split('|')[1] + "|" + (int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[2]) - 1);
+							}
+						}
+					}
+					// This reuses the arrival score from the check above with a fresh roll, so a
+					// roll above the score removes a tenant even when the farm is under capacity.
+					// A score of 0 removes one on every pass unless the player is viewing the
+					// farm. Rolls 0–5 take class 0 first, then fall back to class 1, then class 2.
+					// Rolls 6–8 take class 1 first, then class 2.
+					if (TrueRandom.GetRanom(60) > (float.Parse(Mainload.NongZ_now[i][m][10]) + float.Parse(Mainload.NongZ_now[i][m][11]) + float.Parse(Mainload.NongZ_now[i][m][12]) * 2f + num14 * 0.7f) * ((10f - float.Parse(Mainload.NongZ_now[i][m][3])) * (10f - float.Parse(Mainload.NongZ_now[i][m][3])) / 100f))
+					{
+						bool flag3 = false;
+						if (Mainload.SceneID.Split('|')[0] == "Z" && Mainload.SceneID.Split('|')[1] == i.ToString() && Mainload.SceneID.Split('|')[2] == m.ToString())
+						{
+							flag3 = true;
+						}
+						if (!flag3)
+						{
+							int ranom17 = TrueRandom.GetRanom(10);
+							bool flag4 = false;
+							if (ranom17 == 0 || ranom17 == 1 || ranom17 == 2 || ranom17 == 3 || ranom17 == 4 || ranom17 == 5)
+							{
+								if (int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[0]) > 0)
+								{
+									Mainload.NongZ_now[i][m][24] = int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[0]) - 1 + "|" + Mainload.NongZ_now[i][m][24].Split('|')[1] + "|" + Mainload.NongZ_now[i][m][24].Split('|')[2];
+									flag4 = true;
+								}
+							}
+							if ((ranom17 == 6 || ranom17 == 7 || ranom17 == 8 || !flag4) && int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[1]) > 0)
+							{
+								Mainload.NongZ_now[i][m][24] = Mainload.NongZ_now[i][m][24].Split('|')[0] + "|" + (int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[1]) - 1) + "|" + Mainload.NongZ_now[i][m][24].Split('|')[2];
+								flag4 = true;
+							}
+							if ((ranom17 == 9 || !flag4) && int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[2]) > 0)
+							{
+								Mainload.NongZ_now[i][m][24] = Mainload.NongZ_now[i][m][24].Split('|')[0] + "|" + Mainload.NongZ_now[i][m][24].Split('|')[1] + "|" + (int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[2]) - 1);
+							}
+						}
+					}
+					// Everything below for this farm (harvest, reset and the [18]–[23] shift) runs
+					// only when Time_now[1] is 12. The continue moves to the next farm, not past
+					// mines or troops.
+					if (Mainload.Time_now[1] != 12)
+					{
+						continue;
+					}
+					// With no head in [16], there is no harvest; only the sixth fields of [14] are
+					// zeroed in the else branch.
+					if (Mainload.NongZ_now[i][m][16] != "null")
+					{
+						int num17 = 100;
+						int num18 = 0;
+						while (num18 < Mainload.ZhuangTou_now[i][m].Count)
+						{
+							if (Mainload.ZhuangTou_now[i][m][num18][0] == Mainload.NongZ_now[i][m][16])
+							{
+								num17 = int.Parse(Mainload.ZhuangTou_now[i][m][num18][5]);
+								break;
+							}
+							num18++;
+						}
+						string[] array3 = Mainload.NongZ_now[i][m][14].Split('|');
+						string text2 = "null";
+						string text3 = "null";
+						string text4 = "null";
+						// Each entry of [14] draws its need [4] from the pool of its type (0, 1 or
+						// 2) in list order. When a pool is short, that entry gets the fraction
+						// pool/need of its output and the pool drops to 0, so later entries of the
+						// same type yield nothing. For example, pool 3 and need 5 give 0.6 of the
+						// output.
+						float num19 = int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[0]);
+						float num20 = int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[1]);
+						float num21 = int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[2]);
+						if (Mainload.NongZ_now[i][m][14] != "null")
+						{
+							for (int num22 = 0; num22 < array3.Length; num22++)
+							{
+								float num23 = 1f;
+								// num17 is 100 when no matching head row is found, so GetRanom(70)
+								// never exceeds it and nothing is diverted. Otherwise 0–19% of
+								// each output goes to [9] instead of [15].
+								if (TrueRandom.GetRanom(70) > num17)
+								{
+									num23 = 1f - (float)TrueRandom.GetRanom(20) / 100f;
+								}
+								int num24 = 0;
+								int num25 = 0;
+								string text5;
+								if (array3[num22].Split('@')[3] == "0" && int.Parse(array3[num22].Split('@')[0]) < 10000)
+								{
+									if (num19 >= float.Parse(array3[num22].Split('@')[4]))
+									{
+										num19 -= float.Parse(array3[num22].Split('@')[4]);
+										num24 = Mathf.RoundToInt((FormulaData.NongZZhongZhiOut(int.Parse(array3[num22].Split('@')[1]), float.Parse(array3[num22].Split('@')[2]), int.Parse(Mainload.NongZ_now[i][m][3])) - int.Parse(array3[num22].Split('@')[5])) * num23);
+										num25 = Mathf.RoundToInt((FormulaData.NongZZhongZhiOut(int.Parse(array3[num22].Split('@')[1]), float.Parse(array3[num22].Split('@')[2]), int.Parse(Mainload.NongZ_now[i][m][3])) - int.Parse(array3[num22].Split('@')[5])) * (1f - num23));
+									}
+									else
+									{
+										float num26 = num19 / float.Parse(array3[num22].Split('@')[4]);
+										num24 = Mathf.RoundToInt((FormulaData.NongZZhongZhiOut(int.Parse(array3[num22].Split('@')[1]), float.Parse(array3[num22].Split('@')[2]), int.Parse(Mainload.NongZ_now[i][m][3])) - int.Parse(array3[num22].Split('@')[5])) * num26 * num23);
+										num25 = Mathf.RoundToInt((FormulaData.NongZZhongZhiOut(int.Parse(array3[num22].Split('@')[1]), float.Parse(array3[num22].Split('@')[2]), int.Parse(Mainload.NongZ_now[i][m][3])) - int.Parse(array3[num22].Split('@')[5])) * num26 * (1f - num23));
+										num19 = 0f;
+									}
+								}
+								else if (array3[num22].Split('@')[3] == "1" && int.Parse(array3[num22].Split('@')[0]) < 10000)
+								{
+									// Ids "1" and "284" always yield full output and never draw
+									// from the type-1 pool.
+									if (num20 >= float.Parse(array3[num22].Split('@')[4]) || array3[num22].Split('@')[0] == "1" || array3[num22].Split('@')[0] == "284")
+									{
+										if (array3[num22].Split('@')[0] != "1" && array3[num22].Split('@')[0] != "284")
+										{
+											num20 -= float.Parse(array3[num22].Split('@')[4]);
+										}
+										num24 = Mathf.RoundToInt((FormulaData.NongZAniamalOut(int.Parse(array3[num22].Split('@')[1]), int.Parse(Mainload.NongZ_now[i][m][3]), 1) - int.Parse(array3[num22].Split('@')[5])) * num23);
+										num25 = Mathf.RoundToInt((FormulaData.NongZAniamalOut(int.Parse(array3[num22].Split('@')[1]), int.Parse(Mainload.NongZ_now[i][m][3]), 1) - int.Parse(array3[num22].Split('@')[5])) * (1f - num23));
+									}
+									else
+									{
+										float num27 = num20 / float.Parse(array3[num22].Split('@')[4]);
+										num24 = Mathf.RoundToInt((FormulaData.NongZAniamalOut(int.Parse(array3[num22].Split('@')[1]), int.Parse(Mainload.NongZ_now[i][m][3]), 1) - int.Parse(array3[num22].Split('@')[5])) * num27 * num23);
+										num25 = Mathf.RoundToInt((FormulaData.NongZAniamalOut(int.Parse(array3[num22].Split('@')[1]), int.Parse(Mainload.NongZ_now[i][m][3]), 1) - int.Parse(array3[num22].Split('@')[5])) * num27 * (1f - num23));
+										num20 = 0f;
+									}
+								}
+								else if (array3[num22].Split('@')[3] == "2" && int.Parse(array3[num22].Split('@')[0]) < 10000)
+								{
+									if (num21 >= float.Parse(array3[num22].Split('@')[4]))
+									{
+										num21 -= float.Parse(array3[num22].Split('@')[4]);
+										num24 = Mathf.RoundToInt((FormulaData.NongZZuoFangOut(int.Parse(array3[num22].Split('@')[1]), int.Parse(Mainload.NongZ_now[i][m][3]), 1) - int.Parse(array3[num22].Split('@')[5])) * num23);
+										num25 = Mathf.RoundToInt((FormulaData.NongZZuoFangOut(int.Parse(array3[num22].Split('@')[1]), int.Parse(Mainload.NongZ_now[i][m][3]), 1) - int.Parse(array3[num22].Split('@')[5])) * (1f - num23));
+									}
+									else
+									{
+										float num28 = num21 / float.Parse(array3[num22].Split('@')[4]);
+										num24 = Mathf.RoundToInt((FormulaData.NongZZuoFangOut(int.Parse(array3[num22].Split('@')[1]), int.Parse(Mainload.NongZ_now[i][m][3]), 1) - int.Parse(array3[num22].Split('@')[5])) * num28 * num23);
+										num25 = Mathf.RoundToInt((FormulaData.NongZZuoFangOut(int.Parse(array3[num22].Split('@')[1]), int.Parse(Mainload.NongZ_now[i][m][3]), 1) - int.Parse(array3[num22].Split('@')[5])) * num28 * (1f - num23));
+										num21 = 0f;
+									}
+								}
+								// Only positive amounts are listed, as "id@amount".
+								if (num24 > 0)
+								{
+									string text6 = array3[num22].Split('@')[0] + "@" + num24;
+									text2 = ((!(text2 == "null")) ? (text2 + "|" + text6) : text6);
+								}
+								if (num25 > 0)
+								{
+									string text7 = array3[num22].Split('@')[0] + "@" + num25;
+									text3 = ((!(text3 == "null")) ? (text3 + "|" + text7) : text7);
+								}
+								// The entry is written back with its sixth field set to 0, so the
+								// deduction subtracted above applies only once.
+								text5 = array3[num22].Split('@')[0] + "@" + array3[num22].Split('@')[1] + "@" + array3[num22].Split('@')[2] + "@" + array3[num22].Split('@')[3] + "@" + array3[num22].Split('@')[4] + "@0";
+								text4 = ((!(text4 == "null")) ? (text4 + "|" + text5) : text5);
+							}
+							// [15], [9] and [14] are overwritten, not added to; any earlier
+							// contents are lost.
+							Mainload.NongZ_now[i][m][15] = text2;
+							Mainload.NongZ_now[i][m][14] = text4;
+							Mainload.NongZ_now[i][m][9] = text3;
+							if (text2 != "null")
+							{
+								if (text == "null")
+								{
+									text = i + "@" + m;
+								}
+								else
+								{
+									text = text + "|" + i + "@" + m;
+								}
+							}
+						}
+					}
+					else
+					{
+						string[] array4 = Mainload.NongZ_now[i][m][14].Split('|');
+						string text8 = "null";
+						if (Mainload.NongZ_now[i][m][14] != "null")
+						{
+							for (int num29 = 0; num29 < array4.Length; num29++)
+							{
+								string text9 = array4[num29].Split('@')[0] + "@" + array4[num29].Split('@')[1] + "@" + array4[num29].Split('@')[2] + "@" + array4[num29].Split('@')[3] + "@" + array4[num29].Split('@')[4] + "@0";
+								text8 = ((!(text8 == "null")) ? (text8 + "|" + text9) : text9);
+							}
+							Mainload.NongZ_now[i][m][14] = text8;
+						}
+					}
+					if (Mainload.NongZ_now[i][m][18] != "null")
+					{
+						string[] array5 = Mainload.NongZ_now[i][m][18].Split('|');
+						for (int num30 = 0; num30 < array5.Length; num30++)
+						{
+							FormulaData.AddOrRemoveOutSpeed_NongZ(i, m, int.Parse(array5[num30].Split('@')[0]), 0, float.Parse(array5[num30].Split('@')[2]), int.Parse(array5[num30].Split('@')[1]), 1);
+						}
+					}
+					// [18]–[23] form a five-step queue. The effect in [18] is removed above, every
+					// later slot moves down one, and [23] is left empty.
+					Mainload.NongZ_now[i][m][18] = Mainload.NongZ_now[i][m][19];
+					Mainload.NongZ_now[i][m][19] = Mainload.NongZ_now[i][m][20];
+					Mainload.NongZ_now[i][m][20] = Mainload.NongZ_now[i][m][21];
+					Mainload.NongZ_now[i][m][21] = Mainload.NongZ_now[i][m][22];
+					Mainload.NongZ_now[i][m][22] = Mainload.NongZ_now[i][m][23];
+					Mainload.NongZ_now[i][m][23] = "null";
+				}
+				else if (Mainload.NongZ_now[i][m][8] == "0")
+				{
+					int num32 = Mainload.NongzHaveData.Count - 1;
+					if (num32 < 0)
+					{
+						num32 = 0;
+					}
+					// The random chance is 2 in (800 + 400 × num32); with 3 entries in
+					// NongzHaveData it is 2 in 1600. The fixed Time_now pairs force an offer while
+					// NongzHaveData is below the listed size. flag limits offers to one per land
+					// per update.
+					if (TrueRandom.GetRanom(800 + 400 * num32) < 2
+						|| (Mainload.Time_now[0] == 5 && Mainload.Time_now[1] == 2 && Mainload.NongzHaveData.Count < 2 && !flag)
+						|| (Mainload.Time_now[0] == 7 && Mainload.Time_now[1] == 3 && Mainload.NongzHaveData.Count < 2 && !flag)
+						|| (Mainload.Time_now[0] == 10 && Mainload.Time_now[1] == 4 && Mainload.NongzHaveData.Count < 3 && !flag)
+						|| (Mainload.Time_now[0] == 13 && Mainload.Time_now[1] == 5 && Mainload.NongzHaveData.Count < 3 && !flag)
+						|| (Mainload.Time_now[0] == 17 && Mainload.Time_now[1] == 3 && Mainload.NongzHaveData.Count < 4 && !flag)
+						|| (Mainload.Time_now[0] == 21 && Mainload.Time_now[1] == 7 && Mainload.NongzHaveData.Count < 4 && !flag)
+						|| (Mainload.Time_now[0] == 26 && Mainload.Time_now[1] == 6 && Mainload.NongzHaveData.Count < 5 && !flag)
+						|| (Mainload.Time_now[0] == 31 && Mainload.Time_now[1] == 8 && Mainload.NongzHaveData.Count < 5 && !flag)
+						|| (Mainload.Time_now[0] == 37 && Mainload.Time_now[1] == 9 && Mainload.NongzHaveData.Count < 6 && !flag)
+						|| (Mainload.Time_now[0] == 43 && Mainload.Time_now[1] == 10 && Mainload.NongzHaveData.Count < 6 && !flag)
+						|| (Mainload.Time_now[0] == 50 && Mainload.Time_now[1] == 8 && Mainload.NongzHaveData.Count < 7 && !flag)
+						|| (Mainload.Time_now[0] == 58 && Mainload.Time_now[1] == 3 && Mainload.NongzHaveData.Count < 7 && !flag))
+					{
+						flag = true;
+						// At 20 or more, no farm is offered, but flag stays set, so no other farm
+						// in this land is tried this update.
+						if (num32 >= 20)
+						{
+							continue;
+						}
+						Mainload.NongZ_now[i][m][8] = "1";
+						Mainload.Event_Tip.Add(new List<string>
+						{
+							"0", "null", AllText.Text_UIA[368][Mainload.SetData[4]].Replace("@", FormulaData.GetShijiaName(int.Parse(Mainload.NongZ_now[i][m][0]), false)), "0"
+						});
+					}
+					continue;
+				}
+				else if (Mainload.NongZ_now[i][m][8] == "1" && TrueRandom.GetRanom(300) < 1 && (i > 0 || (i == 0 && Mainload.NongZ_now[i][m][4] != Mainload.FamilyData[0])))
+				{
+					int num33 = int.Parse(Mainload.NongZ_now[i][m][0]);
+					int ranom18 = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count);
+					if (num33 != ranom18)
+					{
+						Mainload.NongZ_now[i][m][8] = "0";
+						Mainload.NongZ_now[i][m][0] = ranom18.ToString();
+						Mainload.Event_Tip.Add(new List<string>
+						{
+							"0", "null", AllText.Text_UIA[369][Mainload.SetData[4]].Replace("@", FormulaData.GetShijiaName(num33, false)).Replace("$", FormulaData.GetShijiaName(ranom18, false)), "0"
+						});
+					}
+				}
+			}
+			for (int num34 = 0; num34 < Mainload.Kuang_now[i].Count; num34++)
+			{
+				if (Mainload.Kuang_now[i][num34][0] == "-1")
+				{
+					if (int.Parse(Mainload.Kuang_now[i][num34][2]) > 0)
+					{
+						string text10 = Mainload.AllKuangdata[int.Parse(Mainload.Kuang_now[i][num34][1])][3];
+						int num35 = FormulaData.KuangOutSpeed(i, num34);
+						if (num35 > int.Parse(Mainload.Kuang_now[i][num34][2]))
+						{
+							num35 = int.Parse(Mainload.Kuang_now[i][num34][2]);
+						}
+						Mainload.Kuang_now[i][num34][2] = (int.Parse(Mainload.Kuang_now[i][num34][2]) - num35).ToString();
+						// Wages are [3] × [4]. If coins fall short, nothing is paid and output
+						// drops by the shortfall divided by the unit value of the output item. For
+						// example, wages 100, coins 40 and value 20 give ceil(60 / 20) = 3 fewer.
+						if (FormulaData.GetCoinsNum() >= int.Parse(Mainload.Kuang_now[i][num34][3]) * int.Parse(Mainload.Kuang_now[i][num34][4]))
+						{
+							FormulaData.ChangeCoins(-(int.Parse(Mainload.Kuang_now[i][num34][3]) * int.Parse(Mainload.Kuang_now[i][num34][4])));
+						}
+						else
+						{
+							int num36 = Mathf.CeilToInt((int.Parse(Mainload.Kuang_now[i][num34][3]) * int.Parse(Mainload.Kuang_now[i][num34][4]) - FormulaData.GetCoinsNum()) / float.Parse(Mainload.AllPropdata[int.Parse(text10)][0]));
+							num35 -= num36;
+						}
+						if (int.Parse(Mainload.Kuang_now[i][num34][2]) <= 0)
+						{
+							Mainload.Kuang_now[i][num34][3] = "0";
+						}
+						else
+						{
+							FormulaData.KuangRenGo(i, num34);
+						}
+						Mainload.Kuang_now[i][num34][7] = (int.Parse(Mainload.Kuang_now[i][num34][7]) + num35).ToString();
+					}
+				}
+				else
+				{
+					// Mines not run by the player lose 50–99 per update. [6] becomes "1" with a 2%
+					// chance, then returns to "0" with a 20% chance per update, at which point a
+					// random family takes over the mine.
+					Mainload.Kuang_now[i][num34][2] = (int.Parse(Mainload.Kuang_now[i][num34][2]) - (TrueRandom.GetRanom(50) + 50)).ToString();
+					if (Mainload.Kuang_now[i][num34][6] == "0")
+					{
+						if (TrueRandom.GetRanom(100) < 2)
+						{
+							Mainload.Kuang_now[i][num34][6] = "1";
+						}
+					}
+					else if (Mainload.Kuang_now[i][num34][6] == "1" && TrueRandom.GetRanom(100) < 20)
+					{
+						Mainload.Kuang_now[i][num34][6] = "0";
+						Mainload.Kuang_now[i][num34][0] = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count).ToString();
+					}
+				}
+				if (int.Parse(Mainload.Kuang_now[i][num34][2]) <= 0 && int.Parse(Mainload.Kuang_now[i][num34][7]) <= 0)
+				{
+					// Step the index back so the entry shifted into this slot is not skipped. A
+					// mine is removed only when both the remaining [2] and the stored [7] are 0 or
+					// less.
+					Mainload.Kuang_now[i].RemoveAt(num34);
+					num34--;
+				}
+			}
+			for (int num37 = 0; num37 < Mainload.Shan_now[i].Count; num37++)
+			{
+				// Work is reduced using the worker counts before YaoYiDeadRen changes them. On
+				// completion, the second count goes back through RenBack_FengDi and the first
+				// count is added to NuLiNum. If all workers are gone before completion, the state
+				// drops to "0" and work pauses.
+				if (Mainload.Shan_now[i][num37][2] == "1")
+				{
+					Mainload.Shan_now[i][num37][4] = (int.Parse(Mainload.Shan_now[i][num37][4]) - FormulaData.ReduceWorkNumForDiXing(int.Parse(Mainload.Shan_now[i][num37][3].Split('|')[0]) + int.Parse(Mainload.Shan_now[i][num37][3].Split('|')[1]))).ToString();
+					Mainload.Shan_now[i][num37][3] = FormulaData.YaoYiDeadRen(Mainload.Shan_now[i][num37][3]);
+					if (int.Parse(Mainload.Shan_now[i][num37][4]) <= 0)
+					{
+						FormulaData.RenBack_FengDi(i, int.Parse(Mainload.Shan_now[i][num37][3].Split('|')[1]));
+						Mainload.NuLiNum += int.Parse(Mainload.Shan_now[i][num37][3].Split('|')[0]);
+						Mainload.Kong_now[i].Add(new List<string>
+						{
+							Mainload.Shan_now[i][num37][0],
+							Mainload.Shan_now[i][num37][1],
+							"0",
+							"0",
+							"0",
+							FormulaData.CreateFeiWoData(0, int.Parse(Mainload.Shan_now[i][num37][1]))
+						});
+						Mainload.Shan_now[i].RemoveAt(num37);
+						Mainload.AchDataUpdate.Add(new List<int>
+						{
+							27,
+							1
+						});
+						num37--;
+					}
+					else if (int.Parse(Mainload.Shan_now[i][num37][3].Split('|')[0]) + int.Parse(Mainload.Shan_now[i][num37][3].Split('|')[1]) <= 0)
+					{
+						Mainload.Shan_now[i][num37][2] = "0";
+					}
+				}
+				else if (TrueRandom.GetRanom(10) < 4)
+				{
+					// An idle hill has a 40% chance per update that [5] moves 20–50 toward
+					// LiuMinNum_Shan: up when below it, down otherwise.
+					if (int.Parse(Mainload.Shan_now[i][num37][5]) < int.Parse(FormulaData.LiuMinNum_Shan()))
+					{
+						Mainload.Shan_now[i][num37][5] = (int.Parse(Mainload.Shan_now[i][num37][5]) + (TrueRandom.GetRanom(4) + 2) * 10).ToString();
+					}
+					else
+					{
+						Mainload.Shan_now[i][num37][5] = (int.Parse(Mainload.Shan_now[i][num37][5]) - (TrueRandom.GetRanom(4) + 2) * 10).ToString();
+					}
+				}
+			}
+			for (int num38 = 0; num38 < Mainload.Hu_Now[i].Count; num38++)
+			{
+				if (Mainload.Hu_Now[i][num38][2] == "2")
+				{
+					Mainload.Hu_Now[i][num38][4] = (int.Parse(Mainload.Hu_Now[i][num38][4]) - FormulaData.ReduceWorkNumForDiXing(int.Parse(Mainload.Hu_Now[i][num38][3].Split('|')[0]) + int.Parse(Mainload.Hu_Now[i][num38][3].Split('|')[1]))).ToString();
+					Mainload.Hu_Now[i][num38][3] = FormulaData.YaoYiDeadRen(Mainload.Hu_Now[i][num38][3]);
+					if (int.Parse(Mainload.Hu_Now[i][num38][4]) <= 0)
+					{
+						FormulaData.RenBack_FengDi(i, int.Parse(Mainload.Hu_Now[i][num38][3].Split('|')[1]));
+						Mainload.NuLiNum += int.Parse(Mainload.Hu_Now[i][num38][3].Split('|')[0]);
+						Mainload.Kong_now[i].Add(new List<string>
+						{
+							Mainload.Hu_Now[i][num38][0],
+							Mainload.Hu_Now[i][num38][1],
+							"0",
+							"0",
+							"0",
+							FormulaData.CreateFeiWoData(1, int.Parse(Mainload.Hu_Now[i][num38][1]))
+						});
+						Mainload.Hu_Now[i].RemoveAt(num38);
+						Mainload.AchDataUpdate.Add(new List<int>
+						{
+							26,
+							1
+						});
+						num38--;
+					}
+					else if (int.Parse(Mainload.Hu_Now[i][num38][3].Split('|')[0]) + int.Parse(Mainload.Hu_Now[i][num38][3].Split('|')[1]) <= 0)
+					{
+						Mainload.Hu_Now[i][num38][2] = "0";
+					}
+				}
+			}
+			// This is the same completion pattern as hills and lakes, but with no achievement
+			// entry. An idle forest's [5] grows by 0–2 while it is below its maximum.
+			for (int num39 = 0; num39 < Mainload.Sen_Now[i].Count; num39++)
+			{
+				if (Mainload.Sen_Now[i][num39][2] == "6")
+				{
+					Mainload.Sen_Now[i][num39][4] = (int.Parse(Mainload.Sen_Now[i][num39][4]) - FormulaData.ReduceWorkNumForDiXing(int.Parse(Mainload.Sen_Now[i][num39][3].Split('|')[0]) + int.Parse(Mainload.Sen_Now[i][num39][3].Split('|')[1]))).ToString();
+					Mainload.Sen_Now[i][num39][3] = FormulaData.YaoYiDeadRen(Mainload.Sen_Now[i][num39][3]);
+					if (int.Parse(Mainload.Sen_Now[i][num39][4]) <= 0)
+					{
+						FormulaData.RenBack_FengDi(i, int.Parse(Mainload.Sen_Now[i][num39][3].Split('|')[1]));
+						Mainload.NuLiNum += int.Parse(Mainload.Sen_Now[i][num39][3].Split('|')[0]);
+						Mainload.Kong_now[i].Add(new List<string>
+						{
+							Mainload.Sen_Now[i][num39][0],
+							Mainload.Sen_Now[i][num39][1],
+							"0",
+							"0",
+							"0",
+							FormulaData.CreateFeiWoData(1, int.Parse(Mainload.Sen_Now[i][num39][1]))
+						});
+						Mainload.Sen_Now[i].RemoveAt(num39);
+						num39--;
+					}
+					else if (int.Parse(Mainload.Sen_Now[i][num39][3].Split('|')[0]) + int.Parse(Mainload.Sen_Now[i][num39][3].Split('|')[1]) <= 0)
+					{
+						Mainload.Sen_Now[i][num39][2] = "0";
+					}
+				}
+				else if (int.Parse(Mainload.Sen_Now[i][num39][5]) < FormulaData.AnimalNumMaxForSen(int.Parse(Mainload.Sen_Now[i][num39][1])))
+				{
+					Mainload.Sen_Now[i][num39][5] = (int.Parse(Mainload.Sen_Now[i][num39][5]) + TrueRandom.GetRanom(3)).ToString();
+				}
+			}
+			// Kong entries added by the loops above are also visited here, but their state is "0",
+			// so they are left alone. A finished state "4" tile becomes a lake and a finished
+			// state "5" tile becomes a forest. These new lakes and forests are not worked until
+			// the next update, because their loops have already run.
+			for (int num40 = 0; num40 < Mainload.Kong_now[i].Count; num40++)
+			{
+				if (Mainload.Kong_now[i][num40][2] == "4")
+				{
+					Mainload.Kong_now[i][num40][4] = (int.Parse(Mainload.Kong_now[i][num40][4]) - FormulaData.ReduceWorkNumForDiXing(int.Parse(Mainload.Kong_now[i][num40][3].Split('|')[0]) + int.Parse(Mainload.Kong_now[i][num40][3].Split('|')[1]))).ToString();
+					Mainload.Kong_now[i][num40][3] = FormulaData.YaoYiDeadRen(Mainload.Kong_now[i][num40][3]);
+					if (int.Parse(Mainload.Kong_now[i][num40][4]) <= 0)
+					{
+						FormulaData.RenBack_FengDi(i, int.Parse(Mainload.Kong_now[i][num40][3].Split('|')[1]));
+						Mainload.NuLiNum += int.Parse(Mainload.Kong_now[i][num40][3].Split('|')[0]);
+						Mainload.Hu_Now[i].Add(new List<string>
+						{
+							Mainload.Kong_now[i][num40][0],
+							Mainload.Kong_now[i][num40][1],
+							"0",
+							"0",
+							"0"
+						});
+						Mainload.Kong_now[i].RemoveAt(num40);
+						num40--;
+					}
+					else if (int.Parse(Mainload.Kong_now[i][num40][3].Split('|')[0]) + int.Parse(Mainload.Kong_now[i][num40][3].Split('|')[1]) <= 0)
+					{
+						Mainload.Kong_now[i][num40][2] = "0";
+					}
+				}
+				else if (Mainload.Kong_now[i][num40][2] == "5")
+				{
+					Mainload.Kong_now[i][num40][4] = (int.Parse(Mainload.Kong_now[i][num40][4]) - FormulaData.ReduceWorkNumForDiXing(int.Parse(Mainload.Kong_now[i][num40][3].Split('|')[0]) + int.Parse(Mainload.Kong_now[i][num40][3].Split('|')[1]))).ToString();
+					Mainload.Kong_now[i][num40][3] = FormulaData.YaoYiDeadRen(Mainload.Kong_now[i][num40][3]);
+					if (int.Parse(Mainload.Kong_now[i][num40][4]) <= 0)
+					{
+						FormulaData.RenBack_FengDi(i, int.Parse(Mainload.Kong_now[i][num40][3].Split('|')[1]));
+						Mainload.NuLiNum += int.Parse(Mainload.Kong_now[i][num40][3].Split('|')[0]);
+						Mainload.Sen_Now[i].Add(new List<string>
+						{
+							Mainload.Kong_now[i][num40][0],
+							Mainload.Kong_now[i][num40][1],
+							"0",
+							"0",
+							"0",
+							FormulaData.AnimalNumInitForSen(int.Parse(Mainload.Kong_now[i][num40][1])).ToString()
+						});
+						Mainload.Kong_now[i].RemoveAt(num40);
+						num40--;
+					}
+					else if (int.Parse(Mainload.Kong_now[i][num40][3].Split('|')[0]) + int.Parse(Mainload.Kong_now[i][num40][3].Split('|')[1]) <= 0)
+					{
+						Mainload.Kong_now[i][num40][2] = "0";
+					}
+				}
+			}
+			// Upkeep of [2] × [8] is charged every update, whatever the coin balance. [3] rises by
+			// 0–1.5 up to 40, and [4] rises by 0–1.5 up to the limit set by [8].
+			for (int num41 = 0; num41 < Mainload.JunYing_now[i].Count; num41++)
+			{
+				FormulaData.ChangeCoins(-(int.Parse(Mainload.JunYing_now[i][num41][2]) * int.Parse(Mainload.JunYing_now[i][num41][8])));
+				if (float.Parse(Mainload.JunYing_now[i][num41][3]) < 40f)
+				{
+					Mainload.JunYing_now[i][num41][3] = (float.Parse(Mainload.JunYing_now[i][num41][3]) + 0.5f * (float)TrueRandom.GetRanom(4)).ToString();
+					if (float.Parse(Mainload.JunYing_now[i][num41][3]) > 40f)
+					{
+						Mainload.JunYing_now[i][num41][3] = "40";
+					}
+				}
+				if (float.Parse(Mainload.JunYing_now[i][num41][4]) >= (float)FormulaData.ZhongChengMax_Coins(int.Parse(Mainload.JunYing_now[i][num41][8])))
+				{
+					continue;
+				}
+				Mainload.JunYing_now[i][num41][4] = (float.Parse(Mainload.JunYing_now[i][num41][4]) + 0.5f * (float)TrueRandom.GetRanom(4)).ToString();
+				if (float.Parse(Mainload.JunYing_now[i][num41][4]) > (float)FormulaData.ZhongChengMax_Coins(int.Parse(Mainload.JunYing_now[i][num41][8])))
+				{
+					Mainload.JunYing_now[i][num41][4] = FormulaData.ZhongChengMax_Coins(int.Parse(Mainload.JunYing_now[i][num41][8])).ToString();
+				}
+			}
+		}
+		if (Mainload.Time_now[1] == 1)
+		{
+			int num42 = 0;
+			if (Mainload.FamilyData[9] == "0")
+			{
+				// ZhengLing_Now[3] is "threshold|rate". For example, num 120, threshold 100 and
+				// rate 5 give 100. PerData[6] records 0 when the charge is skipped.
+				num42 = (num - int.Parse(Mainload.ZhengLing_Now[3].Split('|')[0])) * int.Parse(Mainload.ZhengLing_Now[3].Split('|')[1]);
+				if (num42 < 0)
+				{
+					num42 = 0;
+				}
+				FormulaData.ChangeCoins(-num42);
+			}
+			Mainload.PerData[6] = num42;
+			// (85–104 − threshold) × rate × family count, floored at 0. For example, a roll of 10
+			// with threshold 100 gives −5, which becomes 0.
+			int num43 = (TrueRandom.GetRanom(20) + 85 - int.Parse(Mainload.ZhengLing_Now[3].Split('|')[0])) * int.Parse(Mainload.ZhengLing_Now[3].Split('|')[1]) * Mainload.ShiJia_Now.Count;
+			if (num43 < 0)
+			{
+				num43 = 0;
+			}
+			// Stored as a long string, so the total can exceed the int range.
+			Mainload.KingCityData_now[13] = (long.Parse(Mainload.KingCityData_now[13]) + num42 + num43).ToString();
+		}
+		// One "15" event lists every farm that harvested anything in this update.
+		if (text != "null")
+		{
+			Mainload.Event_now.Add(new List<string>
+			{
+				"15", text
+			});
+		}
+	}
+}
