@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using DarkTonic.MasterAudio;
 /// <summary>
 /// Action menu for a royal member. Each enable sets which buttons work, based on whether
 /// PerMemberKingPanel or PerMemberKingQuPanel is active under the grandparent. Each button opens a

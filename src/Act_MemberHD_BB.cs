@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using DarkTonic.MasterAudio;
 /// <summary>
 /// Lists the cities and counties from CityID_CanAttack that are not already the target of a current
 /// war event.

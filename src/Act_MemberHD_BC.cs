@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using DarkTonic.MasterAudio;
 
 /// <summary>
 /// Paid ceremony. Each use takes CoinsCost from the treasury and adds 1 to PerData[2], out of

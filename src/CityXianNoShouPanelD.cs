@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using Tab = UIDefaultWithColorTween;
 
 public class CityXianNoShouPanelD : MonoBehaviour
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ArabicSupport;
 using UnityEngine;
 using UnityEngine.UI;
 using System;

@@ -4,7 +4,6 @@ using UnityEngine.UI;
 using UnityEngine.Events;
 using System;
 using DG.Tweening;
-using GUIPackage;
 
 public partial class CreateMemberEvent : MonoBehaviour
 {

@@ -7,7 +7,7 @@ using UnityEngine;
 /// against a stat-derived chance, writes results back into the same string rows, and sets
 /// isTimeGoDay before returning the localized message.
 /// </summary>
-public class FormuAct : MonoBehaviour
+public partial class FormuAct : MonoBehaviour
 {
 	/// <summary>
 	/// Wooing action. It only acts when MemberClass is 146 and ShijiaIndex is -2; any other input

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-public class FormuAct : MonoBehaviour
+public partial class FormuAct : MonoBehaviour
 {
     public static string Jin_Xian_Chan_Yan(int MemberClass, int ActPosi, int MemberNowIndex, int MemberNowClassID, int MemberOtherIndexC,
         int ShijiaIndexC, int MemberOtherIndexA, int ShijiaIndexA)

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public class FormuAct : MonoBehaviour
+public partial class FormuAct : MonoBehaviour
 {
 	/// <summary>
 	/// Resolves one shared meal and returns the outcome text. MemberClass picks the other party's

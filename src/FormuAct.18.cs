@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using DG.Tweening;
 using UnityEngine.SceneManagement;
 
-public class FormuAct : MonoBehaviour
+public partial class FormuAct : MonoBehaviour
 {
     //和师家或者后宫成员互动。
     public static string Tan_Tao_Wu_Yi(int MemberClass, int ActPosi, int MemberNowIndex, int MemberNowClassID, int MemberOtherIndex, int ShijiaIndex)

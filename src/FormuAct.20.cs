@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 using Steamworks;
-public class FormuAct : MonoBehaviour
+public partial class FormuAct : MonoBehaviour
 {
     public static string Jiao_Liu_Cai_Yi(int MemberClass, int ActPosi, int MemberNowIndex, int MemberNowClassID, int MemberOtherIndex, int ShijiaIndex)
     {

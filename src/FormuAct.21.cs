@@ -4,7 +4,6 @@ using System;
 using System.Linq;
 using UnityEngine.UI;
 using DG.Tweening;
-using AdvancedMath;
 
 public partial class FormuAct : MonoBehaviour
 {

@@ -5,10 +5,6 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using Random = UnityEngine.Random;
-using MoreMountains;
-using MoreMountains.Feedbacks;
-using MoreMountains.NiceVibrations;
-using Obi;
 
 
 public partial class FormuAct : MonoBehaviour

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using System.Linq;
 using DG.Tweening;
 
-public class FormuAct : MonoBehaviour
+public partial class FormuAct : MonoBehaviour
 {
 	
 	//--------------交互进度100---------------

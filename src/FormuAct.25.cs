@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
-public class FormuAct : MonoBehaviour
+public partial class FormuAct : MonoBehaviour
 {
 	public static string Tiao_Xi_Tiao_Dou(int MemberClass, int ActPosi, int MemberNowIndex, int MemberNowClassID, int MemberOtherIndex, int ShijiaIndex)
 	{

@@ -5,7 +5,7 @@ using UnityEngine;
 /// Static helpers for the seduction actions. Each one spends the actor's stamina, rolls against a
 /// weighted score, changes shared Mainload data and returns the localized result text.
 /// </summary>
-public class FormuAct : MonoBehaviour
+public partial class FormuAct : MonoBehaviour
 {
 
     /// <summary>

@@ -7,7 +7,7 @@ using UnityEngine;
 /// another household (ShijiaIndex). Each action deducts stamina, rolls for success, changes
 /// relations and returns the localized text to display.
 /// </summary>
-public class FormuAct : MonoBehaviour
+public partial class FormuAct : MonoBehaviour
 {
 	/// <summary>
 	/// Humiliating visit. MemberClass 25 targets a Member_other entry and 26 a Member_Other_qu

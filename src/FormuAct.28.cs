@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 //A1区域 交互行为区域
-public class FormuAct : MonoBehaviour
+public partial class FormuAct : MonoBehaviour
 {
     public static string QiaoQin_HanMen(int MemberIndex, List<string> HanMenMemberData)
     {

@@ -6,7 +6,7 @@ using UnityEngine;
 /// Static action resolvers that read and write the shared Mainload tables directly, where numbers
 /// are stored as strings and parsed on each use.
 /// </summary>
-public class FormuAct : MonoBehaviour
+public partial class FormuAct : MonoBehaviour
 {
 	/// <summary>
 	/// Resolves an ambush. Class 38 targets a Member_other row and 39 a Member_Other_qu row.

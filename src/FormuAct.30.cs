@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public class FormuAct : MonoBehaviour
+public partial class FormuAct : MonoBehaviour
 {
     /// <summary>
     /// Resolves an attack by the acting member on a target chosen by MemberClass: 42 uses

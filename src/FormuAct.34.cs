@@ -1,4 +1,3 @@
-using ArabicSupport;
 using DG.Tweening;
 using Steamworks;
 using System;
@@ -7,7 +6,6 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using static FormulaData;
-using static FormulaUIData;
 
 public partial class FormuAct: MonoBehaviour
 {

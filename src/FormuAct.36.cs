@@ -5,7 +5,7 @@ using DG.Tweening;
 using System;
 using System.Linq;
 
-public class FormuAct : MonoBehaviour
+public partial class FormuAct : MonoBehaviour
 {
     /// <summary>
     /// Errand for managing accounts. Worker class 0 uses Member_now, 1 uses Member_qu, 2 uses

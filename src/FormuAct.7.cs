@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using DG.Tweening;
 
 //数学计算类
-public class FormuAct : MonoBehaviour {
+public partial class FormuAct : MonoBehaviour {
 
 
 

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public class FormuAct : MonoBehaviour
+public partial class FormuAct : MonoBehaviour
 {
 	public static List<string> Result_QuAskKing(int ShowID, int King_Index, int KingQu_Index)
 	{

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-public class FormulaData : MonoBehaviour
+public partial class FormulaData : MonoBehaviour
 {
 	/// <summary>
 	/// Applies a state change to one member. ShijiaIndex -2 uses the Member_King tables, -1 uses

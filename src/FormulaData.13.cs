@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DarkTonic.MasterAudio;
 using Debug = UnityEngine.Debug;
 using UnityEngine;
 using UnityEngine.UI;

@@ -3,11 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using UnityEngine.Rendering.VirtualTexturing;
 using System.Linq;
-using static ConstantData_Main;
-using static SlowData;
-using static UnityEngine.GraphicsBuffer;
 using DG.Tweening;
 using Steamworks;
 

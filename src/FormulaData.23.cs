@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-public class FormulaData : MonoBehaviour
+public partial class FormulaData : MonoBehaviour
 {
 	public static void GetMemberOther_SF_GM_JW(int shijiaIndex, int memberIndex)
 	{

@@ -4,14 +4,10 @@ using DG.Tweening;
 using DG.Tweening.Core;
 using DG.Tweening.Plugins.Core.PathCore;
 using DG.Tweening.Plugins.Options;
-using I2.Loc;
 using LitJson;
 using Steamworks;
-using Suadat.Achievements;
-using TuenMun;
 using UnityEngine;
 using UnityEngine.UI;
-using YKFTDanmu;
 
 public class H_XiTai_PanelB : MonoBehaviour
 {

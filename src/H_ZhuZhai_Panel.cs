@@ -3,8 +3,6 @@ using UnityEngine.UI;
 using DG.Tweening;
 using UnityEngine.EventSystems;
 using Steamworks;
-using CodeStage.AntiCheat.ObscuredTypes;
-using CodeStage.AntiCheat.Storage;
 using System.Text.RegularExpressions;//正则
 
 /// <summary>

@@ -4,9 +4,7 @@ using UnityEngine.UI;
 using DG.Tweening;
 using UnityEngine.EventSystems;
 using Steamworks;
-using CodeStage.AntiCheat.ObscuredTypes;
 using System.Collections.Generic;
-using CodeStage.AntiCheat.Storage;
 using System.Text.RegularExpressions;//正则
 
 /// <summary>

@@ -2,10 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using DG.Tweening;
-using Coffee.UIExtensions;
 using System;
-using Spine;
-using Spine.Unity;
 
 /// <summary>
 /// Commander picker: family members or retainers in a four-column grid. Picking one hands the

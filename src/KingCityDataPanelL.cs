@@ -3,10 +3,7 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using System.Collections.Generic;
 using DG.Tweening;
-using Coffee.UIExtensions;
 using System;
-using Spine;
-using Spine.Unity;
 
 /// <summary>
 /// Troop assignment: one row per camp slot, an optional ally request, and a confirm that passes

@@ -2,10 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using DG.Tweening;
-using Coffee.UIExtensions;
 using System;
-using Spine;
-using Spine.Unity;
 
 /// <summary>
 /// Staged attack report: three tips, then the result, then the confirm button, each half a second

@@ -2,10 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using DG.Tweening;
-using Coffee.UIExtensions;
 using System;
-using Spine;
-using Spine.Unity;
 
 /// <summary>
 /// After a win, every family member is offered as the new ruler, with no filter, in a five-column

@@ -3,7 +3,6 @@ using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using RichText;
 
 public class KingMemberPanelM : MonoBehaviour {
 

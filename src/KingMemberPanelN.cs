@@ -4,7 +4,6 @@ using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using RichText;
 
 public class KingMemberPanelN : MonoBehaviour {
 

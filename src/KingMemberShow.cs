@@ -5,11 +5,8 @@ using System.IO.Compression;
 using System.Net.Sockets;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.Networking;
-using DarkTonic.MasterAudio;
 using DG.Tweening;
 using UnityEngine.Events;
-using TapTapMicroGame;
 /*
     KingMemberShow
     Centralizedly computes the member show of King

@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 
-public class MainUpdate : MonoBehaviour
+public partial class MainUpdate : MonoBehaviour
 {
 
     /// <summary>

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 
-public class MainUpdate: MonoBehaviour
+public partial class MainUpdate: MonoBehaviour
 {
 
 

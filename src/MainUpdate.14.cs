@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
-public class MainUpdate : MonoBehaviour
+public partial class MainUpdate : MonoBehaviour
 {
 	/// <summary>
 	/// Coroutine that runs the monthly update for every member of one rival clan (ShijiaIndex), one

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public class MainUpdate : MonoBehaviour
+public partial class MainUpdate : MonoBehaviour
 {
 	/// <summary>
 	/// For each land flagged "1", this grows one town or village, adds law output, pays land

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
-public class MainUpdate : MonoBehaviour
+public partial class MainUpdate : MonoBehaviour
 {
 	/// <summary>
 	/// Family prestige is recomputed from the family level stored in FamilyData[7].

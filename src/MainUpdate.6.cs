@@ -3,7 +3,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine.UI;
-public class MainUpdate : MonoBehaviour
+public partial class MainUpdate : MonoBehaviour
 {
     private bool isHaveHuangHou;
     /// <summary>

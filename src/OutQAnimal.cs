@@ -1,5 +1,4 @@
 using UnityEngine;
-using Pathfinding;
 
 /// <summary>
 /// Every OutQMemberCD_Max+1 fixed steps, picks a random child point and asks it to spawn a farm

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Pathfinding;
 
 /// <summary>
 /// Farm-animal spawn point. It can only spawn while touching a road collider that has been visited

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Pathfinding;
 
 /// <summary>
 /// Spawner for commoners and passers-by. It pauses under the same panels as the city spawner.

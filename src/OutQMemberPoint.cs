@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Pathfinding;
 
 /// <summary>
 /// Spawn point for clan members, either from the player's own clan or from other clans.

@@ -2,8 +2,6 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using Spine.Unity;
-using I2.Loc;
 using Steamworks;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using DG.Tweening;
-using KBEngine;
 
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using Transform_Function;
 /// <summary>
 /// Floating tip that follows the pointer while fertilizer pits are selected, showing the pit count
 /// and the fertilizer it needs.

@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using DG.Tweening;//Dotween动画插件
-using Transform_Function;
 
 /// <summary>
 /// Slide-in clan panel. It lists the clan's members and uprisings under four tabs and opens their

@@ -1,7 +1,6 @@
 using UnityEngine;
 using DG.Tweening;
 using UnityEngine.UI;
-using Spine.Unity;
 
 /// <summary>
 /// Lists the player's own clan members who can be married to a member of another family. It has two

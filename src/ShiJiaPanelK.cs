@@ -1,7 +1,6 @@
 using UnityEngine;
 using DG.Tweening;
 using UnityEngine.UI;
-using Spine.Unity;
 /// <summary>
 /// Lets the player pick a clan member, a spouse or a retainer. The choice is handed to PanelD.
 /// </summary>

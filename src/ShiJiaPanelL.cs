@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using DG.Tweening;
 using UnityEngine.UI;
-using Spine.Unity;
 /// <summary>
 /// Plays three progress messages, then the outcome for the event type in Show_ID, then shows the
 /// confirm button.

@@ -1,7 +1,6 @@
 using UnityEngine;
 using DG.Tweening;
 using UnityEngine.UI;
-using Spine.Unity;
 /// <summary>
 /// Shows every other family as a card, three per row.
 /// </summary>

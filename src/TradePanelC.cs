@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using Spine;
-using Spine.Unity;
 using DG.Tweening;
 
 public class TradePanelC : MonoBehaviour

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using Spine;
-using Spine.Unity;
 using DG.Tweening;
 
 public class WangGPaneF : MonoBehaviour

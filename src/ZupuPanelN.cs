@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using Tayx.Graphy;
-using HutongGames.PlayMaker;
 
 /// <summary>
 /// Gift picker for a match proposal. Each entry in both lists is {prop id, count}, and counts move

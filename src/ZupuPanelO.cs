@@ -3,8 +3,6 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using Tayx.Graphy;
-using HutongGames.PlayMaker;
 
 /// <summary>
 /// Plays a timed three-line exchange, then computes and shows the outcome, offering a forceful
