@@ -66,7 +66,7 @@ public partial class CreateMemberEvent : MonoBehaviour
                 }
 
                 // 修改心情
-                Mainload.Member_now[num][11] = FormulaData.YiBaiNumChange(Mainload.Member_now[num][11], (-TrueRandom.GetRanom(30) - 30).ToString());
+                Mainload.Member_now[num][11] = FormulaData.YiBaiNumChange(Mainload.Member_now[num][11], (-TrueRandom.GetRanom(30) - 30).ToString(), false);
 
                 // 刷新成员状态
                 FormulaData.MemberDataChangeForState(0, 1, -1, 0, num);
@@ -132,12 +132,12 @@ public partial class CreateMemberEvent : MonoBehaviour
                 Mainload.Member_now[num4][13] = "0";
 
                 // 修改心情
-                Mainload.Member_now[num4][11] = FormulaData.YiBaiNumChange(Mainload.Member_now[num4][11], (-TrueRandom.GetRanom(50) - 50).ToString());
+                Mainload.Member_now[num4][11] = FormulaData.YiBaiNumChange(Mainload.Member_now[num4][11], (-TrueRandom.GetRanom(50) - 50).ToString(), false);
             }
         }
     }
 
-    public static void ZuZhang_ResolveShiJiaEvent(int ShijiaEventID, int ShijiaIndex_A, int MemberClass_A, int MemberIndex_A, int ShijiaIndex_B, int MemberClass_B, int MemberIndex_B, string EventData)
+    public static void ZuZhang_ResolveShiJiaEvent(int ShijiaEventID, int ShijiaIndex_A, int MemberClass_A, int MemberIndex_A, int ShijiaIndex_B, int MemberClass_B, int MemberIndex_B, string EventData = "null")
     {
     }
 

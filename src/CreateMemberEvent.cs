@@ -243,4 +243,128 @@ public partial class CreateMemberEvent : MonoBehaviour
 			}
 		}
 	}
+
+	/// <summary>
+	/// Gives the member an event of kind EventKind (AllMemberEventData field 7) that a random
+	/// member of a random other clan caused; kind 0 is a one-sided wrong the member can answer.
+	/// </summary>
+	public static void CreatEvent_Shijia(int ShijiaIndex, int MemberClass, int MemberIndex, int EventKind)
+	{
+		int otherShijiaIndex = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count);
+		if (otherShijiaIndex == ShijiaIndex || Mainload.Member_other[otherShijiaIndex].Count <= 0)
+		{
+			return;
+		}
+		List<int> eventIds = new List<int>();
+		for (int i = 0; i < Mainload.AllMemberEventData.Count; i++)
+		{
+			if (Mainload.AllMemberEventData[i][7] == EventKind.ToString())
+			{
+				eventIds.Add(i);
+			}
+		}
+		if (eventIds.Count <= 0)
+		{
+			return;
+		}
+		string otherMemberID = Mainload.Member_other[otherShijiaIndex][TrueRandom.GetRanom(Mainload.Member_other[otherShijiaIndex].Count)][0];
+		CreateMemberEvent.AddMemberEvent(eventIds[TrueRandom.GetRanom(eventIds.Count)].ToString() + "@" + otherShijiaIndex.ToString() + "@" + otherMemberID + "@0@1", ShijiaIndex, MemberClass, MemberIndex, otherShijiaIndex, otherMemberID, false, true);
+	}
+
+	/// <summary>
+	/// Adds EventData, "eventId@clan@memberId@amount@1" naming the other party, to the member's
+	/// '|' event list ("null" when empty) and adds the event's lasting changes (second parts of
+	/// AllMemberEventData fields 4 to 6) to stat slots 0 to 2: the reverse of RemoveMember_Event,
+	/// on the same lists and fields. With isAddMement the member's story records it as well.
+	/// Returns false, adding nothing, when the member already holds this same event. isYZ is the
+	/// callers' own roll, which picks their text; it changes nothing here.
+	/// </summary>
+	public static bool AddMemberEvent(string EventData, int ShijiaIndex, int MemberClass, int MemberIndex, int ShijiaIndex_GuanLian, string MemberID_GuanLian = "null", bool isYZ = false, bool isAddMement = true)
+	{
+		List<string> member = null;
+		int eventField = 0;
+		int dataField = 0;
+		// The class AddMemberStory files the member under; the -100 list keeps no story.
+		int storyClass = -1;
+		if (ShijiaIndex == -1)
+		{
+			if (MemberClass == 0)
+			{
+				member = Mainload.Member_now[MemberIndex];
+				eventField = 24;
+				dataField = 31;
+				storyClass = 0;
+			}
+			else
+			{
+				member = Mainload.Member_qu[MemberIndex];
+				eventField = 17;
+				dataField = 21;
+				storyClass = 1;
+			}
+		}
+		else if (ShijiaIndex == -2)
+		{
+			if (MemberClass == 0)
+			{
+				member = Mainload.Member_King[MemberIndex];
+				eventField = 12;
+				dataField = 22;
+				storyClass = 4;
+			}
+			else
+			{
+				member = Mainload.Member_King_qu[MemberIndex];
+				eventField = 14;
+				dataField = 19;
+				storyClass = 5;
+			}
+		}
+		else if (ShijiaIndex == -100)
+		{
+			member = Mainload.Member_Hanmen[MemberIndex];
+			eventField = 13;
+			dataField = 23;
+		}
+		else if (ShijiaIndex >= 0)
+		{
+			if (MemberClass == 0)
+			{
+				member = Mainload.Member_other[ShijiaIndex][MemberIndex];
+				eventField = 13;
+				dataField = 24;
+				storyClass = 2;
+			}
+			else
+			{
+				member = Mainload.Member_Other_qu[ShijiaIndex][MemberIndex];
+				eventField = 14;
+				dataField = 18;
+				storyClass = 3;
+			}
+		}
+		if (member == null || Array.IndexOf(member[eventField].Split('|'), EventData) >= 0)
+		{
+			return false;
+		}
+		if (member[eventField] == "null")
+		{
+			member[eventField] = EventData;
+		}
+		else
+		{
+			member[eventField] = member[eventField] + "|" + EventData;
+		}
+		int eventId = int.Parse(EventData.Split('@')[0]);
+		string[] stats = member[dataField].Split('|');
+		stats[0] = (int.Parse(stats[0]) + int.Parse(Mainload.AllMemberEventData[eventId][4].Split('|')[1])).ToString();
+		stats[1] = (float.Parse(stats[1]) + float.Parse(Mainload.AllMemberEventData[eventId][5].Split('|')[1])).ToString();
+		stats[2] = (int.Parse(stats[2]) + int.Parse(Mainload.AllMemberEventData[eventId][6].Split('|')[1])).ToString();
+		member[dataField] = string.Join("|", stats);
+		if (isAddMement && storyClass >= 0)
+		{
+			CreateMemberEvent.AddMementForEvent(storyClass, ShijiaIndex, MemberIndex, eventId, ShijiaIndex_GuanLian, MemberID_GuanLian);
+		}
+		return true;
+	}
 }

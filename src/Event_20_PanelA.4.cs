@@ -548,22 +548,22 @@ public partial class Event_20_PanelA : MonoBehaviour {
                 {
                     if (Member_ZhuDong[1] == "0")
                     {
-                        Mainload.Member_now[MemberIndex_ZhuDong][11] = FormulaData.YiBaiNumChange(Mainload.Member_now[MemberIndex_ZhuDong][11], Mainload.AllShiJiaEvent_Auto[ShijiaEventID][3]);
+                        Mainload.Member_now[MemberIndex_ZhuDong][11] = FormulaData.YiBaiNumChange(Mainload.Member_now[MemberIndex_ZhuDong][11], Mainload.AllShiJiaEvent_Auto[ShijiaEventID][3], false);
                     }
                     else if (Member_ZhuDong[1] == "1")
                     {
-                        Mainload.Member_qu[MemberIndex_ZhuDong][10] = FormulaData.YiBaiNumChange(Mainload.Member_qu[MemberIndex_ZhuDong][10], Mainload.AllShiJiaEvent_Auto[ShijiaEventID][3]);
+                        Mainload.Member_qu[MemberIndex_ZhuDong][10] = FormulaData.YiBaiNumChange(Mainload.Member_qu[MemberIndex_ZhuDong][10], Mainload.AllShiJiaEvent_Auto[ShijiaEventID][3], false);
                     }
                 }
                 else if (Member_ZhuDong[0] == "-2")
                 {
                     if (Member_ZhuDong[1] == "0")
                     {
-                        Mainload.Member_King[MemberIndex_ZhuDong][8] = FormulaData.YiBaiNumChange(Mainload.Member_King[MemberIndex_ZhuDong][8], Mainload.AllShiJiaEvent_Auto[ShijiaEventID][3]);
+                        Mainload.Member_King[MemberIndex_ZhuDong][8] = FormulaData.YiBaiNumChange(Mainload.Member_King[MemberIndex_ZhuDong][8], Mainload.AllShiJiaEvent_Auto[ShijiaEventID][3], false);
                     }
                     else if (Member_ZhuDong[1] == "1")
                     {
-                        Mainload.Member_King_qu[MemberIndex_ZhuDong][8] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[MemberIndex_ZhuDong][8], Mainload.AllShiJiaEvent_Auto[ShijiaEventID][3]);
+                        Mainload.Member_King_qu[MemberIndex_ZhuDong][8] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[MemberIndex_ZhuDong][8], Mainload.AllShiJiaEvent_Auto[ShijiaEventID][3], false);
                     }
                 }
                 // The notice always shows column 3's raw text, even if none of the lists above
@@ -1084,7 +1084,7 @@ public partial class Event_20_PanelA : MonoBehaviour {
             else if (ShijiaEventID == 165)
             {
                 // Column 11 drops by 50 plus a draw. Example: a draw of 20 gives −70.
-                Mainload.Member_now[MemberIndex_ZhuDong][11] = FormulaData.YiBaiNumChange(Mainload.Member_now[MemberIndex_ZhuDong][11], (-(TrueRandom.GetRanom(50) + 50)).ToString());
+                Mainload.Member_now[MemberIndex_ZhuDong][11] = FormulaData.YiBaiNumChange(Mainload.Member_now[MemberIndex_ZhuDong][11], (-(TrueRandom.GetRanom(50) + 50)).ToString(), false);
                 Mainload.isShowPanel = false;
                 transform.parent.parent.Find("Back").gameObject.SetActive(false);
                 Mainload.Event_now.RemoveAt(0);

@@ -110,12 +110,12 @@ public partial class FormuAct : MonoBehaviour
                         {
                             maxliu = 0;
                         }
-                        Mainload.Member_now[MemberNowIndex][16] = FormulaData.YiBaiNumChange(Mainload.Member_now[MemberNowIndex][16], maxliu.ToString());
+                        Mainload.Member_now[MemberNowIndex][16] = FormulaData.YiBaiNumChange(Mainload.Member_now[MemberNowIndex][16], maxliu.ToString(), true);
                         // Only 30% of wins also take the same amount from the other side, so the
                         // total is not always conserved.
                         if (TrueRandom.GetRanom(100) < 30)
                         {
-                            Mainload.Member_other[ShijiaIndex][MemberOtherIndex][17] = FormulaData.YiBaiNumChange(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][17], (-maxliu).ToString());
+                            Mainload.Member_other[ShijiaIndex][MemberOtherIndex][17] = FormulaData.YiBaiNumChange(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][17], (-maxliu).ToString(), true);
                         }
                         tip = AllText.Text_JiaoHuJinDu[250][Mainload.SetData[4]].Replace("$", Mainload.Member_now[MemberNowIndex][4].Split('|')[0]).Replace("@", maxliu.ToString("f2"));
                     }
@@ -130,7 +130,7 @@ public partial class FormuAct : MonoBehaviour
                         }
                         if (TrueRandom.GetRanom(100) < 30)
                         {
-                            Mainload.Member_now[MemberNowIndex][16] = FormulaData.YiBaiNumChange(Mainload.Member_now[MemberNowIndex][16], (-nowliu).ToString());
+                            Mainload.Member_now[MemberNowIndex][16] = FormulaData.YiBaiNumChange(Mainload.Member_now[MemberNowIndex][16], (-nowliu).ToString(), true);
                             tip = AllText.Text_JiaoHuJinDu[251][Mainload.SetData[4]].Replace("$", Mainload.Member_now[MemberNowIndex][4].Split('|')[0]).Replace("@", nowliu.ToString("f2"));
                         }else
 						{
@@ -138,7 +138,7 @@ public partial class FormuAct : MonoBehaviour
 						}
                         // The other side always gains nowliu, even when the 30% branch above did
                         // not deduct it from the member.
-                        Mainload.Member_other[ShijiaIndex][MemberOtherIndex][17] = FormulaData.YiBaiNumChange(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][17], (nowliu).ToString());
+                        Mainload.Member_other[ShijiaIndex][MemberOtherIndex][17] = FormulaData.YiBaiNumChange(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][17], (nowliu).ToString(), true);
                     }
                 }
                 else
@@ -161,10 +161,10 @@ public partial class FormuAct : MonoBehaviour
                         {
                             maxliu = 0;
                         }
-                        Mainload.Member_qu[MemberNowIndex][12] = FormulaData.YiBaiNumChange(Mainload.Member_qu[MemberNowIndex][12], maxliu.ToString());
+                        Mainload.Member_qu[MemberNowIndex][12] = FormulaData.YiBaiNumChange(Mainload.Member_qu[MemberNowIndex][12], maxliu.ToString(), true);
 						if (TrueRandom.GetRanom(100) < 30)
 						{
-							Mainload.Member_other[ShijiaIndex][MemberOtherIndex][17] = FormulaData.YiBaiNumChange(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][17], (-maxliu).ToString());
+							Mainload.Member_other[ShijiaIndex][MemberOtherIndex][17] = FormulaData.YiBaiNumChange(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][17], (-maxliu).ToString(), true);
 						}
                         tip = AllText.Text_JiaoHuJinDu[250][Mainload.SetData[4]].Replace("$", Mainload.Member_qu[MemberNowIndex][2].Split('|')[0]).Replace("@", maxliu.ToString("f2"));
                     }
@@ -177,13 +177,13 @@ public partial class FormuAct : MonoBehaviour
                         }
                         if (TrueRandom.GetRanom(100) < 30)
                         {
-                            Mainload.Member_qu[MemberNowIndex][12] = FormulaData.YiBaiNumChange(Mainload.Member_qu[MemberNowIndex][12], (-nowliu).ToString());
+                            Mainload.Member_qu[MemberNowIndex][12] = FormulaData.YiBaiNumChange(Mainload.Member_qu[MemberNowIndex][12], (-nowliu).ToString(), true);
                             tip = AllText.Text_JiaoHuJinDu[251][Mainload.SetData[4]].Replace("$", Mainload.Member_qu[MemberNowIndex][2].Split('|')[0]).Replace("@", nowliu.ToString("f2"));
                         }else
 						{
 							tip = AllText.Text_JiaoHuJinDu[250][Mainload.SetData[4]].Replace("$", Mainload.Member_other[ShijiaIndex][MemberOtherIndex][2].Split('|')[0]).Replace("@", nowliu.ToString("f2"));
 						}
-                        Mainload.Member_other[ShijiaIndex][MemberOtherIndex][17] = FormulaData.YiBaiNumChange(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][17], (nowliu).ToString());
+                        Mainload.Member_other[ShijiaIndex][MemberOtherIndex][17] = FormulaData.YiBaiNumChange(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][17], (nowliu).ToString(), true);
                     }
                 }
             }else
@@ -230,10 +230,10 @@ public partial class FormuAct : MonoBehaviour
                             {
                                 maxliu = 0;
                             }
-                            Mainload.Member_now[MemberNowIndex][16] = FormulaData.YiBaiNumChange(Mainload.Member_now[MemberNowIndex][16], maxliu.ToString());
+                            Mainload.Member_now[MemberNowIndex][16] = FormulaData.YiBaiNumChange(Mainload.Member_now[MemberNowIndex][16], maxliu.ToString(), true);
                             if (TrueRandom.GetRanom(100) < 30)
                             {
-                                Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][10] = FormulaData.YiBaiNumChange(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][10], (-maxliu).ToString());
+                                Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][10] = FormulaData.YiBaiNumChange(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][10], (-maxliu).ToString(), true);
                             }
                             tip = AllText.Text_JiaoHuJinDu[250][Mainload.SetData[4]].Replace("$", Mainload.Member_now[MemberNowIndex][4].Split('|')[0]).Replace("@", maxliu.ToString("f2"));
                         }
@@ -246,13 +246,13 @@ public partial class FormuAct : MonoBehaviour
                             }
                             if (TrueRandom.GetRanom(100) < 30)
                             {
-                                Mainload.Member_now[MemberNowIndex][16] = FormulaData.YiBaiNumChange(Mainload.Member_now[MemberNowIndex][16], (-nowliu).ToString());
+                                Mainload.Member_now[MemberNowIndex][16] = FormulaData.YiBaiNumChange(Mainload.Member_now[MemberNowIndex][16], (-nowliu).ToString(), true);
                                 tip = AllText.Text_JiaoHuJinDu[251][Mainload.SetData[4]].Replace("$", Mainload.Member_now[MemberNowIndex][4].Split('|')[0]).Replace("@", nowliu.ToString("f2"));
                             }else
 							{
 								tip = AllText.Text_JiaoHuJinDu[250][Mainload.SetData[4]].Replace("$", Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][2].Split('|')[0]).Replace("@", nowliu.ToString("f2"));
 							}
-                            Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][10] = FormulaData.YiBaiNumChange(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][10], nowliu.ToString());
+                            Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][10] = FormulaData.YiBaiNumChange(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][10], nowliu.ToString(), true);
                         }
                     }
                     else
@@ -272,10 +272,10 @@ public partial class FormuAct : MonoBehaviour
                             {
                                 maxliu = 0;
                             }
-                            Mainload.Member_qu[MemberNowIndex][12] = FormulaData.YiBaiNumChange(Mainload.Member_qu[MemberNowIndex][12], maxliu.ToString());
+                            Mainload.Member_qu[MemberNowIndex][12] = FormulaData.YiBaiNumChange(Mainload.Member_qu[MemberNowIndex][12], maxliu.ToString(), true);
                             if (TrueRandom.GetRanom(100) < 30)
                             {
-                                Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][10] = FormulaData.YiBaiNumChange(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][10], (-maxliu).ToString());
+                                Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][10] = FormulaData.YiBaiNumChange(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][10], (-maxliu).ToString(), true);
                             }
                             tip = AllText.Text_JiaoHuJinDu[250][Mainload.SetData[4]].Replace("$", Mainload.Member_qu[MemberNowIndex][2].Split('|')[0]).Replace("@", maxliu.ToString("f2"));
                         }
@@ -288,13 +288,13 @@ public partial class FormuAct : MonoBehaviour
                             }
                             if (TrueRandom.GetRanom(100) < 30)
                             {
-                                Mainload.Member_qu[MemberNowIndex][12] = FormulaData.YiBaiNumChange(Mainload.Member_qu[MemberNowIndex][12], (-nowliu).ToString());
+                                Mainload.Member_qu[MemberNowIndex][12] = FormulaData.YiBaiNumChange(Mainload.Member_qu[MemberNowIndex][12], (-nowliu).ToString(), true);
                                 tip = AllText.Text_JiaoHuJinDu[251][Mainload.SetData[4]].Replace("$", Mainload.Member_qu[MemberNowIndex][2].Split('|')[0]).Replace("@", nowliu.ToString("f2"));
                             }else
 							{
 								tip = AllText.Text_JiaoHuJinDu[250][Mainload.SetData[4]].Replace("$", Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][2].Split('|')[0]).Replace("@", nowliu.ToString("f2"));
 							}
-                            Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][10] = FormulaData.YiBaiNumChange(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][10], nowliu.ToString());
+                            Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][10] = FormulaData.YiBaiNumChange(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][10], nowliu.ToString(), true);
                         }
                     }
                 }else

@@ -415,7 +415,7 @@ public partial class FormulaData : MonoBehaviour
     {
         return YiShuLv * 1000;
     }
-    public static void TaskOrder_AddNum(int TaskId,int AddNum)
+    public static void TaskOrder_AddNum(int TaskId,int AddNum = 1)
     {
         // Progress is only recorded once Guide_order is 10000.
         if(Mainload.Guide_order==10000)

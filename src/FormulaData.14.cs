@@ -588,7 +588,7 @@ public partial class FormulaData : MonoBehaviour
     /// DeadClassID, ShijiaIndex_Guanlian and MemberID_GuanLian are passed only into the death event
     /// string.
     /// </summary>
-    public static void Member_now_Dead(int memberIndex,string DeadClassID,int ShijiaIndex_Guanlian,string MemberID_GuanLian)
+    public static void Member_now_Dead(int memberIndex,string DeadClassID,int ShijiaIndex_Guanlian = 0,string MemberID_GuanLian = "null")
     {
         if(memberIndex>=0)
         {

@@ -1,7 +1,7 @@
 using UnityEngine;
 public partial class FormulaData :MonoBehaviour
 {
-    public static void Member_qu_Dead(int memberIndex, string DeadClassID, int ShijiaIndex_Guanlian, string MemberID_GuanLian)
+    public static void Member_qu_Dead(int memberIndex, string DeadClassID, int ShijiaIndex_Guanlian, string MemberID_GuanLian = "null")
     {
         if (memberIndex >= 0)
         {

@@ -11,7 +11,7 @@ public partial class FormulaData : MonoBehaviour
 	/// list. The post cell is then written as "shijiaIndex|name", which GuanZhi_Null later parses
 	/// to find the holder's clan.
 	/// </summary>
-	public static void GuanZhi_Get(int GuanLv, int GuanIndex, int CityID, int XianID, int shijiaIndex, int MemberIndex, bool ShowTip)
+	public static void GuanZhi_Get(int GuanLv, int GuanIndex, int CityID, int XianID, int shijiaIndex, int MemberIndex, bool ShowTip = true)
 	{
 		string text = "null";
 		string text2 = "null";
@@ -283,6 +283,78 @@ public partial class FormulaData : MonoBehaviour
 				FormulaData.AddMemberStory(2, shijiaIndex, MemberIndex, "89", memberName, "null");
 			}
 		}
+	}
+
+	/// <summary>
+	/// GuanChange_Auto fills a vacant post without asking the player, trying in order: on a 60%
+	/// roll the first player member who holds rank GuanLv without a post ("5@lv@0@-1@-1"), one
+	/// random active clan's first such member, that player member again, and last a new Hanmen
+	/// member. The player member is offered the post as event 70 (or the clan head settles it),
+	/// unless that member has refused this post before.
+	/// </summary>
+	public static void GuanChange_Auto(int CityID, int XianID, int GuanLv, int GuanIndex, bool ShowTip)
+	{
+		string guanKey = "5@" + GuanLv.ToString() + "@" + GuanIndex.ToString() + "@" + CityID.ToString() + "@" + XianID.ToString();
+		string waitKey = "5@" + GuanLv.ToString() + "@0@-1@-1";
+		int memberIndex = -1;
+		for (int i = 0; i < Mainload.Member_now.Count; i++)
+		{
+			if (Mainload.Member_now[i][12].Split('|')[0] == waitKey)
+			{
+				memberIndex = i;
+				break;
+			}
+		}
+		bool canOffer = memberIndex >= 0 && !Mainload.RefuseRenMingData.Contains(Mainload.Member_now[memberIndex][0] + "|" + guanKey);
+		bool isDone = false;
+		if (!(TrueRandom.GetRanom(100) < 60 && canOffer))
+		{
+			int shijiaIndex = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count);
+			if (Mainload.ShiJia_Now[shijiaIndex][0] == "0")
+			{
+				for (int j = TrueRandom.GetRanom(2); j < Mainload.Member_other[shijiaIndex].Count; j += 2)
+				{
+					if (Mainload.Member_other[shijiaIndex][j][9].Split('|')[0] == waitKey)
+					{
+						if (TrueRandom.GetRanom(100) < 80)
+						{
+							if (TrueRandom.GetRanom(100) < 80)
+							{
+								FormulaData.CreatMemberBuff_HouTian(shijiaIndex, 0, j, 11);
+							}
+							else
+							{
+								FormulaData.CreatMemberBuff_HouTian(shijiaIndex, 0, j, 14);
+							}
+						}
+						FormulaData.GuanZhi_Get(GuanLv, GuanIndex, CityID, XianID, shijiaIndex, j, ShowTip);
+						FormulaData.ShijiaOtherLvSW(int.Parse(Mainload.AllShenFenData[5][GuanLv][1]), shijiaIndex);
+						isDone = true;
+						break;
+					}
+				}
+			}
+		}
+		if (isDone)
+		{
+			return;
+		}
+		if (canOffer)
+		{
+			if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[70][5]))
+			{
+				CreateMemberEvent.ZuZhang_ResolveShiJiaEvent(70, -1, 0, memberIndex, -1, 0, -1, "1@" + guanKey);
+			}
+			else
+			{
+				Mainload.Event_now.Add(new List<string> { "20", "70|-1@0@" + Mainload.Member_now[memberIndex][0] + "|null|1@" + guanKey + "|0" });
+			}
+			return;
+		}
+		string memberID = "M" + Mainload.IdIndex[0];
+		Mainload.IdIndex[0] += 1;
+		FormulaData.MemberHanMenAdd(memberID, guanKey + "|0", "6", "1", (45 + TrueRandom.GetRanom(20)).ToString());
+		FormulaData.GuanZhi_Get(GuanLv, GuanIndex, CityID, XianID, -100, Mainload.Member_Hanmen.Count - 1, ShowTip);
 	}
 
 	/// <summary>
@@ -623,7 +695,7 @@ public partial class FormulaData : MonoBehaviour
 	/// members. The whole-clan score instead moves by the raw input. For example, an input of 2
 	/// gives 80, or 160 for class 1.
 	/// </summary>
-	public static float RelaxChangeShiJia(int memberIndex, float ShijiaRelax_Change, int ShijiaIndex, int MemberClassID)
+	public static float RelaxChangeShiJia(int memberIndex, float ShijiaRelax_Change, int ShijiaIndex, int MemberClassID = 0)
 	{
 		float num = ShijiaRelax_Change * 40f;
 		if (ShijiaIndex >= 0)
@@ -718,7 +790,7 @@ public partial class FormulaData : MonoBehaviour
 	/// YiBaiNumChange_Zheng clamps to 0..100. With isFloat false the value is rounded, so 45.5 + 0
 	/// gives "46".
 	/// </summary>
-	public static string YiBaiNumChange_Zheng(string NowNum, string AddNum, bool isFloat)
+	public static string YiBaiNumChange_Zheng(string NowNum, string AddNum, bool isFloat = true)
 	{
 		float num = float.Parse(NowNum) + float.Parse(AddNum);
 		if (num > 100f)
@@ -755,6 +827,24 @@ public partial class FormulaData : MonoBehaviour
 		{
 			num = -100f;
 		}
+		string result = "0";
+		if (isFloat)
+		{
+			result = num.ToString();
+		}
+		else
+		{
+			result = UnityEngine.Mathf.RoundToInt(num).ToString();
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// YiRenrinoNumChange adds with no bound. For example, 5 + -13 gives "-8".
+	/// </summary>
+	public static string YiRenrinoNumChange(string NowNum, string AddNum, bool isFloat)
+	{
+		float num = float.Parse(NowNum) + float.Parse(AddNum);
 		string result = "0";
 		if (isFloat)
 		{

@@ -332,7 +332,7 @@ public partial class FormulaData : MonoBehaviour {
     }
 
     //计算是否能怀孕，输出几定几不定几率
-    public static int Rand_HuaiYun(int shijiaIndex, int MemberClass, int memberIndex, bool NeedMan)
+    public static int Rand_HuaiYun(int shijiaIndex, int MemberClass, int memberIndex, bool NeedMan = true)
     {
         int outNum = 0;
         float MemFamousNum = 0;

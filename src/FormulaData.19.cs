@@ -390,6 +390,203 @@ public partial class FormulaData : MonoBehaviour
         }
     }
     /// <summary>
+    /// Player-family counterpart of New_MemberOther, appending to Mainload.Member_now. ClassID 0 is
+    /// born to the spouse Member_qu[MemberIndex] and her husband, 1 to Member_now[MemberIndex], 2
+    /// and 3 are a child of Member_now[MemberIndex] who comes to the family, 4 joins with no
+    /// parent. SexID -1 rolls the sex; "null" in LiHuiID, MemberName or PinXingID rolls that part.
+    /// A birth (0 or 1) queues the naming event, type "1". The columns are those that
+    /// MemberNowToMemberKing reads: 2 child list, 3 home, 4 info (1 is the generation), 5 character,
+    /// 16 shengYu, 20 innate value, 21 health, 23 inborn traits, 24 events, 25 pregnancy, 31
+    /// growth, 33 skill level, 36 story.
+    /// </summary>
+    public static void New_MemberNow(int ClassID, int MemberIndex, int SexID, int oldNow, string LiHuiID = "null", string MemberName = "null", string PinXingID = "null")
+    {
+        string newMemberId = "M" + Mainload.IdIndex[0];
+        Mainload.IdIndex[0]++;
+        // The parent in Member_now: the father for 0, 2 and 3, the mother for 1.
+        int parentIndex = -1;
+        string home = "0|null|null|1";
+        List<float> inheritRates = new List<float> { 0f, 0f, 0f, 0f };
+        if (ClassID == 0)
+        {
+            parentIndex = Get_Memberindex(-1, 0, Mainload.Member_qu[MemberIndex][2].Split('|')[9]);
+            home = Mainload.Member_qu[MemberIndex][4];
+            if (Mainload.Member_qu[MemberIndex][3] == "null")
+            {
+                Mainload.Member_qu[MemberIndex][3] = newMemberId;
+            }
+            else
+            {
+                Mainload.Member_qu[MemberIndex][3] = Mainload.Member_qu[MemberIndex][3] + "|" + newMemberId;
+            }
+            for (int i = 0; i < 4; i++)
+            {
+                inheritRates[i] = float.Parse(Mainload.Member_qu[MemberIndex][6 + i]) / 500f;
+            }
+        }
+        else if (ClassID >= 1 && ClassID <= 3)
+        {
+            parentIndex = MemberIndex;
+        }
+        // Generation (info field 1): one below the parent; with no parent 1, as event 7 names it.
+        int daiNum = 1;
+        if (parentIndex >= 0)
+        {
+            daiNum = int.Parse(Mainload.Member_now[parentIndex][4].Split('|')[1]) + 1;
+            if (ClassID != 0)
+            {
+                home = Mainload.Member_now[parentIndex][3];
+            }
+            if (Mainload.Member_now[parentIndex][2] == "null")
+            {
+                Mainload.Member_now[parentIndex][2] = newMemberId;
+            }
+            else
+            {
+                Mainload.Member_now[parentIndex][2] = Mainload.Member_now[parentIndex][2] + "|" + newMemberId;
+            }
+            for (int i = 0; i < 4; i++)
+            {
+                inheritRates[i] += float.Parse(Mainload.Member_now[parentIndex][7 + i]) / 500f;
+            }
+        }
+        // As in New_MemberOther: no parent gives 0.06, otherwise each summed rate is capped there.
+        for (int i = 0; i < 4; i++)
+        {
+            if (inheritRates[i] > 0.06f || (ClassID == 4))
+            {
+                inheritRates[i] = 0.06f;
+            }
+        }
+        int gender = SexID;
+        if (gender < 0)
+        {
+            gender = TrueRandom.GetRanom(2);
+        }
+        if (MemberName == "null")
+        {
+            MemberName = RandName.GetMemberNameShijia(gender.ToString(), -1, daiNum);
+        }
+        if (LiHuiID == "null")
+        {
+            LiHuiID = Create_LiHuiID(0);
+        }
+        if (PinXingID == "null")
+        {
+            PinXingID = (TrueRandom.GetRanom(AllText.Text_PinXing.Count - 1) + 1).ToString();
+        }
+        string skillId = "0";
+        string skillLevel = "0";
+        if (TrueRandom.GetRanom(100) < Mathf.FloorToInt(oldNow / 8.0f))
+        {
+            skillId = (TrueRandom.GetRanom(Mainload.AllMemberSkilldata.Count - 1) + 1).ToString();
+            skillLevel = (TrueRandom.GetRanom(5) + 1).ToString();
+        }
+        // Innate value, lifespan, talent and trait are rolled as in New_MemberKing.
+        int innateValue = TrueRandom.GetRanom(30) + 20;
+        if (oldNow > 1)
+        {
+            innateValue += TrueRandom.GetRanom(oldNow);
+        }
+        int lifespan = TrueRandom.GetRanom(30) + 40;
+        if (TrueRandom.GetRanom(100) < 15)
+        {
+            lifespan += TrueRandom.GetRanom(30);
+        }
+        if (lifespan < oldNow + 10)
+        {
+            lifespan = oldNow + 10;
+        }
+        int talentType = 0;
+        int talentLevel = 0;
+        if (TrueRandom.GetRanom(100) < 80)
+        {
+            talentType = TrueRandom.GetRanom(4) + 1;
+            talentLevel = TrueRandom.GetRanom(100) + 1;
+        }
+        int traitValue = TrueRandom.GetRanom(50) + 1;
+        if (TrueRandom.GetRanom(100) < 30)
+        {
+            traitValue += TrueRandom.GetRanom(50);
+        }
+        string growthRate = (TrueRandom.GetRanom(50) + 50).ToString();
+        List<float> attributes = new List<float>();
+        for (int i = 0; i < 4; i++)
+        {
+            attributes.Add((oldNow - 1) * 12 * inheritRates[i] * (int.Parse(growthRate) / 100f) * ((TrueRandom.GetRanom(50) + 50f) / 100f));
+        }
+        if (talentType > 0)
+        {
+            attributes[talentType - 1] = (oldNow - 1) * 12 * 0.06f * (1f + talentLevel / 70f);
+        }
+        for (int i = 0; i < 4; i++)
+        {
+            if (attributes[i] > 100f)
+            {
+                attributes[i] = 100f;
+            }
+        }
+        float shengYu = ShengYuInitGet(innateValue, talentLevel) + AutoAddShengYu(attributes[0] + attributes[1] + attributes[2] + attributes[3]);
+        string memberInfo = MemberName + "|" + daiNum + "|" + talentType + "|" + talentLevel + "|" + gender + "|" + lifespan + "|" + skillId + "|" + traitValue + "|" + growthRate + "|" + TrueRandom.GetRanom(Mainload.AllLikeData.Count);
+        Mainload.Member_now.Add(new List<string>
+        {
+            newMemberId,
+            LiHuiID,
+            "null",
+            home.Split('|')[0] + "|" + home.Split('|')[1] + "|null|" + home.Split('|')[3],
+            memberInfo,
+            PinXingID,
+            oldNow.ToString(),
+            attributes[0].ToString(),
+            attributes[1].ToString(),
+            attributes[2].ToString(),
+            attributes[3].ToString(),
+            (TrueRandom.GetRanom(60) + 40).ToString(),
+            "0@0@0@-1@-1|0",
+            "0",
+            "0|0",
+            "0",
+            shengYu.ToString(),
+            "0",
+            "0",
+            "0@100@null",
+            innateValue.ToString(),
+            (TrueRandom.GetRanom(40) + 60).ToString(),
+            "0",
+            CreatMemberBuff_XianTian(gender, oldNow, 0, -1),
+            "null",
+            "-1",
+            "0",
+            Mathf.CeilToInt((TrueRandom.GetRanom(7) + 5) / 10f * oldNow).ToString(),
+            "0",
+            "null|null|null",
+            GetTiliMax(oldNow).ToString(),
+            "0|0|0|" + inheritRates[0] + "|" + inheritRates[1] + "|" + inheritRates[2] + "|" + inheritRates[3],
+            "0|0|0|0|0|0",
+            skillLevel,
+            "0",
+            "0",
+            "null",
+            "0",
+            "null",
+            "0",
+            "0",
+            "-1|0|0",
+            "1|1"
+        });
+        // A new resident counts in the home's column 5, as when a spouse moves in.
+        if (home.Split('|')[0] != "null")
+        {
+            Mainload.Fudi_now[int.Parse(home.Split('|')[0])][5] = (int.Parse(Mainload.Fudi_now[int.Parse(home.Split('|')[0])][5]) + 1).ToString();
+            Fudi_HSB_Member(int.Parse(home.Split('|')[0]), -1);
+        }
+        if (ClassID <= 1)
+        {
+            Mainload.Event_now.Add(new List<string> { "1", newMemberId });
+        }
+    }
+
+    /// <summary>
     /// Royal counterpart of New_MemberOther, appending to Mainload.Member_King. -2 is passed
     /// wherever a house index is expected. Royal rows have no isZuZhang column, so the child list
     /// is column 13, the halved value column 14 and the skill level column 23.

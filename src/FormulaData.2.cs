@@ -474,7 +474,7 @@ public partial class FormulaData : MonoBehaviour
 					m_EnjoyQiQieAdd = Mathf.RoundToInt (m_EnjoyQiQieAdd / 5f);
 				}
 				// Field 31 holds "husband|consort" and must have both parts.
-				Mainload.Member_qu [t] [31] = YiBaiNumChange (Mainload.Member_qu [t] [31].Split ('|') [0], m_EnjoyFuAdd.ToString ()) + "|" + YiBaiNumChange (Mainload.Member_qu [t] [31].Split ('|') [1], m_EnjoyQiQieAdd.ToString ());
+				Mainload.Member_qu [t] [31] = YiBaiNumChange (Mainload.Member_qu [t] [31].Split ('|') [0], m_EnjoyFuAdd.ToString (), true) + "|" + YiBaiNumChange (Mainload.Member_qu [t] [31].Split ('|') [1], m_EnjoyQiQieAdd.ToString (), true);
 				break;
 			}
 		}
@@ -555,7 +555,7 @@ public partial class FormulaData : MonoBehaviour
 			//随机功绩碑0-3W
 			float gk=ZhanLiAll_Your/20000f;
 			if(gk>60){gk=60;}
-			Mainload.Member_King [MemberKingIndex] [14] = YiBaiNumChange (Mainload.Member_King [MemberKingIndex] [14], gk.ToString());
+			Mainload.Member_King [MemberKingIndex] [14] = YiBaiNumChange (Mainload.Member_King [MemberKingIndex] [14], gk.ToString(), true);
 			AddMemberStory (4, -2, MemberKingIndex, "94");
 			MemberDataChangeForState (0, 1, -2, 0, MemberKingIndex);
 			//擒下来的王爷[家族传染]

@@ -175,7 +175,7 @@ public partial class FormulaData : MonoBehaviour
 		idIndex[1] = currentId + 1;
 	}
 
-	public static void RemoveBuildNew(string ClassId, int indexA, int indexB, int indexC, bool TipShow, bool isCtrlZ)
+	public static void RemoveBuildNew(string ClassId, int indexA, int indexB, int indexC = 0, bool TipShow = false, bool isCtrlZ = false)
 	{
 		// The refund is half the cost, or the full cost on undo. A record with a negative
 		// direction field refunds 0.2 instead and adds nothing to CGNum[1].
@@ -451,7 +451,7 @@ public partial class FormulaData : MonoBehaviour
 		}
 	}
 
-	public static void BuildS_AddData(int IndexA, int IndexB, int ActID, int SuoShu, bool OnlyReuceData, bool isInit)
+	public static void BuildS_AddData(int IndexA, int IndexB, int ActID, int SuoShu, bool OnlyReuceData, bool isInit = false)
 	{
 		int buildClassId = int.Parse(Mainload.BuildInto_s[IndexB][1]);
 		int buildLevel = int.Parse(Mainload.BuildInto_s[IndexB][2]);

@@ -297,7 +297,7 @@ public partial class FormulaData : MonoBehaviour
         }
     }
 
-    public static void BuildM_AddData(int indexA, int indexB, int ActID, bool isBuild, bool OnlyReuceData)
+    public static void BuildM_AddData(int indexA, int indexB, int ActID, bool isBuild, bool OnlyReuceData = false)
     {
         //ActID   0 为 拆除 , 1为 建造  , 2 为 升级
         // indexA 为  封地ID    indexB 为  建筑在 Mainload.BuildInto_m 中的ID

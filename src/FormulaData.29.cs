@@ -560,7 +560,7 @@ public partial class FormulaData : MonoBehaviour
         return (GuanLv + 1) * (GuanLv + 1) * 100000 + ShijiaLv * 10000 + TrueRandom.GetRanom(10) * 10000;
     }
 
-    public static string GetShijiaName(int ShiJiaIndex, bool isNeibu)
+    public static string GetShijiaName(int ShiJiaIndex, bool isNeibu = false)
     {
         // Text 192 is kept for any index not handled below, such as -100 or negatives below -3.
         string reStr = AllText.Text_UIA[192][Mainload.SetData[4]];

@@ -58,7 +58,7 @@ public partial class FormulaData : MonoBehaviour {
     /// <summary>
     /// 添加成员故事集
     /// </summary>
-    public static void AddMemberStory(int MemberClass, int ShijiaIndex, int MemberIndex, string EventID, string InfoA, string InfoB)
+    public static void AddMemberStory(int MemberClass, int ShijiaIndex, int MemberIndex, string EventID, string InfoA = "null", string InfoB = "null")
     {
         // A negative MemberIndex adds nothing. Each class keeps its log in a different column, so
         // MemberClass decides both the list and the column that is written.

@@ -650,7 +650,7 @@ public partial class FormulaData : MonoBehaviour
     /// Settles disaster relief for the city (XianID -1) or for county row XianID + 1. EventIndex -1
     /// means no pending entry exists yet; a non-negative value points into field 6.
     /// </summary>
-    public static string ZhenZaiResult(int CityID, int XianID, int CoinsNeed, int CoinsSelect, int EventID, int EventIndex)
+    public static string ZhenZaiResult(int CityID, int XianID, int CoinsNeed, int CoinsSelect, int EventID, int EventIndex = -1)
     {
         string tip = AllText.Text_JiaoHuJinDu[270][Mainload.SetData[4]];
         if (XianID == -1)

@@ -318,12 +318,12 @@ public partial class FormulaData : MonoBehaviour
 			if (MemberClass == 0)
 			{
 
-				Mainload.Member_now[MemberIndex][11] = YiBaiNumChange(Mainload.Member_now[MemberIndex][11], FavorNum.ToString());
+				Mainload.Member_now[MemberIndex][11] = YiBaiNumChange(Mainload.Member_now[MemberIndex][11], FavorNum.ToString(), false);
 			}
 			else if (MemberClass == 1)
 			{
 
-				Mainload.Member_qu[MemberIndex][10] = YiBaiNumChange(Mainload.Member_qu[MemberIndex][10], FavorNum.ToString());
+				Mainload.Member_qu[MemberIndex][10] = YiBaiNumChange(Mainload.Member_qu[MemberIndex][10], FavorNum.ToString(), false);
 			}
 
 			// The chance out of 100 is 10 + spend/1000, e.g. 20000 coins gives 30. It is only used
@@ -375,12 +375,12 @@ public partial class FormulaData : MonoBehaviour
 			if (MemberClass == 0)
 			{
 
-				Mainload.Member_now[MemberIndex][11] = YiBaiNumChange(Mainload.Member_now[MemberIndex][11], FavorNum.ToString());
+				Mainload.Member_now[MemberIndex][11] = YiBaiNumChange(Mainload.Member_now[MemberIndex][11], FavorNum.ToString(), false);
 			}
 			else if (MemberClass == 1)
 			{
 
-				Mainload.Member_qu[MemberIndex][10] = YiBaiNumChange(Mainload.Member_qu[MemberIndex][10], FavorNum.ToString());
+				Mainload.Member_qu[MemberIndex][10] = YiBaiNumChange(Mainload.Member_qu[MemberIndex][10], FavorNum.ToString(), false);
 			}
 
 			// Only the head rolls. The chance is (2 + rank from field 12 minus field 39) * 5, e.g.
@@ -652,7 +652,7 @@ public partial class FormulaData : MonoBehaviour
 		{
 			if (Mainload.Member_now[Memberindex][0] == Mainload.Member_qu[q][2].Split('|')[9])
 			{
-				Mainload.Member_qu[q][10] = YiBaiNumChange(Mainload.Member_qu[q][10], (-now_change).ToString());
+				Mainload.Member_qu[q][10] = YiBaiNumChange(Mainload.Member_qu[q][10], (-now_change).ToString(), false);
 				// Only the part before '|' in field 31 changes; the part after it is kept as is.
 				Mainload.Member_qu[q][31] = YiBaiNumChange(Mainload.Member_qu[q][31].Split('|')[0], (-qiu_change).ToString(), true) + "|" + Mainload.Member_qu[q][31].Split('|')[1];
 				Mainload.Tip_Show.Add(new List<string>(){
@@ -711,7 +711,7 @@ public partial class FormulaData : MonoBehaviour
 	}
 
 	//怀孕诱发 ShijiaIndex -1福弟 -2府君 >=0顺姬贞妇 MemberClass 0男 1驱 2门客
-	public static void HuaiYun_TouQing(int ShijiaIndex, int MemberClass, int Memberindex, string FuID)
+	public static void HuaiYun_TouQing(int ShijiaIndex, int MemberClass, int Memberindex, string FuID = "null")
 	{
 		if (ShijiaIndex == -1)//福弟族长
 		{

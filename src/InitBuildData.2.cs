@@ -6514,4 +6514,17 @@ public partial class InitBuildData : MonoBehaviour
         // The list is empty for any CityID outside 0 to 11.
         return buildDaTata;
     }
+
+    /// <summary>
+    /// Field 5 is the building's direction, 0 to 3; the damaged forms are -1 to -4. With a chance
+    /// of PoSunRate in 100 the direction turns damaged: 0 gives -1, 3 gives -4.
+    /// </summary>
+    public static string Build_ToPoSun(string DirID, int PoSunRate)
+    {
+        if (TrueRandom.GetRanom(100) < PoSunRate)
+        {
+            return (-int.Parse(DirID) - 1).ToString();
+        }
+        return DirID;
+    }
 }

@@ -131,7 +131,7 @@ public class KingCityDataPanelQ : MonoBehaviour
     public void SelectMemberBT(int MemberIndex)
     {
         // PanelO is refreshed only after the marriage call, so the refresh comes after the change.
-        FormulaData.MemberMarry_act(-1, MemberIndex, -2, MemberKingIndex_Marry, MemberClass_Maryy, "null");
+        FormulaData.MemberMarry_act(-1, MemberIndex, -2, MemberKingIndex_Marry, MemberClass_Maryy, "null", 0, true);
         this.transform.parent.Find("PanelO").GetComponent<KingCityDataPanelO>().UpdateShow();
         this.gameObject.SetActive(false);
     }

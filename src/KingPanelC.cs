@@ -599,11 +599,11 @@ public class KingPanelC : MonoBehaviour
                 if (Mainload.Member_other[Shijia_NewKing][MemberIndex_NewKing][14] != "null")
                 {
 
-                    string[] data = Mainload.Member_other[Shijia_NewKing][MemberIndex_NewKing][14].Split('|');
+                    string[] sonData = Mainload.Member_other[Shijia_NewKing][MemberIndex_NewKing][14].Split('|');
 
-                    for (int j = 0; j < data.Length; j++)
+                    for (int j = 0; j < sonData.Length; j++)
                     {
-                        SON1.Add(data[j]);
+                        SON1.Add(sonData[j]);
                     }
                 }
 
@@ -618,11 +618,11 @@ public class KingPanelC : MonoBehaviour
                     {
                         if (Mainload.Member_other[Shijia_NewKing][i][14] != "null")
                         {
-                            string[] data = Mainload.Member_other[Shijia_NewKing][i][14].Split('|');
+                            string[] sonData = Mainload.Member_other[Shijia_NewKing][i][14].Split('|');
 
-                            for (int j = 0; j < data.Length; j++)
+                            for (int j = 0; j < sonData.Length; j++)
                             {
-                                SON2.Add(data[j]);
+                                SON2.Add(sonData[j]);
                             }
 
                         }

@@ -10,4 +10,68 @@ public partial class MainUpdate : MonoBehaviour
     /// Step applied to the countdown each update.
     /// </summary>
     private int TimeChangeCDAdd = 1;
+
+    void Update()
+    {
+        // Time runs only while playing and no panel or pause menu is open.
+        if (Mainload.PlayTimeRun[0] == 1 && !Mainload.isShowPanel && !Mainload.isGamePausePanelOpen)
+        {
+            TimeChangeCD -= TimeChangeCDAdd;
+            if (TimeChangeCD <= 0)
+            {
+                TimeChangeCD = 240;
+                // 12 months a year; month 1 of a new year is the year change.
+                Mainload.Time_now[1]++;
+                if (Mainload.Time_now[1] > 12)
+                {
+                    Mainload.Time_now[1] = 1;
+                    Mainload.Time_now[0]++;
+                }
+                bool isYearChange = Mainload.Time_now[1] == 1;
+
+                FormulaData.Update_GetMoneyMonth(-1, 0);
+                UpdateKingCityData();
+                Fengdi_Dixing_Update();
+                WarEventUpdate();
+                // The clans' yearly pass (level, demotions) replaces their monthly pass at the year change.
+                if (isYearChange)
+                {
+                    updateShijiaNow();
+                    King_DownShijia();
+                    ShengWang_Update();
+                    StartCoroutine("MemberCi_Update");
+                    StartCoroutine("UpdateDoctor");
+                    StartCoroutine("UpdateHorse");
+                }
+                else
+                {
+                    updateShijiaNowMonth();
+                }
+                // The capital's posts rotate by month, and so do the 12 cities' county posts.
+                GuanZhiZY_AutoBu();
+                GuanZhiJun_AutoBu(Mainload.Time_now[1] - 1);
+                StartCoroutine("Update_Member_Now", isYearChange);
+                StartCoroutine("Update_Member_king", isYearChange);
+                StartCoroutine("MemberHanMen_Update", isYearChange);
+                StartCoroutine("UpdateWangG", isYearChange);
+                StartCoroutine("XiQuHave_Update");
+                for (int i = 0; i < Mainload.CityData_now.Count; i++)
+                {
+                    StartCoroutine("CityDataUpDate", i);
+                }
+                // Clans share out the three lanes; one with no members left has only its wives updated.
+                for (int i = 0; i < Mainload.ShiJia_Now.Count; i++)
+                {
+                    if (Mainload.Member_other[i].Count > 0)
+                    {
+                        StartCoroutine("MemberOther_Update" + "BCD"[i % 3], i);
+                    }
+                    else
+                    {
+                        StartCoroutine("MemberOtherQu_UpdateA", i);
+                    }
+                }
+            }
+        }
+    }
 }

@@ -168,14 +168,14 @@ public partial class MainUpdate : MonoBehaviour
 
                 List<float> jinliadd = new List<float>() { ((jinliState[0] + buffWu) * jinliKing[0] * jinliKingUP * jinkongzhi), ((jinliState[1] + buffMou) * jinliKing[1] * jinliKingUP * jinkongzhi), ((jinliState[2] + buffZhi) * jinliKing[2] * jinliKingUP * jinkongzhi), ((jinliState[3] + buffZheng) * jinliKing[3] * jinliKingUP * jinkongzhi) };
 
-                Mainload.Member_King_qu[i][4] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[i][4], jinliadd[0].ToString());
-                Mainload.Member_King_qu[i][5] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[i][5], jinliadd[1].ToString());
-                Mainload.Member_King_qu[i][6] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[i][6], jinliadd[2].ToString());
-                Mainload.Member_King_qu[i][7] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[i][7], jinliadd[3].ToString());
+                Mainload.Member_King_qu[i][4] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[i][4], jinliadd[0].ToString(), true);
+                Mainload.Member_King_qu[i][5] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[i][5], jinliadd[1].ToString(), true);
+                Mainload.Member_King_qu[i][6] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[i][6], jinliadd[2].ToString(), true);
+                Mainload.Member_King_qu[i][7] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[i][7], jinliadd[3].ToString(), true);
                 float allJL = jinliadd[0] + jinliadd[1] + jinliadd[2] + jinliadd[3];
                 // Field 10 receives a value derived from the total stat growth plus the buffs' own
                 // bonus.
-                Mainload.Member_King_qu[i][10] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[i][10], (FormulaData.AutoAddShengYu(allJL) + jinli).ToString());
+                Mainload.Member_King_qu[i][10] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[i][10], (FormulaData.AutoAddShengYu(allJL) + jinli).ToString(), true);
                 // Random change from -5 to +5 for field 8, shifted by the buffs' field 6 bonus.
                 int BODY = TrueRandom.GetRanom(11) - 5;
                 Mainload.Member_King_qu[i][8] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[i][8], (BODY + yisheng).ToString(), false);
@@ -186,7 +186,7 @@ public partial class MainUpdate : MonoBehaviour
                 }
                 Mainload.Member_King_qu[i][16] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[i][16], (int.Parse(Mainload.Member_King_qu[i][19].Split('|')[0]) + fuchou).ToString(), false);
 
-                Mainload.Member_King_qu[i][10] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[i][10], Mainload.Member_King_qu[i][19].Split('|')[1]);
+                Mainload.Member_King_qu[i][10] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[i][10], Mainload.Member_King_qu[i][19].Split('|')[1], true);
                 Mainload.Member_King_qu[i][8] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[i][8], Mainload.Member_King_qu[i][19].Split('|')[2], false);
                 Mainload.Member_King_qu[i][21] = FormulaData.RelaxFuqi_OtherKing(Mainload.Member_King_qu[i][21]);
                 // This overwrites field 8 with the result of MoodForFuqiRelax, so the two field 8

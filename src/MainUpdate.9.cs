@@ -6,6 +6,12 @@ using UnityEngine.UI;
 public partial class MainUpdate : MonoBehaviour
 {
     /// <summary>
+    /// The exam held this month (row of All_KeJuData), or -1 for none; the member updates below
+    /// enter other clans' members in it.
+    /// </summary>
+    int KejuID = -1;
+
+    /// <summary>
     /// 势家之内成员刷新
     /// </summary>
     IEnumerator MemberOther_UpdateB(int ShijiaIndex)

@@ -117,7 +117,7 @@ public class MinJuEventPanelI : MonoBehaviour
             {
                 // The payment is CoinsCaili scaled by RandSucess percent and rounded up. For
                 // example, 250 at 37 gives 92.5, which rounds to 93.
-                FormulaData.MemberMarry_act(-1, MemberIndex_Qiu, ShijiaIndex_Qu, MemberIndex_Qu, 0, "null", Mathf.CeilToInt(CoinsCaili * (RandSucess / 100f)));
+                FormulaData.MemberMarry_act(-1, MemberIndex_Qiu, ShijiaIndex_Qu, MemberIndex_Qu, 0, "null", Mathf.CeilToInt(CoinsCaili * (RandSucess / 100f)), false);
             }
             else if (ShijiaIndex_Qu == -100)
             {
@@ -125,7 +125,7 @@ public class MinJuEventPanelI : MonoBehaviour
                 string[] HanMnStringArray = HanMenString[2].Split('|');
                 string NewXing = "0";
                 // Field 26 is read here before it is updated further down. That order decides
-                // NewXing and the task amount, 20 or 15.
+                // NewXing and the task counted, 20 or 15.
                 if (Mainload.Member_now[MemberIndex_Qiu][26] == "1"
                     || Mainload.Member_now[MemberIndex_Qiu][26] == "3")
                 {

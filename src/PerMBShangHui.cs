@@ -18,22 +18,22 @@ public class PerMBShangHui : MonoBehaviour
 	{
 		if (Mainload.SetData[4] == 0)
 		{
-			((Component)((Component)transform).Find("Rank").Find("Text")).GetComponent<Text>().fontSize = 16;
-			((Component)((Component)transform).Find("EXP").Find("Text")).GetComponent<Text>().fontSize = 16;
-			((Component)((Component)transform).Find("EXP")).GetComponent<RectTransform>().sizeDelta = new Vector2(100f, 30f);
+			((Component)transform.Find("Rank").Find("Text")).GetComponent<Text>().fontSize = 16;
+			((Component)transform.Find("EXP").Find("Text")).GetComponent<Text>().fontSize = 16;
+			((Component)transform.Find("EXP")).GetComponent<RectTransform>().sizeDelta = new Vector2(100f, 30f);
 		}
 		else
 		{
-			((Component)((Component)transform).Find("Rank").Find("Text")).GetComponent<Text>().fontSize = 14;
-			((Component)((Component)transform).Find("EXP").Find("Text")).GetComponent<Text>().fontSize = 14;
-			((Component)((Component)transform).Find("EXP")).GetComponent<RectTransform>().sizeDelta = new Vector2(90f, 30f);
+			((Component)transform.Find("Rank").Find("Text")).GetComponent<Text>().fontSize = 14;
+			((Component)transform.Find("EXP").Find("Text")).GetComponent<Text>().fontSize = 14;
+			((Component)transform.Find("EXP")).GetComponent<RectTransform>().sizeDelta = new Vector2(90f, 30f);
 		}
 	}
 
 	private void InitShow()
 	{
-		((Component)((Component)transform).Find("Rank").Find("Text")).GetComponent<Text>().text = AllText.Text_UIA[186][Mainload.SetData[4]].Replace("@", Rank.ToString());
-		((Component)((Component)transform).Find("EXP").Find("Text")).GetComponent<Text>().text = AllText.Text_UIA[187][Mainload.SetData[4]].Replace("@", float.Parse(MemberData[2]).ToString("f2"));
+		((Component)transform.Find("Rank").Find("Text")).GetComponent<Text>().text = AllText.Text_UIA[186][Mainload.SetData[4]].Replace("@", Rank.ToString());
+		((Component)transform.Find("EXP").Find("Text")).GetComponent<Text>().text = AllText.Text_UIA[187][Mainload.SetData[4]].Replace("@", float.Parse(MemberData[2]).ToString("f2"));
 		GameObject val = UnityEngine.Object.Instantiate<GameObject>((GameObject)Resources.Load("PerMemberBT"));
 		val.name = MemberData[3];
 		// "-1" picks the portrait by member type; other values of zero or more use ShowId 14.
@@ -68,7 +68,7 @@ public class PerMBShangHui : MonoBehaviour
 	{
 		// Acts only while PanelB is open. Both panels are found by walking fixed parent levels up
 		// from this entry, so moving the entry in the hierarchy breaks these lookups.
-		if (!((Component)((Component)transform).parent.parent.parent.parent.parent.Find("PanelB")).gameObject.activeSelf)
+		if (!((Component)transform.parent.parent.parent.parent.parent.Find("PanelB")).gameObject.activeSelf)
 		{
 			return;
 		}
@@ -88,7 +88,7 @@ public class PerMBShangHui : MonoBehaviour
 			Mainload.MenKe_Now[int.Parse(MemberData[3])][10] = "0";
 			break;
 		}
-		((Component)((Component)transform).parent.parent.parent.parent).GetComponent<CityShangHuiPanelA>().updateShow();
-		((Component)((Component)transform).parent.parent.parent.parent.parent.Find("PanelB")).GetComponent<CityShangHuiPanelB>().updateShow();
+		((Component)transform.parent.parent.parent.parent).GetComponent<CityShangHuiPanelA>().updateShow();
+		((Component)transform.parent.parent.parent.parent.parent.Find("PanelB")).GetComponent<CityShangHuiPanelB>().updateShow();
 	}
 }

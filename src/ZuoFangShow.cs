@@ -313,7 +313,7 @@ public class ZuoFangShow : MonoBehaviour
 
             Mainload.FamilyData[5] = (int.Parse(Mainload.FamilyData[5]) - int.Parse(Prop_Out[1])).ToString();
             Mainload.Tip_Show.Add(new List<string> {
-         "0","@ +$".Replace("@", (Mainload.Text_AllProp[int.Parse(Prop_Out[0])][Mainload.SetData[4]])).Replace("$", Prop_Out[1])
+         "0","@ +$".Replace("@", (AllText.Text_AllProp[int.Parse(Prop_Out[0])][Mainload.SetData[4]])).Replace("$", Prop_Out[1])
    });
 
         }
@@ -341,7 +341,7 @@ public class ZuoFangShow : MonoBehaviour
                 addUseExp = int.Parse(Mainload.FamilyData[5]);
                 Mainload.BuildInto_z[transform.parent.GetSiblingIndex()][7] = (int.Parse(Mainload.BuildInto_z[transform.parent.GetSiblingIndex()][7]) - int.Parse(Mainload.FamilyData[5])).ToString();
                 Mainload.Tip_Show.Add(new List<string> {
-         "0","@ +$".Replace("@", (Mainload.Text_AllProp[int.Parse(Prop_Out[0])][Mainload.SetData[4]])).Replace("$", Mainload.FamilyData[5])
+         "0","@ +$".Replace("@", (AllText.Text_AllProp[int.Parse(Prop_Out[0])][Mainload.SetData[4]])).Replace("$", Mainload.FamilyData[5])
    });
                 Mainload.FamilyData[5] = "0";
             }

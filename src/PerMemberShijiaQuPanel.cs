@@ -1,0 +1,87 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Panel of one member married into another family, Member_Other_qu[ShijiaIndex][MemberIndex], on the
+/// family screen (ShiJiaPanel).
+/// </summary>
+public class PerMemberShijiaQuPanel : MonoBehaviour
+{
+    public int ShijiaIndex;
+    public int MemberIndex;
+
+    private GameObject PerLiHuiA;//形象
+
+    void Awake()
+    {
+        PerLiHuiA = (GameObject)Resources.Load("PerLiHuiBig");
+    }
+
+    void Start()
+    {
+        transform.Find("CloseBT").GetComponent<Button>().onClick.AddListener(CloseBT);
+        transform.Find("ActBT0").GetComponent<Button>().onClick.AddListener(ActBTA);
+        transform.Find("ActBT1").GetComponent<Button>().onClick.AddListener(ActBTB);
+    }
+
+    void OnEnable()
+    {
+        updateShow();
+    }
+
+    /// <summary>
+    /// Shows the member again.
+    /// </summary>
+    public void updateShow()
+    {
+        transform.Find("Name").GetComponent<Text>().text = Mainload.Member_Other_qu[ShijiaIndex][MemberIndex][2].Split('|')[0];
+
+        for (int i = 0; i < transform.Find("IconShow").childCount; i++)
+        {
+            Destroy(transform.Find("IconShow").GetChild(i).gameObject);
+        }
+        GameObject PerLiHuiA_ = Instantiate(PerLiHuiA);
+        PerLiHuiA_.name = MemberIndex.ToString();
+        PerLiHuiA_.transform.GetComponent<PerLiHuiBig>().ShowID = 11;
+        PerLiHuiA_.transform.GetComponent<PerLiHuiBig>().ShijiaIndex = ShijiaIndex;
+        PerLiHuiA_.transform.GetComponent<PerLiHuiBig>().isShowInfo = false;
+        PerLiHuiA_.transform.SetParent(transform.Find("IconShow"));
+        PerLiHuiA_.transform.localScale = new Vector3(1, 1, 1);
+        PerLiHuiA_.transform.localPosition = new Vector3(0, 0, 0);
+
+        transform.Find("Info").Find("Data_NL").GetComponent<Text>().text = AllText.Text_UIA[1063][Mainload.SetData[4]].Replace("@", Mainload.Member_Other_qu[ShijiaIndex][MemberIndex][3]);
+
+        transform.Find("ActBT1").GetComponent<Button>().interactable = Mainload.Member_Other_qu[ShijiaIndex][MemberIndex][14] != "null";
+    }
+
+    /// <summary>
+    /// Activities with the member: Act_MemberOtherOrQu with Show_ID 1.
+    /// </summary>
+    private void ActBTA()
+    {
+        transform.parent.Find("Act_MemberOtherOrQu").gameObject.SetActive(false);
+        transform.parent.Find("Act_MemberOtherOrQu").GetComponent<Act_MemberOtherOrQu>().Show_ID = 1;
+        transform.parent.Find("Act_MemberOtherOrQu").GetComponent<Act_MemberOtherOrQu>().ShijiaIndexA = ShijiaIndex;
+        transform.parent.Find("Act_MemberOtherOrQu").GetComponent<Act_MemberOtherOrQu>().MemberIndexA = MemberIndex;
+        transform.parent.Find("Act_MemberOtherOrQu").gameObject.SetActive(true);
+    }
+
+    /// <summary>
+    /// Events of the member: MemberEventPanel ShowID 1, and ShowPosi 4 hides the family screen and its member panels when an
+    /// event is acted on.
+    /// </summary>
+    private void ActBTB()
+    {
+        transform.parent.Find("MemberEventPanel").gameObject.SetActive(false);
+        transform.parent.Find("MemberEventPanel").GetComponent<MemberEventPanel>().ShowID = 1;
+        transform.parent.Find("MemberEventPanel").GetComponent<MemberEventPanel>().ShowPosi = 4;
+        transform.parent.Find("MemberEventPanel").GetComponent<MemberEventPanel>().ShijiaIndex = ShijiaIndex;
+        transform.parent.Find("MemberEventPanel").GetComponent<MemberEventPanel>().MemberIndex = MemberIndex;
+        transform.parent.Find("MemberEventPanel").gameObject.SetActive(true);
+    }
+
+    void CloseBT()
+    {
+        gameObject.SetActive(false);
+    }
+}

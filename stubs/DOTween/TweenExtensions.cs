@@ -1,0 +1,22 @@
+// Stand-in for DOTween's TweenExtensions (DG.Tweening): Play and Kill on a tween.
+namespace DG.Tweening
+{
+    public static class TweenExtensions
+    {
+        public static T Play<T>(this T t) where T : Tween
+        {
+            t.isPlaying = true;
+            return t;
+        }
+
+        // complete: first sets the end value and fires OnComplete.
+        public static void Kill(this Tween t, bool complete = false)
+        {
+            if (complete && t.loops != -1)
+            {
+                t.Goto(t.FullDuration);
+            }
+            t.active = false;
+        }
+    }
+}

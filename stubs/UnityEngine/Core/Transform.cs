@@ -1,0 +1,158 @@
+// Stand-in for UnityEngine.Transform: the hierarchy (parent, children, sibling order, Find) and the
+// local/world position, rotation and scale.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using StandIn;
+
+namespace UnityEngine
+{
+    public class Transform : Component, IEnumerable
+    {
+        internal Transform m_Parent;
+        internal readonly List<Transform> m_Children = new List<Transform>();
+        internal Vector3 m_LocalPosition;
+        internal Quaternion m_LocalRotation = Quaternion.identity;
+        internal Vector3 m_LocalScale = Vector3.one;
+
+        public Transform parent
+        {
+            get { return m_Parent; }
+            set { SetParent(value, true); }
+        }
+
+        public int childCount { get { return m_Children.Count; } }
+
+        public Transform GetChild(int index)
+        {
+            if (index < 0 || index >= m_Children.Count) throw new IndexOutOfRangeException("Transform child out of bounds");
+            return m_Children[index];
+        }
+
+        public Transform Find(string n) { return SceneStandIn.Find(this, n); }
+
+        internal bool IsChildOf(Transform parent)
+        {
+            for (Transform t = this; (object)t != null; t = t.m_Parent)
+                if (ReferenceEquals(t, parent)) return true;
+            return false;
+        }
+
+        public void SetParent(Transform p) { SetParent(p, true); }
+
+        public void SetParent(Transform p, bool worldPositionStays)
+        {
+            if ((object)p != null && p.m_Destroyed) p = null;
+            if (ReferenceEquals(p, m_Parent)) return;
+            if ((object)p != null && p.IsChildOf(this)) return;
+            GameObject go = m_GameObject;
+            bool wasActive = go.activeInHierarchy;
+            Vector3 pos = position;
+            Quaternion rot = rotation;
+            Vector3 scale = lossyScale;
+
+            if ((object)m_Parent != null) m_Parent.m_Children.Remove(this);
+            else Engine.s_Roots.Remove(go);
+            m_Parent = p;
+            if ((object)p != null) p.m_Children.Add(this);
+            else
+            {
+                go.m_IsAsset = false;
+                Engine.s_Roots.Add(go);
+            }
+
+            if (worldPositionStays)
+            {
+                rotation = rot;
+                Vector3 ps = (object)p == null ? Vector3.one : p.lossyScale;
+                m_LocalScale = new Vector3(Div(scale.x, ps.x), Div(scale.y, ps.y), Div(scale.z, ps.z));
+                position = pos;
+            }
+
+            bool nowActive = go.activeInHierarchy;
+            if (!wasActive && nowActive) Engine.ActivateTree(go);
+            else if (wasActive && !nowActive) Engine.DeactivateTree(go);
+        }
+
+        static float Div(float a, float b) { return b == 0f ? 0f : a / b; }
+
+        public int GetSiblingIndex()
+        {
+            if ((object)m_Parent != null) return m_Parent.m_Children.IndexOf(this);
+            return Math.Max(0, Engine.s_Roots.IndexOf(m_GameObject));
+        }
+
+        public void SetSiblingIndex(int index)
+        {
+            if ((object)m_Parent != null) Move(m_Parent.m_Children, this, index);
+            else if (Engine.s_Roots.Contains(m_GameObject)) Move(Engine.s_Roots, m_GameObject, index);
+        }
+
+        static void Move<T>(List<T> list, T item, int index)
+        {
+            list.Remove(item);
+            if (index < 0) index = 0;
+            if (index > list.Count) index = list.Count;
+            list.Insert(index, item);
+        }
+
+        public void SetAsFirstSibling() { SetSiblingIndex(0); }
+        public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
+
+        public Vector3 localPosition { get { return m_LocalPosition; } set { m_LocalPosition = value; } }
+        public Vector3 localScale { get { return m_LocalScale; } set { m_LocalScale = value; } }
+        public Vector3 localEulerAngles { get { return m_LocalRotation.eulerAngles; } set { m_LocalRotation = Quaternion.Euler(value); } }
+
+        public Vector3 position
+        {
+            get { return (object)m_Parent == null ? m_LocalPosition : m_Parent.TransformPoint(m_LocalPosition); }
+            set { m_LocalPosition = (object)m_Parent == null ? value : m_Parent.InverseTransformPoint(value); }
+        }
+
+        public Quaternion rotation
+        {
+            get { return (object)m_Parent == null ? m_LocalRotation : m_Parent.rotation * m_LocalRotation; }
+            set { m_LocalRotation = (object)m_Parent == null ? value : Quaternion.Inverse(m_Parent.rotation) * value; }
+        }
+
+        public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
+
+        internal Vector3 lossyScale
+        {
+            get { return (object)m_Parent == null ? m_LocalScale : Vector3.Scale(m_Parent.lossyScale, m_LocalScale); }
+        }
+
+        internal Vector3 TransformPoint(Vector3 p)
+        {
+            Vector3 v = m_LocalRotation * Vector3.Scale(m_LocalScale, p) + m_LocalPosition;
+            return (object)m_Parent == null ? v : m_Parent.TransformPoint(v);
+        }
+
+        public Vector3 InverseTransformPoint(Vector3 p)
+        {
+            if ((object)m_Parent != null) p = m_Parent.InverseTransformPoint(p);
+            Vector3 v = Quaternion.Inverse(m_LocalRotation) * (p - m_LocalPosition);
+            return new Vector3(Div(v.x, m_LocalScale.x), Div(v.y, m_LocalScale.y), Div(v.z, m_LocalScale.z));
+        }
+
+        internal Vector3 TransformDirection(Vector3 d) { return rotation * d; }
+
+        public void Translate(Vector3 translation, Space relativeTo)
+        {
+            if (relativeTo == Space.World) position += translation;
+            else position += TransformDirection(translation);
+        }
+
+        public IEnumerator GetEnumerator() { return new Enumerator(this); }
+
+        class Enumerator : IEnumerator
+        {
+            readonly Transform outer;
+            int currentIndex = -1;
+            internal Enumerator(Transform outer) { this.outer = outer; }
+            public object Current { get { return outer.GetChild(currentIndex); } }
+            public bool MoveNext() { return ++currentIndex < outer.childCount; }
+            public void Reset() { currentIndex = -1; }
+        }
+    }
+}

@@ -1,0 +1,29 @@
+// Stand-in for UnityEngine.Mathf: the rounding helpers the game calls, with Unity's semantics
+// (Round and RoundToInt round a midpoint to the even number, as System.Math.Round does).
+using System;
+
+namespace UnityEngine
+{
+    public struct Mathf
+    {
+        public static float Round(float f)
+        {
+            return (float)Math.Round(f);
+        }
+
+        public static int RoundToInt(float f)
+        {
+            return (int)Math.Round(f);
+        }
+
+        public static int FloorToInt(float f)
+        {
+            return (int)Math.Floor(f);
+        }
+
+        public static int CeilToInt(float f)
+        {
+            return (int)Math.Ceiling(f);
+        }
+    }
+}

@@ -1,0 +1,429 @@
+// The stand-in's own frame loop (no Unity name): it does the engine's part for the player and the
+// tests. One frame is 1/60 s of game time scaled by Time.timeScale; FixedUpdate runs once for every
+// Time.fixedDeltaTime of game time passed, as Unity steps it; OnGUI runs once a frame, after
+// LateUpdate (the game reads mouse drags and the wheel there).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+namespace StandIn
+{
+    public static class Engine
+    {
+        internal sealed class InvokeEntry
+        {
+            internal MonoBehaviour Owner;
+            internal string Method;
+            internal double Due;
+            internal float Repeat;
+            internal bool Cancelled;
+        }
+
+        internal sealed class PendingDestroy
+        {
+            internal Object Target;
+            internal double Due;
+        }
+
+        internal static readonly List<GameObject> s_Roots = new List<GameObject>();
+        internal static readonly List<MonoBehaviour> s_Behaviours = new List<MonoBehaviour>();
+        internal static readonly List<Coroutine> s_Coroutines = new List<Coroutine>();
+        internal static readonly List<InvokeEntry> s_Invokes = new List<InvokeEntry>();
+        internal static readonly List<PendingDestroy> s_Destroy = new List<PendingDestroy>();
+        internal static string s_PendingScene;
+        internal static bool s_QuitRequested;
+        static double s_FixedTime;
+
+        public static Action<string> SceneBuilder;
+
+        public static string ActiveScene { get; private set; }
+
+        public static bool QuitRequested { get { return s_QuitRequested; } }
+
+        public static void LoadScene(string name)
+        {
+            s_PendingScene = null;
+            foreach (GameObject go in s_Roots.ToArray())
+                if (!go.m_DontDestroyOnLoad) DestroyNow(go);
+            ActiveScene = name;
+            if (SceneBuilder != null) SceneBuilder(name);
+        }
+
+        public static void Frame()
+        {
+            Time.s_FrameCount++;
+            Time.s_DeltaTime = Time.FrameSeconds * Time.s_TimeScale;
+            Time.s_Time += Time.s_DeltaTime;
+            Input.s_Up = Input.s_LastDown;
+            Input.s_Down = Input.s_Pending;
+            Input.s_Pending = new HashSet<KeyCode>();
+
+            RunStarts();
+
+            double frameTime = Time.s_Time;
+            float frameDelta = Time.s_DeltaTime;
+            while (Time.s_FixedDeltaTime > 0f && s_FixedTime + Time.s_FixedDeltaTime <= frameTime + 1e-9)
+            {
+                s_FixedTime += Time.s_FixedDeltaTime;
+                Time.s_Time = s_FixedTime;
+                Time.s_DeltaTime = Time.s_FixedDeltaTime;
+                SendToRunning("FixedUpdate");
+                StepCoroutines(typeof(WaitForFixedUpdate));
+            }
+            Time.s_Time = frameTime;
+            Time.s_DeltaTime = frameDelta;
+
+            SendToRunning("Update");
+            StepCoroutines(null);
+            RunInvokes();
+            SendToRunning("LateUpdate");
+            SendToRunning("OnGUI");
+            StepCoroutines(typeof(WaitForEndOfFrame));
+            RunDestroys();
+            s_Behaviours.RemoveAll(b => b.m_Destroyed);
+            s_Coroutines.RemoveAll(c => c.m_Done);
+
+            if (s_PendingScene != null) LoadScene(s_PendingScene);
+            Input.s_LastDown = Input.s_Down;
+            Input.s_Down = new HashSet<KeyCode>();
+            Input.s_Up = new HashSet<KeyCode>();
+        }
+
+        public static void Frames(int n)
+        {
+            for (int i = 0; i < n; i++) Frame();
+        }
+
+        public static List<GameObject> Roots()
+        {
+            List<GameObject> list = new List<GameObject>();
+            foreach (GameObject go in s_Roots)
+                if (!go.m_Destroyed) list.Add(go);
+            return list;
+        }
+
+        public static GameObject FindPath(string path)
+        {
+            string[] parts = path.Split('/');
+            Transform t = null;
+            foreach (GameObject go in s_Roots)
+                if (!go.m_Destroyed && go.m_Name == parts[0]) { t = go.m_Transform; break; }
+            for (int i = 1; i < parts.Length && (object)t != null; i++)
+            {
+                Transform next = null;
+                foreach (Transform c in t.m_Children)
+                    if (!c.m_Destroyed && c.m_GameObject.m_Name == parts[i]) { next = c; break; }
+                t = next;
+            }
+            return (object)t == null ? null : t.m_GameObject;
+        }
+
+        public static void PressKey(KeyCode key) { Input.s_Pending.Add(key); }
+
+        public static void PressMouse(int button) { Input.s_Pending.Add(KeyCode.Mouse0 + button); }
+
+        public static void SetMousePosition(Vector3 p) { Input.s_MousePosition = p; }
+
+        public static void Reset()
+        {
+            foreach (GameObject go in s_Roots.ToArray()) DestroyNow(go);
+            s_Roots.Clear();
+            s_Behaviours.Clear();
+            s_Coroutines.Clear();
+            s_Invokes.Clear();
+            s_Destroy.Clear();
+            Resources.s_Loaded.Clear();
+            s_PendingScene = null;
+            s_QuitRequested = false;
+            ActiveScene = null;
+            s_FixedTime = 0;
+            Time.s_Time = 0;
+            Time.s_DeltaTime = 0f;
+            Time.s_FrameCount = 0;
+            Time.s_TimeScale = 1f;
+            Time.s_FixedDeltaTime = 0.02f;
+            Input.s_Pending.Clear();
+            Input.s_LastDown = new HashSet<KeyCode>();
+            Input.s_Down = new HashSet<KeyCode>();
+            Input.s_Up = new HashSet<KeyCode>();
+            Input.s_MousePosition = Vector3.zero;
+        }
+
+        // ---- life cycle ----
+
+        static bool Running(MonoBehaviour mb)
+        {
+            return !mb.m_Destroyed && mb.m_Enabled && (object)mb.m_GameObject != null && mb.m_GameObject.activeInHierarchy;
+        }
+
+        static void RunStarts()
+        {
+            for (int pass = 0; pass < 100; pass++)
+            {
+                bool any = false;
+                foreach (MonoBehaviour mb in s_Behaviours.ToArray())
+                {
+                    if (mb.m_Started || !mb.m_Awoken || !Running(mb)) continue;
+                    mb.m_Started = true;
+                    any = true;
+                    Messages.Send(mb, "Start");
+                }
+                if (!any) break;
+            }
+        }
+
+        static void SendToRunning(string message)
+        {
+            foreach (MonoBehaviour mb in s_Behaviours.ToArray())
+                if (mb.m_Started && Running(mb)) Messages.Send(mb, message);
+        }
+
+        internal static void AwakeAndEnable(MonoBehaviour mb)
+        {
+            GameObject go = mb.m_GameObject;
+            if (mb.m_Destroyed || !go.activeInHierarchy) return;
+            if (!mb.m_Awoken)
+            {
+                mb.m_Awoken = true;
+                Messages.Send(mb, "Awake");
+            }
+            if (mb.m_Enabled && !mb.m_EnableSent && !mb.m_Destroyed && go.activeInHierarchy)
+            {
+                mb.m_EnableSent = true;
+                Messages.Send(mb, "OnEnable");
+            }
+        }
+
+        // The object has just become active in the hierarchy: Awake and OnEnable for it and its
+        // active children.
+        internal static void ActivateTree(GameObject go)
+        {
+            foreach (Component c in go.m_Components.ToArray())
+            {
+                if (!go.activeInHierarchy) return;
+                if (c is MonoBehaviour mb) AwakeAndEnable(mb);
+            }
+            foreach (Transform child in go.m_Transform.m_Children.ToArray())
+            {
+                if (!go.activeInHierarchy) return;
+                if (child.m_GameObject.m_ActiveSelf && !child.m_Destroyed) ActivateTree(child.m_GameObject);
+            }
+        }
+
+        // The object has just become inactive in the hierarchy: OnDisable, and its coroutines stop.
+        internal static void DeactivateTree(GameObject go)
+        {
+            foreach (Component c in go.m_Components.ToArray())
+            {
+                if (!(c is MonoBehaviour mb)) continue;
+                StopCoroutines(mb, r => true);
+                if (mb.m_EnableSent)
+                {
+                    mb.m_EnableSent = false;
+                    Messages.Send(mb, "OnDisable");
+                }
+            }
+            foreach (Transform child in go.m_Transform.m_Children.ToArray())
+                if (child.m_GameObject.m_ActiveSelf) DeactivateTree(child.m_GameObject);
+        }
+
+        internal static void EnabledChanged(MonoBehaviour mb)
+        {
+            if ((object)mb.m_GameObject == null || !mb.m_GameObject.activeInHierarchy) return;
+            if (mb.m_Enabled) AwakeAndEnable(mb);
+            else if (mb.m_EnableSent)
+            {
+                mb.m_EnableSent = false;
+                Messages.Send(mb, "OnDisable");
+            }
+        }
+
+        // ---- destroy ----
+
+        internal static void DestroyLater(Object obj, float t)
+        {
+            s_Destroy.Add(new PendingDestroy { Target = obj, Due = Time.s_Time + t });
+        }
+
+        static void RunDestroys()
+        {
+            foreach (PendingDestroy d in s_Destroy.ToArray())
+            {
+                if (d.Due > Time.s_Time + 1e-9) continue;
+                s_Destroy.Remove(d);
+                DestroyNow(d.Target);
+            }
+        }
+
+        internal static void DestroyNow(Object obj)
+        {
+            if (obj.m_Destroyed) return;
+            if (obj is GameObject go)
+            {
+                if (go.activeInHierarchy) DeactivateTree(go);
+                SendDestroy(go);
+                Transform p = go.m_Transform.m_Parent;
+                if ((object)p != null) p.m_Children.Remove(go.m_Transform);
+                else s_Roots.Remove(go);
+                MarkDestroyed(go);
+            }
+            else if (obj is Transform)
+            {
+                // Unity does not destroy a Transform on its own.
+            }
+            else if (obj is Component c)
+            {
+                if (c is MonoBehaviour mb)
+                {
+                    StopCoroutines(mb, r => true);
+                    if (mb.m_EnableSent)
+                    {
+                        mb.m_EnableSent = false;
+                        Messages.Send(mb, "OnDisable");
+                    }
+                    if (mb.m_Awoken) Messages.Send(mb, "OnDestroy");
+                    CancelInvoke(mb, null);
+                }
+                if ((object)c.m_GameObject != null) c.m_GameObject.m_Components.Remove(c);
+                c.m_Destroyed = true;
+            }
+            else obj.m_Destroyed = true;
+        }
+
+        static void SendDestroy(GameObject go)
+        {
+            foreach (Component c in go.m_Components.ToArray())
+                if (c is MonoBehaviour mb && mb.m_Awoken && !mb.m_Destroyed) Messages.Send(mb, "OnDestroy");
+            foreach (Transform child in go.m_Transform.m_Children.ToArray()) SendDestroy(child.m_GameObject);
+        }
+
+        static void MarkDestroyed(GameObject go)
+        {
+            go.m_Destroyed = true;
+            foreach (Component c in go.m_Components)
+            {
+                c.m_Destroyed = true;
+                if (c is MonoBehaviour mb)
+                {
+                    StopCoroutines(mb, r => true);
+                    CancelInvoke(mb, null);
+                }
+            }
+            foreach (Transform child in go.m_Transform.m_Children.ToArray()) MarkDestroyed(child.m_GameObject);
+        }
+
+        // ---- invokes ----
+
+        internal static void AddInvoke(MonoBehaviour owner, string method, float time, float repeat)
+        {
+            s_Invokes.Add(new InvokeEntry { Owner = owner, Method = method, Due = Time.s_Time + time, Repeat = repeat });
+        }
+
+        internal static void CancelInvoke(MonoBehaviour owner, string method)
+        {
+            foreach (InvokeEntry e in s_Invokes)
+                if (ReferenceEquals(e.Owner, owner) && (method == null || e.Method == method)) e.Cancelled = true;
+            s_Invokes.RemoveAll(e => e.Cancelled);
+        }
+
+        internal static bool IsInvoking(MonoBehaviour owner, string method)
+        {
+            foreach (InvokeEntry e in s_Invokes)
+                if (!e.Cancelled && ReferenceEquals(e.Owner, owner) && (method == null || e.Method == method)) return true;
+            return false;
+        }
+
+        static void RunInvokes()
+        {
+            foreach (InvokeEntry e in s_Invokes.ToArray())
+            {
+                if (e.Cancelled || e.Due > Time.s_Time + 1e-9) continue;
+                if (e.Owner.m_Destroyed) { e.Cancelled = true; continue; }
+                if (e.Repeat > 0f) e.Due += e.Repeat;
+                else e.Cancelled = true;
+                Messages.Send(e.Owner, e.Method);
+            }
+            s_Invokes.RemoveAll(e => e.Cancelled);
+        }
+
+        // ---- coroutines ----
+
+        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+        {
+            if (routine == null) return null;
+            if (!owner.m_GameObject.activeInHierarchy)
+            {
+                Console.WriteLine("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
+                return null;
+            }
+            Coroutine co = new Coroutine { m_Owner = owner, m_Root = routine, m_MethodName = methodName };
+            co.m_Stack.Push(routine);
+            s_Coroutines.Add(co);
+            Step(co);
+            return co;
+        }
+
+        internal static void StopCoroutines(MonoBehaviour owner, Predicate<Coroutine> which)
+        {
+            foreach (Coroutine co in s_Coroutines)
+                if (!co.m_Done && ReferenceEquals(co.m_Owner, owner) && which(co)) co.m_Done = true;
+        }
+
+        // Resumes the coroutines waiting on the given kind of yield (null: the ones resumed after
+        // Update: yield null, WaitForSeconds, a Coroutine, anything else).
+        static void StepCoroutines(Type phase)
+        {
+            foreach (Coroutine co in s_Coroutines.ToArray())
+            {
+                if (co.m_Done || phase == null && co.m_SteppedFrame == Time.s_FrameCount) continue;
+                object w = co.m_Wait;
+                if (phase == typeof(WaitForFixedUpdate) || phase == typeof(WaitForEndOfFrame))
+                {
+                    if (w == null || w.GetType() != phase) continue;
+                }
+                else
+                {
+                    if (w is WaitForFixedUpdate || w is WaitForEndOfFrame) continue;
+                    if (w is WaitForSeconds && co.m_WaitUntil > Time.s_Time + 1e-9) continue;
+                    if (w is Coroutine other && !other.m_Done) continue;
+                }
+                Step(co);
+            }
+        }
+
+        static void Step(Coroutine co)
+        {
+            co.m_SteppedFrame = Time.s_FrameCount;
+            while (!co.m_Done)
+            {
+                IEnumerator top = co.m_Stack.Peek();
+                bool more;
+                try { more = top.MoveNext(); }
+                catch (Exception e)
+                {
+                    Console.WriteLine(e);
+                    co.m_Done = true;
+                    return;
+                }
+                if (co.m_Done) return;
+                if (!more)
+                {
+                    co.m_Stack.Pop();
+                    if (co.m_Stack.Count == 0) co.m_Done = true;
+                    continue;
+                }
+                object y = top.Current;
+                if (y is IEnumerator nested)
+                {
+                    co.m_Stack.Push(nested);
+                    continue;
+                }
+                co.m_Wait = y;
+                if (y is WaitForSeconds ws) co.m_WaitUntil = Time.s_Time + ws.m_Seconds;
+                return;
+            }
+        }
+    }
+}

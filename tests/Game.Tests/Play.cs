@@ -1,0 +1,29 @@
+// Test helper: starts a scene through the player's own builder on a clean engine, and runs commands.
+using System.IO;
+using StandIn;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public static class Play
+{
+    /// <summary>A clean engine with the named scene built by the player's builder and one frame run.</summary>
+    public static void Start(string scene)
+    {
+        Engine.Reset();
+        Engine.SceneBuilder = Scenes.Build;
+        Engine.LoadScene(scene);
+        Engine.Frame();
+    }
+
+    /// <summary>Runs player commands and returns what they printed.</summary>
+    public static string Run(params string[] lines)
+    {
+        StringWriter output = new StringWriter();
+        foreach (string line in lines)
+        {
+            Commands.Run(line, output);
+        }
+        return output.ToString();
+    }
+}
