@@ -10,19 +10,36 @@ using UnityEngine;
 public static class Scenes
 {
     /// <summary>
-    /// Each scene: its objects as "path#Tag:Class Field=value" ("path" alone for a blank object; the
-    /// tag, the class and the field values as the scene holds them are optional; "!" before the
-    /// path starts the object inactive). A path's parent is listed before it.
+    /// Each scene: its objects as "path#Tag:Class Field=value ~Owner.Method" ("path" alone for a blank
+    /// object; the tag, the class (the game's, else the stand-ins'), the field or property values
+    /// ("options=N" gives a Dropdown N options) and the listener wired in the scene to a control's
+    /// event (the method of the nearest ancestor script Owner) are optional; "!" before the path
+    /// starts the object inactive; "^" marks the loader, whose Start runs before the rest of the scene
+    /// wakes). A path's parent is listed before it.
     /// </summary>
     public static readonly Dictionary<string, string[]> All = new Dictionary<string, string[]>
     {
         ["StartGame"] = new[]
         {
+            "^Mainload:Mainload",
+            "EventSystem:EventSystem",
             "BGM:BGMKongZhi",
             "Canvas",
             "Canvas/StartGameUI:StartGameUI",
             "!Canvas/CunDangUI",
             "!Canvas/SetPanel:SetPanel",
+            "Canvas/SetPanel/Audio",
+            "Canvas/SetPanel/Audio/Slider:Slider maxValue=10 ~SetPanel.SetAudio",
+            "Canvas/SetPanel/Music",
+            "Canvas/SetPanel/Music/Slider:Slider maxValue=10 ~SetPanel.SetMusic",
+            "Canvas/SetPanel/FenB",
+            "Canvas/SetPanel/FenB/AllClass:Dropdown options=3 ~SetPanel.SetFenB",
+            "Canvas/SetPanel/Language",
+            "Canvas/SetPanel/Language/AllClass:Dropdown options=5 ~SetPanel.SetLanguage",
+            "Canvas/SetPanel/LoadSpeed",
+            "Canvas/SetPanel/LoadSpeed/AllClass:Dropdown ~SetPanel.SetLoadSpeed",
+            "Canvas/SetPanel/QuanP",
+            "Canvas/SetPanel/QuanP/Toggle:Toggle ~SetPanel.QuanPingSet",
         }.Concat(KeyButtons("Canvas/SetPanel")).Concat(new[]
         {
             "!Canvas/HelpPanel:HelpPanel",
@@ -31,6 +48,8 @@ public static class Scenes
         }).ToArray(),
         ["Story"] = new[]
         {
+            "^Mainload:Mainload",
+            "EventSystem:EventSystem",
             "Canvas",
             "Canvas/StoryUI:StoryUI",
             "!Canvas/KaiChangBGM_C",
@@ -38,12 +57,13 @@ public static class Scenes
         },
         ["MainScene"] = new[]
         {
-            "Mainload:Mainload",
+            "^Mainload:Mainload",
             "MainUpdate:MainUpdate",
             "SteamAchieve:SteamAchieve",
             "Main Camera#MainCamera:CameraMove",
             "BGM:BGMKongZhi ShowID=1",
             "AllBuild:AllBuild",
+            "EventSystem:EventSystem",
             "Canvas:AutoScaleUI",
             "Canvas/AddClickBack:AddClickBack",
             "Canvas/MainUI_L_TopUI:MainUI_L_TopUI",
@@ -89,10 +109,11 @@ public static class Scenes
         }
         Dictionary<string, GameObject> made = new Dictionary<string, GameObject>();
         List<(GameObject go, bool active)> order = new List<(GameObject, bool)>();
+        List<GameObject> loaders = new List<GameObject>();
         foreach (string entry in objects)
         {
             bool active = !entry.StartsWith("!");
-            string[] parts = entry.TrimStart('!').Split(':');
+            string[] parts = entry.TrimStart('!', '^').Split(':');
             string[] pathTag = parts[0].Split('#');
             string path = pathTag[0];
             int slash = path.LastIndexOf('/');
@@ -109,18 +130,93 @@ public static class Scenes
             if (parts.Length > 1)
             {
                 string[] words = parts[1].Split(' ');
-                Component script = go.AddComponent(typeof(Mainload).Assembly.GetType(words[0], true));
+                Type type = typeof(Mainload).Assembly.GetType(words[0]) ?? typeof(GameObject).Assembly.GetTypes().Single(t => t.Name == words[0]);
+                Component script = go.AddComponent(type);
                 foreach (string setting in words.Skip(1))
                 {
+                    if (setting.StartsWith("~"))
+                    {
+                        Wire(script, setting.Substring(1).Split('.'));
+                        continue;
+                    }
                     string[] field = setting.Split('=');
+                    if (field[0] == "options")
+                    {
+                        ((UnityEngine.UI.Dropdown)script).options = Enumerable.Range(0, int.Parse(field[1])).Select(n => new UnityEngine.UI.Dropdown.OptionData { text = n.ToString() }).ToList();
+                        continue;
+                    }
                     FieldInfo info = script.GetType().GetField(field[0]);
-                    info.SetValue(script, Convert.ChangeType(field[1], info.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+                    PropertyInfo property = script.GetType().GetProperty(field[0]);
+                    Type valueType = info != null ? info.FieldType : property.PropertyType;
+                    object value = Convert.ChangeType(field[1], valueType, System.Globalization.CultureInfo.InvariantCulture);
+                    if (info != null)
+                    {
+                        info.SetValue(script, value);
+                    }
+                    else
+                    {
+                        property.SetValue(script, value);
+                    }
                 }
             }
             made[path] = go;
-            order.Add((go, active));
+            if (entry.StartsWith("^"))
+            {
+                loaders.Add(go);
+            }
+            else
+            {
+                order.Add((go, active));
+            }
         }
         // Children first, so that a root's activation wakes its whole active subtree in order.
+        // With a loader, the rest wakes from SceneStart's Start, after the loader's Start has run.
+        loaders.ForEach(go => go.SetActive(true));
+        if (loaders.Count > 0)
+        {
+            new GameObject("SceneStart").AddComponent<SceneStart>().Rest = order;
+            return;
+        }
+        SceneStart.Wake(order);
+    }
+
+    /// <summary>A control's event, as the scene wired it, calls Owner.Method on the nearest ancestor that carries Owner.</summary>
+    static void Wire(Component control, string[] target)
+    {
+        UnityEngine.Events.UnityAction call = () =>
+        {
+            for (Transform t = control.transform; t != null; t = t.parent)
+            {
+                foreach (MonoBehaviour owner in t.GetComponents<MonoBehaviour>().Where(c => c.GetType().Name == target[0]))
+                {
+                    owner.GetType().GetMethod(target[1]).Invoke(owner, null);
+                    return;
+                }
+            }
+        };
+        switch (control)
+        {
+            case UnityEngine.UI.Dropdown dropdown: dropdown.onValueChanged.AddListener(v => call()); break;
+            case UnityEngine.UI.Slider slider: slider.onValueChanged.AddListener(v => call()); break;
+            case UnityEngine.UI.Toggle toggle: toggle.onValueChanged.AddListener(v => call()); break;
+            case UnityEngine.UI.Button button: button.onClick.AddListener(call); break;
+        }
+    }
+}
+
+/// <summary>Wakes the rest of a scene once its loader (Mainload) has run its Start.</summary>
+public class SceneStart : MonoBehaviour
+{
+    public List<(GameObject go, bool active)> Rest;
+
+    void Start()
+    {
+        Wake(Rest);
+        Destroy(gameObject);
+    }
+
+    public static void Wake(List<(GameObject go, bool active)> order)
+    {
         for (int i = order.Count - 1; i >= 0; i--)
         {
             order[i].go.SetActive(order[i].active);

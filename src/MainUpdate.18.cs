@@ -10,6 +10,10 @@ public partial class MainUpdate : MonoBehaviour
     /// Step applied to the countdown each update.
     /// </summary>
     private int TimeChangeCDAdd = 1;
+    /// <summary>
+    /// Frames since the month last changed (-1 before the first change).
+    /// </summary>
+    private int MonthFrame = -1;
 
     void Update()
     {
@@ -33,7 +37,8 @@ public partial class MainUpdate : MonoBehaviour
                 UpdateKingCityData();
                 Fengdi_Dixing_Update();
                 WarEventUpdate();
-                // The clans' yearly pass (level, demotions) replaces their monthly pass at the year change.
+                // At the year change the clans' yearly pass (level, demotions) takes the place of
+                // their monthly pass, and the yearly updates run.
                 if (isYearChange)
                 {
                     updateShijiaNow();
@@ -55,12 +60,21 @@ public partial class MainUpdate : MonoBehaviour
                 StartCoroutine("MemberHanMen_Update", isYearChange);
                 StartCoroutine("UpdateWangG", isYearChange);
                 StartCoroutine("XiQuHave_Update");
-                for (int i = 0; i < Mainload.CityData_now.Count; i++)
+                MonthFrame = 0;
+            }
+            // One run of a coroutine that ends stops every other of its name (StopCoroutine by
+            // name), so the month's per-city and per-clan runs start one after another, spread
+            // over the month: a city at a time, and the clans three at a time on their three lanes.
+            if (MonthFrame >= 0)
+            {
+                int cityGap = 240 / System.Math.Max(1, Mainload.CityData_now.Count);
+                if (MonthFrame % cityGap == 0 && MonthFrame / cityGap < Mainload.CityData_now.Count)
                 {
-                    StartCoroutine("CityDataUpDate", i);
+                    StartCoroutine("CityDataUpDate", MonthFrame / cityGap);
                 }
-                // Clans share out the three lanes; one with no members left has only its wives updated.
-                for (int i = 0; i < Mainload.ShiJia_Now.Count; i++)
+                int clanGap = 240 / System.Math.Max(1, (Mainload.ShiJia_Now.Count + 2) / 3);
+                // A clan with no members left has only its wives updated.
+                for (int i = MonthFrame / clanGap * 3; MonthFrame % clanGap == 0 && i < System.Math.Min(Mainload.ShiJia_Now.Count, MonthFrame / clanGap * 3 + 3); i++)
                 {
                     if (Mainload.Member_other[i].Count > 0)
                     {
@@ -71,6 +85,7 @@ public partial class MainUpdate : MonoBehaviour
                         StartCoroutine("MemberOtherQu_UpdateA", i);
                     }
                 }
+                MonthFrame++;
             }
         }
     }

@@ -12,18 +12,22 @@ public class RulesTests
         List<string> head = Mainload.Member_now[0];
         string events = head[24];
         string[] stats = head[31].Split('|');
-        // The harassment event as FormuAct.33 gives it: "id@clan@memberId@amount@1".
+        // The harassment event as FormuAct.33 gives it: "id@clan@memberId@amount@1", whose
+        // lasting changes are the second parts of fields 4 to 6.
         string eventData = "15@0@null@0@1";
+        Mainload.AllMemberEventData[15][4] = "0|3";
+        Mainload.AllMemberEventData[15][6] = "0|-2";
         Assert.True(CreateMemberEvent.AddMemberEvent(eventData, -1, 0, 0, 0));
         int index = FormulaData.GetMemberEventIndex(-1, 0, 0, eventData);
         Assert.Equal(eventData, head[24].Split('|')[index]);
-        Assert.Equal(int.Parse(stats[0]) + int.Parse(Mainload.AllMemberEventData[15][4].Split('|')[1]), int.Parse(head[31].Split('|')[0]));
-        Assert.Equal(int.Parse(stats[2]) + int.Parse(Mainload.AllMemberEventData[15][6].Split('|')[1]), int.Parse(head[31].Split('|')[2]));
+        Assert.Equal(int.Parse(stats[0]) + 3, int.Parse(head[31].Split('|')[0]));
+        Assert.Equal(int.Parse(stats[2]) - 2, int.Parse(head[31].Split('|')[2]));
         // The same event twice is not added.
         Assert.False(CreateMemberEvent.AddMemberEvent(eventData, -1, 0, 0, 0));
         CreateMemberEvent.RemoveMember_Event(-1, 0, 0, index);
         Assert.Equal(events, head[24]);
         Assert.Equal(stats[0], head[31].Split('|')[0]);
+        Assert.Equal(stats[2], head[31].Split('|')[2]);
     }
 
     [Fact]

@@ -20,6 +20,8 @@ public class TextTests
         Play.Start("StartGame");
         try
         {
+            // An announcement not yet read opens over the menu; closing it (or nothing) returns.
+            Play.Run("click GongGaoPanel/CloseBT");
             Assert.Equal("Text_UIA 0", Caption("StartGameUI/0/StartBT/Text"));
             Play.Run("click StartGameUI/0/SetBT");
             // The scene holds the five language options and wires the dropdown's change to
