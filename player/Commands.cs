@@ -57,7 +57,15 @@ public static class Commands
                 GameObject go = Find(arg, output);
                 if (go != null)
                 {
-                    Act(cmd, go, arg, rest, output);
+                    try
+                    {
+                        Act(cmd, go, arg, rest, output);
+                    }
+                    catch (Exception e)
+                    {
+                        // A script's exception is printed and the frames go on, as in Unity.
+                        output.WriteLine(e);
+                    }
                 }
                 break;
         }

@@ -9,8 +9,11 @@ public static class Play
 {
     static Play()
     {
-        // Saves and settings of this run go to a folder of its own.
-        System.Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(Path.GetTempPath(), "game-tests-" + System.Guid.NewGuid().ToString("N")));
+        // Saves and settings of this run go to a folder of its own, unless a test named one.
+        if (System.Environment.GetEnvironmentVariable("GAME_DATA_DIR") == null)
+        {
+            System.Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(Path.GetTempPath(), "game-tests-" + System.Guid.NewGuid().ToString("N")));
+        }
     }
 
     /// <summary>A clean engine with the named scene built by the player's builder and one frame run.</summary>

@@ -1,3 +1,5 @@
+using UnityEngine;
+using System.IO;
 // Issue 10: the members written from their callers, and the defaults that the short calls rest on.
 using System;
 using System.Collections.Generic;
@@ -75,10 +77,20 @@ public class RulesTests
     }
 
     [Fact]
-    public void FileDialogFailsWhereTheSystemHasNone()
+    public void ABundledLayoutImportsWithoutTheFileDialog()
     {
-        OpenFileName ofn = new OpenFileName();
-        Exception error = Record.Exception(() => LocalDialog.GetOpenFileName(ofn));
-        Assert.True(error is DllNotFoundException || error is EntryPointNotFoundException);
+        Play.Start("MainScene");
+        int buildings = Mainload.BuildInto_m.Count;
+        int coins = FormulaData.GetCoinsNum();
+        // The layout panel, opened as its opener would; its confirm page hands the layout on.
+        Mainload.isLanTuPanelOpen = true;
+        Transform lanTu = Commands.Find("Canvas", TextWriter.Null).transform.Find("LanTuPanel");
+        lanTu.gameObject.SetActive(true);
+        lanTu.Find("PanelC").GetComponent<LanTuPanelC>().LanTuID = "FD10A";
+        lanTu.Find("PanelC").gameObject.SetActive(true);
+        Play.Run("frames 1", "click LanTuPanel/PanelC/SureBT", "frames 60");
+        Assert.True(Mainload.BuildInto_m.Count > buildings);
+        Assert.True(FormulaData.GetCoinsNum() < coins);
+        Assert.False(Mainload.isLanTuPanelOpen);
     }
 }
