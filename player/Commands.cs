@@ -31,7 +31,9 @@ public static class Commands
                 Engine.Frames(int.TryParse(arg, out int n) ? n : 1);
                 return true;
             case "scene":
+                // Loaded at the end of this frame; its scripts start in the next one.
                 SceneManager_Load(arg);
+                Engine.Frame();
                 break;
             case "key":
                 if (Enum.TryParse(arg, true, out KeyCode key))
