@@ -32,7 +32,7 @@ public static class Commands
                 return true;
             case "scene":
                 // Loaded at the end of this frame; its scripts start in the next one.
-                SceneManager_Load(arg);
+                UnityEngine.SceneManagement.SceneManager.LoadScene(arg);
                 Engine.Frame();
                 break;
             case "key":
@@ -73,11 +73,6 @@ public static class Commands
         }
         Engine.Frame();
         return true;
-    }
-
-    static void SceneManager_Load(string name)
-    {
-        UnityEngine.SceneManagement.SceneManager.LoadScene(name);
     }
 
     static void Act(string cmd, GameObject go, string path, string rest, TextWriter output)

@@ -173,15 +173,9 @@ public static class Scenes
                 order.Add((go, active));
             }
         }
-        // Children first, so that a root's activation wakes its whole active subtree in order.
-        // With a loader, the rest wakes from SceneStart's Start, after the loader's Start has run.
+        // The rest wakes from SceneStart's Start, after the loader's Start has run.
         loaders.ForEach(go => go.SetActive(true));
-        if (loaders.Count > 0)
-        {
-            new GameObject("SceneStart").AddComponent<SceneStart>().Rest = order;
-            return;
-        }
-        SceneStart.Wake(order);
+        new GameObject("SceneStart").AddComponent<SceneStart>().Rest = order;
     }
 
     /// <summary>A control's event, as the scene wired it, calls Owner.Method on the nearest ancestor that carries Owner.</summary>
@@ -203,7 +197,6 @@ public static class Scenes
             case UnityEngine.UI.Dropdown dropdown: dropdown.onValueChanged.AddListener(v => call()); break;
             case UnityEngine.UI.Slider slider: slider.onValueChanged.AddListener(v => call()); break;
             case UnityEngine.UI.Toggle toggle: toggle.onValueChanged.AddListener(v => call()); break;
-            case UnityEngine.UI.Button button: button.onClick.AddListener(call); break;
         }
     }
 }
@@ -215,15 +208,11 @@ public class SceneStart : MonoBehaviour
 
     void Start()
     {
-        Wake(Rest);
-        Destroy(gameObject);
-    }
-
-    public static void Wake(List<(GameObject go, bool active)> order)
-    {
-        for (int i = order.Count - 1; i >= 0; i--)
+        // Children first, so that a root's activation wakes its whole active subtree in order.
+        for (int i = Rest.Count - 1; i >= 0; i--)
         {
-            order[i].go.SetActive(order[i].active);
+            Rest[i].go.SetActive(Rest[i].active);
         }
+        Destroy(gameObject);
     }
 }

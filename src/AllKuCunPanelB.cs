@@ -5,7 +5,7 @@ using UnityEngine.UI;
 /// <summary>
 /// Throwing away stock: the held prop PropID_Throw, as PanelA hands it on. The amount is chosen with
 /// the slider up to the held count; the throw button takes it out of Prop_have (a stack that reaches
-/// zero is removed, as the other panels that spend props do) and goes back to PanelA.
+/// zero is removed, as the other panels that spend props do) and has PanelA show the stock again.
 /// </summary>
 public class AllKuCunPanelB : MonoBehaviour
 {
@@ -68,8 +68,7 @@ public class AllKuCunPanelB : MonoBehaviour
                 Mainload.Prop_have.RemoveAt(Index_PropHave);
             }
         }
-        transform.parent.Find("PanelA").gameObject.SetActive(false);
-        transform.parent.Find("PanelA").gameObject.SetActive(true);
+        transform.parent.Find("PanelA").GetComponent<AllKuCunPanelA>().UpdateShow();
         gameObject.SetActive(false);
     }
 

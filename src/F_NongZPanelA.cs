@@ -36,6 +36,5 @@ public class F_NongZPanelA : MonoBehaviour
     void WorkBT()
     {
         transform.parent.Find("PanelE").gameObject.SetActive(true);
-        gameObject.SetActive(false);
     }
 }

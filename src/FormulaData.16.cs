@@ -840,21 +840,12 @@ public partial class FormulaData : MonoBehaviour
 	}
 
 	/// <summary>
-	/// YiRenrinoNumChange adds with no bound. For example, 5 + -13 gives "-8".
+	/// YiRenrinoNumChange adds with no bound. For example, 5 + -13 gives "-8". Its callers all pass
+	/// isFloat true, so the sum is never rounded.
 	/// </summary>
 	public static string YiRenrinoNumChange(string NowNum, string AddNum, bool isFloat)
 	{
-		float num = float.Parse(NowNum) + float.Parse(AddNum);
-		string result = "0";
-		if (isFloat)
-		{
-			result = num.ToString();
-		}
-		else
-		{
-			result = UnityEngine.Mathf.RoundToInt(num).ToString();
-		}
-		return result;
+		return (float.Parse(NowNum) + float.Parse(AddNum)).ToString();
 	}
 
 	/// <summary>

@@ -46,9 +46,17 @@ public class KingMemberPanelQ : MonoBehaviour
             {
                 transform.parent.Find("Act_MemberHZ").Find("PanelL").GetComponent<Act_MemberHZPanelL>().Sucess_Ask();
             }
+            // A search or commendation granted through PanelK goes on in PanelO, which goes back as
+            // its ActPosi says.
+            else if (ShowID == 9 || ShowID == 10)
+            {
+                transform.parent.Find("Act_MemberHZ").Find("PanelK").GetComponent<Act_MemberHZPanelK>().Sucess_Qiu();
+                gameObject.SetActive(false);
+                return;
+            }
         }
-        // Back to the royal member list, or out of the audience.
-        if (transform.parent.TryGetComponent(out KingMemberPanel kingMemberPanel))
+        // Back to the royal member list, or out of the audience, as the activity panels do.
+        if (transform.parent.Find("Act_MemberHZ").GetComponent<Act_MemberHZ>().ActPosi == 0)
         {
             transform.parent.Find("PanelH").gameObject.SetActive(true);
         }

@@ -7,9 +7,9 @@ using System.Runtime.InteropServices;
 /// </summary>
 public class LocalDialog
 {
-    [DllImport("Comdlg32.dll", SetLastError = true, ThrowOnUnmappableChar = true, CharSet = CharSet.Auto)]
+    [DllImport("Comdlg32.dll", CharSet = CharSet.Auto)]
     public static extern bool GetOpenFileName([In, Out] OpenFileName ofn);
 
-    [DllImport("Comdlg32.dll", SetLastError = true, ThrowOnUnmappableChar = true, CharSet = CharSet.Auto)]
+    [DllImport("Comdlg32.dll", CharSet = CharSet.Auto)]
     public static extern bool GetSaveFileName([In, Out] OpenFileName ofn);
 }

@@ -12,9 +12,7 @@ public partial class Mainload : MonoBehaviour
         InitAllTables();
 
         //版本
-        VersionID = "1.0";
         Vision_now = "1.0";
-        VisionIndex = 0;
         GongGaoID = "1";
 
         //数值
@@ -38,7 +36,6 @@ public partial class Mainload : MonoBehaviour
         AllTimeUpDateLuRen = 60;
         YearsMemberCiCun = 80;
         AllHorseShowNum = 5;
-        NongHuNumInit = 10;
 
         // Age bands: child below [0], grown from [1], old from [2].
         OldFenjie = new List<int> { 6, 16, 50 };
@@ -58,14 +55,11 @@ public partial class Mainload : MonoBehaviour
         };
 
         // Portrait parts of each kind of person (Create_LiHuiID): how many of each of four parts.
-        AllLookNum = new List<List<int>>
+        AllLookNum = new List<List<int>>();
+        for (int i = 0; i < 5; i++)
         {
-            new List<int> { 2, 2, 2, 2 },
-            new List<int> { 2, 2, 2, 2 },
-            new List<int> { 2, 2, 2, 2 },
-            new List<int> { 2, 2, 2, 2 },
-            new List<int> { 2, 2, 2, 2 }
-        };
+            AllLookNum.Add(new List<int> { 2, 2, 2, 2 });
+        }
 
         // Counties of each city where a local clan can rise.
         ShijiaOutXianPoint = new List<List<int>>();
@@ -116,6 +110,5 @@ public partial class Mainload : MonoBehaviour
         BuildIDCanDieJiaShang = new List<string> { "10" };
         BuildIDCanDieJiaXia = new List<string> { "11" };
         BuildIDBianYuan = new List<string> { "138" };
-        BuildIDFastbuilt = new List<string> { "138" };
     }
 }

@@ -11,7 +11,7 @@ public class ManageFudiPanelA : MonoBehaviour
     void Start()
     {
         transform.Find("NameBT").GetComponent<Button>().onClick.AddListener(NameBT);
-        transform.Find("ReLuBT").GetComponent<Button>().onClick.AddListener(delegate { OpenPanel("ReLuPanel"); });
+        transform.Find("ReLuBT").GetComponent<Button>().onClick.AddListener(ReLuBT);
         transform.Find("FastZhaoPuBT").GetComponent<Button>().onClick.AddListener(delegate { OpenPanel("FastZhaoPuPanel"); });
         transform.Find("FastSanPuBT").GetComponent<Button>().onClick.AddListener(delegate { OpenPanel("FastSanPuPanel"); });
         transform.Find("FastAnPaiPuBT").GetComponent<Button>().onClick.AddListener(delegate { OpenPanel("FastAnPaiPuPanel"); });
@@ -34,8 +34,17 @@ public class ManageFudiPanelA : MonoBehaviour
         transform.parent.Find("ChangeFudiNamePanel").gameObject.SetActive(true);
     }
 
+    void ReLuBT()
+    {
+        transform.parent.Find("ReLuPanel").gameObject.SetActive(true);
+    }
+
+    /// <summary>
+    /// The fast dialogs bring this page back when they close.
+    /// </summary>
     void OpenPanel(string PanelName)
     {
         transform.parent.Find(PanelName).gameObject.SetActive(true);
+        gameObject.SetActive(false);
     }
 }

@@ -45,20 +45,20 @@ public class MinJuEventPanelH : MonoBehaviour
         }
         CailiData = FormulaData.CailiData_ShuoMei(ShijiaIndex_Qu, MemberIndex_Qu);
 
-        for (int i = 0; i < transform.Find("ShowA").Find("AllCaili").Find("Viewport").Find("Content").childCount; i++)
+        for (int i = 0; i < transform.Find("Panel_0").Find("AllCaiLi").Find("Viewport").Find("Content").childCount; i++)
         {
-            Destroy(transform.Find("ShowA").Find("AllCaili").Find("Viewport").Find("Content").GetChild(i).gameObject);
+            Destroy(transform.Find("Panel_0").Find("AllCaiLi").Find("Viewport").Find("Content").GetChild(i).gameObject);
         }
         for (int i = 0; i < CailiData.Count; i++)
         {
             GameObject PerCaili = Instantiate(PerCailiA);
             PerCaili.name = i.ToString();
             PerCaili.transform.GetComponent<PerCailiShuoMei>().CailiData = CailiData[i];
-            PerCaili.transform.SetParent(transform.Find("ShowA").Find("AllCaili").Find("Viewport").Find("Content"));
+            PerCaili.transform.SetParent(transform.Find("Panel_0").Find("AllCaiLi").Find("Viewport").Find("Content"));
             PerCaili.transform.localScale = new Vector3(1, 1, 1);
             PerCaili.transform.localPosition = new Vector3(0, -25 - 50 * i, 0);
         }
-        transform.Find("ShowA").Find("AllCaili").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 50 * CailiData.Count);
+        transform.Find("Panel_0").Find("AllCaiLi").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 50 * CailiData.Count);
     }
 
     /// <summary>

@@ -13,13 +13,11 @@ public class PerBuildCreat : MonoBehaviour, IPointerEnterHandler, IPointerExitHa
 {
     public int ShowID;
 
-    private bool isLock;
-
     void Start()
     {
         transform.GetComponent<Button>().onClick.AddListener(ClickBT);
         // Locked when the family rank is below column 4 of the building's row.
-        isLock = int.Parse(Mainload.FamilyData[2]) < int.Parse(Mainload.AllBuilddata[int.Parse(name)][4]);
+        bool isLock = int.Parse(Mainload.FamilyData[2]) < int.Parse(Mainload.AllBuilddata[int.Parse(name)][4]);
         transform.Find("Lock").gameObject.SetActive(isLock);
         transform.GetComponent<Button>().interactable = !isLock;
     }
@@ -37,15 +35,12 @@ public class PerBuildCreat : MonoBehaviour, IPointerEnterHandler, IPointerExitHa
 
     void ClickBT()
     {
-        if (!isLock)
-        {
-            Mainload.BuildID_Creatselect = name;
-            Mainload.isShiFeiMode = false;
-            Mainload.isBuildEdit = false;
-            Mainload.EditBuildShiliID = "null";
-            Mainload.isNoBuild = false;
-            Mainload.isFastDeleteBuild = false;
-            Mainload.isBuildMode = true; //进入建造模式
-        }
+        Mainload.BuildID_Creatselect = name;
+        Mainload.isShiFeiMode = false;
+        Mainload.isBuildEdit = false;
+        Mainload.EditBuildShiliID = "null";
+        Mainload.isNoBuild = false;
+        Mainload.isFastDeleteBuild = false;
+        Mainload.isBuildMode = true; //进入建造模式
     }
 }

@@ -44,6 +44,7 @@ public class PerBuildScene : MonoBehaviour
         {
             PengNum[StateID]++;
         }
+        // Overlaps are reported only in the build modes, so an end may come without its beginning.
         else if (PengNum[StateID] > 0)
         {
             PengNum[StateID]--;
@@ -80,6 +81,7 @@ public class PerBuildScene : MonoBehaviour
     /// </summary>
     public void FixBuild(bool isGuoKu)
     {
+        // BuildAutoFix calls this without looking at the state: a sound building is left alone.
         if (buildstateID >= 0)
         {
             return;

@@ -51,14 +51,14 @@ public class PerLockMap : MonoBehaviour, IPointerEnterHandler, IPointerExitHandl
     }
     public void OnBeginDrag(PointerEventData eventData)
     {
-        // Drags are forwarded to AllMap two levels up, so the map still pans when the drag starts
-        // on a lock.
-        transform.parent.parent.GetComponent<AllMap>().OnBeginDrag(eventData);
+        // Drags are forwarded to AllMapInit two levels up, so the map still pans when the drag
+        // starts on a lock.
+        transform.parent.parent.GetComponent<AllMapInit>().OnBeginDrag(eventData);
     }
     public void OnDrag(PointerEventData eventData)
     {
         DragNum += 1;
-        transform.parent.parent.GetComponent<AllMap>().OnDrag(eventData);
+        transform.parent.parent.GetComponent<AllMapInit>().OnDrag(eventData);
     }
     public void OnPointerDown(PointerEventData eventData)//拖动时不能点击，
     {

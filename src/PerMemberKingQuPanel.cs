@@ -75,11 +75,14 @@ public class PerMemberKingQuPanel : MonoBehaviour
     }
 
     /// <summary>
-    /// The second activity menu (Act_MemberHZ_B) reads the member from this panel.
+    /// The second activity menu (Act_MemberHZ_B): its PanelA acts on the member it is given, class 1
+    /// (Member_King_qu).
     /// </summary>
     private void ActBTC()
     {
         transform.parent.Find("Act_MemberHZ_B").gameObject.SetActive(false);
+        transform.parent.Find("Act_MemberHZ_B").Find("PanelA").GetComponent<Act_MemberHZ_BA>().MemberClassID = 1;
+        transform.parent.Find("Act_MemberHZ_B").Find("PanelA").GetComponent<Act_MemberHZ_BA>().MemberIndex = MemberIndex;
         if (transform.parent.TryGetComponent(out KingMemberPanel kingMemberPanel))
         {
             transform.parent.Find("Act_MemberHZ_B").GetComponent<Act_MemberHZ_B>().ActPosi = 0;

@@ -25,7 +25,6 @@ public class PerMemberNowPanel : MonoBehaviour
         transform.Find("ActBT0").GetComponent<Button>().onClick.AddListener(ActBTA);
         transform.Find("ActBT1").GetComponent<Button>().onClick.AddListener(ActBTB);
         transform.Find("ActBT2").GetComponent<Button>().onClick.AddListener(ActBTC);
-        transform.Find("ActBT3").GetComponent<Button>().onClick.AddListener(ActBTD);
         initShow();
     }
 
@@ -43,7 +42,6 @@ public class PerMemberNowPanel : MonoBehaviour
     {
         transform.Find("ActBT0").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[1261][Mainload.SetData[4]];
         transform.Find("ActBT1").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[1188][Mainload.SetData[4]];
-        transform.Find("ActBT2").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[624][Mainload.SetData[4]];
     }
 
     /// <summary>
@@ -77,7 +75,7 @@ public class PerMemberNowPanel : MonoBehaviour
         // up.
         transform.Find("ActBT1").GetComponent<Button>().interactable = Mainload.Member_now[Mainload.MemberIndex_click][12].Split('|')[0].Split('@')[0] == "5";
         // The event list is open only when the member has events.
-        transform.Find("ActBT3").GetComponent<Button>().interactable = Mainload.Member_now[Mainload.MemberIndex_click][24] != "null";
+        transform.Find("ActBT2").GetComponent<Button>().interactable = Mainload.Member_now[Mainload.MemberIndex_click][24] != "null";
     }
 
     /// <summary>
@@ -100,20 +98,10 @@ public class PerMemberNowPanel : MonoBehaviour
     }
 
     /// <summary>
-    /// Move house: PanelM with ShowID 0 lists the members to move.
-    /// </summary>
-    private void ActBTC()
-    {
-        transform.parent.Find("PanelM").gameObject.SetActive(false);
-        transform.parent.Find("PanelM").GetComponent<ZupuPanelM>().ShowID = 0;
-        transform.parent.Find("PanelM").gameObject.SetActive(true);
-    }
-
-    /// <summary>
     /// Events of the member: ShowID 2 is Member_now. ShowPosi 0 (family tree) and 1 (member screen)
     /// tell MemberEventPanel which screens to hide when an event is acted on.
     /// </summary>
-    private void ActBTD()
+    private void ActBTC()
     {
         transform.parent.Find("MemberEventPanel").gameObject.SetActive(false);
         transform.parent.Find("MemberEventPanel").GetComponent<MemberEventPanel>().ShowID = 2;

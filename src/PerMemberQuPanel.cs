@@ -27,7 +27,6 @@ public class PerMemberQuPanel : MonoBehaviour
         transform.Find("ActBT1").GetComponent<Button>().onClick.AddListener(ActBTB);
         transform.Find("ActBT2").GetComponent<Button>().onClick.AddListener(ActBTC);
         transform.Find("ActBT3").GetComponent<Button>().onClick.AddListener(ActBTD);
-        transform.Find("ActBT4").GetComponent<Button>().onClick.AddListener(ActBTE);
         initShow();
     }
 
@@ -44,9 +43,8 @@ public class PerMemberQuPanel : MonoBehaviour
     private void initShow()
     {
         transform.Find("ActBT0").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[1261][Mainload.SetData[4]];
-        transform.Find("ActBT1").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[767][Mainload.SetData[4]];
-        transform.Find("ActBT2").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[772][Mainload.SetData[4]];
-        transform.Find("ActBT3").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[1442][Mainload.SetData[4]];
+        transform.Find("ActBT1").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[1593][Mainload.SetData[4]];
+        transform.Find("ActBT2").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[1442][Mainload.SetData[4]];
     }
 
     /// <summary>
@@ -77,8 +75,8 @@ public class PerMemberQuPanel : MonoBehaviour
         transform.Find("Info").Find("Data_Yi").GetComponent<Text>().text = AllText.Text_UIA[1071][Mainload.SetData[4]].Replace("@", Mainload.Member_qu[Mainload.MemberIndex_click][9]);
 
         // PanelT clears column 29 back to "0", so it is offered only while it is set.
-        transform.Find("ActBT3").GetComponent<Button>().interactable = Mainload.Member_qu[Mainload.MemberIndex_click][29] != "0";
-        transform.Find("ActBT4").GetComponent<Button>().interactable = Mainload.Member_qu[Mainload.MemberIndex_click][17] != "null";
+        transform.Find("ActBT2").GetComponent<Button>().interactable = Mainload.Member_qu[Mainload.MemberIndex_click][29] != "0";
+        transform.Find("ActBT3").GetComponent<Button>().interactable = Mainload.Member_qu[Mainload.MemberIndex_click][17] != "null";
     }
 
     /// <summary>
@@ -92,29 +90,19 @@ public class PerMemberQuPanel : MonoBehaviour
     }
 
     /// <summary>
-    /// Rest (PanelE).
+    /// Rest or send back: PanelU opens PanelE and PanelG, which take this panel's ShowID.
     /// </summary>
     private void ActBTB()
     {
-        transform.parent.Find("PanelE").gameObject.SetActive(false);
         transform.parent.Find("PanelE").GetComponent<ZupuPanelE>().ShowID = ShowID;
-        transform.parent.Find("PanelE").gameObject.SetActive(true);
-    }
-
-    /// <summary>
-    /// Send back (PanelG).
-    /// </summary>
-    private void ActBTC()
-    {
-        transform.parent.Find("PanelG").gameObject.SetActive(false);
         transform.parent.Find("PanelG").GetComponent<ZupuPanelG>().ShowID = ShowID;
-        transform.parent.Find("PanelG").gameObject.SetActive(true);
+        transform.parent.Find("PanelU").gameObject.SetActive(true);
     }
 
     /// <summary>
     /// PanelT acts on the spouse, whose member ID is part 9 of column 2.
     /// </summary>
-    private void ActBTD()
+    private void ActBTC()
     {
         int MemberIndex_PeiOu = FormulaData.Get_Memberindex(-1, 0, Mainload.Member_qu[Mainload.MemberIndex_click][2].Split('|')[9]);
         if (MemberIndex_PeiOu >= 0)
@@ -128,7 +116,7 @@ public class PerMemberQuPanel : MonoBehaviour
     /// <summary>
     /// Events of the member: ShowID 3 is Member_qu.
     /// </summary>
-    private void ActBTE()
+    private void ActBTD()
     {
         transform.parent.Find("MemberEventPanel").gameObject.SetActive(false);
         transform.parent.Find("MemberEventPanel").GetComponent<MemberEventPanel>().ShowID = 3;

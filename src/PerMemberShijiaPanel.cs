@@ -32,7 +32,7 @@ public class PerMemberShijiaPanel : MonoBehaviour
     /// <summary>
     /// Shows the member again.
     /// </summary>
-    public void updateShow()
+    void updateShow()
     {
         transform.Find("Name").GetComponent<Text>().text = Mainload.Member_other[ShijiaIndex][MemberIndex][2].Split('|')[0];
 

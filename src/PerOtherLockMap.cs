@@ -31,16 +31,16 @@ public class PerOtherLockMap : MonoBehaviour,IPointerEnterHandler,IPointerExitHa
 
     public void OnBeginDrag(PointerEventData eventData)
     {
-        // Drags are passed to AllMap three levels up, so the map still pans when a drag starts on
-        // a locked area.
-        transform.parent.parent.parent.GetComponent<AllMap>().OnBeginDrag(eventData);
+        // Drags are passed to AllMapInit three levels up, so the map still pans when a drag starts
+        // on a locked area.
+        transform.parent.parent.parent.GetComponent<AllMapInit>().OnBeginDrag(eventData);
     }
 
     public void OnDrag(PointerEventData eventData)
     {
         DragNum++;
 
-        transform.parent.parent.parent.GetComponent<AllMap>().OnDrag(eventData);
+        transform.parent.parent.parent.GetComponent<AllMapInit>().OnDrag(eventData);
     }
 
     public void OnPointerDown(PointerEventData eventData)

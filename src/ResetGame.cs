@@ -38,7 +38,6 @@ public class ResetGame : MonoBehaviour
         Mainload.DiXingIndex_click = 0;
         Mainload.FengdiIndex_click = 0;
         Mainload.ShijiaIndex_click = 0;
-        Mainload.ShijiaIndex_clickB = 0;
         Mainload.WangGIndex_click = 0;
         Mainload.WarEventIndex_Click = 0;
         Mainload.TaskOderIndex_Click = 0;
@@ -49,21 +48,15 @@ public class ResetGame : MonoBehaviour
         Mainload.PreOrderIndex = -1;
         Mainload.GuideOrderNei_Now = -1;
         Mainload.BuildLanID_now = 0;
-        Mainload.BuildLanID_now_temp = 0;
-        Mainload.ButtonLongDownCD = 0;
         Mainload.TiliCostIndex = 0;
         Mainload.MemberDataInfoShowID = 0;
         Mainload.MemberData_Enter = "null";
-        Mainload.PropData_Enter = "null";
         Mainload.HorseData_Enter = "null";
         Mainload.DoctorIndex_Enter = "null";
         Mainload.ZhuangTouData_Enter = "null";
-        Mainload.MemberOtherData_click = "null";
         Mainload.MemberShijiaIndex_Enter = "null";
         Mainload.MemberShijiaQuIndex_Enter = "null";
         Mainload.MemberName_ZhuZhaiEnter = "null";
-        Mainload.MemberName_SouSuo = "null";
-        Mainload.MemberID_Select = "null";
         Mainload.TradeData_now = "null";
         Mainload.TaskData_Click = "null";
         Mainload.TaskJiShi_Click = "null";
@@ -71,7 +64,6 @@ public class ResetGame : MonoBehaviour
         Mainload.GEventID_Click = "null";
         Mainload.City_XianIndex_Click = "null";
         Mainload.KingClick = "null";
-        Mainload.BackPanelName = "null";
         Mainload.FinishworkShiliID = "null";
         Mainload.LaoDaoChaiID = "null";
         Mainload.ShopIDIsSellChange = "null";
@@ -81,7 +73,6 @@ public class ResetGame : MonoBehaviour
 
         //建造
         Mainload.BuildCityClass = "null";
-        Mainload.BuildCityClass_temp = "null";
         Mainload.BuildID_Creatselect = "null";
         Mainload.BuildDirID_CreatSelect = "0";
         Mainload.BuildTaoZhuangID_SelectNow = "0";
@@ -109,7 +100,6 @@ public class ResetGame : MonoBehaviour
         Mainload.isUpdateScene = false;
         Mainload.isClearNongZBuild = false;
         Mainload.isKingCityGuanChange = false;
-        Mainload.isChangeFeiWoNongZ = false;
         Mainload.isFengdiDataChange = false;
         Mainload.isCanExit_FastKey = false;
         Mainload.isAutoJiaoZuThisNongZ = false;
@@ -118,59 +108,17 @@ public class ResetGame : MonoBehaviour
         Mainload.isCanMoveCamera = false;
         Mainload.isBuildTipShow = false;
         Mainload.isBuyShop = false;
-        Mainload.isNoOpenSceneBT = false;
         Mainload.isShowPanel = false;
-        Mainload.isTimeGoDay = false;
         Mainload.isTingZhan = false;
-        Mainload.isNeedJiaoDuiFeiwo = false;
-        Mainload.isOpenClanList = false;
         Mainload.isClick_NullA = false;
         Mainload.isClick_NullB = false;
         Mainload.isNoCoinsForFastFixBuild = false;
         Mainload.ThisCity_PropPrice = false;
 
         //面板
-        Mainload.isShopPanelOpen = false;
-        Mainload.isZupuPanelOpen = false;
-        Mainload.isH_ZhuZhai_PanelOpen = false;
-        Mainload.isH_PuRoom_PanelOpen = false;
-        Mainload.isH_KuFangM_PanelOpen = false;
-        Mainload.isH_HorseRoom_PanelOpen = false;
-        Mainload.isH_SiShu_PanelOpen = false;
-        Mainload.isH_CangShuGe_PanelOpen = false;
-        Mainload.isH_XiTai_PanelOpen = false;
-        Mainload.isH_Miao_PanelOpen = false;
-        Mainload.isH_CiTang_PanelOpen = false;
-        Mainload.isH_NongFang_PanelOpen = false;
-        Mainload.isH_AniamlRoom_PanelOpen = false;
-        Mainload.isH_BuildInfo_PanelOpen = false;
-        Mainload.isMapPanelOpen = false;
-        Mainload.isKunAllCunPanelOpen = false;
-        Mainload.isFengdiPanelOpen = false;
-        Mainload.isFNongZPanelOpen = false;
-        Mainload.isFNongZOtherPanelOpen = false;
-        Mainload.isShijiaPanelOpen = false;
         Mainload.isBuildPanelOpen = false;
-        Mainload.isAllHorsePanelOpen = false;
-        Mainload.isJiaZuDataPanelOpen = false;
-        Mainload.isFKuangPanelOpen = false;
-        Mainload.isFKuangOtherPanelOpen = false;
-        Mainload.isFShanPanelOpen = false;
-        Mainload.isFHuPanelOpen = false;
-        Mainload.isFKongPanelOpen = false;
-        Mainload.isFSenPanelOpen = false;
-        Mainload.isFJunYingPanelOpen = false;
-        Mainload.isGetFudiPanelOpen = false;
-        Mainload.isZhangMuPanelOpen = false;
-        Mainload.isXianDataPanelOpen = false;
-        Mainload.isCityDataPanelOpen = false;
         Mainload.isMemberMeetPanelOpen = false;
-        Mainload.isWarEventInfoPanelOpen = false;
         Mainload.isEventGInfoPanelOpen = false;
-        Mainload.isEventZYGInfoPanelOpen = false;
-        Mainload.isCityXianNoShouPanelOpen = false;
-        Mainload.isGameEndPanelOpen = false;
-        Mainload.isCityXianWarPanelOpen = false;
         Mainload.isWorkPanelOpen = false;
         Mainload.isQMemberNowQuPanelOpen = false;
         Mainload.isMemberHanMenPanelOpen = false;
@@ -178,23 +126,7 @@ public class ResetGame : MonoBehaviour
         Mainload.isQMemberHuRenPanelOpen = false;
         Mainload.isGamePausePanelOpen = false;
         Mainload.isSwichPanelOpen = false;
-        Mainload.isTradePanelOpen = false;
-        Mainload.isTaskOrderPanelOpen = false;
-        Mainload.isCityShangHuiPanelOpen = false;
-        Mainload.isTaskJiShiPanelOpen = false;
-        Mainload.isTaskInfoPanelOpen = false;
-        Mainload.isJiHuiPanelOpen = false;
-        Mainload.isEventTipInfoPanelOpen = false;
         Mainload.isMinJuEventPanelOpen = false;
-        Mainload.isHMinJuPanelOpen = false;
-        Mainload.isCityManagePanelOpen = false;
-        Mainload.isKingCityDataPanelOpen = false;
-        Mainload.isKingPostMeetPanelOpen = false;
-        Mainload.isLanTuPanelOpen = false;
-        Mainload.isYaMenPanelOpen = false;
-        Mainload.IsManageFudiPanelOpen = false;
         Mainload.isKingMemberPanelOpen = false;
-        Mainload.isWangGPanelOpen = false;
-        Mainload.isH_CityXueYuanPanelOpen = false;
     }
 }

@@ -20,14 +20,20 @@ public class SaveData : MonoBehaviour
     //设置
     public static void SaveSetData()
     {
-        ES3.Save("SetData", Mainload.SetData, SetPath);
-        ES3.Save("FastKey", Mainload.FastKey, SetPath);
-        ES3.Save("CitySawSetData", Mainload.CitySawSetData, SetPath);
-        ES3.Save("GongGaoID_Read", Mainload.GongGaoID_Read, SetPath);
-        ES3.Save("IsPreGuideFinish", Mainload.IsPreGuideFinish, SetPath);
-        ES3.Save("Guide_order", Mainload.Guide_order, SetPath);
-        ES3.Save("Guide_Nei", Mainload.Guide_Nei, SetPath);
-        ES3.Save("CunDangIndex_now", Mainload.CunDangIndex_now, SetPath);
+        SetDataKeep(true);
+    }
+
+    /// <summary>
+    /// The settings that are read back at the next start: written (isSave) or read.
+    /// </summary>
+    public static void SetDataKeep(bool isSave)
+    {
+        Keep(isSave, "SetData", ref Mainload.SetData, SetPath);
+        Keep(isSave, "FastKey", ref Mainload.FastKey, SetPath);
+        Keep(isSave, "CitySawSetData", ref Mainload.CitySawSetData, SetPath);
+        Keep(isSave, "GongGaoID_Read", ref Mainload.GongGaoID_Read, SetPath);
+        Keep(isSave, "Guide_order", ref Mainload.Guide_order, SetPath);
+        Keep(isSave, "CunDangIndex_now", ref Mainload.CunDangIndex_now, SetPath);
     }
 
     /// <summary>
@@ -37,88 +43,7 @@ public class SaveData : MonoBehaviour
     /// </summary>
     public static void SaveGameData(string SceneID_Save)
     {
-        string path = GamePath();
-        //人物
-        ES3.Save("Member_now", Mainload.Member_now, path);
-        ES3.Save("Member_qu", Mainload.Member_qu, path);
-        ES3.Save("Member_other", Mainload.Member_other, path);
-        ES3.Save("Member_Other_qu", Mainload.Member_Other_qu, path);
-        ES3.Save("Member_Hanmen", Mainload.Member_Hanmen, path);
-        ES3.Save("Member_Qinglou", Mainload.Member_Qinglou, path);
-        ES3.Save("Member_Ci", Mainload.Member_Ci, path);
-        ES3.Save("Member_King", Mainload.Member_King, path);
-        ES3.Save("Member_King_qu", Mainload.Member_King_qu, path);
-        ES3.Save("Member_First", Mainload.Member_First, path);
-        ES3.Save("MenKe_Now", Mainload.MenKe_Now, path);
-        ES3.Save("Doctor_now", Mainload.Doctor_now, path);
-        ES3.Save("ZhuangTou_now", Mainload.ZhuangTou_now, path);
-        //家族
-        ES3.Save("FamilyData", Mainload.FamilyData, path);
-        ES3.Save("CGNum", Mainload.CGNum, path);
-        ES3.Save("Time_now", Mainload.Time_now, path);
-        ES3.Save("IdIndex", Mainload.IdIndex, path);
-        ES3.Save("SceneID", Mainload.SceneID, path);
-        ES3.Save("NuLiNum", Mainload.NuLiNum, path);
-        ES3.Save("ZiBei_Now", Mainload.ZiBei_Now, path);
-        ES3.Save("ZuZhangJueCeID_now", Mainload.ZuZhangJueCeID_now, path);
-        ES3.Save("Prop_have", Mainload.Prop_have, path);
-        ES3.Save("Horse_Have", Mainload.Horse_Have, path);
-        ES3.Save("CangShuGeData_Now", Mainload.CangShuGeData_Now, path);
-        ES3.Save("XiQuHave_Now", Mainload.XiQuHave_Now, path);
-        ES3.Save("PerData", Mainload.PerData, path);
-        ES3.Save("GetMoney_Month", Mainload.GetMoney_Month, path);
-        ES3.Save("ZhiZeData_ZhangMu", Mainload.ZhiZeData_ZhangMu, path);
-        ES3.Save("Cost_King", Mainload.Cost_King, path);
-        ES3.Save("LastNonghuNum_Open", Mainload.LastNonghuNum_Open, path);
-        ES3.Save("SelectNumPerAct", Mainload.SelectNumPerAct, path);
-        ES3.Save("SelectNumPer_Shop", Mainload.SelectNumPer_Shop, path);
-        ES3.Save("NeedTuoMei_MemberIDNow", Mainload.NeedTuoMei_MemberIDNow, path);
-        ES3.Save("Event_EatProp", Mainload.Event_EatProp, path);
-        //领地
-        ES3.Save("Fudi_now", Mainload.Fudi_now, path);
-        ES3.Save("Fengdi_now", Mainload.Fengdi_now, path);
-        ES3.Save("NongZ_now", Mainload.NongZ_now, path);
-        ES3.Save("Kuang_now", Mainload.Kuang_now, path);
-        ES3.Save("Shan_now", Mainload.Shan_now, path);
-        ES3.Save("Hu_Now", Mainload.Hu_Now, path);
-        ES3.Save("Sen_Now", Mainload.Sen_Now, path);
-        ES3.Save("Kong_now", Mainload.Kong_now, path);
-        ES3.Save("Cun_now", Mainload.Cun_now, path);
-        ES3.Save("Zhen_now", Mainload.Zhen_now, path);
-        ES3.Save("JunYing_now", Mainload.JunYing_now, path);
-        ES3.Save("NongzHaveData", Mainload.NongzHaveData, path);
-        //天下
-        ES3.Save("ShiJia_Now", Mainload.ShiJia_Now, path);
-        ES3.Save("ShiJia_king", Mainload.ShiJia_king, path);
-        ES3.Save("XunXing_King", Mainload.XunXing_King, path);
-        ES3.Save("CityData_now", Mainload.CityData_now, path);
-        ES3.Save("CityData_XueYuan_now", Mainload.CityData_XueYuan_now, path);
-        ES3.Save("ZhengLing_City_now", Mainload.ZhengLing_City_now, path);
-        ES3.Save("KingCityData_now", Mainload.KingCityData_now, path);
-        ES3.Save("Guan_JingCheng", Mainload.Guan_JingCheng, path);
-        ES3.Save("WangGData_now", Mainload.WangGData_now, path);
-        ES3.Save("ZhengLing_Now", Mainload.ZhengLing_Now, path);
-        ES3.Save("WarEvent_Now", Mainload.WarEvent_Now, path);
-        ES3.Save("ShangHui_now", Mainload.ShangHui_now, path);
-        ES3.Save("CityID_CanAttack", Mainload.CityID_CanAttack, path);
-        ES3.Save("NewCreateShijia", Mainload.NewCreateShijia, path);
-        ES3.Save("NewCreateNongZ", Mainload.NewCreateNongZ, path);
-        ES3.Save("RefuseRenMingData", Mainload.RefuseRenMingData, path);
-        //事件与任务
-        ES3.Save("Event_now", Mainload.Event_now, path);
-        ES3.Save("TaskYanShi_Now", Mainload.TaskYanShi_Now, path);
-        ES3.Save("TaskHD_Now", Mainload.TaskHD_Now, path);
-        ES3.Save("TaskOrderData_Now", Mainload.TaskOrderData_Now, path);
-        ES3.Save("JiHuiMeet_now", Mainload.JiHuiMeet_now, path);
-        //商铺
-        ES3.Save("PropPrice_Now", Mainload.PropPrice_Now, path);
-        ES3.Save("JieDai_now", Mainload.JieDai_now, path);
-        ES3.Save("ShopData_updateTime", Mainload.ShopData_updateTime, path);
-        ES3.Save("Prop_shop_temp", Mainload.Prop_shop_temp, path);
-        ES3.Save("Horse_Shop_Temp", Mainload.Horse_Shop_Temp, path);
-        ES3.Save("HuaiZhang_Shop_Temp", Mainload.HuaiZhang_Shop_Temp, path);
-        ES3.Save("OtherTrade_shop_Temp", Mainload.OtherTrade_shop_Temp, path);
-        ES3.Save("Trade_Playershop", Mainload.Trade_Playershop, path);
+        GameDataKeep(true);
         //建筑
         if (SceneID_Save != "null|0")
         {
@@ -134,6 +59,95 @@ public class SaveData : MonoBehaviour
         {
             Mainload.isSaveFinish = true;
         }
+    }
+
+    /// <summary>
+    /// The game in play but for the buildings: written (isSave) or read.
+    /// </summary>
+    public static void GameDataKeep(bool isSave)
+    {
+        string path = GamePath();
+        //人物
+        Keep(isSave, "Member_now", ref Mainload.Member_now, path);
+        Keep(isSave, "Member_qu", ref Mainload.Member_qu, path);
+        Keep(isSave, "Member_other", ref Mainload.Member_other, path);
+        Keep(isSave, "Member_Other_qu", ref Mainload.Member_Other_qu, path);
+        Keep(isSave, "Member_Hanmen", ref Mainload.Member_Hanmen, path);
+        Keep(isSave, "Member_Qinglou", ref Mainload.Member_Qinglou, path);
+        Keep(isSave, "Member_Ci", ref Mainload.Member_Ci, path);
+        Keep(isSave, "Member_King", ref Mainload.Member_King, path);
+        Keep(isSave, "Member_King_qu", ref Mainload.Member_King_qu, path);
+        Keep(isSave, "Member_First", ref Mainload.Member_First, path);
+        Keep(isSave, "MenKe_Now", ref Mainload.MenKe_Now, path);
+        Keep(isSave, "Doctor_now", ref Mainload.Doctor_now, path);
+        Keep(isSave, "ZhuangTou_now", ref Mainload.ZhuangTou_now, path);
+        //家族
+        Keep(isSave, "FamilyData", ref Mainload.FamilyData, path);
+        Keep(isSave, "CGNum", ref Mainload.CGNum, path);
+        Keep(isSave, "Time_now", ref Mainload.Time_now, path);
+        Keep(isSave, "IdIndex", ref Mainload.IdIndex, path);
+        Keep(isSave, "SceneID", ref Mainload.SceneID, path);
+        Keep(isSave, "NuLiNum", ref Mainload.NuLiNum, path);
+        Keep(isSave, "ZiBei_Now", ref Mainload.ZiBei_Now, path);
+        Keep(isSave, "ZuZhangJueCeID_now", ref Mainload.ZuZhangJueCeID_now, path);
+        Keep(isSave, "Prop_have", ref Mainload.Prop_have, path);
+        Keep(isSave, "Horse_Have", ref Mainload.Horse_Have, path);
+        Keep(isSave, "CangShuGeData_Now", ref Mainload.CangShuGeData_Now, path);
+        Keep(isSave, "XiQuHave_Now", ref Mainload.XiQuHave_Now, path);
+        Keep(isSave, "PerData", ref Mainload.PerData, path);
+        Keep(isSave, "GetMoney_Month", ref Mainload.GetMoney_Month, path);
+        Keep(isSave, "ZhiZeData_ZhangMu", ref Mainload.ZhiZeData_ZhangMu, path);
+        Keep(isSave, "Cost_King", ref Mainload.Cost_King, path);
+        Keep(isSave, "LastNonghuNum_Open", ref Mainload.LastNonghuNum_Open, path);
+        Keep(isSave, "SelectNumPerAct", ref Mainload.SelectNumPerAct, path);
+        Keep(isSave, "SelectNumPer_Shop", ref Mainload.SelectNumPer_Shop, path);
+        Keep(isSave, "NeedTuoMei_MemberIDNow", ref Mainload.NeedTuoMei_MemberIDNow, path);
+        Keep(isSave, "Event_EatProp", ref Mainload.Event_EatProp, path);
+        //领地
+        Keep(isSave, "Fudi_now", ref Mainload.Fudi_now, path);
+        Keep(isSave, "Fengdi_now", ref Mainload.Fengdi_now, path);
+        Keep(isSave, "NongZ_now", ref Mainload.NongZ_now, path);
+        Keep(isSave, "Kuang_now", ref Mainload.Kuang_now, path);
+        Keep(isSave, "Shan_now", ref Mainload.Shan_now, path);
+        Keep(isSave, "Hu_Now", ref Mainload.Hu_Now, path);
+        Keep(isSave, "Sen_Now", ref Mainload.Sen_Now, path);
+        Keep(isSave, "Kong_now", ref Mainload.Kong_now, path);
+        Keep(isSave, "Cun_now", ref Mainload.Cun_now, path);
+        Keep(isSave, "Zhen_now", ref Mainload.Zhen_now, path);
+        Keep(isSave, "JunYing_now", ref Mainload.JunYing_now, path);
+        Keep(isSave, "NongzHaveData", ref Mainload.NongzHaveData, path);
+        //天下
+        Keep(isSave, "ShiJia_Now", ref Mainload.ShiJia_Now, path);
+        Keep(isSave, "ShiJia_king", ref Mainload.ShiJia_king, path);
+        Keep(isSave, "XunXing_King", ref Mainload.XunXing_King, path);
+        Keep(isSave, "CityData_now", ref Mainload.CityData_now, path);
+        Keep(isSave, "CityData_XueYuan_now", ref Mainload.CityData_XueYuan_now, path);
+        Keep(isSave, "ZhengLing_City_now", ref Mainload.ZhengLing_City_now, path);
+        Keep(isSave, "KingCityData_now", ref Mainload.KingCityData_now, path);
+        Keep(isSave, "Guan_JingCheng", ref Mainload.Guan_JingCheng, path);
+        Keep(isSave, "WangGData_now", ref Mainload.WangGData_now, path);
+        Keep(isSave, "ZhengLing_Now", ref Mainload.ZhengLing_Now, path);
+        Keep(isSave, "WarEvent_Now", ref Mainload.WarEvent_Now, path);
+        Keep(isSave, "ShangHui_now", ref Mainload.ShangHui_now, path);
+        Keep(isSave, "CityID_CanAttack", ref Mainload.CityID_CanAttack, path);
+        Keep(isSave, "NewCreateShijia", ref Mainload.NewCreateShijia, path);
+        Keep(isSave, "NewCreateNongZ", ref Mainload.NewCreateNongZ, path);
+        Keep(isSave, "RefuseRenMingData", ref Mainload.RefuseRenMingData, path);
+        //事件与任务
+        Keep(isSave, "Event_now", ref Mainload.Event_now, path);
+        Keep(isSave, "TaskYanShi_Now", ref Mainload.TaskYanShi_Now, path);
+        Keep(isSave, "TaskHD_Now", ref Mainload.TaskHD_Now, path);
+        Keep(isSave, "TaskOrderData_Now", ref Mainload.TaskOrderData_Now, path);
+        Keep(isSave, "JiHuiMeet_now", ref Mainload.JiHuiMeet_now, path);
+        //商铺
+        Keep(isSave, "PropPrice_Now", ref Mainload.PropPrice_Now, path);
+        Keep(isSave, "JieDai_now", ref Mainload.JieDai_now, path);
+        Keep(isSave, "ShopData_updateTime", ref Mainload.ShopData_updateTime, path);
+        Keep(isSave, "Prop_shop_temp", ref Mainload.Prop_shop_temp, path);
+        Keep(isSave, "Horse_Shop_Temp", ref Mainload.Horse_Shop_Temp, path);
+        Keep(isSave, "HuaiZhang_Shop_Temp", ref Mainload.HuaiZhang_Shop_Temp, path);
+        Keep(isSave, "OtherTrade_shop_Temp", ref Mainload.OtherTrade_shop_Temp, path);
+        Keep(isSave, "Trade_Playershop", ref Mainload.Trade_Playershop, path);
     }
 
     /// <summary>
@@ -171,5 +185,20 @@ public class SaveData : MonoBehaviour
         ES3.Save("BuildInto_s@" + SceneID_Build, Build_s, path);
         ES3.Save("BuildInto_c@" + SceneID_Build, Build_c, path);
         ES3.Save("BuildInto_h@" + SceneID_Build, Build_h, path);
+    }
+
+    /// <summary>
+    /// Writes value under key (isSave), or reads it back into value.
+    /// </summary>
+    private static void Keep<T>(bool isSave, string key, ref T value, string path)
+    {
+        if (isSave)
+        {
+            ES3.Save(key, value, path);
+        }
+        else
+        {
+            value = ES3.Load<T>(key, path);
+        }
     }
 }

@@ -36,7 +36,7 @@ namespace DG.Tweening
         {
             foreach (Tween t in tweens.ToArray())
             {
-                if (!t.active || t.isSequenced || !t.isPlaying)
+                if (!t.active || t.isSequenced)
                 {
                     continue;
                 }

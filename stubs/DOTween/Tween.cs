@@ -17,7 +17,6 @@ namespace DG.Tweening
         internal float easeOvershootOrAmplitude = 1.70158f;
         internal TweenCallback onComplete;
         internal bool active = true;
-        internal bool isPlaying = true;
         internal bool isSequenced; // moved by its Sequence, not by DOTween
         internal bool startupDone;
         internal bool isComplete;

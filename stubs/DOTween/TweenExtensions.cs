@@ -3,9 +3,9 @@ namespace DG.Tweening
 {
     public static class TweenExtensions
     {
+        // Every tween plays from its creation (DOTween's autoPlay), so there is nothing to start.
         public static T Play<T>(this T t) where T : Tween
         {
-            t.isPlaying = true;
             return t;
         }
 

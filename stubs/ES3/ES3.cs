@@ -22,11 +22,6 @@ public static class ES3
         return new ES3File(File.ReadAllBytes(FullPath(filePath))).Load<T>(key);
     }
 
-    public static T Load<T>(string key, string filePath, T defaultValue)
-    {
-        return KeyExists(key, filePath) ? Load<T>(key, filePath) : defaultValue;
-    }
-
     public static bool KeyExists(string key, string filePath)
     {
         return FileExists(filePath) && new ES3File(File.ReadAllBytes(FullPath(filePath))).data.ContainsKey(key);

@@ -22,23 +22,9 @@ namespace UnityEngine.EventSystems
             get { return m_EventSystems.Count > 0 ? m_EventSystems[0] : null; }
         }
 
-        public GameObject currentSelectedGameObject
-        {
-            get { return m_CurrentSelected; }
-        }
-
-        public bool alreadySelecting
-        {
-            get { return m_SelectionGuard; }
-        }
-
         public void SetSelectedGameObject(GameObject selected)
         {
-            if (m_SelectionGuard)
-            {
-                return;
-            }
-            if (selected == m_CurrentSelected)
+            if (m_SelectionGuard || selected == m_CurrentSelected)
             {
                 return;
             }
@@ -73,16 +59,14 @@ namespace UnityEngine.EventSystems
             }
         }
 
-        protected override void OnEnable()
+        private void OnEnable()
         {
-            base.OnEnable();
             m_EventSystems.Add(this);
         }
 
-        protected override void OnDisable()
+        private void OnDisable()
         {
             m_EventSystems.Remove(this);
-            base.OnDisable();
         }
     }
 }

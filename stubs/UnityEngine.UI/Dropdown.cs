@@ -30,7 +30,7 @@ namespace UnityEngine.UI
 
         private Text m_CaptionText;
 
-        private DropdownEvent m_OnValueChanged = new DropdownEvent();
+        private readonly DropdownEvent m_OnValueChanged = new DropdownEvent();
 
         public List<OptionData> options
         {
@@ -55,7 +55,6 @@ namespace UnityEngine.UI
         public DropdownEvent onValueChanged
         {
             get { return m_OnValueChanged; }
-            set { m_OnValueChanged = value; }
         }
 
         public int value

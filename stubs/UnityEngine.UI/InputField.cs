@@ -19,9 +19,9 @@ namespace UnityEngine.UI
 
         private int m_CharacterLimit;
 
-        private OnChangeEvent m_OnValueChanged = new OnChangeEvent();
+        private readonly OnChangeEvent m_OnValueChanged = new OnChangeEvent();
 
-        private SubmitEvent m_OnEndEdit = new SubmitEvent();
+        private readonly SubmitEvent m_OnEndEdit = new SubmitEvent();
 
         public string text
         {
@@ -38,13 +38,11 @@ namespace UnityEngine.UI
         public OnChangeEvent onValueChanged
         {
             get { return m_OnValueChanged; }
-            set { m_OnValueChanged = value; }
         }
 
         public SubmitEvent onEndEdit
         {
             get { return m_OnEndEdit; }
-            set { m_OnEndEdit = value; }
         }
 
         public void SetTextWithoutNotify(string input)

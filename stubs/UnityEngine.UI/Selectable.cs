@@ -14,18 +14,12 @@ namespace UnityEngine.UI
             set { m_Interactable = value; }
         }
 
-        public virtual bool IsInteractable()
-        {
-            return m_Interactable;
-        }
-
         public virtual void Select()
         {
-            if (EventSystem.current == null || EventSystem.current.alreadySelecting)
+            if (EventSystem.current != null)
             {
-                return;
+                EventSystem.current.SetSelectedGameObject(gameObject);
             }
-            EventSystem.current.SetSelectedGameObject(gameObject);
         }
     }
 }

@@ -17,12 +17,11 @@ namespace UnityEngine.UI
 
         private float m_Value;
 
-        private SliderEvent m_OnValueChanged = new SliderEvent();
+        private readonly SliderEvent m_OnValueChanged = new SliderEvent();
 
         public SliderEvent onValueChanged
         {
             get { return m_OnValueChanged; }
-            set { m_OnValueChanged = value; }
         }
 
         public float minValue

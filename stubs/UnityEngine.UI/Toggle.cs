@@ -1,11 +1,10 @@
 // Stand-in for UnityEngine.UI.Toggle: setting isOn to a new value fires onValueChanged
-// (SetIsOnWithoutNotify does not); a left click on an active, interactable Toggle flips it.
+// (SetIsOnWithoutNotify does not).
 using UnityEngine.Events;
-using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
-    public class Toggle : Selectable, IPointerClickHandler
+    public class Toggle : Selectable
     {
         public class ToggleEvent : UnityEvent<bool>
         {
@@ -37,24 +36,6 @@ namespace UnityEngine.UI
             {
                 onValueChanged.Invoke(m_IsOn);
             }
-        }
-
-        private void InternalToggle()
-        {
-            if (!IsActive() || !IsInteractable())
-            {
-                return;
-            }
-            isOn = !isOn;
-        }
-
-        public virtual void OnPointerClick(PointerEventData eventData)
-        {
-            if (eventData.button != PointerEventData.InputButton.Left)
-            {
-                return;
-            }
-            InternalToggle();
         }
     }
 }

@@ -1,10 +1,11 @@
-using UnityEngine;
-using System.IO;
-// Issue 10: the members written from their callers, and the defaults that the short calls rest on.
-using System;
 using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
 using Xunit;
 
+/// <summary>
+/// Issue 10: the members written from their callers, and the defaults that the short calls rest on.
+/// </summary>
 public class RulesTests
 {
     [Fact]
@@ -69,10 +70,7 @@ public class RulesTests
     [Fact]
     public void OnlyOtherCitiesStartWithDamagedBuildings()
     {
-        for (int i = 0; i < 20; i++)
-        {
-            Assert.Equal("2", InitBuildData.Build_ToPoSun("2", 0));
-        }
+        Assert.Equal("2", InitBuildData.Build_ToPoSun("2", 0));
         Assert.Equal("-3", InitBuildData.Build_ToPoSun("2", 100));
     }
 

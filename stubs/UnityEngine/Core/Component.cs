@@ -7,12 +7,9 @@ namespace UnityEngine
     {
         internal GameObject m_GameObject;
 
-        public Component() { m_GameObject = GameObject.s_Constructing; }
-
         public GameObject gameObject { get { return m_GameObject; } }
         public Transform transform { get { return (object)m_GameObject == null ? null : m_GameObject.m_Transform; } }
 
-        public string tag { get { return m_GameObject.tag; } set { m_GameObject.tag = value; } }
         public bool CompareTag(string tag) { return m_GameObject.tag == tag; }
 
         public T GetComponent<T>() { return m_GameObject.GetComponent<T>(); }
@@ -21,6 +18,5 @@ namespace UnityEngine
         public T GetComponentInParent<T>() { return m_GameObject.GetComponentInParent<T>(); }
 
         public void SendMessage(string methodName) { m_GameObject.SendMessage(methodName); }
-        public void SendMessage(string methodName, object value) { m_GameObject.SendMessage(methodName, value); }
     }
 }

@@ -7,8 +7,6 @@ namespace UnityEngine
 {
     public sealed class GameObject : Object
     {
-        [ThreadStatic] internal static GameObject s_Constructing;
-
         internal readonly List<Component> m_Components = new List<Component>();
         internal RectTransform m_Transform;
         internal bool m_ActiveSelf = true;
@@ -24,10 +22,7 @@ namespace UnityEngine
             m_Name = name;
             m_ActiveSelf = active;
             m_IsAsset = asset;
-            GameObject prev = s_Constructing;
-            s_Constructing = this;
-            try { m_Transform = new RectTransform(); }
-            finally { s_Constructing = prev; }
+            m_Transform = new RectTransform();
             m_Transform.m_GameObject = this;
             m_Components.Add(m_Transform);
             if ((object)parent != null)
@@ -73,11 +68,7 @@ namespace UnityEngine
         public Component AddComponent(Type componentType)
         {
             if (typeof(Transform).IsAssignableFrom(componentType)) return m_Transform;
-            Component c;
-            GameObject prev = s_Constructing;
-            s_Constructing = this;
-            try { c = (Component)Activator.CreateInstance(componentType, true); }
-            finally { s_Constructing = prev; }
+            Component c = (Component)Activator.CreateInstance(componentType, true);
             c.m_GameObject = this;
             m_Components.Add(c);
             if (c is MonoBehaviour mb)
@@ -91,8 +82,6 @@ namespace UnityEngine
         // Finds a component that is there, without the scene stand-in's rule.
         internal Component FindComponent(Type type)
         {
-            foreach (Component c in m_Components)
-                if (!c.m_Destroyed && type.IsInstanceOfType(c)) return c;
             foreach (Component c in m_Components)
                 if (type.IsInstanceOfType(c)) return c;
             return null;

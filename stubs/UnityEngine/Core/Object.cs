@@ -7,11 +7,8 @@ namespace UnityEngine
 {
     public class Object
     {
-        static int s_NextInstanceID;
-
         internal string m_Name;
         internal bool m_Destroyed;
-        internal int m_InstanceID = ++s_NextInstanceID;
 
         public string name
         {
@@ -31,12 +28,8 @@ namespace UnityEngine
 
         public override bool Equals(object other)
         {
-            Object o = other as Object;
-            if (o == null && other != null && !(other is Object)) return false;
-            return CompareBaseObjects(this, o);
+            return other == null ? m_Destroyed : other is Object o && CompareBaseObjects(this, o);
         }
-
-        public override int GetHashCode() { return m_InstanceID; }
 
         static bool CompareBaseObjects(Object lhs, Object rhs)
         {
@@ -50,41 +43,20 @@ namespace UnityEngine
 
         public static bool operator ==(Object x, Object y) { return CompareBaseObjects(x, y); }
         public static bool operator !=(Object x, Object y) { return !CompareBaseObjects(x, y); }
-        public static implicit operator bool(Object exists) { return !CompareBaseObjects(exists, null); }
 
-        internal Object ShallowCopy()
-        {
-            Object copy = (Object)MemberwiseClone();
-            copy.m_InstanceID = ++s_NextInstanceID;
-            copy.m_Destroyed = false;
-            return copy;
-        }
+        public static Object Instantiate(Object original) { return Cloner.Instantiate(original, null); }
+        public static Object Instantiate(Object original, Transform parent) { return Cloner.Instantiate(original, parent); }
+        public static T Instantiate<T>(T original) where T : Object { return (T)Cloner.Instantiate(original, null); }
+        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Cloner.Instantiate(original, parent); }
 
-        public static Object Instantiate(Object original) { return Cloner.Instantiate(original, null, false); }
-        public static Object Instantiate(Object original, Transform parent) { return Cloner.Instantiate(original, parent, false); }
-        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace)
+        public static void Destroy(Object obj)
         {
-            return Cloner.Instantiate(original, parent, instantiateInWorldSpace);
-        }
-        public static T Instantiate<T>(T original) where T : Object { return (T)Cloner.Instantiate(original, null, false); }
-        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Cloner.Instantiate(original, parent, false); }
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
-        {
-            return (T)Cloner.Instantiate(original, parent, worldPositionStays);
-        }
-
-        public static void Destroy(Object obj) { Destroy(obj, 0f); }
-        public static void Destroy(Object obj, float t)
-        {
-            if ((object)obj == null) return;
-            Engine.DestroyLater(obj, t);
+            if ((object)obj != null) Engine.s_Destroy.Add(obj);
         }
 
         public static void DontDestroyOnLoad(Object target)
         {
-            GameObject go = target as GameObject;
-            if ((object)go == null && target is Component c) go = c.m_GameObject;
-            if ((object)go != null) go.m_DontDestroyOnLoad = true;
+            if (target is GameObject go) go.m_DontDestroyOnLoad = true;
         }
     }
 }

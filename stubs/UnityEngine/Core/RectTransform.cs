@@ -1,5 +1,6 @@
-// Stand-in for UnityEngine.RectTransform: size, anchors, pivot and anchored position as Unity relates
-// them. Every GameObject here carries a RectTransform as its transform (the game is all UI).
+// Stand-in for UnityEngine.RectTransform: size, pivot and anchored position as Unity relates them,
+// with the anchors where a new RectTransform has them (both at the parent's centre; nothing moves
+// them). Every GameObject here carries a RectTransform as its transform (the game is all UI).
 namespace UnityEngine
 {
     public sealed class RectTransform : Transform
@@ -11,13 +12,10 @@ namespace UnityEngine
         }
 
         Vector2 m_SizeDelta;
-        Vector2 m_AnchorMin = new Vector2(0.5f, 0.5f);
-        Vector2 m_AnchorMax = new Vector2(0.5f, 0.5f);
         Vector2 m_Pivot = new Vector2(0.5f, 0.5f);
 
+        // With both anchors at one point, the rectangle's size is sizeDelta.
         public Vector2 sizeDelta { get { return m_SizeDelta; } set { m_SizeDelta = value; } }
-        public Vector2 anchorMin { get { return m_AnchorMin; } set { m_AnchorMin = value; } }
-        public Vector2 anchorMax { get { return m_AnchorMax; } set { m_AnchorMax = value; } }
 
         public Vector2 pivot
         {
@@ -26,34 +24,16 @@ namespace UnityEngine
             {
                 // Unity keeps the rectangle in place: the pivot's move shifts the position.
                 Vector2 d = value - m_Pivot;
-                Vector2 size = RectSize();
                 m_Pivot = value;
-                m_LocalPosition += new Vector3(d.x * size.x, d.y * size.y, 0f);
+                m_LocalPosition += new Vector3(d.x * m_SizeDelta.x, d.y * m_SizeDelta.y, 0f);
             }
         }
 
-        // The rectangle's size: sizeDelta plus the part of the parent's rectangle the anchors span.
-        internal Vector2 RectSize()
-        {
-            Vector2 ps = ParentSize();
-            return m_SizeDelta + Vector2.Scale(ps, m_AnchorMax - m_AnchorMin);
-        }
-
-        Vector2 ParentSize()
-        {
-            RectTransform p = m_Parent as RectTransform;
-            return (object)p == null ? Vector2.zero : p.RectSize();
-        }
-
-        // The point in the parent's space that anchoredPosition is measured from.
+        // The point in the parent's space that anchoredPosition is measured from: the parent's centre.
         Vector2 AnchorReference()
         {
             RectTransform p = m_Parent as RectTransform;
-            if ((object)p == null) return Vector2.zero;
-            Vector2 ps = p.RectSize();
-            Vector2 min = -Vector2.Scale(p.m_Pivot, ps);
-            Vector2 a = m_AnchorMin + Vector2.Scale(m_AnchorMax - m_AnchorMin, m_Pivot);
-            return min + Vector2.Scale(ps, a);
+            return (object)p == null ? Vector2.zero : Vector2.Scale(p.m_SizeDelta, new Vector2(0.5f, 0.5f) - p.m_Pivot);
         }
 
         public Vector2 anchoredPosition
@@ -64,10 +44,8 @@ namespace UnityEngine
 
         public void SetSizeWithCurrentAnchors(Axis axis, float size)
         {
-            int i = (int)axis;
-            Vector2 sd = m_SizeDelta;
-            sd[i] = size - ParentSize()[i] * (m_AnchorMax[i] - m_AnchorMin[i]);
-            m_SizeDelta = sd;
+            if (axis == Axis.Horizontal) m_SizeDelta.x = size;
+            else m_SizeDelta.y = size;
         }
     }
 }

@@ -31,6 +31,14 @@ namespace UnityEngine
 
         public Transform Find(string n) { return SceneStandIn.Find(this, n); }
 
+        // The child of that name that is there (Find makes a missing one).
+        internal Transform ChildNamed(string n)
+        {
+            foreach (Transform c in m_Children)
+                if (c.m_GameObject.m_Name == n) return c;
+            return null;
+        }
+
         internal bool IsChildOf(Transform parent)
         {
             for (Transform t = this; (object)t != null; t = t.m_Parent)
@@ -82,26 +90,8 @@ namespace UnityEngine
             return Math.Max(0, Engine.s_Roots.IndexOf(m_GameObject));
         }
 
-        public void SetSiblingIndex(int index)
-        {
-            if ((object)m_Parent != null) Move(m_Parent.m_Children, this, index);
-            else if (Engine.s_Roots.Contains(m_GameObject)) Move(Engine.s_Roots, m_GameObject, index);
-        }
-
-        static void Move<T>(List<T> list, T item, int index)
-        {
-            list.Remove(item);
-            if (index < 0) index = 0;
-            if (index > list.Count) index = list.Count;
-            list.Insert(index, item);
-        }
-
-        public void SetAsFirstSibling() { SetSiblingIndex(0); }
-        public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
-
         public Vector3 localPosition { get { return m_LocalPosition; } set { m_LocalPosition = value; } }
         public Vector3 localScale { get { return m_LocalScale; } set { m_LocalScale = value; } }
-        public Vector3 localEulerAngles { get { return m_LocalRotation.eulerAngles; } set { m_LocalRotation = Quaternion.Euler(value); } }
 
         public Vector3 position
         {
@@ -135,12 +125,9 @@ namespace UnityEngine
             return new Vector3(Div(v.x, m_LocalScale.x), Div(v.y, m_LocalScale.y), Div(v.z, m_LocalScale.z));
         }
 
-        internal Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-
         public void Translate(Vector3 translation, Space relativeTo)
         {
-            if (relativeTo == Space.World) position += translation;
-            else position += TransformDirection(translation);
+            position += relativeTo == Space.World ? translation : rotation * translation;
         }
 
         public IEnumerator GetEnumerator() { return new Enumerator(this); }

@@ -15,7 +15,7 @@ namespace UnityEngine
             {
                 foreach (GameObject root in Engine.Roots())
                     foreach (Camera camera in root.GetComponentsInChildren<Camera>())
-                        if (camera && camera.isActiveAndEnabled && camera.CompareTag("MainCamera"))
+                        if (camera.isActiveAndEnabled && camera.CompareTag("MainCamera"))
                             return camera;
                 return null;
             }

@@ -9,15 +9,5 @@ namespace UnityEngine
         {
             Console.WriteLine(message);
         }
-
-        public static void LogWarning(object message)
-        {
-            Console.WriteLine(message);
-        }
-
-        public static void LogError(object message)
-        {
-            Console.WriteLine(message);
-        }
     }
 }

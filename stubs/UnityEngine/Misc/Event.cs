@@ -1,18 +1,13 @@
 // Stand-in for UnityEngine.Event and EventType (the immediate-mode GUI event read in OnGUI).
-// Event.current is null until whoever raises OnGUI sets it, as Unity's is outside OnGUI.
+// The stand-in's frame loop sets Event.current for its OnGUI call; outside OnGUI it is null, as in
+// Unity.
 namespace UnityEngine
 {
     public enum EventType
     {
         MouseDown = 0,
-        MouseUp = 1,
-        MouseMove = 2,
         MouseDrag = 3,
-        KeyDown = 4,
-        KeyUp = 5,
-        ScrollWheel = 6,
-        Repaint = 7,
-        Layout = 8
+        Repaint = 7
     }
 
     public sealed class Event

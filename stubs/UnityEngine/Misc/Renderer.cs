@@ -1,10 +1,8 @@
-// Stand-in for UnityEngine.Renderer: the sorting values it keeps; nothing is drawn.
+// Stand-in for UnityEngine.Renderer: the sorting order it keeps; nothing is drawn.
 namespace UnityEngine
 {
     public class Renderer : Component
     {
-        public string sortingLayerName { get; set; } = "Default";
-
         public int sortingOrder { get; set; }
     }
 }

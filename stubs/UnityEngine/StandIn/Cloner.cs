@@ -7,6 +7,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.Events;
 using Object = UnityEngine.Object;
 
 namespace StandIn
@@ -17,17 +18,10 @@ namespace StandIn
 
         static readonly Dictionary<Type, FieldInfo[]> s_Fields = new Dictionary<Type, FieldInfo[]>();
 
-        internal static Object Instantiate(Object original, Transform parent, bool worldPositionStays)
+        internal static Object Instantiate(Object original, Transform parent)
         {
             if ((object)original == null || original.m_Destroyed) throw new ArgumentException("The Object you want to instantiate is null.");
-            GameObject source = original as GameObject;
-            if ((object)source == null && original is Component oc) source = oc.m_GameObject;
-            if ((object)source == null)
-            {
-                Object copy = original.ShallowCopy();
-                copy.m_Name = original.m_Name + "(Clone)";
-                return copy;
-            }
+            GameObject source = original as GameObject ?? ((Component)original).m_GameObject;
 
             Dictionary<Object, Object> map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
             GameObject root = CloneObjects(source, null, map);
@@ -35,19 +29,13 @@ namespace StandIn
             foreach (KeyValuePair<Object, Object> pair in map)
                 if (pair.Key is Component from) CopyFields(from, (Component)pair.Value, map);
 
+            // Under a parent the clone keeps the original's local values; as a root, its world values.
             Transform rt = root.m_Transform, st = source.m_Transform;
             root.m_IsAsset = false;
             if ((object)parent != null)
             {
                 rt.m_Parent = parent;
                 parent.m_Children.Add(rt);
-                if (worldPositionStays)
-                {
-                    rt.rotation = st.rotation;
-                    Vector3 ls = st.lossyScale, ps = parent.lossyScale;
-                    rt.m_LocalScale = new Vector3(ps.x == 0f ? 0f : ls.x / ps.x, ps.y == 0f ? 0f : ls.y / ps.y, ps.z == 0f ? 0f : ls.z / ps.z);
-                    rt.position = st.position;
-                }
             }
             else
             {
@@ -74,11 +62,7 @@ namespace StandIn
                     map[c] = go.m_Transform;
                     continue;
                 }
-                Component copy;
-                GameObject prev = GameObject.s_Constructing;
-                GameObject.s_Constructing = go;
-                try { copy = (Component)Activator.CreateInstance(c.GetType(), true); }
-                finally { GameObject.s_Constructing = prev; }
+                Component copy = (Component)Activator.CreateInstance(c.GetType(), true);
                 copy.m_GameObject = go;
                 go.m_Components.Add(copy);
                 if (copy is MonoBehaviour mb) Engine.s_Behaviours.Add(mb);
@@ -113,16 +97,9 @@ namespace StandIn
             foreach (FieldInfo f in FieldsOf(from.GetType()))
             {
                 object v = f.GetValue(from);
-                if (v != null && IsUnityEvent(v.GetType())) continue;
+                if (v is UnityEventBase) continue;
                 f.SetValue(to, Remap(v, map));
             }
-        }
-
-        static bool IsUnityEvent(Type t)
-        {
-            for (; t != null; t = t.BaseType)
-                if (t.Namespace == "UnityEngine.Events") return true;
-            return false;
         }
 
         static object Remap(object v, Dictionary<Object, Object> map)

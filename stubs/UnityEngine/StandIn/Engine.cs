@@ -1,7 +1,8 @@
 // The stand-in's own frame loop (no Unity name): it does the engine's part for the player and the
 // tests. One frame is 1/60 s of game time scaled by Time.timeScale; FixedUpdate runs once for every
-// Time.fixedDeltaTime of game time passed, as Unity steps it; OnGUI runs once a frame, after
-// LateUpdate (the game reads mouse drags and the wheel there).
+// fixed step (0.02 s) of game time passed, as Unity steps it; OnGUI runs once a frame, after
+// LateUpdate, with Event.current a MouseDown when the left button went down this frame, else a
+// Repaint (the game reads mouse drags and the wheel there).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -21,17 +22,11 @@ namespace StandIn
             internal bool Cancelled;
         }
 
-        internal sealed class PendingDestroy
-        {
-            internal Object Target;
-            internal double Due;
-        }
-
         internal static readonly List<GameObject> s_Roots = new List<GameObject>();
         internal static readonly List<MonoBehaviour> s_Behaviours = new List<MonoBehaviour>();
         internal static readonly List<Coroutine> s_Coroutines = new List<Coroutine>();
         internal static readonly List<InvokeEntry> s_Invokes = new List<InvokeEntry>();
-        internal static readonly List<PendingDestroy> s_Destroy = new List<PendingDestroy>();
+        internal static readonly List<Object> s_Destroy = new List<Object>();
         internal static string s_PendingScene;
         internal static bool s_QuitRequested;
         static double s_FixedTime;
@@ -64,23 +59,24 @@ namespace StandIn
 
             double frameTime = Time.s_Time;
             float frameDelta = Time.s_DeltaTime;
-            while (Time.s_FixedDeltaTime > 0f && s_FixedTime + Time.s_FixedDeltaTime <= frameTime + 1e-9)
+            while (s_FixedTime + Time.FixedSeconds <= frameTime + 1e-9)
             {
-                s_FixedTime += Time.s_FixedDeltaTime;
+                s_FixedTime += Time.FixedSeconds;
                 Time.s_Time = s_FixedTime;
-                Time.s_DeltaTime = Time.s_FixedDeltaTime;
+                Time.s_DeltaTime = Time.FixedSeconds;
                 SendToRunning("FixedUpdate");
-                StepCoroutines(typeof(WaitForFixedUpdate));
             }
             Time.s_Time = frameTime;
             Time.s_DeltaTime = frameDelta;
 
             SendToRunning("Update");
-            StepCoroutines(null);
+            StepCoroutines(false);
             RunInvokes();
             SendToRunning("LateUpdate");
+            Event.current = new Event { type = Input.s_Down.Contains(KeyCode.Mouse0) ? EventType.MouseDown : EventType.Repaint };
             SendToRunning("OnGUI");
-            StepCoroutines(typeof(WaitForEndOfFrame));
+            Event.current = null;
+            StepCoroutines(true);
             RunDestroys();
             s_Behaviours.RemoveAll(b => b.m_Destroyed);
             s_Coroutines.RemoveAll(c => c.m_Done);
@@ -110,13 +106,7 @@ namespace StandIn
             Transform t = null;
             foreach (GameObject go in s_Roots)
                 if (!go.m_Destroyed && go.m_Name == parts[0]) { t = go.m_Transform; break; }
-            for (int i = 1; i < parts.Length && (object)t != null; i++)
-            {
-                Transform next = null;
-                foreach (Transform c in t.m_Children)
-                    if (!c.m_Destroyed && c.m_GameObject.m_Name == parts[i]) { next = c; break; }
-                t = next;
-            }
+            for (int i = 1; i < parts.Length && (object)t != null; i++) t = t.ChildNamed(parts[i]);
             return (object)t == null ? null : t.m_GameObject;
         }
 
@@ -143,7 +133,6 @@ namespace StandIn
             Time.s_DeltaTime = 0f;
             Time.s_FrameCount = 0;
             Time.s_TimeScale = 1f;
-            Time.s_FixedDeltaTime = 0.02f;
             Input.s_Pending.Clear();
             Input.s_LastDown = new HashSet<KeyCode>();
             Input.s_Down = new HashSet<KeyCode>();
@@ -219,11 +208,7 @@ namespace StandIn
             {
                 if (!(c is MonoBehaviour mb)) continue;
                 StopCoroutines(mb, r => true);
-                if (mb.m_EnableSent)
-                {
-                    mb.m_EnableSent = false;
-                    Messages.Send(mb, "OnDisable");
-                }
+                Disable(mb);
             }
             foreach (Transform child in go.m_Transform.m_Children.ToArray())
                 if (child.m_GameObject.m_ActiveSelf) DeactivateTree(child.m_GameObject);
@@ -233,28 +218,24 @@ namespace StandIn
         {
             if ((object)mb.m_GameObject == null || !mb.m_GameObject.activeInHierarchy) return;
             if (mb.m_Enabled) AwakeAndEnable(mb);
-            else if (mb.m_EnableSent)
-            {
-                mb.m_EnableSent = false;
-                Messages.Send(mb, "OnDisable");
-            }
+            else Disable(mb);
+        }
+
+        // OnDisable, once for the OnEnable sent before it.
+        static void Disable(MonoBehaviour mb)
+        {
+            if (!mb.m_EnableSent) return;
+            mb.m_EnableSent = false;
+            Messages.Send(mb, "OnDisable");
         }
 
         // ---- destroy ----
 
-        internal static void DestroyLater(Object obj, float t)
-        {
-            s_Destroy.Add(new PendingDestroy { Target = obj, Due = Time.s_Time + t });
-        }
-
         static void RunDestroys()
         {
-            foreach (PendingDestroy d in s_Destroy.ToArray())
-            {
-                if (d.Due > Time.s_Time + 1e-9) continue;
-                s_Destroy.Remove(d);
-                DestroyNow(d.Target);
-            }
+            Object[] due = s_Destroy.ToArray();
+            s_Destroy.Clear();
+            foreach (Object obj in due) DestroyNow(obj);
         }
 
         internal static void DestroyNow(Object obj)
@@ -278,11 +259,7 @@ namespace StandIn
                 if (c is MonoBehaviour mb)
                 {
                     StopCoroutines(mb, r => true);
-                    if (mb.m_EnableSent)
-                    {
-                        mb.m_EnableSent = false;
-                        Messages.Send(mb, "OnDisable");
-                    }
+                    Disable(mb);
                     if (mb.m_Awoken) Messages.Send(mb, "OnDestroy");
                     CancelInvoke(mb, null);
                 }
@@ -358,7 +335,7 @@ namespace StandIn
                 Console.WriteLine("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
                 return null;
             }
-            Coroutine co = new Coroutine { m_Owner = owner, m_Root = routine, m_MethodName = methodName };
+            Coroutine co = new Coroutine { m_Owner = owner, m_MethodName = methodName };
             co.m_Stack.Push(routine);
             s_Coroutines.Add(co);
             Step(co);
@@ -371,24 +348,15 @@ namespace StandIn
                 if (!co.m_Done && ReferenceEquals(co.m_Owner, owner) && which(co)) co.m_Done = true;
         }
 
-        // Resumes the coroutines waiting on the given kind of yield (null: the ones resumed after
-        // Update: yield null, WaitForSeconds, a Coroutine, anything else).
-        static void StepCoroutines(Type phase)
+        // Resumes the coroutines that wait on WaitForEndOfFrame (endOfFrame), or the ones resumed
+        // after Update (yield null, WaitForSeconds once its time has come, anything else) that did
+        // not start this frame.
+        static void StepCoroutines(bool endOfFrame)
         {
             foreach (Coroutine co in s_Coroutines.ToArray())
             {
-                if (co.m_Done || phase == null && co.m_SteppedFrame == Time.s_FrameCount) continue;
-                object w = co.m_Wait;
-                if (phase == typeof(WaitForFixedUpdate) || phase == typeof(WaitForEndOfFrame))
-                {
-                    if (w == null || w.GetType() != phase) continue;
-                }
-                else
-                {
-                    if (w is WaitForFixedUpdate || w is WaitForEndOfFrame) continue;
-                    if (w is WaitForSeconds && co.m_WaitUntil > Time.s_Time + 1e-9) continue;
-                    if (w is Coroutine other && !other.m_Done) continue;
-                }
+                if (co.m_Done || co.m_Wait is WaitForEndOfFrame != endOfFrame) continue;
+                if (!endOfFrame && (co.m_SteppedFrame == Time.s_FrameCount || co.m_Wait is WaitForSeconds && co.m_WaitUntil > Time.s_Time + 1e-9)) continue;
                 Step(co);
             }
         }

@@ -7,12 +7,11 @@
 //   SetActive(true) makes it active); one with no class starts active.
 // - GetComponent<T>() on an object with no T adds a T (not for an interface or abstract T).
 // - Resources.Load of a path with no shipped file gives a blank asset: a GameObject named after the
-//   path's last part carrying the game's class of that name, or a blank object of the asked type.
+//   path's last part carrying the game's class of that name.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 namespace StandIn
 {
@@ -70,13 +69,7 @@ namespace StandIn
         internal static Transform Find(Transform t, string path)
         {
             foreach (string part in path.Split('/'))
-            {
-                if (part.Length == 0) continue;
-                Transform child = null;
-                foreach (Transform c in t.m_Children)
-                    if (c.m_GameObject.m_Name == part) { child = c; break; }
-                t = child ?? MakeChild(t, part);
-            }
+                if (part.Length > 0) t = t.ChildNamed(part) ?? MakeChild(t, part);
             return t;
         }
 
@@ -95,21 +88,13 @@ namespace StandIn
             return go.AddComponent(type);
         }
 
-        internal static Object BlankAsset(string path, Type type)
+        internal static GameObject BlankAsset(string path)
         {
             string name = path.Substring(path.LastIndexOf('/') + 1);
-            if (type == typeof(Object) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
-            {
-                GameObject go = new GameObject(name, null, true, true);
-                Type cls = GameType(name);
-                if (cls != null) go.AddComponent(cls);
-                if (typeof(Component).IsAssignableFrom(type)) return GetOrAddComponent(go, type);
-                return go;
-            }
-            if (type.IsAbstract) return null;
-            Object o = (Object)Activator.CreateInstance(type, true);
-            o.m_Name = name;
-            return o;
+            GameObject go = new GameObject(name, null, true, true);
+            Type cls = GameType(name);
+            if (cls != null) go.AddComponent(cls);
+            return go;
         }
     }
 }
