@@ -132,7 +132,7 @@ public class BuildPanel : MonoBehaviour
     /// Nothing happens unless a building is selected for creation, so the toggle key stays in edit
     /// mode.
     /// </summary>
-    void BuildModeBT()
+    public void BuildModeBT()
     {
         if (Mainload.BuildID_Creatselect != "null")
         {

@@ -36,11 +36,6 @@ public class PerBuildCreat : MonoBehaviour, IPointerEnterHandler, IPointerExitHa
     void ClickBT()
     {
         Mainload.BuildID_Creatselect = name;
-        Mainload.isShiFeiMode = false;
-        Mainload.isBuildEdit = false;
-        Mainload.EditBuildShiliID = "null";
-        Mainload.isNoBuild = false;
-        Mainload.isFastDeleteBuild = false;
-        Mainload.isBuildMode = true; //进入建造模式
+        GetComponentInParent<BuildPanel>().BuildModeBT();
     }
 }

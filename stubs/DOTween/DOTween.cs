@@ -13,11 +13,6 @@ namespace DG.Tweening
         static readonly List<Tween> tweens = new List<Tween>();
         static DOTweenComponent instance;
 
-        public static Sequence Sequence()
-        {
-            return Add(new Sequence());
-        }
-
         internal static T Add<T>(T t) where T : Tween
         {
             if (instance == null)
@@ -36,10 +31,6 @@ namespace DG.Tweening
         {
             foreach (Tween t in tweens.ToArray())
             {
-                if (!t.active || t.isSequenced)
-                {
-                    continue;
-                }
                 if (t.TargetDestroyed)
                 {
                     t.active = false;
@@ -60,7 +51,7 @@ namespace DG.Tweening
                     t.active = false;
                 }
             }
-            tweens.RemoveAll(t => !t.active || t.isSequenced);
+            tweens.RemoveAll(t => !t.active);
         }
     }
 }

@@ -32,15 +32,6 @@ public static class ES3
         return File.Exists(FullPath(filePath));
     }
 
-    public static void DeleteFile(string filePath)
-    {
-        string path = FullPath(filePath);
-        if (File.Exists(path))
-        {
-            File.Delete(path);
-        }
-    }
-
     // The folder and everything in it.
     public static void DeleteDirectory(string directoryPath)
     {

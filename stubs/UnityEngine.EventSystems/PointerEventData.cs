@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.EventSystems.PointerEventData: the pointer data passed to pointer and drag
-// handlers (which button, the screen position, the object the pointer is over).
+// handlers (which button, the screen position).
 namespace UnityEngine.EventSystems
 {
     public class PointerEventData : BaseEventData
@@ -7,11 +7,8 @@ namespace UnityEngine.EventSystems
         public enum InputButton
         {
             Left = 0,
-            Right = 1,
-            Middle = 2
+            Right = 1
         }
-
-        public GameObject pointerEnter { get; set; }
 
         public Vector2 position { get; set; }
 

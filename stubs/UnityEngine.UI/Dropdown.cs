@@ -1,7 +1,7 @@
 // Stand-in for UnityEngine.UI.Dropdown: a list of options and the chosen index. Setting value (to an
 // index other than the current one, with options present) clamps it to the options and fires
-// onValueChanged (SetValueWithoutNotify does not); the caption, where one is set, shows the chosen
-// option's text. The pop-up list is not drawn: Show and Hide do nothing here.
+// onValueChanged (SetValueWithoutNotify does not). Neither the caption nor the pop-up list is drawn:
+// RefreshShownValue, Show and Hide do nothing here.
 using System.Collections.Generic;
 using UnityEngine.Events;
 
@@ -28,28 +28,12 @@ namespace UnityEngine.UI
 
         private int m_Value;
 
-        private Text m_CaptionText;
-
         private readonly DropdownEvent m_OnValueChanged = new DropdownEvent();
 
         public List<OptionData> options
         {
             get { return m_Options; }
-            set
-            {
-                m_Options = value;
-                RefreshShownValue();
-            }
-        }
-
-        public Text captionText
-        {
-            get { return m_CaptionText; }
-            set
-            {
-                m_CaptionText = value;
-                RefreshShownValue();
-            }
+            set { m_Options = value; }
         }
 
         public DropdownEvent onValueChanged
@@ -75,7 +59,6 @@ namespace UnityEngine.UI
                 return;
             }
             m_Value = value < 0 ? 0 : value > options.Count - 1 ? options.Count - 1 : value;
-            RefreshShownValue();
             if (sendCallback)
             {
                 m_OnValueChanged.Invoke(m_Value);
@@ -84,16 +67,6 @@ namespace UnityEngine.UI
 
         public void RefreshShownValue()
         {
-            if (m_CaptionText == null)
-            {
-                return;
-            }
-            OptionData data = null;
-            if (options.Count > 0 && m_Value >= 0)
-            {
-                data = options[m_Value < options.Count ? m_Value : options.Count - 1];
-            }
-            m_CaptionText.text = data != null && data.text != null ? data.text : "";
         }
 
         public void Show()

@@ -1,6 +1,6 @@
 // Stand-in for UnityEngine.UI.InputField: keeps its text, cut to characterLimit when above zero.
-// Setting text to a new value fires onValueChanged (SetTextWithoutNotify does not); onEndEdit is
-// fired by whoever ends the editing (the player's `type` command, as a player's Enter would).
+// onEndEdit is fired by whoever ends the editing (the player's `type` command, as a player's Enter
+// would).
 using UnityEngine.Events;
 
 namespace UnityEngine.UI
@@ -11,15 +11,9 @@ namespace UnityEngine.UI
         {
         }
 
-        public class OnChangeEvent : UnityEvent<string>
-        {
-        }
-
         private string m_Text = string.Empty;
 
         private int m_CharacterLimit;
-
-        private readonly OnChangeEvent m_OnValueChanged = new OnChangeEvent();
 
         private readonly SubmitEvent m_OnEndEdit = new SubmitEvent();
 
@@ -35,11 +29,6 @@ namespace UnityEngine.UI
             set { m_CharacterLimit = value < 0 ? 0 : value; }
         }
 
-        public OnChangeEvent onValueChanged
-        {
-            get { return m_OnValueChanged; }
-        }
-
         public SubmitEvent onEndEdit
         {
             get { return m_OnEndEdit; }
@@ -47,10 +36,10 @@ namespace UnityEngine.UI
 
         public void SetTextWithoutNotify(string input)
         {
-            SetText(input, false);
+            SetText(input);
         }
 
-        private void SetText(string value, bool sendCallback = true)
+        private void SetText(string value)
         {
             if (m_Text == value)
             {
@@ -61,10 +50,6 @@ namespace UnityEngine.UI
                 value = "";
             }
             m_Text = m_CharacterLimit > 0 && value.Length > m_CharacterLimit ? value.Substring(0, m_CharacterLimit) : value;
-            if (sendCallback)
-            {
-                m_OnValueChanged.Invoke(m_Text);
-            }
         }
     }
 }

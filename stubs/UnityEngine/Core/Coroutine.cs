@@ -1,7 +1,6 @@
-// Stand-in for UnityEngine.Coroutine and the yield instructions: a coroutine is a stack of
-// IEnumerators stepped by the stand-in's frame loop (StandIn.Engine).
+// Stand-in for UnityEngine.Coroutine: one IEnumerator, stepped once a frame after Update by the
+// stand-in's frame loop (StandIn.Engine); whatever it yields waits one frame (the game yields null).
 using System.Collections;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -9,20 +8,10 @@ namespace UnityEngine
     {
         internal MonoBehaviour m_Owner;
         internal string m_MethodName;
-        internal readonly Stack<IEnumerator> m_Stack = new Stack<IEnumerator>();
+        internal IEnumerator m_Routine;
         internal bool m_Done;
-        internal object m_Wait;          // what the top enumerator yielded last
-        internal double m_WaitUntil;     // for WaitForSeconds: the game time it ends
         internal int m_SteppedFrame = -1;
 
         internal Coroutine() { }
     }
-
-    public sealed class WaitForSeconds
-    {
-        internal float m_Seconds;
-        public WaitForSeconds(float seconds) { m_Seconds = seconds; }
-    }
-
-    public sealed class WaitForEndOfFrame { }
 }

@@ -44,10 +44,8 @@ namespace UnityEngine
         public static bool operator ==(Object x, Object y) { return CompareBaseObjects(x, y); }
         public static bool operator !=(Object x, Object y) { return !CompareBaseObjects(x, y); }
 
-        public static Object Instantiate(Object original) { return Cloner.Instantiate(original, null); }
-        public static Object Instantiate(Object original, Transform parent) { return Cloner.Instantiate(original, parent); }
-        public static T Instantiate<T>(T original) where T : Object { return (T)Cloner.Instantiate(original, null); }
-        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Cloner.Instantiate(original, parent); }
+        public static Object Instantiate(Object original) { return Cloner.Instantiate(original); }
+        public static T Instantiate<T>(T original) where T : Object { return (T)Cloner.Instantiate(original); }
 
         public static void Destroy(Object obj)
         {

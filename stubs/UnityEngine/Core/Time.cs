@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.Time: the stand-in's clock, 1/60 s of game time a frame (StandIn.Engine
-// advances it), scaled by timeScale; the fixed step is Unity's default 0.02 s.
+// advances it); the fixed step is Unity's default 0.02 s.
 namespace UnityEngine
 {
     public static class Time
@@ -9,10 +9,7 @@ namespace UnityEngine
         internal static double s_Time;
         internal static float s_DeltaTime;
         internal static int s_FrameCount;
-        internal static float s_TimeScale = 1f;
 
-        public static float time { get { return (float)s_Time; } }
         public static float deltaTime { get { return s_DeltaTime; } }
-        public static float timeScale { get { return s_TimeScale; } set { s_TimeScale = value; } }
     }
 }

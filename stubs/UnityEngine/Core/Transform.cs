@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.Transform: the hierarchy (parent, children, sibling order, Find) and the
-// local/world position, rotation and scale.
+// local/world position and scale (nothing here rotates).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,7 +12,6 @@ namespace UnityEngine
         internal Transform m_Parent;
         internal readonly List<Transform> m_Children = new List<Transform>();
         internal Vector3 m_LocalPosition;
-        internal Quaternion m_LocalRotation = Quaternion.identity;
         internal Vector3 m_LocalScale = Vector3.one;
 
         public Transform parent
@@ -56,7 +55,6 @@ namespace UnityEngine
             GameObject go = m_GameObject;
             bool wasActive = go.activeInHierarchy;
             Vector3 pos = position;
-            Quaternion rot = rotation;
             Vector3 scale = lossyScale;
 
             if ((object)m_Parent != null) m_Parent.m_Children.Remove(this);
@@ -71,7 +69,6 @@ namespace UnityEngine
 
             if (worldPositionStays)
             {
-                rotation = rot;
                 Vector3 ps = (object)p == null ? Vector3.one : p.lossyScale;
                 m_LocalScale = new Vector3(Div(scale.x, ps.x), Div(scale.y, ps.y), Div(scale.z, ps.z));
                 position = pos;
@@ -99,14 +96,6 @@ namespace UnityEngine
             set { m_LocalPosition = (object)m_Parent == null ? value : m_Parent.InverseTransformPoint(value); }
         }
 
-        public Quaternion rotation
-        {
-            get { return (object)m_Parent == null ? m_LocalRotation : m_Parent.rotation * m_LocalRotation; }
-            set { m_LocalRotation = (object)m_Parent == null ? value : Quaternion.Inverse(m_Parent.rotation) * value; }
-        }
-
-        public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-
         internal Vector3 lossyScale
         {
             get { return (object)m_Parent == null ? m_LocalScale : Vector3.Scale(m_Parent.lossyScale, m_LocalScale); }
@@ -114,20 +103,20 @@ namespace UnityEngine
 
         internal Vector3 TransformPoint(Vector3 p)
         {
-            Vector3 v = m_LocalRotation * Vector3.Scale(m_LocalScale, p) + m_LocalPosition;
+            Vector3 v = Vector3.Scale(m_LocalScale, p) + m_LocalPosition;
             return (object)m_Parent == null ? v : m_Parent.TransformPoint(v);
         }
 
         public Vector3 InverseTransformPoint(Vector3 p)
         {
             if ((object)m_Parent != null) p = m_Parent.InverseTransformPoint(p);
-            Vector3 v = Quaternion.Inverse(m_LocalRotation) * (p - m_LocalPosition);
+            Vector3 v = p - m_LocalPosition;
             return new Vector3(Div(v.x, m_LocalScale.x), Div(v.y, m_LocalScale.y), Div(v.z, m_LocalScale.z));
         }
 
         public void Translate(Vector3 translation, Space relativeTo)
         {
-            position += relativeTo == Space.World ? translation : rotation * translation;
+            position += translation;
         }
 
         public IEnumerator GetEnumerator() { return new Enumerator(this); }

@@ -29,7 +29,7 @@ namespace UnityEngine
                 (position.x / Screen.width * 2f - 1f) * orthographicSize * aspect,
                 (position.y / Screen.height * 2f - 1f) * orthographicSize,
                 position.z);
-            return transform.position + transform.rotation * local;
+            return transform.position + local;
         }
     }
 }

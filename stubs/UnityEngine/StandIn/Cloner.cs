@@ -18,7 +18,7 @@ namespace StandIn
 
         static readonly Dictionary<Type, FieldInfo[]> s_Fields = new Dictionary<Type, FieldInfo[]>();
 
-        internal static Object Instantiate(Object original, Transform parent)
+        internal static Object Instantiate(Object original)
         {
             if ((object)original == null || original.m_Destroyed) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject source = original as GameObject ?? ((Component)original).m_GameObject;
@@ -29,21 +29,12 @@ namespace StandIn
             foreach (KeyValuePair<Object, Object> pair in map)
                 if (pair.Key is Component from) CopyFields(from, (Component)pair.Value, map);
 
-            // Under a parent the clone keeps the original's local values; as a root, its world values.
+            // The clone is a scene root with the original's world values.
             Transform rt = root.m_Transform, st = source.m_Transform;
             root.m_IsAsset = false;
-            if ((object)parent != null)
-            {
-                rt.m_Parent = parent;
-                parent.m_Children.Add(rt);
-            }
-            else
-            {
-                Engine.s_Roots.Add(root);
-                rt.m_LocalPosition = st.position;
-                rt.m_LocalRotation = st.rotation;
-                rt.m_LocalScale = st.lossyScale;
-            }
+            Engine.s_Roots.Add(root);
+            rt.m_LocalPosition = st.position;
+            rt.m_LocalScale = st.lossyScale;
 
             if (root.activeInHierarchy) Engine.ActivateTree(root);
             return original is GameObject ? root : map[original];

@@ -1,8 +1,8 @@
 // The stand-in's own frame loop (no Unity name): it does the engine's part for the player and the
-// tests. One frame is 1/60 s of game time scaled by Time.timeScale; FixedUpdate runs once for every
-// fixed step (0.02 s) of game time passed, as Unity steps it; OnGUI runs once a frame, after
-// LateUpdate, with Event.current a MouseDown when the left button went down this frame, else a
-// Repaint (the game reads mouse drags and the wheel there).
+// tests. One frame is 1/60 s of game time; FixedUpdate runs once for every fixed step (0.02 s) of
+// game time passed, as Unity steps it; OnGUI runs once a frame, after LateUpdate, with
+// Event.current a MouseDown when the left button went down this frame, else a Repaint (the game
+// reads mouse drags and the wheel there).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -18,8 +18,6 @@ namespace StandIn
             internal MonoBehaviour Owner;
             internal string Method;
             internal double Due;
-            internal float Repeat;
-            internal bool Cancelled;
         }
 
         internal static readonly List<GameObject> s_Roots = new List<GameObject>();
@@ -49,7 +47,7 @@ namespace StandIn
         public static void Frame()
         {
             Time.s_FrameCount++;
-            Time.s_DeltaTime = Time.FrameSeconds * Time.s_TimeScale;
+            Time.s_DeltaTime = Time.FrameSeconds;
             Time.s_Time += Time.s_DeltaTime;
             Input.s_Up = Input.s_LastDown;
             Input.s_Down = Input.s_Pending;
@@ -70,13 +68,12 @@ namespace StandIn
             Time.s_DeltaTime = frameDelta;
 
             SendToRunning("Update");
-            StepCoroutines(false);
+            StepCoroutines();
             RunInvokes();
             SendToRunning("LateUpdate");
             Event.current = new Event { type = Input.s_Down.Contains(KeyCode.Mouse0) ? EventType.MouseDown : EventType.Repaint };
             SendToRunning("OnGUI");
             Event.current = null;
-            StepCoroutines(true);
             RunDestroys();
             s_Behaviours.RemoveAll(b => b.m_Destroyed);
             s_Coroutines.RemoveAll(c => c.m_Done);
@@ -114,8 +111,6 @@ namespace StandIn
 
         public static void PressMouse(int button) { Input.s_Pending.Add(KeyCode.Mouse0 + button); }
 
-        public static void SetMousePosition(Vector3 p) { Input.s_MousePosition = p; }
-
         public static void Reset()
         {
             foreach (GameObject go in s_Roots.ToArray()) DestroyNow(go);
@@ -132,12 +127,10 @@ namespace StandIn
             Time.s_Time = 0;
             Time.s_DeltaTime = 0f;
             Time.s_FrameCount = 0;
-            Time.s_TimeScale = 1f;
             Input.s_Pending.Clear();
             Input.s_LastDown = new HashSet<KeyCode>();
             Input.s_Down = new HashSet<KeyCode>();
             Input.s_Up = new HashSet<KeyCode>();
-            Input.s_MousePosition = Vector3.zero;
         }
 
         // ---- life cycle ----
@@ -261,7 +254,6 @@ namespace StandIn
                     StopCoroutines(mb, r => true);
                     Disable(mb);
                     if (mb.m_Awoken) Messages.Send(mb, "OnDestroy");
-                    CancelInvoke(mb, null);
                 }
                 if ((object)c.m_GameObject != null) c.m_GameObject.m_Components.Remove(c);
                 c.m_Destroyed = true;
@@ -282,47 +274,27 @@ namespace StandIn
             foreach (Component c in go.m_Components)
             {
                 c.m_Destroyed = true;
-                if (c is MonoBehaviour mb)
-                {
-                    StopCoroutines(mb, r => true);
-                    CancelInvoke(mb, null);
-                }
+                if (c is MonoBehaviour mb) StopCoroutines(mb, r => true);
             }
             foreach (Transform child in go.m_Transform.m_Children.ToArray()) MarkDestroyed(child.m_GameObject);
         }
 
         // ---- invokes ----
 
-        internal static void AddInvoke(MonoBehaviour owner, string method, float time, float repeat)
+        internal static void AddInvoke(MonoBehaviour owner, string method, float time)
         {
-            s_Invokes.Add(new InvokeEntry { Owner = owner, Method = method, Due = Time.s_Time + time, Repeat = repeat });
+            s_Invokes.Add(new InvokeEntry { Owner = owner, Method = method, Due = Time.s_Time + time });
         }
 
-        internal static void CancelInvoke(MonoBehaviour owner, string method)
-        {
-            foreach (InvokeEntry e in s_Invokes)
-                if (ReferenceEquals(e.Owner, owner) && (method == null || e.Method == method)) e.Cancelled = true;
-            s_Invokes.RemoveAll(e => e.Cancelled);
-        }
-
-        internal static bool IsInvoking(MonoBehaviour owner, string method)
-        {
-            foreach (InvokeEntry e in s_Invokes)
-                if (!e.Cancelled && ReferenceEquals(e.Owner, owner) && (method == null || e.Method == method)) return true;
-            return false;
-        }
-
+        // The invokes that are due, each once; one whose script was destroyed is dropped.
         static void RunInvokes()
         {
             foreach (InvokeEntry e in s_Invokes.ToArray())
             {
-                if (e.Cancelled || e.Due > Time.s_Time + 1e-9) continue;
-                if (e.Owner.m_Destroyed) { e.Cancelled = true; continue; }
-                if (e.Repeat > 0f) e.Due += e.Repeat;
-                else e.Cancelled = true;
-                Messages.Send(e.Owner, e.Method);
+                if (e.Due > Time.s_Time + 1e-9) continue;
+                s_Invokes.Remove(e);
+                if (!e.Owner.m_Destroyed) Messages.Send(e.Owner, e.Method);
             }
-            s_Invokes.RemoveAll(e => e.Cancelled);
         }
 
         // ---- coroutines ----
@@ -335,8 +307,7 @@ namespace StandIn
                 Console.WriteLine("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
                 return null;
             }
-            Coroutine co = new Coroutine { m_Owner = owner, m_MethodName = methodName };
-            co.m_Stack.Push(routine);
+            Coroutine co = new Coroutine { m_Owner = owner, m_MethodName = methodName, m_Routine = routine };
             s_Coroutines.Add(co);
             Step(co);
             return co;
@@ -348,50 +319,25 @@ namespace StandIn
                 if (!co.m_Done && ReferenceEquals(co.m_Owner, owner) && which(co)) co.m_Done = true;
         }
 
-        // Resumes the coroutines that wait on WaitForEndOfFrame (endOfFrame), or the ones resumed
-        // after Update (yield null, WaitForSeconds once its time has come, anything else) that did
-        // not start this frame.
-        static void StepCoroutines(bool endOfFrame)
+        // Resumes, after Update, the coroutines that did not start this frame.
+        static void StepCoroutines()
         {
             foreach (Coroutine co in s_Coroutines.ToArray())
-            {
-                if (co.m_Done || co.m_Wait is WaitForEndOfFrame != endOfFrame) continue;
-                if (!endOfFrame && (co.m_SteppedFrame == Time.s_FrameCount || co.m_Wait is WaitForSeconds && co.m_WaitUntil > Time.s_Time + 1e-9)) continue;
-                Step(co);
-            }
+                if (!co.m_Done && co.m_SteppedFrame != Time.s_FrameCount) Step(co);
         }
 
         static void Step(Coroutine co)
         {
             co.m_SteppedFrame = Time.s_FrameCount;
-            while (!co.m_Done)
+            bool more;
+            try { more = co.m_Routine.MoveNext(); }
+            catch (Exception e)
             {
-                IEnumerator top = co.m_Stack.Peek();
-                bool more;
-                try { more = top.MoveNext(); }
-                catch (Exception e)
-                {
-                    Console.WriteLine(e);
-                    co.m_Done = true;
-                    return;
-                }
-                if (co.m_Done) return;
-                if (!more)
-                {
-                    co.m_Stack.Pop();
-                    if (co.m_Stack.Count == 0) co.m_Done = true;
-                    continue;
-                }
-                object y = top.Current;
-                if (y is IEnumerator nested)
-                {
-                    co.m_Stack.Push(nested);
-                    continue;
-                }
-                co.m_Wait = y;
-                if (y is WaitForSeconds ws) co.m_WaitUntil = Time.s_Time + ws.m_Seconds;
+                Console.WriteLine(e);
+                co.m_Done = true;
                 return;
             }
+            if (!more) co.m_Done = true;
         }
     }
 }

@@ -50,13 +50,11 @@ namespace StandIn
         }
 
         // A life cycle message or an invoke: the method with no parameters, if the script has one.
-        // One that returns an IEnumerator (IEnumerator Start) runs as a coroutine.
         internal static void Send(MonoBehaviour mb, string name)
         {
             MethodInfo m = FindWithArgs(mb.GetType(), name, 0);
             if (m == null) return;
-            object r = Call(m, mb, null);
-            if (r is IEnumerator routine) Engine.StartCoroutine(mb, routine, null);
+            Call(m, mb, null);
         }
 
         internal static IEnumerator CallForCoroutine(MonoBehaviour mb, string name, object value)
@@ -88,8 +86,7 @@ namespace StandIn
                 if (m == null) m = FindWithArgs(mb.GetType(), name, 0);
                 if (m == null) continue;
                 received = true;
-                object r = Call(m, mb, args);
-                if (r is IEnumerator routine) Engine.StartCoroutine(mb, routine, null);
+                Call(m, mb, args);
             }
             if (!received) Console.WriteLine("SendMessage " + name + " has no receiver!");
         }

@@ -9,8 +9,6 @@ namespace DG.Tweening.Core.Easing
         {
             switch (easeType)
             {
-                case Ease.Linear:
-                    return time / duration;
                 case Ease.OutQuad:
                     return -(time /= duration) * (time - 2);
                 case Ease.OutCubic:
