@@ -78,6 +78,7 @@ public static class Scenes
             "!Canvas/GamePausePanel/PanelB:GamePausePanelB",
             "Canvas/GamePausePanel/PanelB/IconShow",
             "Canvas/GamePausePanel/PanelB/IconShow/0",
+            "Canvas/PanelOpenByFlag:PanelOpenByFlag",
             "Canvas/KuaiToScene:KuaiToScene",
             "Canvas/ModeTip:ModeTip",
             "Canvas/InfoTipPanel:InfoTipPanel",

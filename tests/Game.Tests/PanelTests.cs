@@ -1,0 +1,26 @@
+using Xunit;
+
+/// <summary>
+/// Issue 14: a top panel opens and closes with its Mainload flag (PanelOpenByFlag), and the clock
+/// stands while it is shown.
+/// </summary>
+public class PanelTests
+{
+    [Fact]
+    public void AFlagOpensAndClosesItsPanelAndTheClockStandsWhileItIsOpen()
+    {
+        Play.Start("MainScene");
+        int Month = Mainload.Time_now[1];
+
+        Play.Run("click MainUI_LeftUI/Fudi_Data/ManageBT", "frames 480");
+
+        Assert.Contains("ManageFudiPanel <ManageFudiPanel>", Play.Run("show ManageFudiPanel"));
+        Assert.Equal(Month, Mainload.Time_now[1]);
+
+        Play.Run("key Escape", "frames 240");
+
+        Assert.Contains("ManageFudiPanel (inactive)", Play.Run("show ManageFudiPanel"));
+        Assert.False(Mainload.isShowPanel);
+        Assert.NotEqual(Month, Mainload.Time_now[1]);
+    }
+}
