@@ -80,13 +80,7 @@ public class RulesTests
         Play.Start("MainScene");
         int buildings = Mainload.BuildInto_m.Count;
         int coins = FormulaData.GetCoinsNum();
-        // The layout panel, opened as its opener would; its confirm page hands the layout on.
-        Mainload.isLanTuPanelOpen = true;
-        Transform lanTu = Commands.Find("Canvas", TextWriter.Null).transform.Find("LanTuPanel");
-        lanTu.gameObject.SetActive(true);
-        lanTu.Find("PanelC").GetComponent<LanTuPanelC>().LanTuID = "FD10A";
-        lanTu.Find("PanelC").gameObject.SetActive(true);
-        Play.Run("frames 1", "click LanTuPanel/PanelC/SureBT", "frames 60");
+        Play.Run("click MainUI_LeftUI/Fudi_Data/ActBT", "frames 1", "click LanTuPanel/PanelA/FudiShow/Lv10A", "frames 1", "click LanTuPanel/PanelC/SureBT", "frames 60");
         Assert.True(Mainload.BuildInto_m.Count > buildings);
         Assert.True(FormulaData.GetCoinsNum() < coins);
         Assert.False(Mainload.isLanTuPanelOpen);

@@ -51,13 +51,12 @@ public class TextTests
     public void RandomEstateNameIsDrawnAnewOnEachPress()
     {
         Play.Start("MainScene");
-        GameObject panel = Commands.Find("Canvas", TextWriter.Null).transform.Find("ChangeFudiNamePanel").gameObject;
-        panel.SetActive(true);
-        Engine.Frame();
+        Play.Run("click MainUI_LeftUI/Fudi_Data/ManageBT", "frames 1", "click ManageFudiPanel/PanelA/NameBT", "frames 1");
+        GameObject panel = Commands.Find("ManageFudiPanel/ChangeFudiNamePanel", TextWriter.Null);
         List<string> names = new List<string>();
         for (int i = 0; i < 10; i++)
         {
-            Play.Run("click Canvas/ChangeFudiNamePanel/RandBT");
+            Play.Run("click ManageFudiPanel/ChangeFudiNamePanel/RandBT");
             names.Add(panel.transform.Find("NameInPut").GetComponent<InputField>().text);
         }
         Assert.All(names, name => Assert.False(string.IsNullOrWhiteSpace(name)));
