@@ -2,14 +2,16 @@
 // so what they would have held is made when the code asks for it. All its rules are in this file:
 // - Transform.Find(name) gives the child of that name, else makes a blank one (for a path, each
 //   missing part) carrying the game's MonoBehaviour its name gives: the class of the same name, or,
-//   for a child "Panel<suffix>" under an object carrying a game class X + "Panel"..., the class
-//   X + "Panel" + <suffix>. A child made with a class starts inactive (its Awake/OnEnable run when
-//   SetActive(true) makes it active); one with no class starts active.
+//   for a child "Panel<suffix>" under an object carrying a game class X + "Panel"... (or so named),
+//   the class X + "Panel" + <suffix>; a class whose name differs only in case counts. A child made
+//   with a class starts inactive (its Awake/OnEnable run when SetActive(true) makes it active); one
+//   with no class starts active.
 // - GetComponent<T>() on an object with no T adds a T (not for an interface or abstract T).
 // - Resources.Load of a path with no shipped file gives a blank asset: a GameObject named after the
 //   path's last part carrying the game's class of that name.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
@@ -43,8 +45,9 @@ namespace StandIn
                 s_GameTypes = types;
                 s_AssemblyCount = assemblies.Length;
             }
+            // A scene held an object's script by class, so a name differing only in case still finds it.
             s_GameTypes.TryGetValue(name, out Type found);
-            return found;
+            return found ?? s_GameTypes.Values.FirstOrDefault(t => string.Equals(t.Name, name, StringComparison.OrdinalIgnoreCase));
         }
 
         // The game class a child made under parent carries, or null.
@@ -54,12 +57,11 @@ namespace StandIn
             if (t != null) return t;
             if (!childName.StartsWith("Panel", StringComparison.Ordinal) || childName.Length == "Panel".Length) return null;
             string suffix = childName.Substring("Panel".Length);
-            foreach (Component c in parent.m_GameObject.m_Components)
+            // The panel's class, or its name where its scene object held no script of its own.
+            foreach (string n in parent.m_GameObject.m_Components.OfType<MonoBehaviour>().Select(c => c.GetType().Name).Append(parent.m_GameObject.name))
             {
-                if (!(c is MonoBehaviour)) continue;
-                string n = c.GetType().Name;
                 int i = n.LastIndexOf("Panel", StringComparison.Ordinal);
-                if (i < 0 || GameType(n) != c.GetType()) continue;
+                if (i < 0 || GameType(n) == null && n != parent.m_GameObject.name) continue;
                 t = GameType(n.Substring(0, i + "Panel".Length) + suffix);
                 if (t != null) return t;
             }
