@@ -26,7 +26,11 @@ public static class Scenes
             "BGM:BGMKongZhi",
             "Canvas",
             "Canvas/StartGameUI:StartGameUI",
-            "!Canvas/CunDangUI",
+            "!Canvas/CunDangUI:CunDangUI",
+            "Canvas/CunDangUI/AllCunDang",
+            "Canvas/CunDangUI/AllCunDang/0",
+            "Canvas/CunDangUI/AllCunDang/1",
+            "Canvas/CunDangUI/AllCunDang/2",
             "!Canvas/SetPanel:SetPanel",
             "Canvas/SetPanel/Audio",
             "Canvas/SetPanel/Audio/Slider:Slider maxValue=10 ~SetPanel.SetAudio",
@@ -45,7 +49,7 @@ public static class Scenes
             "!Canvas/HelpPanel:HelpPanel",
             "!Canvas/ClearDataPanel:ClearDataPanel",
             "!Canvas/GongGaoPanel:GongGaoPanel",
-        }).ToArray(),
+        }).Concat(LoadPanel("Canvas")).ToArray(),
         ["Story"] = new[]
         {
             "^Mainload:Mainload",
@@ -53,8 +57,8 @@ public static class Scenes
             "Canvas",
             "Canvas/StoryUI:StoryUI",
             "!Canvas/KaiChangBGM_C",
-            "!Canvas/InitGameUI",
-        },
+            "!Canvas/InitGameUI:InitGameUI",
+        }.Concat(StartCities("Canvas/SelectCityUI")).Concat(LoadPanel("Canvas")).ToArray(),
         ["MainScene"] = new[]
         {
             "^Mainload:Mainload",
@@ -92,6 +96,46 @@ public static class Scenes
             "Canvas/TipShow_Show:TipShow_Show",
         },
     };
+
+    /// <summary>
+    /// The first game's opening guide over the main scene: its steps "-1" … "49" (each a
+    /// PerPreGameGuide) and its music KaiChangBGM_B, the last child.
+    /// </summary>
+    static Scenes()
+    {
+        All["MainScene"] = All["MainScene"].Concat(new[] { "Canvas/PreGameGuide:PreGameGuide" })
+            .Concat(Enumerable.Range(-1, 51).Select(i => "!Canvas/PreGameGuide/" + i + ":PerPreGameGuide"))
+            .Concat(new[] { "!Canvas/PreGameGuide/KaiChangBGM_B" }).ToArray();
+    }
+
+    /// <summary>The loading screen (LoadPanel ShowID 0 loads the main scene) with its tip.</summary>
+    static IEnumerable<string> LoadPanel(string parent)
+    {
+        yield return "!" + parent + "/LoadPanel:LoadPanel";
+        yield return parent + "/LoadPanel/LoadGuildTip:LoadGuildTip";
+    }
+
+    /// <summary>
+    /// The new clan's start: under SelectCityUI each city's region (PerJunStartSelect, labelled by
+    /// the city two levels up) and its four counties (PerXianStartSelect, the city three levels up).
+    /// </summary>
+    static IEnumerable<string> StartCities(string selectCity)
+    {
+        yield return "!" + selectCity + ":SelectCityUI";
+        yield return selectCity + "/AllCity";
+        for (int c = 0; c < 12; c++)
+        {
+            string city = selectCity + "/AllCity/" + c;
+            yield return city;
+            yield return city + "/Show";
+            yield return city + "/Show/Jun:PerJunStartSelect";
+            yield return city + "/Show/AllXian";
+            for (int x = 0; x < 4; x++)
+            {
+                yield return city + "/Show/AllXian/" + x + ":PerXianStartSelect";
+            }
+        }
+    }
 
     /// <summary>SetPanel's hot-key rows Key_0 … Key_16, each with the KeyShow button that FastKeySet drives.</summary>
     static IEnumerable<string> KeyButtons(string setPanel)

@@ -21,6 +21,7 @@ public class PerPreGameGuide : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
+        transform.GetComponent<Button>().onClick.AddListener(ClickBT);
         InitData();
         InitShow();
     }
@@ -361,6 +362,24 @@ public class PerPreGameGuide : MonoBehaviour
             LiHuiShow(Mainload.Member_now[0][4].Split('|')[4], Mainload.Member_now[0][1].Split('|')[0], Mainload.Member_now[0][1].Split('|')[1], Mainload.Member_now[0][1].Split('|')[2], Mainload.Member_now[0][5], Mainload.Member_now[0][1].Split('|')[3]);
             TextTip = AllText.PreGameGuideText[38][Mainload.SetData[4]];
         }
+    }
+
+    /// <summary>
+    /// The step's end: its animation's event called EndThis (and AudioReudce at the last step);
+    /// here a click on the step does. A click while a line is typed shows it whole first.
+    /// </summary>
+    void ClickBT()
+    {
+        if (TextTip != "null" && !isEndShow)
+        {
+            isEndShow = true;
+            return;
+        }
+        if (OrderIndex + 1 >= transform.parent.childCount - 2)
+        {
+            AudioReudce();
+        }
+        EndThis();
     }
 
     /// <summary>

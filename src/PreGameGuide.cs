@@ -9,6 +9,8 @@ public class PreGameGuide : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
+        // The guide is the first game's (a slot with no saved game): a saved game has none.
+        gameObject.SetActive(Mainload.isFirstGame);
         initData();
         initShow();
     }
@@ -48,6 +50,8 @@ public class PreGameGuide : MonoBehaviour
             // children to this object moves the end of the sequence.
             if (Mainload.PreOrderIndex >= transform.childCount - 2)
             {
+                Mainload.IsPreGuideFinish = true;
+                SaveData.SaveSetData();
                 SceneManager.LoadScene("Story");
             }
             else

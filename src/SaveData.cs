@@ -14,7 +14,12 @@ public class SaveData : MonoBehaviour
 
     public static string GamePath()
     {
-        return "FW/CunDang" + Mainload.CunDangIndex_now + "/GameData.es3";
+        return GamePath(Mainload.CunDangIndex_now);
+    }
+
+    public static string GamePath(string CunDangIndex)
+    {
+        return "FW/CunDang" + CunDangIndex + "/GameData.es3";
     }
 
     //设置
@@ -33,6 +38,7 @@ public class SaveData : MonoBehaviour
         Keep(isSave, "CitySawSetData", ref Mainload.CitySawSetData, SetPath);
         Keep(isSave, "GongGaoID_Read", ref Mainload.GongGaoID_Read, SetPath);
         Keep(isSave, "Guide_order", ref Mainload.Guide_order, SetPath);
+        Keep(isSave, "IsPreGuideFinish", ref Mainload.IsPreGuideFinish, SetPath);
         Keep(isSave, "CunDangIndex_now", ref Mainload.CunDangIndex_now, SetPath);
     }
 

@@ -17,6 +17,8 @@ public class StoryUI : MonoBehaviour
         InitData();
         InitShow();
         initSize();
+        // The story's animation started its music with this event as it began.
+        StartMusic();
     }
 
     /// <summary>
