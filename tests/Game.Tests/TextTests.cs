@@ -61,5 +61,6 @@ public class TextTests
         }
         Assert.All(names, name => Assert.False(string.IsNullOrWhiteSpace(name)));
         Assert.True(names.Distinct().Count() > 1);
+        Play.Run("key Escape", "key Escape");
     }
 }
