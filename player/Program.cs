@@ -9,6 +9,7 @@ public static class Program
     {
         string scene = args.Length > 0 ? args[0] : "StartGame";
         Engine.SceneBuilder = Scenes.Build;
+        Engine.PrefabBuilder = Prefabs.Build;
         Engine.LoadScene(scene);
         Engine.Frame();
         string line;

@@ -111,9 +111,21 @@ public static class Scenes
             Console.WriteLine("no scene named " + name);
             return;
         }
+        List<GameObject> loaders = new List<GameObject>();
+        List<(GameObject go, bool active)> order = Make(null, objects, loaders);
+        // The rest wakes from SceneStart's Start, after the loader's Start has run.
+        loaders.ForEach(go => go.SetActive(true));
+        new GameObject("SceneStart").AddComponent<SceneStart>().Rest = order;
+    }
+
+    /// <summary>
+    /// Makes the entries' objects, inactive, under root (a prefab's; null: as scene roots; the path ""
+    /// is root itself) and gives each with the active state it is to take; loaders are kept apart.
+    /// </summary>
+    public static List<(GameObject go, bool active)> Make(GameObject root, IEnumerable<string> objects, List<GameObject> loaders)
+    {
         Dictionary<string, GameObject> made = new Dictionary<string, GameObject>();
         List<(GameObject go, bool active)> order = new List<(GameObject, bool)>();
-        List<GameObject> loaders = new List<GameObject>();
         foreach (string entry in objects)
         {
             bool active = !entry.StartsWith("!");
@@ -121,15 +133,18 @@ public static class Scenes
             string[] pathTag = parts[0].Split('#');
             string path = pathTag[0];
             int slash = path.LastIndexOf('/');
-            GameObject go = new GameObject(path.Substring(slash + 1));
-            go.SetActive(false);
+            GameObject go = path.Length == 0 ? root : new GameObject(path.Substring(slash + 1));
+            if (path.Length > 0)
+            {
+                go.SetActive(false);
+            }
             if (pathTag.Length > 1)
             {
                 go.tag = pathTag[1];
             }
-            if (slash >= 0)
+            if (slash >= 0 || path.Length > 0 && root != null)
             {
-                go.transform.SetParent(made[path.Substring(0, slash)].transform, false);
+                go.transform.SetParent(slash >= 0 ? made[path.Substring(0, slash)].transform : root.transform, false);
             }
             if (parts.Length > 1)
             {
@@ -168,14 +183,12 @@ public static class Scenes
             {
                 loaders.Add(go);
             }
-            else
+            else if (go != root)
             {
                 order.Add((go, active));
             }
         }
-        // The rest wakes from SceneStart's Start, after the loader's Start has run.
-        loaders.ForEach(go => go.SetActive(true));
-        new GameObject("SceneStart").AddComponent<SceneStart>().Rest = order;
+        return order;
     }
 
     /// <summary>A control's event, as the scene wired it, calls Owner.Method on the nearest ancestor that carries Owner.</summary>

@@ -21,6 +21,7 @@ public static class Play
     {
         Engine.Reset();
         Engine.SceneBuilder = Scenes.Build;
+        Engine.PrefabBuilder = Prefabs.Build;
         Engine.LoadScene(scene);
         Engine.Frame();
     }

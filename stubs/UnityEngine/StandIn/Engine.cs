@@ -31,6 +31,10 @@ namespace StandIn
 
         public static Action<string> SceneBuilder;
 
+        // Fills a blank prefab (the object Resources.Load makes for a path with no shipped file) with
+        // what the prefab held: set by the player, as SceneBuilder is.
+        public static Action<GameObject, string> PrefabBuilder;
+
         public static string ActiveScene { get; private set; }
 
         public static bool QuitRequested { get { return s_QuitRequested; } }

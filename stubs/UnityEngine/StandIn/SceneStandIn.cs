@@ -7,7 +7,7 @@
 //   SetActive(true) makes it active); one with no class starts active.
 // - GetComponent<T>() on an object with no T adds a T (not for an interface or abstract T).
 // - Resources.Load of a path with no shipped file gives a blank asset: a GameObject named after the
-//   path's last part carrying the game's class of that name.
+//   path's last part carrying the game's class of that name, then filled by Engine.PrefabBuilder.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -94,6 +94,7 @@ namespace StandIn
             GameObject go = new GameObject(name, null, true, true);
             Type cls = GameType(name);
             if (cls != null) go.AddComponent(cls);
+            if (Engine.PrefabBuilder != null) Engine.PrefabBuilder(go, path);
             return go;
         }
     }
