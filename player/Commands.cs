@@ -57,7 +57,7 @@ public static class Commands
                 break;
             default:
                 GameObject go = Find(arg, output);
-                if (go != null)
+                Action act = () =>
                 {
                     try
                     {
@@ -68,6 +68,21 @@ public static class Commands
                         // A script's exception is printed and the frames go on, as in Unity.
                         output.WriteLine(e);
                     }
+                };
+                if (go != null && (cmd == "down" || cmd == "up"))
+                {
+                    // A press and a release are the left button's: their handlers run in the frame
+                    // it goes down (after `down`, up in the next frame), as the event system sends them.
+                    if (cmd == "down")
+                    {
+                        Engine.PressMouse(0);
+                    }
+                    Engine.Frame(act);
+                    return true;
+                }
+                if (go != null)
+                {
+                    act();
                 }
                 break;
         }
@@ -137,6 +152,18 @@ public static class Commands
                 return;
             case "up":
                 Each<IPointerUpHandler>(go, path, output, h => h.OnPointerUp(data));
+                return;
+            case "touch":
+                // 2D physics is not simulated: a trigger contact is typed. PATH's scripts meet the
+                // collider of each object named after it.
+                foreach (string other in rest.Split(' ', StringSplitOptions.RemoveEmptyEntries))
+                {
+                    GameObject met = Find(other, output);
+                    if (met != null)
+                    {
+                        go.SendMessage("OnTriggerEnter2D", met.GetComponent<Collider2D>());
+                    }
+                }
                 return;
             case "drag":
                 bool any = go.GetComponents<IBeginDragHandler>().Length + go.GetComponents<IDragHandler>().Length + go.GetComponents<IEndDragHandler>().Length > 0;

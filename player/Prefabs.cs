@@ -3,13 +3,15 @@
 // that name), in the entry format of Scenes.cs with paths relative to the prefab's root ("" is the
 // root itself). Engine.PrefabBuilder fills a blank prefab from here.
 using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 
 public static class Prefabs
 {
     /// <summary>
-    /// Each prefab by its Resources path, or by its folder where every prefab of the folder holds the
-    /// same (the area maps, named by the area's size or index).
+    /// Each prefab by its Resources path; "*" stands for any one name where every prefab so named
+    /// holds the same (the area maps, named by the area's size or index; the buildings by set and class).
     /// </summary>
     public static readonly Dictionary<string, string[]> All = new Dictionary<string, string[]>
     {
@@ -17,25 +19,53 @@ public static class Prefabs
         ["PerTaskYanshi"] = new[] { ":PerTaskYanShi" },
         ["PerTradeCreat"] = new[] { ":PerTradeCreate" },
         ["PeZhengLingCity"] = new[] { ":PerZhengLingCity" },
-        ["AllBackMap/M"] = BackMap(),
-        ["AllBackMap/Z"] = BackMap(),
-        ["AllBackMap/S"] = BackMap(),
-        ["AllBackMap/H"] = BackMap(),
+        ["AllBackMap/M/*"] = BackMap(),
+        ["AllBackMap/Z/*"] = BackMap(),
+        ["AllBackMap/S/*"] = BackMap(),
+        ["AllBackMap/H/*"] = BackMap(),
+        // A building of the maps: its direction children (PerBuildScene shows the one of its state),
+        // its Show with the edit buttons, the open button, the repair button and a drag cell.
+        ["AllBuild/*/Build/*"] = new[]
+        {
+            ":PerBuildScene",
+            "0", "1", "2", "3", "-1", "-2", "-3", "-4",
+            "Show:PerBuildShow",
+            "Show/UI",
+            "Show/UI/OpenBT:BuildOpenBT",
+            "Show/UI/AllDrag",
+            "Show/UI/AllDrag/0|0:DragBT",
+            "!Show/OutQMember:OutQMember",
+            "Show/OutQMember/0:OutQMemberPoint",
+            "Show/UI/Fix",
+            "Show/UI/Fix/FixBuild:FixBuild",
+            "Show/UIBT",
+            "!Show/UIBT/AllSet",
+        },
     };
 
-    /// <summary>An area map: the back map's script.</summary>
+    /// <summary>
+    /// An area map: the back map's script, the holders of its buildings by class, the cursor
+    /// (BuildPosi/MousePoint/Point: BuildPosiGetAB, under BuildPosiGet that moves MousePoint to the
+    /// mouse) and the cells it meets, named by their index: rows PoisA (tag PoisAGet) and PoisB
+    /// (tag PoisBGet).
+    /// </summary>
     static string[] BackMap()
     {
-        return new[] { ":PerBackMapScene" };
+        List<string> objects = new List<string> { ":PerBackMapScene", "M", "Z", "S", "C", "H", "BuildPosi:BuildPosiGet", "BuildPosi/MousePoint", "BuildPosi/MousePoint/Point:BuildPosiGetAB", "PoisA", "PoisB" };
+        for (int i = 0; i < 50; i++)
+        {
+            objects.Add("PoisA/" + i + "#PoisAGet");
+            objects.Add("PoisB/" + i + "#PoisBGet");
+        }
+        return objects.ToArray();
     }
 
-    /// <summary>Fills the blank prefab loaded from path with what the prefab held.</summary>
+    /// <summary>Fills the blank prefab loaded from path with what the prefab held ("*" in a key is any one name).</summary>
     public static void Build(GameObject prefab, string path)
     {
-        int slash = path.LastIndexOf('/');
-        if (All.TryGetValue(path, out string[] objects) || slash >= 0 && All.TryGetValue(path.Substring(0, slash), out objects))
+        foreach (KeyValuePair<string, string[]> prefabData in All.Where(p => Regex.IsMatch(path, "^" + Regex.Escape(p.Key).Replace("\\*", "[^/]+") + "$")))
         {
-            foreach ((GameObject go, bool active) in Scenes.Make(prefab, objects, null))
+            foreach ((GameObject go, bool active) in Scenes.Make(prefab, prefabData.Value, null))
             {
                 go.SetActive(active);
             }

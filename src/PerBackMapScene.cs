@@ -1,11 +1,111 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
 /// Back map of a scene. The cursor's BuildPosiGetAB records here the names of the last A-row and
 /// B-row cells it touched; together they are the cell "A|B" under the cursor.
+/// It places one building prefab per row of the area's BuildInto_* tables, under the child holder
+/// that shares the table's class (M, Z, S, C, H), so that a building's sibling index is its row,
+/// and adds the building the player has just placed.
 /// </summary>
 public class PerBackMapScene : MonoBehaviour
 {
     public string PoisA_mouse;
     public string PoisB_mouse;
+
+    string SceneClass;
+    int SceneIndex;
+    int NongZIndex;
+
+    // Use this for initialization
+    void Start()
+    {
+        InitData();
+        BuildShow();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        AddBuildShow();
+    }
+
+    void InitData()
+    {
+        // SceneID is "class|index", and "Z" areas add "|farm".
+        SceneClass = Mainload.SceneID.Split('|')[0];
+        SceneIndex = int.Parse(Mainload.SceneID.Split('|')[1]);
+        if (SceneClass == "Z")
+        {
+            NongZIndex = int.Parse(Mainload.SceneID.Split('|')[2]);
+        }
+    }
+
+    void BuildShow()
+    {
+        for (int i = 0; i < Mainload.BuildInto_m.Count; i++)
+        {
+            AddBuild("M", Mainload.BuildInto_m[i]);
+        }
+        for (int i = 0; i < Mainload.BuildInto_z.Count; i++)
+        {
+            AddBuild("Z", Mainload.BuildInto_z[i]);
+        }
+        for (int i = 0; i < Mainload.BuildInto_s.Count; i++)
+        {
+            AddBuild("S", Mainload.BuildInto_s[i]);
+        }
+        for (int i = 0; i < Mainload.BuildInto_c.Count; i++)
+        {
+            AddBuild("C", Mainload.BuildInto_c[i]);
+        }
+        for (int i = 0; i < Mainload.BuildInto_h.Count; i++)
+        {
+            AddBuild("H", Mainload.BuildInto_h[i]);
+        }
+        Mainload.isCreatSceneFinish = true;
+    }
+
+    /// <summary>
+    /// AddClickBack has paid for a building and set BuildID_CreatNow and BuildPosiID_CreatNow: its
+    /// row is added to the area's table and its object to the map, once.
+    /// </summary>
+    void AddBuildShow()
+    {
+        if (Mainload.BuildID_CreatNow != "null" && Mainload.BuildPosiID_CreatNow != "null")
+        {
+            // A shop planned for a clan (ShopIDBuildPlan "n|id", n 0 or more) is the clan's; any
+            // other shop is the family's.
+            FormulaData.AddBuildNew(SceneClass, SceneIndex, Mainload.BuildID_CreatNow, Mainload.BuildPosiID_CreatNow, NongZIndex, Mainload.BuildDirID_CreatSelect, int.Parse(Mainload.ShopIDBuildPlan.Split('|')[0]) < 0, Mainload.BuildTaoZhuangID_SelectNow);
+            Mainload.BuildID_CreatNow = "null";
+            List<List<string>> BuildInto = SceneClass == "M" ? Mainload.BuildInto_m : SceneClass == "Z" ? Mainload.BuildInto_z : SceneClass == "S" ? Mainload.BuildInto_s : SceneClass == "C" ? Mainload.BuildInto_c : Mainload.BuildInto_h;
+            AddBuild(SceneClass, BuildInto[BuildInto.Count - 1]);
+        }
+    }
+
+    /// <summary>
+    /// The building of one row. Its position, direction and set columns differ by class, as
+    /// FormulaData.AddBuildNew writes them: M 5, 6, 7; Z 3, 4, 10; S 4, 5, 11; C 3, 4, 6; H 3, 4, 5.
+    /// </summary>
+    void AddBuild(string BuildBigClass, List<string> Row)
+    {
+        int PosiIndex = BuildBigClass == "M" ? 5 : BuildBigClass == "S" ? 4 : 3;
+        int TaoZhuangIndex = BuildBigClass == "M" ? 7 : BuildBigClass == "Z" ? 10 : BuildBigClass == "S" ? 11 : BuildBigClass == "C" ? 6 : 5;
+        string[] PosiA = Row[PosiIndex].Split('|');
+        GameObject PerBuild = (GameObject)Instantiate(Resources.Load("AllBuild/" + Row[TaoZhuangIndex] + "/Build/" + Row[1]));
+        PerBuild.name = Row[0];
+        PerBuild.transform.SetParent(transform.Find(BuildBigClass));
+        PerBuild.transform.localScale = new Vector3(1, 1, 1);
+        PerBuild.transform.localPosition = FormulaData.GetBuildPosi(int.Parse(PosiA[0]), int.Parse(PosiA[1]));
+        PerBuildScene BuildScene = PerBuild.GetComponent<PerBuildScene>();
+        BuildScene.BuildBigClass = BuildBigClass;
+        BuildScene.buildClassID = Row[1];
+        BuildScene.PosiA = int.Parse(PosiA[0]);
+        BuildScene.PosiB = int.Parse(PosiA[1]);
+        BuildScene.buildstateID = int.Parse(Row[PosiIndex + 1]);
+        PerBuildShow BuildShow = PerBuild.transform.Find("Show").GetComponent<PerBuildShow>();
+        BuildShow.BuildBigClass = BuildBigClass;
+        BuildShow.buildClassID = Row[1];
+        BuildShow.buildShiliID = Row[0];
+    }
 }

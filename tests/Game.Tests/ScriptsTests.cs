@@ -43,46 +43,17 @@ public class ScriptsTests
         Assert.Equal(Mainload.Member_now[index][4].Split('|')[0], panel.Find("Name").GetComponent<Text>().text);
     }
 
-    /// <summary>
-    /// The first estate building of a new game (row 0 of BuildInto_m, damaged: state -2) as the
-    /// estate scene holds it: a PerBuildScene with its PerBuildShow child.
-    /// </summary>
-    static PerBuildScene EstateBuilding()
-    {
-        Play.Start("MainScene");
-        GameObject backMap = new GameObject("BackMap");
-        GameObject building = new GameObject("Build");
-        building.SetActive(false);
-        building.transform.SetParent(backMap.transform);
-        PerBuildScene scene = building.AddComponent<PerBuildScene>();
-        scene.BuildBigClass = "M";
-        scene.buildClassID = Mainload.BuildInto_m[0][1];
-        scene.buildstateID = int.Parse(Mainload.BuildInto_m[0][6]);
-        scene.PosiA = int.Parse(Mainload.BuildInto_m[0][5].Split('|')[0]);
-        scene.PosiB = int.Parse(Mainload.BuildInto_m[0][5].Split('|')[1]);
-        GameObject show = new GameObject("Show");
-        show.SetActive(false);
-        show.transform.SetParent(building.transform);
-        PerBuildShow buildShow = show.AddComponent<PerBuildShow>();
-        buildShow.BuildBigClass = "M";
-        buildShow.buildClassID = scene.buildClassID;
-        show.SetActive(true);
-        building.SetActive(true);
-        Engine.Frame();
-        return scene;
-    }
-
     [Fact]
     public void RepairButtonMendsADamagedBuildingIntoItsDirectionForCoins()
     {
-        PerBuildScene scene = EstateBuilding();
+        // The first estate building of a new game (row 0 of BuildInto_m, damaged: state -2).
+        string building = AreaTests.Estate() + "/M/TMB0";
+        PerBuildScene scene = Engine.FindPath(building).GetComponent<PerBuildScene>();
         Assert.Equal("-2", Mainload.BuildInto_m[0][6]);
         int coins = FormulaData.GetCoinsNum();
         int cost = FormulaData.FixBuildCost(int.Parse(scene.buildClassID));
 
-        scene.transform.Find("Show/UI/Fix/FixBuild").gameObject.SetActive(true);
-        Engine.Frame();
-        scene.transform.Find("Show/UI/Fix/FixBuild").GetComponent<Button>().onClick.Invoke();
+        Play.Run("click " + building + "/Show/UI/Fix/FixBuild");
 
         Assert.Equal(1, scene.buildstateID);
         Assert.Equal("1", Mainload.BuildInto_m[0][6]);
@@ -92,21 +63,24 @@ public class ScriptsTests
     [Fact]
     public void TurnIntoAnOccupiedDirectionIsUndoneOnConfirm()
     {
-        PerBuildScene scene = EstateBuilding();
-        scene.buildstateID = 1;
-        scene.buildstateID_Last = 1;
-        PerBuildShow show = scene.transform.Find("Show").GetComponent<PerBuildShow>();
+        // The first estate building, repaired into direction 1, then picked in the build panel's edit mode.
+        string building = AreaTests.Estate() + "/M/TMB0";
+        PerBuildScene scene = Engine.FindPath(building).GetComponent<PerBuildScene>();
+        Play.Run("click " + building + "/Show/UI/Fix/FixBuild");
+        Mainload.isBuildPanelOpen = true;
+        Engine.FindPath("Canvas/BuildPanel").SetActive(true);
+        Play.Run("frames 2", "touch MousePoint/Point PoisA/4 PoisB/1", "down " + building + "/Show/UI/AllDrag/0|0", "up " + building + "/Show/UI/AllDrag/0|0", "frames 40");
 
-        show.ZhuanBT();
+        Play.Run("click " + building + "/Show/UIBT/AllSet/ZhuanBT");
         Assert.Equal("2", Mainload.BuildInto_m[0][6]);
 
         // Direction 3 overlaps another building: the turn shows it but keeps 2.
         scene.GetPeng(3, true);
-        show.ZhuanBT();
+        Play.Run("click " + building + "/Show/UIBT/AllSet/ZhuanBT");
         Assert.Equal(3, scene.buildstateID);
         Assert.Equal("2", Mainload.BuildInto_m[0][6]);
 
-        scene.transform.Find("Show/UIBT/AllSet/SureBT").GetComponent<Button>().onClick.Invoke();
+        Play.Run("click " + building + "/Show/UIBT/AllSet/SureBT");
         Assert.Equal(2, scene.buildstateID);
     }
 }

@@ -48,7 +48,9 @@ namespace StandIn
             if (SceneBuilder != null) SceneBuilder(name);
         }
 
-        public static void Frame()
+        // events: what the event system sends this frame (pointer handlers), run once the frame's
+        // keys and buttons are down or up.
+        public static void Frame(Action events = null)
         {
             Time.s_FrameCount++;
             Time.s_DeltaTime = Time.FrameSeconds;
@@ -56,6 +58,7 @@ namespace StandIn
             Input.s_Up = Input.s_LastDown;
             Input.s_Down = Input.s_Pending;
             Input.s_Pending = new HashSet<KeyCode>();
+            if (events != null) events();
 
             RunStarts();
 
