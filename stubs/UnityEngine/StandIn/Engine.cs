@@ -31,6 +31,10 @@ namespace StandIn
 
         public static Action<string> SceneBuilder;
 
+        // Fills a blank prefab (the object Resources.Load makes for a path with no shipped file) with
+        // what the prefab held: set by the player, as SceneBuilder is.
+        public static Action<GameObject, string> PrefabBuilder;
+
         public static string ActiveScene { get; private set; }
 
         public static bool QuitRequested { get { return s_QuitRequested; } }
@@ -44,7 +48,9 @@ namespace StandIn
             if (SceneBuilder != null) SceneBuilder(name);
         }
 
-        public static void Frame()
+        // events: what the event system sends this frame (pointer handlers), run once the frame's
+        // keys and buttons are down or up.
+        public static void Frame(Action events = null)
         {
             Time.s_FrameCount++;
             Time.s_DeltaTime = Time.FrameSeconds;
@@ -52,6 +58,7 @@ namespace StandIn
             Input.s_Up = Input.s_LastDown;
             Input.s_Down = Input.s_Pending;
             Input.s_Pending = new HashSet<KeyCode>();
+            if (events != null) events();
 
             RunStarts();
 
