@@ -137,8 +137,62 @@ public partial class CreateMemberEvent : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// The clan head resolves a clan event between side A (who acts) and side B (clan, class and
+    /// index in that clan's list; index -1 names no member). Where the player's clan is asked (a
+    /// side is the player's clan, or a clan asks with no other clan named), the event goes to the
+    /// player as the kind-"20" event "id|A|B|data|0" that Event_20_PanelA reads, the player's
+    /// clan head speaking where A names no member. Between two other clans the asked clan decides
+    /// as choice C of the event does: their relation moves by the event's second standing change
+    /// (AllShiJiaEvent_Auto[id][1]).
+    /// </summary>
     public static void ZuZhang_ResolveShiJiaEvent(int ShijiaEventID, int ShijiaIndex_A, int MemberClass_A, int MemberIndex_A, int ShijiaIndex_B, int MemberClass_B, int MemberIndex_B, string EventData = "null")
     {
+        if (ShijiaIndex_A == -1 || ShijiaIndex_B == -1 || ShijiaIndex_A == ShijiaIndex_B)
+        {
+            if (ShijiaIndex_A == -1 && MemberIndex_A < 0)
+            {
+                MemberIndex_A = System.Math.Max(0, Mainload.Member_now.FindIndex(member => member[22] == "1"));
+                MemberClass_A = 0;
+            }
+            Mainload.Event_now.Add(new List<string> { "20", ShijiaEventID + "|" + ShiJiaEventSide(ShijiaIndex_A, MemberClass_A, MemberIndex_A) + "|" + ShiJiaEventSide(ShijiaIndex_B, MemberClass_B, MemberIndex_B) + "|" + EventData + "|0" });
+            return;
+        }
+        FormulaData.RelaxChange_OnLyShiJia(ShijiaIndex_A, ShijiaIndex_B, float.Parse(Mainload.AllShiJiaEvent_Auto[ShijiaEventID][1].Split('|')[1]));
+    }
+
+    /// <summary>
+    /// One side of a queued event, "clan@class@member id", or "null" for no member. The id is
+    /// field 0 of the member's row (field 1 in Member_Qinglou, clan -21, whose class is the city).
+    /// </summary>
+    static string ShiJiaEventSide(int ShijiaIndex, int MemberClass, int MemberIndex)
+    {
+        if (MemberIndex < 0)
+        {
+            return "null";
+        }
+        string MemberID;
+        if (ShijiaIndex == -1)
+        {
+            MemberID = (MemberClass == 0 ? Mainload.Member_now : Mainload.Member_qu)[MemberIndex][0];
+        }
+        else if (ShijiaIndex == -2)
+        {
+            MemberID = (MemberClass == 0 ? Mainload.Member_King : Mainload.Member_King_qu)[MemberIndex][0];
+        }
+        else if (ShijiaIndex == -21)
+        {
+            MemberID = Mainload.Member_Qinglou[MemberClass][MemberIndex][1];
+        }
+        else if (ShijiaIndex == -100)
+        {
+            MemberID = Mainload.Member_Hanmen[MemberIndex][0];
+        }
+        else
+        {
+            MemberID = (MemberClass == 0 ? Mainload.Member_other[ShijiaIndex] : Mainload.Member_Other_qu[ShijiaIndex])[MemberIndex][0];
+        }
+        return ShijiaIndex + "@" + MemberClass + "@" + MemberID;
     }
 
     public static void HuoPinShijia(int ShijiaIndex)

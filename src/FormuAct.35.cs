@@ -242,7 +242,7 @@ public partial class FormuAct : MonoBehaviour
 				{
 					// Wounded spouses also get a status entry appended to field 17; the other two
 					// branches do not append one.
-					Mainload.Member_qu[MemberIndex_Worker][17] = Mainload.Member_qu[MemberIndex_Worker][17] + "|35@0@null@0@1@1@0";
+					Mainload.Member_qu[MemberIndex_Worker][17] = (Mainload.Member_qu[MemberIndex_Worker][17] == "null" ? "" : Mainload.Member_qu[MemberIndex_Worker][17] + "|") + "35@0@null@0@1@1@0";
 					result = "7@0@0@0@0|" + AllText.Text_JiaoHuJinDu[456][Mainload.SetData[4]];
 				}
 				else
@@ -349,7 +349,7 @@ public partial class FormuAct : MonoBehaviour
 				Mainload.Member_qu[MemberIndex_Worker][16] = (int.Parse(Mainload.Member_qu[MemberIndex_Worker][16]) - num2).ToString();
 				if (int.Parse(Mainload.Member_qu[MemberIndex_Worker][16]) > 0)
 				{
-					Mainload.Member_qu[MemberIndex_Worker][17] = Mainload.Member_qu[MemberIndex_Worker][17] + "|35@0@null@0@1@1@0";
+					Mainload.Member_qu[MemberIndex_Worker][17] = (Mainload.Member_qu[MemberIndex_Worker][17] == "null" ? "" : Mainload.Member_qu[MemberIndex_Worker][17] + "|") + "35@0@null@0@1@1@0";
 					result = "2@0@0@0@0|" + AllText.Text_JiaoHuJinDu[68][Mainload.SetData[4]];
 				}
 				else

@@ -32,6 +32,7 @@ public partial class MainUpdate : MonoBehaviour
                     Mainload.Time_now[0]++;
                 }
                 bool isYearChange = Mainload.Time_now[1] == 1;
+                KeJu_TimeUpdate();
 
                 FormulaData.Update_GetMoneyMonth(-1, 0);
                 UpdateKingCityData();

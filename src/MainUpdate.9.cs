@@ -12,6 +12,28 @@ public partial class MainUpdate : MonoBehaviour
     int KejuID = -1;
 
     /// <summary>
+    /// At each month's tick: KejuID becomes the round of All_KeJuData held this month (field 4
+    /// "interval|month|first year"; rounds 0-3 while field 0 of ZhengLing_Now[0] is "1", rounds
+    /// 4-7 while field 1 is), else -1. A round that starts frees its places (KeJuTop) and is put to
+    /// the player as the exam event (kind "3", the round in its data).
+    /// </summary>
+    void KeJu_TimeUpdate()
+    {
+        KejuID = -1;
+        for (int i = 0; i < Mainload.All_KeJuData.Count; i++)
+        {
+            string[] time = Mainload.All_KeJuData[i][4].Split('|');
+            if (Mainload.ZhengLing_Now[0].Split('|')[i / 4] == "1" && Mainload.Time_now[1] == int.Parse(time[1]) && Mainload.Time_now[0] >= int.Parse(time[2]) && (Mainload.Time_now[0] - int.Parse(time[2])) % int.Parse(time[0]) == 0)
+            {
+                KejuID = i;
+                Mainload.KeJuTop = new List<int>(new int[Mainload.All_KeJuData[i][2].Split('|').Length]);
+                Mainload.Event_now.Add(new List<string> { "3", i.ToString() });
+                break;
+            }
+        }
+    }
+
+    /// <summary>
     /// 势家之内成员刷新
     /// </summary>
     IEnumerator MemberOther_UpdateB(int ShijiaIndex)

@@ -1,0 +1,61 @@
+using System.Collections.Generic;
+using Xunit;
+
+/// <summary>
+/// Issue 20: the clan head's resolution of clan events (CreateMemberEvent.ZuZhang_ResolveShiJiaEvent)
+/// and the exam timetable (MainUpdate's KejuID), through the running main scene.
+/// </summary>
+public class ClanTests
+{
+    [Fact]
+    public void AClanEventWithThePlayersClanReachesThePlayer()
+    {
+        Play.Start("MainScene");
+        string Rival = Mainload.Member_other[0][0][0];
+
+        CreateMemberEvent.ZuZhang_ResolveShiJiaEvent(75, -1, 0, 0, 0, 0, 0);
+
+        Assert.Equal(new List<string> { "20", "75|-1@0@" + Mainload.Member_now[0][0] + "|0@0@" + Rival + "|null|0" }, Mainload.Event_now[Mainload.Event_now.Count - 1]);
+    }
+
+    [Fact]
+    public void AClanEventBetweenTwoRivalsChangesTheirRelation()
+    {
+        Play.Start("MainScene");
+        int Events = Mainload.Event_now.Count;
+        float Before = Relation(1, 2), BeforeMirror = Relation(2, 1);
+
+        CreateMemberEvent.ZuZhang_ResolveShiJiaEvent(3, 1, 0, 0, 2, 0, 0, "4@0");
+
+        Assert.Equal(Events, Mainload.Event_now.Count);
+        Assert.Equal(Before - 1, Relation(1, 2), 3);
+        Assert.Equal(BeforeMirror - 1, Relation(2, 1), 3);
+    }
+
+    /// <summary>Clan A's relation to clan B: its "B@value" pair in ShiJia_Now[A][8], else 0.</summary>
+    static float Relation(int A, int B)
+    {
+        foreach (string Pair in Mainload.ShiJia_Now[A][8].Split('|'))
+        {
+            if (Pair.Split('@')[0] == B.ToString())
+            {
+                return float.Parse(Pair.Split('@')[1]);
+            }
+        }
+        return 0;
+    }
+
+    [Fact]
+    public void InAnExamMonthRivalsSitItAndThePlayerIsAsked()
+    {
+        Play.Start("MainScene");
+        Mainload.Time_now[0] = 2;
+        Mainload.Time_now[1] = 1;
+        List<string> Ungraded = Mainload.Member_other[0].FindAll(Member => Member[10] == "0").ConvertAll(Member => Member[0]);
+
+        Play.Run("frames 300");
+
+        Assert.Contains(new List<string> { "3", "0" }, Mainload.Event_now);
+        Assert.Contains(Mainload.Member_other[0], Member => Ungraded.Contains(Member[0]) && Member[10] != "0");
+    }
+}
