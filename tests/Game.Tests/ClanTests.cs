@@ -51,11 +51,15 @@ public class ClanTests
         Play.Start("MainScene");
         Mainload.Time_now[0] = 2;
         Mainload.Time_now[1] = 1;
-        List<string> Ungraded = Mainload.Member_other[0].FindAll(Member => Member[10] == "0").ConvertAll(Member => Member[0]);
+        // A grown son of clan 0 with no rank yet and enough learning ([4]) to pass round 0.
+        List<string> Rival = Mainload.Member_other[0].FindLast(Member => Member[2].Split('|')[4] == "1" && int.Parse(Member[3]) >= Mainload.OldFenjie[1]);
+        Rival[10] = "0";
+        Rival[4] = "50";
+        Rival[17] = "0";
 
         Play.Run("frames 300");
 
         Assert.Contains(new List<string> { "3", "0" }, Mainload.Event_now);
-        Assert.Contains(Mainload.Member_other[0], Member => Ungraded.Contains(Member[0]) && Member[10] != "0");
+        Assert.NotEqual("0", Rival[10]);
     }
 }
