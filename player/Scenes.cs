@@ -74,6 +74,8 @@ public static class Scenes
             "!Canvas/MainUI_LeftUI/ShopS_Data:LeftUI_ShopSData",
             "!Canvas/MainUI_LeftUI/KingCity_Data:LeftUI_KingCityData",
             "Canvas/MainUI_RTopUI:MainUI_RTopUI",
+            "Canvas/EventShow:EventShow",
+            "!Canvas/EventShow/Back",
             "!Canvas/GamePausePanel:GamePausePanel",
             "!Canvas/GamePausePanel/PanelB:GamePausePanelB",
             "Canvas/GamePausePanel/PanelB/IconShow",

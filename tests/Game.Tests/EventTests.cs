@@ -1,0 +1,72 @@
+using System.Collections.Generic;
+using Xunit;
+
+/// <summary>
+/// Issue 16: the events the game queues in Mainload.Event_now are shown one at a time by EventShow
+/// (Canvas/EventShow): the panel of the head's kind with Back; a choice resolves it and the next
+/// follows; the clock stands while one is shown.
+/// </summary>
+public class EventTests
+{
+    // The clan head as a woman near her time: the next month's pass brings her child (kind "1").
+    static List<string> PregnantHead()
+    {
+        List<string> Head = Mainload.Member_now[0];
+        string[] Info = Head[4].Split('|');
+        Info[4] = "0";
+        Head[4] = string.Join("|", Info);
+        Head[21] = "100";
+        Head[25] = "1";
+        return Head;
+    }
+
+    [Fact]
+    public void AClanEventIsShownChosenAndTheNextFollows()
+    {
+        Play.Start("MainScene");
+        List<string> Head = PregnantHead();
+        // At the year change the capital's tax post, held by the head, asks for the levy (event 94).
+        Mainload.Time_now[1] = 12;
+        Mainload.ZhengLing_Now[4] = "0";
+        Mainload.Guan_JingCheng[0][3] = "-1|" + Head[0];
+
+        Play.Run("frames 242");
+        Assert.Equal("20", Mainload.Event_now[0][0]);
+        Assert.StartsWith("94|", Mainload.Event_now[0][1]);
+        string Shown = Play.Run("show EventShow/Event_20_Panel/PanelA", "show EventShow/Back");
+        Assert.Contains("Text_AllShijiaEvent_Auto 94", Shown);
+        Assert.DoesNotContain("(inactive)", Shown.Split('\n')[1]);
+        Play.Run("frames 240");
+        Assert.Equal(1, Mainload.Time_now[1]);
+
+        Play.Run("click EventShow/Event_20_Panel/PanelA/SelectC");
+
+        Assert.Equal("-1000", Head[12].Split('|')[1]);
+        Assert.Contains("Event_20_Panel (inactive)", Play.Run("show EventShow/Event_20_Panel"));
+        Assert.Equal("1", Mainload.Event_now[0][0]);
+        Assert.Contains("Event_1_Panel <Event_1_Panel>", Play.Run("show EventShow/Event_1_Panel"));
+    }
+
+    [Fact]
+    public void ANewbornIsNamedAndLeavesTheQueue()
+    {
+        Play.Start("MainScene");
+        PregnantHead();
+
+        Play.Run("frames 242");
+        Assert.Equal("1", Mainload.Event_now[0][0]);
+        List<string> Child = Mainload.Member_now.Find(m => m[0] == Mainload.Event_now[0][1]);
+        Assert.Contains("TipB <Text>", Play.Run("show EventShow/Event_1_Panel/PanelA"));
+
+        Play.Run("click EventShow/Event_1_Panel/PanelA/RandBT");
+        string Name = StandIn.Engine.FindPath("Canvas/EventShow/Event_1_Panel/PanelA/NameInPut").GetComponent<UnityEngine.UI.InputField>().text;
+        Play.Run("click EventShow/Event_1_Panel/PanelA/SureBT");
+
+        Assert.Equal(Name, Child[4].Split('|')[0]);
+        Assert.DoesNotContain(Mainload.Event_now, e => e[0] == "1");
+        Assert.Contains("Event_1_Panel (inactive)", Play.Run("show EventShow/Event_1_Panel"));
+        // Back and the clock's stop stay only for a next event.
+        Assert.Equal(Mainload.Event_now.Count > 0, Mainload.isShowPanel);
+        Assert.Equal(Mainload.Event_now.Count > 0, !Play.Run("show EventShow/Back").Contains("(inactive)"));
+    }
+}
