@@ -19,14 +19,15 @@ public class EventShow : MonoBehaviour
         }
         else if (Mainload.Event_now.Count > 0)
         {
-            EventPanel_Show = transform.Find("Event_" + Mainload.Event_now[0][0] + "_Panel").gameObject;
+            GameObject EventPanel = transform.Find("Event_" + Mainload.Event_now[0][0] + "_Panel").gameObject;
             // A kind whose panel has no script (2, 9: their first steps are not here) cannot be shown
             // or chosen; it leaves the queue as a closed panel's event does.
-            if (EventPanel_Show.GetComponents<MonoBehaviour>().Length == 0)
+            if (EventPanel.GetComponents<MonoBehaviour>().Length == 0)
             {
                 Mainload.Event_now.RemoveAt(0);
                 return;
             }
+            EventPanel_Show = EventPanel;
             Mainload.isShowPanel = true;
             transform.Find("Back").gameObject.SetActive(true);
             EventPanel_Show.SetActive(true);

@@ -69,4 +69,20 @@ public class EventTests
         Assert.Equal(Mainload.Event_now.Count > 0, Mainload.isShowPanel);
         Assert.Equal(Mainload.Event_now.Count > 0, !Play.Run("show EventShow/Back").Contains("(inactive)"));
     }
+
+    [Fact]
+    public void ADeathThatNoPanelShowsDoesNotHoldTheQueue()
+    {
+        Play.Start("MainScene");
+        // The head reaches his lifespan at the year change: the game queues his funeral (kind "2"),
+        // whose panel is not here.
+        List<string> Head = Mainload.Member_now[0];
+        Head[6] = Head[4].Split('|')[5];
+        Mainload.Time_now[1] = 12;
+
+        Play.Run("frames 242");
+
+        Assert.DoesNotContain(Mainload.Event_now, e => e[0] == "2");
+        Assert.Equal(Mainload.Event_now.Count > 0, Mainload.isShowPanel);
+    }
 }
