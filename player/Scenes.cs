@@ -28,19 +28,7 @@ public static class Scenes
             "Canvas/StartGameUI:StartGameUI",
             "!Canvas/CunDangUI",
             "!Canvas/SetPanel:SetPanel",
-            "Canvas/SetPanel/Audio",
-            "Canvas/SetPanel/Audio/Slider:Slider maxValue=10 ~SetPanel.SetAudio",
-            "Canvas/SetPanel/Music",
-            "Canvas/SetPanel/Music/Slider:Slider maxValue=10 ~SetPanel.SetMusic",
-            "Canvas/SetPanel/FenB",
-            "Canvas/SetPanel/FenB/AllClass:Dropdown options=3 ~SetPanel.SetFenB",
-            "Canvas/SetPanel/Language",
-            "Canvas/SetPanel/Language/AllClass:Dropdown options=5 ~SetPanel.SetLanguage",
-            "Canvas/SetPanel/LoadSpeed",
-            "Canvas/SetPanel/LoadSpeed/AllClass:Dropdown ~SetPanel.SetLoadSpeed",
-            "Canvas/SetPanel/QuanP",
-            "Canvas/SetPanel/QuanP/Toggle:Toggle ~SetPanel.QuanPingSet",
-        }.Concat(KeyButtons("Canvas/SetPanel")).Concat(new[]
+        }.Concat(SetPanelControls("Canvas/SetPanel")).Concat(new[]
         {
             "!Canvas/HelpPanel:HelpPanel",
             "!Canvas/ClearDataPanel:ClearDataPanel",
@@ -74,7 +62,19 @@ public static class Scenes
             "!Canvas/MainUI_LeftUI/ShopS_Data:LeftUI_ShopSData",
             "!Canvas/MainUI_LeftUI/KingCity_Data:LeftUI_KingCityData",
             "Canvas/MainUI_RTopUI:MainUI_RTopUI",
+            "Canvas/MainUI_BottomUI:MainUI_BottomUI",
+            "Canvas/MainUI_BottomUI/ZupuBT:TipShowEnter ShowID=0",
+            "Canvas/MainUI_BottomUI/BuildBT:TipShowEnter ShowID=1",
+            "Canvas/MainUI_BottomUI/MapBT:TipShowEnter ShowID=2",
+            "Canvas/MainUI_BottomUI/KuCunBT:TipShowEnter ShowID=3",
+            "Canvas/MainUI_BottomUI/HorseBT:TipShowEnter ShowID=4",
+            "Canvas/MainUI_BottomUI/ZhangMuBT:TipShowEnter ShowID=5",
+            "Canvas/MainUI_BottomUI/TimeStopBT:TipShowEnter ShowID=8",
+            "Canvas/MainUI_BottomUI/TimeRunBT:TipShowEnter ShowID=9",
             "!Canvas/GamePausePanel:GamePausePanel",
+            "!Canvas/GamePausePanel/SetPanel:SetPanel ShowID=1",
+        }.Concat(SetPanelControls("Canvas/GamePausePanel/SetPanel")).Concat(new[]
+        {
             "!Canvas/GamePausePanel/PanelB:GamePausePanelB",
             "Canvas/GamePausePanel/PanelB/IconShow",
             "Canvas/GamePausePanel/PanelB/IconShow/0",
@@ -90,12 +90,33 @@ public static class Scenes
             "Canvas/GuanInfoTip:GuanInfoTip",
             "Canvas/ShiFeiTipPanel:ShiFeiTipPanel",
             "Canvas/TipShow_Show:TipShow_Show",
-        },
+        }).ToArray(),
     };
 
-    /// <summary>SetPanel's hot-key rows Key_0 … Key_16, each with the KeyShow button that FastKeySet drives.</summary>
-    static IEnumerable<string> KeyButtons(string setPanel)
+    /// <summary>
+    /// SetPanel's settings controls wired to their handlers, and its hot-key rows Key_0 … Key_16, each
+    /// with the KeyShow button that FastKeySet drives.
+    /// </summary>
+    static IEnumerable<string> SetPanelControls(string setPanel)
     {
+        foreach (string control in new[]
+        {
+            "/Audio",
+            "/Audio/Slider:Slider maxValue=10 ~SetPanel.SetAudio",
+            "/Music",
+            "/Music/Slider:Slider maxValue=10 ~SetPanel.SetMusic",
+            "/FenB",
+            "/FenB/AllClass:Dropdown options=3 ~SetPanel.SetFenB",
+            "/Language",
+            "/Language/AllClass:Dropdown options=5 ~SetPanel.SetLanguage",
+            "/LoadSpeed",
+            "/LoadSpeed/AllClass:Dropdown ~SetPanel.SetLoadSpeed",
+            "/QuanP",
+            "/QuanP/Toggle:Toggle ~SetPanel.QuanPingSet",
+        })
+        {
+            yield return setPanel + control;
+        }
         for (int i = 0; i <= 16; i++)
         {
             yield return setPanel + "/Key_" + i;
