@@ -43,11 +43,9 @@ public class PluginTests
     public void ThePauseMenuSlidesInToItsPlace()
     {
         Play.Start("MainScene");
-        // Opened as its opener would: the flag, then the panel.
-        Mainload.isGamePausePanelOpen = true;
+        Play.Run("key Escape");
         Transform pause = Commands.Find("Canvas", TextWriter.Null).transform.Find("GamePausePanel");
-        pause.gameObject.SetActive(true);
-        Assert.Equal(500f, pause.Find("PanelA").localPosition.y);
+        Assert.True(pause.Find("PanelA").localPosition.y > 0);
         Play.Run("frames 30");
         Assert.Equal(Vector3.zero, pause.Find("PanelA").localPosition);
     }

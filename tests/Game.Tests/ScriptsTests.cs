@@ -23,9 +23,9 @@ public class ScriptsTests
     public void ClickOnAClanMemberInTheFamilyTreeOpensThatMember()
     {
         Play.Start("MainScene");
-        GameObject zupu = new GameObject("ZupuPanel");
-        zupu.AddComponent<ZupuPanel>();
-        Frames(10);
+        // The family tree opens from the main bar's button, as the player opens it.
+        Play.Run("click MainUI_BottomUI/ZupuBT", "frames 10");
+        GameObject zupu = Commands.Find("Canvas/ZupuPanel", System.IO.TextWriter.Null);
 
         // The tree's cards carry the member's button under "Show".
         Transform members = zupu.transform.Find("PanelA/AllMember/Viewport/Content/Member");
@@ -41,6 +41,8 @@ public class ScriptsTests
         Assert.True(panel.gameObject.activeSelf);
         Assert.Equal(index, Mainload.MemberIndex_click);
         Assert.Equal(Mainload.Member_now[index][4].Split('|')[0], panel.Find("Name").GetComponent<Text>().text);
+        // A first game's tree does not close by its key: its flag is cleared for the tests that follow.
+        Mainload.isZupuPanelOpen = false;
     }
 
     /// <summary>
