@@ -58,6 +58,7 @@ public class PanelOpenByFlag : MonoBehaviour
         (() => Mainload.isQMemberNowQuPanelOpen, "QMemberNowQuPanel"),
         (() => Mainload.isMemberHanMenPanelOpen, "MemberHanMenPanel"),
         (() => Mainload.isGamePausePanelOpen, "GamePausePanel"),
+        (() => Mainload.isSwichPanelOpen, "SwichPanel"),
         (() => Mainload.isTradePanelOpen, "TradePanel"),
         (() => Mainload.isTaskOrderPanelOpen, "TaskOrderPanel"),
         (() => Mainload.isCityShangHuiPanelOpen, "CityShangHuiPanel"),

@@ -16,7 +16,7 @@ public static class Play
         }
     }
 
-    /// <summary>A clean engine with the named scene built by the player's builder and one frame run.</summary>
+    /// <summary>A clean engine with the named scene built by the player's builder, run until it has loaded.</summary>
     public static void Start(string scene)
     {
         Engine.Reset();
@@ -24,6 +24,11 @@ public static class Play
         Engine.PrefabBuilder = Prefabs.Build;
         Engine.LoadScene(scene);
         Engine.Frame();
+        // The main scene's area loads behind its loading overlay (SwichPanel) first.
+        for (int i = 0; i < 120 && (Mainload.isSwichPanelOpen || Mainload.isShowPanel); i++)
+        {
+            Engine.Frame();
+        }
     }
 
     /// <summary>Runs player commands and returns what they printed.</summary>
