@@ -13,15 +13,7 @@ public class AreaTests
     public static string Estate()
     {
         Play.Start("MainScene");
-        Play.Run("frames 30");
         return "AllBuild/BackMap/" + Engine.FindPath("AllBuild/BackMap").transform.GetChild(0).name;
-    }
-
-    /// <summary>The build panel, opened as its opener does (its flag, then the panel); it opens in edit mode.</summary>
-    static void OpenBuildPanel()
-    {
-        Mainload.isBuildPanelOpen = true;
-        Engine.FindPath("Canvas/BuildPanel").SetActive(true);
     }
 
     [Fact]
@@ -42,9 +34,7 @@ public class AreaTests
         string map = Estate();
         int rows = Mainload.BuildInto_m.Count;
         int coins = FormulaData.GetCoinsNum();
-        OpenBuildPanel();
-
-        Play.Run("frames 5", "click BuildPanel/PanelA/AllBuild/Viewport/Content/5", "touch MousePoint/Point PoisA/20 PoisB/30", "down AddClickBack", "up AddClickBack");
+        Play.Run("click MainUI_BottomUI/BuildBT", "frames 5", "click BuildPanel/PanelA/AllBuild/Viewport/Content/5", "touch MousePoint/Point PoisA/20 PoisB/30", "down AddClickBack", "up AddClickBack");
 
         Assert.Equal(rows + 1, Mainload.BuildInto_m.Count);
         Assert.Equal(new[] { "5", "20|30" }, new[] { Mainload.BuildInto_m[rows][1], Mainload.BuildInto_m[rows][5] });
@@ -61,14 +51,13 @@ public class AreaTests
         Play.Run("click " + building + "/Show/UI/Fix/FixBuild", "enter " + building + "/Show/UI/OpenBT", "up " + building + "/Show/UI/OpenBT");
         Assert.Equal("1", Mainload.BuildInto_m[0][6]);
         Assert.True(Mainload.isH_CiTang_PanelOpen);
-        Engine.FindPath("Canvas").transform.Find("H_CiTang_Panel").gameObject.SetActive(true);
         coins = FormulaData.GetCoinsNum();
         Play.Run("frames 2", "click H_CiTang_Panel/PanelA/UpBT");
         Assert.Equal("2", Mainload.BuildInto_m[0][2]);
         Assert.True(FormulaData.GetCoinsNum() < coins);
 
         int rows = Mainload.BuildInto_m.Count;
-        OpenBuildPanel();
+        Play.Run("key Escape", "frames 2", "click MainUI_BottomUI/BuildBT");
         // The cursor is over the building's cell (4|1) as it is pressed.
         Play.Run("frames 2", "touch MousePoint/Point PoisA/4 PoisB/1", "down " + building + "/Show/UI/AllDrag/0|0", "up " + building + "/Show/UI/AllDrag/0|0", "frames 40", "click " + building + "/Show/UIBT/AllSet/ChaiBT", "frames 5");
         Assert.Equal(rows - 1, Mainload.BuildInto_m.Count);

@@ -38,10 +38,8 @@ public class DataTests : IDisposable
         Mainload.Time_now[1] = 7;
         string members = string.Join(",", Mainload.Member_now.ConvertAll(m => m[0] + m[4]));
         string clans = string.Join(",", Mainload.ShiJia_Now.ConvertAll(s => s[1]));
-        // The pause menu's save and exit, opened as its opener would open it.
-        Mainload.isGamePausePanelOpen = true;
-        Commands.Find("Canvas/GamePausePanel", TextWriter.Null).SetActive(true);
-        Play.Run("frames 1", "click GamePausePanel/PanelA/S_ExitBT", "frames 90");
+        // The pause menu's save and exit.
+        Play.Run("key Escape", "frames 20", "click GamePausePanel/PanelA/S_ExitBT", "frames 90");
         Assert.Equal("StartGame", StandIn.Engine.ActiveScene);
 
         Play.Start("MainScene");

@@ -11,14 +11,6 @@ using Xunit;
 /// </summary>
 public class ScriptsTests
 {
-    static void Frames(int n)
-    {
-        for (int i = 0; i < n; i++)
-        {
-            Engine.Frame();
-        }
-    }
-
     [Fact]
     public void ClickOnAClanMemberInTheFamilyTreeOpensThatMember()
     {
