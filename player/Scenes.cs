@@ -92,6 +92,7 @@ public static class Scenes
             "!Canvas/BuildPanel/PanelA:BuildPanelA",
             "Canvas/BuildPanel/PanelA/AllBuild",
             "Canvas/KuaiToScene:KuaiToScene",
+            "Canvas/KuaiToScene:Dropdown ~KuaiToScene.ChangeScene",
             "Canvas/ModeTip:ModeTip",
             "Canvas/InfoTipPanel:InfoTipPanel",
             "Canvas/MemberDataInfoPanel:MemberDataInfoPanel",
@@ -207,8 +208,10 @@ public static class Scenes
             string[] pathTag = parts[0].Split('#');
             string path = pathTag[0];
             int slash = path.LastIndexOf('/');
-            GameObject go = path.Length == 0 ? root : new GameObject(path.Substring(slash + 1));
-            if (path.Length > 0)
+            // A path listed again adds its script to the object already made.
+            bool again = made.TryGetValue(path, out GameObject go);
+            go = path.Length == 0 ? root : again ? go : new GameObject(path.Substring(slash + 1));
+            if (path.Length > 0 && !again)
             {
                 go.SetActive(false);
             }
@@ -216,7 +219,7 @@ public static class Scenes
             {
                 go.tag = pathTag[1];
             }
-            if (slash >= 0 || path.Length > 0 && root != null)
+            if (!again && (slash >= 0 || path.Length > 0 && root != null))
             {
                 go.transform.SetParent(slash >= 0 ? made[path.Substring(0, slash)].transform : root.transform, false);
             }
@@ -257,7 +260,7 @@ public static class Scenes
             {
                 loaders.Add(go);
             }
-            else if (go != root)
+            else if (go != root && !again)
             {
                 order.Add((go, active));
             }
