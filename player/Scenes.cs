@@ -194,21 +194,49 @@ public static class Scenes
         return order;
     }
 
-    /// <summary>A control's event, as the scene wired it, calls Owner.Method on the nearest ancestor that carries Owner.</summary>
+    /// <summary>
+    /// A control's event, as the scene or prefab wired it, calls Owner.Method on the nearest ancestor
+    /// that carries Owner. The wiring is a component of the control, so a prefab's clone keeps it.
+    /// </summary>
     static void Wire(Component control, string[] target)
     {
+        Wiring wiring = control.gameObject.AddComponent<Wiring>();
+        wiring.Owner = target[0];
+        wiring.Method = target[1];
+        wiring.Attach();
+    }
+}
+
+/// <summary>A control's event wired in the scene or prefab (Scenes' "~Owner.Method"); a prefab's clone wires its own as it wakes.</summary>
+public class Wiring : MonoBehaviour
+{
+    static readonly HashSet<Wiring> Attached = new HashSet<Wiring>();
+    public string Owner;
+    public string Method;
+
+    void Awake()
+    {
+        Attach();
+    }
+
+    public void Attach()
+    {
+        if (!Attached.Add(this))
+        {
+            return;
+        }
         UnityEngine.Events.UnityAction call = () =>
         {
-            for (Transform t = control.transform; t != null; t = t.parent)
+            for (Transform t = transform; t != null; t = t.parent)
             {
-                foreach (MonoBehaviour owner in t.GetComponents<MonoBehaviour>().Where(c => c.GetType().Name == target[0]))
+                foreach (MonoBehaviour owner in t.GetComponents<MonoBehaviour>().Where(c => c.GetType().Name == Owner))
                 {
-                    owner.GetType().GetMethod(target[1]).Invoke(owner, null);
+                    owner.GetType().GetMethod(Method).Invoke(owner, null);
                     return;
                 }
             }
         };
-        switch (control)
+        switch (GetComponent<UnityEngine.UI.Selectable>())
         {
             case UnityEngine.UI.Dropdown dropdown: dropdown.onValueChanged.AddListener(v => call()); break;
             case UnityEngine.UI.Slider slider: slider.onValueChanged.AddListener(v => call()); break;
