@@ -17,11 +17,11 @@ public class AreaTests
         return "AllBuild/BackMap/" + Engine.FindPath("AllBuild/BackMap").transform.GetChild(0).name;
     }
 
-    /// <summary>The build panel, opened as its opener does (its flag, then the panel); it opens in edit mode.</summary>
-    static void OpenBuildPanel()
+    /// <summary>The build panel, opened by its flag as its opener does; it opens in edit mode.</summary>
+    public static void OpenBuildPanel()
     {
         Mainload.isBuildPanelOpen = true;
-        Engine.FindPath("Canvas/BuildPanel").SetActive(true);
+        Engine.Frame();
     }
 
     [Fact]
@@ -61,7 +61,6 @@ public class AreaTests
         Play.Run("click " + building + "/Show/UI/Fix/FixBuild", "enter " + building + "/Show/UI/OpenBT", "up " + building + "/Show/UI/OpenBT");
         Assert.Equal("1", Mainload.BuildInto_m[0][6]);
         Assert.True(Mainload.isH_CiTang_PanelOpen);
-        Engine.FindPath("Canvas").transform.Find("H_CiTang_Panel").gameObject.SetActive(true);
         coins = FormulaData.GetCoinsNum();
         Play.Run("frames 2", "click H_CiTang_Panel/PanelA/UpBT");
         Assert.Equal("2", Mainload.BuildInto_m[0][2]);
@@ -73,5 +72,23 @@ public class AreaTests
         Play.Run("frames 2", "touch MousePoint/Point PoisA/4 PoisB/1", "down " + building + "/Show/UI/AllDrag/0|0", "up " + building + "/Show/UI/AllDrag/0|0", "frames 40", "click " + building + "/Show/UIBT/AllSet/ChaiBT", "frames 5");
         Assert.Equal(rows - 1, Mainload.BuildInto_m.Count);
         Assert.Null(Engine.FindPath(building));
+    }
+
+    [Theory]
+    [InlineData("Z|0|0")]
+    [InlineData("S|0")]
+    [InlineData("H|0")]
+    [InlineData("F|0")]
+    public void AnAreaChangeReportsTheNewAreaBuilt(string area)
+    {
+        Estate();
+        // As the area dropdown (KuaiToScene) changes it.
+        Mainload.SceneID = area;
+        Play.Run("frames 2");
+        Assert.True(Mainload.isSwichPanelOpen);
+
+        // The new area reports itself built, on which the loading overlay (SwichPanel, once shown) closes.
+        Play.Run("frames 60");
+        Assert.True(Mainload.isCreatSceneFinish || !Mainload.isSwichPanelOpen);
     }
 }
