@@ -63,4 +63,23 @@ public class AreaTests
         Assert.Equal(rows - 1, Mainload.BuildInto_m.Count);
         Assert.Null(Engine.FindPath(building));
     }
+
+    [Fact]
+    public void EachAreaOfTheAreaListIsBuiltBehindTheLoadingOverlay()
+    {
+        Estate();
+        int areas = Engine.FindPath("Canvas/KuaiToScene").GetComponent<UnityEngine.UI.Dropdown>().options.Count;
+        Assert.True(areas > 1);
+        for (int i = areas - 1; i >= 0; i--)
+        {
+            string left = Mainload.SceneID;
+            Play.Run("pick KuaiToScene " + i, "frames 5");
+            Assert.NotEqual(left, Mainload.SceneID);
+            Assert.True(Mainload.isSwichPanelOpen);
+
+            Play.Run("frames 60");
+            Assert.False(Mainload.isSwichPanelOpen);
+            Assert.False(Engine.FindPath("Canvas/SwichPanel").activeSelf);
+        }
+    }
 }

@@ -61,9 +61,7 @@ public class ScriptsTests
         string building = AreaTests.Estate() + "/M/TMB0";
         PerBuildScene scene = Engine.FindPath(building).GetComponent<PerBuildScene>();
         Play.Run("click " + building + "/Show/UI/Fix/FixBuild");
-        Mainload.isBuildPanelOpen = true;
-        Engine.FindPath("Canvas/BuildPanel").SetActive(true);
-        Play.Run("frames 2", "touch MousePoint/Point PoisA/4 PoisB/1", "down " + building + "/Show/UI/AllDrag/0|0", "up " + building + "/Show/UI/AllDrag/0|0", "frames 40");
+        Play.Run("click MainUI_BottomUI/BuildBT", "frames 2", "touch MousePoint/Point PoisA/4 PoisB/1", "down " + building + "/Show/UI/AllDrag/0|0", "up " + building + "/Show/UI/AllDrag/0|0", "frames 40");
 
         Play.Run("click " + building + "/Show/UIBT/AllSet/ZhuanBT");
         Assert.Equal("2", Mainload.BuildInto_m[0][6]);
