@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -21,27 +19,6 @@ public class BarTests
         Play.Run("key Escape", "frames 2");
         Assert.False(canvas.Find("AllKuCunPanel").gameObject.activeSelf);
         Assert.False(canvas.Find("GamePausePanel").gameObject.activeSelf);
-    }
-
-    [Fact]
-    public void EscapeOpensThePauseMenuWhoseSaveAndExitSavesAndGoesToTheStart()
-    {
-        // A folder of its own, so that the save does not reach the other tests.
-        string oldDataDir = Environment.GetEnvironmentVariable("GAME_DATA_DIR");
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(Path.GetTempPath(), "bartests-" + Guid.NewGuid().ToString("N")));
-        try
-        {
-            Play.Start("MainScene");
-
-            Play.Run("key Escape", "frames 20", "click GamePausePanel/PanelA/S_ExitBT", "frames 90");
-
-            Assert.True(ES3.KeyExists("FamilyData", SaveData.GamePath()));
-            Assert.Equal("StartGame", StandIn.Engine.ActiveScene);
-        }
-        finally
-        {
-            Environment.SetEnvironmentVariable("GAME_DATA_DIR", oldDataDir);
-        }
     }
 
     [Fact]

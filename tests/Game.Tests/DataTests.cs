@@ -8,25 +8,8 @@ using Xunit;
 /// Issue 8: the game's data and saves (Mainload.LoadData, SaveData). Each test keeps its saves in a
 /// folder of its own (GAME_DATA_DIR).
 /// </summary>
-public class DataTests : IDisposable
+public class DataTests : OwnDataDir
 {
-    private readonly string dataDir = Path.Combine(Path.GetTempPath(), "datatests-" + Guid.NewGuid().ToString("N"));
-    private readonly string oldDataDir = Environment.GetEnvironmentVariable("GAME_DATA_DIR");
-
-    public DataTests()
-    {
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dataDir);
-    }
-
-    public void Dispose()
-    {
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", oldDataDir);
-        if (Directory.Exists(dataDir))
-        {
-            Directory.Delete(dataDir, true);
-        }
-    }
-
     [Fact]
     public void SavedGameComesBackOnTheNextStart()
     {
@@ -38,7 +21,7 @@ public class DataTests : IDisposable
         Mainload.Time_now[1] = 7;
         string members = string.Join(",", Mainload.Member_now.ConvertAll(m => m[0] + m[4]));
         string clans = string.Join(",", Mainload.ShiJia_Now.ConvertAll(s => s[1]));
-        // The pause menu's save and exit.
+        // The pause menu (Escape with nothing open) and its save and exit.
         Play.Run("key Escape", "frames 20", "click GamePausePanel/PanelA/S_ExitBT", "frames 90");
         Assert.Equal("StartGame", StandIn.Engine.ActiveScene);
 

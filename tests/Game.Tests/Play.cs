@@ -42,3 +42,24 @@ public static class Play
         return output.ToString();
     }
 }
+
+/// <summary>A test class whose tests each keep their saves in a folder of their own (GAME_DATA_DIR).</summary>
+public abstract class OwnDataDir : System.IDisposable
+{
+    private readonly string dataDir = Path.Combine(Path.GetTempPath(), "tests-" + System.Guid.NewGuid().ToString("N"));
+    private readonly string oldDataDir = System.Environment.GetEnvironmentVariable("GAME_DATA_DIR");
+
+    protected OwnDataDir()
+    {
+        System.Environment.SetEnvironmentVariable("GAME_DATA_DIR", dataDir);
+    }
+
+    public void Dispose()
+    {
+        System.Environment.SetEnvironmentVariable("GAME_DATA_DIR", oldDataDir);
+        if (Directory.Exists(dataDir))
+        {
+            Directory.Delete(dataDir, true);
+        }
+    }
+}

@@ -8,25 +8,8 @@ using Xunit;
 /// <summary>
 /// Issue 18: from the start menu into a game. Each test keeps its saves in a folder of its own.
 /// </summary>
-public class StartTests : IDisposable
+public class StartTests : OwnDataDir
 {
-    private readonly string dataDir = Path.Combine(Path.GetTempPath(), "starttests-" + Guid.NewGuid().ToString("N"));
-    private readonly string oldDataDir = Environment.GetEnvironmentVariable("GAME_DATA_DIR");
-
-    public StartTests()
-    {
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dataDir);
-    }
-
-    public void Dispose()
-    {
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", oldDataDir);
-        if (Directory.Exists(dataDir))
-        {
-            Directory.Delete(dataDir, true);
-        }
-    }
-
     static GameObject At(string path)
     {
         return Commands.Find(path, TextWriter.Null);
