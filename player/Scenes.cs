@@ -90,6 +90,23 @@ public static class Scenes
             "Canvas/GuanInfoTip:GuanInfoTip",
             "Canvas/ShiFeiTipPanel:ShiFeiTipPanel",
             "Canvas/TipShow_Show:TipShow_Show",
+            // The panels' controls that the scene wired (the panels open by their flags).
+            "!Canvas/ZupuPanel:ZupuPanel",
+            "!Canvas/ZupuPanel/PanelA:ZupuPanelA",
+            "Canvas/ZupuPanel/PanelA/AllClass:Dropdown ~ZupuPanelA.ClassSelect",
+            "Canvas/ZupuPanel/PanelA/NameInPut:InputField ~ZupuPanelA.InPutA",
+            "!Canvas/ZupuPanel/PanelB:ZupuPanelB",
+            "!Canvas/ZupuPanel/PanelB/ShowA:ZupuPanelBShowA",
+            "Canvas/ZupuPanel/PanelB/ShowA/SelectClass:Dropdown ~ZupuPanelBShowA.ReadClassSelect",
+            "Canvas/ZupuPanel/PanelB/ShowA/AutoMode",
+            "Canvas/ZupuPanel/PanelB/ShowA/AutoMode/Toggle:Toggle ~ZupuPanelBShowA.AutoRead_OC",
+            "!Canvas/ZupuPanel/PanelB/ShowB:ZupuPanelBShowB",
+            "!Canvas/ZupuPanel/PanelB/ShowC:ZupuPanelBShowC",
+            "!Canvas/ZupuPanel/PanelB/ShowD:ZupuPanelBShowD",
+            "!Canvas/H_ZhuZhai_Panel:H_ZhuZhai_Panel",
+            "!Canvas/H_ZhuZhai_Panel/PanelB:H_ZhuZhai_PanelB",
+            "Canvas/H_ZhuZhai_Panel/PanelB/AllFudi:Dropdown ~H_ZhuZhai_PanelB.FudiChange",
+            "Canvas/H_ZhuZhai_Panel/PanelB/NameInPut:InputField ~H_ZhuZhai_PanelB.InPutA",
         },
     };
 
@@ -197,6 +214,7 @@ public static class Scenes
             case UnityEngine.UI.Dropdown dropdown: dropdown.onValueChanged.AddListener(v => call()); break;
             case UnityEngine.UI.Slider slider: slider.onValueChanged.AddListener(v => call()); break;
             case UnityEngine.UI.Toggle toggle: toggle.onValueChanged.AddListener(v => call()); break;
+            case UnityEngine.UI.InputField input: input.onEndEdit.AddListener(v => call()); break;
         }
     }
 }

@@ -85,6 +85,11 @@ public class H_ZhuZhai_PanelB : MonoBehaviour
         int showI = 0;
         for (int i = 0; i < Mainload.Member_now.Count; i++)
         {
+            // The name search (InPutA) keeps only the members whose name holds it.
+            if (Mainload.MemberName_SouSuo != "null" && !Mainload.Member_now[i][4].Split('|')[0].Contains(Mainload.MemberName_SouSuo))
+            {
+                continue;
+            }
             if (ShowID == 0)
             {
                 GameObject Go0 = Instantiate(perMemberBTA);
@@ -130,6 +135,10 @@ public class H_ZhuZhai_PanelB : MonoBehaviour
         }
         for(int i = 0; i < Mainload.Member_qu.Count; i++)
         {
+            if (Mainload.MemberName_SouSuo != "null" && !Mainload.Member_qu[i][2].Split('|')[0].Contains(Mainload.MemberName_SouSuo))
+            {
+                continue;
+            }
             if(ShowID == 0)
             {
                 GameObject Go0 = Instantiate(perMemberBTA);
@@ -366,11 +375,12 @@ public class H_ZhuZhai_PanelB : MonoBehaviour
     public void InPutA()      //搜索姓名
     {
         // Empty input keeps the previous search name; OnEnableData resets it to "null" on each
-        // open.
+        // open. The list is then built again through it.
         if(transform.Find("NameInPut").GetComponent<InputField>().text.Length > 0)
         {
             Mainload.MemberName_SouSuo = transform.Find("NameInPut").GetComponent<InputField>().text;
         }
+        FudiChange();
     }
     public void FudiChange()        //福地改变
     {

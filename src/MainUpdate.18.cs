@@ -20,6 +20,13 @@ public partial class MainUpdate : MonoBehaviour
         // Time runs only while playing and no panel or pause menu is open.
         if (Mainload.PlayTimeRun[0] == 1 && !Mainload.isShowPanel && !Mainload.isGamePausePanelOpen)
         {
+            // A member action settles the day at once ("强制结算今天", FormuAct): the countdown
+            // ends now and the date moves on.
+            if (Mainload.isTimeGoDay)
+            {
+                Mainload.isTimeGoDay = false;
+                TimeChangeCD = 0;
+            }
             TimeChangeCD -= TimeChangeCDAdd;
             if (TimeChangeCD <= 0)
             {

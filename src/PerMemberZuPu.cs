@@ -5,11 +5,22 @@ public class PerMemberZuPu : MonoBehaviour
 {
     public int ShowID;
     GameObject PerMemberA;
+    string _Name = "null";
 
     void Start()
     {
         PerMemberA = (GameObject)Resources.Load("PerMemberBT");
         InitShow();
+    }
+    void Update()
+    {
+        // The tree's name search (Mainload.MemberName_SouSuo, "null" for none) marks the members
+        // whose name holds it.
+        bool found = Mainload.MemberName_SouSuo != "null" && _Name.Contains(Mainload.MemberName_SouSuo);
+        if (transform.Find("SouSuo").gameObject.activeSelf != found)
+        {
+            transform.Find("SouSuo").gameObject.SetActive(found);
+        }
     }
     void InitShow()
     {
@@ -24,7 +35,6 @@ public class PerMemberZuPu : MonoBehaviour
         _PerMemberA.transform.localPosition = new Vector3(0f, 0f, 0f);
 
         //获得姓名
-        string _Name = "null";
         if (ShowID == 8)
         {
             //普通人
