@@ -1,0 +1,81 @@
+using System.IO;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// Issue 19: the controls the scene wired, the clock's settling of a member action's day, the
+/// name search and the item tip.
+/// </summary>
+public class WiringTests
+{
+    static Transform At(string path) => Commands.Find(path, new StringWriter()).transform;
+
+    /// <summary>A panel of the main scene opened as its opener does: its flag, then shown.</summary>
+    static void Open(string panel)
+    {
+        At("Canvas").Find(panel).gameObject.SetActive(true);
+        Play.Run("frames 5");
+    }
+
+    [Fact]
+    public void TheReadingClassPickedIsTheOneTheTabShowsAgain()
+    {
+        Play.Start("MainScene");
+        Mainload.Member_now[0][19] = "1@100@null";
+        Mainload.isZupuPanelOpen = true;
+        Open("ZupuPanel");
+        // Nothing in src opens the member's tabs (PanelB): the scene's own button did.
+        At("ZupuPanel/PanelB").gameObject.SetActive(true);
+
+        Play.Run("pick ZupuPanel/PanelB/ShowA/SelectClass 2", "click ZupuPanel/PanelB/CloseBT");
+        At("ZupuPanel/PanelB").gameObject.SetActive(true);
+        Play.Run("frames 1");
+
+        Assert.StartsWith("3@", Mainload.Member_now[0][19]);
+        Assert.Equal(2, At("ZupuPanel/PanelB/ShowA/SelectClass").GetComponent<Dropdown>().value);
+    }
+
+    [Fact]
+    public void AMemberActionSettlesTheDay()
+    {
+        Play.Start("MainScene");
+        int Month = Mainload.Time_now[1];
+
+        // Member 0 visits the tea house, as the tea house's panel does.
+        FormuAct.GetXingFu_ChaGuan(0, 0, 0);
+        Play.Run("frames 1");
+
+        Assert.Equal(Month % 12 + 1, Mainload.Time_now[1]);
+        Assert.False(Mainload.isTimeGoDay);
+    }
+
+    [Fact]
+    public void TheFamilyTreeMarksTheMemberSearchedFor()
+    {
+        Play.Start("MainScene");
+        Mainload.isZupuPanelOpen = true;
+        Open("ZupuPanel");
+        GameObject Mark = At("ZupuPanel/PanelA/AllMember/Viewport/Content/Member/0|0/SouSuo").gameObject;
+
+        Play.Run("type ZupuPanel/PanelA/NameInPut " + Mainload.Member_now[0][4].Split('|')[0], "frames 1");
+        Assert.True(Mark.activeSelf);
+        Play.Run("type ZupuPanel/PanelA/NameInPut Nobody", "frames 1");
+        Assert.False(Mark.activeSelf);
+    }
+
+    [Fact]
+    public void HoveringAnItemShowsItsTip()
+    {
+        Play.Start("MainScene");
+        Mainload.isKunAllCunPanelOpen = true;
+        Open("AllKuCunPanel");
+        string Item = Mainload.Prop_have[0][0];
+
+        Play.Run("enter AllKuCunPanel/PanelA/AllProp/Viewport/Content/" + Item, "frames 1");
+
+        Transform Tip = At("AllKuCunPanel/PropInfoPanel/InfoShow");
+        Assert.True(Tip.gameObject.activeSelf);
+        Assert.Equal(AllText.Text_AllProp[int.Parse(Item)][Mainload.SetData[4]], Tip.Find("Name").GetComponent<Text>().text);
+    }
+}
