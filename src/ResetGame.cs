@@ -109,6 +109,7 @@ public class ResetGame : MonoBehaviour
         Mainload.isBuildTipShow = false;
         Mainload.isBuyShop = false;
         Mainload.isShowPanel = false;
+        Mainload.isTimeGoDay = false;
         Mainload.isTingZhan = false;
         Mainload.isClick_NullA = false;
         Mainload.isClick_NullB = false;

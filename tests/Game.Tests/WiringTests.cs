@@ -11,12 +11,6 @@ public class WiringTests
 {
     static Transform At(string path) => Commands.Find(path, new StringWriter()).transform;
 
-    /// <summary>A panel of the main scene opened as its opener does: its flag, then shown.</summary>
-    static void Open(string panel)
-    {
-        At("Canvas").Find(panel).gameObject.SetActive(true);
-        Play.Run("frames 5");
-    }
 
     [Fact]
     public void TheReadingClassPickedIsTheOneTheTabShowsAgain()
@@ -24,7 +18,7 @@ public class WiringTests
         Play.Start("MainScene");
         Mainload.Member_now[0][19] = "1@100@null";
         Mainload.isZupuPanelOpen = true;
-        Open("ZupuPanel");
+        Play.Run("frames 5");
         // Nothing in src opens the member's tabs (PanelB): the scene's own button did.
         At("ZupuPanel/PanelB").gameObject.SetActive(true);
 
@@ -34,6 +28,7 @@ public class WiringTests
 
         Assert.StartsWith("3@", Mainload.Member_now[0][19]);
         Assert.Equal(2, At("ZupuPanel/PanelB/ShowA/SelectClass").GetComponent<Dropdown>().value);
+        Play.Run("key Escape");
     }
 
     [Fact]
@@ -55,13 +50,14 @@ public class WiringTests
     {
         Play.Start("MainScene");
         Mainload.isZupuPanelOpen = true;
-        Open("ZupuPanel");
+        Play.Run("frames 5");
         GameObject Mark = At("ZupuPanel/PanelA/AllMember/Viewport/Content/Member/0|0/SouSuo").gameObject;
 
         Play.Run("type ZupuPanel/PanelA/NameInPut " + Mainload.Member_now[0][4].Split('|')[0], "frames 1");
         Assert.True(Mark.activeSelf);
         Play.Run("type ZupuPanel/PanelA/NameInPut Nobody", "frames 1");
         Assert.False(Mark.activeSelf);
+        Play.Run("key Escape");
     }
 
     [Fact]
@@ -69,7 +65,7 @@ public class WiringTests
     {
         Play.Start("MainScene");
         Mainload.isKunAllCunPanelOpen = true;
-        Open("AllKuCunPanel");
+        Play.Run("frames 5");
         string Item = Mainload.Prop_have[0][0];
 
         Play.Run("enter AllKuCunPanel/PanelA/AllProp/Viewport/Content/" + Item, "frames 1");
@@ -77,5 +73,6 @@ public class WiringTests
         Transform Tip = At("AllKuCunPanel/PropInfoPanel/InfoShow");
         Assert.True(Tip.gameObject.activeSelf);
         Assert.Equal(AllText.Text_AllProp[int.Parse(Item)][Mainload.SetData[4]], Tip.Find("Name").GetComponent<Text>().text);
+        Play.Run("key Escape");
     }
 }
