@@ -32,19 +32,7 @@ public static class Scenes
             "Canvas/CunDangUI/AllCunDang/1",
             "Canvas/CunDangUI/AllCunDang/2",
             "!Canvas/SetPanel:SetPanel",
-            "Canvas/SetPanel/Audio",
-            "Canvas/SetPanel/Audio/Slider:Slider maxValue=10 ~SetPanel.SetAudio",
-            "Canvas/SetPanel/Music",
-            "Canvas/SetPanel/Music/Slider:Slider maxValue=10 ~SetPanel.SetMusic",
-            "Canvas/SetPanel/FenB",
-            "Canvas/SetPanel/FenB/AllClass:Dropdown options=3 ~SetPanel.SetFenB",
-            "Canvas/SetPanel/Language",
-            "Canvas/SetPanel/Language/AllClass:Dropdown options=5 ~SetPanel.SetLanguage",
-            "Canvas/SetPanel/LoadSpeed",
-            "Canvas/SetPanel/LoadSpeed/AllClass:Dropdown ~SetPanel.SetLoadSpeed",
-            "Canvas/SetPanel/QuanP",
-            "Canvas/SetPanel/QuanP/Toggle:Toggle ~SetPanel.QuanPingSet",
-        }.Concat(KeyButtons("Canvas/SetPanel")).Concat(new[]
+        }.Concat(SetPanelControls("Canvas/SetPanel")).Concat(new[]
         {
             "!Canvas/HelpPanel:HelpPanel",
             "!Canvas/ClearDataPanel:ClearDataPanel",
@@ -78,7 +66,21 @@ public static class Scenes
             "!Canvas/MainUI_LeftUI/ShopS_Data:LeftUI_ShopSData",
             "!Canvas/MainUI_LeftUI/KingCity_Data:LeftUI_KingCityData",
             "Canvas/MainUI_RTopUI:MainUI_RTopUI",
+            "Canvas/MainUI_BottomUI:MainUI_BottomUI",
+            "Canvas/MainUI_BottomUI/ZupuBT:TipShowEnter ShowID=0",
+            "Canvas/MainUI_BottomUI/BuildBT:TipShowEnter ShowID=1",
+            "Canvas/MainUI_BottomUI/MapBT:TipShowEnter ShowID=2",
+            "Canvas/MainUI_BottomUI/KuCunBT:TipShowEnter ShowID=3",
+            "Canvas/MainUI_BottomUI/HorseBT:TipShowEnter ShowID=4",
+            "Canvas/MainUI_BottomUI/ZhangMuBT:TipShowEnter ShowID=5",
+            "Canvas/MainUI_BottomUI/TimeStopBT:TipShowEnter ShowID=8",
+            "Canvas/MainUI_BottomUI/TimeRunBT:TipShowEnter ShowID=9",
+            "Canvas/EventShow:EventShow",
+            "!Canvas/EventShow/Back",
             "!Canvas/GamePausePanel:GamePausePanel",
+            "!Canvas/GamePausePanel/SetPanel:SetPanel ShowID=1",
+        }.Concat(SetPanelControls("Canvas/GamePausePanel/SetPanel")).Concat(new[]
+        {
             "!Canvas/GamePausePanel/PanelB:GamePausePanelB",
             "Canvas/GamePausePanel/PanelB/IconShow",
             "Canvas/GamePausePanel/PanelB/IconShow/0",
@@ -86,6 +88,9 @@ public static class Scenes
             "!Canvas/LanTuPanel:LanTuPanel",
             "!Canvas/LanTuPanel/PanelA:LanTuPanelA",
             "Canvas/LanTuPanel/PanelA/FudiShow:FudiLanTuPanelA",
+            "!Canvas/BuildPanel:BuildPanel",
+            "!Canvas/BuildPanel/PanelA:BuildPanelA",
+            "Canvas/BuildPanel/PanelA/AllBuild",
             "Canvas/KuaiToScene:KuaiToScene",
             "Canvas/ModeTip:ModeTip",
             "Canvas/InfoTipPanel:InfoTipPanel",
@@ -115,7 +120,7 @@ public static class Scenes
             "!Canvas/H_ZhuZhai_Panel/PanelB:H_ZhuZhai_PanelB",
             "Canvas/H_ZhuZhai_Panel/PanelB/AllFudi:Dropdown ~H_ZhuZhai_PanelB.FudiChange",
             "Canvas/H_ZhuZhai_Panel/PanelB/NameInPut:InputField ~H_ZhuZhai_PanelB.InPutA",
-        },
+        }).ToArray(),
     };
 
     /// <summary>
@@ -158,9 +163,30 @@ public static class Scenes
         }
     }
 
-    /// <summary>SetPanel's hot-key rows Key_0 … Key_16, each with the KeyShow button that FastKeySet drives.</summary>
-    static IEnumerable<string> KeyButtons(string setPanel)
+    /// <summary>
+    /// SetPanel's settings controls wired to their handlers, and its hot-key rows Key_0 … Key_16, each
+    /// with the KeyShow button that FastKeySet drives.
+    /// </summary>
+    static IEnumerable<string> SetPanelControls(string setPanel)
     {
+        foreach (string control in new[]
+        {
+            "/Audio",
+            "/Audio/Slider:Slider maxValue=10 ~SetPanel.SetAudio",
+            "/Music",
+            "/Music/Slider:Slider maxValue=10 ~SetPanel.SetMusic",
+            "/FenB",
+            "/FenB/AllClass:Dropdown options=3 ~SetPanel.SetFenB",
+            "/Language",
+            "/Language/AllClass:Dropdown options=5 ~SetPanel.SetLanguage",
+            "/LoadSpeed",
+            "/LoadSpeed/AllClass:Dropdown ~SetPanel.SetLoadSpeed",
+            "/QuanP",
+            "/QuanP/Toggle:Toggle ~SetPanel.QuanPingSet",
+        })
+        {
+            yield return setPanel + control;
+        }
         for (int i = 0; i <= 16; i++)
         {
             yield return setPanel + "/Key_" + i;
@@ -176,9 +202,21 @@ public static class Scenes
             Console.WriteLine("no scene named " + name);
             return;
         }
+        List<GameObject> loaders = new List<GameObject>();
+        List<(GameObject go, bool active)> order = Make(null, objects, loaders);
+        // The rest wakes from SceneStart's Start, after the loader's Start has run.
+        loaders.ForEach(go => go.SetActive(true));
+        new GameObject("SceneStart").AddComponent<SceneStart>().Rest = order;
+    }
+
+    /// <summary>
+    /// Makes the entries' objects, inactive, under root (a prefab's; null: as scene roots; the path ""
+    /// is root itself) and gives each with the active state it is to take; loaders are kept apart.
+    /// </summary>
+    public static List<(GameObject go, bool active)> Make(GameObject root, IEnumerable<string> objects, List<GameObject> loaders)
+    {
         Dictionary<string, GameObject> made = new Dictionary<string, GameObject>();
         List<(GameObject go, bool active)> order = new List<(GameObject, bool)>();
-        List<GameObject> loaders = new List<GameObject>();
         foreach (string entry in objects)
         {
             bool active = !entry.StartsWith("!");
@@ -186,15 +224,18 @@ public static class Scenes
             string[] pathTag = parts[0].Split('#');
             string path = pathTag[0];
             int slash = path.LastIndexOf('/');
-            GameObject go = new GameObject(path.Substring(slash + 1));
-            go.SetActive(false);
+            GameObject go = path.Length == 0 ? root : new GameObject(path.Substring(slash + 1));
+            if (path.Length > 0)
+            {
+                go.SetActive(false);
+            }
             if (pathTag.Length > 1)
             {
                 go.tag = pathTag[1];
             }
-            if (slash >= 0)
+            if (slash >= 0 || path.Length > 0 && root != null)
             {
-                go.transform.SetParent(made[path.Substring(0, slash)].transform, false);
+                go.transform.SetParent(slash >= 0 ? made[path.Substring(0, slash)].transform : root.transform, false);
             }
             if (parts.Length > 1)
             {
@@ -233,14 +274,12 @@ public static class Scenes
             {
                 loaders.Add(go);
             }
-            else
+            else if (go != root)
             {
                 order.Add((go, active));
             }
         }
-        // The rest wakes from SceneStart's Start, after the loader's Start has run.
-        loaders.ForEach(go => go.SetActive(true));
-        new GameObject("SceneStart").AddComponent<SceneStart>().Rest = order;
+        return order;
     }
 
     /// <summary>A control's event, as the scene wired it, calls Owner.Method on the nearest ancestor that carries Owner.</summary>

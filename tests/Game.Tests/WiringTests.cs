@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
@@ -17,8 +18,7 @@ public class WiringTests
     {
         Play.Start("MainScene");
         Mainload.Member_now[0][19] = "1@100@null";
-        Mainload.isZupuPanelOpen = true;
-        Play.Run("frames 5");
+        Play.Run("click MainUI_BottomUI/ZupuBT", "frames 5");
         // Nothing in src opens the member's tabs (PanelB): the scene's own button did.
         At("ZupuPanel/PanelB").gameObject.SetActive(true);
 
@@ -28,20 +28,19 @@ public class WiringTests
 
         Assert.StartsWith("3@", Mainload.Member_now[0][19]);
         Assert.Equal(2, At("ZupuPanel/PanelB/ShowA/SelectClass").GetComponent<Dropdown>().value);
-        Play.Run("key Escape");
     }
 
     [Fact]
-    public void AMemberActionSettlesTheDay()
+    public void AMemberActionSettlesItsDay()
     {
         Play.Start("MainScene");
-        int Month = Mainload.Time_now[1];
+        List<int> Date = new List<int>(Mainload.Time_now);
 
         // Member 0 visits the tea house, as the tea house's panel does.
         FormuAct.GetXingFu_ChaGuan(0, 0, 0);
         Play.Run("frames 1");
 
-        Assert.Equal(Month % 12 + 1, Mainload.Time_now[1]);
+        Assert.Equal(new List<int> { Date[0], Date[1], Date[2] + 1 }, Mainload.Time_now);
         Assert.False(Mainload.isTimeGoDay);
     }
 
@@ -49,23 +48,20 @@ public class WiringTests
     public void TheFamilyTreeMarksTheMemberSearchedFor()
     {
         Play.Start("MainScene");
-        Mainload.isZupuPanelOpen = true;
-        Play.Run("frames 5");
+        Play.Run("click MainUI_BottomUI/ZupuBT", "frames 5");
         GameObject Mark = At("ZupuPanel/PanelA/AllMember/Viewport/Content/Member/0|0/SouSuo").gameObject;
 
         Play.Run("type ZupuPanel/PanelA/NameInPut " + Mainload.Member_now[0][4].Split('|')[0], "frames 1");
         Assert.True(Mark.activeSelf);
         Play.Run("type ZupuPanel/PanelA/NameInPut Nobody", "frames 1");
         Assert.False(Mark.activeSelf);
-        Play.Run("key Escape");
     }
 
     [Fact]
     public void HoveringAnItemShowsItsTip()
     {
         Play.Start("MainScene");
-        Mainload.isKunAllCunPanelOpen = true;
-        Play.Run("frames 5");
+        Play.Run("click MainUI_BottomUI/KuCunBT", "frames 5");
         string Item = Mainload.Prop_have[0][0];
 
         Play.Run("enter AllKuCunPanel/PanelA/AllProp/Viewport/Content/" + Item, "frames 1");
@@ -73,6 +69,5 @@ public class WiringTests
         Transform Tip = At("AllKuCunPanel/PropInfoPanel/InfoShow");
         Assert.True(Tip.gameObject.activeSelf);
         Assert.Equal(AllText.Text_AllProp[int.Parse(Item)][Mainload.SetData[4]], Tip.Find("Name").GetComponent<Text>().text);
-        Play.Run("key Escape");
     }
 }
