@@ -19,6 +19,9 @@ public static class Prefabs
         ["PerTaskYanshi"] = new[] { ":PerTaskYanShi" },
         ["PerTradeCreat"] = new[] { ":PerTradeCreate" },
         ["PeZhengLingCity"] = new[] { ":PerZhengLingCity" },
+        // Rows whose toggle the prefab wired to the row's own script.
+        ["PerFuFood"] = new[] { "SelectBT:Toggle ~PerFuFood.ChangeSelectBT" },
+        ["PerShijiaJiHui"] = new[] { "SelectBT:Toggle ~PerShijiaJiHui.SelectChange" },
         ["AllBackMap/M/*"] = BackMap(),
         ["AllBackMap/Z/*"] = BackMap(),
         ["AllBackMap/S/*"] = BackMap(),

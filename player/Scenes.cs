@@ -120,6 +120,47 @@ public static class Scenes
             "!Canvas/H_ZhuZhai_Panel/PanelB:H_ZhuZhai_PanelB",
             "Canvas/H_ZhuZhai_Panel/PanelB/AllFudi:Dropdown ~H_ZhuZhai_PanelB.FudiChange",
             "Canvas/H_ZhuZhai_Panel/PanelB/NameInPut:InputField ~H_ZhuZhai_PanelB.InPutA",
+            "!Canvas/CityDataPanel:CityDataPanel",
+            "!Canvas/CityDataPanel/PanelC:CityDataPanelC",
+            "Canvas/CityDataPanel/PanelC/AutoGetTax",
+            "Canvas/CityDataPanel/PanelC/AutoGetTax/SelectBT_A:Toggle ~CityDataPanelC.AutoGetTaxSetA",
+            "Canvas/CityDataPanel/PanelC/AutoGetTax/SelectBT_B:Toggle ~CityDataPanelC.AutoGetTaxSetB",
+            "Canvas/CityDataPanel/PanelC/CoinsA",
+            "Canvas/CityDataPanel/PanelC/CoinsA/Num:InputField ~CityDataPanelC.inputA",
+            "Canvas/CityDataPanel/PanelC/CoinsB",
+            "Canvas/CityDataPanel/PanelC/CoinsB/Num:InputField ~CityDataPanelC.inputB",
+            "Canvas/CityDataPanel/PanelC/CoinsC",
+            "Canvas/CityDataPanel/PanelC/CoinsC/Num:InputField ~CityDataPanelC.inputC",
+            "Canvas/CityDataPanel/PanelC/CoinsD",
+            "Canvas/CityDataPanel/PanelC/CoinsD/Num:InputField ~CityDataPanelC.InputD",
+            "!Canvas/H_CityXueYuanPanel:H_CityXueYuanPanel",
+            "!Canvas/H_CityXueYuanPanel/PanelA:H_CityXueYuanPanelA",
+            "Canvas/H_CityXueYuanPanel/PanelA/AllClass:Dropdown ~H_CityXueYuanPanelA.ChangeClass",
+            "Canvas/H_CityXueYuanPanel/PanelA/CostNum",
+            "Canvas/H_CityXueYuanPanel/PanelA/CostNum/Num:InputField ~H_CityXueYuanPanelA.InputA",
+            "!Canvas/ShopPanel:ShopPanel",
+            "!Canvas/ShopPanel/PanelBC:ShopPanelBC",
+            "Canvas/ShopPanel/PanelBC/0",
+            "Canvas/ShopPanel/PanelBC/0/YuanBao",
+            "Canvas/ShopPanel/PanelBC/0/YuanBao/Num:InputField ~ShopPanelBC.InputA_YB",
+            "Canvas/ShopPanel/PanelBC/1",
+            "Canvas/ShopPanel/PanelBC/1/YuanBao",
+            "Canvas/ShopPanel/PanelBC/1/YuanBao/Num:InputField ~ShopPanelBC.InputB_YB",
+            "!Canvas/F_JunYingPanel:F_JunYingPanel",
+            "!Canvas/F_JunYingPanel/PanelD:F_JunYingPanelD",
+            "Canvas/F_JunYingPanel/PanelD/NumA",
+            "Canvas/F_JunYingPanel/PanelD/NumA/Num:InputField ~F_JunYingPanelD.InputA",
+            "Canvas/F_JunYingPanel/PanelD/NumB",
+            "Canvas/F_JunYingPanel/PanelD/NumB/Num:InputField ~F_JunYingPanelD.InputB",
+            "Canvas/F_JunYingPanel/PanelD/NumC",
+            "Canvas/F_JunYingPanel/PanelD/NumC/Num:InputField ~F_JunYingPanelD.InputC",
+            "Canvas/F_JunYingPanel/PanelD/NumD",
+            "Canvas/F_JunYingPanel/PanelD/NumD/Num:InputField ~F_JunYingPanelD.InputD",
+            "Canvas/F_JunYingPanel/PanelD/NumE",
+            "Canvas/F_JunYingPanel/PanelD/NumE/Num:InputField ~F_JunYingPanelD.InputE",
+            "!Canvas/EventShow/Event_20_Panel:Event_20_Panel",
+            "!Canvas/EventShow/Event_20_Panel/PanelYZ:Event_20_PanelYZ",
+            "Canvas/EventShow/Event_20_Panel/PanelYZ/ActClass:Dropdown ~Event_20_PanelYZ.ChangeActClass",
         }).ToArray(),
     };
 
@@ -285,24 +326,19 @@ public static class Scenes
     /// <summary>A control's event, as the scene wired it, calls Owner.Method on the nearest ancestor that carries Owner.</summary>
     static void Wire(Component control, string[] target)
     {
-        UnityEngine.Events.UnityAction call = () =>
+        MonoBehaviour owner = null;
+        for (Transform t = control.transform; owner == null && t != null; t = t.parent)
         {
-            for (Transform t = control.transform; t != null; t = t.parent)
-            {
-                foreach (MonoBehaviour owner in t.GetComponents<MonoBehaviour>().Where(c => c.GetType().Name == target[0]))
-                {
-                    owner.GetType().GetMethod(target[1]).Invoke(owner, null);
-                    return;
-                }
-            }
-        };
-        switch (control)
-        {
-            case UnityEngine.UI.Dropdown dropdown: dropdown.onValueChanged.AddListener(v => call()); break;
-            case UnityEngine.UI.Slider slider: slider.onValueChanged.AddListener(v => call()); break;
-            case UnityEngine.UI.Toggle toggle: toggle.onValueChanged.AddListener(v => call()); break;
-            case UnityEngine.UI.InputField input: input.onEndEdit.AddListener(v => call()); break;
+            owner = t.GetComponents<MonoBehaviour>().FirstOrDefault(c => c.GetType().Name == target[0]);
         }
+        UnityEngine.Events.UnityEventBase wired = control switch
+        {
+            UnityEngine.UI.Dropdown dropdown => dropdown.onValueChanged,
+            UnityEngine.UI.Slider slider => slider.onValueChanged,
+            UnityEngine.UI.Toggle toggle => toggle.onValueChanged,
+            _ => ((UnityEngine.UI.InputField)control).onEndEdit,
+        };
+        StandIn.Engine.AddPersistentCall(wired, owner, target[1]);
     }
 }
 

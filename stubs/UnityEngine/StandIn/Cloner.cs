@@ -1,7 +1,7 @@
 // The stand-in's Object.Instantiate: a clone of the whole hierarchy with its components; each
 // component's fields are copied (lists and arrays into new ones), and references to objects inside
-// the cloned hierarchy point to their clones, as Unity does. UnityEvents are not copied: the clone
-// keeps the fresh one its constructor made (Unity does not copy listeners added from code).
+// the cloned hierarchy point to their clones, as Unity does. A UnityEvent's listeners added from code
+// are not copied (nor does Unity copy them); the calls the prefab wired are, onto the clone's targets.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -88,7 +88,11 @@ namespace StandIn
             foreach (FieldInfo f in FieldsOf(from.GetType()))
             {
                 object v = f.GetValue(from);
-                if (v is UnityEventBase) continue;
+                if (v is UnityEventBase wired)
+                {
+                    wired.CopyPersistentCalls((UnityEventBase)f.GetValue(to), o => (Object)Remap(o, map));
+                    continue;
+                }
                 f.SetValue(to, Remap(v, map));
             }
         }

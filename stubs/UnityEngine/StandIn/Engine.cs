@@ -114,6 +114,9 @@ namespace StandIn
             return (object)t == null ? null : t.m_GameObject;
         }
 
+        /// <summary>A call the scene or a prefab wired to a control's event: target's method with no argument.</summary>
+        public static void AddPersistentCall(UnityEngine.Events.UnityEventBase e, Object target, string methodName) { e.AddPersistentCall(target, methodName); }
+
         public static void PressKey(KeyCode key) { Input.s_Pending.Add(key); }
 
         public static void PressMouse(int button) { Input.s_Pending.Add(KeyCode.Mouse0 + button); }
