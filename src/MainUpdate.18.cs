@@ -20,6 +20,13 @@ public partial class MainUpdate : MonoBehaviour
         // Time runs only while playing and no panel or pause menu is open.
         if (Mainload.PlayTimeRun[0] == 1 && !Mainload.isShowPanel && !Mainload.isGamePausePanelOpen)
         {
+            // A member action settles its day at once ("强制结算今天", FormuAct): the countdown
+            // drops to the start of the next of the month's 30 days (8 frames each).
+            if (Mainload.isTimeGoDay)
+            {
+                Mainload.isTimeGoDay = false;
+                TimeChangeCD = (TimeChangeCD - 1) / 8 * 8;
+            }
             TimeChangeCD -= TimeChangeCDAdd;
             if (TimeChangeCD <= 0)
             {
@@ -63,6 +70,8 @@ public partial class MainUpdate : MonoBehaviour
                 StartCoroutine("XiQuHave_Update");
                 MonthFrame = 0;
             }
+            // The date's day (Time_now[2], 1–30) follows the countdown.
+            Mainload.Time_now[2] = 1 + (240 - TimeChangeCD) / 8;
             // One run of a coroutine that ends stops every other of its name (StopCoroutine by
             // name), so the month's per-city and per-clan runs start one after another, spread
             // over the month: a city at a time, and the clans three at a time on their three lanes.
