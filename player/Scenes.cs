@@ -162,6 +162,9 @@ public static class Scenes
             "!Canvas/EventShow/Event_20_Panel:Event_20_Panel",
             "!Canvas/EventShow/Event_20_Panel/PanelYZ:Event_20_PanelYZ",
             "Canvas/EventShow/Event_20_Panel/PanelYZ/ActClass:Dropdown ~Event_20_PanelYZ.ChangeActClass",
+            "!Canvas/EventShow/Event_1_Panel:Event_1_Panel",
+            "!Canvas/EventShow/Event_1_Panel/PanelA:Event_1_PanelA",
+            "Canvas/EventShow/Event_1_Panel/PanelA/NameInPut:InputField ~Event_1_PanelA.GetName",
         }).ToArray(),
     };
 

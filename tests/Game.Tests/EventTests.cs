@@ -58,11 +58,9 @@ public class EventTests
         List<string> Child = Mainload.Member_now.Find(m => m[0] == Mainload.Event_now[0][1]);
         Assert.Contains("TipB <Text>", Play.Run("show EventShow/Event_1_Panel/PanelA"));
 
-        Play.Run("click EventShow/Event_1_Panel/PanelA/RandBT");
-        string Name = StandIn.Engine.FindPath("Canvas/EventShow/Event_1_Panel/PanelA/NameInPut").GetComponent<UnityEngine.UI.InputField>().text;
-        Play.Run("click EventShow/Event_1_Panel/PanelA/SureBT");
+        Play.Run("type EventShow/Event_1_Panel/PanelA/NameInPut Lin", "click EventShow/Event_1_Panel/PanelA/SureBT");
 
-        Assert.Equal(Name, Child[4].Split('|')[0]);
+        Assert.Equal("Lin", Child[4].Split('|')[0]);
         Assert.DoesNotContain(Mainload.Event_now, e => e[0] == "1");
         Assert.Contains("Event_1_Panel (inactive)", Play.Run("show EventShow/Event_1_Panel"));
         // Back and the clock's stop stay only for a next event.
