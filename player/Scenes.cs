@@ -165,6 +165,8 @@ public static class Scenes
             "!Canvas/EventShow/Event_1_Panel:Event_1_Panel",
             "!Canvas/EventShow/Event_1_Panel/PanelA:Event_1_PanelA",
             "Canvas/EventShow/Event_1_Panel/PanelA/NameInPut:InputField ~Event_1_PanelA.GetName",
+            "!Canvas/EventShow/Event_2_Panel:Event_2_Panel",
+            "!Canvas/EventShow/Event_2_Panel/PanelD:Event_6_PanelD",
         }).ToArray(),
     };
 

@@ -69,17 +69,35 @@ public class EventTests
     }
 
     [Fact]
-    public void ADeathThatNoPanelShowsDoesNotHoldTheQueue()
+    public void ADeathIsShownAndTheTitlePassesToTheChildChosen()
     {
         Play.Start("MainScene");
-        // The head reaches his lifespan at the year change: the game queues his funeral (kind "2"),
-        // whose panel is not here.
+        // The head, holding a title and a duty, reaches his lifespan at the year change: the game
+        // queues his death (kind "2"); his first child is chosen to take the title.
         List<string> Head = Mainload.Member_now[0];
         Head[6] = Head[4].Split('|')[5];
+        Head[14] = "1|2";
+        Head[41] = "3|0|0";
+        string Child = Head[2].Split('|')[0];
         Mainload.Time_now[1] = 12;
 
         Play.Run("frames 242");
+        Assert.Equal(new[] { "2", Head[0] + "|0|0|0" }, Mainload.Event_now[0]);
+        string Shown = Play.Run("show EventShow/Event_2_Panel/PanelA", "show EventShow/Back");
+        Assert.Contains("Text_JiaoHuJinDu 370", Shown);
+        Assert.DoesNotContain("(inactive)", Shown.Split('\n')[1]);
+        Play.Run("frames 240");
+        Assert.Equal(1, Mainload.Time_now[1]);
 
+        Play.Run("click EventShow/Event_2_Panel/PanelA/SureBT");
+        Assert.DoesNotContain(Head, Mainload.Member_now);
+        int ChildIndex = Mainload.Member_now.FindIndex(m => m[0] == Child);
+        Play.Run("frames 2", "click EventShow/Event_2_Panel/PanelC/AllMember/Viewport/Content/" + ChildIndex, "click EventShow/Event_2_Panel/PanelB/SureBT");
+        Assert.Equal("1|2", Mainload.Member_now[ChildIndex][14]);
+        Assert.Contains("Info <Text> \"AllMemberZhize 3.0\"", Play.Run("show EventShow/Event_2_Panel/PanelD"));
+
+        Play.Run("click EventShow/Event_2_Panel/PanelD/SureBT");
+        Assert.Contains("Event_2_Panel (inactive)", Play.Run("show EventShow/Event_2_Panel"));
         Assert.DoesNotContain(Mainload.Event_now, e => e[0] == "2");
         Assert.Equal(Mainload.Event_now.Count > 0, Mainload.isShowPanel);
     }
