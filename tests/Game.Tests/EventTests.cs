@@ -8,36 +8,27 @@ using Xunit;
 /// </summary>
 public class EventTests
 {
-    // The clan head as a woman near her time: the next month's pass brings her child (kind "1").
-    static List<string> PregnantHead()
-    {
-        List<string> Head = Mainload.Member_now[0];
-        string[] Info = Head[4].Split('|');
-        Info[4] = "0";
-        Head[4] = string.Join("|", Info);
-        Head[21] = "100";
-        Head[25] = "1";
-        return Head;
-    }
-
     [Fact]
     public void AClanEventIsShownChosenAndTheNextFollows()
     {
         Play.Start("MainScene");
-        List<string> Head = PregnantHead();
-        // At the year change the capital's tax post, held by the head, asks for the levy (event 94).
-        Mainload.Time_now[1] = 12;
-        Mainload.ZhengLing_Now[4] = "0";
+        List<string> Head = Mainload.Member_now[0];
+        // The capital's tax post, held by the head, asks for the levy (event 94) as the year's
+        // change does (MainUpdate.UpdateKingCityData), and a child is born behind it. The game's
+        // own calls, out of the month's tick, whose chance events would come first.
         Mainload.Guan_JingCheng[0][3] = "-1|" + Head[0];
+        CreateMemberEvent.ZuZhang_ResolveShiJiaEvent(94, -1, 0, 0, -1, 0, -1, "0@" + FormulaData.AuroShuiFuContry());
+        FormulaData.New_MemberNow(1, 0, -1, 1);
 
-        Play.Run("frames 242");
+        Play.Run("frames 2");
         Assert.Equal("20", Mainload.Event_now[0][0]);
         Assert.StartsWith("94|", Mainload.Event_now[0][1]);
         string Shown = Play.Run("show EventShow/Event_20_Panel/PanelA", "show EventShow/Back");
         Assert.Contains("Text_AllShijiaEvent_Auto 94", Shown);
         Assert.DoesNotContain("(inactive)", Shown.Split('\n')[1]);
+        int Month = Mainload.Time_now[1];
         Play.Run("frames 240");
-        Assert.Equal(1, Mainload.Time_now[1]);
+        Assert.Equal(Month, Mainload.Time_now[1]);
 
         Play.Run("click EventShow/Event_20_Panel/PanelA/SelectC");
 
@@ -51,9 +42,10 @@ public class EventTests
     public void ANewbornIsNamedAndLeavesTheQueue()
     {
         Play.Start("MainScene");
-        PregnantHead();
+        // As a mother's month of birth does (MainUpdate.8).
+        FormulaData.New_MemberNow(1, 0, -1, 1);
 
-        Play.Run("frames 242");
+        Play.Run("frames 2");
         Assert.Equal("1", Mainload.Event_now[0][0]);
         List<string> Child = Mainload.Member_now.Find(m => m[0] == Mainload.Event_now[0][1]);
         Assert.Contains("TipB <Text>", Play.Run("show EventShow/Event_1_Panel/PanelA"));
@@ -72,22 +64,22 @@ public class EventTests
     public void ADeathIsShownAndTheTitlePassesToTheChildChosen()
     {
         Play.Start("MainScene");
-        // The head, holding a title and a duty, reaches his lifespan at the year change: the game
+        // The head, holding a title and a duty, dies of his age (as MainUpdate.8 calls it): the game
         // queues his death (kind "2"); his first child is chosen to take the title.
         List<string> Head = Mainload.Member_now[0];
-        Head[6] = Head[4].Split('|')[5];
         Head[14] = "1|2";
         Head[41] = "3|0|0";
         string Child = Head[2].Split('|')[0];
-        Mainload.Time_now[1] = 12;
+        FormulaData.Member_now_Dead(0, "0", 0, "0");
 
-        Play.Run("frames 242");
+        Play.Run("frames 2");
         Assert.Equal(new[] { "2", Head[0] + "|0|0|0" }, Mainload.Event_now[0]);
         string Shown = Play.Run("show EventShow/Event_2_Panel/PanelA", "show EventShow/Back");
         Assert.Contains("Text_JiaoHuJinDu 370", Shown);
         Assert.DoesNotContain("(inactive)", Shown.Split('\n')[1]);
+        int Month = Mainload.Time_now[1];
         Play.Run("frames 240");
-        Assert.Equal(1, Mainload.Time_now[1]);
+        Assert.Equal(Month, Mainload.Time_now[1]);
 
         Play.Run("click EventShow/Event_2_Panel/PanelA/SureBT");
         Assert.DoesNotContain(Head, Mainload.Member_now);
