@@ -18,10 +18,15 @@ public static class Prefabs
         ["PerShijia_GetKing"] = new[] { ":PerShijiaGetKing" },
         ["PerTaskYanshi"] = new[] { ":PerTaskYanShi" },
         ["PerTradeCreat"] = new[] { ":PerTradeCreate" },
-        ["PeZhengLingCity"] = new[] { ":PerZhengLingCity" },
+        ["PeZhengLingCity"] = new[] { ":PerZhengLingCity", "SelectBT:Toggle ~PerZhengLingCity.SelectThis" },
         // Rows whose toggle the prefab wired to the row's own script.
         ["PerFuFood"] = new[] { "SelectBT:Toggle ~PerFuFood.ChangeSelectBT" },
         ["PerShijiaJiHui"] = new[] { "SelectBT:Toggle ~PerShijiaJiHui.SelectChange" },
+        ["PerCitySawSet"] = new[] { "SelectBT:Toggle ~PerCitySawSet.SelectThis" },
+        ["PerNongZForEnemy"] = new[] { "SelectBT:Toggle ~PerNongZForEnemy.SelectThis" },
+        ["PerJXTaxFenPei"] = new[] { "Coins", "Coins/Num:InputField ~PerJXTaxFenPei.inputA" },
+        // The share slider runs 0…100 (ChangeNum takes value / 100).
+        ["PerTaxFanWang"] = new[] { "Slider:Slider maxValue=100 ~PerTaxFanWang.ChangeNum" },
         ["AllBackMap/M/*"] = BackMap(),
         ["AllBackMap/Z/*"] = BackMap(),
         ["AllBackMap/S/*"] = BackMap(),
