@@ -36,6 +36,9 @@ public class PerBuildCreat : MonoBehaviour, IPointerEnterHandler, IPointerExitHa
     void ClickBT()
     {
         Mainload.BuildID_Creatselect = name;
+        // The group the list shows (BuildPanelA) is the one the building is paid and placed for.
+        Mainload.BuildLanID_now = Mainload.BuildLanID_now_temp;
+        Mainload.BuildCityClass = Mainload.BuildCityClass_temp;
         GetComponentInParent<BuildPanel>().BuildModeBT();
     }
 }
