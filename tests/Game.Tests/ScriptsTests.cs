@@ -33,8 +33,6 @@ public class ScriptsTests
         Assert.True(panel.gameObject.activeSelf);
         Assert.Equal(index, Mainload.MemberIndex_click);
         Assert.Equal(Mainload.Member_now[index][4].Split('|')[0], panel.Find("Name").GetComponent<Text>().text);
-        // A first game's tree does not close by its key: its flag is cleared for the tests that follow.
-        Mainload.isZupuPanelOpen = false;
     }
 
     [Fact]
