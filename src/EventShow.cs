@@ -20,7 +20,7 @@ public class EventShow : MonoBehaviour
         else if (Mainload.Event_now.Count > 0)
         {
             GameObject EventPanel = transform.Find("Event_" + Mainload.Event_now[0][0] + "_Panel").gameObject;
-            // A kind whose panel has no script (2, 9: their first steps are not here) cannot be shown
+            // A kind whose panel has no script (2: its first step is not here) cannot be shown
             // or chosen; it leaves the queue as a closed panel's event does.
             if (EventPanel.GetComponents<MonoBehaviour>().Length == 0)
             {
