@@ -17,10 +17,11 @@ public class PanelTests
         Assert.Contains("ManageFudiPanel <ManageFudiPanel>", Play.Run("show ManageFudiPanel"));
         Assert.Equal(Month, Mainload.Time_now[1]);
 
-        Play.Run("key Escape", "frames 240");
+        Play.Run("key Escape", "frames 2");
 
         Assert.Contains("ManageFudiPanel (inactive)", Play.Run("show ManageFudiPanel"));
         Assert.False(Mainload.isShowPanel);
+        Play.Run("frames 240");
         Assert.NotEqual(Month, Mainload.Time_now[1]);
     }
 }
