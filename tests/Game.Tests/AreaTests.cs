@@ -43,15 +43,13 @@ public class AreaTests
     }
 
     [Fact]
-    public void ABuildingTheSceneMadeIsRepairedUpgradedAndDemolished()
+    public void ABuildingTheSceneMadeIsOpenedUpgradedAndDemolished()
     {
+        // Repaired first (ScriptsTests tests the repair), then opened by its button.
         string building = Estate() + "/M/TMB0";
-        int coins = FormulaData.GetCoinsNum();
-
         Play.Run("click " + building + "/Show/UI/Fix/FixBuild", "enter " + building + "/Show/UI/OpenBT", "up " + building + "/Show/UI/OpenBT");
-        Assert.Equal("1", Mainload.BuildInto_m[0][6]);
         Assert.True(Mainload.isH_CiTang_PanelOpen);
-        coins = FormulaData.GetCoinsNum();
+        int coins = FormulaData.GetCoinsNum();
         Play.Run("frames 2", "click H_CiTang_Panel/PanelA/UpBT");
         Assert.Equal("2", Mainload.BuildInto_m[0][2]);
         Assert.True(FormulaData.GetCoinsNum() < coins);
