@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 public partial class MainUpdate : MonoBehaviour
@@ -40,6 +41,7 @@ public partial class MainUpdate : MonoBehaviour
                 }
                 bool isYearChange = Mainload.Time_now[1] == 1;
                 KeJu_TimeUpdate();
+                JieDai_TimeUpdate();
 
                 FormulaData.Update_GetMoneyMonth(-1, 0);
                 UpdateKingCityData();
@@ -96,6 +98,25 @@ public partial class MainUpdate : MonoBehaviour
                     }
                 }
                 MonthFrame++;
+            }
+        }
+    }
+
+    /// <summary>
+    /// A loan (JieDai_now: shop id, family, amount, interest, "year|month|day" to repay by, "0" or
+    /// "1" once put off) whose month has come is put to the player (Event_5_Panel, kind "5", the
+    /// shop id in its data), as the shop tells it due (ShopPanelP), each month until it is repaid
+    /// or put off.
+    /// </summary>
+    void JieDai_TimeUpdate()
+    {
+        foreach (List<string> JieDai in Mainload.JieDai_now)
+        {
+            string[] Time = JieDai[4].Split('|');
+            bool isDue = Mainload.Time_now[0] > int.Parse(Time[0]) || Mainload.Time_now[0] == int.Parse(Time[0]) && Mainload.Time_now[1] >= int.Parse(Time[1]);
+            if (isDue && JieDai[5] == "0")
+            {
+                Mainload.Event_now.Add(new List<string> { "5", JieDai[0] });
             }
         }
     }

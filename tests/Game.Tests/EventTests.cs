@@ -93,4 +93,19 @@ public class EventTests
         Assert.DoesNotContain(Mainload.Event_now, e => e[0] == "2");
         Assert.Equal(Mainload.Event_now.Count > 0, Mainload.isShowPanel);
     }
+
+    [Fact]
+    public void ALoanWhoseMonthHasComeIsPutToThePlayerUnlessPutOff()
+    {
+        Play.Start("MainScene");
+        // A loan from a city shop (as ShopPanelP stores it), to repay by this month; one put off.
+        string Due = Mainload.Time_now[0] + "|" + Mainload.Time_now[1] + "|1";
+        Mainload.JieDai_now.Add(new List<string> { "S0A", "0", "1000", "150", Due, "0" });
+        Mainload.JieDai_now.Add(new List<string> { "S0B", "0", "1000", "150", Due, "1" });
+
+        Play.Run("frames 240");
+
+        Assert.Single(Mainload.Event_now, e => e[0] == "5");
+        Assert.Contains(new List<string> { "5", "S0A" }, Mainload.Event_now);
+    }
 }
