@@ -162,14 +162,16 @@ public partial class CreateMemberEvent : MonoBehaviour
     }
 
     /// <summary>
-    /// One side of a queued event, "clan@class@member id", or "null" for no member. The id is
-    /// field 0 of the member's row (field 1 in Member_Qinglou, clan -21, whose class is the city).
+    /// One side of a queued event, "clan@class@member id", or for no member "null" ("0", the ruler,
+    /// for the court, as its callers queue it). The id is field 0 of the member's row (field 1 in
+    /// Member_Qinglou, clan -21, whose class is the city). A retainer (MenKe_Now) acts as clan -100
+    /// here and is named -22 in the queued event, as its caller queues it.
     /// </summary>
     static string ShiJiaEventSide(int ShijiaIndex, int MemberClass, int MemberIndex)
     {
         if (MemberIndex < 0)
         {
-            return "null";
+            return ShijiaIndex == -2 ? "0" : "null";
         }
         string MemberID;
         if (ShijiaIndex == -1)
@@ -186,7 +188,7 @@ public partial class CreateMemberEvent : MonoBehaviour
         }
         else if (ShijiaIndex == -100)
         {
-            MemberID = Mainload.Member_Hanmen[MemberIndex][0];
+            return "-22@" + MemberClass + "@" + Mainload.MenKe_Now[MemberIndex][0];
         }
         else
         {

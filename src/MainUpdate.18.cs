@@ -16,6 +16,12 @@ public partial class MainUpdate : MonoBehaviour
     /// </summary>
     private int MonthFrame = -1;
 
+    void Start()
+    {
+        // The countdown goes on from the loaded game's day (Time_now[2], 8 frames each).
+        TimeChangeCD = 240 - (Mainload.Time_now[2] - 1) * 8;
+    }
+
     void Update()
     {
         // Time runs only while playing and no panel or pause menu is open.

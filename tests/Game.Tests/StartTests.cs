@@ -28,10 +28,8 @@ public class StartTests : OwnDataDir
     {
         Play.Start("MainScene");
         string clan = Mainload.FamilyData[1];
-        // The pause menu's save and exit, opened as its opener would open it.
-        Mainload.isGamePausePanelOpen = true;
-        At("Canvas/GamePausePanel").SetActive(true);
-        Play.Run("frames 1", "click GamePausePanel/PanelA/S_ExitBT", "frames 90");
+        // The pause menu's save and exit.
+        Play.Run("key Escape", "frames 20", "click GamePausePanel/PanelA/S_ExitBT", "frames 90");
 
         Play.Run("click GongGaoPanel/CloseBT", "click StartGameUI/0/StartBT");
         Assert.Equal(clan, At("CunDangUI/AllCunDang/0/Text").GetComponent<Text>().text);

@@ -3,9 +3,8 @@
 // - Transform.Find(name) gives the child of that name, else makes a blank one (for a path, each
 //   missing part) carrying the game's MonoBehaviour its name gives: the class of the same name, or,
 //   for a child "Panel<suffix>" under an object carrying a game class X + "Panel"... (or so named),
-//   the class X + "Panel" + <suffix>; a class whose name differs only in case counts. A child made
-//   with a class starts inactive (its Awake/OnEnable run when SetActive(true) makes it active); one
-//   with no class starts active.
+//   the class X + "Panel" + <suffix>. A child made with a class starts inactive (its Awake/OnEnable
+//   run when SetActive(true) makes it active); one with no class starts active.
 // - GetComponent<T>() on an object with no T adds a T (not for an interface or abstract T).
 // - Resources.Load of a path with no shipped file gives a blank asset: a GameObject named after the
 //   path's last part carrying the game's class of that name, then filled by Engine.PrefabBuilder.
@@ -45,9 +44,8 @@ namespace StandIn
                 s_GameTypes = types;
                 s_AssemblyCount = assemblies.Length;
             }
-            // A scene held an object's script by class, so a name differing only in case still finds it.
             s_GameTypes.TryGetValue(name, out Type found);
-            return found ?? s_GameTypes.Values.FirstOrDefault(t => string.Equals(t.Name, name, StringComparison.OrdinalIgnoreCase));
+            return found;
         }
 
         // The game class a child made under parent carries, or null.
