@@ -68,15 +68,76 @@ public static class Prefabs
         return objects.ToArray();
     }
 
-    /// <summary>Fills the blank prefab loaded from path with what the prefab held ("*" in a key is any one name).</summary>
+    /// <summary>
+    /// The walkers (README "Walkers"): the road pieces, the city's spawners and the walker prefabs
+    /// with the children their scripts find.
+    /// </summary>
+    static readonly Dictionary<string, string[]> Walkers = WalkerPrefabs();
+
+    static Dictionary<string, string[]> WalkerPrefabs()
+    {
+        Dictionary<string, string[]> prefabs = new Dictionary<string, string[]>
+        {
+            // The estate's road: building 83, the paths of its starting layout (InitBuildData).
+            ["AllBuild/*/Build/83"] = Road("Show").ToArray(),
+            // A city's roads are its map's, under Lu (its buildings' holders keep their row order).
+            ["AllBackMap/S/*"] = Enumerable.Range(0, 4).SelectMany(i => new[] { "Lu/" + i + ":PerBuildScene PosiA=" + i, "Lu/" + i + "/Show" }.Concat(Road("Lu/" + i + "/Show"))).Prepend("Lu").ToArray(),
+            // A clan member (OutQMemberPoint, OutQCityMemPoint: MemQ/Shijia/{sex}_{age}/{look}, G_{sex}/{look}).
+            ["MemQ/Shijia/*/*"] = Walker("PerQMember", "QNPCPoint", "UI/ClickBT:Button", "!UI/ClickBT/Xing", "UI/ClickBT/Xing/Text:Text", "!UI/TaskBT:Button"),
+            // The city's passers-by (FormulaData.outLuRenID, 0-7): the job-giver, the merchants, the others.
+            ["MemQ/LuRen/0"] = Walker("PerQWorkRen", "QLuWorkRenPoint", "!UI/WorkTip", "UI/WorkTip/0", "UI/WorkTip/1", "!UI/AutoWorkGetCoinsTip", "!UI/AutoWorkTip"),
+        };
+        foreach (string merchant in new[] { "1", "2" })
+        {
+            prefabs["MemQ/LuRen/" + merchant] = Walker("PerQShangRen", "QShangRenPoint", "!UI/TradeTip", "UI/TradeTip/0", "UI/TradeTip/1", "!UI/AutoWorkGetCoinsTip", "!UI/AutoWorkTip");
+        }
+        for (int i = 3; i <= 7; i++)
+        {
+            prefabs["MemQ/LuRen/" + i] = Walker("PerQLuRen", "QLuRenPoint");
+        }
+        // A shop (52-64, InitBuildData.BuildDataCityS) lets the city's walkers out where it meets a road.
+        for (int i = 52; i <= 64; i++)
+        {
+            prefabs["AllBuild/*/Build/" + i] = new[] { "Show/OutQCityMem:OutQCityMem", "Show/OutQCityMem/0:OutQCityMemPoint" };
+        }
+        return prefabs;
+    }
+
+    /// <summary>
+    /// A road piece's show: its walking range RangeColliderA (LuRange, tag LuRange, with the turning
+    /// point ChangePosi) and its four edge pieces under Build, named "x|y" as PerBuildShow reads them
+    /// and listed in BianYuanName in the order of the ways (-1,1), (1,1), (1,-1), (-1,-1). A shown
+    /// edge is a closed side (tagged LineLuA or LineLuB, where a spawn point meets the road); a
+    /// hidden one is a way on: this piece runs straight, (1,1) to (-1,-1).
+    /// </summary>
+    static IEnumerable<string> Road(string show)
+    {
+        yield return show + "/RangeColliderA#LuRange:LuRange BianYuanName=-0.5|0.5,0.5|0.5,0.5|-0.5,-0.5|-0.5";
+        yield return show + "/RangeColliderA/ChangePosi#ChangePosi";
+        yield return show + "/Build";
+        yield return show + "/Build/-0.5|0.5#LineLuA";
+        yield return "!" + show + "/Build/0.5|0.5";
+        yield return show + "/Build/0.5|-0.5#LineLuB";
+        yield return "!" + show + "/Build/-0.5|-0.5";
+    }
+
+    /// <summary>A walker: its script, body, UI and the trigger point PointCollider that follows the roads.</summary>
+    static string[] Walker(string script, string point, params string[] parts)
+    {
+        return new[] { ":" + script, "body:SpriteRenderer", "UI:Canvas", "PointCollider:" + point }.Concat(parts).ToArray();
+    }
+
+    /// <summary>
+    /// Fills the blank prefab loaded from path with what the prefab held ("*" in a key is any one
+    /// name): the entries of every key that the path matches, in one list, so that a particular
+    /// key (a building class) adds to the objects that a key with "*" made.
+    /// </summary>
     public static void Build(GameObject prefab, string path)
     {
-        foreach (KeyValuePair<string, string[]> prefabData in All.Where(p => Regex.IsMatch(path, "^" + Regex.Escape(p.Key).Replace("\\*", "[^/]+") + "$")))
+        IEnumerable<string> objects = All.Concat(Walkers).Where(p => Regex.IsMatch(path, "^" + Regex.Escape(p.Key).Replace("\\*", "[^/]+") + "$")).SelectMany(p => p.Value);
+        foreach ((GameObject go, bool active) in Scenes.Make(prefab, objects, null))
         {
-            foreach ((GameObject go, bool active) in Scenes.Make(prefab, prefabData.Value, null))
-            {
-                go.SetActive(active);
-            }
+            go.SetActive(active);
         }
     }
 }

@@ -12,10 +12,10 @@ public static class Scenes
     /// <summary>
     /// Each scene: its objects as "path#Tag:Class Field=value ~Owner.Method" ("path" alone for a blank
     /// object; the tag, the class (the game's, else the stand-ins'), the field or property values
-    /// ("options=N" gives a Dropdown N options) and the listener wired in the scene to a control's
-    /// event (the method of the nearest ancestor script Owner) are optional; "!" before the path
-    /// starts the object inactive; "^" marks the loader, whose Start runs before the rest of the scene
-    /// wakes). A path's parent is listed before it.
+    /// ("options=N" gives a Dropdown N options; a list of names is "a,b,c") and the listener wired
+    /// in the scene to a control's event (the method of the nearest ancestor script Owner) are
+    /// optional; "!" before the path starts the object inactive; "^" marks the loader, whose Start
+    /// runs before the rest of the scene wakes). A path's parent is listed before it.
     /// </summary>
     public static readonly Dictionary<string, string[]> All = new Dictionary<string, string[]>
     {
@@ -510,7 +510,8 @@ public static class Scenes
                     FieldInfo info = script.GetType().GetField(field[0]);
                     PropertyInfo property = script.GetType().GetProperty(field[0]);
                     Type valueType = info != null ? info.FieldType : property.PropertyType;
-                    object value = Convert.ChangeType(field[1], valueType, System.Globalization.CultureInfo.InvariantCulture);
+                    // A list of names is written "a,b,c".
+                    object value = valueType == typeof(List<string>) ? field[1].Split(',').ToList() : Convert.ChangeType(field[1], valueType, System.Globalization.CultureInfo.InvariantCulture);
                     if (info != null)
                     {
                         info.SetValue(script, value);

@@ -39,6 +39,24 @@ public class PerBackMapScene : MonoBehaviour
         {
             NongZIndex = int.Parse(Mainload.SceneID.Split('|')[2]);
         }
+        // The area's walkers (OutQ…Point): the crowd budget starts full, and in an estate the
+        // members at home wait to come out, queued as FormulaData.11 queues one coming home.
+        Mainload.PLNQCanShowNow = Mainload.MemberQShowNum[SceneClass == "Z" ? 1 : 0];
+        Mainload.MemQShiJiaCanShow_Now = new List<string>();
+        for (int i = 0; i < Mainload.Member_now.Count && SceneClass == "M"; i++)
+        {
+            if (Mainload.Member_now[i][15] == "0")
+            {
+                Mainload.MemQShiJiaCanShow_Now.Add(Mainload.Member_now[i][0] + "|-1|0|" + Mainload.Member_now[i][4].Split('|')[4] + "|" + (int.Parse(Mainload.Member_now[i][6]) >= Mainload.OldFenjie[1] ? "1" : "0") + "|" + Mainload.Member_now[i][1].Split('|')[1] + "|" + FormulaData.GetGuanFuShowID_MemberQ(Mainload.Member_now[i][12].Split('|')[0]));
+            }
+        }
+        for (int i = 0; i < Mainload.Member_qu.Count && SceneClass == "M"; i++)
+        {
+            if (Mainload.Member_qu[i][11] == "0")
+            {
+                Mainload.MemQShiJiaCanShow_Now.Add(Mainload.Member_qu[i][0] + "|-1|1|" + Mainload.Member_qu[i][2].Split('|')[4] + "|1|" + Mainload.Member_qu[i][1].Split('|')[1] + "|-1");
+            }
+        }
     }
 
     void BuildShow()

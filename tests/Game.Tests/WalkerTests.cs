@@ -1,0 +1,57 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// Issue 27: walkers come out where a building's spawn point meets a road, and a click on one opens
+/// its panel. Each test keeps its saves in a folder of its own.
+/// </summary>
+public class WalkerTests : OwnDataDir
+{
+    static GameObject At(string path)
+    {
+        return Commands.Find(path, TextWriter.Null);
+    }
+
+    /// <summary>A saved game loaded in the main scene: saved from the pause menu, its slot picked.</summary>
+    static void SavedGame()
+    {
+        Play.Start("MainScene");
+        Play.Run("key Escape", "frames 20", "click GamePausePanel/PanelA/S_ExitBT", "frames 90");
+        Play.Run("click GongGaoPanel/CloseBT", "click StartGameUI/0/StartBT", "click CunDangUI/AllCunDang/0", "frames 120");
+    }
+
+    /// <summary>The player's path of the first walker under QNPC that carries T, after at most 3000 frames.</summary>
+    static string Walker<T>() where T : Component
+    {
+        for (int i = 0; i < 30; i++)
+        {
+            Transform walker = At("QNPC").transform.Cast<Transform>().FirstOrDefault(w => w.GetComponent<T>() != null);
+            if (walker != null)
+            {
+                // Walkers are named after their look: the path names the first of that name.
+                walker.name = typeof(T).Name;
+                return "QNPC/" + walker.name;
+            }
+            Play.Run("frames 100");
+        }
+        return null;
+    }
+
+    [Fact]
+    public void AClanMemberComesOutWhereItsBuildingMeetsARoadAndItsClickOpensTheMemberScreen()
+    {
+        SavedGame();
+        Play.Run("touch TMB0/Show/OutQMember/0 TMB52/Show/Build/-0.5|0.5");
+        string walker = Walker<PerQMember>();
+        string id = At(walker).GetComponent<PerQMember>().MemberData.Split('|')[0];
+
+        Play.Run("enter " + walker, "frames 2");
+        Assert.Equal(Mainload.Member_now.Single(m => m[0] == id)[4].Split('|')[0], At("MemberInfoTip/Show/Name").GetComponent<Text>().text);
+        Play.Run("click " + walker + "/UI/ClickBT", "frames 2");
+        Assert.True(At("Canvas/QMemberNowQuPanel").activeSelf);
+        Assert.Equal(id, Mainload.Member_now[Mainload.MemberIndex_click][0]);
+    }
+}
