@@ -85,11 +85,11 @@ public static class Prefabs
             // A clan member (OutQMemberPoint, OutQCityMemPoint: MemQ/Shijia/{sex}_{age}/{look}, G_{sex}/{look}).
             ["MemQ/Shijia/*/*"] = Walker("PerQMember", "QNPCPoint", "UI/ClickBT:Button", "!UI/ClickBT/Xing", "UI/ClickBT/Xing/Text:Text", "!UI/TaskBT:Button"),
             // The city's passers-by (FormulaData.outLuRenID, 0-7): the job-giver, the merchants, the others.
-            ["MemQ/LuRen/0"] = Walker("PerQWorkRen", "QLuWorkRenPoint", "!UI/WorkTip", "UI/WorkTip/0", "UI/WorkTip/1", "!UI/AutoWorkGetCoinsTip", "!UI/AutoWorkTip"),
+            ["MemQ/LuRen/0"] = Walker("PerQWorkRen", "QLuWorkRenPoint", "!UI/WorkTip", "!UI/WorkTip/0", "!UI/WorkTip/1", "!UI/AutoWorkGetCoinsTip", "!UI/AutoWorkTip"),
         };
         foreach (string merchant in new[] { "1", "2" })
         {
-            prefabs["MemQ/LuRen/" + merchant] = Walker("PerQShangRen", "QShangRenPoint", "!UI/TradeTip", "UI/TradeTip/0", "UI/TradeTip/1", "!UI/AutoWorkGetCoinsTip", "!UI/AutoWorkTip");
+            prefabs["MemQ/LuRen/" + merchant] = Walker("PerQShangRen", "QShangRenPoint", "!UI/TradeTip", "!UI/TradeTip/0", "!UI/TradeTip/1", "!UI/AutoWorkGetCoinsTip", "!UI/AutoWorkTip");
         }
         for (int i = 3; i <= 7; i++)
         {

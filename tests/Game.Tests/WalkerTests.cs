@@ -28,11 +28,13 @@ public class WalkerTests : OwnDataDir
     {
         for (int i = 0; i < 30; i++)
         {
-            Transform walker = At("QNPC").transform.Cast<Transform>().FirstOrDefault(w => w.GetComponent<T>() != null);
+            Transform walker = At("QNPC").transform.Cast<Transform>().FirstOrDefault(w => w.TryGetComponent(out T _));
             if (walker != null)
             {
-                // Walkers are named after their look: the path names the first of that name.
+                // Walkers are named after their look: the path names the first of that name. A
+                // frame more lets one that has just come out start.
                 walker.name = typeof(T).Name;
+                Play.Run("frames 1");
                 return "QNPC/" + walker.name;
             }
             Play.Run("frames 100");
@@ -53,5 +55,45 @@ public class WalkerTests : OwnDataDir
         Play.Run("click " + walker + "/UI/ClickBT", "frames 2");
         Assert.True(At("Canvas/QMemberNowQuPanel").activeSelf);
         Assert.Equal(id, Mainload.Member_now[Mainload.MemberIndex_click][0]);
+    }
+
+    /// <summary>
+    /// A merchant in the city area (KuaiToScene 1) who sells (his trade tip shows icon "0"): the
+    /// shops' spawn points meet a road, and the area is entered again until one comes out (an
+    /// entry lets out as many walkers as the crowd budget holds).
+    /// </summary>
+    static string SellingMerchant()
+    {
+        for (int round = 0; round < 40; round++)
+        {
+            Play.Run("pick KuaiToScene 1", "frames 90");
+            Play.Run(Enumerable.Range(0, Mainload.BuildInto_s.Count).Select(i => "touch SBI" + i + "/Show/OutQCityMem/0 Lu/0/Show/Build/-0.5|0.5").Append("frames 200").ToArray());
+            Transform merchant = At("QNPC").transform.Cast<Transform>().FirstOrDefault(w => w.TryGetComponent(out PerQShangRen _) && w.Find("UI").Find("TradeTip").Find("0").gameObject.activeSelf);
+            if (merchant != null)
+            {
+                merchant.name = "Merchant";
+                return "QNPC/Merchant";
+            }
+            Play.Run("pick KuaiToScene 0", "frames 90");
+        }
+        return null;
+    }
+
+    [Fact]
+    public void AMerchantInACityOpensTheTradeAndATradeTakesItsCoins()
+    {
+        SavedGame();
+        // A month: the household's use of its goods frees room in the storehouse (FamilyData[5]).
+        Play.Run("frames 250");
+        string merchant = SellingMerchant();
+        Play.Run("down " + merchant, "up " + merchant, "frames 2");
+        Assert.True(At("Canvas/TradePanel").activeSelf);
+
+        int coins = FormulaData.GetCoinsNum();
+        string good = Mainload.TradeData_Click[0].ToString();
+        Play.Run("click TradePanel/PanelA/ChangeMBT", "frames 2", "click TradePanel/PanelC/AllMember/Viewport/Content/0", "click TradePanel/PanelA/BuyBT", "frames 120");
+        Assert.True(FormulaData.GetCoinsNum() < coins);
+        Assert.Contains(Mainload.Prop_have, p => p[0] == good);
+        Assert.False(At("Canvas/TradePanel").activeSelf);
     }
 }
