@@ -382,6 +382,22 @@ public static class Scenes
         All["MainScene"] = All["MainScene"].Concat(new[] { "Canvas/PreGameGuide:PreGameGuide" })
             .Concat(Enumerable.Range(-1, 51).Select(i => "!Canvas/PreGameGuide/" + i + ":PerPreGameGuide"))
             .Concat(new[] { "!Canvas/PreGameGuide/KaiChangBGM_B" }).ToArray();
+        All["MainScene"] = All["MainScene"].Concat(WalkerPanels()).ToArray();
+    }
+
+    /// <summary>
+    /// The panel a click on a commoner walker opens (PerQMember ShowID 3: isMemberHanMenPanelOpen):
+    /// MemberHanMenPanel, a plain holder of the member's page PerMemberHanMenPanel and of the pages
+    /// its buttons open beside it (PanelA…C; PanelD, MemberHanMenPanelB's, plain).
+    /// </summary>
+    static IEnumerable<string> WalkerPanels()
+    {
+        yield return "!Canvas/MemberHanMenPanel";
+        yield return "Canvas/MemberHanMenPanel/PerMemberHanMenPanel:PerMemberHanMenPanel";
+        yield return "!Canvas/MemberHanMenPanel/PanelA:MemberHanMenPanelA";
+        yield return "!Canvas/MemberHanMenPanel/PanelB:MemberHanMenPanelB";
+        yield return "!Canvas/MemberHanMenPanel/PanelC:MemberHanMenPanelC";
+        yield return "!Canvas/MemberHanMenPanel/PanelD";
     }
 
     /// <summary>The loading screen (LoadPanel ShowID 0 loads the main scene) with its tip.</summary>
