@@ -370,7 +370,7 @@ public static class Scenes
             "!Canvas/ManageFudiPanel:ManageFudiPanel",
             "!Canvas/ManageFudiPanel/ChangeFudiNamePanel:ChangeFudiNamePanel",
             "Canvas/ManageFudiPanel/ChangeFudiNamePanel/NameInPut:InputField ~ChangeFudiNamePanel.GetName",
-        }).ToArray(),
+        }).Concat(Map("Canvas")).ToArray(),
     };
 
     /// <summary>
@@ -382,6 +382,74 @@ public static class Scenes
         All["MainScene"] = All["MainScene"].Concat(new[] { "Canvas/PreGameGuide:PreGameGuide" })
             .Concat(Enumerable.Range(-1, 51).Select(i => "!Canvas/PreGameGuide/" + i + ":PerPreGameGuide"))
             .Concat(new[] { "!Canvas/PreGameGuide/KaiChangBGM_B" }).ToArray();
+    }
+
+    /// <summary>
+    /// The map (MapPanel, opened by its flag) and the overlay BackB beside it (hidden: MapPanel takes
+    /// Escape only while it is). The map AllMap (AllMapInit) holds the 12 cities: each city's
+    /// street, in two label layouts AllStreet/0|1 (PerShopStreetMap, the city two levels up, MapPanel
+    /// six), and its four counties AllXian/0|1/0…3 (PeXianMap, the city three levels up, MapPanel
+    /// seven), each with its war mark WarShow (hidden); under AllPosi the capital (-1/PerKingMap)
+    /// and each city's places: its clans by county (Shijia/0…3, ShijiaShowMap; the new game's clan
+    /// of the city in county 1), its fief (AllFengdi/city+1, FengdiShowMap shows it once held), its
+    /// vassal king's palace (WangG/city, WangGShowMap shows it while the kingdom has a king) and the
+    /// new game's farm of its county 1 (NongZ/farm, PerNongZMap); the locks of the cities and the
+    /// capital (Lock/-1…11, LockMap) and a land that never opens (OtherLock/0/0).
+    /// </summary>
+    static IEnumerable<string> Map(string canvas)
+    {
+        string map = canvas + "/MapPanel/Map/Viewport/AllMap";
+        foreach (string entry in new[] { "!" + canvas + "/BackB", "!" + canvas + "/MapPanel:MapPanel", canvas + "/MapPanel/Map", canvas + "/MapPanel/Map/Viewport", map + ":AllMapInit" })
+        {
+            yield return entry;
+        }
+        for (int c = 0; c < 12; c++)
+        {
+            string city = map + "/" + c;
+            foreach (string entry in new[] { city, city + "/AllStreet", city + "/AllXian" })
+            {
+                yield return entry;
+            }
+            for (int layout = 0; layout < 2; layout++)
+            {
+                string hidden = layout == 0 ? "" : "!";
+                yield return hidden + city + "/AllStreet/" + layout + ":PerShopStreetMap";
+                yield return "!" + city + "/AllStreet/" + layout + "/WarShow";
+                yield return hidden + city + "/AllXian/" + layout;
+                for (int x = 0; x < 4; x++)
+                {
+                    yield return city + "/AllXian/" + layout + "/" + x + ":PeXianMap";
+                    yield return "!" + city + "/AllXian/" + layout + "/" + x + "/WarShow";
+                }
+            }
+        }
+        yield return map + "/AllPosi";
+        yield return map + "/AllPosi/-1";
+        yield return map + "/AllPosi/-1/PerKingMap:PerKingMap";
+        for (int c = 0; c < 12; c++)
+        {
+            string posi = map + "/AllPosi/" + c;
+            foreach (string entry in new[]
+            {
+                posi, posi + "/Shijia:ShijiaShowMap", posi + "/Shijia/0", posi + "/Shijia/1", posi + "/Shijia/2", posi + "/Shijia/3",
+                posi + "/Shijia/1/PerShijiaMap:PerShijiaMap ShijiaIndex=" + c,
+                posi + "/AllFengdi:FengdiShowMap", "!" + posi + "/AllFengdi/" + (c + 1) + ":PerFengdiMap",
+                posi + "/WangG:WangGShowMap", "!" + posi + "/WangG/" + c + ":PerWangGongMap",
+                posi + "/NongZ", posi + "/NongZ/" + c + ":PerNongZMap",
+            })
+            {
+                yield return entry;
+            }
+        }
+        yield return map + "/Lock:LockMap";
+        for (int c = -1; c < 12; c++)
+        {
+            yield return map + "/Lock/" + c + ":PerLockMap";
+        }
+        foreach (string entry in new[] { map + "/OtherLock", map + "/OtherLock/0", map + "/OtherLock/0/0:PerOtherLockMap" })
+        {
+            yield return entry;
+        }
     }
 
     /// <summary>The loading screen (LoadPanel ShowID 0 loads the main scene) with its tip.</summary>
