@@ -394,12 +394,18 @@ public static class Scenes
     /// of the city in county 1), its fief (AllFengdi/city+1, FengdiShowMap shows it once held), its
     /// vassal king's palace (WangG/city, WangGShowMap shows it while the kingdom has a king) and the
     /// new game's farm of its county 1 (NongZ/farm, PerNongZMap); the locks of the cities and the
-    /// capital (Lock/-1…11, LockMap) and a land that never opens (OtherLock/0/0).
+    /// capital (Lock/-1…11, LockMap) and a land that never opens (OtherLock/0/0). A clan's marker
+    /// opens ShijiaPanel on its page GoInPanel (ShijiaGoInPanel; LostPanel, ShijiaLostPanel, for a
+    /// fallen clan), whose names the naming rule does not reach.
     /// </summary>
     static IEnumerable<string> Map(string canvas)
     {
         string map = canvas + "/MapPanel/Map/Viewport/AllMap";
-        foreach (string entry in new[] { "!" + canvas + "/BackB", "!" + canvas + "/MapPanel:MapPanel", canvas + "/MapPanel/Map", canvas + "/MapPanel/Map/Viewport", map + ":AllMapInit" })
+        foreach (string entry in new[]
+        {
+            "!" + canvas + "/ShijiaPanel/GoInPanel:ShijiaGoInPanel", "!" + canvas + "/ShijiaPanel/LostPanel:ShijiaLostPanel",
+            "!" + canvas + "/BackB", "!" + canvas + "/MapPanel:MapPanel", canvas + "/MapPanel/Map", canvas + "/MapPanel/Map/Viewport", map + ":AllMapInit",
+        })
         {
             yield return entry;
         }
