@@ -1,0 +1,44 @@
+using Xunit;
+
+/// <summary>
+/// Issue 24: the map (MapPanel, opened by its key C) and what a click on it opens: a county, a
+/// clan's marker, a fief; the locks and the markers the game adds as it runs.
+/// </summary>
+public class MapTests
+{
+    const string Map = "MapPanel/Map/Viewport/AllMap";
+
+    /// <summary>A new game in the main scene with its map opened by the key, as the player does.</summary>
+    static void OpenMap()
+    {
+        Play.Start("MainScene");
+        Play.Run("key C", "frames 2");
+        Assert.DoesNotContain("MapPanel (inactive)", Play.Run("show MapPanel"));
+    }
+
+    [Fact]
+    public void ACountyOpensItsData()
+    {
+        OpenMap();
+
+        Play.Run("click " + Map + "/3/AllXian/0/2", "frames 2");
+
+        Assert.Equal("3|2", Mainload.City_XianIndex_Click);
+        string Shown = Play.Run("show XianDataPanel/PanelA");
+        Assert.StartsWith("> show XianDataPanel/PanelA\nPanelA <XianDataPanelA>", Shown.Replace("\r", ""));
+        Assert.Contains("Name <Text> \"Text_City 3.2\"", Shown);
+    }
+
+    [Fact]
+    public void AClansMarkerOpensItsPanel()
+    {
+        OpenMap();
+
+        Play.Run("click " + Map + "/AllPosi/3/Shijia/1/PerShijiaMap", "frames 2");
+
+        Assert.Equal(3, Mainload.ShijiaIndex_click);
+        string Shown = Play.Run("show ShijiaPanel/GoInPanel/Name");
+        Assert.Contains("Name <Text> \"Text_UIA 29 Text_City 3.1 " + Mainload.ShiJia_Now[3][1] + "\"", Shown);
+        Assert.DoesNotContain("(inactive)", Play.Run("show ShijiaPanel/GoInPanel").Split('\n')[1]);
+    }
+}
