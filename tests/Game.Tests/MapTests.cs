@@ -42,3 +42,14 @@ public class MapTests
         Assert.DoesNotContain("(inactive)", Play.Run("show ShijiaPanel/GoInPanel").Split('\n')[1]);
     }
 }
+public class MapScratch
+{
+    [Fact]
+    public void Palace()
+    {
+        Play.Start("MainScene");
+        int royal = Mainload.Member_King.FindIndex(m => m[10].Split('|')[0] != "4");
+        FormulaData.FanWang_Add(5, royal, false);
+        System.Console.WriteLine(Play.Run("key C", "frames 2", "show MapPanel/Map/Viewport/AllMap/AllPosi/5/WangG", "click MapPanel/Map/Viewport/AllMap/AllPosi/5/WangG/5", "frames 30", "show WangGPanel/PanelA"));
+    }
+}
