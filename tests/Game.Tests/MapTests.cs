@@ -41,15 +41,25 @@ public class MapTests
         Assert.Contains("Name <Text> \"Text_UIA 29 Text_City 3.1 " + Mainload.ShiJia_Now[3][1] + "\"", Shown);
         Assert.DoesNotContain("(inactive)", Play.Run("show ShijiaPanel/GoInPanel").Split('\n')[1]);
     }
-}
-public class MapScratch
-{
+
     [Fact]
-    public void Palace()
+    public void TheMapPlacesWhatTheGameAddsAndTellsALockedPlace()
     {
-        Play.Start("MainScene");
-        int royal = Mainload.Member_King.FindIndex(m => m[10].Split('|')[0] != "4");
-        FormulaData.FanWang_Add(5, royal, false);
-        System.Console.WriteLine(Play.Run("key C", "frames 2", "show MapPanel/Map/Viewport/AllMap/AllPosi/5/WangG", "click MapPanel/Map/Viewport/AllMap/AllPosi/5/WangG/5", "frames 30", "show WangGPanel/PanelA"));
+        OpenMap();
+        // A clan risen in county 2 of city 5 (as a month's new clan is made) and a vassal king
+        // given city 5's kingdom.
+        FormulaData.NewShijiaData(5, 2, false);
+        int Clan = Mainload.ShiJia_Now.Count - 1;
+        FormulaData.FanWang_Add(5, Mainload.Member_King.FindIndex(m => m[10].Split('|')[0] != "4"), false);
+        Play.Run("frames 2", "click " + Map + "/AllPosi/5/Shijia/2/PerShijiaMap(Clone)", "frames 2");
+        Assert.Equal(Clan, Mainload.ShijiaIndex_click);
+
+        Play.Run("click ShijiaPanel/GoInPanel/CloseBT", "click " + Map + "/AllPosi/5/WangG/5", "frames 2");
+        Assert.Contains("Title <Text> \"Text_FanWang 5\"", Play.Run("show WangGPanel/PanelA/Title"));
+
+        Play.Run("click WangGPanel/PanelA/CloseBT", "down " + Map + "/Lock/-1", "up " + Map + "/Lock/-1");
+        Assert.Contains("Text_TipShow 284", Play.Run("show TipShow_Show"));
+        Play.Run("click MapPanel/PanelA/CloseBT", "frames 2");
+        Assert.Contains("MapPanel (inactive)", Play.Run("show MapPanel"));
     }
 }
