@@ -98,6 +98,18 @@ public partial class Mainload : MonoBehaviour
         else if (SceneIDList[0] == "S")
         {
             BuildInto_s = InitBuildData.BuildDataCityS(int.Parse(SceneIDList[1]));
+            // Every fourth shop is for sale (PerBuildShow's SellBT, ShopPanelC).
+            for (int i = 0; i < BuildInto_s.Count; i += 4)
+            {
+                BuildInto_s[i][7] = "1";
+            }
+            // The city's public buildings (AllBuilddata kinds 28, 26, 1, 30, 27): 0 id, 1 building,
+            // 2 level, 3 cell, 4 direction, 5 the clan's hold ("0" none), 6 set, 7 rent, 8 year|month.
+            string[] BuildC = { "111", "112", "113", "114", "120" };
+            for (int i = 0; i < BuildC.Length; i++)
+            {
+                BuildInto_c.Add(new List<string> { "CBI" + i, BuildC[i], "1", "-8|" + (2 * i - 9), "0", "0", "0", "0", Time_now[0] + "|" + Time_now[1] });
+            }
         }
     }
 }

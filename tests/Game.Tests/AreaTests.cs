@@ -45,19 +45,19 @@ public class AreaTests
     [Fact]
     public void ABuildingTheSceneMadeIsOpenedUpgradedAndDemolished()
     {
-        // Repaired first (ScriptsTests tests the repair), then opened by its button.
-        string building = Estate() + "/M/TMB0";
+        // The hall (row 8, kind 0), repaired first (ScriptsTests tests the repair), then opened by its button.
+        string building = Estate() + "/M/TMB8";
         Play.Run("click " + building + "/Show/UI/Fix/FixBuild", "enter " + building + "/Show/UI/OpenBT", "up " + building + "/Show/UI/OpenBT");
         Assert.True(Mainload.isH_CiTang_PanelOpen);
         int coins = FormulaData.GetCoinsNum();
         Play.Run("frames 2", "click H_CiTang_Panel/PanelA/UpBT");
-        Assert.Equal("2", Mainload.BuildInto_m[0][2]);
+        Assert.Equal("2", Mainload.BuildInto_m[8][2]);
         Assert.True(FormulaData.GetCoinsNum() < coins);
 
         int rows = Mainload.BuildInto_m.Count;
         Play.Run("key Escape", "frames 2", "click MainUI_BottomUI/BuildBT");
-        // The cursor is over the building's cell (4|1) as it is pressed.
-        Play.Run("frames 2", "touch MousePoint/Point PoisA/4 PoisB/1", "down " + building + "/Show/UI/AllDrag/0|0", "up " + building + "/Show/UI/AllDrag/0|0", "frames 40", "click " + building + "/Show/UIBT/AllSet/ChaiBT", "frames 5");
+        // The cursor is over the building's cell (1|8) as it is pressed.
+        Play.Run("frames 2", "touch MousePoint/Point PoisA/1 PoisB/8", "down " + building + "/Show/UI/AllDrag/0|0", "up " + building + "/Show/UI/AllDrag/0|0", "frames 40", "click " + building + "/Show/UIBT/AllSet/ChaiBT", "frames 5");
         Assert.Equal(rows - 1, Mainload.BuildInto_m.Count);
         Assert.Null(Engine.FindPath(building));
     }
