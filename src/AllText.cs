@@ -130,8 +130,18 @@ public class AllText
 	public static List<List<string>> Text_AllProp = Table("Text_AllProp", 300, "");
 	public static List<List<string>> Text_AllPropClass = Table("Text_AllPropClass", 20, "");
 	public static List<List<string>> Text_AllSchool = Table("Text_AllSchool", 12, "");
-	public static List<List<string>> Text_AllShijiaEvent_Auto = Table("Text_AllShijiaEvent_Auto", 250,
-		Parts(0, 1, "@ $ ^") + "|" + Parts(2, 3, "@ $ ^ ~") + "|_.4.0~_.4.1~_.4.2|_.5.0~_.5.1~_.5.2");
+	public static List<List<string>> Text_AllShijiaEvent_Auto = Table("Text_AllShijiaEvent_Auto", 250, ShijiaEvent("BC", ""),
+		At(ShijiaEvent("ABC", ""), 7, 32, 33, 40, 63, 104, 112, 114, 115, 134, 139, 144, 180, 187),
+		At(ShijiaEvent("C", ""), 9, 30, 56, 57, 58, 68, 69, 74, 80, 83, 84, 98, 99, 101, 105, 110, 111, 116, 118, 125, 126, 129, 130,
+			131, 135, 136, 137, 138, 140, 142, 145, 146, 147, 148, 149, 150, 151, 152, 153, 154, 155, 156, 157,
+			158, 159, 160, 168, 169, 170, 174, 175, 176, 177, 178, 179, 181, 182, 185, 186, 188, 189, 191),
+		At(ShijiaEvent("BC", "C"), 47, 48, 49, 50, 51, 75, 86, 87),
+		At(ShijiaEvent("BC", "BC"), 60),
+		At(ShijiaEvent("ABC", "C"), 76, 78),
+		At(ShijiaEvent("B", ""), 183, 184),
+		At(ShijiaEvent("", ""), 192, 193, 194, 195, 196, 197, 198, 199, 200, 201, 202, 203, 204, 205, 206, 207, 208, 209, 210, 211,
+			212, 213, 214, 215, 216, 217, 218, 219, 220, 221, 222, 223, 224, 225, 226, 227, 228, 229, 230, 231,
+			232, 233, 234, 235, 236, 237, 238, 239, 240, 241, 242, 243, 244, 245, 246, 247, 248, 249));
 	public static List<List<string>> Text_AllShijiaEvent_City = Table("Text_AllShijiaEvent_City", 12, "_.0 ~|_.1|_.2");
 	public static List<List<string>> Text_AllTaskOrder = Table("Text_AllTaskOrder", 100, "_.0 ^|_.1");
 	public static List<List<string>> Text_AllTianFu = Table("Text_AllTianFu", 10, "");
@@ -213,6 +223,26 @@ public class AllText
 			table.Add(row);
 		}
 		return table;
+	}
+
+	/// <summary>
+	/// A clan event's row (Text_AllShijiaEvent_Auto): its texts, then the choices A~B~C of state 0
+	/// (part 4) and of state 1 (part 5). A choice that Event_20_PanelA has no branch for is "null"
+	/// (the panel hides it); choices0 and choices1 name those with a branch.
+	/// </summary>
+	private static string ShijiaEvent(string choices0, string choices1)
+	{
+		return Parts(0, 1, "@ $ ^") + "|" + Parts(2, 3, "@ $ ^ ~") + "|" + Choices(4, choices0) + "|" + Choices(5, choices1);
+	}
+
+	private static string Choices(int part, string choices)
+	{
+		List<string> list = new List<string>();
+		for (int i = 0; i < 3; i++)
+		{
+			list.Add(choices.Contains("ABC"[i]) ? "_." + part + "." + i : "null");
+		}
+		return string.Join("~", list.ToArray());
 	}
 
 	/// <summary>
