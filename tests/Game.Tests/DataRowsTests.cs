@@ -1,0 +1,183 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using StandIn;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// Issue 23: the reference tables and a new game hold the rows the jobs read. Each test keeps its
+/// saves in a folder of its own.
+/// </summary>
+public class DataRowsTests : OwnDataDir
+{
+    /// <summary>A game made through the story (the opening guide once finished), saved and loaded in MainScene.</summary>
+    static void SavedGame()
+    {
+        Play.Start("StartGame");
+        Mainload.IsPreGuideFinish = true;
+        Play.Run("click GongGaoPanel/CloseBT", "click StartGameUI/0/StartBT", "click CunDangUI/AllCunDang/0", "frames 2");
+        Play.Run("key Escape", "frames 1", "click InitGameUI/StartBT", "frames 70");
+        Assert.False(Mainload.isFirstGame);
+        Play.Run("frames 60");
+    }
+
+    /// <summary>Repairs the building of the row (if damaged) and presses its open button.</summary>
+    static void Open(string building)
+    {
+        Play.Run("click " + building + "/Show/UI/Fix/FixBuild", "enter " + building + "/Show/UI/OpenBT", "down " + building + "/Show/UI/OpenBT", "up " + building + "/Show/UI/OpenBT", "frames 2");
+    }
+
+    /// <summary>The first row of the area's buildings whose building is of the kind.</summary>
+    static string OfKind(List<List<string>> rows, string kind)
+    {
+        return rows.Find(row => Mainload.AllBuilddata[int.Parse(row[1])][5] == kind)[0];
+    }
+
+    static GameObject At(string path)
+    {
+        return Commands.Find(path, TextWriter.Null);
+    }
+
+    static bool Shown(string panel)
+    {
+        return At("Canvas/" + panel).activeSelf;
+    }
+
+    /// <summary>Whether the notice (Text_TipShow row) is among those TipShow_Show shows.</summary>
+    static bool TipShown(int row)
+    {
+        Play.Run("frames 12");
+        foreach (Text text in At("TipShow_Show").GetComponentsInChildren<Text>())
+        {
+            if (text.text == AllText.Text_TipShow[row][0])
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    [Fact]
+    public void EachRoomOfTheEstateOpensItsPanelByItsKind()
+    {
+        SavedGame();
+        string[,] rooms =
+        {
+            { "0", "H_CiTang_Panel" }, { "2", "H_Miao_Panel" }, { "3", "H_SiShu_Panel" }, { "4", "H_XiTai_Panel" },
+            { "5", "H_CangShuGe_Panel" }, { "6", "H_HorseRoom_Panel" }, { "7", "H_KuFangM_Panel" }, { "8", "H_ZhuZhai_Panel" },
+            { "10", "H_PuRoom_Panel" }
+        };
+        for (int i = 0; i < rooms.GetLength(0); i++)
+        {
+            Open(OfKind(Mainload.BuildInto_m, rooms[i, 0]));
+            Assert.True(Shown(rooms[i, 1]), rooms[i, 1]);
+            Play.Run("click " + rooms[i, 1] + "/PanelA/CloseBT", "frames 2");
+            Assert.False(Shown(rooms[i, 1]), rooms[i, 1]);
+        }
+
+        // The build panel offers the estate's buildings on its first tab.
+        Play.Run("click MainUI_BottomUI/BuildBT", "frames 5");
+        Assert.True(At("BuildPanel/PanelA/AllBuild/Viewport/Content").transform.childCount > 2);
+    }
+
+    [Fact]
+    public void EachPublicBuildingOfTheCityOpensItsPanel()
+    {
+        SavedGame();
+        Play.Run("pick KuaiToScene 1", "frames 90");
+        Assert.Equal("S|0", Mainload.SceneID);
+
+        string[,] buildings = { { "28", "CityDataPanel" }, { "26", "H_MinJuPanel" }, { "1", "JiHuiPanel" } };
+        for (int i = 0; i < buildings.GetLength(0); i++)
+        {
+            Open(OfKind(Mainload.BuildInto_c, buildings[i, 0]));
+            Assert.True(Shown(buildings[i, 1]), buildings[i, 1]);
+            Play.Run("click " + buildings[i, 1] + "/PanelA/CloseBT", "frames 2");
+        }
+        Open(OfKind(Mainload.BuildInto_s, "13"));
+        Assert.True(Shown("ShopPanel"));
+        Play.Run("click ShopPanel/PanelM/CloseBT", "frames 2");
+
+        // The academy is for the clan that holds the city's seat (tip 393 to any other).
+        string academy = OfKind(Mainload.BuildInto_c, "27");
+        Open(academy);
+        Assert.False(Shown("H_CityXueYuanPanel"));
+        Assert.True(TipShown(393));
+        FormulaData.GuanZhi_Get(3, 1, 0, -1, -1, 0, false);
+        Open(academy);
+        Assert.True(Shown("H_CityXueYuanPanel"));
+    }
+
+    [Fact]
+    public void TheShopsGoodsPageListsGoodsAndABuyTakesTheirPrice()
+    {
+        SavedGame();
+        Play.Run("pick KuaiToScene 1", "frames 90");
+        // Shop 53 always stocks the first of its goods (FormulaData.GetShopProp).
+        Open(Mainload.BuildInto_s.Find(row => row[1] == "53")[0]);
+        Transform goods = At("ShopPanel/PanelM/AllPropShop/Viewport/Content").transform;
+        Assert.True(goods.childCount > 0);
+
+        // A pointer click on the first good picks it (PerProp), the buy button pays.
+        string good = goods.GetChild(0).name;
+        goods.GetChild(0).GetComponent<PerProp>().OnPointerClick(new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left });
+        int coins = FormulaData.GetCoinsNum();
+        int price = int.Parse(At("ShopPanel/PanelM/BuyBT/Coins/Num").GetComponent<Text>().text);
+        Assert.True(price > 0);
+        Play.Run("click ShopPanel/PanelM/BuyBT", "frames 2");
+        Assert.Equal(coins - price, FormulaData.GetCoinsNum());
+        Assert.Contains(Mainload.Prop_have, item => item[0] == good);
+
+        // With too few coins the buy is refused (tip 8).
+        FormulaData.ChangeCoins(-FormulaData.GetCoinsNum());
+        Open(Mainload.BuildInto_s.Find(row => row[1] == "53")[0]);
+        goods.GetChild(0).GetComponent<PerProp>().OnPointerClick(new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left });
+        Play.Run("click ShopPanel/PanelM/BuyBT", "frames 2");
+        Assert.Equal(0, FormulaData.GetCoinsNum());
+        Assert.True(TipShown(8));
+    }
+
+    [Fact]
+    public void AFiefsTaxSliderMovesItsTax()
+    {
+        SavedGame();
+        // The court grants the clan a free fief (its reward, event 156 tells it).
+        FormulaData.BeKing_Rewards(100, 0);
+        int fief = Mainload.Fengdi_now.FindIndex(1, row => row[0] == "1");
+        Assert.True(fief > 0);
+        Play.Run("frames 5", "click EventShow/Event_20_Panel/PanelA/SelectC", "frames 5");
+
+        Play.Run("pick KuaiToScene 1", "frames 90");
+        Assert.Equal("F|" + fief, Mainload.SceneID);
+        Play.Run("click MainUI_LeftUI/Fengdi_Data/ActBT", "frames 5", "slide FengdiPanel/PanelA/AllTaxBili/TaxA/Slider 30");
+        Assert.Equal("30|0|0", Mainload.Fengdi_now[fief][2]);
+    }
+
+    [Fact]
+    public void TheGuidedFirstGameReachesTheStoryWithoutAnException()
+    {
+        TextWriter console = Console.Out;
+        StringWriter printed = new StringWriter();
+        Console.SetOut(printed);
+        try
+        {
+            Play.Start("StartGame");
+            printed.Write(Play.Run("click GongGaoPanel/CloseBT", "click StartGameUI/0/StartBT", "click CunDangUI/AllCunDang/0", "frames 70"));
+            Assert.True(Mainload.isFirstGame);
+            for (int i = -1; i <= 49; i++)
+            {
+                printed.Write(Play.Run("frames 2", "click PreGameGuide/" + i, "frames 2", "click PreGameGuide/" + i));
+            }
+            Play.Run("frames 2");
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        Assert.Equal("Story", Engine.ActiveScene);
+        Assert.DoesNotContain("Exception", printed.ToString());
+    }
+}
