@@ -379,9 +379,47 @@ public static class Scenes
     /// </summary>
     static Scenes()
     {
+        All["MainScene"] = All["MainScene"].Concat(ListsAndGuide()).ToArray();
         All["MainScene"] = All["MainScene"].Concat(new[] { "Canvas/PreGameGuide:PreGameGuide" })
             .Concat(Enumerable.Range(-1, 51).Select(i => "!Canvas/PreGameGuide/" + i + ":PerPreGameGuide"))
             .Concat(new[] { "!Canvas/PreGameGuide/KaiChangBGM_B" }).ToArray();
+    }
+
+    /// <summary>
+    /// The main scene's lists and in-game guide (issue 25), on the Canvas: the event and task list
+    /// BigEventPanel, the event feed EventTipPanel, the clan list AllShijiaList and the appointment
+    /// list AutoRenMingList (their Dropdowns wired to ChangeShijia, ChangeSelect), the exam timetable
+    /// KeJuTimeList, and PlayerGuide with its steps "0" … "29" (one a row of Text_Guide, each a
+    /// PerPlayerGuide with its button BackBT), step 0 showing the clan's city (PerPlayerGuideB: one
+    /// child "city_0|1" per city and language group).
+    /// </summary>
+    static IEnumerable<string> ListsAndGuide()
+    {
+        foreach (string entry in new[]
+        {
+            "Canvas/BigEventPanel:BigEventPanel",
+            "Canvas/EventTipPanel:EventTipPanel",
+            "Canvas/AllShijiaList:AllShijiaList",
+            "Canvas/AllShijiaList:Dropdown ~AllShijiaList.ChangeShijia",
+            "Canvas/AutoRenMingList:AutoRenMingList",
+            "Canvas/AutoRenMingList:Dropdown ~AutoRenMingList.ChangeSelect",
+            "Canvas/KeJuTimeList:KeJuTimeList",
+            "Canvas/PlayerGuide:PlayerGuide",
+        })
+        {
+            yield return entry;
+        }
+        for (int i = 0; i < AllText.Text_Guide.Count; i++)
+        {
+            yield return "!Canvas/PlayerGuide/" + i + ":PerPlayerGuide";
+            yield return "Canvas/PlayerGuide/" + i + "/BackBT:PerPlayerGuideBackBT";
+        }
+        yield return "Canvas/PlayerGuide/0/CityShow:PerPlayerGuideB";
+        for (int c = 0; c < AllText.Text_City.Count; c++)
+        {
+            yield return "Canvas/PlayerGuide/0/CityShow/" + c + "_0";
+            yield return "Canvas/PlayerGuide/0/CityShow/" + c + "_1";
+        }
     }
 
     /// <summary>The loading screen (LoadPanel ShowID 0 loads the main scene) with its tip.</summary>

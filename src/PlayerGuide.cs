@@ -17,6 +17,8 @@ public class PlayerGuide : MonoBehaviour
 
     void Awake()
     {
+        // The guide is a saved game's (after the first game's opening guide), as PreGameGuide is the first game's.
+        gameObject.SetActive(!Mainload.isFirstGame);
         InitData();
     }
 
