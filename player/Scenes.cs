@@ -405,6 +405,8 @@ public static class Scenes
             "Canvas/AutoRenMingList:Dropdown ~AutoRenMingList.ChangeSelect",
             "Canvas/KeJuTimeList:KeJuTimeList",
             "Canvas/PlayerGuide:PlayerGuide",
+            // The overlay that MapPanel's Escape waits on (no code shows it): hidden.
+            "!Canvas/BackB",
         })
         {
             yield return entry;
