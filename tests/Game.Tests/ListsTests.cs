@@ -58,9 +58,24 @@ public class ListsTests : OwnDataDir
     }
 
     [Fact]
+    public void ANewGamesTaskOrdersAreListedFiveAtATimeAndARemovedOneMakesRoom()
+    {
+        Play.Start("MainScene");
+        string Content = "Canvas/BigEventPanel/AllEvent/Viewport/Content";
+        Assert.Contains("\"Text_AllTaskOrder 4.0", Play.Run("show " + Content + "/4"));
+        Assert.Equal(5, At(Content).transform.childCount);
+
+        Play.Run("click " + Content + "/1", "frames 2", "click Canvas/TaskOrderPanel/RemoveBT", "frames 3");
+
+        Assert.False(At("Canvas/TaskOrderPanel").activeSelf);
+        Assert.Contains("\"Text_AllTaskOrder 5.0", Play.Run("show " + Content + "/4"));
+    }
+
+    [Fact]
     public void TheGuideRunsToItsEndAndTheCameraThenMovesByItsKeysAndTheMapTakesEscape()
     {
-        SavedGame();
+        // The first game has the opening guide only.
+        SavedGame(() => Assert.False(At("Canvas/PlayerGuide").activeSelf));
         Transform Camera = At("Main Camera").transform;
         Vector3 Before = Camera.position;
         Play.Run("key S", "key S", "key S");
