@@ -76,10 +76,12 @@ public class PerBackMapScene : MonoBehaviour
         {
             // A shop planned for a clan (ShopIDBuildPlan "n|id", n 0 or more) is the clan's; any
             // other shop is the family's.
-            FormulaData.AddBuildNew(SceneClass, SceneIndex, Mainload.BuildID_CreatNow, Mainload.BuildPosiID_CreatNow, NongZIndex, Mainload.BuildDirID_CreatSelect, int.Parse(Mainload.ShopIDBuildPlan.Split('|')[0]) < 0, Mainload.BuildTaoZhuangID_SelectNow);
+            // In a city the build panel's group tells a public building (C) from a shop (S0, S1).
+            string BuildClass = SceneClass == "S" && Mainload.BuildCityClass == "C" ? "C" : SceneClass;
+            FormulaData.AddBuildNew(BuildClass, SceneIndex, Mainload.BuildID_CreatNow, Mainload.BuildPosiID_CreatNow, NongZIndex, Mainload.BuildDirID_CreatSelect, int.Parse(Mainload.ShopIDBuildPlan.Split('|')[0]) < 0, Mainload.BuildTaoZhuangID_SelectNow);
             Mainload.BuildID_CreatNow = "null";
-            List<List<string>> BuildInto = SceneClass == "M" ? Mainload.BuildInto_m : SceneClass == "Z" ? Mainload.BuildInto_z : SceneClass == "S" ? Mainload.BuildInto_s : SceneClass == "C" ? Mainload.BuildInto_c : Mainload.BuildInto_h;
-            AddBuild(SceneClass, BuildInto[BuildInto.Count - 1]);
+            List<List<string>> BuildInto = BuildClass == "M" ? Mainload.BuildInto_m : BuildClass == "Z" ? Mainload.BuildInto_z : BuildClass == "S" ? Mainload.BuildInto_s : BuildClass == "C" ? Mainload.BuildInto_c : Mainload.BuildInto_h;
+            AddBuild(BuildClass, BuildInto[BuildInto.Count - 1]);
         }
     }
 
