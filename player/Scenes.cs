@@ -379,24 +379,24 @@ public static class Scenes
     /// </summary>
     static Scenes()
     {
+        All["MainScene"] = All["MainScene"].Concat(ListsAndGuide()).ToArray();
         All["MainScene"] = All["MainScene"].Concat(new[] { "Canvas/PreGameGuide:PreGameGuide" })
             .Concat(Enumerable.Range(-1, 51).Select(i => "!Canvas/PreGameGuide/" + i + ":PerPreGameGuide"))
             .Concat(new[] { "!Canvas/PreGameGuide/KaiChangBGM_B" }).ToArray();
     }
 
     /// <summary>
-    /// The map (MapPanel, opened by its flag) and the overlay BackB beside it (hidden: MapPanel takes
-    /// Escape only while it is). The map AllMap (AllMapInit) holds the 12 cities: each city's
-    /// street, in two label layouts AllStreet/0|1 (PerShopStreetMap, the city two levels up, MapPanel
-    /// six), and its four counties AllXian/0|1/0…3 (PeXianMap, the city three levels up, MapPanel
-    /// seven), each with its war mark WarShow (hidden); under AllPosi the capital (-1/PerKingMap)
-    /// and each city's places: its clans by county (Shijia/0…3, ShijiaShowMap; the new game's clan
-    /// of the city in county 1), its fief (AllFengdi/city+1, FengdiShowMap shows it once held), its
-    /// vassal king's palace (WangG/city, WangGShowMap shows it while the kingdom has a king) and the
-    /// new game's farm of its county 1 (NongZ/farm, PerNongZMap); the locks of the cities and the
-    /// capital (Lock/-1…11, LockMap) and a land that never opens (OtherLock/0/0). A clan's marker
-    /// opens ShijiaPanel on its page GoInPanel (ShijiaGoInPanel; LostPanel, ShijiaLostPanel, for a
-    /// fallen clan), whose names the naming rule does not reach.
+    /// The map (MapPanel, opened by its flag). The map AllMap (AllMapInit) holds the 12 cities:
+    /// each city's street, in two label layouts AllStreet/0|1 (PerShopStreetMap, the city two levels
+    /// up, MapPanel six), and its four counties AllXian/0|1/0…3 (PeXianMap, the city three levels up,
+    /// MapPanel seven), each with its war mark WarShow (hidden); under AllPosi the capital
+    /// (-1/PerKingMap) and each city's places: its clans by county (Shijia/0…3, ShijiaShowMap; the new
+    /// game's clan of the city in county 1), its fief (AllFengdi/city+1, FengdiShowMap shows it once
+    /// held), its vassal king's palace (WangG/city, WangGShowMap shows it while the kingdom has a
+    /// king) and the new game's farm of its county 1 (NongZ/farm, PerNongZMap); the locks of the
+    /// cities and the capital (Lock/-1…11, LockMap) and a land that never opens (OtherLock/0/0). A
+    /// clan's marker opens ShijiaPanel on its page GoInPanel (ShijiaGoInPanel; LostPanel,
+    /// ShijiaLostPanel, for a fallen clan), whose names the naming rule does not reach.
     /// </summary>
     static IEnumerable<string> Map(string canvas)
     {
@@ -404,7 +404,7 @@ public static class Scenes
         foreach (string entry in new[]
         {
             "!" + canvas + "/ShijiaPanel/GoInPanel:ShijiaGoInPanel", "!" + canvas + "/ShijiaPanel/LostPanel:ShijiaLostPanel",
-            "!" + canvas + "/BackB", "!" + canvas + "/MapPanel:MapPanel", canvas + "/MapPanel/Map", canvas + "/MapPanel/Map/Viewport", map + ":AllMapInit",
+            "!" + canvas + "/MapPanel:MapPanel", canvas + "/MapPanel/Map", canvas + "/MapPanel/Map/Viewport", map + ":AllMapInit",
         })
         {
             yield return entry;
@@ -455,6 +455,45 @@ public static class Scenes
         foreach (string entry in new[] { map + "/OtherLock", map + "/OtherLock/0", map + "/OtherLock/0/0:PerOtherLockMap" })
         {
             yield return entry;
+        }
+    }
+
+    /// <summary>
+    /// The main scene's lists and in-game guide (issue 25), on the Canvas: the event and task list
+    /// BigEventPanel, the event feed EventTipPanel, the clan list AllShijiaList and the appointment
+    /// list AutoRenMingList (their Dropdowns wired to ChangeShijia, ChangeSelect), the exam timetable
+    /// KeJuTimeList, and PlayerGuide with its steps "0" … "29" (one a row of Text_Guide, each a
+    /// PerPlayerGuide with its button BackBT), step 0 showing the clan's city (PerPlayerGuideB: one
+    /// child "city_0|1" per city and language group).
+    /// </summary>
+    static IEnumerable<string> ListsAndGuide()
+    {
+        foreach (string entry in new[]
+        {
+            "Canvas/BigEventPanel:BigEventPanel",
+            "Canvas/EventTipPanel:EventTipPanel",
+            "Canvas/AllShijiaList:AllShijiaList",
+            "Canvas/AllShijiaList:Dropdown ~AllShijiaList.ChangeShijia",
+            "Canvas/AutoRenMingList:AutoRenMingList",
+            "Canvas/AutoRenMingList:Dropdown ~AutoRenMingList.ChangeSelect",
+            "Canvas/KeJuTimeList:KeJuTimeList",
+            "Canvas/PlayerGuide:PlayerGuide",
+            // The overlay that MapPanel's Escape waits on (no code shows it): hidden.
+            "!Canvas/BackB",
+        })
+        {
+            yield return entry;
+        }
+        for (int i = 0; i < AllText.Text_Guide.Count; i++)
+        {
+            yield return "!Canvas/PlayerGuide/" + i + ":PerPlayerGuide";
+            yield return "Canvas/PlayerGuide/" + i + "/BackBT:PerPlayerGuideBackBT";
+        }
+        yield return "Canvas/PlayerGuide/0/CityShow:PerPlayerGuideB";
+        for (int c = 0; c < AllText.Text_City.Count; c++)
+        {
+            yield return "Canvas/PlayerGuide/0/CityShow/" + c + "_0";
+            yield return "Canvas/PlayerGuide/0/CityShow/" + c + "_1";
         }
     }
 
