@@ -1,3 +1,5 @@
+using StandIn;
+using UnityEngine;
 using Xunit;
 
 /// <summary>
@@ -40,6 +42,26 @@ public class MapTests
         string Shown = Play.Run("show ShijiaPanel/GoInPanel/Name");
         Assert.Contains("Name <Text> \"Text_UIA 29 Text_City 3.1 " + Mainload.ShiJia_Now[3][1] + "\"", Shown);
         Assert.DoesNotContain("(inactive)", Play.Run("show ShijiaPanel/GoInPanel").Split('\n')[1]);
+    }
+
+    [Fact]
+    public void AFiefTravelsThereAndItsLandIsBuilt()
+    {
+        OpenMap();
+        // City 3's fief granted to the player, as the court's grant marks it, with the land that
+        // FormulaData.InitFengdiDX lays out for a fief (nothing calls it yet).
+        Mainload.Fengdi_now[4][0] = "1";
+        FormulaData.InitFengdiDX(4);
+
+        Play.Run("frames 2", "click " + Map + "/AllPosi/3/AllFengdi/4", "frames 60");
+
+        Assert.Equal("F|4", Mainload.SceneID);
+        Assert.Contains("MapPanel (inactive)", Play.Run("show MapPanel"));
+        Assert.False(Mainload.isSwichPanelOpen);
+        Transform Area = Engine.FindPath("AllBuild/BackMap").transform.GetChild(0);
+        Assert.True(Area.gameObject.TryGetComponent(out PerFengdiScene _));
+        Assert.Equal(Mainload.Cun_now[4].Count, Area.Find("Cun").childCount);
+        Assert.Equal(Mainload.Zhen_now[4].Count, Area.Find("Zhen").childCount);
     }
 
     [Fact]
