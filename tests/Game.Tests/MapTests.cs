@@ -26,9 +26,8 @@ public class MapTests
         Play.Run("click " + Map + "/3/AllXian/0/2", "frames 2");
 
         Assert.Equal("3|2", Mainload.City_XianIndex_Click);
-        string Shown = Play.Run("show XianDataPanel/PanelA");
-        Assert.StartsWith("> show XianDataPanel/PanelA\nPanelA <XianDataPanelA>", Shown.Replace("\r", ""));
-        Assert.Contains("Name <Text> \"Text_City 3.2\"", Shown);
+        Assert.True(Engine.FindPath("Canvas/XianDataPanel/PanelA").activeInHierarchy);
+        Assert.Contains("Name <Text> \"Text_City 3.2\"", Play.Run("show XianDataPanel/PanelA/Name"));
     }
 
     [Fact]
@@ -39,9 +38,8 @@ public class MapTests
         Play.Run("click " + Map + "/AllPosi/3/Shijia/1/PerShijiaMap", "frames 2");
 
         Assert.Equal(3, Mainload.ShijiaIndex_click);
-        string Shown = Play.Run("show ShijiaPanel/GoInPanel/Name");
-        Assert.Contains("Name <Text> \"Text_UIA 29 Text_City 3.1 " + Mainload.ShiJia_Now[3][1] + "\"", Shown);
-        Assert.DoesNotContain("(inactive)", Play.Run("show ShijiaPanel/GoInPanel").Split('\n')[1]);
+        Assert.True(Engine.FindPath("Canvas/ShijiaPanel/GoInPanel").activeInHierarchy);
+        Assert.Contains("Name <Text> \"Text_UIA 29 Text_City 3.1 " + Mainload.ShiJia_Now[3][1] + "\"", Play.Run("show ShijiaPanel/GoInPanel/Name"));
     }
 
     [Fact]
