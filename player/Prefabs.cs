@@ -27,6 +27,17 @@ public static class Prefabs
         ["PerJXTaxFenPei"] = new[] { "Coins", "Coins/Num:InputField ~PerJXTaxFenPei.inputA" },
         // The share slider runs 0…100 (ChangeNum takes value / 100).
         ["PerTaxFanWang"] = new[] { "Slider:Slider maxValue=100 ~PerTaxFanWang.ChangeNum" },
+        // The ledger's rows (ZhangMuPanelA): each row's script reads its name (PerCost "0"…"2", an
+        // estate, a duty); 5…8 in the order of their texts (Text_UIA 1570, 1571, 1622, 1670).
+        ["AllZhangMu/0"] = new[] { ":PerCost" },
+        ["AllZhangMu/1"] = new[] { ":PerCost" },
+        ["AllZhangMu/2"] = new[] { ":PerCost" },
+        ["AllZhangMu/3"] = new[] { ":PerFengdiGet" },
+        ["AllZhangMu/4"] = new[] { ":PerZhiZeZhangMu" },
+        ["AllZhangMu/5"] = new[] { ":PerJunXiangZhangMu" },
+        ["AllZhangMu/6"] = new[] { ":PerGuanZhiGetZhangMu" },
+        ["AllZhangMu/7"] = new[] { ":PerFanWangZhangMu" },
+        ["AllZhangMu/8"] = new[] { ":PerTuDiShuiZhangMu" },
         ["AllBackMap/M/*"] = BackMap(),
         ["AllBackMap/Z/*"] = BackMap(),
         ["AllBackMap/S/*"] = BackMap(),
