@@ -59,6 +59,8 @@ public static class Prefabs
             "Show/UI/Fix/FixBuild:FixBuild",
             "Show/UIBT",
             "!Show/UIBT/AllSet",
+            // The rotate key (FastKey[2]) of the selected building: ZhuanFastKey on its rotate button.
+            "Show/UIBT/AllSet/ZhuanBT:ZhuanFastKey",
         },
     };
 
