@@ -382,6 +382,26 @@ public static class Scenes
         All["MainScene"] = All["MainScene"].Concat(new[] { "Canvas/PreGameGuide:PreGameGuide" })
             .Concat(Enumerable.Range(-1, 51).Select(i => "!Canvas/PreGameGuide/" + i + ":PerPreGameGuide"))
             .Concat(new[] { "!Canvas/PreGameGuide/KaiChangBGM_B" }).ToArray();
+        All["MainScene"] = All["MainScene"].Concat(PanelParts()).ToArray();
+    }
+
+    /// <summary>
+    /// Parts inside the main scene's panels that only the scene held: the estate's upgrade and
+    /// demolish of all its buildings (ManageFudiPanel's UpBuildPanel and DelBuildPanel), and the
+    /// servants' room's hiring dialog (H_PuRoom_Panel's PanelB, its count field wired, and the
+    /// result in PanelC).
+    /// </summary>
+    static IEnumerable<string> PanelParts()
+    {
+        return new[]
+        {
+            "!Canvas/ManageFudiPanel/UpBuildPanel:UpBuildMPanel",
+            "!Canvas/ManageFudiPanel/DelBuildPanel:DelBuildMPanel",
+            "!Canvas/H_PuRoom_Panel:H_PuRoom_Panel",
+            "!Canvas/H_PuRoom_Panel/PanelB:ZhaoPuPanelA",
+            "Canvas/H_PuRoom_Panel/PanelB/RenNum:InputField ~ZhaoPuPanelA.InputA",
+            "!Canvas/H_PuRoom_Panel/PanelC:ZhaoPuPanelB",
+        };
     }
 
     /// <summary>The loading screen (LoadPanel ShowID 0 loads the main scene) with its tip.</summary>

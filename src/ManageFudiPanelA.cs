@@ -12,6 +12,8 @@ public class ManageFudiPanelA : MonoBehaviour
     {
         transform.Find("NameBT").GetComponent<Button>().onClick.AddListener(NameBT);
         transform.Find("ReLuBT").GetComponent<Button>().onClick.AddListener(ReLuBT);
+        transform.Find("UpBuildBT").GetComponent<Button>().onClick.AddListener(delegate { OpenPanel("UpBuildPanel"); });
+        transform.Find("DelBuildBT").GetComponent<Button>().onClick.AddListener(DelBuildBT);
         transform.Find("FastZhaoPuBT").GetComponent<Button>().onClick.AddListener(delegate { OpenPanel("FastZhaoPuPanel"); });
         transform.Find("FastSanPuBT").GetComponent<Button>().onClick.AddListener(delegate { OpenPanel("FastSanPuPanel"); });
         transform.Find("FastAnPaiPuBT").GetComponent<Button>().onClick.AddListener(delegate { OpenPanel("FastAnPaiPuPanel"); });
@@ -40,7 +42,15 @@ public class ManageFudiPanelA : MonoBehaviour
     }
 
     /// <summary>
-    /// The fast dialogs bring this page back when they close.
+    /// The estate-wide demolish asks first: PanelC's SureBT opens DelBuildPanel.
+    /// </summary>
+    void DelBuildBT()
+    {
+        transform.parent.Find("PanelC").gameObject.SetActive(true);
+    }
+
+    /// <summary>
+    /// The fast dialogs and the estate-wide upgrade bring this page back when they close.
     /// </summary>
     void OpenPanel(string PanelName)
     {
