@@ -389,7 +389,8 @@ public static class Scenes
     /// Parts inside the main scene's panels that only the scene held: the estate's upgrade and
     /// demolish of all its buildings (ManageFudiPanel's UpBuildPanel and DelBuildPanel), and the
     /// servants' room's hiring dialog (H_PuRoom_Panel's PanelB, its count field wired, and the
-    /// result in PanelC).
+    /// result in PanelC), and the pages of the member's gifts, tonic, gear and food (ZupuPanel's
+    /// PanelC, whose names the naming rule does not reach).
     /// </summary>
     static IEnumerable<string> PanelParts()
     {
@@ -401,6 +402,11 @@ public static class Scenes
             "!Canvas/H_PuRoom_Panel/PanelB:ZhaoPuPanelA",
             "Canvas/H_PuRoom_Panel/PanelB/RenNum:InputField ~ZhaoPuPanelA.InputA",
             "!Canvas/H_PuRoom_Panel/PanelC:ZhaoPuPanelB",
+            "!Canvas/ZupuPanel/PanelC:ZupuPanelC",
+            "!Canvas/ZupuPanel/PanelC/ShowA:ZupuPanelCShowA",
+            "!Canvas/ZupuPanel/PanelC/ShowB:ZupuPanelCShowB",
+            "!Canvas/ZupuPanel/PanelC/ShowC:ZupuPanelCShowC",
+            "!Canvas/ZupuPanel/PanelC/ShowD:ZupuPanelCShowD",
         };
     }
 

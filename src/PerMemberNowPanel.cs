@@ -25,6 +25,8 @@ public class PerMemberNowPanel : MonoBehaviour
         transform.Find("ActBT0").GetComponent<Button>().onClick.AddListener(ActBTA);
         transform.Find("ActBT1").GetComponent<Button>().onClick.AddListener(ActBTB);
         transform.Find("ActBT2").GetComponent<Button>().onClick.AddListener(ActBTC);
+        transform.Find("ActBT3").GetComponent<Button>().onClick.AddListener(ActBTD);
+        transform.Find("ActBT4").GetComponent<Button>().onClick.AddListener(ActBTE);
         initShow();
     }
 
@@ -109,6 +111,25 @@ public class PerMemberNowPanel : MonoBehaviour
         transform.parent.Find("MemberEventPanel").GetComponent<MemberEventPanel>().ShijiaIndex = -1;
         transform.parent.Find("MemberEventPanel").GetComponent<MemberEventPanel>().MemberIndex = Mainload.MemberIndex_click;
         transform.parent.Find("MemberEventPanel").gameObject.SetActive(true);
+    }
+
+    /// <summary>
+    /// The member's tabs (reading, …): PanelB reads Member_now[MemberIndex_click].
+    /// </summary>
+    private void ActBTD()
+    {
+        transform.parent.Find("PanelB").gameObject.SetActive(false);
+        transform.parent.Find("PanelB").gameObject.SetActive(true);
+    }
+
+    /// <summary>
+    /// Gifts, tonic, gear and food: PanelC with ShowID 0 reads Member_now.
+    /// </summary>
+    private void ActBTE()
+    {
+        transform.parent.Find("PanelC").gameObject.SetActive(false);
+        transform.parent.Find("PanelC").GetComponent<ZupuPanelC>().ShowID = 0;
+        transform.parent.Find("PanelC").gameObject.SetActive(true);
     }
 
     /// <summary>
