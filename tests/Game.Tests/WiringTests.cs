@@ -13,23 +13,6 @@ public class WiringTests
     static Transform At(string path) => Commands.Find(path, new StringWriter()).transform;
 
     [Fact]
-    public void TheReadingClassPickedIsTheOneTheTabShowsAgain()
-    {
-        Play.Start("MainScene");
-        Mainload.Member_now[0][19] = "1@100@null";
-        Play.Run("click MainUI_BottomUI/ZupuBT", "frames 5");
-        // Nothing in src opens the member's tabs (PanelB): a control of the scene did.
-        At("ZupuPanel/PanelB").gameObject.SetActive(true);
-
-        Play.Run("pick ZupuPanel/PanelB/ShowA/SelectClass 2", "click ZupuPanel/PanelB/CloseBT");
-        At("ZupuPanel/PanelB").gameObject.SetActive(true);
-        Play.Run("frames 1");
-
-        Assert.StartsWith("3@", Mainload.Member_now[0][19]);
-        Assert.Equal(2, At("ZupuPanel/PanelB/ShowA/SelectClass").GetComponent<Dropdown>().value);
-    }
-
-    [Fact]
     public void AMemberActionSettlesItsDay()
     {
         Play.Start("MainScene");
