@@ -38,10 +38,16 @@ public static class Prefabs
         ["AllZhangMu/6"] = new[] { ":PerGuanZhiGetZhangMu" },
         ["AllZhangMu/7"] = new[] { ":PerFanWangZhangMu" },
         ["AllZhangMu/8"] = new[] { ":PerTuDiShuiZhangMu" },
+        // A court office's row (KingCityDataPanelA): its hover point for GuanInfoTip, ShowID 7, which
+        // GuanTipPoint turns into the office's own row from the PerWenGuanPosi it sits on.
+        ["PerWenGuanPosi"] = new[] { "GuanTipPoint:GuanTipPoint ShowID=7" },
         ["AllBackMap/M/*"] = BackMap(),
         ["AllBackMap/Z/*"] = BackMap(),
         ["AllBackMap/S/*"] = BackMap(),
         ["AllBackMap/H/*"] = BackMap(),
+        // The capital's map: its palace buildings where the royals show, a KingMemberShow for each of
+        // its ShowIDs (the ruler, the crown prince, a royal, a consort).
+        ["AllBackMap/H/0"] = new[] { "KingMember", "KingMember/0:KingMemberShow ShowID=0", "KingMember/1:KingMemberShow ShowID=1", "KingMember/2:KingMemberShow ShowID=2", "KingMember/3:KingMemberShow ShowID=3" },
         // A building of the maps: its direction children (PerBuildScene shows the one of its state),
         // its Show with the edit buttons, the open button, the repair button and a drag cell.
         ["AllBuild/*/Build/*"] = new[]

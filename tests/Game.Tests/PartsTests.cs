@@ -57,4 +57,48 @@ public class PartsTests
         Assert.Equal(State >= 0 ? (State + 1) % 4 : State == -4 ? -1 : State - 1, Build.buildstateID);
         Assert.Equal(Build.buildstateID.ToString(), Mainload.BuildInto_m[1][6]);
     }
+
+    /// <summary>The capital, as a clan that holds an office there lists it in the area list.</summary>
+    static void Capital()
+    {
+        Play.Start("MainScene");
+        Mainload.KingCityData_now[15] = "1";
+        Play.Run("frames 5");
+        int Index = Engine.FindPath("Canvas/KuaiToScene").GetComponent<Dropdown>().options.FindIndex(o => o.text == AllText.Text_UIA[1281][Mainload.SetData[4]]);
+        Play.Run("pick KuaiToScene " + Index, "frames 120");
+    }
+
+    [Fact]
+    public void InTheCapitalARoyalsRowOpensTheAudience()
+    {
+        Capital();
+        // Each palace building shows a royal now and then, at random.
+        string Row = null;
+        for (int i = 0; i < 100 && Row == null; i++)
+        {
+            Play.Run("frames 60");
+            Transform Shows = At("KingMember");
+            for (int k = 0; k < Shows.childCount && Row == null; k++)
+            {
+                Row = Shows.GetChild(k).childCount > 0 ? "KingMember/" + k + "/PerKMShow(Clone)" : null;
+            }
+        }
+
+        Play.Run("click " + Row, "frames 2");
+
+        Assert.True(At("Canvas/KingPostMeetPanel").gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void HoveringACourtOfficeShowsItsTip()
+    {
+        Capital();
+        Play.Run("click MainUI_LeftUI/KingCity_Data/InfoBT", "frames 10");
+
+        // The first row is the highest office (level 2, the first): its tip is GuanInfo row 16.
+        Play.Run("enter KingCityDataPanel/PanelA/AllGuan/Viewport/Content/PerWenGuanPosi(Clone)/GuanTipPoint", "frames 2");
+
+        Assert.True(At("GuanInfoTip/Show").gameObject.activeSelf);
+        Assert.Equal(AllText.GuanInfo[16][Mainload.SetData[4]], At("GuanInfoTip/Show/Info").GetComponent<Text>().text);
+    }
 }
