@@ -68,6 +68,24 @@ public static class Prefabs
             // The rotate key (FastKey[2]) of the selected building: ZhuanFastKey on its rotate button.
             "Show/UIBT/AllSet/ZhuanBT:ZhuanFastKey",
         },
+        // The city's buildings, its shops and public buildings (the build panel's city groups), are
+        // repaired from the city's treasury while damaged: BuildAutoFix under each damaged direction.
+        ["AllBuild/*/Build/52"] = CityBuild(), ["AllBuild/*/Build/53"] = CityBuild(), ["AllBuild/*/Build/54"] = CityBuild(),
+        ["AllBuild/*/Build/55"] = CityBuild(), ["AllBuild/*/Build/56"] = CityBuild(), ["AllBuild/*/Build/57"] = CityBuild(),
+        ["AllBuild/*/Build/58"] = CityBuild(), ["AllBuild/*/Build/59"] = CityBuild(), ["AllBuild/*/Build/60"] = CityBuild(),
+        ["AllBuild/*/Build/61"] = CityBuild(), ["AllBuild/*/Build/62"] = CityBuild(), ["AllBuild/*/Build/63"] = CityBuild(),
+        ["AllBuild/*/Build/64"] = CityBuild(), ["AllBuild/*/Build/65"] = CityBuild(), ["AllBuild/*/Build/66"] = CityBuild(),
+        ["AllBuild/*/Build/67"] = CityBuild(), ["AllBuild/*/Build/135"] = CityBuild(), ["AllBuild/*/Build/136"] = CityBuild(),
+        ["AllBuild/*/Build/154"] = CityBuild(), ["AllBuild/*/Build/111"] = CityBuild(), ["AllBuild/*/Build/113"] = CityBuild(),
+        ["AllBuild/*/Build/114"] = CityBuild(), ["AllBuild/*/Build/117"] = CityBuild(), ["AllBuild/*/Build/118"] = CityBuild(),
+        ["AllBuild/*/Build/119"] = CityBuild(), ["AllBuild/*/Build/120"] = CityBuild(), ["AllBuild/*/Build/121"] = CityBuild(),
+        ["AllBuild/*/Build/122"] = CityBuild(), ["AllBuild/*/Build/123"] = CityBuild(), ["AllBuild/*/Build/124"] = CityBuild(),
+        // The residents' houses (kind 26): the button of a house's event (MinJuEventBT, its events 0
+        // and 1) and the mark of a house the clan holds (MinJuHaveTip, a text for language 0 and one
+        // for the others), three levels under the root whose row of BuildInto_c they read.
+        ["AllBuild/*/Build/112"] = CityBuild(
+            "Show/UIBT/MinJuEventBT:MinJuEventBT", "!Show/UIBT/MinJuEventBT/0", "!Show/UIBT/MinJuEventBT/1",
+            "Show/UI/MinJuHaveTip:MinJuHaveTip", "!Show/UI/MinJuHaveTip/0", "!Show/UI/MinJuHaveTip/1"),
     };
 
     /// <summary>
@@ -87,15 +105,25 @@ public static class Prefabs
         return objects.ToArray();
     }
 
-    /// <summary>Fills the blank prefab loaded from path with what the prefab held ("*" in a key is any one name).</summary>
+    /// <summary>
+    /// A building of a city: BuildAutoFix under each damaged direction (-1…-4), and what else it held.
+    /// </summary>
+    static string[] CityBuild(params string[] more)
+    {
+        return new[] { "-1/BuildAutoFix:BuildAutoFix", "-2/BuildAutoFix:BuildAutoFix", "-3/BuildAutoFix:BuildAutoFix", "-4/BuildAutoFix:BuildAutoFix" }.Concat(more).ToArray();
+    }
+
+    /// <summary>
+    /// Fills the blank prefab loaded from path with what the prefab held ("*" in a key is any one
+    /// name): the entries of every key that matches, in their order, so a later key's paths may sit
+    /// under an earlier key's objects.
+    /// </summary>
     public static void Build(GameObject prefab, string path)
     {
-        foreach (KeyValuePair<string, string[]> prefabData in All.Where(p => Regex.IsMatch(path, "^" + Regex.Escape(p.Key).Replace("\\*", "[^/]+") + "$")))
+        IEnumerable<string> objects = All.Where(p => Regex.IsMatch(path, "^" + Regex.Escape(p.Key).Replace("\\*", "[^/]+") + "$")).SelectMany(p => p.Value);
+        foreach ((GameObject go, bool active) in Scenes.Make(prefab, objects, null))
         {
-            foreach ((GameObject go, bool active) in Scenes.Make(prefab, prefabData.Value, null))
-            {
-                go.SetActive(active);
-            }
+            go.SetActive(active);
         }
     }
 }

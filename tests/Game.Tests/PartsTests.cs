@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using StandIn;
 using UnityEngine;
@@ -6,8 +7,9 @@ using Xunit;
 
 /// <summary>
 /// Issue 26: the parts inside panels, buildings and prefabs that only the scene or prefab held.
+/// Each test keeps its saves in a folder of its own.
 /// </summary>
-public class PartsTests
+public class PartsTests : OwnDataDir
 {
     static Transform At(string path) => Commands.Find(path, new StringWriter()).transform;
 
@@ -100,5 +102,41 @@ public class PartsTests
 
         Assert.True(At("GuanInfoTip/Show").gameObject.activeSelf);
         Assert.Equal(AllText.GuanInfo[16][Mainload.SetData[4]], At("GuanInfoTip/Show/Info").GetComponent<Text>().text);
+    }
+
+    [Fact]
+    public void HiringThroughTheServantsRoomAddsServants()
+    {
+        // TMB1, a servants' room of the new estate, repaired, opened and raised to level 2 (room for two).
+        string room = AreaTests.Estate() + "/M/TMB1";
+        int Servants = int.Parse(Mainload.Fudi_now[0][2]);
+        Play.Run("click " + room + "/Show/UI/Fix/FixBuild", "enter " + room + "/Show/UI/OpenBT", "up " + room + "/Show/UI/OpenBT", "frames 2", "click H_PuRoom_Panel/PanelA/UpBT");
+
+        Play.Run("click H_PuRoom_Panel/PanelA/ZhaoMuBT", "type H_PuRoom_Panel/PanelB/RenNum 2", "click H_PuRoom_Panel/PanelB/SureBT", "frames 100");
+
+        Assert.Equal(Servants + 2, int.Parse(Mainload.Fudi_now[0][2]));
+        Assert.Equal("2", Mainload.BuildInto_m[1][3]);
+        Assert.Equal(AllText.Text_UIA[704][Mainload.SetData[4]].Replace("@", "2"), At("H_PuRoom_Panel/PanelC/TipD").GetComponent<Text>().text);
+    }
+
+    [Fact]
+    public void AResidentsHouseShowsItsEventWhoseClickOpensTheEventPanel()
+    {
+        // A saved game (the pause menu's save and exit) loaded again, in its first city.
+        Play.Start("MainScene");
+        Play.Run("key Escape", "frames 20", "click GamePausePanel/PanelA/S_ExitBT", "frames 90");
+        Play.Start("MainScene");
+        Play.Run("pick KuaiToScene 1", "frames 120");
+        string Button = Mainload.BuildInto_c.Find(Row => Mainload.AllBuilddata[int.Parse(Row[1])][5] == "26")[0] + "/Show/UIBT/MinJuEventBT/";
+        // Events 0 and 1 have buttons (MinJuEven_0, MinJuEven_1), each as likely as its row says.
+        Mainload.AllEventMinJuData = new List<List<string>> { new List<string> { "100" }, new List<string> { "100" } };
+        for (int i = 0; i < 30 && !At(Button + "0").gameObject.activeSelf && !At(Button + "1").gameObject.activeSelf; i++)
+        {
+            Play.Run("frames 60");
+        }
+
+        Play.Run("click " + Button + (At(Button + "0").gameObject.activeSelf ? "0" : "1"), "frames 2");
+
+        Assert.True(At("Canvas/MinJuEventPanel").gameObject.activeSelf);
     }
 }
