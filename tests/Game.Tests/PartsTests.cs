@@ -122,8 +122,10 @@ public class PartsTests : OwnDataDir
     [Fact]
     public void AResidentsHouseShowsItsEventWhoseClickOpensTheEventPanel()
     {
-        // A saved game (the pause menu's save and exit) loaded again, in its first city.
+        // A saved game past the in-game guide (the pause menu's save and exit) loaded again, in its
+        // first city.
         Play.Start("MainScene");
+        Mainload.Guide_order = 10000;
         Play.Run("key Escape", "frames 20", "click GamePausePanel/PanelA/S_ExitBT", "frames 90");
         Play.Start("MainScene");
         Play.Run("pick KuaiToScene 1", "frames 120");
