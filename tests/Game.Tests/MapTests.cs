@@ -46,10 +46,9 @@ public class MapTests
     public void AFiefTravelsThereAndItsLandIsBuilt()
     {
         OpenMap();
-        // City 3's fief granted to the player, as the court's grant marks it, with the land that
-        // FormulaData.InitFengdiDX lays out for a fief (nothing calls it yet).
+        // City 3's fief granted to the player, as the court's grant marks it; a new game laid out its land.
         Mainload.Fengdi_now[4][0] = "1";
-        FormulaData.InitFengdiDX(4);
+        Assert.NotEmpty(Mainload.Cun_now[4]);
 
         Play.Run("frames 2", "click " + Map + "/AllPosi/3/AllFengdi/4", "frames 60");
 
