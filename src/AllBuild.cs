@@ -48,6 +48,10 @@ public class AllBuild : MonoBehaviour
                 // Saves under the area being left, before SceneID_Last moves on.
                 SaveData.SaveGameData(SceneID_Last);                    
             } else {
+                // A first game is not saved: only the buildings of the area entered are loaded.
+                if(SceneID_Last != Mainload.SceneID) {
+                    Mainload.LoadSceneBuild(Mainload.SceneID);
+                }
                 Mainload.isSaveFinish = true;
             }
             // Destroy takes effect at the end of the frame, so childCount stays fixed during this

@@ -80,4 +80,16 @@ public class AreaTests
             Assert.False(Engine.FindPath("Canvas/SwichPanel").activeSelf);
         }
     }
+
+    [Fact]
+    public void ACityEnteredInANewGameShowsTheCitysBuildings()
+    {
+        // A new game (the first game) is not saved: the city's rows are made as it is entered.
+        Estate();
+        Play.Run("pick KuaiToScene 1", "frames 90");
+        string city = "AllBuild/BackMap/" + Engine.FindPath("AllBuild/BackMap").transform.GetChild(0).name;
+        Assert.Equal(0, Engine.FindPath(city + "/M").transform.childCount);
+        Assert.NotNull(Engine.FindPath(city + "/S/SBI1"));
+        Assert.NotNull(Engine.FindPath(city + "/C/CBI0"));
+    }
 }
