@@ -27,10 +27,27 @@ public static class Prefabs
         ["PerJXTaxFenPei"] = new[] { "Coins", "Coins/Num:InputField ~PerJXTaxFenPei.inputA" },
         // The share slider runs 0…100 (ChangeNum takes value / 100).
         ["PerTaxFanWang"] = new[] { "Slider:Slider maxValue=100 ~PerTaxFanWang.ChangeNum" },
+        // The ledger's rows (ZhangMuPanelA): each row's script reads its name (PerCost "0"…"2", an
+        // estate, a duty); 5…8 in the order of their texts (Text_UIA 1570, 1571, 1622, 1670).
+        ["AllZhangMu/0"] = new[] { ":PerCost" },
+        ["AllZhangMu/1"] = new[] { ":PerCost" },
+        ["AllZhangMu/2"] = new[] { ":PerCost" },
+        ["AllZhangMu/3"] = new[] { ":PerFengdiGet" },
+        ["AllZhangMu/4"] = new[] { ":PerZhiZeZhangMu" },
+        ["AllZhangMu/5"] = new[] { ":PerJunXiangZhangMu" },
+        ["AllZhangMu/6"] = new[] { ":PerGuanZhiGetZhangMu" },
+        ["AllZhangMu/7"] = new[] { ":PerFanWangZhangMu" },
+        ["AllZhangMu/8"] = new[] { ":PerTuDiShuiZhangMu" },
+        // A court office's row (KingCityDataPanelA): its hover point for GuanInfoTip, ShowID 7, which
+        // GuanTipPoint turns into the office's own row from the PerWenGuanPosi it sits on.
+        ["PerWenGuanPosi"] = new[] { "GuanTipPoint:GuanTipPoint ShowID=7" },
         ["AllBackMap/M/*"] = BackMap(),
         ["AllBackMap/Z/*"] = BackMap(),
         ["AllBackMap/S/*"] = BackMap(),
         ["AllBackMap/H/*"] = BackMap(),
+        // The capital's map: its palace buildings where the royals show, a KingMemberShow for each of
+        // its ShowIDs (the ruler, the crown prince, a royal, a consort).
+        ["AllBackMap/H/0"] = new[] { "KingMember", "KingMember/0:KingMemberShow ShowID=0", "KingMember/1:KingMemberShow ShowID=1", "KingMember/2:KingMemberShow ShowID=2", "KingMember/3:KingMemberShow ShowID=3" },
         // A building of the maps: its direction children (PerBuildScene shows the one of its state),
         // its Show with the edit buttons, the open button, the repair button and a drag cell.
         ["AllBuild/*/Build/*"] = new[]
@@ -48,7 +65,27 @@ public static class Prefabs
             "Show/UI/Fix/FixBuild:FixBuild",
             "Show/UIBT",
             "!Show/UIBT/AllSet",
+            // The rotate key (FastKey[2]) of the selected building: ZhuanFastKey on its rotate button.
+            "Show/UIBT/AllSet/ZhuanBT:ZhuanFastKey",
         },
+        // The city's buildings, its shops and public buildings (the build panel's city groups), are
+        // repaired from the city's treasury while damaged: BuildAutoFix under each damaged direction.
+        ["AllBuild/*/Build/52"] = CityBuild(), ["AllBuild/*/Build/53"] = CityBuild(), ["AllBuild/*/Build/54"] = CityBuild(),
+        ["AllBuild/*/Build/55"] = CityBuild(), ["AllBuild/*/Build/56"] = CityBuild(), ["AllBuild/*/Build/57"] = CityBuild(),
+        ["AllBuild/*/Build/58"] = CityBuild(), ["AllBuild/*/Build/59"] = CityBuild(), ["AllBuild/*/Build/60"] = CityBuild(),
+        ["AllBuild/*/Build/61"] = CityBuild(), ["AllBuild/*/Build/62"] = CityBuild(), ["AllBuild/*/Build/63"] = CityBuild(),
+        ["AllBuild/*/Build/64"] = CityBuild(), ["AllBuild/*/Build/65"] = CityBuild(), ["AllBuild/*/Build/66"] = CityBuild(),
+        ["AllBuild/*/Build/67"] = CityBuild(), ["AllBuild/*/Build/135"] = CityBuild(), ["AllBuild/*/Build/136"] = CityBuild(),
+        ["AllBuild/*/Build/154"] = CityBuild(), ["AllBuild/*/Build/111"] = CityBuild(), ["AllBuild/*/Build/113"] = CityBuild(),
+        ["AllBuild/*/Build/114"] = CityBuild(), ["AllBuild/*/Build/117"] = CityBuild(), ["AllBuild/*/Build/118"] = CityBuild(),
+        ["AllBuild/*/Build/119"] = CityBuild(), ["AllBuild/*/Build/120"] = CityBuild(), ["AllBuild/*/Build/121"] = CityBuild(),
+        ["AllBuild/*/Build/122"] = CityBuild(), ["AllBuild/*/Build/123"] = CityBuild(), ["AllBuild/*/Build/124"] = CityBuild(),
+        // The residents' houses (kind 26): the button of a house's event (MinJuEventBT, its events 0
+        // and 1) and the mark of a house the clan holds (MinJuHaveTip, a text for language 0 and one
+        // for the others), three levels under the root whose row of BuildInto_c they read.
+        ["AllBuild/*/Build/112"] = CityBuild(
+            "Show/UIBT/MinJuEventBT:MinJuEventBT", "!Show/UIBT/MinJuEventBT/0", "!Show/UIBT/MinJuEventBT/1",
+            "Show/UI/MinJuHaveTip:MinJuHaveTip", "!Show/UI/MinJuHaveTip/0", "!Show/UI/MinJuHaveTip/1"),
     };
 
     /// <summary>
@@ -66,6 +103,14 @@ public static class Prefabs
             objects.Add("PoisB/" + i + "#PoisBGet");
         }
         return objects.ToArray();
+    }
+
+    /// <summary>
+    /// A building of a city: BuildAutoFix under each damaged direction (-1…-4), and what else it held.
+    /// </summary>
+    static string[] CityBuild(params string[] more)
+    {
+        return new[] { "-1/BuildAutoFix:BuildAutoFix", "-2/BuildAutoFix:BuildAutoFix", "-3/BuildAutoFix:BuildAutoFix", "-4/BuildAutoFix:BuildAutoFix" }.Concat(more).ToArray();
     }
 
     /// <summary>
@@ -95,10 +140,11 @@ public static class Prefabs
         {
             prefabs["MemQ/LuRen/" + i] = Walker("PerQLuRen", "QLuRenPoint");
         }
-        // A shop (52-64, InitBuildData.BuildDataCityS) lets the city's walkers out where it meets a road.
-        for (int i = 52; i <= 64; i++)
+        // A shop (52-67, 135, 136, 154: the shops AddClickBack counts for task 7) lets the city's
+        // walkers out where it meets a road.
+        foreach (int shop in Enumerable.Range(52, 16).Concat(new[] { 135, 136, 154 }))
         {
-            prefabs["AllBuild/*/Build/" + i] = new[] { "Show/OutQCityMem:OutQCityMem", "Show/OutQCityMem/0:OutQCityMemPoint" };
+            prefabs["AllBuild/*/Build/" + shop] = new[] { "Show/OutQCityMem:OutQCityMem", "Show/OutQCityMem/0:OutQCityMemPoint" };
         }
         return prefabs;
     }
@@ -129,8 +175,8 @@ public static class Prefabs
 
     /// <summary>
     /// Fills the blank prefab loaded from path with what the prefab held ("*" in a key is any one
-    /// name): the entries of every key that the path matches, in one list, so that a particular
-    /// key (a building class) adds to the objects that a key with "*" made.
+    /// name): the entries of every key that matches, in their order, so a later key's paths may sit
+    /// under an earlier key's objects.
     /// </summary>
     public static void Build(GameObject prefab, string path)
     {
