@@ -39,6 +39,8 @@ public class InitGameUI : MonoBehaviour
         Mainload.FamilyData[1] = transform.Find("Name").GetComponent<InputField>().text;
         // The estate lies where the clan starts.
         Mainload.Fudi_now[0][0] = Mainload.FamilyData[0];
+        // Its mark on the map, queued as an estate gained is (GetFudiPanelB).
+        Mainload.NewCreateShijia.Add(Mainload.FamilyData[0] + "|-1");
         SaveData.GameDataKeep(true);
         transform.parent.Find("LoadPanel").gameObject.SetActive(true);
         gameObject.SetActive(false);
