@@ -16,15 +16,6 @@ public class ListsTests : OwnDataDir
         return Commands.Find(path, TextWriter.Null);
     }
 
-    /// <summary>A new game (changed first), saved by the pause menu's save and exit, loaded in the main scene again.</summary>
-    static void SavedGame(System.Action Change = null)
-    {
-        Play.Start("MainScene");
-        Change?.Invoke();
-        Play.Run("key Escape", "frames 20", "click GamePausePanel/PanelA/S_ExitBT", "frames 90");
-        Play.Start("MainScene");
-    }
-
     [Fact]
     public void PickingAClanInTheClanListOpensItsPage()
     {
@@ -75,7 +66,7 @@ public class ListsTests : OwnDataDir
     public void TheGuideRunsToItsEndAndTheCameraThenMovesByItsKeysAndTheMapTakesEscape()
     {
         // The first game has the opening guide only.
-        SavedGame(() => Assert.False(At("Canvas/PlayerGuide").activeSelf));
+        Play.SavedGame(() => Assert.False(At("Canvas/PlayerGuide").activeSelf));
         Transform Camera = At("Main Camera").transform;
         Vector3 Before = Camera.position;
         Play.Run("key S", "key S", "key S");
@@ -103,7 +94,7 @@ public class ListsTests : OwnDataDir
     public void TheAppointmentListTakesAnOpenEntryAndRefusesALockedOne()
     {
         // A county's magistrate of the player's clan opens entries 0 and 6 (the list reads it as it wakes).
-        SavedGame(() => Mainload.CityData_now[0][1][0] = "-1|" + Mainload.Member_now[0][0]);
+        Play.SavedGame(() => Mainload.CityData_now[0][1][0] = "-1|" + Mainload.Member_now[0][0]);
 
         Play.Run("pick Canvas/AutoRenMingList 6");
         Assert.Equal(6, Mainload.PerData[1]);

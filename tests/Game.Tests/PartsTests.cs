@@ -124,10 +124,7 @@ public class PartsTests : OwnDataDir
     {
         // A saved game past the in-game guide (the pause menu's save and exit) loaded again, in its
         // first city.
-        Play.Start("MainScene");
-        Mainload.Guide_order = 10000;
-        Play.Run("key Escape", "frames 20", "click GamePausePanel/PanelA/S_ExitBT", "frames 90");
-        Play.Start("MainScene");
+        Play.SavedGame(() => Mainload.Guide_order = 10000);
         Play.Run("pick KuaiToScene 1", "frames 120");
         string Button = Mainload.BuildInto_c.Find(Row => Mainload.AllBuilddata[int.Parse(Row[1])][5] == "26")[0] + "/Show/UIBT/MinJuEventBT/";
         // Events 0 and 1 have buttons (MinJuEven_0, MinJuEven_1), each as likely as its row says.

@@ -31,6 +31,15 @@ public static class Play
         }
     }
 
+    /// <summary>A new game (changed first), saved by the pause menu's save and exit, loaded in the main scene again.</summary>
+    public static void SavedGame(System.Action Change = null)
+    {
+        Start("MainScene");
+        Change?.Invoke();
+        Run("key Escape", "frames 20", "click GamePausePanel/PanelA/S_ExitBT", "frames 90");
+        Start("MainScene");
+    }
+
     /// <summary>Runs player commands and returns what they printed.</summary>
     public static string Run(params string[] lines)
     {

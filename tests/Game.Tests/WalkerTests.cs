@@ -15,14 +15,6 @@ public class WalkerTests : OwnDataDir
         return Commands.Find(path, TextWriter.Null);
     }
 
-    /// <summary>A saved game loaded in the main scene: saved from the pause menu, its slot picked.</summary>
-    static void SavedGame()
-    {
-        Play.Start("MainScene");
-        Play.Run("key Escape", "frames 20", "click GamePausePanel/PanelA/S_ExitBT", "frames 90");
-        Play.Run("click GongGaoPanel/CloseBT", "click StartGameUI/0/StartBT", "click CunDangUI/AllCunDang/0", "frames 120");
-    }
-
     /// <summary>The player's path of the first walker under QNPC that carries T, after at most 3000 frames.</summary>
     static string Walker<T>() where T : Component
     {
@@ -45,8 +37,8 @@ public class WalkerTests : OwnDataDir
     [Fact]
     public void AClanMemberComesOutWhereItsBuildingMeetsARoadAndItsClickOpensTheMemberScreen()
     {
-        SavedGame();
-        Play.Run("touch TMB0/Show/OutQMember/0 TMB52/Show/Build/-0.5|0.5");
+        Play.SavedGame();
+        Play.Run("frames 60", "touch TMB0/Show/OutQMember/0 TMB52/Show/Build/-0.5|0.5");
         string walker = Walker<PerQMember>();
         string id = At(walker).GetComponent<PerQMember>().MemberData.Split('|')[0];
 
@@ -82,7 +74,7 @@ public class WalkerTests : OwnDataDir
     [Fact]
     public void AMerchantInACityOpensTheTradeAndATradeTakesItsCoins()
     {
-        SavedGame();
+        Play.SavedGame();
         // A month: the household's use of its goods frees room in the storehouse (FamilyData[5]).
         Play.Run("frames 250");
         string merchant = SellingMerchant();
