@@ -68,24 +68,6 @@ public static class Prefabs
             // The rotate key (FastKey[2]) of the selected building: ZhuanFastKey on its rotate button.
             "Show/UIBT/AllSet/ZhuanBT:ZhuanFastKey",
         },
-        // The city's buildings, its shops and public buildings (the build panel's city groups), are
-        // repaired from the city's treasury while damaged: BuildAutoFix under each damaged direction.
-        ["AllBuild/*/Build/52"] = CityBuild(), ["AllBuild/*/Build/53"] = CityBuild(), ["AllBuild/*/Build/54"] = CityBuild(),
-        ["AllBuild/*/Build/55"] = CityBuild(), ["AllBuild/*/Build/56"] = CityBuild(), ["AllBuild/*/Build/57"] = CityBuild(),
-        ["AllBuild/*/Build/58"] = CityBuild(), ["AllBuild/*/Build/59"] = CityBuild(), ["AllBuild/*/Build/60"] = CityBuild(),
-        ["AllBuild/*/Build/61"] = CityBuild(), ["AllBuild/*/Build/62"] = CityBuild(), ["AllBuild/*/Build/63"] = CityBuild(),
-        ["AllBuild/*/Build/64"] = CityBuild(), ["AllBuild/*/Build/65"] = CityBuild(), ["AllBuild/*/Build/66"] = CityBuild(),
-        ["AllBuild/*/Build/67"] = CityBuild(), ["AllBuild/*/Build/135"] = CityBuild(), ["AllBuild/*/Build/136"] = CityBuild(),
-        ["AllBuild/*/Build/154"] = CityBuild(), ["AllBuild/*/Build/111"] = CityBuild(), ["AllBuild/*/Build/113"] = CityBuild(),
-        ["AllBuild/*/Build/114"] = CityBuild(), ["AllBuild/*/Build/117"] = CityBuild(), ["AllBuild/*/Build/118"] = CityBuild(),
-        ["AllBuild/*/Build/119"] = CityBuild(), ["AllBuild/*/Build/120"] = CityBuild(), ["AllBuild/*/Build/121"] = CityBuild(),
-        ["AllBuild/*/Build/122"] = CityBuild(), ["AllBuild/*/Build/123"] = CityBuild(), ["AllBuild/*/Build/124"] = CityBuild(),
-        // The residents' houses (kind 26): the button of a house's event (MinJuEventBT, its events 0
-        // and 1) and the mark of a house the clan holds (MinJuHaveTip, a text for language 0 and one
-        // for the others), three levels under the root whose row of BuildInto_c they read.
-        ["AllBuild/*/Build/112"] = CityBuild(
-            "Show/UIBT/MinJuEventBT:MinJuEventBT", "!Show/UIBT/MinJuEventBT/0", "!Show/UIBT/MinJuEventBT/1",
-            "Show/UI/MinJuHaveTip:MinJuHaveTip", "!Show/UI/MinJuHaveTip/0", "!Show/UI/MinJuHaveTip/1"),
     };
 
     /// <summary>
@@ -106,20 +88,12 @@ public static class Prefabs
     }
 
     /// <summary>
-    /// A building of a city: BuildAutoFix under each damaged direction (-1…-4), and what else it held.
+    /// The prefabs held by rule: the city's buildings, the road pieces and the walker prefabs
+    /// (README "Walkers") with the children their scripts find.
     /// </summary>
-    static string[] CityBuild(params string[] more)
-    {
-        return new[] { "-1/BuildAutoFix:BuildAutoFix", "-2/BuildAutoFix:BuildAutoFix", "-3/BuildAutoFix:BuildAutoFix", "-4/BuildAutoFix:BuildAutoFix" }.Concat(more).ToArray();
-    }
+    static readonly Dictionary<string, string[]> ByRule = PrefabsByRule();
 
-    /// <summary>
-    /// The walkers (README "Walkers"): the road pieces, the city's spawners and the walker prefabs
-    /// with the children their scripts find.
-    /// </summary>
-    static readonly Dictionary<string, string[]> Walkers = WalkerPrefabs();
-
-    static Dictionary<string, string[]> WalkerPrefabs()
+    static Dictionary<string, string[]> PrefabsByRule()
     {
         Dictionary<string, string[]> prefabs = new Dictionary<string, string[]>
         {
@@ -140,11 +114,26 @@ public static class Prefabs
         {
             prefabs["MemQ/LuRen/" + i] = Walker("PerQLuRen", "QLuRenPoint");
         }
-        // A shop (52-67, 135, 136, 154: the shops AddClickBack counts for task 7) lets the city's
-        // walkers out where it meets a road.
-        foreach (int shop in Enumerable.Range(52, 16).Concat(new[] { 135, 136, 154 }))
+        // The city's buildings, its shops (52-67, 135, 136, 154: the shops AddClickBack counts for
+        // task 7) and public buildings (the build panel's city groups), are repaired from the city's
+        // treasury while damaged: BuildAutoFix under each damaged direction. A shop lets the city's
+        // walkers out where it meets a road. The residents' houses (112, kind 26) hold the button of
+        // a house's event (MinJuEventBT, its events 0 and 1) and the mark of a house the clan holds
+        // (MinJuHaveTip, a text for language 0 and one for the others), three levels under the root
+        // whose row of BuildInto_c they read.
+        int[] shops = Enumerable.Range(52, 16).Concat(new[] { 135, 136, 154 }).ToArray();
+        foreach (int build in shops.Concat(new[] { 111, 112, 113, 114 }).Concat(Enumerable.Range(117, 8)))
         {
-            prefabs["AllBuild/*/Build/" + shop] = new[] { "Show/OutQCityMem:OutQCityMem", "Show/OutQCityMem/0:OutQCityMemPoint" };
+            List<string> objects = Enumerable.Range(1, 4).Select(dir => "-" + dir + "/BuildAutoFix:BuildAutoFix").ToList();
+            if (shops.Contains(build))
+            {
+                objects.AddRange(new[] { "Show/OutQCityMem:OutQCityMem", "Show/OutQCityMem/0:OutQCityMemPoint" });
+            }
+            if (build == 112)
+            {
+                objects.AddRange(new[] { "Show/UIBT/MinJuEventBT:MinJuEventBT", "!Show/UIBT/MinJuEventBT/0", "!Show/UIBT/MinJuEventBT/1", "Show/UI/MinJuHaveTip:MinJuHaveTip", "!Show/UI/MinJuHaveTip/0", "!Show/UI/MinJuHaveTip/1" });
+            }
+            prefabs["AllBuild/*/Build/" + build] = objects.ToArray();
         }
         return prefabs;
     }
@@ -180,7 +169,7 @@ public static class Prefabs
     /// </summary>
     public static void Build(GameObject prefab, string path)
     {
-        IEnumerable<string> objects = All.Concat(Walkers).Where(p => Regex.IsMatch(path, "^" + Regex.Escape(p.Key).Replace("\\*", "[^/]+") + "$")).SelectMany(p => p.Value);
+        IEnumerable<string> objects = All.Concat(ByRule).Where(p => Regex.IsMatch(path, "^" + Regex.Escape(p.Key).Replace("\\*", "[^/]+") + "$")).SelectMany(p => p.Value);
         foreach ((GameObject go, bool active) in Scenes.Make(prefab, objects, null))
         {
             go.SetActive(active);

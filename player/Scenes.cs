@@ -379,12 +379,9 @@ public static class Scenes
     /// </summary>
     static Scenes()
     {
-        All["MainScene"] = All["MainScene"].Concat(ListsAndGuide()).ToArray();
-        All["MainScene"] = All["MainScene"].Concat(new[] { "Canvas/PreGameGuide:PreGameGuide" })
+        All["MainScene"] = All["MainScene"].Concat(ListsAndGuide()).Concat(new[] { "Canvas/PreGameGuide:PreGameGuide" })
             .Concat(Enumerable.Range(-1, 51).Select(i => "!Canvas/PreGameGuide/" + i + ":PerPreGameGuide"))
-            .Concat(new[] { "!Canvas/PreGameGuide/KaiChangBGM_B" }).ToArray();
-        All["MainScene"] = All["MainScene"].Concat(PanelParts()).ToArray();
-        All["MainScene"] = All["MainScene"].Concat(WalkerPanels()).ToArray();
+            .Concat(new[] { "!Canvas/PreGameGuide/KaiChangBGM_B" }).Concat(PanelParts()).Concat(WalkerPanels()).ToArray();
     }
 
     /// <summary>
@@ -486,7 +483,7 @@ public static class Scenes
     }
 
     /// <summary>
-    /// The main scene's lists and in-game guide (issue 25), on the Canvas: the event and task list
+    /// The main scene's lists and in-game guide, on the Canvas: the event and task list
     /// BigEventPanel, the event feed EventTipPanel, the clan list AllShijiaList and the appointment
     /// list AutoRenMingList (their Dropdowns wired to ChangeShijia, ChangeSelect), the exam timetable
     /// KeJuTimeList, and PlayerGuide with its steps "0" … "29" (one a row of Text_Guide, each a
