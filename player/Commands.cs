@@ -96,10 +96,11 @@ public static class Commands
         switch (cmd)
         {
             case "click":
+                // A Button takes the click; an object without one, its pointer-click handlers.
                 Button button = go.GetComponents<Button>().FirstOrDefault();
                 if (button == null)
                 {
-                    output.WriteLine("no Button at " + path);
+                    Each<IPointerClickHandler>(go, path, output, h => h.OnPointerClick(data));
                     return;
                 }
                 button.OnPointerClick(data);
