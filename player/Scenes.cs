@@ -381,7 +381,7 @@ public static class Scenes
     {
         All["MainScene"] = All["MainScene"].Concat(ListsAndGuide()).Concat(new[] { "Canvas/PreGameGuide:PreGameGuide" })
             .Concat(Enumerable.Range(-1, 51).Select(i => "!Canvas/PreGameGuide/" + i + ":PerPreGameGuide"))
-            .Concat(new[] { "!Canvas/PreGameGuide/KaiChangBGM_B" }).Concat(PanelParts()).Concat(WalkerPanels()).ToArray();
+            .Concat(new[] { "!Canvas/PreGameGuide/KaiChangBGM_B" }).Concat(PanelParts()).Concat(WalkerPanels()).Concat(ProposalPanels()).ToArray();
     }
 
     /// <summary>
@@ -535,6 +535,20 @@ public static class Scenes
         yield return "!Canvas/MemberHanMenPanel/PanelB:MemberHanMenPanelB";
         yield return "!Canvas/MemberHanMenPanel/PanelC:MemberHanMenPanelC";
         yield return "!Canvas/MemberHanMenPanel/PanelD";
+    }
+
+    /// <summary>
+    /// A residents' house's event 1, the proposal (MinJuEventPanel, opened by MinJuEventBT): its
+    /// page AllEvent/1 (MinJuEven_1) in PanelA, and the gift picker Panel_1 (MinJuEventPanelHB) in
+    /// the gifts' page PanelH, whose names the naming rule does not reach.
+    /// </summary>
+    static IEnumerable<string> ProposalPanels()
+    {
+        yield return "!Canvas/MinJuEventPanel/PanelA:MinJuEventPanelA";
+        yield return "Canvas/MinJuEventPanel/PanelA/AllEvent";
+        yield return "!Canvas/MinJuEventPanel/PanelA/AllEvent/1:MinJuEven_1";
+        yield return "!Canvas/MinJuEventPanel/PanelH:MinJuEventPanelH";
+        yield return "!Canvas/MinJuEventPanel/PanelH/Panel_1:MinJuEventPanelHB";
     }
 
     /// <summary>The loading screen (LoadPanel ShowID 0 loads the main scene) with its tip.</summary>

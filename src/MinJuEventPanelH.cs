@@ -7,7 +7,7 @@ using UnityEngine.UI;
 /// Member_other[ShijiaIndex_Qu]) asked for Member_now[MemberIndex_Qiu]. Each line of
 /// FormulaData.CailiData_ShuoMei is a PerCailiShuoMei row, which calls ChangeSucess when the family
 /// can pay it; props for a line are picked by hand in Panel_1 out of Prop_CanSelect. The sure
-/// button hands the result to PanelI: the chance is the share of lines that can be paid, and the
+/// button pays each line (PerCailiShuoMei.ReduceProp) and hands the result to PanelI: the chance is the share of lines that can be paid, and the
 /// coin line is the price.
 /// </summary>
 public class MinJuEventPanelH : MonoBehaviour
@@ -78,6 +78,7 @@ public class MinJuEventPanelH : MonoBehaviour
             {
                 CoinsCaili += CailiData[i][1];
             }
+            transform.Find("Panel_0").Find("AllCaiLi").Find("Viewport").Find("Content").GetChild(i).GetComponent<PerCailiShuoMei>().ReduceProp();
         }
         int RandSucess = Mathf.RoundToInt(100f * SucessNum / CailiData.Count);
         transform.parent.Find("PanelI").GetComponent<MinJuEventPanelI>().isSucess = TrueRandom.GetRanom(100) < RandSucess;

@@ -121,7 +121,7 @@ public class MinJuEventPanelHB : MonoBehaviour
         Coins_Selected = 0;
         for (int i = 0; i < PropSelected.Count; i++)
         {
-            Coins_Selected += int.Parse(Mainload.AllPropdata[PropSelected[i][0]][0]);
+            Coins_Selected += int.Parse(Mainload.AllPropdata[PropSelected[i][0]][0]) * PropSelected[i][1];
 
             GameObject NewTip1 = (GameObject)Instantiate(Resources.Load("AllProp/" + PropSelected[i][0].ToString()));
             NewTip1.name = PropSelected[i][0].ToString();
