@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -6,7 +7,9 @@ using UnityEngine;
 /// B-row cells it touched; together they are the cell "A|B" under the cursor.
 /// It places one building prefab per row of the area's BuildInto_* tables, under the child holder
 /// that shares the table's class (M, Z, S, C, H), so that a building's sibling index is its row,
-/// and adds the building the player has just placed.
+/// and adds the building the player has just placed. The load speed the settings panel picks
+/// (SetData[5], 0 to 3) places (speed + 1) * 10 rows of a table a frame, the pace DelBuildMPanel
+/// removes buildings at; the loading overlay waits for the last.
 /// </summary>
 public class PerBackMapScene : MonoBehaviour
 {
@@ -21,7 +24,7 @@ public class PerBackMapScene : MonoBehaviour
     void Start()
     {
         InitData();
-        BuildShow();
+        StartCoroutine("BuildShow");
     }
 
     // Update is called once per frame
@@ -59,27 +62,48 @@ public class PerBackMapScene : MonoBehaviour
         }
     }
 
-    void BuildShow()
+    IEnumerator BuildShow()
     {
+        int LoadNum = (Mainload.SetData[5] + 1) * 10;
         for (int i = 0; i < Mainload.BuildInto_m.Count; i++)
         {
             AddBuild("M", Mainload.BuildInto_m[i]);
+            if ((i + 1) % LoadNum == 0)
+            {
+                yield return null;
+            }
         }
         for (int i = 0; i < Mainload.BuildInto_z.Count; i++)
         {
             AddBuild("Z", Mainload.BuildInto_z[i]);
+            if ((i + 1) % LoadNum == 0)
+            {
+                yield return null;
+            }
         }
         for (int i = 0; i < Mainload.BuildInto_s.Count; i++)
         {
             AddBuild("S", Mainload.BuildInto_s[i]);
+            if ((i + 1) % LoadNum == 0)
+            {
+                yield return null;
+            }
         }
         for (int i = 0; i < Mainload.BuildInto_c.Count; i++)
         {
             AddBuild("C", Mainload.BuildInto_c[i]);
+            if ((i + 1) % LoadNum == 0)
+            {
+                yield return null;
+            }
         }
         for (int i = 0; i < Mainload.BuildInto_h.Count; i++)
         {
             AddBuild("H", Mainload.BuildInto_h[i]);
+            if ((i + 1) % LoadNum == 0)
+            {
+                yield return null;
+            }
         }
         Mainload.isCreatSceneFinish = true;
     }
