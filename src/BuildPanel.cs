@@ -111,6 +111,10 @@ public class BuildPanel : MonoBehaviour
                 //清空非序
                 Mainload.FindProp_FeiXu = new List<List<int>>(); //记录非序道具
                 Mainload.isBuildPanelOpen = false;
+                Mainload.isShiFeiMode = false;
+                Mainload.isBuildMode = false;
+                Mainload.isBuildEdit = false;
+                Mainload.EditBuildShiliID = "null";
             }
         }
         else if (Input.GetKeyDown(Mainload.FastKey[14]))
