@@ -23,6 +23,13 @@ public static class Commands
         string cmd = parts[0];
         string arg = parts.Length > 1 ? parts[1] : "";
         string rest = parts.Length > 2 ? parts[2] : "";
+        if (arg.StartsWith("\""))
+        {
+            // A quoted PATH may hold spaces: `show "Main Camera"`.
+            string[] quoted = line.Substring(line.IndexOf('"') + 1).Split('"', 2);
+            arg = quoted[0];
+            rest = quoted.Length > 1 ? quoted[1].Trim() : "";
+        }
         switch (cmd)
         {
             case "quit":
@@ -120,6 +127,12 @@ public static class Commands
                 if (dropdown == null)
                 {
                     output.WriteLine("no Dropdown at " + path);
+                    return;
+                }
+                if (!dropdown.isActiveAndEnabled || !dropdown.interactable)
+                {
+                    // As a click on it would: only an active, interactable Dropdown opens its list.
+                    output.WriteLine("Dropdown at " + path + " is not interactable");
                     return;
                 }
                 dropdown.value = int.TryParse(rest, out int n) ? n : 0;
@@ -266,7 +279,8 @@ public static class Commands
         {
             text += " [" + input.text + "]";
         }
-        output.WriteLine(new string(' ', depth * 2) + t.name + (go.activeSelf ? "" : " (inactive)") + (comps.Length > 0 ? " <" + comps + ">" : "") + text);
+        string at = t.localPosition == Vector3.zero ? "" : " at " + t.localPosition;
+        output.WriteLine(new string(' ', depth * 2) + t.name + (go.activeSelf ? "" : " (inactive)") + (comps.Length > 0 ? " <" + comps + ">" : "") + text + at);
         foreach (Transform child in t)
         {
             Show(child, depth + 1, output);
