@@ -199,9 +199,10 @@ public static class Commands
     static void Each<T>(GameObject go, string path, TextWriter output, Action<T> call)
     {
         T[] handlers = go.GetComponents<T>();
-        if (handlers.Length == 0)
+        if (handlers.Length == 0 || !go.activeInHierarchy)
         {
-            output.WriteLine("no " + typeof(T).Name + " at " + path);
+            // The event system reaches only shown objects.
+            output.WriteLine("no " + typeof(T).Name + " at " + path + (go.activeInHierarchy ? "" : " shown"));
             return;
         }
         foreach (T h in handlers)
