@@ -181,9 +181,9 @@ public static class Commands
                 return;
             case "drag":
                 bool any = go.GetComponents<IBeginDragHandler>().Length + go.GetComponents<IDragHandler>().Length + go.GetComponents<IEndDragHandler>().Length > 0;
-                if (!any)
+                if (!any || !go.activeInHierarchy)
                 {
-                    output.WriteLine("no drag handler at " + path);
+                    output.WriteLine("no drag handler at " + path + (go.activeInHierarchy ? "" : " shown"));
                     return;
                 }
                 foreach (IBeginDragHandler h in go.GetComponents<IBeginDragHandler>()) h.OnBeginDrag(data);
