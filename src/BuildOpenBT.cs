@@ -264,7 +264,7 @@ public class BuildOpenBT : MonoBehaviour, IPointerEnterHandler, IPointerExitHand
                 }
                 else if (Mainload.AllBuilddata[BuildClassID][5] == "30")
                 {
-                    Mainload.Tip_Show.Add(new List<string> { "1", AllText.Text_TipShow[300][Mainload.SetData[4]] });
+                    Mainload.isCityShangHuiPanelOpen = true;
                 }
                 else if (Mainload.AllBuilddata[BuildClassID][5] == "1")
                 {
