@@ -23,6 +23,13 @@ public static class Commands
         string cmd = parts[0];
         string arg = parts.Length > 1 ? parts[1] : "";
         string rest = parts.Length > 2 ? parts[2] : "";
+        if (arg.StartsWith("\""))
+        {
+            // A quoted PATH may hold spaces: `show "Main Camera"`.
+            string[] quoted = line.Substring(line.IndexOf('"') + 1).Split('"', 2);
+            arg = quoted[0];
+            rest = quoted.Length > 1 ? quoted[1].Trim() : "";
+        }
         switch (cmd)
         {
             case "quit":
@@ -122,6 +129,12 @@ public static class Commands
                     output.WriteLine("no Dropdown at " + path);
                     return;
                 }
+                if (!dropdown.isActiveAndEnabled || !dropdown.interactable)
+                {
+                    // As a click on it would: only an active, interactable Dropdown opens its list.
+                    output.WriteLine("Dropdown at " + path + " is not interactable");
+                    return;
+                }
                 dropdown.value = int.TryParse(rest, out int n) ? n : 0;
                 return;
             case "toggle":
@@ -168,9 +181,9 @@ public static class Commands
                 return;
             case "drag":
                 bool any = go.GetComponents<IBeginDragHandler>().Length + go.GetComponents<IDragHandler>().Length + go.GetComponents<IEndDragHandler>().Length > 0;
-                if (!any)
+                if (!any || !go.activeInHierarchy)
                 {
-                    output.WriteLine("no drag handler at " + path);
+                    output.WriteLine("no drag handler at " + path + (go.activeInHierarchy ? "" : " shown"));
                     return;
                 }
                 foreach (IBeginDragHandler h in go.GetComponents<IBeginDragHandler>()) h.OnBeginDrag(data);
@@ -186,9 +199,10 @@ public static class Commands
     static void Each<T>(GameObject go, string path, TextWriter output, Action<T> call)
     {
         T[] handlers = go.GetComponents<T>();
-        if (handlers.Length == 0)
+        if (handlers.Length == 0 || !go.activeInHierarchy)
         {
-            output.WriteLine("no " + typeof(T).Name + " at " + path);
+            // The event system reaches only shown objects.
+            output.WriteLine("no " + typeof(T).Name + " at " + path + (go.activeInHierarchy ? "" : " shown"));
             return;
         }
         foreach (T h in handlers)
@@ -266,7 +280,8 @@ public static class Commands
         {
             text += " [" + input.text + "]";
         }
-        output.WriteLine(new string(' ', depth * 2) + t.name + (go.activeSelf ? "" : " (inactive)") + (comps.Length > 0 ? " <" + comps + ">" : "") + text);
+        string at = t.localPosition == Vector3.zero ? "" : " at " + t.localPosition;
+        output.WriteLine(new string(' ', depth * 2) + t.name + (go.activeSelf ? "" : " (inactive)") + (comps.Length > 0 ? " <" + comps + ">" : "") + text + at);
         foreach (Transform child in t)
         {
             Show(child, depth + 1, output);
