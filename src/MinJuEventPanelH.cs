@@ -7,8 +7,8 @@ using UnityEngine.UI;
 /// Member_other[ShijiaIndex_Qu]) asked for Member_now[MemberIndex_Qiu]. Each line of
 /// FormulaData.CailiData_ShuoMei is a PerCailiShuoMei row, which calls ChangeSucess when the family
 /// can pay it; props for a line are picked by hand in Panel_1 out of Prop_CanSelect. The sure
-/// button pays each line (PerCailiShuoMei.ReduceProp) and hands the result to PanelI: the chance is the share of lines that can be paid, and the
-/// coin line is the price.
+/// button pays each line (PerCailiShuoMei.ReduceProp) and hands the result to PanelI: the chance
+/// is the share of lines that can be paid, and the coin line is the price.
 /// </summary>
 public class MinJuEventPanelH : MonoBehaviour
 {
