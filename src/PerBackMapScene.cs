@@ -65,44 +65,17 @@ public class PerBackMapScene : MonoBehaviour
     IEnumerator BuildShow()
     {
         int LoadNum = (Mainload.SetData[5] + 1) * 10;
-        for (int i = 0; i < Mainload.BuildInto_m.Count; i++)
+        string[] BuildClass = { "M", "Z", "S", "C", "H" };
+        List<List<string>>[] BuildInto = { Mainload.BuildInto_m, Mainload.BuildInto_z, Mainload.BuildInto_s, Mainload.BuildInto_c, Mainload.BuildInto_h };
+        for (int a = 0; a < BuildClass.Length; a++)
         {
-            AddBuild("M", Mainload.BuildInto_m[i]);
-            if ((i + 1) % LoadNum == 0)
+            for (int i = 0; i < BuildInto[a].Count; i++)
             {
-                yield return null;
-            }
-        }
-        for (int i = 0; i < Mainload.BuildInto_z.Count; i++)
-        {
-            AddBuild("Z", Mainload.BuildInto_z[i]);
-            if ((i + 1) % LoadNum == 0)
-            {
-                yield return null;
-            }
-        }
-        for (int i = 0; i < Mainload.BuildInto_s.Count; i++)
-        {
-            AddBuild("S", Mainload.BuildInto_s[i]);
-            if ((i + 1) % LoadNum == 0)
-            {
-                yield return null;
-            }
-        }
-        for (int i = 0; i < Mainload.BuildInto_c.Count; i++)
-        {
-            AddBuild("C", Mainload.BuildInto_c[i]);
-            if ((i + 1) % LoadNum == 0)
-            {
-                yield return null;
-            }
-        }
-        for (int i = 0; i < Mainload.BuildInto_h.Count; i++)
-        {
-            AddBuild("H", Mainload.BuildInto_h[i]);
-            if ((i + 1) % LoadNum == 0)
-            {
-                yield return null;
+                AddBuild(BuildClass[a], BuildInto[a][i]);
+                if ((i + 1) % LoadNum == 0)
+                {
+                    yield return null;
+                }
             }
         }
         Mainload.isCreatSceneFinish = true;
