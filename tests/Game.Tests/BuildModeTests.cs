@@ -1,15 +1,11 @@
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 /// <summary>Issue 28: closing the build panel ends build and edit mode.</summary>
 public class BuildModeTests : OwnDataDir
 {
-    static GameObject At(string path)
-    {
-        return Commands.Find(path, TextWriter.Null);
-    }
-
     [Fact]
     public void ClosingTheBuildPanelEndsBuildModeSoABuildingsOpenButtonOpensItsRoom()
     {

@@ -6,6 +6,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
+using static Play;
 
 /// <summary>
 /// Issue 23: the reference tables and a new game hold the rows the jobs read. Each test keeps its
@@ -34,11 +35,6 @@ public class DataRowsTests : OwnDataDir
     static string OfKind(List<List<string>> rows, string kind)
     {
         return rows.Find(row => Mainload.AllBuilddata[int.Parse(row[1])][5] == kind)[0];
-    }
-
-    static GameObject At(string path)
-    {
-        return Commands.Find(path, TextWriter.Null);
     }
 
     static bool Shown(string panel)

@@ -3,12 +3,11 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 /// <summary>Issue 28: a proposal at a residents' house pays its betrothal gifts.</summary>
 public class GiftTests : OwnDataDir
 {
-    static Transform At(string path) => Commands.Find(path, new StringWriter()).transform;
-
     [Fact]
     public void AProposalTakesTheGiftsPickedForIt()
     {
@@ -29,7 +28,7 @@ public class GiftTests : OwnDataDir
             "click H_ZhuZhai_Panel/PanelA/AddBT", "click H_ZhuZhai_Panel/PanelB/AllMember/Viewport/Content/0", "key Escape", "frames 2", "pick KuaiToScene 1", "frames 120");
         Mainload.AllEventMinJuData = new List<List<string>> { new List<string> { "0" }, new List<string> { "100" } };
         string Button = Mainload.BuildInto_c.Find(Row => Mainload.AllBuilddata[int.Parse(Row[1])][5] == "26")[0] + "/Show/UIBT/MinJuEventBT/1";
-        for (int i = 0; i < 400 && !At(Button).gameObject.activeSelf; i++)
+        for (int i = 0; i < 400 && !At(Button).activeSelf; i++)
         {
             Play.Run("frames 60");
         }
@@ -42,7 +41,7 @@ public class GiftTests : OwnDataDir
         {
             Play.Run("click MinJuEventPanel/PanelA/AllEvent/1/ChangeBT", "click MinJuEventPanel/PanelF/AllMember/Viewport/Content/0",
                 "click MinJuEventPanel/PanelA/AllEvent/1/SureBT", "click MinJuEventPanel/PanelG/SureBT", "frames 2");
-            Gift = At(H + "Panel_0/AllCaiLi/Viewport/Content").gameObject.GetComponentsInChildren<PerCailiShuoMei>().FirstOrDefault(Line => Line.CailiData[0] >= 0);
+            Gift = At(H + "Panel_0/AllCaiLi/Viewport/Content").GetComponentsInChildren<PerCailiShuoMei>().FirstOrDefault(Line => Line.CailiData[0] >= 0);
             Play.Run(Gift == null ? "click " + H + "CloseBT" : "frames 1");
         }
         string Good = Gift.CailiData[0].ToString();
@@ -50,7 +49,7 @@ public class GiftTests : OwnDataDir
         // the line asks: the picker takes it and gives the list back. Then the proposal is made.
         Play.Run("click " + H + "Panel_0/AllCaiLi/Viewport/Content/" + Gift.name, "frames 2", "click " + H + "Panel_1/AllCanSelect/Viewport/Content/" + Good, "frames 2",
             "click " + H + "Panel_1/SureBT", "frames 2");
-        Assert.True(At(H + "Panel_0").gameObject.activeSelf);
+        Assert.True(At(H + "Panel_0").activeSelf);
         Play.Run("click " + H + "SureBT", "frames 2");
 
         Assert.Equal("5000", Mainload.Prop_have.Find(Row => Row[0] == Good)[1]);

@@ -2,15 +2,11 @@ using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Play;
 
 /// <summary>Issue 28: the guild (CityShangHuiPanel) opens from its building in a city area.</summary>
 public class GuildTests : OwnDataDir
 {
-    static GameObject At(string path)
-    {
-        return Commands.Find(path, TextWriter.Null);
-    }
-
     [Fact]
     public void TheKind30BuildingInACityOpensTheGuildAndItsTaskPageListsTheGuildsTasks()
     {

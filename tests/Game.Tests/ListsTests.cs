@@ -3,6 +3,7 @@ using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Play;
 
 /// <summary>
 /// Issue 25: the main scene's lists (the clan list AllShijiaList, the appointment list
@@ -11,11 +12,6 @@ using Xunit;
 /// </summary>
 public class ListsTests : OwnDataDir
 {
-    static GameObject At(string path)
-    {
-        return Commands.Find(path, TextWriter.Null);
-    }
-
     [Fact]
     public void PickingAClanInTheClanListOpensItsPage()
     {

@@ -40,6 +40,12 @@ public static class Play
         Start("MainScene");
     }
 
+    /// <summary>The object at PATH, as the player's commands find it (null if none).</summary>
+    public static UnityEngine.GameObject At(string path)
+    {
+        return Commands.Find(path, TextWriter.Null);
+    }
+
     /// <summary>Runs player commands and returns what they printed.</summary>
     public static string Run(params string[] lines)
     {

@@ -4,14 +4,10 @@ using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Play;
 
 public class SceneTests
 {
-    static GameObject At(string path)
-    {
-        return Commands.Find(path, TextWriter.Null);
-    }
-
     [Fact]
     public void MainSceneShowsTheLeftDataPanelOfTheAreaItStartsIn()
     {

@@ -4,17 +4,13 @@ using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Play;
 
 /// <summary>
 /// Issue 18: from the start menu into a game. Each test keeps its saves in a folder of its own.
 /// </summary>
 public class StartTests : OwnDataDir
 {
-    static GameObject At(string path)
-    {
-        return Commands.Find(path, TextWriter.Null);
-    }
-
     [Fact]
     public void MainloadStartFixesTheCulture()
     {

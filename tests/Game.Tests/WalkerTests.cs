@@ -3,6 +3,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Play;
 
 /// <summary>
 /// Issue 27: walkers come out where a building's spawn point meets a road, and a click on one opens
@@ -10,11 +11,6 @@ using Xunit;
 /// </summary>
 public class WalkerTests : OwnDataDir
 {
-    static GameObject At(string path)
-    {
-        return Commands.Find(path, TextWriter.Null);
-    }
-
     /// <summary>The player's path of the first walker under QNPC that carries T, after at most 3000 frames.</summary>
     static string Walker<T>() where T : Component
     {
