@@ -3,7 +3,8 @@
 // - Transform.Find(name) gives the child of that name, else makes a blank one (for a path, each
 //   missing part) carrying the game's MonoBehaviour its name gives: the class of the same name, or,
 //   for a child "Panel<suffix>" under an object carrying a game class X + "Panel"... (or so named),
-//   the class X + "Panel" + <suffix>. A child made with a class starts inactive (its Awake/OnEnable
+//   the class X + "Panel" + <suffix>; else, under an object carrying a game class Y (or so named),
+//   the class Y + <suffix> or Y + "Panel" + <suffix>. A child made with a class starts inactive (its Awake/OnEnable
 //   run when SetActive(true) makes it active); one with no class starts active.
 // - GetComponent<T>() on an object with no T adds a T (not for an interface or abstract T).
 // - Resources.Load of a path with no shipped file gives a blank asset: a GameObject named after the
@@ -58,10 +59,10 @@ namespace StandIn
             // The panel's class, or its name where its scene object held no script of its own.
             foreach (string n in parent.m_GameObject.m_Components.OfType<MonoBehaviour>().Select(c => c.GetType().Name).Append(parent.m_GameObject.name))
             {
+                if (GameType(n) == null && n != parent.m_GameObject.name) continue;
                 int i = n.LastIndexOf("Panel", StringComparison.Ordinal);
-                if (i < 0 || GameType(n) == null && n != parent.m_GameObject.name) continue;
-                t = GameType(n.Substring(0, i + "Panel".Length) + suffix);
-                if (t != null) return t;
+                if (i >= 0 && (t = GameType(n.Substring(0, i + "Panel".Length) + suffix)) != null) return t;
+                if ((t = GameType(n + suffix) ?? GameType(n + childName)) != null) return t;
             }
             return null;
         }
