@@ -55,6 +55,10 @@ public static class Commands
             case "mouse":
                 Engine.PressMouse(int.TryParse(arg, out int b) ? b : 0);
                 break;
+            case "file":
+                // The file the next open or save dialog answers with (the stand-in of comdlg32).
+                Comdlg32.FileNamed = arg;
+                break;
             case "show":
                 GameObject shown = Find(arg, output);
                 if (shown != null)

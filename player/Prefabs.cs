@@ -39,8 +39,9 @@ public static class Prefabs
         ["AllZhangMu/7"] = new[] { ":PerFanWangZhangMu" },
         ["AllZhangMu/8"] = new[] { ":PerTuDiShuiZhangMu" },
         // A court office's row (KingCityDataPanelA): its hover point for GuanInfoTip, ShowID 7, which
-        // GuanTipPoint turns into the office's own row from the PerWenGuanPosi it sits on.
-        ["PerWenGuanPosi"] = new[] { "GuanTipPoint:GuanTipPoint ShowID=7" },
+        // GuanTipPoint turns into the office's own row from the PerWenGuanPosi it sits on. Appoint,
+        // dismiss and resign start hidden (the no-rights branches of BTShow leave them as they are).
+        ["PerWenGuanPosi"] = new[] { "GuanTipPoint:GuanTipPoint ShowID=7", "!RenMingBT", "!BaMianBT", "!CiGuanBT" },
         ["AllBackMap/M/*"] = BackMap(),
         ["AllBackMap/Z/*"] = BackMap(),
         ["AllBackMap/S/*"] = BackMap(),

@@ -24,7 +24,8 @@ public static class Scenes
             "^Mainload:Mainload",
             "EventSystem:EventSystem",
             "BGM:BGMKongZhi",
-            "Canvas",
+            // Its scale (Mainload.UIScaler) places the notices of TipShow_Show.
+            "Canvas:AutoScaleUI",
             "Canvas/StartGameUI:StartGameUI",
             "!Canvas/CunDangUI:CunDangUI",
             "Canvas/CunDangUI/AllCunDang",
@@ -37,6 +38,8 @@ public static class Scenes
             "!Canvas/HelpPanel:HelpPanel",
             "!Canvas/ClearDataPanel:ClearDataPanel",
             "!Canvas/GongGaoPanel:GongGaoPanel",
+            // The notices the start menu queues (a refused key binding, the saves deleted).
+            "Canvas/TipShow_Show:TipShow_Show",
         }).Concat(LoadPanel("Canvas")).ToArray(),
         ["Story"] = new[]
         {
@@ -382,6 +385,7 @@ public static class Scenes
         All["MainScene"] = All["MainScene"].Concat(ListsAndGuide()).Concat(new[] { "Canvas/PreGameGuide:PreGameGuide" })
             .Concat(Enumerable.Range(-1, 51).Select(i => "!Canvas/PreGameGuide/" + i + ":PerPreGameGuide"))
             .Concat(new[] { "!Canvas/PreGameGuide/KaiChangBGM_B" }).Concat(PanelParts()).Concat(WalkerPanels()).Concat(ProposalPanels()).ToArray();
+        All["MainScene"] = All["MainScene"].Concat(SmallParts(All["MainScene"])).ToArray();
     }
 
     /// <summary>
@@ -549,6 +553,53 @@ public static class Scenes
         yield return "!Canvas/MinJuEventPanel/PanelA/AllEvent/1:MinJuEven_1";
         yield return "!Canvas/MinJuEventPanel/PanelH:MinJuEventPanelH";
         yield return "!Canvas/MinJuEventPanel/PanelH/Panel_1:MinJuEventPanelHB";
+    }
+
+    /// <summary>
+    /// Small parts (issue 38), after the rest of the scene: a residents' house's event 0 (MinJuEven_0
+    /// at AllEvent/0); the royal ledger KingMemberPanel/PanelZB, its rows AllZhangMu/0…8
+    /// (PerZhangMuKing, the row's name indexing CostName_King and Cost_King) with the texts they
+    /// find; and the catchers of a click on empty space (ClickNullForClose), each the background of
+    /// a panel that closes on it: ShowID 0 (isClick_NullA) or 1 (isClick_NullB), and 2 for the
+    /// pause menu. A panel not listed before is listed here as the switch would find it.
+    /// </summary>
+    static IEnumerable<string> SmallParts(string[] scene)
+    {
+        yield return "!Canvas/MinJuEventPanel/PanelA/AllEvent/0:MinJuEven_0";
+        string ledger = "Canvas/KingMemberPanel/PanelZB";
+        yield return "!" + ledger;
+        yield return ledger + "/AllZhangMu";
+        for (int i = 0; i < AllText.CostName_King.Count; i++)
+        {
+            yield return ledger + "/AllZhangMu/" + i + ":PerZhangMuKing";
+            yield return ledger + "/AllZhangMu/" + i + "/Name:Text";
+            yield return ledger + "/AllZhangMu/" + i + "/Coins";
+            yield return ledger + "/AllZhangMu/" + i + "/Coins/Num:Text";
+        }
+        string[] closeOnA =
+        {
+            "AllHorsePanel", "AllKuCunPanel", "CityManagePanel", "CityShangHuiPanel", "EventTipInfoPanel", "F_HuPanel", "F_JunYingPanel",
+            "F_KuangOtherPanel", "F_KuangPanel", "F_NongZPanel", "F_SenPanel", "F_ShanPanel", "FengdiPanel", "H_AnimalRoom_Panel",
+            "H_CangShuGe_Panel", "H_CiTang_Panel", "H_CityXueYuanPanel", "H_HorseRoom_Panel", "H_KuFangM_Panel", "H_Miao_Panel",
+            "H_MinJuPanel", "H_NongRoom_Panel", "H_PuRoom_Panel", "H_SiShu_Panel", "H_XiTai_Panel", "H_ZhuZhai_Panel", "JiHuiPanel",
+            "JiazuDataPanel", "KingMemberPanel", "KingPostMeetPanel", "LanTuPanel", "ManageFudiPanel", "MemberMeetPanel",
+            "MinJuEventPanel", "QMemberNowQuPanel", "ShopPanel", "TaskInfoPanel", "TaskJiShiPanel", "TaskOrderPanel", "TradePanel",
+            "WarEventInfoPanel", "WorkPanel", "YaMenPanel", "ZhangMuPanel", "ZupuPanel",
+        };
+        string[] closeOnB =
+        {
+            "CityDataPanel", "CityXianNoShouPanel", "CityXianWarPanel", "EventGInfoPanel", "EventZYGInfoPanel", "F_NongZOtherPanel",
+            "GetFudiPanel", "KingCityDataPanel", "ShijiaPanel", "WangGPanel", "XianDataPanel",
+        };
+        HashSet<string> listed = new HashSet<string>(scene.Select(entry => entry.TrimStart('!', '^').Split(':')[0].Split('#')[0]));
+        foreach ((string panel, int showID) in closeOnA.Select(p => (p, 0)).Concat(closeOnB.Select(p => (p, 1))).Append(("GamePausePanel", 2)))
+        {
+            if (!listed.Contains("Canvas/" + panel))
+            {
+                yield return "!Canvas/" + panel + ":" + panel;
+            }
+            yield return "Canvas/" + panel + "/ClickNull:ClickNullForClose ShowID=" + showID;
+        }
     }
 
     /// <summary>The loading screen (LoadPanel ShowID 0 loads the main scene) with its tip.</summary>

@@ -1,3 +1,5 @@
+// Stand-in for Windows' OPENFILENAME record (comdlg32's file dialogs; a part of the host system,
+// not here): the fields the dialog reads and fills, in the system's order.
 using System;
 using System.Runtime.InteropServices;
 
