@@ -41,6 +41,9 @@ public static class Prefabs
         // A court office's row (KingCityDataPanelA): its hover point for GuanInfoTip, ShowID 7, which
         // GuanTipPoint turns into the office's own row from the PerWenGuanPosi it sits on.
         ["PerWenGuanPosi"] = new[] { "GuanTipPoint:GuanTipPoint ShowID=7" },
+        // A school's row of the member's school list (ZupuPanelBShowC, issue 37): Perschool, named by
+        // the school's index, and the labels it fills.
+        ["AllSchool/*"] = new[] { ":Perschool", "Name:Text", "DataA:Text", "DataB:Text", "DataC", "DataC/TipA:Text", "DataC/Num:Text", "DataD:Text" },
         ["AllBackMap/M/*"] = BackMap(),
         ["AllBackMap/Z/*"] = BackMap(),
         ["AllBackMap/S/*"] = BackMap(),

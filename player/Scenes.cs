@@ -109,14 +109,6 @@ public static class Scenes
             "!Canvas/ZupuPanel/PanelA:ZupuPanelA",
             "Canvas/ZupuPanel/PanelA/AllClass:Dropdown ~ZupuPanelA.ClassSelect",
             "Canvas/ZupuPanel/PanelA/NameInPut:InputField ~ZupuPanelA.InPutA",
-            "!Canvas/ZupuPanel/PanelB:ZupuPanelB",
-            "!Canvas/ZupuPanel/PanelB/ShowA:ZupuPanelBShowA",
-            "Canvas/ZupuPanel/PanelB/ShowA/SelectClass:Dropdown ~ZupuPanelBShowA.ReadClassSelect",
-            "Canvas/ZupuPanel/PanelB/ShowA/AutoMode",
-            "Canvas/ZupuPanel/PanelB/ShowA/AutoMode/Toggle:Toggle ~ZupuPanelBShowA.AutoRead_OC",
-            "!Canvas/ZupuPanel/PanelB/ShowB:ZupuPanelBShowB",
-            "!Canvas/ZupuPanel/PanelB/ShowC:ZupuPanelBShowC",
-            "!Canvas/ZupuPanel/PanelB/ShowD:ZupuPanelBShowD",
             "!Canvas/H_ZhuZhai_Panel:H_ZhuZhai_Panel",
             "!Canvas/H_ZhuZhai_Panel/PanelB:H_ZhuZhai_PanelB",
             "Canvas/H_ZhuZhai_Panel/PanelB/AllFudi:Dropdown ~H_ZhuZhai_PanelB.FudiChange",
@@ -332,39 +324,6 @@ public static class Scenes
             "Canvas/XianDataPanel/PanelC/CoinsD/Num:InputField ~XianDataPanelC.InputD",
             "Canvas/XianDataPanel/PanelC/AutoGetTax",
             "Canvas/XianDataPanel/PanelC/AutoGetTax/SelectBT:Toggle ~XianDataPanelC.AutoGetTaxSet",
-            "!Canvas/ZupuPanel/PanelD:ZupuPanelD",
-            "Canvas/ZupuPanel/PanelD/AllClass:Dropdown ~ZupuPanelD.ClassSelect",
-            "!Canvas/ZupuPanel/PanelL:ZupuPanelL",
-            "!Canvas/ZupuPanel/PanelL/0:ZupuPanelL0",
-            "!Canvas/ZupuPanel/PanelL/1:ZupuPanelL1",
-            "Canvas/ZupuPanel/PanelL/1/Coins",
-            "Canvas/ZupuPanel/PanelL/1/Coins/Num:InputField ~ZupuPanelL1.inputA",
-            "!Canvas/ZupuPanel/PanelL/2:ZupuPanelL2",
-            "Canvas/ZupuPanel/PanelL/2/Coins",
-            "Canvas/ZupuPanel/PanelL/2/Coins/Num:InputField ~ZupuPanelL2.inputA",
-            "Canvas/ZupuPanel/PanelL/2/PropClass",
-            "Canvas/ZupuPanel/PanelL/2/PropClass/AllClass:Dropdown ~ZupuPanelL2.ClassSelect",
-            "!Canvas/ZupuPanel/PanelL/3:ZupuPanelL3",
-            "Canvas/ZupuPanel/PanelL/3/Coins",
-            "Canvas/ZupuPanel/PanelL/3/Coins/Num:InputField ~ZupuPanelL3.inputA",
-            "Canvas/ZupuPanel/PanelL/3/Shijia",
-            "Canvas/ZupuPanel/PanelL/3/Shijia/AllShijia:Dropdown ~ZupuPanelL3.ClassSelect",
-            "!Canvas/ZupuPanel/PanelL/4:ZupuPanelL4",
-            "Canvas/ZupuPanel/PanelL/4/City",
-            "Canvas/ZupuPanel/PanelL/4/City/AllCity:Dropdown ~ZupuPanelL4.CitysSelect",
-            "!Canvas/ZupuPanel/PanelL/5:ZupuPanelL5",
-            "Canvas/ZupuPanel/PanelL/5/Coins",
-            "Canvas/ZupuPanel/PanelL/5/Coins/Num:InputField ~ZupuPanelL5.inputA",
-            "!Canvas/ZupuPanel/PanelL/6:ZupuPanelL6",
-            "Canvas/ZupuPanel/PanelL/6/Coins",
-            "Canvas/ZupuPanel/PanelL/6/Coins/Num:InputField ~ZupuPanelL6.inputA",
-            "!Canvas/ZupuPanel/PanelL/7:ZupuPanelL7",
-            "Canvas/ZupuPanel/PanelL/7/City",
-            "Canvas/ZupuPanel/PanelL/7/City/AllCity:Dropdown ~ZupuPanelL7.CitysSelect",
-            "!Canvas/ZupuPanel/PanelL/8:ZupuPanelL8",
-            "Canvas/ZupuPanel/PanelL/8/Shijia",
-            "Canvas/ZupuPanel/PanelL/8/Shijia/AllShijia:Dropdown ~ZupuPanelL8.ShijiaSelect",
-            "!Canvas/ZupuPanel/PanelL/9:ZupuPanelL9",
             "!Canvas/ZupuPanel/PanelX:ZupuPanelX",
             "Canvas/ZupuPanel/PanelX/AllClass:Dropdown ~ZupuPanelX.ClassSelect",
             "!Canvas/ManageFudiPanel:ManageFudiPanel",
@@ -382,14 +341,15 @@ public static class Scenes
         All["MainScene"] = All["MainScene"].Concat(ListsAndGuide()).Concat(new[] { "Canvas/PreGameGuide:PreGameGuide" })
             .Concat(Enumerable.Range(-1, 51).Select(i => "!Canvas/PreGameGuide/" + i + ":PerPreGameGuide"))
             .Concat(new[] { "!Canvas/PreGameGuide/KaiChangBGM_B" }).Concat(PanelParts()).Concat(WalkerPanels()).Concat(ProposalPanels()).ToArray();
+        All["MainScene"] = All["MainScene"].Concat(MemberPages("Canvas/ZupuPanel")).Concat(new[] { "!Canvas/QMemberNowQuPanel:QMemberNowQuPanel" })
+            .Concat(MemberPages("Canvas/QMemberNowQuPanel")).Concat(RoomStaff()).ToArray();
     }
 
     /// <summary>
     /// Parts inside the main scene's panels that only the scene held: the estate's upgrade and
     /// demolish of all its buildings (ManageFudiPanel's UpBuildPanel and DelBuildPanel), and the
     /// servants' room's hiring dialog (H_PuRoom_Panel's PanelB, its count field wired, and the
-    /// result in PanelC), and the pages of the member's gifts, tonic, gear and food (ZupuPanel's
-    /// PanelC, whose names the naming rule does not reach).
+    /// result in PanelC).
     /// </summary>
     static IEnumerable<string> PanelParts()
     {
@@ -401,11 +361,6 @@ public static class Scenes
             "!Canvas/H_PuRoom_Panel/PanelB:ZhaoPuPanelA",
             "Canvas/H_PuRoom_Panel/PanelB/RenNum:InputField ~ZhaoPuPanelA.InputA",
             "!Canvas/H_PuRoom_Panel/PanelC:ZhaoPuPanelB",
-            "!Canvas/ZupuPanel/PanelC:ZupuPanelC",
-            "!Canvas/ZupuPanel/PanelC/ShowA:ZupuPanelCShowA",
-            "!Canvas/ZupuPanel/PanelC/ShowB:ZupuPanelCShowB",
-            "!Canvas/ZupuPanel/PanelC/ShowC:ZupuPanelCShowC",
-            "!Canvas/ZupuPanel/PanelC/ShowD:ZupuPanelCShowD",
         };
     }
 
@@ -549,6 +504,96 @@ public static class Scenes
         yield return "!Canvas/MinJuEventPanel/PanelA/AllEvent/1:MinJuEven_1";
         yield return "!Canvas/MinJuEventPanel/PanelH:MinJuEventPanelH";
         yield return "!Canvas/MinJuEventPanel/PanelH/Panel_1:MinJuEventPanelHB";
+    }
+
+    /// <summary>
+    /// The member pages (issue 37) that the family tree (ZupuPanel) and the member screen
+    /// (QMemberNowQuPanel, whose pages the naming rule does not reach) both hold, opened from the
+    /// member pop-up: the tabs PanelB (reading, its class and auto mode wired; the school list ShowC),
+    /// the gifts, tonic, gear and food PanelC with its pages, the book picker PanelD (class wired),
+    /// the office's give-up PanelH, and the duties' pages PanelL/0…9 with their fields wired; and the
+    /// pop-ups' figure labels, each with the hover help (PerMemberData) of its figure.
+    /// </summary>
+    static IEnumerable<string> MemberPages(string panel)
+    {
+        foreach (string entry in new[]
+        {
+            "!/PanelB:ZupuPanelB",
+            "!/PanelB/ShowA:ZupuPanelBShowA",
+            "/PanelB/ShowA/SelectClass:Dropdown ~ZupuPanelBShowA.ReadClassSelect",
+            "/PanelB/ShowA/AutoMode",
+            "/PanelB/ShowA/AutoMode/Toggle:Toggle ~ZupuPanelBShowA.AutoRead_OC",
+            "!/PanelB/ShowB:ZupuPanelBShowB",
+            "!/PanelB/ShowC:ZupuPanelBShowC",
+            "!/PanelB/ShowD:ZupuPanelBShowD",
+            "!/PanelC:ZupuPanelC",
+            "!/PanelC/ShowA:ZupuPanelCShowA",
+            "!/PanelC/ShowB:ZupuPanelCShowB",
+            "!/PanelC/ShowC:ZupuPanelCShowC",
+            "!/PanelC/ShowD:ZupuPanelCShowD",
+            "!/PanelD:ZupuPanelD",
+            "/PanelD/AllClass:Dropdown ~ZupuPanelD.ClassSelect",
+            "!/PanelH:ZupuPanelH",
+            "!/PanelL:ZupuPanelL",
+            "!/PanelL/0:ZupuPanelL0",
+            "!/PanelL/1:ZupuPanelL1",
+            "/PanelL/1/Coins",
+            "/PanelL/1/Coins/Num:InputField ~ZupuPanelL1.inputA",
+            "!/PanelL/2:ZupuPanelL2",
+            "/PanelL/2/Coins",
+            "/PanelL/2/Coins/Num:InputField ~ZupuPanelL2.inputA",
+            "/PanelL/2/PropClass",
+            "/PanelL/2/PropClass/AllClass:Dropdown ~ZupuPanelL2.ClassSelect",
+            "!/PanelL/3:ZupuPanelL3",
+            "/PanelL/3/Coins",
+            "/PanelL/3/Coins/Num:InputField ~ZupuPanelL3.inputA",
+            "/PanelL/3/Shijia",
+            "/PanelL/3/Shijia/AllShijia:Dropdown ~ZupuPanelL3.ClassSelect",
+            "!/PanelL/4:ZupuPanelL4",
+            "/PanelL/4/City",
+            "/PanelL/4/City/AllCity:Dropdown ~ZupuPanelL4.CitysSelect",
+            "!/PanelL/5:ZupuPanelL5",
+            "/PanelL/5/Coins",
+            "/PanelL/5/Coins/Num:InputField ~ZupuPanelL5.inputA",
+            "!/PanelL/6:ZupuPanelL6",
+            "/PanelL/6/Coins",
+            "/PanelL/6/Coins/Num:InputField ~ZupuPanelL6.inputA",
+            "!/PanelL/7:ZupuPanelL7",
+            "/PanelL/7/City",
+            "/PanelL/7/City/AllCity:Dropdown ~ZupuPanelL7.CitysSelect",
+            "!/PanelL/8:ZupuPanelL8",
+            "/PanelL/8/Shijia",
+            "/PanelL/8/Shijia/AllShijia:Dropdown ~ZupuPanelL8.ShijiaSelect",
+            "!/PanelL/9:ZupuPanelL9",
+        })
+        {
+            yield return entry.StartsWith("!") ? "!" + panel + entry.Substring(1) : panel + entry;
+        }
+        foreach (string page in new[] { "PerMemberNowPanel", "PerMemberQuPanel" })
+        {
+            yield return "!" + panel + "/" + page + ":" + page;
+            yield return panel + "/" + page + "/Info";
+            foreach (string figure in new[] { "Data_NL", "Data_Wen", "Data_Wu", "Data_Shang", "Data_Yi" })
+            {
+                yield return panel + "/" + page + "/Info/" + figure + ":PerMemberData DataID=" + Array.IndexOf(MemberFigures, figure);
+            }
+        }
+    }
+
+    /// <summary>
+    /// A member's figures as the member pages name their labels (PerMemberHanMenPanel lists them
+    /// all); a figure's hover help is the row of Text_MemberDataInfo at its place here.
+    /// </summary>
+    static readonly string[] MemberFigures = { "Data_SY", "Data_NL", "Data_body", "Data_XF", "Data_ML", "Data_XY", "Data_XH", "Data_PX", "Data_TF", "Data_JN", "Data_Wen", "Data_Wu", "Data_Shang", "Data_Yi", "Data_JM" };
+
+    /// <summary>
+    /// The servants' room's dismissal dialog (issue 37: H_PuRoom_Panel's PanelD, H_PuRoom_PanelD by
+    /// the naming rule) with its count field wired.
+    /// </summary>
+    static IEnumerable<string> RoomStaff()
+    {
+        yield return "!Canvas/H_PuRoom_Panel/PanelD:H_PuRoom_PanelD";
+        yield return "Canvas/H_PuRoom_Panel/PanelD/RenNum:InputField ~H_PuRoom_PanelD.InputA";
     }
 
     /// <summary>The loading screen (LoadPanel ShowID 0 loads the main scene) with its tip.</summary>

@@ -27,6 +27,7 @@ public class PerMemberNowPanel : MonoBehaviour
         transform.Find("ActBT2").GetComponent<Button>().onClick.AddListener(ActBTC);
         transform.Find("ActBT3").GetComponent<Button>().onClick.AddListener(ActBTD);
         transform.Find("ActBT4").GetComponent<Button>().onClick.AddListener(ActBTE);
+        transform.Find("ActBT5").GetComponent<Button>().onClick.AddListener(ActBTF);
         initShow();
     }
 
@@ -44,6 +45,8 @@ public class PerMemberNowPanel : MonoBehaviour
     {
         transform.Find("ActBT0").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[1261][Mainload.SetData[4]];
         transform.Find("ActBT1").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[1188][Mainload.SetData[4]];
+        // Expelling is offered on the family tree only: PanelF's SureBT redraws the tree (PanelA).
+        transform.Find("ActBT5").gameObject.SetActive(ShowID == 0);
     }
 
     /// <summary>
@@ -130,6 +133,15 @@ public class PerMemberNowPanel : MonoBehaviour
         transform.parent.Find("PanelC").gameObject.SetActive(false);
         transform.parent.Find("PanelC").GetComponent<ZupuPanelC>().ShowID = 0;
         transform.parent.Find("PanelC").gameObject.SetActive(true);
+    }
+
+    /// <summary>
+    /// Expel the member: PanelF asks, and its SureBT takes the member out of Member_now.
+    /// </summary>
+    private void ActBTF()
+    {
+        transform.parent.Find("PanelF").gameObject.SetActive(false);
+        transform.parent.Find("PanelF").gameObject.SetActive(true);
     }
 
     /// <summary>
