@@ -572,7 +572,9 @@ public partial class FormulaData : MonoBehaviour
             "0",
             "0",
             "-1|0|0",
-            "1|1"
+            // School and travel done ("1"), as for a member who joins from another clan; one born
+            // to or brought up in the clan has both ahead ("0|0": Perschool, PerCityYouLi).
+            ClassID == 4 ? "1|1" : "0|0"
         });
         // A new resident counts in the home's column 5, as when a spouse moves in.
         if (home.Split('|')[0] != "null")
