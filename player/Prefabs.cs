@@ -42,6 +42,9 @@ public static class Prefabs
         // GuanTipPoint turns into the office's own row from the PerWenGuanPosi it sits on. Appoint,
         // dismiss and resign start hidden (the no-rights branches of BTShow leave them as they are).
         ["PerWenGuanPosi"] = new[] { "GuanTipPoint:GuanTipPoint ShowID=7", "!RenMingBT", "!BaMianBT", "!CiGuanBT" },
+        // A school's row of the member's school list (ZupuPanelBShowC, issue 37): Perschool, named by
+        // the school's index, and the labels it fills.
+        ["AllSchool/*"] = new[] { ":Perschool", "Name:Text", "DataA:Text", "DataB:Text", "DataC", "DataC/TipA:Text", "DataC/Num:Text", "DataD:Text" },
         ["AllBackMap/M/*"] = BackMap(),
         ["AllBackMap/Z/*"] = BackMap(),
         ["AllBackMap/S/*"] = BackMap(),
