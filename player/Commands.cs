@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using StandIn;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -168,14 +169,22 @@ public static class Commands
                 Each<IPointerUpHandler>(go, path, output, h => h.OnPointerUp(data));
                 return;
             case "touch":
+            case "untouch":
                 // 2D physics is not simulated: a trigger contact is typed. PATH's scripts meet the
-                // collider of each object named after it.
+                // collider of each object named after it (enter, then stay while it holds), or
+                // leave it (exit); as the engine, each message goes only to the scripts that take it.
+                string[] messages = (cmd == "touch" ? new[] { "OnTriggerEnter2D", "OnTriggerStay2D" } : new[] { "OnTriggerExit2D" })
+                    .Where(m => go.GetComponents<MonoBehaviour>().Any(s => s.GetType().GetMethod(m, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) != null)).ToArray();
+                if (messages.Length == 0)
+                {
+                    output.WriteLine("no trigger handler at " + path);
+                }
                 foreach (string other in rest.Split(' ', StringSplitOptions.RemoveEmptyEntries))
                 {
                     GameObject met = Find(other, output);
-                    if (met != null)
+                    foreach (string message in met != null ? messages : new string[0])
                     {
-                        go.SendMessage("OnTriggerEnter2D", met.GetComponent<Collider2D>());
+                        go.SendMessage(message, met.GetComponent<Collider2D>());
                     }
                 }
                 return;

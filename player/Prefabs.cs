@@ -163,13 +163,31 @@ public static class Prefabs
     }
 
     /// <summary>
+    /// Placing a building (README "Placing a building"): the area map's preview PerBuildTip (off until
+    /// BuildPanel turns it on for a pick), the preview itself (AllBuild/{set}/BuildTip/{id}/{dir}: its
+    /// parts under Build, named "x|y" as PerBuildTip sorts them, and its cell DragBTB), and on each
+    /// building the tags of its cells that a preview's cell meets (DiXingZuDang; the foundation that
+    /// may carry a piece, BuildIDCanDieJiaXia, DiXingZuDangB; the piece on it, BuildIDCanDieJiaShang,
+    /// DiXingZuDangC) and under LineCollider (which DragBT turns off while the building moves) a
+    /// ChangeStateCollider per direction, named as the direction children.
+    /// </summary>
+    static readonly Dictionary<string, string[]> Placement = new Dictionary<string, string[]>
+    {
+        ["AllBackMap/*/*"] = new[] { "!PerBuildTip:PerBuildTip" },
+        ["AllBuild/*/BuildTip/*/*"] = new[] { "Build", "Build/0|0:SpriteRenderer", "UI:Canvas", "UI/AllDrag", "UI/AllDrag/0|0:DragBTB" },
+        ["AllBuild/*/Build/*"] = new[] { "Show/UI/AllDrag/0|0#DiXingZuDang", "Show/LineCollider" }.Concat(new[] { 0, 1, 2, 3, -1, -2, -3, -4 }.Select(dir => "Show/LineCollider/" + dir + ":ChangeStateCollider")).ToArray(),
+        ["AllBuild/*/Build/11"] = new[] { "Show/UI/AllDrag/0|0#DiXingZuDangB" },
+        ["AllBuild/*/Build/10"] = new[] { "Show/UI/AllDrag/0|0#DiXingZuDangC" },
+    };
+
+    /// <summary>
     /// Fills the blank prefab loaded from path with what the prefab held ("*" in a key is any one
     /// name): the entries of every key that matches, in their order, so a later key's paths may sit
     /// under an earlier key's objects.
     /// </summary>
     public static void Build(GameObject prefab, string path)
     {
-        IEnumerable<string> objects = All.Concat(ByRule).Where(p => Regex.IsMatch(path, "^" + Regex.Escape(p.Key).Replace("\\*", "[^/]+") + "$")).SelectMany(p => p.Value);
+        IEnumerable<string> objects = All.Concat(ByRule).Concat(Placement).Where(p => Regex.IsMatch(path, "^" + Regex.Escape(p.Key).Replace("\\*", "[^/]+") + "$")).SelectMany(p => p.Value);
         foreach ((GameObject go, bool active) in Scenes.Make(prefab, objects, null))
         {
             go.SetActive(active);

@@ -115,6 +115,7 @@ public class BuildPanel : MonoBehaviour
                 Mainload.isBuildMode = false;
                 Mainload.isBuildEdit = false;
                 Mainload.EditBuildShiliID = "null";
+                BuildTipShow(false);
             }
         }
         else if (Input.GetKeyDown(Mainload.FastKey[14]))
@@ -149,6 +150,7 @@ public class BuildPanel : MonoBehaviour
 
             Mainload.isFastDeleteBuild = false;
             Mainload.isBuildMode = true; //进入建造模式
+            BuildTipShow(true);
         }
     }
 
@@ -164,5 +166,20 @@ public class BuildPanel : MonoBehaviour
 
         Mainload.isFastDeleteBuild = false;
         Mainload.isBuildEdit = true; //进入编辑模式
+        BuildTipShow(false);
+    }
+
+    /// <summary>
+    /// The placement preview (PerBuildTip on the area map) goes off, and on again for a pick, so
+    /// that it builds the preview of the building picked.
+    /// </summary>
+    void BuildTipShow(bool isShow)
+    {
+        Transform BackMap = GameObject.Find("AllBuild").transform.Find("BackMap");
+        for (int i = 0; i < BackMap.childCount; i++)
+        {
+            BackMap.GetChild(i).Find("PerBuildTip").gameObject.SetActive(false);
+            BackMap.GetChild(i).Find("PerBuildTip").gameObject.SetActive(isShow);
+        }
     }
 }

@@ -130,6 +130,35 @@ namespace UnityEngine
             return default(T);
         }
 
+        // An active object of that name, or at that path of names from a root ("a/b"); null where
+        // there is none (unlike Transform.Find, nothing is made).
+        public static GameObject Find(string name)
+        {
+            if (name.Contains("/"))
+            {
+                GameObject at = Engine.FindPath(name.TrimStart('/'));
+                return (object)at != null && at.activeInHierarchy ? at : null;
+            }
+            foreach (GameObject root in Engine.Roots())
+            {
+                GameObject found = FindActive(root.m_Transform, name);
+                if ((object)found != null) return found;
+            }
+            return null;
+        }
+
+        static GameObject FindActive(Transform t, string name)
+        {
+            if (!t.m_GameObject.activeInHierarchy) return null;
+            if (t.m_GameObject.m_Name == name) return t.m_GameObject;
+            foreach (Transform child in t.m_Children)
+            {
+                GameObject found = FindActive(child, name);
+                if ((object)found != null) return found;
+            }
+            return null;
+        }
+
         public void SendMessage(string methodName) { Messages.SendMessage(this, methodName, null, false); }
         public void SendMessage(string methodName, object value) { Messages.SendMessage(this, methodName, value, true); }
     }
