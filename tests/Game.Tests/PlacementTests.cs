@@ -1,5 +1,3 @@
-using System.IO;
-using UnityEngine;
 using Xunit;
 using static Play;
 

@@ -130,15 +130,10 @@ namespace UnityEngine
             return default(T);
         }
 
-        // An active object of that name, or at that path of names from a root ("a/b"); null where
-        // there is none (unlike Transform.Find, nothing is made).
+        // The first active object of that name in the scene, null where there is none (unlike
+        // Transform.Find, nothing is made).
         public static GameObject Find(string name)
         {
-            if (name.Contains("/"))
-            {
-                GameObject at = Engine.FindPath(name.TrimStart('/'));
-                return (object)at != null && at.activeInHierarchy ? at : null;
-            }
             foreach (GameObject root in Engine.Roots())
             {
                 GameObject found = FindActive(root.m_Transform, name);
