@@ -381,7 +381,7 @@ public static class Scenes
     {
         All["MainScene"] = All["MainScene"].Concat(ListsAndGuide()).Concat(new[] { "Canvas/PreGameGuide:PreGameGuide" })
             .Concat(Enumerable.Range(-1, 51).Select(i => "!Canvas/PreGameGuide/" + i + ":PerPreGameGuide"))
-            .Concat(new[] { "!Canvas/PreGameGuide/KaiChangBGM_B" }).Concat(PanelParts()).Concat(WalkerPanels()).Concat(ProposalPanels()).ToArray();
+            .Concat(new[] { "!Canvas/PreGameGuide/KaiChangBGM_B" }).Concat(PanelParts()).Concat(WalkerPanels()).Concat(ProposalPanels()).Concat(MemberActPanels()).ToArray();
     }
 
     /// <summary>
@@ -549,6 +549,56 @@ public static class Scenes
         yield return "!Canvas/MinJuEventPanel/PanelA/AllEvent/1:MinJuEven_1";
         yield return "!Canvas/MinJuEventPanel/PanelH:MinJuEventPanelH";
         yield return "!Canvas/MinJuEventPanel/PanelH/Panel_1:MinJuEventPanelHB";
+    }
+
+    /// <summary>
+    /// The member-action dialogs' pages whose names the naming rule does not reach, under each royal
+    /// panel (the royal tree KingMemberPanel, the audience KingPostMeetPanel): the royal list after a
+    /// new ruler (PanelG, KingPanelG); in the royal's actions (Act_MemberHD) the marriage proposal
+    /// (PanelJ); in the ruler's actions (Act_MemberHD_B) the decrees (PanelF, PanelG), the bestowed
+    /// marriage (PanelM) and the orders' pages AllZhengLing/0…4 with their controls wired; in the
+    /// consort's actions (Act_MemberHZ_B) the regency choices' hover tips with their info panel and
+    /// the title field (PanelJ).
+    /// </summary>
+    static IEnumerable<string> MemberActPanels()
+    {
+        foreach (string panel in new[] { "Canvas/KingMemberPanel", "Canvas/KingPostMeetPanel" })
+        {
+            if (panel != "Canvas/KingMemberPanel")
+            {
+                yield return "!" + panel + ":KingPostMeetPanel";
+            }
+            yield return "!" + panel + "/PanelG:KingPanelG";
+            yield return "!" + panel + "/Act_MemberHD:Act_MemberHD";
+            yield return "!" + panel + "/Act_MemberHD/PanelJ:Act_MemberHDQiuCiHun";
+            string b = panel + "/Act_MemberHD_B";
+            yield return "!" + b + ":Act_MemberHD_B";
+            yield return "!" + b + "/PanelF:Act_Member_HD_BF";
+            yield return "!" + b + "/PanelG:Act_Member_HD_BG";
+            yield return "!" + b + "/PanelM:Act_MemberHD_BCiHun";
+            yield return "!" + b + "/PanelL:Act_MemberHD_BL";
+            yield return b + "/PanelL/AllZhengLing";
+            for (int i = 0; i < 5; i++)
+            {
+                yield return "!" + b + "/PanelL/AllZhengLing/" + i + ":Act_MemberHD_BL" + i;
+            }
+            // The rate's slider runs 0…100 (read as a share of 100).
+            yield return b + "/PanelL/AllZhengLing/2/Slider:Slider maxValue=100 ~Act_MemberHD_BL2.InputA";
+            yield return b + "/PanelL/AllZhengLing/3/NumA:InputField ~Act_MemberHD_BL3.InputA";
+            yield return b + "/PanelL/AllZhengLing/3/NumB:InputField ~Act_MemberHD_BL3.InputB";
+            yield return b + "/PanelL/AllZhengLing/4/NumA:InputField ~Act_MemberHD_BL4.InputA";
+            string z = panel + "/Act_MemberHZ_B";
+            yield return "!" + z + ":Act_MemberHZ_B";
+            yield return "!" + z + "/PanelE:Act_MemberHZ_BE";
+            for (int i = 0; i < 6; i++)
+            {
+                yield return z + "/PanelE/Select" + (char)('A' + i) + ":PerSheZhengTipShow SheZhengID=" + i;
+            }
+            yield return z + "/PanelE/SheZhengInfoPanel:SheZhengInfoPanel";
+            yield return "!" + z + "/PanelE/SheZhengInfoPanel/Show";
+            yield return "!" + z + "/PanelJ:Act_MemberHZ_BJ";
+            yield return z + "/PanelJ/NameInPut:InputField ~Act_MemberHZ_BJ.InputA";
+        }
     }
 
     /// <summary>The loading screen (LoadPanel ShowID 0 loads the main scene) with its tip.</summary>

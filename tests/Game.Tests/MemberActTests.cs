@@ -1,0 +1,89 @@
+using System.Collections.Generic;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// Issue 32: the member-action dialogs' pages (Act_MemberOtherOrQu's on another clan's member,
+/// Act_MemberHD's and Act_MemberHZ's on the royals), reached through their openers.
+/// </summary>
+public class MemberActTests
+{
+    /// <summary>
+    /// From the clan list, the clan's head visits the head of the first rival clan listed (who is
+    /// on good terms with the clan, so he always receives): his actions (Act_MemberOtherOrQu),
+    /// returned.
+    /// </summary>
+    static Act_MemberOtherOrQu VisitARival()
+    {
+        Play.Run("pick AllShijiaList 1", "frames 2", "click ShijiaPanel/GoInPanel/BaiBT", "frames 2",
+            "click ShijiaPanel/PanelB/AllMember/Viewport/Content/0", "frames 2",
+            "click ShijiaPanel/PanelA/AllMember/Viewport/Content/0", "frames 2", "click ShijiaPanel/PerMemberShijiaPanel/ActBT0", "frames 2");
+        Assert.True(Play.At("ShijiaPanel/Act_MemberOtherOrQu/PanelA/SelectA1").activeInHierarchy);
+        return Play.At("ShijiaPanel/Act_MemberOtherOrQu").GetComponent<Act_MemberOtherOrQu>();
+    }
+
+    [Fact]
+    public void AGiftToARivalsMemberTakesTheGoodsAndRaisesHisRelation()
+    {
+        // Goods of the class every member likes in the data (AllLikeData's class 0: good 23).
+        Play.SavedGame(() =>
+        {
+            Mainload.Prop_have.Add(new List<string> { "23", "10" });
+            Mainload.Member_other.ForEach(Clan => Clan[0][15] = "10");
+        });
+        Act_MemberOtherOrQu Act = VisitARival();
+        List<string> Rival = Mainload.Member_other[Act.ShijiaIndexA][Act.MemberIndexA];
+        float Relation = float.Parse(Rival[15]);
+
+        // Four of them, one a click (SelectNumPerAct[0]): worth 400, two points of favour.
+        string Good = "click ShijiaPanel/Act_MemberOtherOrQu/PanelC/AllCanSelect/Viewport/Content/23";
+        Play.Run("click ShijiaPanel/Act_MemberOtherOrQu/PanelA/SelectA2", "frames 2", Good, Good, Good, Good, "click ShijiaPanel/Act_MemberOtherOrQu/PanelC/SureBT", "frames 150");
+
+        Assert.Equal("6", Mainload.Prop_have.Find(Prop => Prop[0] == "23")[1]);
+        Assert.True(float.Parse(Rival[15]) > Relation);
+        Assert.True(Play.At("ShijiaPanel/ActShowPanelA/SureBT").activeSelf);
+    }
+
+    /// <summary>
+    /// The capital, in a game whose clan has a daughter married to the ruler (Member_King_qu 0, of
+    /// clan -1) with a royal child (Member_King 1); the royal tree (KingBT) with the clan's head
+    /// picked as the visitor, then the royal's page (the list's card named by his index).
+    /// </summary>
+    static void RoyalPage(string Card)
+    {
+        Play.Start("MainScene");
+        Mainload.KingCityData_now[15] = "1";
+        string[] Qu = Mainload.Member_King_qu[0][2].Split('|');
+        Qu[1] = "-1";
+        Mainload.Member_King_qu[0][2] = string.Join("|", Qu);
+        Mainload.Member_King_qu[0][23] = Mainload.Member_King[1][0];
+        Play.Run("frames 5");
+        int Capital = Play.At("Canvas/KuaiToScene").GetComponent<Dropdown>().options.FindIndex(o => o.text == AllText.Text_UIA[1281][Mainload.SetData[4]]);
+        Play.Run("pick KuaiToScene " + Capital, "frames 120", "click MainUI_LeftUI/KingCity_Data/KingBT", "frames 5",
+            "click KingMemberPanel/PanelH/AllMemberA/Viewport/Content/0", "frames 2", "click KingMemberPanel/PanelH/AllMemberB/Viewport/Content/" + Card, "frames 2");
+    }
+
+    [Fact]
+    public void ARoyalsPageOpensHisActionsAndAVisitSpendsTheVisitorsStamina()
+    {
+        RoyalPage("1");
+        int Stamina = int.Parse(Mainload.Member_now[0][30]);
+
+        Play.Run("click KingMemberPanel/PerMemberKingPanel/ActBT0", "frames 2", "click KingMemberPanel/Act_MemberHD/PanelA/SelectA2", "frames 150");
+
+        Assert.Equal(Stamina - Mainload.TiliCost[Mainload.TiliCostIndex], int.Parse(Mainload.Member_now[0][30]));
+        Assert.True(Play.At("KingMemberPanel/ActShowPanelA/SureBT").activeSelf);
+    }
+
+    [Fact]
+    public void AConsortsActionsOpenAndWithoutStaminaAnActionIsRefused()
+    {
+        RoyalPage("0");
+        Mainload.Member_now[0][30] = "0";
+
+        string Shown = Play.Run("click KingMemberPanel/PerMemberKingQuPanel/ActBT0", "frames 2", "click KingMemberPanel/Act_MemberHZ/PanelA/SelectA5", "frames 2", "show TipShow_Show");
+
+        Assert.Contains("Text_TipShow 163", Shown);
+        Assert.True(Play.At("KingMemberPanel/Act_MemberHZ/PanelA").activeSelf);
+    }
+}
