@@ -6,7 +6,7 @@ using Xunit;
 /// Issue 32: the member-action dialogs' pages (Act_MemberOtherOrQu's on another clan's member,
 /// Act_MemberHD's and Act_MemberHZ's on the royals), reached through their openers.
 /// </summary>
-public class MemberActTests
+public class MemberActTests : OwnDataDir
 {
     /// <summary>
     /// From the clan list, the clan's head visits the head of the first rival clan listed (who is
@@ -42,6 +42,7 @@ public class MemberActTests
         Assert.Equal("6", Mainload.Prop_have.Find(Prop => Prop[0] == "23")[1]);
         Assert.True(float.Parse(Rival[15]) > Relation);
         Assert.True(Play.At("ShijiaPanel/ActShowPanelA/SureBT").activeSelf);
+        Play.Run("click ShijiaPanel/ActShowPanelA/SureBT", "key Escape", "frames 2");
     }
 
     /// <summary>
@@ -73,6 +74,7 @@ public class MemberActTests
 
         Assert.Equal(Stamina - Mainload.TiliCost[Mainload.TiliCostIndex], int.Parse(Mainload.Member_now[0][30]));
         Assert.True(Play.At("KingMemberPanel/ActShowPanelA/SureBT").activeSelf);
+        Play.Run("click KingMemberPanel/ActShowPanelA/SureBT", "key Escape", "frames 2");
     }
 
     [Fact]
@@ -85,5 +87,6 @@ public class MemberActTests
 
         Assert.Contains("Text_TipShow 163", Shown);
         Assert.True(Play.At("KingMemberPanel/Act_MemberHZ/PanelA").activeSelf);
+        Play.Run("key Escape", "frames 2");
     }
 }
