@@ -163,13 +163,37 @@ public static class Prefabs
     }
 
     /// <summary>
+    /// The fief's map (README "A fief's map"): PerFengdiScene's prefab with the background that lets
+    /// the camera move (PerFengdiClick); a tile of each kind (AllFengDi/DiXing/Scenes/{kind},
+    /// PerFengdiScene names it after its row's place) with PerDFengdi of the kind of its path, its
+    /// marks under UI and its hit area (PerDBTFengdi: the tile two levels up, its Tip one); a mine
+    /// (AllFengDi/KuangBT/{kind}, under a mountain's UI/KuangPosi) with PerKuangScene, its button
+    /// KuangBT (PerKuangSceneBT counts a drag), its goods' collect button Prop and its name Tip.
+    /// </summary>
+    static readonly Dictionary<string, string[]> Fief = FiefPrefabs();
+
+    static Dictionary<string, string[]> FiefPrefabs()
+    {
+        Dictionary<string, string[]> prefabs = new Dictionary<string, string[]>
+        {
+            ["PerFengdiScene"] = new[] { "Back:PerFengdiClick" },
+            ["AllFengDi/KuangBT/*"] = new[] { ":PerKuangScene", "KuangBT:Button", "KuangBT:PerKuangSceneBT", "!Prop:Button", "Prop/Text:Text", "!Tip", "Tip/Text:Text", "!SellTip" },
+        };
+        foreach (string kind in System.Enum.GetNames(typeof(PerDFengdi.DiXingClass)))
+        {
+            prefabs["AllFengDi/DiXing/Scenes/" + kind] = new[] { ":PerDFengdi Dixing=" + kind, ":SpriteRenderer", "UI:Canvas", "UI/DiXingBT:Image", "UI/DiXingBT:PerDBTFengdi", "!UI/Tip", "UI/Tip/Text:Text", "!UI/SellTip", "UI/SellTip/Text:Text", "!UI/ChangeTip", "UI/KuangPosi" };
+        }
+        return prefabs;
+    }
+
+    /// <summary>
     /// Fills the blank prefab loaded from path with what the prefab held ("*" in a key is any one
     /// name): the entries of every key that matches, in their order, so a later key's paths may sit
     /// under an earlier key's objects.
     /// </summary>
     public static void Build(GameObject prefab, string path)
     {
-        IEnumerable<string> objects = All.Concat(ByRule).Where(p => Regex.IsMatch(path, "^" + Regex.Escape(p.Key).Replace("\\*", "[^/]+") + "$")).SelectMany(p => p.Value);
+        IEnumerable<string> objects = All.Concat(ByRule).Concat(Fief).Where(p => Regex.IsMatch(path, "^" + Regex.Escape(p.Key).Replace("\\*", "[^/]+") + "$")).SelectMany(p => p.Value);
         foreach ((GameObject go, bool active) in Scenes.Make(prefab, objects, null))
         {
             go.SetActive(active);

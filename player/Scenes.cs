@@ -381,7 +381,7 @@ public static class Scenes
     {
         All["MainScene"] = All["MainScene"].Concat(ListsAndGuide()).Concat(new[] { "Canvas/PreGameGuide:PreGameGuide" })
             .Concat(Enumerable.Range(-1, 51).Select(i => "!Canvas/PreGameGuide/" + i + ":PerPreGameGuide"))
-            .Concat(new[] { "!Canvas/PreGameGuide/KaiChangBGM_B" }).Concat(PanelParts()).Concat(WalkerPanels()).Concat(ProposalPanels()).ToArray();
+            .Concat(new[] { "!Canvas/PreGameGuide/KaiChangBGM_B" }).Concat(PanelParts()).Concat(WalkerPanels()).Concat(ProposalPanels()).Concat(FiefPanels()).ToArray();
     }
 
     /// <summary>
@@ -406,6 +406,24 @@ public static class Scenes
             "!Canvas/ZupuPanel/PanelC/ShowB:ZupuPanelCShowB",
             "!Canvas/ZupuPanel/PanelC/ShowC:ZupuPanelCShowC",
             "!Canvas/ZupuPanel/PanelC/ShowD:ZupuPanelCShowD",
+        };
+    }
+
+    /// <summary>
+    /// The fief's panels (opened by their flags, README "A fief's map"): the open land's panel
+    /// F_KongPanel holds no script of its own that shows its first page, so PanelA (F_KongPanelA:
+    /// clear, build a farm, a forest or barracks) is shown in it; the amount pickers that a page opens
+    /// are PropSelectNumSet on the step its page reads (the hunt's F_SenPanelF SelectNumPerAct[4],
+    /// the farm's F_NongZPanelG [3]).
+    /// </summary>
+    static IEnumerable<string> FiefPanels()
+    {
+        return new[]
+        {
+            "Canvas/F_KongPanel/PanelA:F_KongPanelA",
+            "!Canvas/F_SenPanel/PanelG:PropSelectNumSet ActID=4",
+            "!Canvas/F_NongZPanel:F_NongZPanel",
+            "!Canvas/F_NongZPanel/PanelH:PropSelectNumSet ActID=3",
         };
     }
 
@@ -677,8 +695,8 @@ public static class Scenes
                     FieldInfo info = script.GetType().GetField(field[0]);
                     PropertyInfo property = script.GetType().GetProperty(field[0]);
                     Type valueType = info != null ? info.FieldType : property.PropertyType;
-                    // A list of names is written "a,b,c".
-                    object value = valueType == typeof(List<string>) ? field[1].Split(',').ToList() : Convert.ChangeType(field[1], valueType, System.Globalization.CultureInfo.InvariantCulture);
+                    // A list of names is written "a,b,c", an enum value by its name.
+                    object value = valueType == typeof(List<string>) ? field[1].Split(',').ToList() : valueType.IsEnum ? Enum.Parse(valueType, field[1]) : Convert.ChangeType(field[1], valueType, System.Globalization.CultureInfo.InvariantCulture);
                     if (info != null)
                     {
                         info.SetValue(script, value);

@@ -49,7 +49,20 @@ public class PerDFengdi : MonoBehaviour
     /// </summary>
     void Update()
     {
-        UpdateShow();
+        // A row taken out of its kind's list (its land built on) leaves the last tile's index past
+        // the list's end until PerFengdiScene has rebuilt the tiles of that kind.
+        if (DiXingIndex < DiXingList().Count)
+        {
+            UpdateShow();
+        }
+    }
+
+    /// <summary>
+    /// This fief's list of the tile's kind, in the order of DiXingClass.
+    /// </summary>
+    List<List<string>> DiXingList()
+    {
+        return new List<List<List<string>>> { Mainload.NongZ_now[SceneIndex], Mainload.Hu_Now[SceneIndex], Mainload.Shan_now[SceneIndex], Mainload.Kong_now[SceneIndex], Mainload.Sen_Now[SceneIndex], Mainload.Cun_now[SceneIndex], Mainload.Zhen_now[SceneIndex], Mainload.JunYing_now[SceneIndex] }[(int)Dixing];
     }
 
     void initData()
