@@ -135,7 +135,50 @@ public static class Prefabs
             }
             prefabs["AllBuild/*/Build/" + build] = objects.ToArray();
         }
+        Farm(prefabs);
         return prefabs;
+    }
+
+    /// <summary>
+    /// The farm (issue 34). Each producing building's script sits on its Show, whose parent's sibling
+    /// index is its row of BuildInto_z, with the collect button (hidden until something is stored),
+    /// the no-household tip and the stage pieces under Build it switches: fields 103 (TianShow),
+    /// picking fields 108 (CaiTianShow), orchards 49 and 133 (FruitStateShow), the fish pond 41
+    /// (YuTangShow), workshops 43 and 44 (ZuoFangShow), the animal pen 40 (AnimalRoomShow, a button
+    /// for each of its two goods) whose animals come out of OutQAnimal (points 0-3: cows, fowl, sheep,
+    /// pigs). The farmhands come out of the farm house 39 (OutQNongHu). The farm's map holds its
+    /// roads, Lu/0…Lu/3, as a city's; the walkers are MemQ/NongZ/0…6 (PerQNongHu) and the animals
+    /// (PerQAnimal; QAnimalPoint ShowID 0 for the cows, whose spawn point marks the road's A flag, 1
+    /// for the others).
+    /// </summary>
+    static void Farm(Dictionary<string, string[]> prefabs)
+    {
+        string[] tip = { "!Show/UIBT/NoManTip", "Show/UIBT/NoManTip/Text:Text", "Show/Build" };
+        string[] collect = tip.Prepend("!Show/UIBT/GetPropBT:Button").ToArray();
+        string[] crops = { "-0.9|0|0", "0|0|1", "0|1|2", "1|0|3", "1|1|4", "0|1|5", "1|0|6", "1|1|7", "0|1|8", "1|0|9", "1|1|10", "0|1|11", "1|0|12", "1|1|13" };
+        string[] picking = Enumerable.Range(0, 18).Select(i => new[] { "0", "1", "1" }[i % 3] + (i < 3 ? "" : ".1") + "|" + new[] { "1", "0", "1" }[i % 3] + "|" + i).ToArray();
+        string[] fruit = { "0|0.1|0", "0|0.1|1", "0|0.1|2", "0|0.2|3", "0|0.2|4", "0|0.2|5" };
+        prefabs["AllBuild/*/Build/103"] = collect.Append("Show:TianShow").Concat(crops.Select(c => "Show/Build/" + c)).ToArray();
+        prefabs["AllBuild/*/Build/108"] = collect.Append("Show:CaiTianShow").Concat(picking.Select(c => "Show/Build/" + c)).ToArray();
+        foreach (string orchard in new[] { "49", "133" })
+        {
+            prefabs["AllBuild/*/Build/" + orchard] = collect.Concat(new[] { "Show/UIBT/GetPropBT:BuildGetFruitBT", "Show:FruitStateShow" }).Concat(fruit.Select(c => "Show/Build/" + c)).ToArray();
+        }
+        prefabs["AllBuild/*/Build/41"] = collect.Append("Show:YuTangShow").ToArray();
+        prefabs["AllBuild/*/Build/43"] = collect.Append("Show:ZuoFangShow").ToArray();
+        prefabs["AllBuild/*/Build/44"] = collect.Append("Show:ZuoFangShow").ToArray();
+        prefabs["AllBuild/*/Build/40"] = tip.Concat(new[] { "!Show/UIBT/GetPropBTA:Button", "!Show/UIBT/GetPropBTB:Button", "Show:AnimalRoomShow", "Show/OutQAnimal:OutQAnimal" })
+            .Concat(Enumerable.Range(0, 4).Select(i => "Show/OutQAnimal/" + i + ":OutQAnimalPoint ShowID=" + i)).ToArray();
+        prefabs["AllBuild/*/Build/39"] = new[] { "Show/OutQNongHu:OutQNongHu", "Show/OutQNongHu/0:OutQNongHuPoint" };
+        prefabs["AllBackMap/Z/*"] = Enumerable.Range(0, 4).SelectMany(i => new[] { "Lu/" + i + ":PerBuildScene PosiA=" + i, "Lu/" + i + "/Show" }.Concat(Road("Lu/" + i + "/Show"))).Prepend("Lu").ToArray();
+        for (int i = 0; i <= 6; i++)
+        {
+            prefabs["MemQ/NongZ/" + i] = Walker("PerQNongHu", "QNongHuPoint");
+        }
+        foreach (string animal in new[] { "Niu", "Qin0", "Qin1", "Yang", "Zhu" })
+        {
+            prefabs["MemQ/NongZ/" + animal] = Walker("PerQAnimal", "QAnimalPoint ShowID=" + (animal == "Niu" ? 0 : 1));
+        }
     }
 
     /// <summary>

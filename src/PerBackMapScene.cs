@@ -41,6 +41,10 @@ public class PerBackMapScene : MonoBehaviour
         if (SceneClass == "Z")
         {
             NongZIndex = int.Parse(Mainload.SceneID.Split('|')[2]);
+            // The farm's households of each kind (planting|herding|crafts, field 24) are free until
+            // its buildings take theirs as they start (…Show.AnPaiNongHuAuto).
+            string[] NongHu = Mainload.NongZ_now[SceneIndex][NongZIndex][24].Split('|');
+            Mainload.LastNonghuNum_Open = new List<float> { float.Parse(NongHu[0]), float.Parse(NongHu[1]), float.Parse(NongHu[2]) };
         }
         // The area's walkers (OutQ…Point): the crowd budget starts full, and in an estate the
         // members at home wait to come out, queued as FormulaData.11 queues one coming home.
