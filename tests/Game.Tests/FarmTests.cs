@@ -1,27 +1,20 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
-using Xunit.Abstractions;
 using static Play;
 
 /// <summary>
-/// Issue 34: a farm bought from the map; its buildings grow, store and are harvested, and its
-/// farmhands and animals walk. Each test keeps its saves in a folder of its own.
+/// Issue 34: a farm bought from the map's farm page; its fields and orchards grow by the month and
+/// their collect buttons put the yield into the goods; its farmhands and animals walk out. Each test
+/// keeps its saves in a folder of its own.
 /// </summary>
 public class FarmTests : OwnDataDir
 {
-    const string Map = "MapPanel/Map/Viewport/AllMap";
-    readonly ITestOutputHelper Out;
-
-    public FarmTests(ITestOutputHelper output)
-    {
-        Out = output;
-    }
-
     /// <summary>
-    /// A saved game whose farm 0 is offered (as the month's tick offers one) with the starting
-    /// layout the game saves for a farm (SaveBuild_NongZOutFendi_Addlater) and households, and
-    /// coins to buy it; the farm bought through the map's farm page and travelled to.
+    /// A saved game whose farm 0 is offered (as the month's tick offers one), with the starting layout
+    /// the game saves for a farm (SaveBuild_NongZOutFendi_Addlater), households and the coins to buy
+    /// it; the in-game guide finished and the clock running. The farm is bought through the map's
+    /// farm page and travelled to.
     /// </summary>
     static void BoughtFarm()
     {
@@ -37,19 +30,107 @@ public class FarmTests : OwnDataDir
                 FormulaData.BuildZ_AddData_NewNongZ(Build, 0, 0, i);
             }
         });
-        // The in-game guide finished (its clock stands at step 0), and the clock set running.
         Mainload.Guide_order = 10000;
-        Play.Run("frames 30", "click MainUI_BottomUI/TimeRunBT", "key C", "frames 2", "click " + Map + "/AllPosi/0/NongZ/0/Show", "frames 2", "click F_NongZOtherPanel/PanelA/BuyBT", "frames 70", "click F_NongZOtherPanel/PanelB/BuyBT", "frames 2", "click F_NongZOtherPanel/PanelC/SureBT", "frames 2");
-        Play.Run("click " + Map + "/AllPosi/0/NongZ/0/Show", "frames 120");
+        string farm = "click MapPanel/Map/Viewport/AllMap/AllPosi/0/NongZ/0/Show";
+        Play.Run("frames 30", "click MainUI_BottomUI/TimeRunBT", "key C", "frames 2", farm, "frames 2", "click F_NongZOtherPanel/PanelA/BuyBT", "frames 70");
+        int coins = FormulaData.GetCoinsNum();
+        Play.Run("click F_NongZOtherPanel/PanelB/BuyBT", "frames 2", "click F_NongZOtherPanel/PanelC/SureBT", "frames 2", farm, "frames 120");
+        Assert.True(FormulaData.GetCoinsNum() < coins);
+        Assert.Equal("-1", Mainload.NongZ_now[0][0][0]);
+        Assert.Equal("Z|0|0", Mainload.SceneID);
+    }
+
+    /// <summary>
+    /// 2400 frames (ten months) of the clock; an event the months bring is put aside unanswered (its
+    /// panel and the queue closed), so that the clock runs on.
+    /// </summary>
+    static void TenMonths()
+    {
+        for (int i = 0; i < 60; i++)
+        {
+            Play.Run("frames 40");
+            if (Mainload.Event_now.Count > 0)
+            {
+                Mainload.Event_now.Clear();
+                foreach (Transform panel in At("EventShow").transform)
+                {
+                    panel.gameObject.SetActive(false);
+                }
+                Mainload.isShowPanel = false;
+            }
+        }
+    }
+
+    static int Goods(string id) => int.Parse(Mainload.Prop_have.FirstOrDefault(p => p[0] == id)?[1] ?? "0");
+
+    [Fact]
+    public void AFieldAndAnOrchardYieldByTheMonthAndTheirCollectAddsItToTheGoods()
+    {
+        BoughtFarm();
+        // TZB3 a field (103: good 5), TZB37 an orchard (49: good 7, harvested in month 3).
+        Assert.False(At("TZB3/Show/UIBT/GetPropBT").activeSelf);
+        TenMonths();
+
+        int DiZu = int.Parse(Mainload.NongZ_now[0][0][3]);
+        Assert.Equal(FormulaData.NongZZhongZhiOut(10, 1, DiZu).ToString(), Mainload.BuildInto_z[3][7]);
+        Assert.Equal(FormulaData.NongZZhongZhiOut(10, 4, DiZu).ToString(), Mainload.BuildInto_z[37][7]);
+        int fields = Goods("5"), fruit = Goods("7");
+        Play.Run("click TZB3/Show/UIBT/GetPropBT", "click TZB37/Show/UIBT/GetPropBT", "frames 2");
+        Assert.Equal(fields + 10 * DiZu, Goods("5"));
+        Assert.Equal(fruit + 40 * DiZu, Goods("7"));
+        Assert.Equal("0", Mainload.BuildInto_z[3][7]);
+        Assert.False(At("TZB3/Show/UIBT/GetPropBT").activeSelf);
     }
 
     [Fact]
-    public void Explore()
+    public void AFullStoreRoomRefusesTheCollectAndKeepsTheYield()
     {
         BoughtFarm();
-        Out.WriteLine(Mainload.SceneID + " " + string.Join(",", Mainload.LastNonghuNum_Open) + " run " + Mainload.PlayTimeRun[0] + " show " + Mainload.isShowPanel + " pause " + Mainload.isGamePausePanelOpen + " nz " + Mainload.isFNongZOtherPanelOpen + " map " + Mainload.isMapPanelOpen);
+        TenMonths();
+        Mainload.FamilyData[5] = "0";
+        int fields = Goods("5");
 
-        Out.WriteLine(Play.Run("frames 2400", "show TZB37/Show/UIBT", "show TZB3/Show/UIBT", "show TZB21/Show/UIBT", "show QNPC"));
-        Out.WriteLine(string.Join(" ", Mainload.Time_now) + " " + string.Join(";", Mainload.BuildInto_z.Select(r => r[0] + ":" + r[7] + ":" + r[9])));
+        Play.Run("click TZB3/Show/UIBT/GetPropBT", "frames 2");
+
+        Assert.Equal(fields, Goods("5"));
+        Assert.NotEqual("0", Mainload.BuildInto_z[3][7]);
+        Assert.Contains("Text_TipShow 21", Play.Run("show TipShow_Show"));
+    }
+
+    /// <summary>Runs up to 3000 frames until a walker carrying T is under QNPC.</summary>
+    static bool WalksOut<T>() where T : Component
+    {
+        for (int i = 0; i < 300 && !At("QNPC").GetComponentsInChildren<T>().Any(); i++)
+        {
+            Play.Run("frames 10");
+        }
+        return At("QNPC").GetComponentsInChildren<T>().Any();
+    }
+
+    [Fact]
+    public void AFarmhandAndThePensAnimalsWalkOutWhereTheyMeetARoad()
+    {
+        BoughtFarm();
+        // The farm's crowd budget (MemberQShowNum[1]) is shared: the pen's points meet the road once
+        // a farmhand is out; where the farmhands have spent it first, the farm is entered again
+        // (KuaiToScene, the farm its last entry), which fills it.
+        for (int round = 0; round < 5; round++)
+        {
+            if (round > 0)
+            {
+                Play.Run("pick KuaiToScene 0", "frames 90", "pick KuaiToScene " + (At("KuaiToScene").GetComponent<UnityEngine.UI.Dropdown>().options.Count - 1), "frames 120");
+            }
+            Play.Run("touch TZB0/Show/OutQNongHu/0 Lu/0/Show/Build/-0.5|0.5");
+            WalksOut<PerQNongHu>();
+            Play.Run(Enumerable.Range(0, 4).Select(i => "touch TZB1/Show/OutQAnimal/" + i + " Lu/1/Show/Build/-0.5|0.5").ToArray());
+            if (WalksOut<PerQAnimal>())
+            {
+                break;
+            }
+        }
+
+        string walkers = Play.Run("show QNPC");
+        Assert.Contains("<PerQNongHu,", walkers);
+        Assert.Contains("<PerQAnimal,", walkers);
     }
 }
