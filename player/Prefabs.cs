@@ -135,7 +135,42 @@ public static class Prefabs
             }
             prefabs["AllBuild/*/Build/" + build] = objects.ToArray();
         }
+        CityParts(prefabs, shops);
         return prefabs;
+    }
+
+    /// <summary>
+    /// Issue 35, the city's parts (three levels under the building's root, whose row they read):
+    /// every city building's odd-job bubble BuildWorkBT (a shop's, ShowID 1, shows on no shop of the
+    /// clan) with a sign under BT for each job WorkPanelB knows (0-8; which jobs a building offers
+    /// is not known: each offers those that no job-giver walker offers) and its retainer's tips;
+    /// the collect button BuidCoinsBT (its BT) of a shop's income (ShowID 0) and of a residents'
+    /// house's rent (ShowID 1); a shop's name label ShopNameTip (its "0", "1" by language, under
+    /// Show/UI, whose parent holds PerBuildShow); on a residents' house the hover tip PerWorkMinju
+    /// of its event buttons, shown at the root's ShowTip, and the commoners' spawner OutQHanMenMem.
+    /// </summary>
+    static void CityParts(Dictionary<string, string[]> prefabs, int[] shops)
+    {
+        foreach (int build in shops.Concat(new[] { 111, 112, 113, 114 }).Concat(Enumerable.Range(117, 8)))
+        {
+            List<string> objects = new List<string> { "Show/UIBT/BuildWorkBT:BuildWorkBT WorkIDData=0|2|3|4|5|6|7 ShowID=" + (shops.Contains(build) ? 1 : 0), "!Show/UIBT/BuildWorkBT/BT:Button" };
+            objects.AddRange(Enumerable.Range(0, 9).Select(job => "!Show/UIBT/BuildWorkBT/BT/" + job));
+            objects.AddRange(new[] { "!Show/UIBT/BuildWorkBT/AutoWorkGetCoinsTip", "!Show/UIBT/BuildWorkBT/AutoWorkTip" });
+            if (shops.Contains(build) || build == 112)
+            {
+                objects.AddRange(new[] { "Show/UIBT/BuidCoinsBT:BuidCoinsBT ShowID=" + (build == 112 ? 1 : 0), "!Show/UIBT/BuidCoinsBT/BT:Button" });
+            }
+            if (shops.Contains(build))
+            {
+                objects.AddRange(new[] { "Show/UI/ShopNameTip:ShopNameTip", "!Show/UI/ShopNameTip/0", "Show/UI/ShopNameTip/0/Text:Text", "!Show/UI/ShopNameTip/1", "Show/UI/ShopNameTip/1/Text:Text" });
+            }
+            if (build == 112)
+            {
+                objects.AddRange(new[] { "Show/UIBT/MinJuEventBT/0:PerWorkMinju", "Show/UIBT/MinJuEventBT/1:PerWorkMinju", "!ShowTip", "ShowTip/Text:Text" });
+                objects.AddRange(new[] { "Show/OutQHanMenMem:OutQHanMenMem", "Show/OutQHanMenMem/0:OutQHanMenMemPoint" });
+            }
+            prefabs["AllBuild/*/Build/" + build] = prefabs["AllBuild/*/Build/" + build].Concat(objects).ToArray();
+        }
     }
 
     /// <summary>

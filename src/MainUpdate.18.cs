@@ -50,6 +50,7 @@ public partial class MainUpdate : MonoBehaviour
                 JieDai_TimeUpdate();
 
                 FormulaData.Update_GetMoneyMonth(-1, 0);
+                CityCoins_MonthUpdate();
                 UpdateKingCityData();
                 Fengdi_Dixing_Update();
                 WarEventUpdate();
@@ -105,6 +106,20 @@ public partial class MainUpdate : MonoBehaviour
                 }
                 MonthFrame++;
             }
+        }
+    }
+
+    /// <summary>
+    /// Each city's month of the clan's shop income (row 0 field 18, FormulaData.CityShopLiRunUpdate)
+    /// and rent (21, H_MinJuPanelD) is added to what waits there to be collected (19 and 22: a
+    /// shop's or a house's collect button, BuidCoinsBT, takes its share, a steward's duty the rest).
+    /// </summary>
+    void CityCoins_MonthUpdate()
+    {
+        foreach (List<List<string>> City in Mainload.CityData_now)
+        {
+            City[0][19] = (int.Parse(City[0][19]) + int.Parse(City[0][18])).ToString();
+            City[0][22] = (int.Parse(City[0][22]) + int.Parse(City[0][21])).ToString();
         }
     }
 

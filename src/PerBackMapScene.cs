@@ -60,6 +60,17 @@ public class PerBackMapScene : MonoBehaviour
                 Mainload.MemQShiJiaCanShow_Now.Add(Mainload.Member_qu[i][0] + "|-1|1|" + Mainload.Member_qu[i][2].Split('|')[4] + "|1|" + Mainload.Member_qu[i][1].Split('|')[1] + "|-1");
             }
         }
+        // In a city the members of the clans whose seat ("city|county") is in it walk there.
+        for (int a = 0; a < Mainload.ShiJia_Now.Count && SceneClass == "S"; a++)
+        {
+            for (int i = 0; i < Mainload.Member_other[a].Count && Mainload.ShiJia_Now[a][5].Split('|')[0] == SceneIndex.ToString(); i++)
+            {
+                if (Mainload.Member_other[a][i][16] == "0")
+                {
+                    Mainload.MemQShiJiaCanShow_Now.Add(Mainload.Member_other[a][i][0] + "|" + a + "|0|" + Mainload.Member_other[a][i][2].Split('|')[4] + "|" + (int.Parse(Mainload.Member_other[a][i][3]) >= Mainload.OldFenjie[1] ? "1" : "0") + "|" + Mainload.Member_other[a][i][1].Split('|')[1] + "|" + FormulaData.GetGuanFuShowID_MemberQ(Mainload.Member_other[a][i][9].Split('|')[0]));
+                }
+            }
+        }
     }
 
     IEnumerator BuildShow()

@@ -1,0 +1,90 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using static Play;
+
+/// <summary>
+/// Issue 35: the city's parts (a city area, KuaiToScene 1): a shop's income and its collect
+/// button, other clans' members walking, and a place at war on the map. Each test keeps its saves
+/// in a folder of its own.
+/// </summary>
+public class CityTests : OwnDataDir
+{
+    [Fact]
+    public void AShopTheClanBoughtStoresIncomeByMonthAndItsCollectAddsTheCoins()
+    {
+        // The in-game guide is done (its first step holds the clock).
+        Play.SavedGame(() => Mainload.Guide_order = 10000);
+        Play.Run("pick KuaiToScene 1", "frames 90", "click SBI0/Show/UIBT/SellBT", "frames 2", "click ShopPanel/PanelA/Buy_BT", "frames 150");
+        // The seller names a price three times in five: else he is asked again.
+        for (int i = 0; i < 20 && !At("ShopPanel/PanelC/BuyBT").activeSelf; i++)
+        {
+            Play.Run("click ShopPanel/PanelC/GiveupBT", "click ShopPanel/PanelA/Buy_BT", "frames 150");
+        }
+        Play.Run("click ShopPanel/PanelC/BuyBT", "frames 250");
+        Assert.Equal("-1", Mainload.BuildInto_s[0][6]);
+
+        // A month has passed: its income is stored and its button shows.
+        Assert.True(At("SBI0/Show/UIBT/BuidCoinsBT/BT").activeSelf);
+        int coins = FormulaData.GetCoinsNum();
+        int stored = int.Parse(Mainload.BuildInto_s[0][9]);
+        Assert.Equal(FormulaData.GetShopLiRun(0, 0), stored);
+        Play.Run("click SBI0/Show/UIBT/BuidCoinsBT/BT", "frames 2");
+        Assert.Equal(coins + stored, FormulaData.GetCoinsNum());
+        Assert.False(At("SBI0/Show/UIBT/BuidCoinsBT/BT").activeSelf);
+    }
+
+    /// <summary>
+    /// The player's path of a walker of another clan in the city area (KuaiToScene 1, city 0): the
+    /// shops' spawn points meet a road, and the area is entered again until one comes out.
+    /// </summary>
+    static string OtherClansMember()
+    {
+        for (int round = 0; round < 30; round++)
+        {
+            Play.Run("pick KuaiToScene 1", "frames 90");
+            Play.Run(Enumerable.Range(0, Mainload.BuildInto_s.Count).Select(i => "touch SBI" + i + "/Show/OutQCityMem/0 Lu/0/Show/Build/-0.5|0.5").Append("frames 300").ToArray());
+            Transform member = At("QNPC").transform.Cast<Transform>().FirstOrDefault(w => w.TryGetComponent(out PerQMember q) && q.ShowID == 2 && int.Parse(q.MemberData.Split('|')[1]) >= 0);
+            if (member != null)
+            {
+                member.name = "Member";
+                return "QNPC/Member";
+            }
+            Play.Run("pick KuaiToScene 0", "frames 90");
+        }
+        return null;
+    }
+
+    /// <summary>Answers the events shown: a clan's event by its choice C, an exam by giving it up.</summary>
+    static void AnswerEvents()
+    {
+        for (int i = 0; i < 20 && Mainload.Event_now.Count > 0; i++)
+        {
+            Play.Run(Mainload.Event_now[0][0] == "3" ? "click EventShow/Event_3_Panel/PanelA/GiveUp" : "click EventShow/Event_20_Panel/PanelA/SelectC", "frames 5");
+        }
+    }
+
+    [Fact]
+    public void AnotherClansMemberWalksInItsCityAndItsTaskOpensTheTaskPanel()
+    {
+        Play.SavedGame(() => Mainload.Guide_order = 10000);
+        string walker = OtherClansMember();
+        string[] data = At(walker).GetComponent<PerQMember>().MemberData.Split('|');
+        Assert.Equal("0", Mainload.ShiJia_Now[int.Parse(data[1])][5].Split('|')[0]);
+        Assert.Contains(data[1] + "|0|" + data[0], Mainload.ClanMember_City);
+
+        // Now and then he has a task for the clan (one of little learning, field 4, asks more
+        // often): his TaskBT opens it. The month's events (a clan's event, the exams) stand his
+        // timer as they stand the clock, until they are answered.
+        Mainload.Member_other[int.Parse(data[1])].Find(m => m[0] == data[0])[4] = "0";
+        for (int i = 0; i < 100 && !At(walker + "/UI/TaskBT").activeSelf; i++)
+        {
+            Play.Run("frames 100");
+            AnswerEvents();
+        }
+        AnswerEvents();
+        Play.Run("click " + walker + "/UI/TaskBT", "frames 2");
+        Assert.True(At("Canvas/TaskJiShiPanel").activeSelf);
+        Assert.StartsWith(data[1] + "@0@", Mainload.TaskJiShi_Click);
+    }
+}
