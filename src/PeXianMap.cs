@@ -20,6 +20,8 @@ public class PeXianMap : MonoBehaviour, IPointerEnterHandler, IPointerExitHandle
 
     private string EventData_last;
 
+    private int WarEventIndex_Last;
+
     private string CityID_XunXing_Last;
     private string XianID_Xunxing_Last;
 
@@ -51,6 +53,7 @@ public class PeXianMap : MonoBehaviour, IPointerEnterHandler, IPointerExitHandle
         // both must be integers or int.Parse throws.
         CityID = int.Parse(transform.parent.parent.parent.gameObject.name);
         XianID = int.Parse(name);
+        WarEventIndex_Last = -2;
     }
     void initShow()
     {
@@ -131,6 +134,25 @@ public class PeXianMap : MonoBehaviour, IPointerEnterHandler, IPointerExitHandle
                 }
             }
             transform.Find("PanLEvent").gameObject.SetActive(isShowPanL);
+        }
+
+
+        // The county's war is the WarEvent_Now row whose field 3 is "city|county" (-1 for none);
+        // WarShow shows while there is one, and hover and click read its index.
+        int _WarEventIndex = -1;
+        for (int i = 0; i < Mainload.WarEvent_Now.Count; i++)
+        {
+            if (Mainload.WarEvent_Now[i][3] == CityID.ToString() + "|" + XianID.ToString())
+            {
+                _WarEventIndex = i;
+                break;
+            }
+        }
+        if (WarEventIndex_Last != _WarEventIndex)
+        {
+            WarEventIndex_Last = _WarEventIndex;
+            WarEventIndex = _WarEventIndex;
+            transform.Find("WarShow").gameObject.SetActive(_WarEventIndex != -1);
         }
     }
     #endregion

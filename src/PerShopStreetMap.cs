@@ -11,6 +11,7 @@ public class PerShopStreetMap : MonoBehaviour, IPointerEnterHandler, IPointerExi
     int CityID;
     string PanJunID_Last;
     string EventData_last;
+    int WarEventIndex_Last;
     string CityID_XunXing_Last;
     string XianID_Xunxing_Last;
     GameObject XunXingMapA;
@@ -34,6 +35,7 @@ public class PerShopStreetMap : MonoBehaviour, IPointerEnterHandler, IPointerExi
     void initData()
     {
         CityID = System.Int32.Parse(transform.parent.parent.gameObject.name);
+        WarEventIndex_Last = -2;
     }
     void initShow()
     {
@@ -111,6 +113,24 @@ public class PerShopStreetMap : MonoBehaviour, IPointerEnterHandler, IPointerExi
                 }
             }
             transform.Find("PanLEvent").gameObject.SetActive(isPanLong);
+        }
+        //更新战争
+        // The city's war is the WarEvent_Now row whose field 3 is "city|-1" (-1 for none); WarShow
+        // shows while there is one, and hover and click read its index.
+        int _WarEventIndex = -1;
+        for (int i = 0; i < Mainload.WarEvent_Now.Count; i++)
+        {
+            if (Mainload.WarEvent_Now[i][3] == CityID.ToString() + "|-1")
+            {
+                _WarEventIndex = i;
+                break;
+            }
+        }
+        if (WarEventIndex_Last != _WarEventIndex)
+        {
+            WarEventIndex_Last = _WarEventIndex;
+            WarEventIndex = _WarEventIndex;
+            transform.Find("WarShow").gameObject.SetActive(_WarEventIndex != -1);
         }
     }
     public void OnPointerEnter(PointerEventData eventData)

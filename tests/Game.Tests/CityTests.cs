@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 using static Play;
 
@@ -86,5 +88,29 @@ public class CityTests : OwnDataDir
         Play.Run("click " + walker + "/UI/TaskBT", "frames 2");
         Assert.True(At("Canvas/TaskJiShiPanel").activeSelf);
         Assert.StartsWith(data[1] + "@0@", Mainload.TaskJiShi_Click);
+    }
+
+    [Fact]
+    public void APlaceAtWarShowsItOnTheMapAndItsClickOpensThatWar()
+    {
+        Play.Start("MainScene");
+        // The wars a run has started (as CityXianNoShouPanelE adds one): on city 0 itself and on
+        // county 2 of city 3.
+        foreach (string Place in new[] { "0|-1", "3|2" })
+        {
+            Mainload.WarEvent_Now.Add(new List<string> { "-1", "-1|" + Mainload.Member_now[0][0], "0", Place, "1000", "50", "0|3", "0", "0", "0|0|0", "7", "null", "100", "0" });
+        }
+        Play.Run("key C", "frames 2");
+        string Map = "MapPanel/Map/Viewport/AllMap/";
+        Assert.True(At(Map + "0/AllStreet/0/WarShow").activeSelf);
+        Assert.True(At(Map + "3/AllXian/0/2/WarShow").activeSelf);
+        Assert.False(At(Map + "3/AllXian/0/1/WarShow").activeSelf);
+
+        Play.Run("enter " + Map + "3/AllXian/0/2", "frames 2");
+        Assert.Equal(1, At("MapPanel/MapCXInfoPanel").GetComponent<MapCXInfoPanel>().WarEventIndex_Enter);
+        Play.Run("exit " + Map + "3/AllXian/0/2", "click " + Map + "3/AllXian/0/2", "frames 2");
+        Assert.True(At("Canvas/CityXianWarPanel/PanelA").activeInHierarchy);
+        Assert.Equal("3|2", Mainload.City_XianIndex_Click);
+        Assert.Contains("Text_City 3.2", At("CityXianWarPanel/PanelA/CXName").GetComponent<Text>().text);
     }
 }
