@@ -381,7 +381,7 @@ public static class Scenes
     {
         All["MainScene"] = All["MainScene"].Concat(ListsAndGuide()).Concat(new[] { "Canvas/PreGameGuide:PreGameGuide" })
             .Concat(Enumerable.Range(-1, 51).Select(i => "!Canvas/PreGameGuide/" + i + ":PerPreGameGuide"))
-            .Concat(new[] { "!Canvas/PreGameGuide/KaiChangBGM_B" }).Concat(PanelParts()).Concat(WalkerPanels()).Concat(ProposalPanels()).ToArray();
+            .Concat(new[] { "!Canvas/PreGameGuide/KaiChangBGM_B" }).Concat(PanelParts()).Concat(WalkerPanels()).Concat(ProposalPanels()).Concat(YaMenPanels()).ToArray();
     }
 
     /// <summary>
@@ -549,6 +549,28 @@ public static class Scenes
         yield return "!Canvas/MinJuEventPanel/PanelA/AllEvent/1:MinJuEven_1";
         yield return "!Canvas/MinJuEventPanel/PanelH:MinJuEventPanelH";
         yield return "!Canvas/MinJuEventPanel/PanelH/Panel_1:MinJuEventPanelHB";
+    }
+
+    /// <summary>
+    /// Issue 35: the city's people (YaMenPanel, the city bar's MemberCityBT): its list PanelE (its
+    /// filter wired) and the two pages a click on a listed one opens beside it, whose names the
+    /// naming rule does not reach: a commoner's HanMenAct (YaMenHanMenAct, holding his page
+    /// PerMemberHanMenPanel and the pages PanelA…C its buttons open, PanelD plain, as
+    /// MemberHanMenPanel) and another clan's member's ClanMemberAct (YaMenClanMemberAct).
+    /// </summary>
+    static IEnumerable<string> YaMenPanels()
+    {
+        yield return "!Canvas/YaMenPanel:YaMenPanel";
+        yield return "!Canvas/YaMenPanel/PanelE:YaMenPanelE";
+        yield return "Canvas/YaMenPanel/PanelE/DataClass";
+        yield return "Canvas/YaMenPanel/PanelE/DataClass/AllClass:Dropdown ~YaMenPanelE.ClassSelect";
+        yield return "!Canvas/YaMenPanel/HanMenAct:YaMenHanMenAct";
+        yield return "Canvas/YaMenPanel/HanMenAct/PerMemberHanMenPanel:PerMemberHanMenPanel";
+        yield return "!Canvas/YaMenPanel/HanMenAct/PanelA:MemberHanMenPanelA";
+        yield return "!Canvas/YaMenPanel/HanMenAct/PanelB:MemberHanMenPanelB";
+        yield return "!Canvas/YaMenPanel/HanMenAct/PanelC:MemberHanMenPanelC";
+        yield return "!Canvas/YaMenPanel/HanMenAct/PanelD";
+        yield return "!Canvas/YaMenPanel/ClanMemberAct:YaMenClanMemberAct";
     }
 
     /// <summary>The loading screen (LoadPanel ShowID 0 loads the main scene) with its tip.</summary>

@@ -91,6 +91,23 @@ public class CityTests : OwnDataDir
     }
 
     [Fact]
+    public void ACommonerOfTheResidentsHouseIsListedByTheCitysPeopleAndOpensHisPage()
+    {
+        Play.SavedGame(() => Mainload.Guide_order = 10000);
+        Play.Run("pick KuaiToScene 1", "frames 90");
+        // Only the residents' house (kind 26) lets walkers out, where its point meets a road.
+        string House = Mainload.BuildInto_c.Find(Row => Mainload.AllBuilddata[int.Parse(Row[1])][5] == "26")[0];
+        for (int i = 0; i < 50 && Mainload.HanMen_City.Count == 0; i++)
+        {
+            Play.Run("touch " + House + "/Show/OutQHanMenMem/0 Lu/0/Show/Build/-0.5|0.5", "frames 100");
+        }
+        Play.Run("click MainUI_LeftUI/ShopS_Data/MemberCityBT", "frames 5", "click YaMenPanel/PanelE/AllMember/Viewport/Content/0", "frames 5");
+
+        Assert.True(At("YaMenPanel/HanMenAct").activeSelf);
+        Assert.Equal(Mainload.HanMen_City[0][2].Split('|')[0], At("YaMenPanel/HanMenAct/PerMemberHanMenPanel/Name").GetComponent<Text>().text);
+    }
+
+    [Fact]
     public void APlaceAtWarShowsItOnTheMapAndItsClickOpensThatWar()
     {
         Play.Start("MainScene");
