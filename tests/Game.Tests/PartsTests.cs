@@ -86,7 +86,8 @@ public class PartsTests : OwnDataDir
             }
         }
 
-        Play.Run("click " + Row, "frames 2");
+        // A row made in the last frame has not started yet (its Start adds the click's listener).
+        Play.Run("frames 1", "click " + Row, "frames 2");
 
         Assert.True(At("Canvas/KingPostMeetPanel").gameObject.activeSelf);
     }
