@@ -97,40 +97,38 @@ public class FarmTests : OwnDataDir
         Assert.Contains("Text_TipShow 21", Play.Run("show TipShow_Show"));
     }
 
-    /// <summary>Runs up to 3000 frames until a walker carrying T is under QNPC.</summary>
-    static bool WalksOut<T>() where T : Component
+    /// <summary>Runs up to 3000 frames until a farmhand and an animal are both under QNPC.</summary>
+    static bool BothWalk()
     {
-        for (int i = 0; i < 300 && !At("QNPC").GetComponentsInChildren<T>().Any(); i++)
+        for (int i = 0; i < 300 && !(At("QNPC").GetComponentsInChildren<PerQNongHu>().Any() && At("QNPC").GetComponentsInChildren<PerQAnimal>().Any()); i++)
         {
             Play.Run("frames 10");
         }
-        return At("QNPC").GetComponentsInChildren<T>().Any();
+        return At("QNPC").GetComponentsInChildren<PerQNongHu>().Any() && At("QNPC").GetComponentsInChildren<PerQAnimal>().Any();
     }
 
     [Fact]
     public void AFarmhandAndThePensAnimalsWalkOutWhereTheyMeetARoad()
     {
         BoughtFarm();
-        // The farm's crowd budget (MemberQShowNum[1]) is shared: the pen's points meet the road once
-        // a farmhand is out; where the farmhands have spent it first, the farm is entered again
-        // (KuaiToScene, the farm its last entry), which fills it.
+        // The farm's crowd budget (MemberQShowNum[1]) is shared by the farm house's and the pen's
+        // points: where one side has spent it, the farm is entered again (KuaiToScene, the farm its
+        // last entry), which fills it.
         for (int round = 0; round < 5; round++)
         {
             if (round > 0)
             {
                 Play.Run("pick KuaiToScene 0", "frames 90", "pick KuaiToScene " + (At("KuaiToScene").GetComponent<UnityEngine.UI.Dropdown>().options.Count - 1), "frames 120");
             }
-            Play.Run("touch TZB0/Show/OutQNongHu/0 Lu/0/Show/Build/-0.5|0.5");
-            WalksOut<PerQNongHu>();
-            Play.Run(Enumerable.Range(0, 4).Select(i => "touch TZB1/Show/OutQAnimal/" + i + " Lu/1/Show/Build/-0.5|0.5").ToArray());
-            if (WalksOut<PerQAnimal>())
+            Play.Run(Enumerable.Range(0, 4).Select(i => "touch TZB1/Show/OutQAnimal/" + i + " Lu/1/Show/Build/-0.5|0.5").Append("touch TZB0/Show/OutQNongHu/0 Lu/0/Show/Build/-0.5|0.5").ToArray());
+            if (BothWalk())
             {
                 break;
             }
         }
 
         string walkers = Play.Run("show QNPC");
-        Assert.Contains("<PerQNongHu,", walkers);
-        Assert.Contains("<PerQAnimal,", walkers);
+        Assert.Contains("<PerQNongHu", walkers);
+        Assert.Contains("<PerQAnimal", walkers);
     }
 }
