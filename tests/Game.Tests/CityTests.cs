@@ -77,12 +77,18 @@ public class CityTests : OwnDataDir
 
         // Now and then he has a task for the clan (one of little learning, field 4, asks more
         // often): his TaskBT opens it. The month's events (a clan's event, the exams) stand his
-        // timer as they stand the clock, until they are answered.
-        Mainload.Member_other[int.Parse(data[1])].Find(m => m[0] == data[0])[4] = "0";
-        for (int i = 0; i < 100 && !At(walker + "/UI/TaskBT").activeSelf; i++)
+        // timer as they stand the clock, until they are answered. Where he leaves the city first,
+        // another comes.
+        for (int round = 0; round < 10 && !(At(walker) != null && At(walker + "/UI/TaskBT").activeSelf); round++)
         {
-            Play.Run("frames 100");
-            AnswerEvents();
+            walker = round == 0 ? walker : OtherClansMember();
+            data = At(walker).GetComponent<PerQMember>().MemberData.Split('|');
+            Mainload.Member_other[int.Parse(data[1])].Find(m => m[0] == data[0])[4] = "0";
+            for (int i = 0; i < 100 && At(walker) != null && !At(walker + "/UI/TaskBT").activeSelf; i++)
+            {
+                Play.Run("frames 100");
+                AnswerEvents();
+            }
         }
         AnswerEvents();
         Play.Run("click " + walker + "/UI/TaskBT", "frames 2");
