@@ -346,6 +346,7 @@ public static class Scenes
             .Concat(new[] { "!Canvas/PreGameGuide/KaiChangBGM_B" }).Concat(PanelParts()).Concat(WalkerPanels()).Concat(ProposalPanels()).Concat(MemberActPanels()).Concat(FiefPanels()).Concat(YaMenPanels()).ToArray();
         All["MainScene"] = All["MainScene"].Concat(MemberPages("Canvas/ZupuPanel")).Concat(new[] { "!Canvas/QMemberNowQuPanel:QMemberNowQuPanel" })
             .Concat(MemberPages("Canvas/QMemberNowQuPanel")).Concat(RoomStaff()).ToArray();
+        All["MainScene"] = All["MainScene"].Concat(RetainerPage()).ToArray();
         All["MainScene"] = All["MainScene"].Concat(SmallParts(All["MainScene"])).ToArray();
     }
 
@@ -653,6 +654,20 @@ public static class Scenes
     /// all); a figure's hover help is the row of Text_MemberDataInfo at its place here.
     /// </summary>
     static readonly string[] MemberFigures = { "Data_SY", "Data_NL", "Data_body", "Data_XF", "Data_ML", "Data_XY", "Data_XH", "Data_PX", "Data_TF", "Data_JN", "Data_Wen", "Data_Wu", "Data_Shang", "Data_Yi", "Data_JM" };
+
+    /// <summary>
+    /// The family tree's retainer pop-up (ZupuPanel/PerMenKePanel, opened by a retainer's card) and
+    /// its figure labels, each with the hover help (PerMemberData) of its figure.
+    /// </summary>
+    static IEnumerable<string> RetainerPage()
+    {
+        yield return "!Canvas/ZupuPanel/PerMenKePanel:PerMenKePanel";
+        yield return "Canvas/ZupuPanel/PerMenKePanel/Info";
+        foreach (string figure in new[] { "Data_NL", "Data_Wen", "Data_Wu", "Data_Shang", "Data_Yi" })
+        {
+            yield return "Canvas/ZupuPanel/PerMenKePanel/Info/" + figure + ":PerMemberData DataID=" + Array.IndexOf(MemberFigures, figure);
+        }
+    }
 
     /// <summary>
     /// The servants' room's dismissal dialog (issue 37: H_PuRoom_Panel's PanelD, H_PuRoom_PanelD by
