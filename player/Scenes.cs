@@ -347,6 +347,7 @@ public static class Scenes
         All["MainScene"] = All["MainScene"].Concat(MemberPages("Canvas/ZupuPanel")).Concat(new[] { "!Canvas/QMemberNowQuPanel:QMemberNowQuPanel" })
             .Concat(MemberPages("Canvas/QMemberNowQuPanel")).Concat(RoomStaff()).ToArray();
         All["MainScene"] = All["MainScene"].Concat(RetainerPage()).ToArray();
+        All["MainScene"] = All["MainScene"].Concat(SpousePages()).ToArray();
         All["MainScene"] = All["MainScene"].Concat(SmallParts(All["MainScene"])).ToArray();
     }
 
@@ -667,6 +668,17 @@ public static class Scenes
         {
             yield return "Canvas/ZupuPanel/PerMenKePanel/Info/" + figure + ":PerMemberData DataID=" + Array.IndexOf(MemberFigures, figure);
         }
+    }
+
+    /// <summary>
+    /// The spouse's actions with her husband (PerMemberQuPanel's ActBT4): the tree's PanelV and
+    /// PanelW carry ZupuPanelV and ZupuPanelW by the naming rule; the member screen's, which the
+    /// rule does not reach, carry them here.
+    /// </summary>
+    static IEnumerable<string> SpousePages()
+    {
+        yield return "!Canvas/QMemberNowQuPanel/PanelV:ZupuPanelV";
+        yield return "!Canvas/QMemberNowQuPanel/PanelW:ZupuPanelW";
     }
 
     /// <summary>

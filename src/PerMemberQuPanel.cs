@@ -27,6 +27,7 @@ public class PerMemberQuPanel : MonoBehaviour
         transform.Find("ActBT1").GetComponent<Button>().onClick.AddListener(ActBTB);
         transform.Find("ActBT2").GetComponent<Button>().onClick.AddListener(ActBTC);
         transform.Find("ActBT3").GetComponent<Button>().onClick.AddListener(ActBTD);
+        transform.Find("ActBT4").GetComponent<Button>().onClick.AddListener(ActBTE);
         initShow();
     }
 
@@ -45,6 +46,7 @@ public class PerMemberQuPanel : MonoBehaviour
         transform.Find("ActBT0").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[1261][Mainload.SetData[4]];
         transform.Find("ActBT1").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[1593][Mainload.SetData[4]];
         transform.Find("ActBT2").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[1442][Mainload.SetData[4]];
+        transform.Find("ActBT4").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[1594][Mainload.SetData[4]];
     }
 
     /// <summary>
@@ -124,6 +126,16 @@ public class PerMemberQuPanel : MonoBehaviour
         transform.parent.Find("MemberEventPanel").GetComponent<MemberEventPanel>().ShijiaIndex = -1;
         transform.parent.Find("MemberEventPanel").GetComponent<MemberEventPanel>().MemberIndex = Mainload.MemberIndex_click;
         transform.parent.Find("MemberEventPanel").gameObject.SetActive(true);
+    }
+
+    /// <summary>
+    /// With the spouse: PanelV reads Member_qu[MemberIndex_click] and the spouse in Member_now; its
+    /// buttons hide this panel and PanelW's SureBT shows it again.
+    /// </summary>
+    private void ActBTE()
+    {
+        transform.parent.Find("PanelV").gameObject.SetActive(false);
+        transform.parent.Find("PanelV").gameObject.SetActive(true);
     }
 
     void CloseBT()
