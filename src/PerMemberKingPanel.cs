@@ -23,6 +23,7 @@ public class PerMemberKingPanel : MonoBehaviour
         transform.Find("ActBT0").GetComponent<Button>().onClick.AddListener(ActBTA);
         transform.Find("ActBT1").GetComponent<Button>().onClick.AddListener(ActBTB);
         transform.Find("ActBT2").GetComponent<Button>().onClick.AddListener(ActBTC);
+        transform.Find("ActBT3").GetComponent<Button>().onClick.AddListener(ActBTD);
     }
 
     void OnEnable()
@@ -52,6 +53,8 @@ public class PerMemberKingPanel : MonoBehaviour
         transform.Find("Info").Find("Data_NL").GetComponent<Text>().text = AllText.Text_UIA[1063][Mainload.SetData[4]].Replace("@", Mainload.Member_King[MemberIndex][3]);
         transform.Find("ActBT0").GetComponent<Button>().interactable = isCanVisit;
         transform.Find("ActBT1").GetComponent<Button>().interactable = Mainload.Member_King[MemberIndex][12] != "null";
+        // In the audience (KingPostMeetPanel) a clan not ruling first sends one of its members.
+        transform.Find("ActBT3").gameObject.SetActive(!isCanVisit);
     }
 
     /// <summary>
@@ -103,6 +106,16 @@ public class PerMemberKingPanel : MonoBehaviour
         transform.parent.Find("MemberEventPanel").GetComponent<MemberEventPanel>().ShijiaIndex = -2;
         transform.parent.Find("MemberEventPanel").GetComponent<MemberEventPanel>().MemberIndex = MemberIndex;
         transform.parent.Find("MemberEventPanel").gameObject.SetActive(true);
+    }
+
+    /// <summary>
+    /// The members who may be received (KingPostMeetPanelE): PanelF then tries the meeting on
+    /// Mainload.KingClick and, if it is granted, sets isCanVisit and shows this panel again.
+    /// </summary>
+    private void ActBTD()
+    {
+        transform.parent.Find("PanelE").gameObject.SetActive(false);
+        transform.parent.Find("PanelE").gameObject.SetActive(true);
     }
 
     void CloseBT()

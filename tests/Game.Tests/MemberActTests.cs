@@ -89,4 +89,33 @@ public class MemberActTests : OwnDataDir
         Assert.True(Play.At("KingMemberPanel/Act_MemberHZ/PanelA").activeSelf);
         Play.Run("key Escape", "frames 2");
     }
+
+    [Fact]
+    public void InTheAudienceTheClanSendsAMemberBeforeARoyalsActions()
+    {
+        Play.Start("MainScene");
+        Mainload.KingCityData_now[15] = "1";
+        Play.Run("frames 5");
+        int Capital = Play.At("Canvas/KuaiToScene").GetComponent<Dropdown>().options.FindIndex(o => o.text == AllText.Text_UIA[1281][Mainload.SetData[4]]);
+        Play.Run("pick KuaiToScene " + Capital, "frames 120");
+        // A royal's row in the palace buildings 0…2 (Member_King), shown now and then.
+        string Row = null;
+        for (int i = 0; i < 100 && Row == null; i++)
+        {
+            Play.Run("frames 60");
+            for (int k = 0; k < 3 && Row == null; k++)
+            {
+                Row = Play.At("KingMember/" + k).transform.childCount > 0 ? "KingMember/" + k + "/PerKMShow(Clone)" : null;
+            }
+        }
+        Play.Run("frames 1", "click " + Row, "frames 2");
+        // The royal has asked for the clan's head (field 29), so the meeting is granted.
+        Mainload.Member_King[int.Parse(Mainload.KingClick.Split('|')[1])][29] = "-1|" + Mainload.Member_now[0][0];
+        Assert.False(Play.At("KingPostMeetPanel/PerMemberKingPanel/ActBT0").GetComponent<Button>().interactable);
+
+        Play.Run("click KingPostMeetPanel/PerMemberKingPanel/ActBT3", "frames 2", "click KingPostMeetPanel/PanelE/AllMember/Viewport/Content/0", "frames 120");
+
+        Assert.True(Play.At("KingPostMeetPanel/PerMemberKingPanel/ActBT0").GetComponent<Button>().interactable);
+        Assert.False(Play.At("KingPostMeetPanel/PerMemberKingPanel/ActBT3").activeSelf);
+    }
 }
