@@ -347,7 +347,7 @@ public static class Scenes
         All["MainScene"] = All["MainScene"].Concat(MemberPages("Canvas/ZupuPanel")).Concat(new[] { "!Canvas/QMemberNowQuPanel:QMemberNowQuPanel" })
             .Concat(MemberPages("Canvas/QMemberNowQuPanel")).Concat(RoomStaff()).ToArray();
         All["MainScene"] = All["MainScene"].Concat(RetainerPage()).ToArray();
-        All["MainScene"] = All["MainScene"].Concat(SpousePages()).ToArray();
+        All["MainScene"] = All["MainScene"].Concat(SpousePages()).Concat(AudienceAmnesty()).ToArray();
         All["MainScene"] = All["MainScene"].Concat(SmallParts(All["MainScene"])).ToArray();
     }
 
@@ -679,6 +679,15 @@ public static class Scenes
     {
         yield return "!Canvas/QMemberNowQuPanel/PanelV:ZupuPanelV";
         yield return "!Canvas/QMemberNowQuPanel/PanelW:ZupuPanelW";
+    }
+
+    /// <summary>
+    /// The audience's amnesty list (Act_MemberHD_BE's SelectA opens the panel's PanelM): the royal
+    /// tree's KingMemberPanelM, ActPosi 1 (the audience: its SureBT closes the audience).
+    /// </summary>
+    static IEnumerable<string> AudienceAmnesty()
+    {
+        yield return "!Canvas/KingPostMeetPanel/PanelM:KingMemberPanelM ActPosi=1";
     }
 
     /// <summary>

@@ -90,8 +90,11 @@ public class MemberActTests : OwnDataDir
         Play.Run("key Escape", "frames 2");
     }
 
-    [Fact]
-    public void InTheAudienceTheClanSendsAMemberBeforeARoyalsActions()
+    /// <summary>
+    /// The audience (KingPostMeetPanel) on a royal of the palace buildings 0…2 (Member_King), whose
+    /// row a click opens in the capital (rows show now and then).
+    /// </summary>
+    static void Audience()
     {
         Play.Start("MainScene");
         Mainload.KingCityData_now[15] = "1";
@@ -109,6 +112,12 @@ public class MemberActTests : OwnDataDir
             }
         }
         Play.Run("frames 1", "click " + Row, "frames 2");
+    }
+
+    [Fact]
+    public void InTheAudienceTheClanSendsAMemberBeforeARoyalsActions()
+    {
+        Audience();
         // The royal has asked for the clan's head (field 29), so the meeting is granted.
         Mainload.Member_King[int.Parse(Mainload.KingClick.Split('|')[1])][29] = "-1|" + Mainload.Member_now[0][0];
         Assert.False(Play.At("KingPostMeetPanel/PerMemberKingPanel/ActBT0").GetComponent<Button>().interactable);
@@ -117,5 +126,18 @@ public class MemberActTests : OwnDataDir
 
         Assert.True(Play.At("KingPostMeetPanel/PerMemberKingPanel/ActBT0").GetComponent<Button>().interactable);
         Assert.False(Play.At("KingPostMeetPanel/PerMemberKingPanel/ActBT3").activeSelf);
+    }
+
+    [Fact]
+    public void TheAmnestyInTheAudienceFreesAMemberAndClosesIt()
+    {
+        Audience();
+        Mainload.Member_now[1][15] = "3";
+
+        Play.Run("click KingPostMeetPanel/PerMemberKingPanel/ActBT2", "frames 2", "click KingPostMeetPanel/Act_MemberHD_B/PanelA/SelectE", "frames 2",
+            "click KingPostMeetPanel/Act_MemberHD_B/PanelE/SelectA", "frames 60", "click KingPostMeetPanel/PanelM/SureBT");
+
+        Assert.Equal("0", Mainload.Member_now[1][15]);
+        Assert.False(Mainload.isKingPostMeetPanelOpen);
     }
 }
