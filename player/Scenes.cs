@@ -682,12 +682,19 @@ public static class Scenes
     }
 
     /// <summary>
-    /// The audience's amnesty list (Act_MemberHD_BE's SelectA opens the panel's PanelM): the royal
-    /// tree's KingMemberPanelM, ActPosi 1 (the audience: its SureBT closes the audience).
+    /// The pages that the royal dialogs open one level up (transform.parent.parent), in the
+    /// audience as on the royal tree: the royal tree's KingMemberPanelM (the amnesty list,
+    /// Act_MemberHD_BE's SelectA), J (Act_MemberHD_BC), K (Act_MemberHD_BD) and O (Act_MemberHD_BN),
+    /// ActPosi 1 (the audience: their SureBT closes the audience), and Q (the consort's dialogs,
+    /// which goes back as Act_MemberHZ's ActPosi says).
     /// </summary>
     static IEnumerable<string> AudienceAmnesty()
     {
-        yield return "!Canvas/KingPostMeetPanel/PanelM:KingMemberPanelM ActPosi=1";
+        foreach (string page in new[] { "M", "J", "K", "O" })
+        {
+            yield return "!Canvas/KingPostMeetPanel/Panel" + page + ":KingMemberPanel" + page + " ActPosi=1";
+        }
+        yield return "!Canvas/KingPostMeetPanel/PanelQ:KingMemberPanelQ";
     }
 
     /// <summary>
