@@ -136,18 +136,9 @@ public class PeXianMap : MonoBehaviour, IPointerEnterHandler, IPointerExitHandle
             transform.Find("PanLEvent").gameObject.SetActive(isShowPanL);
         }
 
-
         // The county's war is the WarEvent_Now row whose field 3 is "city|county" (-1 for none);
         // WarShow shows while there is one, and hover and click read its index.
-        int _WarEventIndex = -1;
-        for (int i = 0; i < Mainload.WarEvent_Now.Count; i++)
-        {
-            if (Mainload.WarEvent_Now[i][3] == CityID.ToString() + "|" + XianID.ToString())
-            {
-                _WarEventIndex = i;
-                break;
-            }
-        }
+        int _WarEventIndex = Mainload.WarEvent_Now.FindIndex(War => War[3] == CityID.ToString() + "|" + XianID.ToString());
         if (WarEventIndex_Last != _WarEventIndex)
         {
             WarEventIndex_Last = _WarEventIndex;

@@ -117,15 +117,7 @@ public class PerShopStreetMap : MonoBehaviour, IPointerEnterHandler, IPointerExi
         //更新战争
         // The city's war is the WarEvent_Now row whose field 3 is "city|-1" (-1 for none); WarShow
         // shows while there is one, and hover and click read its index.
-        int _WarEventIndex = -1;
-        for (int i = 0; i < Mainload.WarEvent_Now.Count; i++)
-        {
-            if (Mainload.WarEvent_Now[i][3] == CityID.ToString() + "|-1")
-            {
-                _WarEventIndex = i;
-                break;
-            }
-        }
+        int _WarEventIndex = Mainload.WarEvent_Now.FindIndex(War => War[3] == CityID.ToString() + "|-1");
         if (WarEventIndex_Last != _WarEventIndex)
         {
             WarEventIndex_Last = _WarEventIndex;

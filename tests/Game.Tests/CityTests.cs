@@ -107,7 +107,12 @@ public class CityTests : OwnDataDir
         {
             Play.Run("touch " + House + "/Show/OutQHanMenMem/0 Lu/0/Show/Build/-0.5|0.5", "frames 100");
         }
-        Play.Run("click MainUI_LeftUI/ShopS_Data/MemberCityBT", "frames 5", "click YaMenPanel/PanelE/AllMember/Viewport/Content/0", "frames 5");
+        // A commoner who comes meanwhile redraws the list: its new row is clicked again.
+        Play.Run("click MainUI_LeftUI/ShopS_Data/MemberCityBT", "frames 5");
+        for (int i = 0; i < 10 && !At("YaMenPanel/HanMenAct").activeSelf; i++)
+        {
+            Play.Run("click YaMenPanel/PanelE/AllMember/Viewport/Content/0", "frames 5");
+        }
 
         Assert.True(At("YaMenPanel/HanMenAct").activeSelf);
         Assert.Equal(Mainload.HanMen_City[0][2].Split('|')[0], At("YaMenPanel/HanMenAct/PerMemberHanMenPanel/Name").GetComponent<Text>().text);

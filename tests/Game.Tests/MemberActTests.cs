@@ -52,15 +52,12 @@ public class MemberActTests : OwnDataDir
     /// </summary>
     static void RoyalPage(string Card)
     {
-        Play.Start("MainScene");
-        Mainload.KingCityData_now[15] = "1";
+        Play.Capital();
         string[] Qu = Mainload.Member_King_qu[0][2].Split('|');
         Qu[1] = "-1";
         Mainload.Member_King_qu[0][2] = string.Join("|", Qu);
         Mainload.Member_King_qu[0][23] = Mainload.Member_King[1][0];
-        Play.Run("frames 5");
-        int Capital = Play.At("Canvas/KuaiToScene").GetComponent<Dropdown>().options.FindIndex(o => o.text == AllText.Text_UIA[1281][Mainload.SetData[4]]);
-        Play.Run("pick KuaiToScene " + Capital, "frames 120", "click MainUI_LeftUI/KingCity_Data/KingBT", "frames 5",
+        Play.Run("click MainUI_LeftUI/KingCity_Data/KingBT", "frames 5",
             "click KingMemberPanel/PanelH/AllMemberA/Viewport/Content/0", "frames 2", "click KingMemberPanel/PanelH/AllMemberB/Viewport/Content/" + Card, "frames 2");
     }
 
@@ -96,11 +93,7 @@ public class MemberActTests : OwnDataDir
     /// </summary>
     static void Audience()
     {
-        Play.Start("MainScene");
-        Mainload.KingCityData_now[15] = "1";
-        Play.Run("frames 5");
-        int Capital = Play.At("Canvas/KuaiToScene").GetComponent<Dropdown>().options.FindIndex(o => o.text == AllText.Text_UIA[1281][Mainload.SetData[4]]);
-        Play.Run("pick KuaiToScene " + Capital, "frames 120");
+        Play.Capital();
         // A royal's row in the palace buildings 0…2 (Member_King), shown now and then.
         string Row = null;
         for (int i = 0; i < 100 && Row == null; i++)
@@ -111,7 +104,7 @@ public class MemberActTests : OwnDataDir
                 Row = Play.At("KingMember/" + k).transform.childCount > 0 ? "KingMember/" + k + "/PerKMShow(Clone)" : null;
             }
         }
-        Play.Run("frames 1", "click " + Row, "frames 2");
+        Play.Run("click " + Row, "frames 2");
     }
 
     [Fact]

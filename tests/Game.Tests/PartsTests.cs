@@ -60,20 +60,10 @@ public class PartsTests : OwnDataDir
         Assert.Equal(Build.buildstateID.ToString(), Mainload.BuildInto_m[1][6]);
     }
 
-    /// <summary>The capital, as a clan that holds an office there lists it in the area list.</summary>
-    static void Capital()
-    {
-        Play.Start("MainScene");
-        Mainload.KingCityData_now[15] = "1";
-        Play.Run("frames 5");
-        int Index = Engine.FindPath("Canvas/KuaiToScene").GetComponent<Dropdown>().options.FindIndex(o => o.text == AllText.Text_UIA[1281][Mainload.SetData[4]]);
-        Play.Run("pick KuaiToScene " + Index, "frames 120");
-    }
-
     [Fact]
     public void InTheCapitalARoyalsRowOpensTheAudience()
     {
-        Capital();
+        Play.Capital();
         // Each palace building shows a royal now and then, at random.
         string Row = null;
         for (int i = 0; i < 100 && Row == null; i++)
@@ -86,8 +76,7 @@ public class PartsTests : OwnDataDir
             }
         }
 
-        // A row made in the last frame has not started yet (its Start adds the click's listener).
-        Play.Run("frames 1", "click " + Row, "frames 2");
+        Play.Run("click " + Row, "frames 2");
 
         Assert.True(At("Canvas/KingPostMeetPanel").gameObject.activeSelf);
     }
@@ -95,7 +84,7 @@ public class PartsTests : OwnDataDir
     [Fact]
     public void HoveringACourtOfficeShowsItsTip()
     {
-        Capital();
+        Play.Capital();
         Play.Run("click MainUI_LeftUI/KingCity_Data/InfoBT", "frames 10");
 
         // The first row is the highest office (level 2, the first): its tip is GuanInfo row 16.

@@ -40,6 +40,16 @@ public static class Play
         Start("MainScene");
     }
 
+    /// <summary>The capital, as a clan that holds an office there lists it in the area list.</summary>
+    public static void Capital()
+    {
+        Start("MainScene");
+        Mainload.KingCityData_now[15] = "1";
+        Run("frames 5");
+        int Index = At("Canvas/KuaiToScene").GetComponent<UnityEngine.UI.Dropdown>().options.FindIndex(o => o.text == AllText.Text_UIA[1281][Mainload.SetData[4]]);
+        Run("pick KuaiToScene " + Index, "frames 120");
+    }
+
     /// <summary>The object at PATH, as the player's commands find it (null if none).</summary>
     public static UnityEngine.GameObject At(string path)
     {

@@ -74,6 +74,8 @@ namespace StandIn
             Time.s_Time = frameTime;
             Time.s_DeltaTime = frameDelta;
 
+            // As Unity's delayed start before the updates: what FixedUpdate made starts before Update.
+            RunStarts();
             SendToRunning("Update");
             StepCoroutines();
             RunInvokes();
