@@ -508,12 +508,18 @@ public static class Scenes
     /// </summary>
     static IEnumerable<string> WalkerPanels()
     {
-        yield return "!Canvas/MemberHanMenPanel";
-        yield return "Canvas/MemberHanMenPanel/PerMemberHanMenPanel:PerMemberHanMenPanel";
-        yield return "!Canvas/MemberHanMenPanel/PanelA:MemberHanMenPanelA";
-        yield return "!Canvas/MemberHanMenPanel/PanelB:MemberHanMenPanelB";
-        yield return "!Canvas/MemberHanMenPanel/PanelC:MemberHanMenPanelC";
-        yield return "!Canvas/MemberHanMenPanel/PanelD";
+        return new[] { "!Canvas/MemberHanMenPanel" }.Concat(HanMenPages("Canvas/MemberHanMenPanel"));
+    }
+
+    /// <summary>A holder's commoner page PerMemberHanMenPanel and the pages its buttons open beside it.</summary>
+    static IEnumerable<string> HanMenPages(string holder)
+    {
+        yield return holder + "/PerMemberHanMenPanel:PerMemberHanMenPanel";
+        foreach (string page in new[] { "PanelA", "PanelB", "PanelC" })
+        {
+            yield return "!" + holder + "/" + page + ":MemberHanMen" + page;
+        }
+        yield return "!" + holder + "/PanelD";
     }
 
     /// <summary>
@@ -770,11 +776,10 @@ public static class Scenes
         yield return "Canvas/YaMenPanel/PanelE/DataClass";
         yield return "Canvas/YaMenPanel/PanelE/DataClass/AllClass:Dropdown ~YaMenPanelE.ClassSelect";
         yield return "!Canvas/YaMenPanel/HanMenAct:YaMenHanMenAct";
-        yield return "Canvas/YaMenPanel/HanMenAct/PerMemberHanMenPanel:PerMemberHanMenPanel";
-        yield return "!Canvas/YaMenPanel/HanMenAct/PanelA:MemberHanMenPanelA";
-        yield return "!Canvas/YaMenPanel/HanMenAct/PanelB:MemberHanMenPanelB";
-        yield return "!Canvas/YaMenPanel/HanMenAct/PanelC:MemberHanMenPanelC";
-        yield return "!Canvas/YaMenPanel/HanMenAct/PanelD";
+        foreach (string entry in HanMenPages("Canvas/YaMenPanel/HanMenAct"))
+        {
+            yield return entry;
+        }
         yield return "!Canvas/YaMenPanel/ClanMemberAct:YaMenClanMemberAct";
     }
 
