@@ -348,6 +348,7 @@ public static class Scenes
             .Concat(MemberPages("Canvas/QMemberNowQuPanel")).Concat(RoomStaff()).ToArray();
         All["MainScene"] = All["MainScene"].Concat(RetainerPage()).ToArray();
         All["MainScene"] = All["MainScene"].Concat(SpousePages()).Concat(AudienceAmnesty()).ToArray();
+        All["MainScene"] = All["MainScene"].Concat(ActionResults()).ToArray();
         All["MainScene"] = All["MainScene"].Concat(SmallParts(All["MainScene"])).ToArray();
     }
 
@@ -701,6 +702,19 @@ public static class Scenes
             yield return "!Canvas/KingPostMeetPanel/Panel" + page + ":KingMemberPanel" + page + " ActPosi=1";
         }
         yield return "!Canvas/KingPostMeetPanel/PanelQ:KingMemberPanelQ";
+    }
+
+    /// <summary>
+    /// Issue 42: an action's result page (ActShowPanelA) under each holder, its ActPosi as the holder
+    /// goes back: 4 the royal's page (the royal tree, the audience), -1 by the area (the walker's
+    /// member screen, which has no PanelA), 0 the holder's PanelA.
+    /// </summary>
+    static IEnumerable<string> ActionResults()
+    {
+        foreach ((string holder, int actPosi) in new[] { ("KingMemberPanel", 4), ("KingPostMeetPanel", 4), ("QMemberNowQuPanel", -1), ("ZupuPanel", 0), ("ShijiaPanel", 0), ("CityXianNoShouPanel", 0) })
+        {
+            yield return "!Canvas/" + holder + "/ActShowPanelA:ActShowPanelA ActPosi=" + actPosi;
+        }
     }
 
     /// <summary>

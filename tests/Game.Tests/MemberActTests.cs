@@ -62,7 +62,7 @@ public class MemberActTests : OwnDataDir
     }
 
     [Fact]
-    public void ARoyalsPageOpensHisActionsAndAVisitSpendsTheVisitorsStamina()
+    public void ARoyalsVisitSpendsTheVisitorsStaminaAndItsResultGoesBackToHisPage()
     {
         RoyalPage("1");
         int Stamina = int.Parse(Mainload.Member_now[0][30]);
@@ -70,8 +70,11 @@ public class MemberActTests : OwnDataDir
         Play.Run("click KingMemberPanel/PerMemberKingPanel/ActBT0", "frames 2", "click KingMemberPanel/Act_MemberHD/PanelA/SelectA2", "frames 150");
 
         Assert.Equal(Stamina - Mainload.TiliCost[Mainload.TiliCostIndex], int.Parse(Mainload.Member_now[0][30]));
-        Assert.True(Play.At("KingMemberPanel/ActShowPanelA/SureBT").activeSelf);
-        Play.Run("click KingMemberPanel/ActShowPanelA/SureBT", "key Escape", "frames 2");
+        // Issue 42: the result's SureBT brings the royal's page back (the scene's ActPosi 4).
+        Play.Run("click KingMemberPanel/ActShowPanelA/SureBT", "frames 2");
+        Assert.True(Play.At("KingMemberPanel/PerMemberKingPanel").activeSelf);
+        Assert.Null(Play.At("KingMemberPanel/PanelA"));
+        Play.Run("key Escape", "frames 2");
     }
 
     [Fact]
