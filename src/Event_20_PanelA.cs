@@ -43,6 +43,8 @@ public partial class Event_20_PanelA : MonoBehaviour {
     void OnEnable () {
         transform.localPosition = new Vector3 (0,-500, 0);
         OnEnableData ();
+        // An event dropped in OnEnableData has closed the panel: nothing is drawn.
+        if (!gameObject.activeInHierarchy) return;
         OnEnableShow ();
         // OutBack with overshoot 1 lets the panel pass 0 slightly before settling, over 0.3
         // seconds.
@@ -132,6 +134,15 @@ public partial class Event_20_PanelA : MonoBehaviour {
                 ShijiaName_ZhuDong = FormulaData.GetShijiaName(-1);
                 MemberName_ZhuDong = RandName.GetMemberNameShijia(Event_Data.Split('@')[1], -1, daiNum);
             }
+        }
+        // A side's member who has gone (died, left the clan) since the event was queued is not
+        // found: the event is dropped as a choice drops it, and the next one follows.
+        if ((Member_BeiDong.Length >= 3 && MemberIndex_BeiDong < 0) || (Member_ZhuDong.Length >= 3 && MemberIndex_ZhuDong < 0))
+        {
+            Mainload.isShowPanel = false;
+            transform.parent.parent.Find("Back").gameObject.SetActive(false);
+            Mainload.Event_now.RemoveAt(0);
+            transform.parent.gameObject.SetActive(false);
         }
     }
 

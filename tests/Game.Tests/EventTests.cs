@@ -39,6 +39,22 @@ public class EventTests
     }
 
     [Fact]
+    public void AClanEventWhoseMemberHasLeftIsDroppedAndTheNextShows()
+    {
+        Play.Start("MainScene");
+        // Event 73 is queued for the head and his child, who leaves the clan before it shows (issue 44).
+        List<string> Child = Mainload.Member_now[1];
+        Mainload.Event_now.Add(new List<string> { "20", "73|-1@0@" + Mainload.Member_now[0][0] + "|-1@0@" + Child[0] + "|4@0@0|0" });
+        Mainload.Event_now.Add(new List<string> { "20", "84|0|null|null|0" });
+        Mainload.Member_now.Remove(Child);
+
+        Play.Run("frames 3");
+
+        Assert.Equal("84|0|null|null|0", Mainload.Event_now[0][1]);
+        Assert.Contains("Text_AllShijiaEvent_Auto 84", Play.Run("show EventShow/Event_20_Panel/PanelA/Info"));
+    }
+
+    [Fact]
     public void ANewbornIsNamedAndLeavesTheQueue()
     {
         Play.Start("MainScene");
