@@ -415,7 +415,8 @@ public static class Scenes
         for (int c = 0; c < 12; c++)
         {
             string city = map + "/" + c;
-            foreach (string entry in new[] { city, city + "/AllStreet", city + "/AllXian" })
+            // Each city stands at its own place on the map (by its index), its street at the city's.
+            foreach (string entry in new[] { city + ":Transform localPosition=" + c * 100 + ",0,0", city + "/AllStreet", city + "/AllXian" })
             {
                 yield return entry;
             }
@@ -428,6 +429,8 @@ public static class Scenes
                 for (int x = 0; x < 4; x++)
                 {
                     yield return city + "/AllXian/" + layout + "/" + x + ":PeXianMap";
+                    // Each county stands at its own place about its city (by its index).
+                    yield return city + "/AllXian/" + layout + "/" + x + ":Transform localPosition=0," + (x + 1) * 30 + ",0";
                     yield return "!" + city + "/AllXian/" + layout + "/" + x + "/WarShow";
                 }
             }
@@ -909,8 +912,8 @@ public static class Scenes
                     FieldInfo info = script.GetType().GetField(field[0]);
                     PropertyInfo property = script.GetType().GetProperty(field[0]);
                     Type valueType = info != null ? info.FieldType : property.PropertyType;
-                    // A list of names is written "a,b,c", an enum value by its name.
-                    object value = valueType == typeof(List<string>) ? field[1].Split(',').ToList() : valueType.IsEnum ? Enum.Parse(valueType, field[1]) : Convert.ChangeType(field[1], valueType, System.Globalization.CultureInfo.InvariantCulture);
+                    // A list of names is written "a,b,c", a position "x,y,z", an enum value by its name.
+                    object value = valueType == typeof(List<string>) ? field[1].Split(',').ToList() : valueType == typeof(Vector3) ? Position(field[1].Split(',')) : valueType.IsEnum ? Enum.Parse(valueType, field[1]) : Convert.ChangeType(field[1], valueType, System.Globalization.CultureInfo.InvariantCulture);
                     if (info != null)
                     {
                         info.SetValue(script, value);
@@ -932,6 +935,12 @@ public static class Scenes
             }
         }
         return order;
+    }
+
+    /// <summary>A position written "x,y,z".</summary>
+    static Vector3 Position(string[] xyz)
+    {
+        return new Vector3(float.Parse(xyz[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(xyz[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(xyz[2], System.Globalization.CultureInfo.InvariantCulture));
     }
 
     /// <summary>
