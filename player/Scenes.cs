@@ -348,6 +348,7 @@ public static class Scenes
             .Concat(MemberPages("Canvas/QMemberNowQuPanel")).Concat(RoomStaff()).ToArray();
         All["MainScene"] = All["MainScene"].Concat(RetainerPage()).ToArray();
         All["MainScene"] = All["MainScene"].Concat(SpousePages()).Concat(AudienceAmnesty()).ToArray();
+        All["MainScene"] = All["MainScene"].Concat(FarmRename()).ToArray();
         All["MainScene"] = All["MainScene"].Concat(SmallParts(All["MainScene"])).ToArray();
     }
 
@@ -385,6 +386,19 @@ public static class Scenes
             "!Canvas/F_SenPanel/PanelG:PropSelectNumSet ActID=4",
             "!Canvas/F_NongZPanel:F_NongZPanel",
             "!Canvas/F_NongZPanel/PanelH:PropSelectNumSet ActID=3",
+        };
+    }
+
+    /// <summary>
+    /// The farm screen's rename dialog (issue 43; F_NongZPanelA's NameBT opens it): its name field
+    /// wired to GetName, as the estate's ChangeFudiNamePanel.
+    /// </summary>
+    static IEnumerable<string> FarmRename()
+    {
+        return new[]
+        {
+            "!Canvas/F_NongZPanel/PanelK:F_NongZPanelK",
+            "Canvas/F_NongZPanel/PanelK/NameInPut:InputField ~F_NongZPanelK.GetName",
         };
     }
 

@@ -5,8 +5,8 @@ using static Play;
 
 /// <summary>
 /// Issue 34: a farm bought from the map's farm page; its fields and orchards grow by the month and
-/// their collect buttons put the yield into the goods; its farmhands and animals walk out. Each test
-/// keeps its saves in a folder of its own.
+/// their collect buttons put the yield into the goods; its farmhands and animals walk out. Issue 43:
+/// the farm screen's rename and demolish of all. Each test keeps its saves in a folder of its own.
 /// </summary>
 public class FarmTests : OwnDataDir
 {
@@ -130,5 +130,32 @@ public class FarmTests : OwnDataDir
         string walkers = Play.Run("show QNPC");
         Assert.Contains("<PerQNongHu", walkers);
         Assert.Contains("<PerQAnimal", walkers);
+    }
+
+    [Fact]
+    public void TheFarmScreensRenameTakesTheTypedNameAndRefusesAnEmptyOne()
+    {
+        BoughtFarm();
+        Play.Run("click MainUI_LeftUI/NongZ_Data/ManageBT", "frames 3", "click F_NongZPanel/PanelA/NameBT", "frames 20");
+
+        Play.Run("type F_NongZPanel/PanelK/NameInPut ", "click F_NongZPanel/PanelK/SureBT", "frames 2");
+        Assert.Contains("Text_TipShow 82", Play.Run("show TipShow_Show"));
+        Play.Run("type F_NongZPanel/PanelK/NameInPut Willowfield", "click F_NongZPanel/PanelK/SureBT", "frames 2");
+
+        Assert.Equal("Willowfield", Mainload.NongZ_now[0][0][6]);
+        Assert.False(At("F_NongZPanel/PanelK").activeSelf);
+    }
+
+    [Fact]
+    public void TheFarmScreensDemolishAllClearsTheFarmsBuildings()
+    {
+        BoughtFarm();
+        Assert.NotEmpty(Mainload.BuildInto_z);
+
+        Play.Run("click MainUI_LeftUI/NongZ_Data/ManageBT", "frames 3", "click F_NongZPanel/PanelA/DelBuildBT", "frames 20", "click F_NongZPanel/PanelJ/SureBT", "frames 200");
+
+        Assert.Empty(Mainload.BuildInto_z);
+        Assert.Null(At("TZB5"));
+        Assert.False(At("F_NongZPanel").activeSelf);
     }
 }
