@@ -391,7 +391,7 @@ public static class Scenes
     }
 
     /// <summary>
-    /// The farm screen's rename dialog (issue 43; F_NongZPanelA's NameBT opens it): its name field
+    /// The farm screen's rename dialog (F_NongZPanelA's NameBT opens it): its name field
     /// wired to GetName, as the estate's ChangeFudiNamePanel.
     /// </summary>
     static IEnumerable<string> FarmRename()
