@@ -348,6 +348,7 @@ public static class Scenes
             .Concat(MemberPages("Canvas/QMemberNowQuPanel")).Concat(RoomStaff()).ToArray();
         All["MainScene"] = All["MainScene"].Concat(RetainerPage()).ToArray();
         All["MainScene"] = All["MainScene"].Concat(SpousePages()).Concat(AudienceAmnesty()).ToArray();
+        All["MainScene"] = All["MainScene"].Concat(MetMemberPages()).ToArray();
         All["MainScene"] = All["MainScene"].Concat(SmallParts(All["MainScene"])).ToArray();
     }
 
@@ -781,6 +782,24 @@ public static class Scenes
             yield return entry;
         }
         yield return "!Canvas/YaMenPanel/ClanMemberAct:YaMenClanMemberAct";
+    }
+
+    /// <summary>
+    /// Issue 41: the pop-up of another clan's member met in the street (MemberMeetPanel, a walker's
+    /// ClickBT) or listed at the city hall (YaMenPanel/ClanMemberAct): PerMemberShijiaPanelB, a
+    /// PerMemberShijiaPanel with ShowID 1, and the holder's ActShowPanelA with ActPosi -1 (taken from
+    /// the scene: 2 in a city, 3 in an estate). The pages its buttons open (Act_MemberOtherOrQu,
+    /// MemberEventPanel and theirs, the info panels) carry their classes by the naming rule, as in
+    /// ShijiaPanel.
+    /// </summary>
+    static IEnumerable<string> MetMemberPages()
+    {
+        yield return "!Canvas/MemberMeetPanel:MemberMeetPanel";
+        foreach (string holder in new[] { "Canvas/MemberMeetPanel", "Canvas/YaMenPanel/ClanMemberAct" })
+        {
+            yield return "!" + holder + "/PerMemberShijiaPanelB:PerMemberShijiaPanel ShowID=1";
+            yield return "!" + holder + "/ActShowPanelA:ActShowPanelA ActPosi=-1";
+        }
     }
 
     /// <summary>The loading screen (LoadPanel ShowID 0 loads the main scene) with its tip.</summary>

@@ -3,12 +3,17 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Panel of one member of another family, Member_other[ShijiaIndex][MemberIndex], on the family screen
-/// (ShiJiaPanel).
+/// (ShiJiaPanel); with ShowID 1 the pop-up PerMemberShijiaPanelB of one met in the street or listed at
+/// the city hall (MemberMeetPanel, YaMenPanel's ClanMemberAct).
 /// </summary>
 public class PerMemberShijiaPanel : MonoBehaviour
 {
     public int ShijiaIndex;
     public int MemberIndex;
+    /// <summary>
+    /// 0 the family screen's; 1 the pop-up of Mainload.MemberOtherData_click ("family|index").
+    /// </summary>
+    public int ShowID;
 
     private GameObject PerLiHuiA;//形象
 
@@ -26,6 +31,11 @@ public class PerMemberShijiaPanel : MonoBehaviour
 
     void OnEnable()
     {
+        if (ShowID == 1)
+        {
+            ShijiaIndex = int.Parse(Mainload.MemberOtherData_click.Split('|')[0]);
+            MemberIndex = int.Parse(Mainload.MemberOtherData_click.Split('|')[1]);
+        }
         updateShow();
     }
 
@@ -59,12 +69,13 @@ public class PerMemberShijiaPanel : MonoBehaviour
     }
 
     /// <summary>
-    /// Activities with the member: Act_MemberOtherOrQu with Show_ID 0.
+    /// Activities with the member: Act_MemberOtherOrQu with Show_ID 0; for the pop-up 2 in a city, 3
+    /// in an estate.
     /// </summary>
     private void ActBTA()
     {
         transform.parent.Find("Act_MemberOtherOrQu").gameObject.SetActive(false);
-        transform.parent.Find("Act_MemberOtherOrQu").GetComponent<Act_MemberOtherOrQu>().Show_ID = 0;
+        transform.parent.Find("Act_MemberOtherOrQu").GetComponent<Act_MemberOtherOrQu>().Show_ID = ShowID == 0 ? 0 : Mainload.SceneID.Split('|')[0] == "M" ? 3 : 2;
         transform.parent.Find("Act_MemberOtherOrQu").GetComponent<Act_MemberOtherOrQu>().ShijiaIndexA = ShijiaIndex;
         transform.parent.Find("Act_MemberOtherOrQu").GetComponent<Act_MemberOtherOrQu>().MemberIndexA = MemberIndex;
         transform.parent.Find("Act_MemberOtherOrQu").gameObject.SetActive(true);
@@ -72,13 +83,13 @@ public class PerMemberShijiaPanel : MonoBehaviour
 
     /// <summary>
     /// Events of the member: MemberEventPanel ShowID 0, and ShowPosi 4 hides the family screen and its member panels when an
-    /// event is acted on.
+    /// event is acted on (the pop-up's ShowPosi 2 hides the pop-up).
     /// </summary>
     private void ActBTB()
     {
         transform.parent.Find("MemberEventPanel").gameObject.SetActive(false);
         transform.parent.Find("MemberEventPanel").GetComponent<MemberEventPanel>().ShowID = 0;
-        transform.parent.Find("MemberEventPanel").GetComponent<MemberEventPanel>().ShowPosi = 4;
+        transform.parent.Find("MemberEventPanel").GetComponent<MemberEventPanel>().ShowPosi = ShowID == 0 ? 4 : 2;
         transform.parent.Find("MemberEventPanel").GetComponent<MemberEventPanel>().ShijiaIndex = ShijiaIndex;
         transform.parent.Find("MemberEventPanel").GetComponent<MemberEventPanel>().MemberIndex = MemberIndex;
         transform.parent.Find("MemberEventPanel").gameObject.SetActive(true);

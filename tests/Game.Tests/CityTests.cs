@@ -96,6 +96,38 @@ public class CityTests : OwnDataDir
         Assert.StartsWith(data[1] + "@0@", Mainload.TaskJiShi_Click);
     }
 
+    /// <summary>
+    /// Issue 41: another clan's member seen in the city shows his pop-up (PerMemberShijiaPanelB) in
+    /// the city hall's list of the clans' members (ClanMemberAct) and from his walker's ClickBT
+    /// (MemberMeetPanel); a chat through it (ActBT0: Act_MemberOtherOrQu, Show_ID 2 in a city)
+    /// raises his relation, and its SureBT closes the panel.
+    /// </summary>
+    [Fact]
+    public void AnotherClansMemberMetShowsHisPopUpAndAChatThroughItRaisesHisRelation()
+    {
+        Play.SavedGame(() =>
+        {
+            Mainload.Guide_order = 10000;
+            Mainload.Member_other.ForEach(Clan => Clan.ForEach(Member => Member[15] = "10"));
+        });
+        string walker = OtherClansMember();
+        string[] data = At(walker).GetComponent<PerQMember>().MemberData.Split('|');
+        List<string> Met = Mainload.Member_other[int.Parse(data[1])].Find(m => m[0] == data[0]);
+        // The list's rows are named by the member's index in his clan.
+        Play.Run("click MainUI_LeftUI/ShopS_Data/MemberCityBT", "frames 5", "click YaMenPanel/PanelE/SelectB", "frames 2", "click YaMenPanel/PanelE/AllMember/Viewport/Content/" + Mainload.Member_other[int.Parse(data[1])].IndexOf(Met), "frames 2");
+        Assert.Equal(Met[2].Split('|')[0], At("YaMenPanel/ClanMemberAct/PerMemberShijiaPanelB/Name").GetComponent<Text>().text);
+
+        float Relation = float.Parse(Met[15]);
+        string Act = "MemberMeetPanel/Act_MemberOtherOrQu/";
+        Play.Run("key Escape", "frames 2", "click " + walker + "/UI/ClickBT", "frames 2");
+        Assert.Equal(Met[2].Split('|')[0], At("MemberMeetPanel/PerMemberShijiaPanelB/Name").GetComponent<Text>().text);
+        Play.Run("click MemberMeetPanel/PerMemberShijiaPanelB/ActBT0", "frames 2", "click " + Act + "PanelA/SelectA1", "frames 2");
+        Play.Run("click " + Act + "PanelB/AllMember/Viewport/Content/" + At(Act + "PanelB/AllMember/Viewport/Content").transform.GetChild(0).name, "frames 150");
+        Assert.True(float.Parse(Met[15]) > Relation);
+        Play.Run("click MemberMeetPanel/ActShowPanelA/SureBT", "frames 2");
+        Assert.False(At("Canvas/MemberMeetPanel").activeSelf);
+    }
+
     [Fact]
     public void ACommonerOfTheResidentsHouseIsListedByTheCitysPeopleAndOpensHisPage()
     {
