@@ -348,9 +348,8 @@ public static class Scenes
             .Concat(MemberPages("Canvas/QMemberNowQuPanel")).Concat(RoomStaff()).ToArray();
         All["MainScene"] = All["MainScene"].Concat(RetainerPage()).ToArray();
         All["MainScene"] = All["MainScene"].Concat(SpousePages()).Concat(AudienceAmnesty()).ToArray();
-        All["MainScene"] = All["MainScene"].Concat(ActionResults()).ToArray();
+        All["MainScene"] = All["MainScene"].Concat(MetMemberPages()).Concat(ActionResults()).ToArray();
         All["MainScene"] = All["MainScene"].Concat(FarmRename()).ToArray();
-        All["MainScene"] = All["MainScene"].Concat(MetMemberPages()).ToArray();
         All["MainScene"] = All["MainScene"].Concat(SmallParts(All["MainScene"])).ToArray();
     }
 
@@ -724,12 +723,13 @@ public static class Scenes
 
     /// <summary>
     /// An action's result page (ActShowPanelA) under each holder, its ActPosi as the holder
-    /// goes back: 4 the royal's page (the royal tree, the audience), -1 by the area (the walker's
-    /// member screen, which has no PanelA), 0 the holder's PanelA.
+    /// goes back: 4 the royal's page (the royal tree, the audience), -1 by the area, 2 in a city and 3
+    /// in an estate (the walker panels and the city hall's clan member, which have no PanelA), 0 the
+    /// holder's PanelA.
     /// </summary>
     static IEnumerable<string> ActionResults()
     {
-        foreach ((string holder, int actPosi) in new[] { ("KingMemberPanel", 4), ("KingPostMeetPanel", 4), ("QMemberNowQuPanel", -1), ("ZupuPanel", 0), ("ShijiaPanel", 0), ("CityXianNoShouPanel", 0) })
+        foreach ((string holder, int actPosi) in new[] { ("KingMemberPanel", 4), ("KingPostMeetPanel", 4), ("QMemberNowQuPanel", -1), ("MemberMeetPanel", -1), ("YaMenPanel/ClanMemberAct", -1), ("ZupuPanel", 0), ("ShijiaPanel", 0), ("CityXianNoShouPanel", 0) })
         {
             yield return "!Canvas/" + holder + "/ActShowPanelA:ActShowPanelA ActPosi=" + actPosi;
         }
@@ -818,19 +818,15 @@ public static class Scenes
     /// <summary>
     /// The pop-up of another clan's member met in the street (MemberMeetPanel, a walker's
     /// ClickBT) or listed at the city hall (YaMenPanel/ClanMemberAct): PerMemberShijiaPanelB, a
-    /// PerMemberShijiaPanel with ShowID 1, and the holder's ActShowPanelA with ActPosi -1 (taken from
-    /// the scene: 2 in a city, 3 in an estate). The pages its buttons open (Act_MemberOtherOrQu,
+    /// PerMemberShijiaPanel with ShowID 1 (the holder's ActShowPanelA: ActionResults). The pages its buttons open (Act_MemberOtherOrQu,
     /// MemberEventPanel and theirs, the info panels) carry their classes by the naming rule, as in
     /// ShijiaPanel.
     /// </summary>
     static IEnumerable<string> MetMemberPages()
     {
         yield return "!Canvas/MemberMeetPanel:MemberMeetPanel";
-        foreach (string holder in new[] { "Canvas/MemberMeetPanel", "Canvas/YaMenPanel/ClanMemberAct" })
-        {
-            yield return "!" + holder + "/PerMemberShijiaPanelB:PerMemberShijiaPanel ShowID=1";
-            yield return "!" + holder + "/ActShowPanelA:ActShowPanelA ActPosi=-1";
-        }
+        yield return "!Canvas/MemberMeetPanel/PerMemberShijiaPanelB:PerMemberShijiaPanel ShowID=1";
+        yield return "!Canvas/YaMenPanel/ClanMemberAct/PerMemberShijiaPanelB:PerMemberShijiaPanel ShowID=1";
     }
 
     /// <summary>The loading screen (LoadPanel ShowID 0 loads the main scene) with its tip.</summary>
