@@ -337,19 +337,16 @@ public static class Scenes
 
     /// <summary>
     /// The first game's opening guide over the main scene: its steps "-1" … "49" (each a
-    /// PerPreGameGuide) and its music KaiChangBGM_B, the last child.
+    /// PerPreGameGuide) and its music KaiChangBGM_B, the last child; then the blocks below, and
+    /// SmallParts last (it lists a panel only if no block before it does).
     /// </summary>
     static Scenes()
     {
         All["MainScene"] = All["MainScene"].Concat(ListsAndGuide()).Concat(new[] { "Canvas/PreGameGuide:PreGameGuide" })
             .Concat(Enumerable.Range(-1, 51).Select(i => "!Canvas/PreGameGuide/" + i + ":PerPreGameGuide"))
-            .Concat(new[] { "!Canvas/PreGameGuide/KaiChangBGM_B" }).Concat(PanelParts()).Concat(WalkerPanels()).Concat(ProposalPanels()).Concat(MemberActPanels()).Concat(FiefPanels()).Concat(YaMenPanels()).ToArray();
-        All["MainScene"] = All["MainScene"].Concat(MemberPages("Canvas/ZupuPanel")).Concat(new[] { "!Canvas/QMemberNowQuPanel:QMemberNowQuPanel" })
-            .Concat(MemberPages("Canvas/QMemberNowQuPanel")).Concat(RoomStaff()).ToArray();
-        All["MainScene"] = All["MainScene"].Concat(RetainerPage()).ToArray();
-        All["MainScene"] = All["MainScene"].Concat(SpousePages()).Concat(AudienceAmnesty()).ToArray();
-        All["MainScene"] = All["MainScene"].Concat(MetMemberPages()).Concat(ActionResults()).ToArray();
-        All["MainScene"] = All["MainScene"].Concat(FarmRename()).ToArray();
+            .Concat(new[] { "!Canvas/PreGameGuide/KaiChangBGM_B" }).Concat(PanelParts()).Concat(WalkerPanels()).Concat(ProposalPanels()).Concat(MemberActPanels()).Concat(FiefPanels()).Concat(YaMenPanels())
+            .Concat(MemberPages("Canvas/ZupuPanel")).Concat(new[] { "!Canvas/QMemberNowQuPanel:QMemberNowQuPanel" }).Concat(MemberPages("Canvas/QMemberNowQuPanel")).Concat(RoomStaff())
+            .Concat(RetainerPage()).Concat(SpousePages()).Concat(AudienceAmnesty()).Concat(MetMemberPages()).Concat(ActionResults()).Concat(FarmRename()).ToArray();
         All["MainScene"] = All["MainScene"].Concat(SmallParts(All["MainScene"])).ToArray();
     }
 
@@ -601,6 +598,7 @@ public static class Scenes
         }
     }
 
+    /// <summary>
     /// The member pages (issue 37) that the family tree (ZupuPanel) and the member screen
     /// (QMemberNowQuPanel, whose pages the naming rule does not reach) both hold, opened from the
     /// member pop-up: the tabs PanelB (reading, its class and auto mode wired; the school list ShowC),
@@ -666,11 +664,20 @@ public static class Scenes
         foreach (string page in new[] { "PerMemberNowPanel", "PerMemberQuPanel" })
         {
             yield return "!" + panel + "/" + page + ":" + page;
-            yield return panel + "/" + page + "/Info";
-            foreach (string figure in new[] { "Data_NL", "Data_Wen", "Data_Wu", "Data_Shang", "Data_Yi" })
+            foreach (string entry in FigureLabels(panel + "/" + page))
             {
-                yield return panel + "/" + page + "/Info/" + figure + ":PerMemberData DataID=" + Array.IndexOf(MemberFigures, figure);
+                yield return entry;
             }
+        }
+    }
+
+    /// <summary>A pop-up's figure labels under its Info, each with the hover help (PerMemberData) of its figure.</summary>
+    static IEnumerable<string> FigureLabels(string page)
+    {
+        yield return page + "/Info";
+        foreach (string figure in new[] { "Data_NL", "Data_Wen", "Data_Wu", "Data_Shang", "Data_Yi" })
+        {
+            yield return page + "/Info/" + figure + ":PerMemberData DataID=" + Array.IndexOf(MemberFigures, figure);
         }
     }
 
@@ -686,12 +693,7 @@ public static class Scenes
     /// </summary>
     static IEnumerable<string> RetainerPage()
     {
-        yield return "!Canvas/ZupuPanel/PerMenKePanel:PerMenKePanel";
-        yield return "Canvas/ZupuPanel/PerMenKePanel/Info";
-        foreach (string figure in new[] { "Data_NL", "Data_Wen", "Data_Wu", "Data_Shang", "Data_Yi" })
-        {
-            yield return "Canvas/ZupuPanel/PerMenKePanel/Info/" + figure + ":PerMemberData DataID=" + Array.IndexOf(MemberFigures, figure);
-        }
+        return new[] { "!Canvas/ZupuPanel/PerMenKePanel:PerMenKePanel" }.Concat(FigureLabels("Canvas/ZupuPanel/PerMenKePanel"));
     }
 
     /// <summary>
@@ -745,6 +747,7 @@ public static class Scenes
         yield return "Canvas/H_PuRoom_Panel/PanelD/RenNum:InputField ~H_PuRoom_PanelD.InputA";
     }
 
+    /// <summary>
     /// The member-action dialogs' pages whose names the naming rule does not reach, under each royal
     /// panel (the royal tree KingMemberPanel, the audience KingPostMeetPanel): the royal list after a
     /// new ruler (PanelG, KingPanelG); in the royal's actions (Act_MemberHD) the marriage proposal
@@ -818,9 +821,9 @@ public static class Scenes
     /// <summary>
     /// The pop-up of another clan's member met in the street (MemberMeetPanel, a walker's
     /// ClickBT) or listed at the city hall (YaMenPanel/ClanMemberAct): PerMemberShijiaPanelB, a
-    /// PerMemberShijiaPanel with ShowID 1 (the holder's ActShowPanelA: ActionResults). The pages its buttons open (Act_MemberOtherOrQu,
-    /// MemberEventPanel and theirs, the info panels) carry their classes by the naming rule, as in
-    /// ShijiaPanel.
+    /// PerMemberShijiaPanel with ShowID 1 (the holder's ActShowPanelA: ActionResults). The pages its
+    /// buttons open (Act_MemberOtherOrQu, MemberEventPanel and theirs, the info panels) carry their
+    /// classes by the naming rule, as in ShijiaPanel.
     /// </summary>
     static IEnumerable<string> MetMemberPages()
     {

@@ -136,13 +136,10 @@ public partial class Event_20_PanelA : MonoBehaviour {
             }
         }
         // A side's member who has gone (died, left the clan) since the event was queued is not
-        // found: the event is dropped as a choice drops it, and the next one follows.
+        // found: the event is dropped (EndEvent) as a choice drops it, and the next one follows.
         if ((Member_BeiDong.Length >= 3 && MemberIndex_BeiDong < 0) || (Member_ZhuDong.Length >= 3 && MemberIndex_ZhuDong < 0))
         {
-            Mainload.isShowPanel = false;
-            transform.parent.parent.Find("Back").gameObject.SetActive(false);
-            Mainload.Event_now.RemoveAt(0);
-            transform.parent.gameObject.SetActive(false);
+            EndEvent();
         }
     }
 
