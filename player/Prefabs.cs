@@ -140,6 +140,7 @@ public static class Prefabs
             prefabs["AllBuild/*/Build/" + build] = objects.ToArray();
         }
         Farm(prefabs);
+        FarmPlots(prefabs);
         CityParts(prefabs, shops);
         return prefabs;
     }
@@ -183,6 +184,20 @@ public static class Prefabs
         foreach (string animal in new[] { "Niu", "Qin0", "Qin1", "Yang", "Zhu" })
         {
             prefabs["MemQ/NongZ/" + animal] = Walker("PerQAnimal", "QAnimalPoint ShowID=" + (animal == "Niu" ? 0 : 1));
+        }
+    }
+
+    /// <summary>
+    /// The farm's plots (issue 48): a farm's map, AllBackMap/Z/{area} (field 5: 4, 9 or 16), holds a
+    /// plot for each cell of its land, "0"…"area-1" right under the map (PerFeiWoRange reads its name
+    /// as its cell of field 2; PerBackMapScene finds them by their script), tagged FeiWoRange (what a
+    /// building's cell DragBT meets), with its Image and PolygonCollider2D.
+    /// </summary>
+    static void FarmPlots(Dictionary<string, string[]> prefabs)
+    {
+        foreach (int area in new[] { 4, 9, 16 })
+        {
+            prefabs["AllBackMap/Z/" + area] = Enumerable.Range(0, area).SelectMany(i => new[] { i + "#FeiWoRange:PerFeiWoRange", i + ":Image", i + ":PolygonCollider2D" }).ToArray();
         }
     }
 

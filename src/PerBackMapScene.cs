@@ -9,7 +9,8 @@ using UnityEngine;
 /// that shares the table's class (M, Z, S, C, H), so that a building's sibling index is its row,
 /// and adds the building the player has just placed. The load speed the settings panel picks
 /// (SetData[5], 0 to 3) places (speed + 1) * 10 rows of a table a frame, the pace DelBuildMPanel
-/// removes buildings at; the loading overlay waits for the last.
+/// removes buildings at; the loading overlay waits for the last. A farm's plots take their
+/// fertility from the farm's field 2 as it loads and at the plot refresh.
 /// </summary>
 public class PerBackMapScene : MonoBehaviour
 {
@@ -31,6 +32,12 @@ public class PerBackMapScene : MonoBehaviour
     void Update()
     {
         AddBuildShow();
+        // The plot refresh: ShiFeiAllPanel has written the farm's fertility (field 2) anew.
+        if (Mainload.isChangeFeiWoNongZ)
+        {
+            Mainload.isChangeFeiWoNongZ = false;
+            FeiWoShow();
+        }
     }
 
     void InitData()
@@ -45,6 +52,7 @@ public class PerBackMapScene : MonoBehaviour
             // its buildings take theirs as they start (…Show.AnPaiNongHuAuto).
             string[] NongHu = Mainload.NongZ_now[SceneIndex][NongZIndex][24].Split('|');
             Mainload.LastNonghuNum_Open = new List<float> { float.Parse(NongHu[0]), float.Parse(NongHu[1]), float.Parse(NongHu[2]) };
+            FeiWoShow();
         }
         // The area's walkers (OutQ…Point): the crowd budget starts full, and in an estate the
         // members at home wait to come out, queued as FormulaData.11 queues one coming home.
@@ -74,6 +82,20 @@ public class PerBackMapScene : MonoBehaviour
                     Mainload.MemQShiJiaCanShow_Now.Add(Mainload.Member_other[a][i][0] + "|" + a + "|0|" + Mainload.Member_other[a][i][2].Split('|')[4] + "|" + (int.Parse(Mainload.Member_other[a][i][3]) >= Mainload.OldFenjie[1] ? "1" : "0") + "|" + Mainload.Member_other[a][i][1].Split('|')[1] + "|" + FormulaData.GetGuanFuShowID_MemberQ(Mainload.Member_other[a][i][9].Split('|')[0]));
                 }
             }
+        }
+    }
+
+    /// <summary>
+    /// The farm's plots (PerFeiWoRange, each named by its cell of field 2) take the farm's fief,
+    /// index and that cell's fertility.
+    /// </summary>
+    void FeiWoShow()
+    {
+        foreach (PerFeiWoRange DiKuai in gameObject.GetComponentsInChildren<PerFeiWoRange>())
+        {
+            DiKuai.FengDiIndex = SceneIndex;
+            DiKuai.NongZIndex = NongZIndex;
+            DiKuai.FeiWoNum = int.Parse(Mainload.NongZ_now[SceneIndex][NongZIndex][2].Split('|')[int.Parse(DiKuai.name)]);
         }
     }
 

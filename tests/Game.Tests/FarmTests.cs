@@ -6,7 +6,7 @@ using static Play;
 /// <summary>
 /// Issue 34: a farm bought from the map's farm page; its fields and orchards grow by the month and
 /// their collect buttons put the yield into the goods; its farmhands and animals walk out. Issue 43:
-/// the farm screen's rename and demolish of all. Each test keeps its saves in a folder of its own.
+/// the farm screen's rename and demolish of all. Issue 48: its plots in fertilize mode. Each test keeps its saves in a folder of its own.
 /// </summary>
 public class FarmTests : OwnDataDir
 {
@@ -130,6 +130,32 @@ public class FarmTests : OwnDataDir
         string walkers = Play.Run("show QNPC");
         Assert.Contains("<PerQNongHu", walkers);
         Assert.Contains("<PerQAnimal", walkers);
+    }
+
+    /// <summary>Issue 48: the farm's fertility (field 2) cell by cell.</summary>
+    static string[] FeiWo() => Mainload.NongZ_now[0][0][2].Split('|');
+
+    [Fact]
+    public void InFertilizeModeAClickOnAPlotRaisesItsCellAndFertilizingAllShowsOnThePlots()
+    {
+        BoughtFarm();
+        Mainload.Prop_have.Add(new System.Collections.Generic.List<string> { "1", "5000" });
+        string plot = "AllBuild/BackMap/" + At("AllBuild/BackMap").transform.GetChild(0).name + "/1";
+        string screen = "click MainUI_LeftUI/NongZ_Data/ManageBT";
+        Play.Run(screen, "frames 3", "click F_NongZPanel/PanelA/ShiFeiBT", "frames 3", "click F_NongZPanel/PanelN/SelectB", "frames 3");
+        int cell = int.Parse(FeiWo()[1]);
+
+        Play.Run("click " + plot, "frames 2");
+
+        Assert.Equal(cell + 1, int.Parse(FeiWo()[1]));
+        Assert.Equal(cell + 1, At(plot).GetComponent<PerFeiWoRange>().FeiWoNum);
+        Assert.Equal(5000 - FormulaData.GetFeiLiaoNum(cell + 1), Goods("1"));
+
+        string before = Mainload.NongZ_now[0][0][2];
+        Play.Run(screen, "frames 3", "click F_NongZPanel/PanelA/ShiFeiBT", "frames 3", "click F_NongZPanel/PanelN/SelectA", "frames 400");
+        PerFeiWoRange[] plots = At(plot).transform.parent.gameObject.GetComponentsInChildren<PerFeiWoRange>();
+        Assert.NotEqual(before, Mainload.NongZ_now[0][0][2]);
+        Assert.Equal(FeiWo().Take(plots.Length), plots.Select(p => p.FeiWoNum.ToString()));
     }
 
     [Fact]
