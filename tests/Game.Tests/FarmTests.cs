@@ -6,7 +6,8 @@ using static Play;
 /// <summary>
 /// Issue 34: a farm bought from the map's farm page; its fields and orchards grow by the month and
 /// their collect buttons put the yield into the goods; its farmhands and animals walk out. Issue 43:
-/// the farm screen's rename and demolish of all. Issue 48: its plots in fertilize mode. Each test keeps its saves in a folder of its own.
+/// the farm screen's rename and demolish of all. Issue 48: its plots in fertilize mode. Each test
+/// keeps its saves in a folder of its own.
 /// </summary>
 public class FarmTests : OwnDataDir
 {
