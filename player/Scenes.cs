@@ -346,7 +346,7 @@ public static class Scenes
             .Concat(Enumerable.Range(-1, 51).Select(i => "!Canvas/PreGameGuide/" + i + ":PerPreGameGuide"))
             .Concat(new[] { "!Canvas/PreGameGuide/KaiChangBGM_B" }).Concat(PanelParts()).Concat(WalkerPanels()).Concat(ProposalPanels()).Concat(MemberActPanels()).Concat(FiefPanels()).Concat(YaMenPanels())
             .Concat(MemberPages("Canvas/ZupuPanel")).Concat(new[] { "!Canvas/QMemberNowQuPanel:QMemberNowQuPanel" }).Concat(MemberPages("Canvas/QMemberNowQuPanel")).Concat(RoomStaff())
-            .Concat(RetainerPage()).Concat(SpousePages()).Concat(AudienceAmnesty()).Concat(MetMemberPages()).Concat(ActionResults()).Concat(FarmRename()).ToArray();
+            .Concat(RetainerPage()).Concat(SpousePages()).Concat(AudienceAmnesty()).Concat(MetMemberPages()).Concat(ActionResults()).Concat(FarmRename()).Concat(InnerGuide()).ToArray();
         All["MainScene"] = All["MainScene"].Concat(SmallParts(All["MainScene"])).ToArray();
     }
 
@@ -397,6 +397,26 @@ public static class Scenes
         {
             "!Canvas/F_NongZPanel/PanelK:F_NongZPanelK",
             "Canvas/F_NongZPanel/PanelK/NameInPut:InputField ~F_NongZPanelK.GetName",
+        };
+    }
+
+    /// <summary>
+    /// The inner guide's tip bar PerNeiGameGuide (hidden; PanelOpenByFlag shows it while a step not
+    /// yet seen is set): its text Panel/Tip, its button NextBT with NextBT/Text, and the highlight
+    /// frames KuangTip/0 and 1 (hidden) that step 1 switches.
+    /// </summary>
+    static IEnumerable<string> InnerGuide()
+    {
+        return new[]
+        {
+            "!Canvas/PerNeiGameGuide:PerNeiGameGuide",
+            "Canvas/PerNeiGameGuide/Panel",
+            "Canvas/PerNeiGameGuide/Panel/Tip:Text",
+            "Canvas/PerNeiGameGuide/NextBT:Button",
+            "Canvas/PerNeiGameGuide/NextBT/Text:Text",
+            "Canvas/PerNeiGameGuide/KuangTip",
+            "!Canvas/PerNeiGameGuide/KuangTip/0",
+            "!Canvas/PerNeiGameGuide/KuangTip/1",
         };
     }
 

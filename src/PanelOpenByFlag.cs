@@ -83,15 +83,30 @@ public class PanelOpenByFlag : MonoBehaviour
     private GameObject[] Panels;
     // Whether one of the panels was shown last frame.
     private bool isShowLast;
+    // The inner guide's tip bar and the step it shows (-1: hidden). It is shown while the step
+    // GuideOrderNei_Now is set and not yet seen (Guide_Nei), hidden at -1 ("-1 closes it"); a tip
+    // bar, not a panel, it leaves the clock running. A seen step leaves GuideOrderNei_Now set, and
+    // the page reads its step as it is shown, so the step to show is compared, and a new one shows
+    // the page anew.
+    private GameObject NeiGuide;
+    private int NeiGuideLast = -1;
 
     private void Start()
     {
         FlagLast = new bool[PanelFlags.Length];
         Panels = new GameObject[PanelFlags.Length];
+        NeiGuide = transform.parent.Find("PerNeiGameGuide").gameObject;
     }
 
     private void Update()
     {
+        int neiGuide = Mainload.GuideOrderNei_Now >= 0 && Mainload.Guide_Nei[Mainload.GuideOrderNei_Now] == 0 ? Mainload.GuideOrderNei_Now : -1;
+        if (neiGuide != NeiGuideLast)
+        {
+            NeiGuideLast = neiGuide;
+            NeiGuide.SetActive(false);
+            NeiGuide.SetActive(neiGuide >= 0);
+        }
         bool isShow = false;
         for (int i = 0; i < PanelFlags.Length; i++)
         {
