@@ -16,7 +16,7 @@ public class FarmTests : OwnDataDir
     /// it; the in-game guide finished and the clock running. The farm is bought through the map's
     /// farm page and travelled to.
     /// </summary>
-    static void BoughtFarm()
+    internal static void BoughtFarm()
     {
         Play.SavedGame(() =>
         {

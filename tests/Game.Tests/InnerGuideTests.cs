@@ -28,4 +28,29 @@ public class InnerGuideTests : OwnDataDir
         Assert.True(At("Canvas/BuildPanel").activeSelf);
         Assert.False(At("Canvas/PerNeiGameGuide").activeSelf);
     }
+
+    [Fact]
+    public void EnteringAFarmShowsStep1AndTheCloseKeyClosesItAsSeen()
+    {
+        FarmTests.BoughtFarm();
+        Assert.True(At("Canvas/PerNeiGameGuide").activeSelf);
+        Assert.Equal(AllText.NeiGameGuideText[1][Mainload.SetData[4]].Split('|')[0], At("PerNeiGameGuide/Panel/Tip").GetComponent<Text>().text);
+        Play.Run("key Escape", "frames 2");
+        Assert.False(At("Canvas/PerNeiGameGuide").activeSelf);
+        Assert.Equal(1, Mainload.Guide_Nei[1]);
+    }
+
+    [Fact]
+    public void NothingShowsInTheFirstGameNorDuringTheInGameGuide()
+    {
+        Play.Start("MainScene");
+        Mainload.Guide_order = 10000;
+        Play.Run("click MainUI_BottomUI/BuildBT", "frames 20");
+        Assert.False(At("Canvas/PerNeiGameGuide").activeSelf);
+
+        Play.SavedGame();
+        Play.Run("click MainUI_BottomUI/BuildBT", "frames 20");
+        Assert.True(At("Canvas/BuildPanel").activeSelf);
+        Assert.False(At("Canvas/PerNeiGameGuide").activeSelf);
+    }
 }
