@@ -163,15 +163,16 @@ public class FarmTests : OwnDataDir
     public void ABuildingWhoseCellIsTouchedToAPlotInFertilizeModeTakesItsFertilityAsTheModeEnds()
     {
         BoughtFarm();
-        string plot = "AllBuild/BackMap/" + At("AllBuild/BackMap").transform.GetChild(0).name + "/3";
+        Transform map = At("AllBuild/BackMap").transform.GetChild(0);
+        // A plot whose fertility (new game's, random) is not TZB3's 1.
+        PerFeiWoRange plot = map.gameObject.GetComponentsInChildren<PerFeiWoRange>().First(p => p.FeiWoNum != 1);
         Play.Run("click MainUI_LeftUI/NongZ_Data/ManageBT", "frames 3", "click F_NongZPanel/PanelA/ShiFeiBT", "frames 3", "click F_NongZPanel/PanelN/SelectB", "frames 3");
 
-        Play.Run("touch TZB3/Show/UI/AllDrag/0|0 " + plot, "frames 2");
+        Play.Run("touch TZB3/Show/UI/AllDrag/0|0 AllBuild/BackMap/" + map.name + "/" + plot.name, "frames 2");
         Assert.Equal("1", Mainload.BuildInto_z[3][5]);
-        Play.Run("key X", "frames 2", "key Escape", "frames 2");
+        Play.Run("click MainUI_BottomUI/BuildBT", "frames 2", "key Escape", "frames 2");
 
-        Assert.Equal(FeiWo()[3], Mainload.BuildInto_z[3][5]);
-        Assert.NotEqual("1", FeiWo()[3]);
+        Assert.Equal(plot.FeiWoNum.ToString(), Mainload.BuildInto_z[3][5]);
         // TZB4's cell met no plot.
         Assert.Equal("0", Mainload.BuildInto_z[4][5]);
     }
