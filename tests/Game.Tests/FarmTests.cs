@@ -160,6 +160,24 @@ public class FarmTests : OwnDataDir
     }
 
     [Fact]
+    public void ABuildingWhoseCellIsTouchedToAPlotInFertilizeModeTakesItsFertilityAsTheModeEnds()
+    {
+        BoughtFarm();
+        Transform map = At("AllBuild/BackMap").transform.GetChild(0);
+        // A plot whose fertility (new game's, random) is not TZB3's 1.
+        PerFeiWoRange plot = map.gameObject.GetComponentsInChildren<PerFeiWoRange>().First(p => p.FeiWoNum != 1);
+        Play.Run("click MainUI_LeftUI/NongZ_Data/ManageBT", "frames 3", "click F_NongZPanel/PanelA/ShiFeiBT", "frames 3", "click F_NongZPanel/PanelN/SelectB", "frames 3");
+
+        Play.Run("touch TZB3/Show/UI/AllDrag/0|0 AllBuild/BackMap/" + map.name + "/" + plot.name, "frames 2");
+        Assert.Equal("1", Mainload.BuildInto_z[3][5]);
+        Play.Run("click MainUI_BottomUI/BuildBT", "frames 2", "key Escape", "frames 2");
+
+        Assert.Equal(plot.FeiWoNum.ToString(), Mainload.BuildInto_z[3][5]);
+        // TZB4's cell met no plot.
+        Assert.Equal("0", Mainload.BuildInto_z[4][5]);
+    }
+
+    [Fact]
     public void TheFarmScreensRenameTakesTheTypedNameAndRefusesAnEmptyOne()
     {
         BoughtFarm();
