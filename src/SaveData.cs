@@ -38,7 +38,6 @@ public class SaveData : MonoBehaviour
         Keep(isSave, "CitySawSetData", ref Mainload.CitySawSetData, SetPath);
         Keep(isSave, "GongGaoID_Read", ref Mainload.GongGaoID_Read, SetPath);
         Keep(isSave, "Guide_order", ref Mainload.Guide_order, SetPath);
-        Keep(isSave, "Guide_Nei", ref Mainload.Guide_Nei, SetPath);
         Keep(isSave, "IsPreGuideFinish", ref Mainload.IsPreGuideFinish, SetPath);
         Keep(isSave, "CunDangIndex_now", ref Mainload.CunDangIndex_now, SetPath);
     }
