@@ -1018,7 +1018,7 @@ public class ActShowPanelA : MonoBehaviour
             }
             else if (this.ShowID == 29)
             {
-                this.SexA = Mainload.Member_now[this.MemberIndexA][2].Split(new char[]
+                this.SexA = Mainload.Member_now[this.MemberIndexA][4].Split(new char[]
                 {
                     '|'
                 })[4];
@@ -1497,17 +1497,51 @@ public class ActShowPanelA : MonoBehaviour
     {
         if (this.MemberB_ClassID == 0)
         {
-            this.MemberNameB = Mainload.Member_now[this.MemberIndexB][4].Split(new char[]
+            if (this.ShijiaIndexB >= 0)
             {
-                '|'
-            })[0];
+                this.MemberNameB = Mainload.Member_other[this.ShijiaIndexB][this.MemberIndexB][2].Split(new char[]
+                {
+                    '|'
+                })[0];
+            }
+            else if (this.ShijiaIndexB == -2)
+            {
+                this.MemberNameB = Mainload.Member_King[this.MemberIndexB][2].Split(new char[]
+                {
+                    '|'
+                })[0];
+            }
+            else
+            {
+                this.MemberNameB = Mainload.Member_now[this.MemberIndexB][4].Split(new char[]
+                {
+                    '|'
+                })[0];
+            }
         }
         else if (this.MemberB_ClassID == 1)
         {
-            this.MemberNameB = Mainload.Member_qu[this.MemberIndexB][2].Split(new char[]
+            if (this.ShijiaIndexB >= 0)
             {
-                '|'
-            })[0];
+                this.MemberNameB = Mainload.Member_Other_qu[this.ShijiaIndexB][this.MemberIndexB][2].Split(new char[]
+                {
+                    '|'
+                })[0];
+            }
+            else if (this.ShijiaIndexB == -2)
+            {
+                this.MemberNameB = Mainload.Member_King_qu[this.MemberIndexB][2].Split(new char[]
+                {
+                    '|'
+                })[0];
+            }
+            else
+            {
+                this.MemberNameB = Mainload.Member_qu[this.MemberIndexB][2].Split(new char[]
+                {
+                    '|'
+                })[0];
+            }
         }
         else if (this.MemberB_ClassID == -1)
         {
