@@ -147,13 +147,9 @@ public class Act_MemberHDPanelB : MonoBehaviour
                 // whose [9] is "0".
                 if (Mainload.Member_King_qu[i][2].Split('|')[1] == "-1" && Mainload.Member_King_qu[i][9] == "0")
                 {//是未结婚的协灵
+                    // The acting member comes from Member_King (PerMemberKingPanel), never from
+                    // this list, so no entry is hidden.
                     bool show = true;
-                    // The acting member is hidden only when the parent's class id is 1 and the
-                    // index matches.
-                    if(transform.parent.GetComponent<Act_MemberHZ>().MemberA_ClassID == 1 && i == transform.parent.GetComponent<Act_MemberHZ>().MemberIndexA)
-                    {
-                        show = false;
-                    }
                     if(show)
                     {
                         GameObject PerMemberBT = Instantiate(perMemberBTA);
