@@ -161,8 +161,8 @@ public class Act_MemberHDPanelH : MonoBehaviour
 	}
 
 	/// <summary>
-	/// ShijiaIndex must be a valid index into Member_other. Every member of that clan is listed
-	/// with no filter.
+	/// ShijiaIndex must be a valid index into Member_other, or negative for an empty list. Every
+	/// member of that clan is listed with no filter.
 	/// </summary>
 	public void MemerShow_OtherShijia(int ShijiaIndex)
 	{
@@ -175,7 +175,7 @@ public class Act_MemberHDPanelH : MonoBehaviour
 				.gameObject);
 		}
 		int num = 0;
-		for (int i = 0; i < Mainload.Member_other[ShijiaIndex].Count; i++)
+		for (int i = 0; ShijiaIndex >= 0 && i < Mainload.Member_other[ShijiaIndex].Count; i++)
 		{
 			GameObject gameObject = Object.Instantiate(perMemberBTA);
 			gameObject.name = i.ToString();
