@@ -237,6 +237,12 @@ public class AddClickBack : MonoBehaviour, IPointerUpHandler, IPointerDownHandle
 
                                         PosiIDLast_Fast = int.Parse(Mainload.BuildPosiID_Now.Split('|')[0]);
                                     }
+
+                                    // The clamped cell may be the one placed last.
+                                    if (Mainload.BuildPosiID_Now == Mainload.BuildPosiID_CreatNow)
+                                    {
+                                        return;
+                                    }
                                 }
 
                                 // The amounts spent are the same fields that were checked above,
