@@ -210,14 +210,13 @@ public class AllMapInit : MonoBehaviour, IBeginDragHandler, IDragHandler
 
         // Only 97% of the scaled size counts, less a fixed 960 (540 for y). E.g. width 4000 at
         // scale 0.5: 4000 * 0.97 * 0.5 / 2 - 960 = 10, so x may range over -10..10.
-        PosiXMax = transform.GetComponent<RectTransform>().sizeDelta.x * 0.97f * transform.localScale.x / 2f - 960;
-        PosiYMax = transform.GetComponent<RectTransform>().sizeDelta.y * 0.97f * transform.localScale.y / 2f - 540;
+        PosiXMax = Mathf.Max(0f, transform.GetComponent<RectTransform>().sizeDelta.x * 0.97f * transform.localScale.x / 2f - 960);
+        PosiYMax = Mathf.Max(0f, transform.GetComponent<RectTransform>().sizeDelta.y * 0.97f * transform.localScale.y / 2f - 540);
 
     }
     /// <summary>
-    /// Clamps localPosition into -PosiMax..PosiMax on each axis. If a bound is negative, e.g. -378
-    /// when the map is small, both checks on that axis fire and the later one wins, leaving the
-    /// position at -378.
+    /// Clamps localPosition into -PosiMax..PosiMax on each axis. A bound never goes below 0, so
+    /// when the map is small the position on that axis is held at 0, keeping the map centred.
     /// </summary>
     private void BianJie()//防止移动到边界
     {

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Mathf: the rounding helpers the game calls, with Unity's semantics
+// Stand-in for UnityEngine.Mathf: the rounding, Min and Max helpers the game calls, with Unity's semantics
 // (Round and RoundToInt round a midpoint to the even number, as System.Math.Round does).
 using System;
 
@@ -24,6 +24,21 @@ namespace UnityEngine
         public static int CeilToInt(float f)
         {
             return (int)Math.Ceiling(f);
+        }
+
+        public static float Max(float a, float b)
+        {
+            return Math.Max(a, b);
+        }
+
+        public static int Max(int a, int b)
+        {
+            return Math.Max(a, b);
+        }
+
+        public static int Min(int a, int b)
+        {
+            return Math.Min(a, b);
         }
     }
 }
