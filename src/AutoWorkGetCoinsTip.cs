@@ -4,8 +4,18 @@ using UnityEngine.UI;
 
 public class AutoWorkGetCoinsTip : MonoBehaviour
 {
+	private float startAlpha = -1f;
+
 	private void OnEnable()
 	{
+		Image image = base.transform.GetComponent<Image>();
+		Color color = image.color;
+		if (startAlpha < 0f)
+		{
+			startAlpha = color.a;
+		}
+		color.a = startAlpha;
+		image.color = color;
 		base.transform.localScale = new Vector3(0f, 0f, 0f);
 		base.transform.localPosition = new Vector3(0f, 0f, 0f);
 		base.transform.DOScale(new Vector3(0.015f, 0.015f, 1f), 0.3f).SetEase(Ease.OutBack, 1f);
