@@ -30,6 +30,8 @@ public class AutoWorkTip : MonoBehaviour
     private void OnEnable()
     {
         //变大变淡
+        Text text = transform.GetComponent<Text>();
+        text.color = new Color(text.color.r, text.color.g, text.color.b, 1f);
         transform.localScale = new Vector3(0, 0, 0);
         transform.localPosition = new Vector3(0, 0, 0);
         // Grows from 0 to 0.01 on x and y over 0.3s with a slight overshoot, while z stays 1.
