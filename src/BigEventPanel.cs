@@ -70,7 +70,6 @@ public class BigEventPanel : MonoBehaviour
                 OrderNum = Mainload.TaskOrderData_Now.Count;
             }
 
-            _Content.GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (10 + 50 * (Mainload.WarEvent_Now.Count + OrderNum)));
             //战事
             for (var i = 0; i < Mainload.WarEvent_Now.Count; i++)
             {
@@ -123,6 +122,8 @@ public class BigEventPanel : MonoBehaviour
                 QingShiAObj.transform.localPosition = new Vector3(0f, (-10 - (50 * AddNum)), 0f);
                 AddNum = AddNum + 1;
             }
+
+            _Content.GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (10 + 50 * AddNum));
         }
 
         //TaskOrder新加提示
