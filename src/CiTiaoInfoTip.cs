@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 public class CiTiaoInfoTip : MonoBehaviour
 {
-    private int CiTiaoID_last;
+    private int CiTiaoID_last = -1;
     // Start is called before the first frame update
     void Start()
     {
@@ -38,6 +38,7 @@ public class CiTiaoInfoTip : MonoBehaviour
             if (this.transform.Find("Show").gameObject.activeSelf)
             {
                 this.transform.Find("Show").gameObject.SetActive(false);
+                CiTiaoID_last = -1;
             }
         }
     }
