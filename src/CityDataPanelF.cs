@@ -78,6 +78,7 @@ public class CityDataPanelF : MonoBehaviour
         transform.Find("SelectB").GetComponent<Button>().interactable = true;
         transform.Find("SelectC").GetComponent<Button>().interactable = true;
 
+        StopCoroutine("ShowOtherClan");
         AddNum = 0;
 
         // Destroy is deferred to the end of the frame, so childCount and GetChild(i) stay stable
@@ -144,6 +145,7 @@ public class CityDataPanelF : MonoBehaviour
         transform.Find("SelectA").GetComponent<Button>().interactable = true;
         transform.Find("SelectB").GetComponent<Button>().interactable = true;
         transform.Find("SelectC").GetComponent<Button>().interactable = false;
+        StopCoroutine("ShowOtherClan");
         AddNum = 0;
         for (int i = 0; i < transform.Find("AllMember").Find("Viewport").Find("Content").childCount; i++)
         {

@@ -57,6 +57,7 @@ public class Event_20_PanelU : MonoBehaviour
 		base.transform.Find("SelectA").GetComponent<Button>().interactable = false;
 		base.transform.Find("SelectB").GetComponent<Button>().interactable = true;
 		base.transform.Find("SelectC").GetComponent<Button>().interactable = true;
+		base.StopCoroutine("ShowOtherClan");
 		this.AddNum = 0;
 		// Destroy is deferred to the end of the frame, so childCount stays fixed while this loop
 		// runs. The new cards are appended after the old ones.
@@ -106,6 +107,7 @@ public class Event_20_PanelU : MonoBehaviour
 		base.transform.Find("SelectA").GetComponent<Button>().interactable = true;
 		base.transform.Find("SelectB").GetComponent<Button>().interactable = true;
 		base.transform.Find("SelectC").GetComponent<Button>().interactable = false;
+		base.StopCoroutine("ShowOtherClan");
 		this.AddNum = 0;
 		for (int i = 0; i < base.transform.Find("AllMember").Find("Viewport").Find("Content").childCount; i++)
 		{

@@ -75,6 +75,7 @@ public class KingCityDataPanelE : MonoBehaviour
         transform.Find("SelectB").GetComponent<Button>().interactable = true;
         transform.Find("SelectC").GetComponent<Button>().interactable = true;
 
+        StopCoroutine("ShowOtherClan");
         AddNum = 0;
         // Destroy takes effect at the end of the frame, so childCount does not shrink during this
         // loop and indexing by i reaches every old button.
@@ -141,6 +142,7 @@ public class KingCityDataPanelE : MonoBehaviour
         transform.Find("SelectB").GetComponent<Button>().interactable = true;
         transform.Find("SelectC").GetComponent<Button>().interactable = false;
 
+        StopCoroutine("ShowOtherClan");
         AddNum = 0;
 
         for (int i = 0; i < transform.Find("AllMember").Find("Viewport").Find("Content").childCount; i++)

@@ -93,6 +93,7 @@ public class XianDataPanelF : MonoBehaviour
         transform.Find("SelectB").GetComponent<Button>().interactable = true;
         transform.Find("SelectC").GetComponent<Button>().interactable = true;
 
+        StopCoroutine("ShowOtherClan");
         AddNum = 0;
         //清空显示
         for (int i = 0; i < transform.Find("AllMember").Find("Viewport").Find("Content").childCount; i++)
@@ -163,6 +164,7 @@ public class XianDataPanelF : MonoBehaviour
         transform.Find("SelectC").GetComponent<Button>().interactable = false;
 
 
+        StopCoroutine("ShowOtherClan");
         AddNum = 0;
         //清空显示
         for (int i = 0; i < transform.Find("AllMember").Find("Viewport").Find("Content").childCount; i++)
