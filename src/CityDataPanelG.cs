@@ -99,7 +99,7 @@ public class CityDataPanelG : MonoBehaviour
         {
             for (int j = 1; j < Mainload.CityData_now[CityID_Click].Count; j++)
             {
-                if (Mainload.CityData_now[CityID_Click][j][5].Split('|')[0] == "-1" && Mainload.CityData_now[CityID_Click][j][5].Split('|')[1] != "0")
+                if (Mainload.CityData_now[CityID_Click][j][5].Split('|')[0] == "-1" && Mainload.CityData_now[CityID_Click][j][5].Split('|')[1] != "0" && FormulaData.HaveWar_CityXian(CityID_Click, j - 1) == false)
                 {
                     OutCityXIanID.Add(CityID_Click.ToString() + "|" + (j - 1).ToString());
 

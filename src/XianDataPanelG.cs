@@ -127,7 +127,7 @@ public class XianDataPanelG : MonoBehaviour
                 {
                     // Row a is county a-1. The clicked county is never offered as a source for
                     // itself.
-                    if (Mainload.CityData_now[CityID_Click][a][5].Split('|')[0] == "-1" && Mainload.CityData_now[CityID_Click][a][5].Split('|')[1] != "0" && XianID_Click != a -1)
+                    if (Mainload.CityData_now[CityID_Click][a][5].Split('|')[0] == "-1" && Mainload.CityData_now[CityID_Click][a][5].Split('|')[1] != "0" && XianID_Click != a -1 && FormulaData.HaveWar_CityXian(CityID_Click, a - 1) == false)
                     {
                         OutCityXIanID.Add(CityID_Click.ToString() + "|" + (a - 1).ToString());
                         GameObject PerJunDiaoA = Instantiate(PerJunCanDiaoA);
