@@ -125,6 +125,7 @@ public class CityShangHuiPanelA : MonoBehaviour
         }
         // Stored with fields 0-2 only, so field 3 exists only in the in-memory records.
         Mainload.ShangHui_now[CityID][0]=NewMemberSHData;//成员数据整理录入
+        Mainload.ShangHui_now[CityID][2]=Mainload.Time_now[0].ToString();
         string NewTaskData="null";
         if (Mainload.ShangHui_now[CityID][1]!="null") 
 		{                                                       //任务有效性检验
