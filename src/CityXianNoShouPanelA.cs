@@ -38,14 +38,14 @@ public class CityXianNoShouPanelA : MonoBehaviour
         this.transform.localPosition = new Vector3(500, -460, 0);
 
         OnEnableData();
-        OnEnableShow();
+        if (JunIndex != null) OnEnableShow();
 
         this.transform.DOLocalMoveX(0, 0.3f).SetEase(Ease.OutBack, 1f);
     }
     public void UpdateData()
     {
         OnEnableData();
-        OnEnableShow();
+        if (JunIndex != null) OnEnableShow();
     }
     private void initShow()
     {
@@ -76,6 +76,7 @@ public class CityXianNoShouPanelA : MonoBehaviour
         // City_XianIndex_Click is "city|county". A county of "-1" means the whole city rather than
         // one of its counties.
         CXID = Mainload.City_XianIndex_Click.Split('|');
+        JunIndex = null;
 
         if (CXID[1] != "-1")//郡
         {
