@@ -272,7 +272,7 @@ public class CityXianNoShouPanelF : MonoBehaviour
         }
         else
         {
-            LiangNum_Use = LiangNum_Enough - WuZi_Jie[0];
+            LiangNum_Use = Math.Max(0, LiangNum_Enough - WuZi_Jie[0]);
         }
         LiangNumShow();
     }
@@ -284,7 +284,7 @@ public class CityXianNoShouPanelF : MonoBehaviour
         }
         else
         {
-            CaiNum_Use = CaiNum_Enough - WuZi_Jie[1];
+            CaiNum_Use = Math.Max(0, CaiNum_Enough - WuZi_Jie[1]);
         }
         CaiNumShow();
     }
@@ -296,7 +296,7 @@ public class CityXianNoShouPanelF : MonoBehaviour
         }
         else
         {
-            RouNum_Use = RouNum_Enough - WuZi_Jie[2];
+            RouNum_Use = Math.Max(0, RouNum_Enough - WuZi_Jie[2]);
         }
         RouNumShow();
     }
@@ -505,7 +505,7 @@ public class CityXianNoShouPanelF : MonoBehaviour
                 }
                 else
                 {
-                    LiangNum_Use = LiangNum_Enough - WuZi_Jie[0];
+                    LiangNum_Use = Math.Max(0, LiangNum_Enough - WuZi_Jie[0]);
                 }
                 if (LiangNum_Use > LiangNum_Cun)
                 {
@@ -540,7 +540,7 @@ public class CityXianNoShouPanelF : MonoBehaviour
                 }
                 else
                 {
-                    CaiNum_Use = CaiNum_Enough - WuZi_Jie[1];
+                    CaiNum_Use = Math.Max(0, CaiNum_Enough - WuZi_Jie[1]);
                 }
                 if (CaiNum_Use > CaiNum_Cun)
                 {
@@ -574,7 +574,7 @@ public class CityXianNoShouPanelF : MonoBehaviour
                 }
                 else
                 {
-                    RouNum_Use = RouNum_Enough - WuZi_Jie[2];
+                    RouNum_Use = Math.Max(0, RouNum_Enough - WuZi_Jie[2]);
                 }
                 if (RouNum_Use > RouNum_Cun)
                 {
