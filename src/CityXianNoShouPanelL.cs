@@ -70,14 +70,17 @@ public class CityXianNoShouPanelL : MonoBehaviour
 
     void Update()
     {
-        // Rebuilds the retainer list whenever the MenKe_Now count changes. MenkeNumLast is
-        // resynced on enable, so changes made while the panel was hidden do not fire this on the
-        // first frame.
+        // Rebuilds the retainer list, while its tab is shown, whenever the MenKe_Now count changes.
+        // MenkeNumLast is resynced on enable, so changes made while the panel was hidden do not
+        // fire this on the first frame.
         if (MenkeNumLast != Mainload.MenKe_Now.Count)
         {
             MenkeNumLast = Mainload.MenKe_Now.Count;
 
-            MemberShow(1);
+            if (ShowID != 2 && !transform.Find("SelectC").GetComponent<Button>().interactable)
+            {
+                MemberShow(1);
+            }
         }
     }
 

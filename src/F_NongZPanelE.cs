@@ -39,15 +39,18 @@ public class F_NongZPanelE : MonoBehaviour
     }
 
     /// <summary>
-    /// Polls the retainer count each frame. Any change rebuilds the list with id 1, the retainer
-    /// view.
+    /// Polls the retainer count each frame. While the retainer tab is shown, any change rebuilds
+    /// the list with id 1, the retainer view.
     /// </summary>
     private void Update()
     {
         if (MenkeNumLast != Mainload.MenKe_Now.Count)
         {
             MenkeNumLast = Mainload.MenKe_Now.Count;
-            MemberShow(1);
+            if (!transform.Find("SelectC").GetComponent<Button>().interactable)
+            {
+                MemberShow(1);
+            }
         }
     }
 

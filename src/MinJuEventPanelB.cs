@@ -47,7 +47,10 @@ public class MinJuEventPanelB : MonoBehaviour
         if (MenkeNumLast != Mainload.MenKe_Now.Count)
         {
             MenkeNumLast = Mainload.MenKe_Now.Count;
-            MemberShow(1);
+            if (!transform.Find("SelectC").GetComponent<Button>().interactable)
+            {
+                MemberShow(1);
+            }
         }
     }
     private void initShow()

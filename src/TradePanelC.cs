@@ -72,8 +72,11 @@ public class TradePanelC : MonoBehaviour
         if (MenkeNum_last != Mainload.MenKe_Now.Count)
         {
             MenkeNum_last = Mainload.MenKe_Now.Count;
-            // This rebuild always uses the retainer list (id 1), whichever tab is selected.
-            MemberShow(1);
+            // Only the retainer tab is rebuilt (id 1).
+            if (!transform.Find("SelectC").GetComponent<Button>().interactable)
+            {
+                MemberShow(1);
+            }
         }
     }
 

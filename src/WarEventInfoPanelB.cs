@@ -78,12 +78,15 @@ public class WarEventInfoPanelB : MonoBehaviour
 
 	private void Update()
 	{
-		// Rebuilds the retainer list whenever the MenKe_Now count changes. A change that keeps the
-		// count the same is not picked up. MemberShow does nothing in mode 4.
+		// Rebuilds the retainer list, while its tab is shown, whenever the MenKe_Now count changes.
+		// A change that keeps the count the same is not picked up. MemberShow does nothing in mode 4.
 		if (this.MenkeNumLast != Mainload.MenKe_Now.Count)
 		{
 			this.MenkeNumLast = Mainload.MenKe_Now.Count;
-			this.MemberShow(1);
+			if (this.ShowID != 0 && this.ShowID != 2 && !base.transform.Find("SelectC").GetComponent<Button>().interactable)
+			{
+				this.MemberShow(1);
+			}
 		}
 	}
 
