@@ -236,12 +236,12 @@ public partial class CreateMemberEvent : MonoBehaviour
             // the event, and also MemberID_B when that is not the string "null".
             for (int i = 0; i < Mainload.TaskYanShi_Now.Count; i++)
             {
-                if (Mainload.TaskYanShi_Now[i][0]!="60")
+                if (Mainload.TaskYanShi_Now[i][0]!="60" && Mainload.TaskYanShi_Now[i][2].Split(new char[] { '@' }).Length>=4)
                 {
                     if (MemberID_B=="null")
                     {
-                        // Assumes field 2 has at least four '@' parts. A shorter record throws
-                        // here, unlike the length guard in the ActID "1" branch.
+                        // Only entries whose field 2 has at least four '@' parts reach here;
+                        // shorter records are skipped.
                         if (EventID == Mainload.TaskYanShi_Now[i][2].Split(new char[] { '@' })[3].Split(new char[] { '^' })[0]&& MemberID_A == Mainload.TaskYanShi_Now[i][2].Split(new char[] { '@' })[2])
                         {
                             Mainload.TaskYanShi_Now.RemoveAt(i);
