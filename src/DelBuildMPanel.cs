@@ -21,6 +21,10 @@ public class DelBuildMPanel : MonoBehaviour {
     }
     IEnumerator OnEnableData()
     {
+        if (Mainload.BuildInto_m.Count == 0)
+        {
+            Invoke("ChangeScene", 0.1f);
+        }
         // Each pass removes matching entries from BuildInto_m and shifts later ones down, so i--
         // makes the loop re-check the same index.
         for (int i = 0; i < Mainload.BuildInto_m.Count; i++)

@@ -17,6 +17,20 @@ public class SmallPartsTests : OwnDataDir
     }
 
     [Fact]
+    public void DemolishingAnEstateWithoutBuildingsClosesTheManagePanel()
+    {
+        Play.Start("MainScene");
+        Play.Run("frames 5", "click MainUI_LeftUI/Fudi_Data/ManageBT", "frames 2", "click ManageFudiPanel/PanelA/DelBuildBT", "frames 2");
+        // An estate that holds no building at all.
+        Mainload.BuildInto_m.Clear();
+
+        Play.Run("click ManageFudiPanel/PanelC/SureBT", "frames 60");
+
+        Assert.False(At("ManageFudiPanel/DelBuildPanel").activeSelf);
+        Assert.False(Mainload.IsManageFudiPanelOpen);
+    }
+
+    [Fact]
     public void ALayoutExportedToAFileBuildsAgainInTheEstateAndTakesItsCost()
     {
         Play.Start("MainScene");
