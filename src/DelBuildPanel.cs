@@ -25,6 +25,12 @@ public class DelBuildPanel : MonoBehaviour
     private IEnumerator OnEnableData()
     {
         int i = 0;
+        if (Mainload.BuildInto_z.Count == 0)
+        {
+            Mainload.NongZ_now[Mainload.FengdiIndex_click][Mainload.DiXingIndex_click][14] = "null";
+            Invoke("ChangeScene", 0.1f);
+            yield break;
+        }
         while (i < Mainload.BuildInto_z.Count)
         {
             // 逐个移除建筑数据
