@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
@@ -56,6 +57,9 @@ public class DragBT :MonoBehaviour ,IDragHandler ,IEventSystemHandler ,IPointerU
 	private GameObject ChongFuObject;
 
 	private string BuildPosiID_Drag_last="";
+
+	// Building roots already queued for removal, so that each one is removed only once.
+	private static HashSet<GameObject> RemovedBuilds = new HashSet<GameObject>();
 
 	void Awake ()
 	{
@@ -539,11 +543,12 @@ public class DragBT :MonoBehaviour ,IDragHandler ,IEventSystemHandler ,IPointerU
 
 
 		if(Mainload.isBuildMode){
+			RemovedBuilds.RemoveWhere(b => b == null);
 			if (collidedObject.gameObject.tag == this.gameObject.tag) {
 
 			
 
-				if(collidedObject.transform.parent.parent.parent.parent.GetSiblingIndex()>_Transform.parent.parent.parent.parent.GetSiblingIndex()){
+				if(collidedObject.transform.parent.parent.parent.parent.GetSiblingIndex()>_Transform.parent.parent.parent.parent.GetSiblingIndex() && RemovedBuilds.Add(collidedObject.transform.parent.parent.parent.parent.gameObject)){
 
 					// The index is read before Destroy and used as the position in the scene's
 					// build data.
@@ -588,7 +593,7 @@ public class DragBT :MonoBehaviour ,IDragHandler ,IEventSystemHandler ,IPointerU
 
 
 			}
-			else if (collidedObject.gameObject.tag == "DiXingZuDangD") { 
+			else if (collidedObject.gameObject.tag == "DiXingZuDangD" && RemovedBuilds.Add(_Transform.parent.parent.parent.parent.gameObject)) { 
 				
 
 				int index=_Transform.parent.parent.parent.parent.GetSiblingIndex ();
