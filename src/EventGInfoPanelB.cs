@@ -474,7 +474,7 @@ public class EventGInfoPanelB : MonoBehaviour
 
     /// <summary>
     /// The current choice is shown by disabling its button, so all 21 buttons are re-enabled first
-    /// on every call.
+    /// on every call, except 12 and 13 when the punished party's flag is false.
     /// </summary>
     void SelectTipShow()
     {
@@ -490,8 +490,8 @@ public class EventGInfoPanelB : MonoBehaviour
         transform.Find("AllXingFa").Find("9").GetComponent<Button>().interactable = true;
         transform.Find("AllXingFa").Find("10").GetComponent<Button>().interactable = true;
         transform.Find("AllXingFa").Find("11").GetComponent<Button>().interactable = true;
-        transform.Find("AllXingFa").Find("12").GetComponent<Button>().interactable = true;
-        transform.Find("AllXingFa").Find("13").GetComponent<Button>().interactable = true;
+        transform.Find("AllXingFa").Find("12").GetComponent<Button>().interactable = !((ZhiChi_SelectID == 1 && !isGuan_Dangshi) || (ZhiChi_SelectID == 2 && !isGuan_GuanLian));
+        transform.Find("AllXingFa").Find("13").GetComponent<Button>().interactable = !((ZhiChi_SelectID == 1 && !isGuan_Dangshi) || (ZhiChi_SelectID == 2 && !isGuan_GuanLian));
         transform.Find("AllXingFa").Find("14").GetComponent<Button>().interactable = true;
         transform.Find("AllZeFa").Find("0").GetComponent<Button>().interactable = true;
         transform.Find("AllZeFa").Find("1").GetComponent<Button>().interactable = true;
