@@ -77,7 +77,9 @@ public class EventGInfoPanelF : MonoBehaviour
         // the list.
         if (MenkeNumLast != Mainload.MenKe_Now.Count) {
             MenkeNumLast = Mainload.MenKe_Now.Count;
-            MemberShow(1);
+            if (!transform.Find("SelectC").GetComponent<Button>().interactable) {
+                MemberShow(1);
+            }
         }
         AddRemoveBT();
     }
@@ -108,6 +110,9 @@ public class EventGInfoPanelF : MonoBehaviour
     /// </summary>
     void MemberShow(int id)
     {
+        foreach (Transform child in transform.Find("AllMember").Find("Viewport").Find("Content")) {
+            Destroy(child.gameObject);
+        }
         AddNum = 0;
         if (id == 0) {
             for (int i = 0; i < Mainload.Member_now.Count; i++) {
