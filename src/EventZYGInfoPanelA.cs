@@ -352,5 +352,6 @@ public class EventZYGInfoPanelA : MonoBehaviour
     void CloseBT()
     {
         Mainload.isEventZYGInfoPanelOpen = false;
+        gameObject.SetActive(false);
     }
 }
