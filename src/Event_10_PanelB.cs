@@ -559,7 +559,7 @@ public class Event_10_PanelB : MonoBehaviour
                 }
                 else
                 {
-                    LiangNum_Use = LiangNum_Enough - LiangNum_Last-WuZi_Jie[0];
+                    LiangNum_Use = Math.Max(0, LiangNum_Enough - LiangNum_Last-WuZi_Jie[0]);
                 }
                 // The stock cap comes after the need cap, so when stock is short the shown total
                 // ends below the need.
@@ -597,7 +597,7 @@ public class Event_10_PanelB : MonoBehaviour
                 }
                 else
                 {
-                    CaiNum_Use = CaiNum_Enough - CaiNum_Last-WuZi_Jie[1];
+                    CaiNum_Use = Math.Max(0, CaiNum_Enough - CaiNum_Last-WuZi_Jie[1]);
                 }
                 if (CaiNum_Use > CaiNum_Cun)
                 {
@@ -634,7 +634,7 @@ public class Event_10_PanelB : MonoBehaviour
                 }
                 else
                 {
-                    RouNum_Use = RouNum_Enough - RouNum_Last-WuZi_Jie[2];
+                    RouNum_Use = Math.Max(0, RouNum_Enough - RouNum_Last-WuZi_Jie[2]);
                 }
                 if (RouNum_Use > RouNum_Cun)
                 {
@@ -740,7 +740,7 @@ public class Event_10_PanelB : MonoBehaviour
         }
         else
         {
-            LiangNum_Use = LiangNum_Enough - LiangNum_Last - WuZi_Jie[0];
+            LiangNum_Use = Math.Max(0, LiangNum_Enough - LiangNum_Last - WuZi_Jie[0]);
         }
         LiangNumShow();
     }
@@ -753,7 +753,7 @@ public class Event_10_PanelB : MonoBehaviour
         }
         else
         {
-            CaiNum_Use = CaiNum_Enough - WuZi_Jie[1] - CaiNum_Last;
+            CaiNum_Use = Math.Max(0, CaiNum_Enough - WuZi_Jie[1] - CaiNum_Last);
         }
         CaiNumShow();
     }
@@ -766,7 +766,7 @@ public class Event_10_PanelB : MonoBehaviour
         }
         else
         {
-            RouNum_Use = RouNum_Enough - WuZi_Jie[2] - RouNum_Last;
+            RouNum_Use = Math.Max(0, RouNum_Enough - WuZi_Jie[2] - RouNum_Last);
         }
         RouNumShow();
     }
