@@ -75,6 +75,8 @@ public class Event_10_PanelF : MonoBehaviour
             }
         }
         Coins_PerAdd = FormulaData.Coins_AddJunShiQi(JunNum);
+        Coins_num = 0;
+        ShiQi_add = 0;
     }
 
     void OnEnableShow()
