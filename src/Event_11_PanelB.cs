@@ -129,6 +129,7 @@ public class Event_11_PanelB : MonoBehaviour
         
         AddNum = 0;
         
+        StopCoroutine("ShowOtherClan");
         // Destroy only takes effect at the end of the frame, so childCount and GetChild stay
         // stable while this loop runs. Rows added afterwards in the same frame are appended after
         // the old ones.
@@ -194,6 +195,7 @@ public class Event_11_PanelB : MonoBehaviour
         AddNum = 0;
         // Other clans are listed by a coroutine, one clan per frame, so the list fills in over
         // several frames.
+        StopCoroutine("ShowOtherClan");
         StartCoroutine("ShowOtherClan");
     }
 
@@ -205,6 +207,7 @@ public class Event_11_PanelB : MonoBehaviour
         
         AddNum = 0;
         
+        StopCoroutine("ShowOtherClan");
         //清空
         for (int a = 0; a < transform.Find("AllMember").Find("Viewport").Find("Content").childCount; a++)
         {
