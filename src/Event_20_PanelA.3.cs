@@ -538,7 +538,7 @@ public partial class Event_20_PanelA : MonoBehaviour
 						int tempFanwangIndex_T = -1;
 						for (int i = 0; i < Mainload.Member_King.Count; i++) {
 							if (Mainload.Member_King[i][9].Split('|')[0].Split('@')[1] == "5") {
-								tempFanwangIndex_T = 0;
+								tempFanwangIndex_T = i;
 								break;
 							}
 						}
