@@ -70,9 +70,15 @@ public class Act_MemberHD_BL3 : MonoBehaviour
     {
         if (transform.Find("NumA").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("NumA").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("NumA").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
             {
-                MianJi_NoTax = int.Parse(transform.Find("NumA").GetComponent<InputField>().text);
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
+            {
+                MianJi_NoTax = inputValue;
                 if (MianJi_NoTax > MianJi_NoTax_max)
                 {
                     MianJi_NoTax = MianJi_NoTax_max;
@@ -93,9 +99,15 @@ public class Act_MemberHD_BL3 : MonoBehaviour
     {
         if (transform.Find("NumB").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("NumB").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("NumB").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
             {
-                TaxNum_Now = int.Parse(transform.Find("NumB").GetComponent<InputField>().text);
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
+            {
+                TaxNum_Now = inputValue;
                 if (TaxNum_Now > TaxNum_Max)
                 {
                     TaxNum_Now = TaxNum_Max;

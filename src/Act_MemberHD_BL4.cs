@@ -58,9 +58,15 @@ public class Act_MemberHD_BL4 : MonoBehaviour
     {
         if (transform.Find("NumA").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("NumA").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("NumA").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
             {
-                Years_NoTax = int.Parse(transform.Find("NumA").GetComponent<InputField>().text);
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
+            {
+                Years_NoTax = inputValue;
                 if (Years_NoTax > Year_max)
                 {
                     Years_NoTax = Year_max;

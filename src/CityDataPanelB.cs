@@ -85,9 +85,12 @@ public class CityDataPanelB : MonoBehaviour {
         // troop count is clamped to that count and written back, so the field always matches
         // JunNum_Reduce.
         if(transform.Find("JunDataA_Num").GetComponent<InputField>().text!=""){
-            if(int.Parse(transform.Find("JunDataA_Num").GetComponent<InputField>().text)>=0){
-                if(int.Parse(transform.Find("JunDataA_Num").GetComponent<InputField>().text)<=int.Parse(Mainload.CityData_now[CityID][0][0].Split('|')[1])){
-                    JunNum_Reduce=int.Parse(transform.Find("JunDataA_Num").GetComponent<InputField>().text);
+            string inputText=transform.Find("JunDataA_Num").GetComponent<InputField>().text;
+            int inputValue;
+            if(!int.TryParse(inputText,out inputValue)){inputValue=inputText.StartsWith("-")?-1:int.MaxValue;}
+            if(inputValue>=0){
+                if(inputValue<=int.Parse(Mainload.CityData_now[CityID][0][0].Split('|')[1])){
+                    JunNum_Reduce=inputValue;
                 }else{
                     JunNum_Reduce=int.Parse(Mainload.CityData_now[CityID][0][0].Split('|')[1]);
                     // The clamp keeps the amount non-negative even if the stored troop count is
@@ -106,9 +109,12 @@ public class CityDataPanelB : MonoBehaviour {
     }
     public void inputB(){
         if(transform.Find("JunDataB_Num").GetComponent<InputField>().text!=""){
-            if(int.Parse(transform.Find("JunDataB_Num").GetComponent<InputField>().text)>=0){
-                if(int.Parse(transform.Find("JunDataB_Num").GetComponent<InputField>().text)<=int.Parse(Mainload.CityData_now[CityID][0][7])){
-                    JunNum_Add=int.Parse(transform.Find("JunDataB_Num").GetComponent<InputField>().text);
+            string inputText=transform.Find("JunDataB_Num").GetComponent<InputField>().text;
+            int inputValue;
+            if(!int.TryParse(inputText,out inputValue)){inputValue=inputText.StartsWith("-")?-1:int.MaxValue;}
+            if(inputValue>=0){
+                if(inputValue<=int.Parse(Mainload.CityData_now[CityID][0][7])){
+                    JunNum_Add=inputValue;
                 }else{
                     JunNum_Add=int.Parse(Mainload.CityData_now[CityID][0][7]);
                     transform.Find("JunDataB_Num").GetComponent<InputField>().text=JunNum_Add.ToString();
@@ -124,9 +130,12 @@ public class CityDataPanelB : MonoBehaviour {
     }
     public void inputC(){
         if(transform.Find("JunDataC").Find("Num").GetComponent<InputField>().text!=""){
-            if(int.Parse(transform.Find("JunDataC").Find("Num").GetComponent<InputField>().text)>=0){
-                if(int.Parse(transform.Find("JunDataC").Find("Num").GetComponent<InputField>().text)<=int.Parse(Mainload.CityData_now[CityID][0][9])){
-                    JunMoney_Add=int.Parse(transform.Find("JunDataC").Find("Num").GetComponent<InputField>().text);
+            string inputText=transform.Find("JunDataC").Find("Num").GetComponent<InputField>().text;
+            int inputValue;
+            if(!int.TryParse(inputText,out inputValue)){inputValue=inputText.StartsWith("-")?-1:int.MaxValue;}
+            if(inputValue>=0){
+                if(inputValue<=int.Parse(Mainload.CityData_now[CityID][0][9])){
+                    JunMoney_Add=inputValue;
                 }else{
                     JunMoney_Add=int.Parse(Mainload.CityData_now[CityID][0][9]);
                     if(JunMoney_Add<0){JunMoney_Add=0;}

@@ -182,14 +182,20 @@ public class CityDataPanelC : MonoBehaviour
     {
         if (transform.Find("CoinsA").Find("Num").GetComponent<InputField>().text != "")
         {
-            // int.Parse throws on text that is not a whole number, such as a lone minus sign, or
-            // on a number beyond the int range. Only empty text and negative numbers are reset to
-            // 0 here.
-            if (int.Parse(transform.Find("CoinsA").Find("Num").GetComponent<InputField>().text) >= 0)
+            // Text that is not a whole number, such as a lone minus sign or a number beyond the int
+            // range, counts as -1 when it starts with "-" and as int.MaxValue otherwise. Empty text
+            // and negative numbers are reset to 0 here.
+            string inputText = transform.Find("CoinsA").Find("Num").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
+            {
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
             {
                 // No upper bound is applied to the amount to add; it is handed to PanelE as it
                 // stands.
-                Coins_Add = int.Parse(transform.Find("CoinsA").Find("Num").GetComponent<InputField>().text);
+                Coins_Add = inputValue;
             }
             else
             {
@@ -210,13 +216,19 @@ public class CityDataPanelC : MonoBehaviour
     {
         if (transform.Find("CoinsB").Find("Num").GetComponent<InputField>().text != "")
         {
+            string inputText = transform.Find("CoinsB").Find("Num").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
+            {
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
             //非负数
-            if (int.Parse(transform.Find("CoinsB").Find("Num").GetComponent<InputField>().text) >= 0)
+            if (inputValue >= 0)
             {
                 //小于城市铜钱总数
-                if (int.Parse(transform.Find("CoinsB").Find("Num").GetComponent<InputField>().text) <= int.Parse(Mainload.CityData_now[CityID][0][9]))
+                if (inputValue <= int.Parse(Mainload.CityData_now[CityID][0][9]))
                 {
-                    Coins_Back = int.Parse(transform.Find("CoinsB").Find("Num").GetComponent<InputField>().text);
+                    Coins_Back = inputValue;
                 }
                 else
                 {
@@ -248,13 +260,19 @@ public class CityDataPanelC : MonoBehaviour
     {
         if (transform.Find("CoinsC").Find("Num").GetComponent<InputField>().text != "")
         {
+            string inputText = transform.Find("CoinsC").Find("Num").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
+            {
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
             //非负数
-            if (int.Parse(transform.Find("CoinsC").Find("Num").GetComponent<InputField>().text) >= 0)
+            if (inputValue >= 0)
             {
                 //小于收本地税
-                if (int.Parse(transform.Find("CoinsC").Find("Num").GetComponent<InputField>().text) <= float.Parse(Mainload.CityData_now[CityID][0][9]) * 0.1f)
+                if (inputValue <= float.Parse(Mainload.CityData_now[CityID][0][9]) * 0.1f)
                 {
-                    Coins_Get = int.Parse(transform.Find("CoinsC").Find("Num").GetComponent<InputField>().text);
+                    Coins_Get = inputValue;
                 }
                 else
                 {
@@ -287,13 +305,19 @@ public class CityDataPanelC : MonoBehaviour
     {
         if (transform.Find("CoinsD").Find("Num").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("CoinsD").Find("Num").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("CoinsD").Find("Num").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
+            {
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
             {
                 // The amount is capped at the coins the player holds, from
                 // FormulaData.GetCoinsNum, and a negative count gives 0.
-                if (int.Parse(transform.Find("CoinsD").Find("Num").GetComponent<InputField>().text) <= FormulaData.GetCoinsNum())
+                if (inputValue <= FormulaData.GetCoinsNum())
                 {
-                    Coins_ZiZhu = int.Parse(transform.Find("CoinsD").Find("Num").GetComponent<InputField>().text);
+                    Coins_ZiZhu = inputValue;
                 }
                 else
                 {

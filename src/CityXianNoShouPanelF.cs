@@ -491,13 +491,19 @@ public class CityXianNoShouPanelF : MonoBehaviour
     {
         if (transform.Find("Liang").Find("Num_XieDai").GetComponent<InputField>().text != "")
         {
-            // int.Parse throws on text that is not an integer or exceeds the int range, so the
-            // field must only yield integer text.
-            if (int.Parse(transform.Find("Liang").Find("Num_XieDai").GetComponent<InputField>().text) >= 0)
+            // Text that is not an integer in the int range (a lone "-", too many digits) counts as
+            // negative when it starts with "-", else as above the requirement.
+            string inputText = transform.Find("Liang").Find("Num_XieDai").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
             {
-                if (int.Parse(transform.Find("Liang").Find("Num_XieDai").GetComponent<InputField>().text) <= LiangNum_Enough)
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
+            {
+                if (inputValue <= LiangNum_Enough)
                 {
-                    LiangNum_Use = int.Parse(transform.Find("Liang").Find("Num_XieDai").GetComponent<InputField>().text) - WuZi_Jie[0];
+                    LiangNum_Use = inputValue - WuZi_Jie[0];
                     if (LiangNum_Use < 0)
                     {
                         LiangNum_Use = 0;
@@ -528,11 +534,17 @@ public class CityXianNoShouPanelF : MonoBehaviour
     {
         if (transform.Find("Cai").Find("Num_XieDai").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("Cai").Find("Num_XieDai").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("Cai").Find("Num_XieDai").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
             {
-                if (int.Parse(transform.Find("Cai").Find("Num_XieDai").GetComponent<InputField>().text) <= CaiNum_Enough)
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
+            {
+                if (inputValue <= CaiNum_Enough)
                 {
-                    CaiNum_Use = int.Parse(transform.Find("Cai").Find("Num_XieDai").GetComponent<InputField>().text) - WuZi_Jie[1];
+                    CaiNum_Use = inputValue - WuZi_Jie[1];
                     if (CaiNum_Use < 0)
                     {
                         CaiNum_Use = 0;
@@ -562,11 +574,17 @@ public class CityXianNoShouPanelF : MonoBehaviour
     {
         if (transform.Find("Rou").Find("Num_XieDai").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("Rou").Find("Num_XieDai").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("Rou").Find("Num_XieDai").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
             {
-                if (int.Parse(transform.Find("Rou").Find("Num_XieDai").GetComponent<InputField>().text) <= RouNum_Enough)
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
+            {
+                if (inputValue <= RouNum_Enough)
                 {
-                    RouNum_Use = int.Parse(transform.Find("Rou").Find("Num_XieDai").GetComponent<InputField>().text) - WuZi_Jie[2];
+                    RouNum_Use = inputValue - WuZi_Jie[2];
                     if (RouNum_Use < 0)
                     {
                         RouNum_Use = 0;

@@ -189,9 +189,14 @@ public class EventGInfoPanelF : MonoBehaviour
     public void inputA()
     {
         if (transform.Find("Coins").Find("Num").GetComponent<InputField>().text != "") {
-            if (int.Parse(transform.Find("Coins").Find("Num").GetComponent<InputField>().text) >= 0) {
-                if (int.Parse(transform.Find("Coins").Find("Num").GetComponent<InputField>().text) <= FormulaData.GetCoinsNum()) {
-                    CoinsNum = int.Parse(transform.Find("Coins").Find("Num").GetComponent<InputField>().text);
+            string inputText = transform.Find("Coins").Find("Num").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue)) {
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0) {
+                if (inputValue <= FormulaData.GetCoinsNum()) {
+                    CoinsNum = inputValue;
                 }
                 else {
                     CoinsNum = FormulaData.GetCoinsNum();

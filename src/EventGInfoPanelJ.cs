@@ -109,11 +109,17 @@ public class EventGInfoPanelJ : MonoBehaviour
         if(transform.Find("Coins").Find("Num").GetComponent<InputField>().text != "")
         {
             
-            if(int.Parse(transform.Find("Coins").Find("Num").GetComponent<InputField>().text)>=0)
+            string inputText = transform.Find("Coins").Find("Num").GetComponent<InputField>().text;
+            int inputValue;
+            if(!int.TryParse(inputText, out inputValue))
             {
-                if(int.Parse(transform.Find("Coins").Find("Num").GetComponent<InputField>().text)<= CaiZhengNum)
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if(inputValue>=0)
+            {
+                if(inputValue<= CaiZhengNum)
                 {
-                    SelectNum = int.Parse(transform.Find("Coins").Find("Num").GetComponent<InputField>().text);
+                    SelectNum = inputValue;
                     SelectNumShow();
                 }
                 else

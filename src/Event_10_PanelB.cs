@@ -543,15 +543,21 @@ public class Event_10_PanelB : MonoBehaviour
         if (transform.Find("Liang").Find("Num_XieDai").GetComponent<InputField>().text != "")
         {
 
-            if (int.Parse(transform.Find("Liang").Find("Num_XieDai").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("Liang").Find("Num_XieDai").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
             {
-                if (int.Parse(transform.Find("Liang").Find("Num_XieDai").GetComponent<InputField>().text) <= LiangNum_Enough)
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
+            {
+                if (inputValue <= LiangNum_Enough)
                 {
                     // The typed number is a full total, matching the display, so Last and the
                     // WuziJie extra are removed to get the amount taken from stock. Example: typed
                     // 30000, Last 10000, extra 5000 gives Use 15000. A typed total below Last plus
                     // extra floors at 0.
-                    LiangNum_Use = int.Parse(transform.Find("Liang").Find("Num_XieDai").GetComponent<InputField>().text) - LiangNum_Last-WuZi_Jie[0];
+                    LiangNum_Use = inputValue - LiangNum_Last-WuZi_Jie[0];
                     if (LiangNum_Use < 0)
                     {
                         LiangNum_Use = 0;
@@ -585,11 +591,17 @@ public class Event_10_PanelB : MonoBehaviour
         if (transform.Find("Cai").Find("Num_XieDai").GetComponent<InputField>().text != "")
         {
 
-            if (int.Parse(transform.Find("Cai").Find("Num_XieDai").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("Cai").Find("Num_XieDai").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
             {
-                if (int.Parse(transform.Find("Cai").Find("Num_XieDai").GetComponent<InputField>().text) <= CaiNum_Enough)
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
+            {
+                if (inputValue <= CaiNum_Enough)
                 {
-                    CaiNum_Use = int.Parse(transform.Find("Cai").Find("Num_XieDai").GetComponent<InputField>().text) - CaiNum_Last-WuZi_Jie[1];
+                    CaiNum_Use = inputValue - CaiNum_Last-WuZi_Jie[1];
                     if (CaiNum_Use < 0)
                     {
                         CaiNum_Use = 0;
@@ -622,11 +634,17 @@ public class Event_10_PanelB : MonoBehaviour
         if (transform.Find("Rou").Find("Num_XieDai").GetComponent<InputField>().text != "")
         {
 
-            if (int.Parse(transform.Find("Rou").Find("Num_XieDai").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("Rou").Find("Num_XieDai").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
             {
-                if (int.Parse(transform.Find("Rou").Find("Num_XieDai").GetComponent<InputField>().text) <= RouNum_Enough)
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
+            {
+                if (inputValue <= RouNum_Enough)
                 {
-                    RouNum_Use = int.Parse(transform.Find("Rou").Find("Num_XieDai").GetComponent<InputField>().text) - RouNum_Last-WuZi_Jie[2];
+                    RouNum_Use = inputValue - RouNum_Last-WuZi_Jie[2];
                     if (RouNum_Use < 0)
                     {
                         RouNum_Use = 0;

@@ -96,11 +96,17 @@ public class Event_10_PanelF : MonoBehaviour
     {
         if(transform.Find("Coins").Find("Num").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("Coins").Find("Num").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("Coins").Find("Num").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
             {
-                if (int.Parse(transform.Find("Coins").Find("Num").GetComponent<InputField>().text) <= FormulaData.GetCoinsNum())
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
+            {
+                if (inputValue <= FormulaData.GetCoinsNum())
                 {
-                    Coins_num = int.Parse(transform.Find("Coins").Find("Num").GetComponent<InputField>().text);
+                    Coins_num = inputValue;
                 }
                 else
                 {

@@ -522,11 +522,17 @@ public class Event_10_PanelM : MonoBehaviour
     {
         if (transform.Find("Liang").Find("Num_XieDai").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("Liang").Find("Num_XieDai").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("Liang").Find("Num_XieDai").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
             {
-                if (int.Parse(transform.Find("Liang").Find("Num_XieDai").GetComponent<InputField>().text) <= LiangNum_Enough)
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
+            {
+                if (inputValue <= LiangNum_Enough)
                 {
-                    LiangNum_Use = int.Parse(transform.Find("Liang").Find("Num_XieDai").GetComponent<InputField>().text) - LiangNum_Last;
+                    LiangNum_Use = inputValue - LiangNum_Last;
                     if (LiangNum_Use < 0)
                     {
                         LiangNum_Use = 0;
@@ -557,11 +563,17 @@ public class Event_10_PanelM : MonoBehaviour
     {
         if (transform.Find("Cai").Find("Num_XieDai").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("Cai").Find("Num_XieDai").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("Cai").Find("Num_XieDai").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
             {
-                if (int.Parse(transform.Find("Cai").Find("Num_XieDai").GetComponent<InputField>().text) <= CaiNum_Enough)
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
+            {
+                if (inputValue <= CaiNum_Enough)
                 {
-                    CaiNum_Use = int.Parse(transform.Find("Cai").Find("Num_XieDai").GetComponent<InputField>().text) - CaiNum_Last;
+                    CaiNum_Use = inputValue - CaiNum_Last;
                     if (CaiNum_Use < 0)
                     {
                         CaiNum_Use = 0;
@@ -591,11 +603,17 @@ public class Event_10_PanelM : MonoBehaviour
     {
         if (transform.Find("Rou").Find("Num_XieDai").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("Rou").Find("Num_XieDai").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("Rou").Find("Num_XieDai").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
             {
-                if (int.Parse(transform.Find("Rou").Find("Num_XieDai").GetComponent<InputField>().text) <= RouNum_Enough)
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
+            {
+                if (inputValue <= RouNum_Enough)
                 {
-                    RouNum_Use = int.Parse(transform.Find("Rou").Find("Num_XieDai").GetComponent<InputField>().text) - RouNum_Last;
+                    RouNum_Use = inputValue - RouNum_Last;
                     if (RouNum_Use < 0)
                     {
                         RouNum_Use = 0;

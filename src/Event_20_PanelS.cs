@@ -94,17 +94,24 @@ public class Event_20_PanelS : MonoBehaviour
 
     /// <summary>
     /// Clamps typed input to [0, CaiZhengNum], and empty input becomes 0. With a treasury of 25000,
-    /// typing 30000 gives 25000. int.Parse throws on non-integer or overflowing text.
+    /// typing 30000 gives 25000. A lone "-" gives 0, and text past int's range gives 0 or
+    /// CaiZhengNum by its sign.
     /// </summary>
     public void inputA() //换选项
     {
         if (transform.Find("Coins").Find("Num").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("Coins").Find("Num").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("Coins").Find("Num").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
             {
-                if (int.Parse(transform.Find("Coins").Find("Num").GetComponent<InputField>().text) <= CaiZhengNum)
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
+            {
+                if (inputValue <= CaiZhengNum)
                 {
-                    SelectNum = int.Parse(transform.Find("Coins").Find("Num").GetComponent<InputField>().text);
+                    SelectNum = inputValue;
                     SelectNumShow();
                 }
                 else

@@ -266,11 +266,17 @@ public class F_HuPanelB : MonoBehaviour
         // result is written back to the field.
         if (transform.Find("NuliRenNum").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("NuliRenNum").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("NuliRenNum").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
             {
-                if (int.Parse(transform.Find("NuliRenNum").GetComponent<InputField>().text) <= Mainload.NuLiNum)
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
+            {
+                if (inputValue <= Mainload.NuLiNum)
                 {
-                    Nuli_Num = int.Parse(transform.Find("NuliRenNum").GetComponent<InputField>().text);
+                    Nuli_Num = inputValue;
                 }
                 else {
                     Nuli_Num = Mainload.NuLiNum;
@@ -292,11 +298,17 @@ public class F_HuPanelB : MonoBehaviour
         // Same clamping as InputA, with fengdiRen as the cap.
         if (transform.Find("MinRenNum").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("MinRenNum").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("MinRenNum").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
             {
-                if (int.Parse(transform.Find("MinRenNum").GetComponent<InputField>().text) <= fengdiRen)
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
+            {
+                if (inputValue <= fengdiRen)
                 {
-                    Min_Num = int.Parse(transform.Find("MinRenNum").GetComponent<InputField>().text);
+                    Min_Num = inputValue;
                 }
                 else
                 {

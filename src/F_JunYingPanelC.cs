@@ -61,9 +61,15 @@ public class F_JunYingPanelC : MonoBehaviour {
     {
         if (transform.Find("NumA").Find("Num").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("NumA").Find("Num").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("NumA").Find("Num").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
             {
-                CoinsNum_Now = int.Parse(transform.Find("NumA").Find("Num").GetComponent<InputField>().text);
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
+            {
+                CoinsNum_Now = inputValue;
                 // Typed values above 500 are cut to 500 and written back to the field.
                 if (CoinsNum_Now > 500)
                 {

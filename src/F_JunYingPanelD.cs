@@ -557,18 +557,25 @@ public class F_JunYingPanelD : MonoBehaviour
 
     public void InputA()
     {
-        // Empty text counts as 0. Non-empty text is parsed with int.Parse, so text that is not an
-        // integer throws. Negative values fall to 0 and values above the stock are clamped to it,
-        // which keeps 0 <= amount <= maximum.
+        // Empty text counts as 0. Text that is not an integer, such as a lone minus sign or a number
+        // beyond the int range, counts as negative when it starts with "-" and as above the stock
+        // otherwise. Negative values fall to 0 and values above the stock are clamped to it, which
+        // keeps 0 <= amount <= maximum.
         if (transform.Find("NumA").Find("Num").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("NumA").Find("Num").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("NumA").Find("Num").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
             {
-                if (int.Parse(transform.Find("NumA").Find("Num").GetComponent<InputField>().text) <= KuangA_Num_Max)
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
+            {
+                if (inputValue <= KuangA_Num_Max)
                 {
                     // This is the only branch that takes the typed value as is. KuangAshow then
                     // rewrites the field in the canonical form.
-                    KuangA_Num_Now = int.Parse(transform.Find("NumA").Find("Num").GetComponent<InputField>().text);
+                    KuangA_Num_Now = inputValue;
                 }
                 else
                 {
@@ -591,11 +598,17 @@ public class F_JunYingPanelD : MonoBehaviour
     {
         if (transform.Find("NumB").Find("Num").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("NumB").Find("Num").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("NumB").Find("Num").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
             {
-                if (int.Parse(transform.Find("NumB").Find("Num").GetComponent<InputField>().text) <= KuangB_Num_Max)
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
+            {
+                if (inputValue <= KuangB_Num_Max)
                 {
-                    KuangB_Num_Now = int.Parse(transform.Find("NumB").Find("Num").GetComponent<InputField>().text);
+                    KuangB_Num_Now = inputValue;
                 }
                 else
                 {
@@ -618,11 +631,17 @@ public class F_JunYingPanelD : MonoBehaviour
     {
         if (transform.Find("NumC").Find("Num").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("NumC").Find("Num").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("NumC").Find("Num").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
             {
-                if (int.Parse(transform.Find("NumC").Find("Num").GetComponent<InputField>().text) <= KuangC_Num_Max)
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
+            {
+                if (inputValue <= KuangC_Num_Max)
                 {
-                    KuangC_Num_Now = int.Parse(transform.Find("NumC").Find("Num").GetComponent<InputField>().text);
+                    KuangC_Num_Now = inputValue;
                 }
                 else
                 {
@@ -645,11 +664,17 @@ public class F_JunYingPanelD : MonoBehaviour
     {
         if (transform.Find("NumD").Find("Num").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("NumD").Find("Num").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("NumD").Find("Num").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
             {
-                if (int.Parse(transform.Find("NumD").Find("Num").GetComponent<InputField>().text) <= KuangD_Num_Max)
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
+            {
+                if (inputValue <= KuangD_Num_Max)
                 {
-                    KuangD_Num_Now = int.Parse(transform.Find("NumD").Find("Num").GetComponent<InputField>().text);
+                    KuangD_Num_Now = inputValue;
                 }
                 else
                 {
@@ -672,11 +697,17 @@ public class F_JunYingPanelD : MonoBehaviour
     {
         if (transform.Find("NumE").Find("Num").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("NumE").Find("Num").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("NumE").Find("Num").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
             {
-                if (int.Parse(transform.Find("NumE").Find("Num").GetComponent<InputField>().text) <= KuangE_Num_Max)
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
+            {
+                if (inputValue <= KuangE_Num_Max)
                 {
-                    KuangE_Num_Now = int.Parse(transform.Find("NumE").Find("Num").GetComponent<InputField>().text);
+                    KuangE_Num_Now = inputValue;
                 }
                 else
                 {

@@ -234,11 +234,17 @@ public class F_ShanPanelB : MonoBehaviour
     {
         if (transform.Find("NuliRenNum").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("NuliRenNum").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("NuliRenNum").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
             {
-                if (int.Parse(transform.Find("NuliRenNum").GetComponent<InputField>().text) <= Mainload.NuLiNum)
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
+            {
+                if (inputValue <= Mainload.NuLiNum)
                 {
-                    Nuli_Num = int.Parse(transform.Find("NuliRenNum").GetComponent<InputField>().text);
+                    Nuli_Num = inputValue;
                 }
                 else
                 {
@@ -263,11 +269,17 @@ public class F_ShanPanelB : MonoBehaviour
     {
         if (transform.Find("MinRenNum").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("MinRenNum").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("MinRenNum").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
             {
-                if (int.Parse(transform.Find("MinRenNum").GetComponent<InputField>().text) <= fengdiRen)
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
+            {
+                if (inputValue <= fengdiRen)
                 {
-                    Min_Num = int.Parse(transform.Find("MinRenNum").GetComponent<InputField>().text);
+                    Min_Num = inputValue;
                 }
                 else
                 {

@@ -333,15 +333,21 @@ public class H_CityXueYuanPanelA : MonoBehaviour
     //===========================
     public void InputA()
     {
-        // Empty or negative text gives 0, and anything above Cost_max gives Cost_max; otherwise
-        // the text must parse as an int.
+        // Empty or negative text (a lone "-" too) gives 0, and anything above Cost_max (a number
+        // past int's range too) gives Cost_max.
         if (transform.Find("CostNum").Find("Num").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("CostNum").Find("Num").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("CostNum").Find("Num").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
             {
-                if (int.Parse(transform.Find("CostNum").Find("Num").GetComponent<InputField>().text) <= Cost_max)
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
+            {
+                if (inputValue <= Cost_max)
                 {
-                    Cost_XueYuan = int.Parse(transform.Find("CostNum").Find("Num").GetComponent<InputField>().text);
+                    Cost_XueYuan = inputValue;
                 }
                 else
                 {

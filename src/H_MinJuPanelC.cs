@@ -65,11 +65,17 @@ public class H_MinJuPanelC : MonoBehaviour
     {
         if (transform.Find("Coins").Find("Num").GetComponent<InputField>().text != "")
         {
-            // The text must parse as an int; negative values are clamped to 0 and written back to
-            // the field.
-            if (int.Parse(transform.Find("Coins").Find("Num").GetComponent<InputField>().text) >= 0)
+            // A lone "-" counts as negative and a number past int's range as int.MaxValue; negative
+            // values are clamped to 0 and written back to the field.
+            string inputText = transform.Find("Coins").Find("Num").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
             {
-                CoinsNum = int.Parse(transform.Find("Coins").Find("Num").GetComponent<InputField>().text);
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
+            {
+                CoinsNum = inputValue;
             }
             else
             {

@@ -110,11 +110,17 @@ public class H_PuRoom_PanelD : MonoBehaviour
     {
         if (transform.Find("RenNum").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("RenNum").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("RenNum").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
             {
-                if (int.Parse(transform.Find("RenNum").GetComponent<InputField>().text) <= SanNum_Can)
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
+            {
+                if (inputValue <= SanNum_Can)
                 {
-                    SanNum_now = int.Parse(transform.Find("RenNum").GetComponent<InputField>().text);
+                    SanNum_now = inputValue;
                 }
                 else
                 {

@@ -97,11 +97,17 @@ public class KingCityDataPanelH : MonoBehaviour
     {
         if (transform.Find("JunNum").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("JunNum").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("JunNum").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
             {
-                if (int.Parse(transform.Find("JunNum").GetComponent<InputField>().text) <= JunNum_Max)
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
+            {
+                if (inputValue <= JunNum_Max)
                 {
-                    JunNum_Add = int.Parse(transform.Find("JunNum").GetComponent<InputField>().text);
+                    JunNum_Add = inputValue;
                 }
                 else
                 {

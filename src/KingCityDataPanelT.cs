@@ -119,18 +119,24 @@ public class KingCityDataPanelT : MonoBehaviour
     }
 
     /// <summary>
-    /// Clamps typed input to the range 0 to balance, and empty input becomes 0. int.Parse throws on
-    /// non-numeric or out-of-range text.
+    /// Clamps typed input to the range 0 to balance, and empty input becomes 0. A lone "-" counts
+    /// as negative, and text past int's range as negative or above the balance by its sign.
     /// </summary>
     public void InputA()
     {
         if(this.transform.Find("Coins").Find("Num").GetComponent<InputField>().text != "")
         {
-            if(int.Parse(this.transform.Find("Coins").Find("Num").GetComponent<InputField>().text) >= 0)
+            string inputText = this.transform.Find("Coins").Find("Num").GetComponent<InputField>().text;
+            int inputValue;
+            if(!int.TryParse(inputText, out inputValue))
             {
-                if(int.Parse(this.transform.Find("Coins").Find("Num").GetComponent<InputField>().text) <= FormulaData.GetCoinsNum())
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if(inputValue >= 0)
+            {
+                if(inputValue <= FormulaData.GetCoinsNum())
                 {
-                    Coins_ZiZhu = int.Parse(this.transform.Find("Coins").Find("Num").GetComponent<InputField>().text);
+                    Coins_ZiZhu = inputValue;
                 }
                 else
                 {

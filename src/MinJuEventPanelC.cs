@@ -495,11 +495,17 @@ public class MinJuEventPanelC : MonoBehaviour
     {
         if (transform.Find("XiaZhuA").Find("Coins").Find("Num").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("XiaZhuA").Find("Coins").Find("Num").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("XiaZhuA").Find("Coins").Find("Num").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
             {
-                if (int.Parse(transform.Find("XiaZhuA").Find("Coins").Find("Num").GetComponent<InputField>().text) <= CoinsMax)
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
+            {
+                if (inputValue <= CoinsMax)
                 {
-                    Coins_Our = int.Parse(transform.Find("XiaZhuA").Find("Coins").Find("Num").GetComponent<InputField>().text);
+                    Coins_Our = inputValue;
                 }
                 else
                 {
@@ -600,11 +606,17 @@ public class MinJuEventPanelC : MonoBehaviour
     {
         if (transform.Find("XiaZhuB").Find("Coins").Find("Num").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("XiaZhuB").Find("Coins").Find("Num").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("XiaZhuB").Find("Coins").Find("Num").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
             {
-                if (int.Parse(transform.Find("XiaZhuB").Find("Coins").Find("Num").GetComponent<InputField>().text) <= FormulaData.CoinsJieNumMax(MemberIndex_Zhuang))
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
+            {
+                if (inputValue <= FormulaData.CoinsJieNumMax(MemberIndex_Zhuang))
                 {
-                    Coins_Jie = int.Parse(transform.Find("XiaZhuB").Find("Coins").Find("Num").GetComponent<InputField>().text);
+                    Coins_Jie = inputValue;
                 }
                 else
                 {

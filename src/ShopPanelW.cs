@@ -164,17 +164,23 @@ public class ShopPanelW : MonoBehaviour
 	/// </summary>
 	public void inputA()
 	{
+		string inputText = base.transform.Find("SelectNum").GetComponent<InputField>().text;
+		int inputValue;
+		if (!int.TryParse(inputText, out inputValue))
+		{
+			inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+		}
 		if (TradeClass == "1")
 		{
 			if (int.Parse(Mainload.FamilyData[5]) >= PropNum)
 			{
 				if (base.transform.Find("SelectNum").GetComponent<InputField>().text != "")
 				{
-					if (int.Parse(base.transform.Find("SelectNum").GetComponent<InputField>().text) >= 0)
+					if (inputValue >= 0)
 					{
-						if (int.Parse(base.transform.Find("SelectNum").GetComponent<InputField>().text) < PropNum)
+						if (inputValue < PropNum)
 						{
-							SelectNum = int.Parse(base.transform.Find("SelectNum").GetComponent<InputField>().text);
+							SelectNum = inputValue;
 						}
 						else
 						{
@@ -193,11 +199,11 @@ public class ShopPanelW : MonoBehaviour
 			}
 			else if (base.transform.Find("SelectNum").GetComponent<InputField>().text != "")
 			{
-				if (int.Parse(base.transform.Find("SelectNum").GetComponent<InputField>().text) >= 0)
+				if (inputValue >= 0)
 				{
-					if (int.Parse(base.transform.Find("SelectNum").GetComponent<InputField>().text) < int.Parse(Mainload.FamilyData[5]))
+					if (inputValue < int.Parse(Mainload.FamilyData[5]))
 					{
-						SelectNum = int.Parse(base.transform.Find("SelectNum").GetComponent<InputField>().text);
+						SelectNum = inputValue;
 					}
 					else
 					{
@@ -220,11 +226,11 @@ public class ShopPanelW : MonoBehaviour
 			{
 				if (base.transform.Find("SelectNum").GetComponent<InputField>().text != "")
 				{
-					if (int.Parse(base.transform.Find("SelectNum").GetComponent<InputField>().text) >= 0)
+					if (inputValue >= 0)
 					{
-						if (int.Parse(base.transform.Find("SelectNum").GetComponent<InputField>().text) < PropNum)
+						if (inputValue < PropNum)
 						{
-							SelectNum = int.Parse(base.transform.Find("SelectNum").GetComponent<InputField>().text);
+							SelectNum = inputValue;
 						}
 						else
 						{
@@ -243,11 +249,11 @@ public class ShopPanelW : MonoBehaviour
 			}
 			else if (base.transform.Find("SelectNum").GetComponent<InputField>().text != "")
 			{
-				if (int.Parse(base.transform.Find("SelectNum").GetComponent<InputField>().text) >= 0)
+				if (inputValue >= 0)
 				{
-					if (int.Parse(base.transform.Find("SelectNum").GetComponent<InputField>().text) < propHaveNum)
+					if (inputValue < propHaveNum)
 					{
-						SelectNum = int.Parse(base.transform.Find("SelectNum").GetComponent<InputField>().text);
+						SelectNum = inputValue;
 					}
 					else
 					{

@@ -59,11 +59,17 @@ public class TaskJiShiPanelC : MonoBehaviour
         // both cases the field is rewritten to match.
         if (transform.Find("Coins").Find("Num").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("Coins").Find("Num").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("Coins").Find("Num").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
             {
-                if (int.Parse(transform.Find("Coins").Find("Num").GetComponent<InputField>().text) <= FormulaData.GetCoinsNum())
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
+            {
+                if (inputValue <= FormulaData.GetCoinsNum())
                 {
-                    CoinsNum = int.Parse(transform.Find("Coins").Find("Num").GetComponent<InputField>().text);
+                    CoinsNum = inputValue;
                 }
                 else
                 {

@@ -109,10 +109,14 @@ public class WangGPanelJ : MonoBehaviour
     {
         if (transform.Find("Coins").Find("Num").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("Coins").Find("Num").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("Coins").Find("Num").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            if (inputValue >= 0)
             {
-                if (int.Parse(transform.Find("Coins").Find("Num").GetComponent<InputField>().text) <= FormulaData.GetCoinsNum())
-                    Coins_ZiZhu = int.Parse(transform.Find("Coins").Find("Num").GetComponent<InputField>().text);
+                if (inputValue <= FormulaData.GetCoinsNum())
+                    Coins_ZiZhu = inputValue;
                 else
                     Coins_ZiZhu = FormulaData.GetCoinsNum();
             }

@@ -152,17 +152,23 @@ public class XianDataPanelB : MonoBehaviour
 
     public void InputA()
     {
-        // An empty field counts as 0. int.Parse throws on text that is not a whole number or that
-        // overflows int.
+        // An empty field counts as 0. Text that is not a whole number in int's range (a lone "-",
+        // too many digits) counts as below 0 when it starts with "-", else as above the garrison.
         if (this.transform.Find("JunDataA_Num").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(this.transform.Find("JunDataA_Num").GetComponent<InputField>().text) >= 0)
+            string inputText = this.transform.Find("JunDataA_Num").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
+            {
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
             {
                 // Typed amounts above the current garrison are cut to the garrison and written
                 // back into the field. A negative garrison gives 0.
-                if (int.Parse(this.transform.Find("JunDataA_Num").GetComponent<InputField>().text) <= int.Parse(Mainload.CityData_now[CityID][XianID + 1][5].Split('|')[1]))
+                if (inputValue <= int.Parse(Mainload.CityData_now[CityID][XianID + 1][5].Split('|')[1]))
                 {
-                    JunNum_Reduce = int.Parse(this.transform.Find("JunDataA_Num").GetComponent<InputField>().text);
+                    JunNum_Reduce = inputValue;
                 }
                 else
                 {
@@ -191,13 +197,19 @@ public class XianDataPanelB : MonoBehaviour
     {
         if (this.transform.Find("JunDataB_Num").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(this.transform.Find("JunDataB_Num").GetComponent<InputField>().text) >= 0)
+            string inputText = this.transform.Find("JunDataB_Num").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
+            {
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
             {
                 // The hiring amount is capped at field 3, the same field that Act1_BT adds
                 // returned soldiers to.
-                if (int.Parse(this.transform.Find("JunDataB_Num").GetComponent<InputField>().text) <= int.Parse(Mainload.CityData_now[CityID][XianID + 1][3]))
+                if (inputValue <= int.Parse(Mainload.CityData_now[CityID][XianID + 1][3]))
                 {
-                    JunNum_Add = int.Parse(this.transform.Find("JunDataB_Num").GetComponent<InputField>().text);
+                    JunNum_Add = inputValue;
                 }
                 else
                 {
@@ -221,13 +233,19 @@ public class XianDataPanelB : MonoBehaviour
     {
         if (this.transform.Find("JunDataC").Find("Num").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(this.transform.Find("JunDataC").Find("Num").GetComponent<InputField>().text) >= 0)
+            string inputText = this.transform.Find("JunDataC").Find("Num").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
+            {
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
             {
                 // The money amount is capped at field 7, the county money that Act3_BT spends. A
                 // negative balance gives 0.
-                if (int.Parse(this.transform.Find("JunDataC").Find("Num").GetComponent<InputField>().text) <= int.Parse(Mainload.CityData_now[CityID][XianID + 1][7]))
+                if (inputValue <= int.Parse(Mainload.CityData_now[CityID][XianID + 1][7]))
                 {
-                    JunMoney_Add = int.Parse(this.transform.Find("JunDataC").Find("Num").GetComponent<InputField>().text);
+                    JunMoney_Add = inputValue;
                 }
                 else
                 {

@@ -171,9 +171,15 @@ public class XianDataPanelC : MonoBehaviour
         // becomes 0. Unlike B to D, this field has no upper limit.
         if (transform.Find("CoinsA").Find("Num").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("CoinsA").Find("Num").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("CoinsA").Find("Num").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
             {
-                Coins_Add = int.Parse(transform.Find("CoinsA").Find("Num").GetComponent<InputField>().text);
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
+            {
+                Coins_Add = inputValue;
             }
             else
             {
@@ -192,11 +198,17 @@ public class XianDataPanelC : MonoBehaviour
     {
         if (transform.Find("CoinsB").Find("Num").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("CoinsB").Find("Num").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("CoinsB").Find("Num").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
             {
-                if (int.Parse(transform.Find("CoinsB").Find("Num").GetComponent<InputField>().text) <= int.Parse(Mainload.CityData_now[CityID][XianID + 1][7]))
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
+            {
+                if (inputValue <= int.Parse(Mainload.CityData_now[CityID][XianID + 1][7]))
                 {
-                    Coins_Back = int.Parse(transform.Find("CoinsB").Find("Num").GetComponent<InputField>().text);
+                    Coins_Back = inputValue;
                 }
                 else
                 {
@@ -227,13 +239,19 @@ public class XianDataPanelC : MonoBehaviour
     {
         if (transform.Find("CoinsC").Find("Num").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("CoinsC").Find("Num").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("CoinsC").Find("Num").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
+            {
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
             {
                 // Collection is capped at a tenth of field 7, floored. For example, 123456 in
                 // funds allows 12345.
-                if (int.Parse(transform.Find("CoinsC").Find("Num").GetComponent<InputField>().text) <= float.Parse(Mainload.CityData_now[CityID][XianID + 1][7]) * 0.1f)
+                if (inputValue <= float.Parse(Mainload.CityData_now[CityID][XianID + 1][7]) * 0.1f)
                 {
-                    Coins_Get = int.Parse(transform.Find("CoinsC").Find("Num").GetComponent<InputField>().text);
+                    Coins_Get = inputValue;
                 }
                 else
                 {
@@ -263,13 +281,19 @@ public class XianDataPanelC : MonoBehaviour
     {
         if (transform.Find("CoinsD").Find("Num").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("CoinsD").Find("Num").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("CoinsD").Find("Num").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
+            {
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
             {
                 // The donation is capped by the player's coins from GetCoinsNum, and a negative
                 // coin count clamps to 0.
-                if (int.Parse(transform.Find("CoinsD").Find("Num").GetComponent<InputField>().text) <= FormulaData.GetCoinsNum())
+                if (inputValue <= FormulaData.GetCoinsNum())
                 {
-                    Coins_ZiZhu = int.Parse(transform.Find("CoinsD").Find("Num").GetComponent<InputField>().text);
+                    Coins_ZiZhu = inputValue;
                 }
                 else
                 {

@@ -127,11 +127,17 @@ public class ZhaoPuPanelA : MonoBehaviour
     {
         if (transform.Find("RenNum").GetComponent<InputField>().text!="")
         {
-            if(int.Parse(transform.Find("RenNum").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("RenNum").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
             {
-                if (int.Parse(transform.Find("RenNum").GetComponent<InputField>().text) <= ZhaoNum_Can)
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if(inputValue >= 0)
+            {
+                if (inputValue <= ZhaoNum_Can)
                 {
-                    ZhaoNum_now  = int.Parse(transform.Find("RenNum").GetComponent<InputField>().text);
+                    ZhaoNum_now  = inputValue;
                 }
                 else
                 {

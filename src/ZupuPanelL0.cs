@@ -163,12 +163,18 @@ public class ZupuPanelL0 : MonoBehaviour//族谱面板
         {
             if (transform.Find("NumA").GetComponent<InputField>().text != "")
             {
-                if (int.Parse(transform.Find("NumA").GetComponent<InputField>().text) < 0)
+                string inputText = transform.Find("NumA").GetComponent<InputField>().text;
+                int inputValue;
+                if (!int.TryParse(inputText, out inputValue))
+                {
+                    inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+                }
+                if (inputValue < 0)
                 {
                     BuyNum = "0" + "|" + BuyNum.Split('|')[1] + "|" + BuyNum.Split('|')[2];
                     BuyNumShow();
                 }
-                else if (int.Parse(transform.Find("NumA").GetComponent<InputField>().text) <= NumMax)
+                else if (inputValue <= NumMax)
                 {
                     BuyNum = transform.Find("NumA").GetComponent<InputField>().text + "|" + BuyNum.Split('|')[1] + "|" + BuyNum.Split('|')[2];
                 }
@@ -189,12 +195,18 @@ public class ZupuPanelL0 : MonoBehaviour//族谱面板
         {
             if (transform.Find("NumB").GetComponent<InputField>().text != "")
             {
-                if (int.Parse(transform.Find("NumB").GetComponent<InputField>().text) < 0)
+                string inputText = transform.Find("NumB").GetComponent<InputField>().text;
+                int inputValue;
+                if (!int.TryParse(inputText, out inputValue))
+                {
+                    inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+                }
+                if (inputValue < 0)
                 {
                     BuyNum = BuyNum.Split('|')[0] + "|" + "0" + "|" + BuyNum.Split('|')[2];
                     BuyNumShow();
                 }
-                else if (int.Parse(transform.Find("NumB").GetComponent<InputField>().text) <= NumMax)
+                else if (inputValue <= NumMax)
                 {
                     BuyNum = BuyNum.Split('|')[0] + "|" + transform.Find("NumB").GetComponent<InputField>().text + "|" + BuyNum.Split('|')[2];
                 }
@@ -214,12 +226,18 @@ public class ZupuPanelL0 : MonoBehaviour//族谱面板
         {
             if (transform.Find("NumC").GetComponent<InputField>().text != "")
             {
-                if (int.Parse(transform.Find("NumC").GetComponent<InputField>().text) < 0)
+                string inputText = transform.Find("NumC").GetComponent<InputField>().text;
+                int inputValue;
+                if (!int.TryParse(inputText, out inputValue))
+                {
+                    inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+                }
+                if (inputValue < 0)
                 {
                     BuyNum = BuyNum.Split('|')[0] + "|" + BuyNum.Split('|')[1] + "|" + "0";
                     BuyNumShow();
                 }
-                else if (int.Parse(transform.Find("NumC").GetComponent<InputField>().text) <= NumMax)
+                else if (inputValue <= NumMax)
                 {
                     BuyNum = BuyNum.Split('|')[0] + "|" + BuyNum.Split('|')[1] + "|" + transform.Find("NumC").GetComponent<InputField>().text;
                 }

@@ -150,14 +150,20 @@ public class ZupuPanelL1 : MonoBehaviour
         // untouched; only clamped values are written back, e.g. 250000 becomes 100000.
         if (transform.Find("Coins").Find("Num").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("Coins").Find("Num").GetComponent<InputField>().text) < 0)
+            string inputText = transform.Find("Coins").Find("Num").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
+            {
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue < 0)
             {
                 CoinsNum = 0;
                 CoinsShow();
             }
-            else if (int.Parse(transform.Find("Coins").Find("Num").GetComponent<InputField>().text) <= NumMax)
+            else if (inputValue <= NumMax)
             {
-                CoinsNum = int.Parse(transform.Find("Coins").Find("Num").GetComponent<InputField>().text);
+                CoinsNum = inputValue;
             }
             else
             {

@@ -181,15 +181,21 @@ public class ZupuPanelL2 : MonoBehaviour
     {
         if (transform.Find("Coins").Find("Num").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("Coins").Find("Num").GetComponent<InputField>().text) < 0)
+            string inputText = transform.Find("Coins").Find("Num").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
+            {
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue < 0)
             {
                 CoinsNum = 0;
                 CoinsShow();
 
             }
-            else if (int.Parse(transform.Find("Coins").Find("Num").GetComponent<InputField>().text) <= NumMax)
+            else if (inputValue <= NumMax)
             {
-                CoinsNum = int.Parse(transform.Find("Coins").Find("Num").GetComponent<InputField>().text);
+                CoinsNum = inputValue;
 
             }
             else

@@ -164,16 +164,23 @@ public class ZupuPanelL3 : MonoBehaviour
     public void inputA()
     {
         // Empty or negative text gives 0, and text above NumMax gives NumMax; both rewrite the
-        // field. In-range text is kept as typed. The text must parse as an int.
+        // field. In-range text is kept as typed. A lone "-" counts as negative, and a number past
+        // the int range as above NumMax.
         if (this.transform.Find("Coins").Find("Num").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(this.transform.Find("Coins").Find("Num").GetComponent<InputField>().text) < 0)
+            string inputText = this.transform.Find("Coins").Find("Num").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
+            {
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue < 0)
             {
                 CoinsNum = 0; CoinsShow();
             }
-            else if (int.Parse(this.transform.Find("Coins").Find("Num").GetComponent<InputField>().text) <= NumMax)
+            else if (inputValue <= NumMax)
             {
-                CoinsNum = int.Parse(this.transform.Find("Coins").Find("Num").GetComponent<InputField>().text);
+                CoinsNum = inputValue;
             }
             else
             {

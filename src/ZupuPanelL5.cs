@@ -180,18 +180,24 @@ public class ZupuPanelL5 : MonoBehaviour
     public void inputA()
     {
         // Empty text and negatives become 0, and values over NumMax become NumMax, with the field
-        // rewritten to show the stored amount. int.Parse throws on text that is not a whole number
-        // or is beyond the int range.
+        // rewritten to show the stored amount. A lone "-" counts as negative, and a number beyond
+        // the int range as over NumMax.
         if (transform.Find("Coins").Find("Num").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("Coins").Find("Num").GetComponent<InputField>().text) < 0)
+            string inputText = transform.Find("Coins").Find("Num").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
+            {
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue < 0)
             {
                 CoinsNum = 0;
                 CoinsShow();
             }
-            else if (int.Parse(transform.Find("Coins").Find("Num").GetComponent<InputField>().text) <= NumMax)
+            else if (inputValue <= NumMax)
             {
-                CoinsNum = int.Parse(transform.Find("Coins").Find("Num").GetComponent<InputField>().text);
+                CoinsNum = inputValue;
             }
             else
             {

@@ -178,17 +178,23 @@ public class ZupuPanelL6 : MonoBehaviour
     public void inputA()
     {
         // Empty text and negatives become 0, and values over NumMax become 100000, rewriting the
-        // field. int.Parse throws on non-numeric text or text beyond the int range.
+        // field. A lone "-" counts as negative, and a number beyond the int range as over NumMax.
         if (transform.Find("Coins").Find("Num").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("Coins").Find("Num").GetComponent<InputField>().text) < 0)
+            string inputText = transform.Find("Coins").Find("Num").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
+            {
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue < 0)
             {
                 CoinsNum = 0;
                 CoinsShow();
             }
-            else if (int.Parse(transform.Find("Coins").Find("Num").GetComponent<InputField>().text) <= NumMax)
+            else if (inputValue <= NumMax)
             {
-                CoinsNum = int.Parse(transform.Find("Coins").Find("Num").GetComponent<InputField>().text);
+                CoinsNum = inputValue;
             }
             else
             {

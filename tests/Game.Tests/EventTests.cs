@@ -55,6 +55,20 @@ public class EventTests
     }
 
     [Fact]
+    public void AClanEventsGiftAmountLeftAsALoneMinusIsResetToNothing()
+    {
+        Play.Start("MainScene");
+        // Event 20 of another clan's member asks the head for coins (Event_20_PanelC).
+        CreateMemberEvent.ZuZhang_ResolveShiJiaEvent(20, 0, 0, 0, -1, 0, 0);
+        Play.Run("frames 2", "click EventShow/Event_20_Panel/PanelA/SelectB");
+        Assert.DoesNotContain("(inactive)", Play.Run("show EventShow/Event_20_Panel/PanelC").Split('\n')[0]);
+
+        Play.Run("type EventShow/Event_20_Panel/PanelC/Coins/Num -");
+
+        Assert.Equal("0", Play.At("EventShow/Event_20_Panel/PanelC/Coins/Num").GetComponent<UnityEngine.UI.InputField>().text);
+    }
+
+    [Fact]
     public void ANewbornIsNamedAndLeavesTheQueue()
     {
         Play.Start("MainScene");
