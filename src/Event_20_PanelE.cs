@@ -77,8 +77,9 @@ public class Event_20_PanelE : MonoBehaviour
         {  //遍历所有子类
             Destroy(transform.Find("AllCheng").Find("Viewport").Find("Content").GetChild(i).gameObject);    //删除
         }
-        // Height is 50 plus 75 per city row, so four cities give 350.
-        transform.Find("AllCheng").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 50f + 75f * AllCityYours.Count);     //重设大小
+        // Height is 50 plus 75 per row, the extra row included when present.
+        int RowStart = Mainload.NuLiNum > 0 ? 1 : 0;                                          //额外行
+        transform.Find("AllCheng").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 50f + 75f * (AllCityYours.Count + RowStart));     //重设大小
         // When NuLiNum is above 0, an extra row named "-1|-1" is placed at the top, separate from
         // the city rows.
         if (Mainload.NuLiNum > 0)
@@ -95,8 +96,8 @@ public class Event_20_PanelE : MonoBehaviour
             NewYuanZhu.name = AllCityYours[i];                                                  //命名
             NewYuanZhu.transform.SetParent(transform.Find("AllCheng").Find("Viewport").Find("Content"));  //放置
             NewYuanZhu.transform.localScale = new Vector3(1, 1, 1);                             //大小
-            // Rows step down by 75 from -44, so the third city (i = 2) sits at -194.
-            NewYuanZhu.transform.localPosition = new Vector3(0f, -45f - i * 75f + 1f, 0f);       //位置
+            // Rows step down by 75 from -44, starting below the extra row when present.
+            NewYuanZhu.transform.localPosition = new Vector3(0f, -45f - (i + RowStart) * 75f + 1f, 0f);       //位置
         }
     }
 
