@@ -226,7 +226,7 @@ public class Event_20_PanelF : MonoBehaviour
 
 
 
-        if (ShiajiaEventID == 0 || ShiajiaEventID == 5 || ShiajiaEventID == 6 || ShiajiaEventID == 46)//大婚|年皇帝大婚|月皇帝大婚|皇后大婚
+        if (ShiajiaEventID == 0 || ShiajiaEventID == 46)//大婚|皇后大婚
         {
             // These events force both sexes to "1", so the icon prefab name does not depend on who
             // takes part.
