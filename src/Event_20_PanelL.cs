@@ -102,7 +102,7 @@ public class Event_20_PanelL : MonoBehaviour
                 {
                     if (ShijiaIndex_FanDui.Contains(int.Parse(Mainload.Member_King_qu[i][2].Split('|')[1])))
                     {
-                        ShijiaIndex_FanDui.Remove(int.Parse(Mainload.Member_King_qu[i][2].Split('|')[1]));
+                        ShijiaIndex_FanDui.RemoveAll(x => x == int.Parse(Mainload.Member_King_qu[i][2].Split('|')[1]));
                     }
                     ShijiaIndex_ZhiChi.Add(int.Parse(Mainload.Member_King_qu[i][2].Split('|')[1]));
                 }
@@ -111,7 +111,7 @@ public class Event_20_PanelL : MonoBehaviour
                 // enter the list.
                 if (Mainload.Member_King_qu[i][18].Split('|')[0].Split('@')[1] == "5" || Mainload.Member_King_qu[i][18].Split('|')[0].Split('@')[1] == "8")
                 {
-                    if (!ShijiaIndex_ZhiChi.Contains(int.Parse(Mainload.Member_King_qu[i][2].Split('|')[1])))
+                    if (!ShijiaIndex_ZhiChi.Contains(int.Parse(Mainload.Member_King_qu[i][2].Split('|')[1])) && !ShijiaIndex_FanDui.Contains(int.Parse(Mainload.Member_King_qu[i][2].Split('|')[1])))
                     {
                         ShijiaIndex_FanDui.Add(int.Parse(Mainload.Member_King_qu[i][2].Split('|')[1]));
                     }
@@ -162,7 +162,7 @@ public class Event_20_PanelL : MonoBehaviour
             {
                 if (Mainload.Member_King_qu[i][18].Split('|')[0].Split('@')[1] == "5" || Mainload.Member_King_qu[i][18].Split('|')[0].Split('@')[1] == "8")
                 {
-                    if (!ShijiaIndex_ZhiChi.Contains(int.Parse(Mainload.Member_King_qu[i][2].Split('|')[1])))
+                    if (!ShijiaIndex_ZhiChi.Contains(int.Parse(Mainload.Member_King_qu[i][2].Split('|')[1])) && !ShijiaIndex_FanDui.Contains(int.Parse(Mainload.Member_King_qu[i][2].Split('|')[1])))
                     {
                         ShijiaIndex_FanDui.Add(int.Parse(Mainload.Member_King_qu[i][2].Split('|')[1]));
                     }
