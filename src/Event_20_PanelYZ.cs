@@ -217,7 +217,7 @@ public class Event_20_PanelYZ : MonoBehaviour
         bool canDress = true;
         // A house check applies only when action 0 is picked while field 4 of the member's data is
         // "1", or action 1 while it is "0". Every other choice passes.
-        if ((ActID == 0 && Mainload.Member_now[MemberIndex_now][4].Split('|')[4] == "1")||(ActID == 1 && Mainload.Member_now[MemberIndex_now][4].Split('|')[4] == "0"))
+        if (MemberIndex_now >= 0 && ((ActID == 0 && Mainload.Member_now[MemberIndex_now][4].Split('|')[4] == "1")||(ActID == 1 && Mainload.Member_now[MemberIndex_now][4].Split('|')[4] == "0")))
         {
             canDress = FormulaData.isHaveHouseMemberNow(MemberIndex_now);
         }
