@@ -577,7 +577,8 @@ public class Event_20_PanelZ : MonoBehaviour
 
 	/// <summary>
 	/// The current choice is shown by making its button non-interactable; every other button is
-	/// re-enabled first. XingFaID and ZeFaID must name existing children. Otherwise Find returns
+	/// re-enabled first, except 12 and 13 when the punished side is not an official. XingFaID and
+	/// ZeFaID must name existing children. Otherwise Find returns
 	/// null and GetComponent throws a NullReferenceException.
 	/// </summary>
 	private void SelectTipShow()
@@ -594,8 +595,8 @@ public class Event_20_PanelZ : MonoBehaviour
 		base.transform.Find("AllXingFa").Find("9").GetComponent<Button>().interactable = true;
 		base.transform.Find("AllXingFa").Find("10").GetComponent<Button>().interactable = true;
 		base.transform.Find("AllXingFa").Find("11").GetComponent<Button>().interactable = true;
-		base.transform.Find("AllXingFa").Find("12").GetComponent<Button>().interactable = true;
-		base.transform.Find("AllXingFa").Find("13").GetComponent<Button>().interactable = true;
+		base.transform.Find("AllXingFa").Find("12").GetComponent<Button>().interactable = (this.ZhiChi_SelectID != 1 || this.isGuan_Dangshi) && (this.ZhiChi_SelectID != 2 || this.isGuan_GuanLian);
+		base.transform.Find("AllXingFa").Find("13").GetComponent<Button>().interactable = (this.ZhiChi_SelectID != 1 || this.isGuan_Dangshi) && (this.ZhiChi_SelectID != 2 || this.isGuan_GuanLian);
 		base.transform.Find("AllXingFa").Find("14").GetComponent<Button>().interactable = true;
 		base.transform.Find("AllZeFa").Find("0").GetComponent<Button>().interactable = true;
 		base.transform.Find("AllZeFa").Find("1").GetComponent<Button>().interactable = true;
