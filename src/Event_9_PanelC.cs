@@ -166,9 +166,13 @@ public class Event_9_PanelC : MonoBehaviour
 					candidates5.Add(entry5);
 				}
 			}
-			// Drops each entry scoring below the highest kept before it; equal scores stay, so
+			// Drops each entry scoring below the highest score in the list; equal scores stay, so
 			// several candidates can reach the draw.
 			float maxScore = 0f;
+			for (int n = 0; n < this.MemberIndexCanJiWei.Count; n++)
+			{
+				maxScore = Mathf.Max(maxScore, this.MemberIndexCanJiWei[n][1]);
+			}
 			for (int n = 0; n < this.MemberIndexCanJiWei.Count; n++)
 			{
 				if (maxScore > this.MemberIndexCanJiWei[n][1])
