@@ -95,6 +95,23 @@ public class Event_9_PanelE : MonoBehaviour
                 }
             }
         }
+        else if (ShijiaIndex_Success == -1)
+        {
+            // If no member of the player's family could be offered as a candidate, a random
+            // family is founded instead.
+            bool HasCandidate = false;
+            for (int q = 0; q < Mainload.Member_now.Count; q++)
+            {
+                if (int.Parse(Mainload.Member_now[q][6]) >= Mainload.OldFenjie[1] && (Mainload.Member_now[q][15] == "0" || Mainload.Member_now[q][15] == "16"))
+                {
+                    HasCandidate = true;
+                }
+            }
+            if (!HasCandidate)
+            {
+                ShijiaIndex_Success = -2;
+            }
+        }
     }
     void OnEnableShow()
     {
