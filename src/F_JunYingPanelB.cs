@@ -98,16 +98,24 @@ public class F_JunYingPanelB : MonoBehaviour {
 
     public void inputA()
     {
-        // The empty check comes first, so int.Parse only sees text that is not empty.
+        // The empty check comes first, so int.TryParse only sees text that is not empty. Text it
+        // cannot read (a lone "-", too many digits) counts as below 0 when it starts with "-",
+        // else as above the cap.
         if (transform.Find("NumA").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("NumA").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("NumA").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
+            {
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
             {
                 // An in-range value is kept without rewriting the field. An over-cap value is
                 // written back to the field as the cap.
-                if (int.Parse(transform.Find("NumA").GetComponent<InputField>().text) <= CanZhaoNumMax_Now)
+                if (inputValue <= CanZhaoNumMax_Now)
                 {
-                    ZhaoNum_Now = int.Parse(transform.Find("NumA").GetComponent<InputField>().text);//玩家输入有效数字，直接赋值
+                    ZhaoNum_Now = inputValue;//玩家输入有效数字，直接赋值
                 }
                 else
                 {
@@ -131,11 +139,17 @@ public class F_JunYingPanelB : MonoBehaviour {
     {
         if (transform.Find("NumB").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("NumB").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("NumB").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
             {
-                if (int.Parse(transform.Find("NumB").GetComponent<InputField>().text) <= JunNum_Have)
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
+            {
+                if (inputValue <= JunNum_Have)
                 {
-                    JianNum_Now = int.Parse(transform.Find("NumB").GetComponent<InputField>().text);//玩家输入有效数字，直接赋值
+                    JianNum_Now = inputValue;//玩家输入有效数字，直接赋值
                 }
                 else
                 {
@@ -164,11 +178,17 @@ public class F_JunYingPanelB : MonoBehaviour {
     {
         if (transform.Find("NumC").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("NumC").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("NumC").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
             {
-                if (int.Parse(transform.Find("NumC").GetComponent<InputField>().text) <= Mainload.NuLiNum)
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
+            {
+                if (inputValue <= Mainload.NuLiNum)
                 {
-                    Nuli_Now = int.Parse(transform.Find("NumC").GetComponent<InputField>().text);//玩家输入有效数字，直接赋值
+                    Nuli_Now = inputValue;//玩家输入有效数字，直接赋值
                     // The room check is made after the pool clamp, so the camp limit wins when
                     // both apply.
                     if (Nuli_Now + int.Parse(Mainload.JunYing_now[SceneIndex][Mainload.DiXingIndex_click][2]) > FormulaData.JunNumMax_JY(int.Parse(Mainload.JunYing_now[SceneIndex][Mainload.DiXingIndex_click][1])))
@@ -478,6 +498,11 @@ public class F_JunYingPanelB : MonoBehaviour {
     private void MaxC_BT()
     {
         Nuli_Now = Mainload.NuLiNum;//全部熬炼
+        if (Nuli_Now + int.Parse(Mainload.JunYing_now[SceneIndex][Mainload.DiXingIndex_click][2]) > FormulaData.JunNumMax_JY(int.Parse(Mainload.JunYing_now[SceneIndex][Mainload.DiXingIndex_click][1])))
+        {
+            Mainload.Tip_Show.Add(new List<string> { "1", AllText.Text_TipShow[343][Mainload.SetData[4]] });
+            Nuli_Now = FormulaData.JunNumMax_JY(int.Parse(Mainload.JunYing_now[SceneIndex][Mainload.DiXingIndex_click][1])) - int.Parse(Mainload.JunYing_now[SceneIndex][Mainload.DiXingIndex_click][2]);//最大显示值=可以增加最大值
+        }
         DataCShow();
     }
 
@@ -522,7 +547,7 @@ public class F_JunYingPanelB : MonoBehaviour {
                 // Each place gets a share in proportion to its own [2]. With 300 and 100 and 200
                 // released, it gets round(300/400*200)=150 and 50. Shares are rounded one by one,
                 // so their total can differ slightly from JianNum_Now.
-                int SendNum = Mathf.RoundToInt(float.Parse(Mainload.Cun_now[SceneIndex][a][2]) / AllWeaponNum * JianNum_Now);
+                int SendNum = AllWeaponNum > 0 ? Mathf.RoundToInt(float.Parse(Mainload.Cun_now[SceneIndex][a][2]) / AllWeaponNum * JianNum_Now) : Mathf.RoundToInt((float)JianNum_Now / (Mainload.Cun_now[SceneIndex].Count + Mainload.Zhen_now[SceneIndex].Count));
                 Mainload.Cun_now[SceneIndex][a][2] = (int.Parse(Mainload.Cun_now[SceneIndex][a][2]) + SendNum).ToString();
                 // Runs after [2] was raised, so ReduceXingFu_ForSiBing receives the count that
                 // already includes SendNum.
@@ -530,7 +555,7 @@ public class F_JunYingPanelB : MonoBehaviour {
             }
             for (int a = 0; a < Mainload.Zhen_now[SceneIndex].Count; a++)
             {
-                int SendNum = Mathf.RoundToInt(float.Parse(Mainload.Zhen_now[SceneIndex][a][2]) / AllWeaponNum * JianNum_Now);
+                int SendNum = AllWeaponNum > 0 ? Mathf.RoundToInt(float.Parse(Mainload.Zhen_now[SceneIndex][a][2]) / AllWeaponNum * JianNum_Now) : Mathf.RoundToInt((float)JianNum_Now / (Mainload.Cun_now[SceneIndex].Count + Mainload.Zhen_now[SceneIndex].Count));
                 Mainload.Zhen_now[SceneIndex][a][2] = (int.Parse(Mainload.Zhen_now[SceneIndex][a][2]) + SendNum).ToString();
                 Mainload.Zhen_now[SceneIndex][a][3] = FormulaData.YiBaiNumChange(Mainload.Zhen_now[SceneIndex][a][3], FormulaData.ReduceXingFu_ForSiBing(SendNum, int.Parse(Mainload.Zhen_now[SceneIndex][a][2])).ToString(), true);
             }
