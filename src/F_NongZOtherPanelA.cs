@@ -122,10 +122,11 @@ public class F_NongZOtherPanelA : MonoBehaviour
     }
 
     /// <summary>
-    /// This only clears the open flag; nothing is deactivated here.
+    /// Clears the open flag and hides this panel.
     /// </summary>
     private void CloseBT()
     {
         Mainload.isFNongZOtherPanelOpen = false;
+        gameObject.SetActive(false);
     }
 }
