@@ -61,8 +61,8 @@ public class F_SenPanelD : MonoBehaviour
         for (int i = 0; i < Mainload.Member_now.Count; i++)
         {
             // The pool holds members whose field 6 is at least OldFenjie[0] and whose field 15 is
-            // "0". MemberShow narrows it further for each tab.
-            if (int.Parse(Mainload.Member_now[i][6]) >= Mainload.OldFenjie[0] && Mainload.Member_now[i][15] == "0")
+            // "0" or "16". MemberShow narrows it further for each tab.
+            if (int.Parse(Mainload.Member_now[i][6]) >= Mainload.OldFenjie[0] && (Mainload.Member_now[i][15] == "0" || Mainload.Member_now[i][15] == "16"))
             {
                 Member_CanSelect.Add(i);
             }
