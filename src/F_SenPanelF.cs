@@ -228,26 +228,31 @@ public class F_SenPanelF : MonoBehaviour
     {
         transform.parent.Find("PanelG").gameObject.SetActive(false);
 
-        // Merges every unsold stack into storage and empties the sale list.
+        // Merges unsold stacks into storage up to the free space and drops emptied rows from the sale list.
+        int free = int.Parse(Mainload.FamilyData[5]) - propNum_ToCang;
         for (int i = 0; i < PropGet.Count; i++)
         {
+            int move = Mathf.Min(PropGet[i][1], free);
+            if (move <= 0) break;
+            free -= move;
             bool isHave = false;
             for (int j = 0; j < PropToCang.Count; j++)
             {
                 if (PropGet[i][0] == PropToCang[j][0])
                 {
                     isHave = true;
-                    PropToCang[j][1] += PropGet[i][1];
+                    PropToCang[j][1] += move;
                     break;
                 }
             }
             if (!isHave)
             {
-                PropToCang.Add(new List<int>() { PropGet[i][0], PropGet[i][1] });
+                PropToCang.Add(new List<int>() { PropGet[i][0], move });
             }
+            PropGet[i][1] -= move;
         }
 
-        PropGet = new List<List<int>>();
+        PropGet.RemoveAll(x => x[1] <= 0);
         PropShow();
     }
 
