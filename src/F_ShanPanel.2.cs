@@ -194,6 +194,10 @@ public class F_ShanPanelD : MonoBehaviour
     {
         if (ShowID == 0)
         {
+            if (LiuMinNum_Get > 0)
+            {
+                Mainload.Shan_now[SceneIndex][Mainload.DiXingIndex_click][5] = LiuMinNum_Get.ToString();
+            }
             this.transform.parent.Find("PanelA").gameObject.SetActive(true);
             this.gameObject.SetActive(false);
         }
