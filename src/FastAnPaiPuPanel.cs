@@ -61,6 +61,7 @@ public class FastAnPaiPuPanel : MonoBehaviour
                     Mainload.Tip_Show.Add(new List<string>() { "1", AllText.Text_TipShow[312][Mainload.SetData[4]] });
                     StopCoroutine("OnEnableData");
                     Invoke("EndShow", 0.5f);
+                    yield break;
                 }
                  else
                 {
