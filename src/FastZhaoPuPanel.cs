@@ -62,6 +62,7 @@ public class FastZhaoPuPanel : MonoBehaviour
                     Mainload.Tip_Show.Add(new List<string>() { "1", AllText.Text_TipShow[315][Mainload.SetData[4]] });
                     StopCoroutine("OnEnableData");
                     Invoke("EndShow", 0.5f);
+                    yield break;
                 }
                
 
