@@ -50,11 +50,13 @@ public class DelBuildMPanel : MonoBehaviour {
             {
                 StopCoroutine("OnEnableData");
                 Invoke("ChangeScene",0.1f);
+                yield break;
             }
             if (Input.GetKeyDown(Mainload.FastKey[0]))
             {
                 StopCoroutine("OnEnableData");
                 Invoke("ChangeScene", 0.1f);
+                yield break;
             }
         }
     }

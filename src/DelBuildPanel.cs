@@ -50,6 +50,7 @@ public class DelBuildPanel : MonoBehaviour
                 Mainload.NongZ_now[Mainload.FengdiIndex_click][Mainload.DiXingIndex_click][14] = "null";
                 StopCoroutine("OnEnableData");
                 Invoke("ChangeScene", 0.1f);
+                yield break;
             }
 
             // The fast key ends early without resetting field 14.
@@ -57,6 +58,7 @@ public class DelBuildPanel : MonoBehaviour
             {
                 StopCoroutine("OnEnableData");
                 Invoke("ChangeScene", 0.1f);
+                yield break;
             }
             num = i;
             i = num + 1;

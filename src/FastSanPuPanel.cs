@@ -70,6 +70,7 @@ public class FastSanPuPanel : MonoBehaviour
                 Mainload.Tip_Show.Add(new List<string>() { "0", AllText.Text_TipShow[366][Mainload.SetData[4]] });
                 StopCoroutine("OnEnableData");
                 Invoke("EndShow", 0.5f);
+                yield break;
             }
 
             // GetKeyDown is true only in the frame the key goes down, so it is tested on every
@@ -78,6 +79,7 @@ public class FastSanPuPanel : MonoBehaviour
             {
                 StopCoroutine("OnEnableData");
                 Invoke("EndShow", 0.5f);
+                yield break;
             }
             i++;
         }

@@ -63,12 +63,14 @@ public class FastUpYueLiPanel : MonoBehaviour {
                 tipList0.Add(tipList1);
                 StopCoroutine("OnEnableData");
                 Invoke("EndShow", 0.5f);
+                yield break;
             }
 
             // The fast key stops the remaining batches.
             if (Input.GetKeyDown(Mainload.FastKey[0])) {
                 StopCoroutine("OnEnableData");
                 Invoke("EndShow", 0.5f);
+                yield break;
             }
         }
     }

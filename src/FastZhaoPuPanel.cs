@@ -80,11 +80,13 @@ public class FastZhaoPuPanel : MonoBehaviour
                 Mainload.Tip_Show.Add(new List<string>() { "0", AllText.Text_TipShow[314][Mainload.SetData[4]] });
                 StopCoroutine("OnEnableData");
                 Invoke("EndShow", 0.5f);
+                yield break;
             }
             if (Input.GetKeyDown(Mainload.FastKey[0]))
             {
                 StopCoroutine("OnEnableData");
                 Invoke("EndShow", 0.5f);
+                yield break;
             }
             i++;
         }

@@ -68,11 +68,13 @@ public class FastZhaoRenPanel : MonoBehaviour
                     Mainload.Tip_Show.Add(new List<string>() { "1", AllText.Text_TipShow[397][Mainload.SetData[4]] });
                 StopCoroutine("OnEnableData");
                 Invoke("EndShow", 0.5f);
+                yield break;
             }
             if (Input.GetKeyDown(Mainload.FastKey[0]))
             {
                 StopCoroutine("OnEnableData");
                 Invoke("EndShow", 0.5f);
+                yield break;
             }
             i++;
         }
