@@ -406,7 +406,7 @@ public partial class FormuAct : MonoBehaviour
                 if (TrueRandom.GetRanom(100) < 50 && moreJihuoAdd < 10)
                 {
                     //求婚失败
-                    CreateMemberEvent.AddMemberEvent("67@" + ShijiaIndex + "@" + Mainload.Member_King[MemberOtherIndex][0] + "@0@1", -1, 0, MemberNowIndex, ShijiaIndex, Mainload.Member_King[MemberOtherIndex][0], false, true);
+                    CreateMemberEvent.AddMemberEvent("67@" + ShijiaIndex + "@" + Mainload.Member_other[ShijiaIndex][MemberOtherIndex][0] + "@0@1", -1, 0, MemberNowIndex, ShijiaIndex, Mainload.Member_other[ShijiaIndex][MemberOtherIndex][0], false, true);
                     ti_qinNow = AllText.Text_JiaoHuJinDu[227][Mainload.SetData[4]].Replace("@", Mainload.Member_now[MemberNowIndex][4].Split(new char[] { '|' })[0]);
                 }
             }
@@ -471,12 +471,12 @@ public partial class FormuAct : MonoBehaviour
             }
             else
             {
-                // The rejection event here reads its id from Member_King at MemberOtherIndex,
-                // although this class's target lives in Member_Other_qu.
+                // The rejection event here reads its id from Member_Other_qu, where this class's
+                // target lives.
                 if (TrueRandom.GetRanom(100) < 50 && moreJihuoAdd < 10)
                 {
                     //求婚失败
-                    CreateMemberEvent.AddMemberEvent("67@" + ShijiaIndex + "@" + Mainload.Member_King[MemberOtherIndex][0] + "@0@1", -1, 0, MemberNowIndex, ShijiaIndex, Mainload.Member_King[MemberOtherIndex][0], false, true);
+                    CreateMemberEvent.AddMemberEvent("67@" + ShijiaIndex + "@" + Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][0] + "@0@1", -1, 0, MemberNowIndex, ShijiaIndex, Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][0], false, true);
                     ti_qinNow = AllText.Text_JiaoHuJinDu[227][Mainload.SetData[4]].Replace("@", Mainload.Member_now[MemberNowIndex][4].Split(new char[] { '|' })[0]);
                 }
             }
@@ -554,9 +554,8 @@ public partial class FormuAct : MonoBehaviour
             {
                 if (TrueRandom.GetRanom(100) < 10 && moreJihuoAdd < 10)
                 {
-                    // The event string uses the Member_King_qu id, but the id argument is taken
-                    // from Member_King.
-                    CreateMemberEvent.AddMemberEvent("67@" + ShijiaIndex + "@" + Mainload.Member_King_qu[MemberOtherIndex][0] + "@0@1", -1, 0, MemberNowIndex, ShijiaIndex, Mainload.Member_King[MemberOtherIndex][0], false, true);
+                    // The event string and the id argument both use the Member_King_qu id.
+                    CreateMemberEvent.AddMemberEvent("67@" + ShijiaIndex + "@" + Mainload.Member_King_qu[MemberOtherIndex][0] + "@0@1", -1, 0, MemberNowIndex, ShijiaIndex, Mainload.Member_King_qu[MemberOtherIndex][0], false, true);
                     ti_qinNow = AllText.Text_JiaoHuJinDu[227][Mainload.SetData[4]].Replace("@", Mainload.Member_now[MemberNowIndex][4].Split(new char[] { '|' })[0]);
                 }
             }
