@@ -302,7 +302,7 @@ public partial class FormuAct : MonoBehaviour
                         //玩家对NPC的态度比NPC高。
                         if (TrueRandom.GetRanom(100) < float.Parse(Mainload.Member_qu[MemberNowIndex][7]) - float.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][5]))
                         {
-                            FormulaData.CreatMemberBuff_HouTian(ShijiaIndex, 0, MemberOtherIndex, 16);
+                            FormulaData.CreatMemberBuff_HouTian(ShijiaIndex, 1, MemberOtherIndex, 16);
                         }
                         //玩家赢，对方产生自卑感。
                         float LoveChange = (float.Parse(Mainload.Member_qu[MemberNowIndex][7]) - float.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][5])) / 200;
