@@ -56,15 +56,24 @@ public partial class FormuAct : MonoBehaviour
 		{
 			baseChance = 10;
 		}
-		// The name is read before any branch so the follow-up texts 335 and 336 can use it
-		// whatever the meal's outcome. Any other MemberNowClassID leaves it as "null".
+		// The name and the player member's flag, value, score and tag are read before any branch
+		// so the follow-up texts and checks can use them whatever the meal's outcome. Any other
+		// MemberNowClassID leaves them at their defaults.
 		if (MemberNowClassID == 0)
 		{
 			nowName = Mainload.Member_now[MemberNowIndex][4].Split('|')[0];
+			nowFlag = Mainload.Member_now[MemberNowIndex][5];
+			nowValue = float.Parse(Mainload.Member_now[MemberNowIndex][16]);
+			nowScore = int.Parse(Mainload.Member_now[MemberNowIndex][20]);
+			nowTag = Mainload.Member_now[MemberNowIndex][4].Split('|')[4];
 		}
 		else if (MemberNowClassID == 1)
 		{
 			nowName = Mainload.Member_qu[MemberNowIndex][2].Split('|')[0];
+			nowFlag = Mainload.Member_qu[MemberNowIndex][2].Split('|')[8];
+			nowValue = float.Parse(Mainload.Member_qu[MemberNowIndex][12]);
+			nowScore = int.Parse(Mainload.Member_qu[MemberNowIndex][15]);
+			nowTag = Mainload.Member_qu[MemberNowIndex][2].Split('|')[4];
 		}
 		if (MemberClass == 134)
 		{
@@ -527,9 +536,7 @@ public partial class FormuAct : MonoBehaviour
 			}
 		}
 		// Follow-up events need four things: a 30-in-100 roll, ActPosi other than 3, an individual
-		// bonus under 20, and a failed meal, since otherKey stays "null" on success. On a failed
-		// meal, nowValue, nowScore and nowFlag keep their defaults of 0, 0 and "0", which is what
-		// the checks below compare.
+		// bonus under 20, and a failed meal, since otherKey stays "null" on success.
 		if ((float)TrueRandom.GetRanom(100) < 30f && ActPosi != 3 && otherMemberBonus < 20f && otherKey != "null")
 		{
 			// Event 67 needs the family level to be below the other side's rank limit, the player

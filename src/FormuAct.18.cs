@@ -47,15 +47,24 @@ public partial class FormuAct : MonoBehaviour
         {
             ActValue = 10;
         }
-        // MemberName is only used by the follow-up texts. It stays "null" if MemberNowClassID is
-        // neither 0 nor 1.
+        // MemberName and the member's OtherId, MemberLove, Personality and QushiText are read
+        // before the roll, for the follow-up texts and checks. They keep their start values if
+        // MemberNowClassID is neither 0 nor 1.
         if (MemberNowClassID == 0)
         {
             MemberName = Mainload.Member_now[MemberNowIndex][4].Split('|')[0];
+            OtherId = Mainload.Member_now[MemberNowIndex][5];
+            MemberLove = float.Parse(Mainload.Member_now[MemberNowIndex][16]);
+            Personality = int.Parse(Mainload.Member_now[MemberNowIndex][20]);
+            QushiText = Mainload.Member_now[MemberNowIndex][4].Split('|')[4];
         }
         else if (MemberNowClassID == 1)
         {
             MemberName = Mainload.Member_qu[MemberNowIndex][2].Split('|')[0];
+            OtherId = Mainload.Member_qu[MemberNowIndex][2].Split('|')[8];
+            MemberLove = float.Parse(Mainload.Member_qu[MemberNowIndex][12]);
+            Personality = int.Parse(Mainload.Member_qu[MemberNowIndex][15]);
+            QushiText = Mainload.Member_qu[MemberNowIndex][2].Split('|')[4];
         }
 
         // MemberClass chooses the other person's table: 138 is Member_other, 139 is
@@ -565,17 +574,12 @@ public partial class FormuAct : MonoBehaviour
             {
                 if (OtherText == "0" || OtherText == "1" || OtherText == "0" || OtherText == "7" || OtherText == "11")
                 {
-                    // OtherId is only set on the success path, so here it still holds its start
-                    // value "0" unless a success branch ran.
                     if (OtherId != "11")
                     {
                         AddEvention.Add("67");
                     }
                 }
             }
-            // Personality, QushiText and MemberLove are only filled on the success path. On the
-            // failure path, the only one that reaches this check, they keep their start values of
-            // 0, "0" and 0.
             if (Personality > 80 && Personality > OtherPersonality
                 && QushiText != OtherQushi
                 && FamilyRes < OtherRes && MemberLove < OtherLove && Faith < 20)

@@ -44,10 +44,18 @@ public partial class FormuAct : MonoBehaviour
         if (MemberNowClassID == 0)
         {
             MemName = Mainload.Member_now[MemberNowIndex][4].Split('|')[0];
+            ItemType = Mainload.Member_now[MemberNowIndex][5];
+            LikeRelax = float.Parse(Mainload.Member_now[MemberNowIndex][16]);
+            OtherFroLi = int.Parse(Mainload.Member_now[MemberNowIndex][20]);
+            Weiwan = Mainload.Member_now[MemberNowIndex][4].Split('|')[4];
         }
         else if (MemberNowClassID == 1)
         {
             MemName = Mainload.Member_qu[MemberNowIndex][2].Split('|')[0];
+            ItemType = Mainload.Member_qu[MemberNowIndex][2].Split('|')[8];
+            LikeRelax = float.Parse(Mainload.Member_qu[MemberNowIndex][12]);
+            OtherFroLi = int.Parse(Mainload.Member_qu[MemberNowIndex][15]);
+            Weiwan = Mainload.Member_qu[MemberNowIndex][2].Split('|')[4];
         }
 
 
@@ -100,9 +108,8 @@ public partial class FormuAct : MonoBehaviour
                     // current TiliCostIndex. The stored string is rewritten as the new integer,
                     // and this line applies no lower bound.
                     Mainload.Member_now[MemberNowIndex][30] = (int.Parse(Mainload.Member_now[MemberNowIndex][30]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
-                    // These four reads are filled only on the success path. On a failed roll they
-                    // keep their initial values "0", 0, 0 and "0" when the follow-up checks below
-                    // use them.
+                    // These four reads repeat the values already read before the roll, so the
+                    // follow-up checks below see them on a failed roll as well.
                     ItemType = Mainload.Member_now[MemberNowIndex][5];
                     LikeRelax = float.Parse(Mainload.Member_now[MemberNowIndex][16]);
                     OtherFroLi = int.Parse(Mainload.Member_now[MemberNowIndex][20]);
