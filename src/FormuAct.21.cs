@@ -290,6 +290,20 @@ public partial class FormuAct : MonoBehaviour
                             // after a failed first roll. The format is "clanIndex@memberField0",
                             // which is split again when the event is queued.
                             LogEvent = ShijiaIndex.ToString() + "@" + Mainload.Member_other[ShijiaIndex][MemberOtherIndex][0];
+                            if (MemberNowClassID == 0)
+                            {
+                                EventValue = Mainload.Member_now[MemberNowIndex][5];
+                                MemberLv2 = float.Parse(Mainload.Member_now[MemberNowIndex][16]);
+                                MemberName2 = int.Parse(Mainload.Member_now[MemberNowIndex][20]);
+                                NowMemberClass = Mainload.Member_now[MemberNowIndex][4].Split(new char[] { '|' })[4];
+                            }
+                            else if (MemberNowClassID == 1)
+                            {
+                                EventValue = Mainload.Member_qu[MemberNowIndex][2].Split(new char[] { '|' })[8];
+                                MemberLv2 = float.Parse(Mainload.Member_qu[MemberNowIndex][12]);
+                                MemberName2 = int.Parse(Mainload.Member_qu[MemberNowIndex][15]);
+                                NowMemberClass = Mainload.Member_qu[MemberNowIndex][2].Split(new char[] { '|' })[4];
+                            }
                         }
                     }
                     else if (MemberClass == 12)
@@ -414,6 +428,20 @@ public partial class FormuAct : MonoBehaviour
                         else
                         {
                             LogEvent = ShijiaIndex.ToString() + "@" + Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][0];
+                            if (MemberNowClassID == 0)
+                            {
+                                EventValue = Mainload.Member_now[MemberNowIndex][5];
+                                MemberLv2 = float.Parse(Mainload.Member_now[MemberNowIndex][16]);
+                                MemberName2 = int.Parse(Mainload.Member_now[MemberNowIndex][20]);
+                                NowMemberClass = Mainload.Member_now[MemberNowIndex][4].Split(new char[] { '|' })[4];
+                            }
+                            else if (MemberNowClassID == 1)
+                            {
+                                EventValue = Mainload.Member_qu[MemberNowIndex][2].Split(new char[] { '|' })[8];
+                                MemberLv2 = float.Parse(Mainload.Member_qu[MemberNowIndex][12]);
+                                MemberName2 = int.Parse(Mainload.Member_qu[MemberNowIndex][15]);
+                                NowMemberClass = Mainload.Member_qu[MemberNowIndex][2].Split(new char[] { '|' })[4];
+                            }
                         }
                     }
 
