@@ -191,6 +191,7 @@ public partial class FormuAct : MonoBehaviour
                 // Recorded only on a failed first roll as "ShijiaIndex@otherId"; the event step
                 // below splits it on '@' to recover both parts.
                 canBi_zhangfu = ShijiaIndex+"@"+Mainload.Member_other[ShijiaIndex][MemberOtherIndex][0];
+                ReadMemberNowStats(MemberNowClassID, MemberNowIndex, ref docid, ref memberlv, ref nowmemberqinmi, ref memberotherclan);
             }
         }
         else
@@ -300,6 +301,7 @@ public partial class FormuAct : MonoBehaviour
                 }else
                 {
                     canBi_zhangfu = ShijiaIndex + "@" + Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][0];
+                    ReadMemberNowStats(MemberNowClassID, MemberNowIndex, ref docid, ref memberlv, ref nowmemberqinmi, ref memberotherclan);
                 }
             }
 
@@ -366,6 +368,25 @@ public partial class FormuAct : MonoBehaviour
 
 
 
+
+    private static void ReadMemberNowStats(int MemberNowClassID, int MemberNowIndex, ref string docid, ref float memberlv, ref int nowmemberqinmi, ref string memberotherclan)
+    {
+        if (MemberNowClassID == 0)
+        {
+            docid = Mainload.Member_now[MemberNowIndex][5];
+            memberlv = float.Parse(Mainload.Member_now[MemberNowIndex][16]);
+            nowmemberqinmi = int.Parse(Mainload.Member_now[MemberNowIndex][20]);
+            memberotherclan = Mainload.Member_now[MemberNowIndex][4].Split('|')[4];
+        }
+        else
+        if (MemberNowClassID == 1)
+        {
+            docid = Mainload.Member_qu[MemberNowIndex][2].Split('|')[8];
+            memberlv = float.Parse(Mainload.Member_qu[MemberNowIndex][12]);
+            nowmemberqinmi = int.Parse(Mainload.Member_qu[MemberNowIndex][15]);
+            memberotherclan = Mainload.Member_qu[MemberNowIndex][2].Split('|')[4];
+        }
+    }
 
     //--------------魅术惑火200---------------
     public static string Mei_Shu_Gu_Huo(int MemberClass,int ActPosi, int MemberNowIndex, int MemberNowClassID, int MemberOtherIndex, int ShijiaIndex)
