@@ -339,8 +339,8 @@ public partial class FormuAct : MonoBehaviour
 				Convert.ToChar("|")
 			})[0]) : 0f;
 			// A "null" state field counts as 0, giving the highest factor of 1.5. Above 150 the
-			// factor turns negative, and then a positive sum can never beat the roll.
-			float stateFactor = (150f - stateRaw) / 100f;
+			// factor is held at 0, and then no sum can beat the roll.
+			float stateFactor = Mathf.Max(0f, (150f - stateRaw) / 100f);
 			favorBonus = favorValue;
 			float stateValue = 0f;
 			if (Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][20] != "null")
