@@ -315,13 +315,13 @@ public partial class FormuAct : MonoBehaviour
             MemberOtherE = float.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][12]);
             power3 = MemberOtherE;
 
-            // Field [20] is parsed here before the "null" check below. The check only protects
-            // yongbaozhenget.
-            float baojibandao = float.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][20].Split('|')[0]);
+            // Field [20] is parsed here only when it is not "null", matching the default of
+            // yongbaozhenget below.
+            float baojibandao = Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][20] != "null" ? float.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][20].Split('|')[0]) : 0f;
             // Multiplier on the whole score. For example, a value of 50 gives (150-50)/100 = 1.0,
-            // and 100 gives 0.5. A value above 150 makes the multiplier negative and the score
-            // inverted.
-            float yifucelue = (150 - baojibandao) / 100f;
+            // and 100 gives 0.5. Above 150 the multiplier is held at 0, and then no score can beat
+            // the roll.
+            float yifucelue = Mathf.Max(0f, (150 - baojibandao) / 100f);
 
             float yongbaozhen = 0;
             float yongbaozhenget = 0;

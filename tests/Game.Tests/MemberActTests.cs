@@ -45,6 +45,20 @@ public class MemberActTests : OwnDataDir
         Play.Run("click ShijiaPanel/ActShowPanelA/SureBT", "key Escape", "frames 2");
     }
 
+    [Fact]
+    public void ACourtshipOfARivalsSpouseWithNoStateIsResolved()
+    {
+        // A rival clan's spouse (Member_Other_qu) whose state field 20 is "null", as the
+        // courtship of class 24 allows.
+        Play.Start("MainScene");
+        int Clan = Mainload.Member_Other_qu.FindIndex(Spouses => Spouses.Count > 0);
+        Mainload.Member_Other_qu[Clan][0][20] = "null";
+
+        string Result = FormuAct.You_Hui_Tou_Qing(24, 0, 0, 0, 0, Clan);
+
+        Assert.False(string.IsNullOrEmpty(Result));
+    }
+
     /// <summary>
     /// The capital, in a game whose clan has a daughter married to the ruler (Member_King_qu 0, of
     /// clan -1) with a royal child (Member_King 1); the royal tree (KingBT) with the clan's head
