@@ -410,9 +410,9 @@ public partial class FormuAct : MonoBehaviour
                 float ShijiaChange = -5 - TrueRandom.GetRanom(6);//计算应该变化的数量
                 //计算合适不合适基础概率 0补足需求 1补足双方需求/社会需求 2基本项目（体魄魅力智力修德） 3补足双方所有需求 4想太多
                 float truechange = FormulaData.RelaxChangeShiJia(MemberOtherIndex, ShijiaChange, ShijiaIndex, 0);//实际变化的数量
-                // This branch rolls 0..99, unlike the other three cases, which roll 0..199, so the
-                // same stats give twice the chance here.
-                if (TrueRandom.GetRanom(100) < BasePro + BaseProg)
+                // This branch rolls 0..199, like the other three cases, so the same stats give the
+                // same chance here.
+                if (TrueRandom.GetRanom(200) < BasePro + BaseProg)
                 {
                     bool isyz = false;
                     if (TrueRandom.GetRanom(100) < 40)
