@@ -31,7 +31,7 @@ public partial class FormuAct : MonoBehaviour
 				// whether the ambush succeeds or fails. It is 5 plus GetRanom(6), negated.
 				float relationChange = (float)(-(float)(5 + TrueRandom.GetRanom(6)));
 				float appliedChange = FormulaData.RelaxChangeShiJia(MemberOtherIndex, relationChange, ShijiaIndex, 0);
-				statGap = float.Parse(Mainload.Member_now[MemberNowIndex][8]) - float.Parse(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][5]);
+				statGap = (float.Parse(Mainload.Member_now[MemberNowIndex][8]) - float.Parse(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][5])) * 10f;
 				// Success needs a positive stat gap. An exact tie falls to a 50/50 roll.
 				if (statGap > 0f || (statGap == 0f && TrueRandom.GetRanom(100) < 50))
 				{
