@@ -28,7 +28,7 @@ public partial class FormuAct : MonoBehaviour {
                 //重设PC名字
                 PCUpName = Mainload.Member_now[int.Parse(MemberIndexAct.Split('|')[0])][4].Split('|')[0];
                 //计算PC值
-                PCLevelValue = float.Parse(Mainload.Member_now[int.Parse(MemberIndexAct.Split('|')[0])][16]) - float.Parse(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][17]) * 5;
+                PCLevelValue = float.Parse(Mainload.Member_now[int.Parse(MemberIndexAct.Split('|')[0])][16]) - float.Parse(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][17]);
             }
             else if (MemberIndexAct.Split('|')[1] == "1")//是非四大星级成员
             {
