@@ -174,7 +174,7 @@ public partial class FormuAct : MonoBehaviour
             // A random family and a random member index are picked once. Both invitation checks
             // use this same pair.
             int ShiJiaIndex = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count);
-            int QuOtherIndex = TrueRandom.GetRanom(Mainload.Member_other.Count);
+            int QuOtherIndex = TrueRandom.GetRanom(Mainload.Member_other[ShiJiaIndex].Count);
             // First invitation requires four things: a 20% roll, family column 0 equal to "0", the
             // family value plus the member value at most 30, and FamilyData[2] no greater than
             // family column 2.
@@ -200,7 +200,7 @@ public partial class FormuAct : MonoBehaviour
             int LingXing = int.Parse(Mainload.Member_qu[MemberIndex_Worker][15]);
             int TouShi = int.Parse(Mainload.FamilyData[2]);
             int ShiJiaIndex = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count);
-            int QuOtherIndex = TrueRandom.GetRanom(Mainload.Member_other.Count);
+            int QuOtherIndex = TrueRandom.GetRanom(Mainload.Member_other[ShiJiaIndex].Count);
             if (TrueRandom.GetRanom(100) < 20 && Mainload.ShiJia_Now[ShiJiaIndex][0] == "0" && float.Parse(Mainload.ShiJia_Now[ShiJiaIndex][3])
                 + float.Parse(Mainload.Member_other[ShiJiaIndex][QuOtherIndex][15]) <= 30f && TouShi <= int.Parse(Mainload.ShiJia_Now[ShiJiaIndex][2]))
             {
@@ -225,7 +225,7 @@ public partial class FormuAct : MonoBehaviour
             Mainload.MenKe_Now[MemberIndex_Worker][19] = (int.Parse(Mainload.MenKe_Now[MemberIndex_Worker][19]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
             int TouShi = int.Parse(Mainload.FamilyData[2]);
             int ShiJiaIndex = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count);
-            int QuOtherIndex = TrueRandom.GetRanom(Mainload.Member_other.Count);
+            int QuOtherIndex = TrueRandom.GetRanom(Mainload.Member_other[ShiJiaIndex].Count);
             // For retainers, this same check harms them instead of producing an invitation.
             // Columns 8 and 14 lose the first '|' amounts of AllMemberEventData[67] fields 6 and
             // 7.
