@@ -747,7 +747,7 @@ public partial class FormuAct : MonoBehaviour
             {
                 // The decision shortcut applies as in the visit events. Otherwise event 17 is
                 // queued with A as the first party and the household member's id as the second.
-                CreateMemberEvent.ZuZhang_ResolveShiJiaEvent(17, ShijiaIndexA, MemberClassA, ShijiaIndexA, -1, 0, PD2A, "null");
+                CreateMemberEvent.ZuZhang_ResolveShiJiaEvent(17, ShijiaIndexA, MemberClassA, MemberIndexA, -1, 0, PD2A, "null");
             }
             else
             {
