@@ -424,9 +424,9 @@ public partial class FormuAct : MonoBehaviour
             float Wu_P = Wu / 100;
             float Chu_P = Chu / 100;
             float San_P = San / 100;
-            str = Mathf.CeilToInt((FormulaData.GetWuziNum_Zhan(WarNum)[0] - int.Parse(Mainload.WarEvent_Now[WarEventIndex][9].Split('|')[0])) * Wu_P).ToString()
-                + "|" + Mathf.CeilToInt((FormulaData.GetWuziNum_Zhan(WarNum)[1] - int.Parse(Mainload.WarEvent_Now[WarEventIndex][9].Split('|')[1])) * Chu_P).ToString()
-                + "|" + Mathf.CeilToInt((FormulaData.GetWuziNum_Zhan(WarNum)[2] - int.Parse(Mainload.WarEvent_Now[WarEventIndex][9].Split('|')[2])) * San_P).ToString();
+            str = Mathf.Max(0, Mathf.CeilToInt((FormulaData.GetWuziNum_Zhan(WarNum)[0] - int.Parse(Mainload.WarEvent_Now[WarEventIndex][9].Split('|')[0])) * Wu_P)).ToString()
+                + "|" + Mathf.Max(0, Mathf.CeilToInt((FormulaData.GetWuziNum_Zhan(WarNum)[1] - int.Parse(Mainload.WarEvent_Now[WarEventIndex][9].Split('|')[1])) * Chu_P)).ToString()
+                + "|" + Mathf.Max(0, Mathf.CeilToInt((FormulaData.GetWuziNum_Zhan(WarNum)[2] - int.Parse(Mainload.WarEvent_Now[WarEventIndex][9].Split('|')[2])) * San_P)).ToString();
         }
         Mainload.isTimeGoDay = true;
         return str;
