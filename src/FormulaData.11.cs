@@ -314,7 +314,7 @@ public partial class FormulaData : MonoBehaviour
 							}
 						}
 					}
-					if (StateID_New == 2)
+					else if (StateID_New == 2)
 					{
 						// Entering state 2 replaces the four bonus parts of field 32 with the
 						// school's values, then pays that school's fee and records a story.
