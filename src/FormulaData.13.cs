@@ -503,6 +503,7 @@ public partial class FormulaData : MonoBehaviour
             256
         };
         int PropLv = 0;
+        int ShijiaLv = AllProp.Count / 2;
         // With -2, the whole pool is allowed. With an index of 0 or more, the limit is twice the
         // family level, capped at the pool size. Any other value gives 0 and the result is empty.
         if (ShijiaIndex == -2)
@@ -511,7 +512,8 @@ public partial class FormulaData : MonoBehaviour
         }
         else if (ShijiaIndex >= 0)
         {
-            PropLv = int.Parse(Mainload.ShiJia_Now[ShijiaIndex][2]) * 2;
+            ShijiaLv = int.Parse(Mainload.ShiJia_Now[ShijiaIndex][2]);
+            PropLv = ShijiaLv * 2;
         }
 
         if (PropLv > AllProp.Count)
@@ -536,7 +538,7 @@ public partial class FormulaData : MonoBehaviour
                 result.Add(new List<string>
                     {
                         AllProp[i].ToString(),
-                        Mathf.CeilToInt((float)int.Parse(Mainload.ShiJia_Now[ShijiaIndex][2]) / (float)(TrueRandom.GetRanom(5) + 5)).ToString()
+                        Mathf.CeilToInt((float)ShijiaLv / (float)(TrueRandom.GetRanom(5) + 5)).ToString()
                     }
                 );
             }
