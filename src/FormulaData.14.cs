@@ -659,7 +659,7 @@ public partial class FormulaData : MonoBehaviour
                     // a threshold of 48.
                     if (TrueRandom.GetRanom(100) < float.Parse(Mainload.Member_qu[i][31].Split('|')[0]) * 0.6f)
                     {
-                        CreatMemberBuff_HouTian(-1,1, memberIndex, 12);//生成执念
+                        CreatMemberBuff_HouTian(-1,1, i, 12);//生成执念
                     }
                     string[] ShengpData = Mainload.Member_qu[i][2].Split('|');
                     string upStr = "null";
