@@ -417,7 +417,7 @@ public partial class FormulaData : MonoBehaviour {
                             {
                                 if (Mainload.Member_other[shijiaIndex][i][16] == "0" || Mainload.Member_other[shijiaIndex][i][16] == "16")
                                 {
-                                    Son_qu_Num = Mainload.Member_other[shijiaIndex][i][14].Split('|').Length;
+                                    Son_qu_Num = Mainload.Member_other[shijiaIndex][i][14] != "null" ? Mainload.Member_other[shijiaIndex][i][14].Split('|').Length : 0;
                                     Havaq = true;
                                     break;
                                 }
@@ -488,7 +488,7 @@ public partial class FormulaData : MonoBehaviour {
                             {
                                 if (Mainload.Member_King[i][15] == "0" || Mainload.Member_King[i][15] == "16")
                                 {
-                                    Son_qu_Num = Mainload.Member_King[i][13].Split('|').Length;
+                                    Son_qu_Num = Mainload.Member_King[i][13] != "null" ? Mainload.Member_King[i][13].Split('|').Length : 0;
                                     Havaq = true;
                                     break;
                                 }
@@ -566,7 +566,7 @@ public partial class FormulaData : MonoBehaviour {
                             {
                                 if (Mainload.Member_now[i][15] == "0" || Mainload.Member_now[i][15] == "16")
                                 {
-                                    Son_qu_Num = Mainload.Member_now[i][2].Split('|').Length;
+                                    Son_qu_Num = Mainload.Member_now[i][2] != "null" ? Mainload.Member_now[i][2].Split('|').Length : 0;
                                     Havaq = true;
                                     break;
                                 }
