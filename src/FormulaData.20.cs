@@ -436,7 +436,7 @@ public partial class FormulaData : MonoBehaviour
 
                         // Reads the spouse row MemberMarry_act just appended, so the call order
                         // matters; the bonus is 20% of the value from the spouse's relation field.
-                        tonum = ShijiaRelaxAdd_ForRelaxFuqi(float.Parse(Mainload.Member_Other_qu[nowshijiaint][(Mainload.Member_Other_qu.Count - 1)][20].Split('|')[0])) * 0.2f;
+                        tonum = ShijiaRelaxAdd_ForRelaxFuqi(float.Parse(Mainload.Member_Other_qu[nowshijiaint][(Mainload.Member_Other_qu[nowshijiaint].Count - 1)][20].Split('|')[0])) * 0.2f;
 
                         // Template 382 in the language from SetData[4]: @ is this house, $ the
                         // member, ^ the other house, ~ the spouse.
@@ -446,7 +446,7 @@ public partial class FormulaData : MonoBehaviour
                         Mainload.Event_Tip.Add(new List<string>
                             {
                                 "2",
-                                nowshijiaint+"@0@"+(n)+"@"+Mainload.Member_other[nowshijiaint][n][0]+"|"+nowshijiaint+"@"+Mainload.Member_Other_qu[nowshijiaint][(Mainload.Member_Other_qu.Count - 1)][0],
+                                nowshijiaint+"@0@"+(n)+"@"+Mainload.Member_other[nowshijiaint][n][0]+"|"+nowshijiaint+"@"+Mainload.Member_Other_qu[nowshijiaint][(Mainload.Member_Other_qu[nowshijiaint].Count - 1)][0],
                                 value,
                                 "0"
                             });
