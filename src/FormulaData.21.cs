@@ -395,7 +395,7 @@ public partial class FormulaData : MonoBehaviour
                         {
                             if (New_husband.ToString() == Old_caoxi[i].Split(new char[1] { '@' })[0])
                             {
-                                if (int.Parse(Old_caoxi[i].Split(new char[1] { '@' })[0]) >= 0)
+                                if (float.Parse(Old_caoxi[i].Split(new char[1] { '@' })[1]) >= 0)
                                 {
                                     break;
                                 }
