@@ -397,6 +397,7 @@ public partial class FormulaData : MonoBehaviour
 
 
                         }
+                        Mainload.XiQuHave_Now[k][1] = SS2;
                     }
                     for (int r = 0; r < Mainload.MenKe_Now.Count; r++)
                     {
