@@ -738,16 +738,16 @@ public partial class FormulaData : MonoBehaviour
                         Mainload.Prop_have[i][1] = (int.Parse(Mainload.Prop_have[i][1]) - renUp).ToString();
                         // Stat gains come from fields 4, 5 and 6 of the prop's '|' list,
                         // multiplied by the units actually eaten.
-                        LiangAdd = (int.Parse(Mainload.AllPropdata[int.Parse(Mainload.Prop_have[i][0])][2].Split('|')[4])) * renUp;
-                        MianAdd = (int.Parse(Mainload.AllPropdata[int.Parse(Mainload.Prop_have[i][0])][2].Split('|')[5])) * renUp;
-                        JiuAdd = (int.Parse(Mainload.AllPropdata[int.Parse(Mainload.Prop_have[i][0])][2].Split('|')[6])) * renUp;
+                        LiangAdd += (int.Parse(Mainload.AllPropdata[int.Parse(Mainload.Prop_have[i][0])][2].Split('|')[4])) * renUp;
+                        MianAdd += (int.Parse(Mainload.AllPropdata[int.Parse(Mainload.Prop_have[i][0])][2].Split('|')[5])) * renUp;
+                        JiuAdd += (int.Parse(Mainload.AllPropdata[int.Parse(Mainload.Prop_have[i][0])][2].Split('|')[6])) * renUp;
                         Mainload.FamilyData[5] = (int.Parse(Mainload.FamilyData[5]) + renUp).ToString();
                     }
                     else
                     {
-                        LiangAdd = (int.Parse(Mainload.AllPropdata[int.Parse(Mainload.Prop_have[i][0])][2].Split('|')[4])) * (int.Parse(Mainload.Prop_have[i][1]));
-                        MianAdd = (int.Parse(Mainload.AllPropdata[int.Parse(Mainload.Prop_have[i][0])][2].Split('|')[5])) * (int.Parse(Mainload.Prop_have[i][1]));
-                        JiuAdd = (int.Parse(Mainload.AllPropdata[int.Parse(Mainload.Prop_have[i][0])][2].Split('|')[6])) * (int.Parse(Mainload.Prop_have[i][1]));
+                        LiangAdd += (int.Parse(Mainload.AllPropdata[int.Parse(Mainload.Prop_have[i][0])][2].Split('|')[4])) * (int.Parse(Mainload.Prop_have[i][1]));
+                        MianAdd += (int.Parse(Mainload.AllPropdata[int.Parse(Mainload.Prop_have[i][0])][2].Split('|')[5])) * (int.Parse(Mainload.Prop_have[i][1]));
+                        JiuAdd += (int.Parse(Mainload.AllPropdata[int.Parse(Mainload.Prop_have[i][0])][2].Split('|')[6])) * (int.Parse(Mainload.Prop_have[i][1]));
                         Mainload.FamilyData[5] = (int.Parse(Mainload.FamilyData[5]) + (int.Parse(Mainload.Prop_have[i][1]))).ToString();
                         Mainload.Prop_have.RemoveAt(i);
                         i--;
