@@ -674,10 +674,12 @@ public partial class FormulaData : MonoBehaviour
                 // entry, which yields a single new type 8 entry.
                 string[] ChangeFuSi = Mainload.Member_now[MemberIndex][24].Split('|');
                 string StrSet = "null";
+                bool HasCoins = false;
                 for (int ii = 0; ii < ChangeFuSi.Length; ii++)
                 {
                     if (ChangeFuSi[ii].Split('@')[0] == "8" || ChangeFuSi[ii].Split('@')[0] == "41")
                     {
+                        HasCoins = true;
                         if (StrSet == "null")
                         {
                             // Existing type 8 or 41 entries keep their other parts and add
@@ -691,18 +693,29 @@ public partial class FormulaData : MonoBehaviour
                                 + (int.Parse(ChangeFuSi[ii].Split('@')[3]) + CoinsNum).ToString() + "@" + ChangeFuSi[ii].Split('@')[4] + "@" + ChangeFuSi[ii].Split('@')[5];
                         }
                     }
-                    else
+                    else if (ChangeFuSi[ii] != "")
                     {
                         if (StrSet == "null")
                         {
-                            StrSet = "8@-1@null@" + CoinsNum.ToString() + "@1@-1";
+                            StrSet = ChangeFuSi[ii];
                         }
                         else
                         {
-                            StrSet = StrSet + "|8@-1@null@" + CoinsNum.ToString() + "@1@-1";
+                            StrSet = StrSet + "|" + ChangeFuSi[ii];
                         }
-                        Mainload.Tip_Show.Add(new List<string>() { "1", AllText.Text_TipShow[114][Mainload.SetData[4]] });
                     }
+                }
+                if (!HasCoins)
+                {
+                    if (StrSet == "null")
+                    {
+                        StrSet = "8@-1@null@" + CoinsNum.ToString() + "@1@-1";
+                    }
+                    else
+                    {
+                        StrSet = StrSet + "|8@-1@null@" + CoinsNum.ToString() + "@1@-1";
+                    }
+                    Mainload.Tip_Show.Add(new List<string>() { "1", AllText.Text_TipShow[114][Mainload.SetData[4]] });
                 }
                 // Field 24 is replaced wholesale by the rebuilt string.
                 Mainload.Member_now[MemberIndex][24] = StrSet;
