@@ -137,13 +137,13 @@ public partial class FormulaData : MonoBehaviour {
                         }
                     }
                 }
-                // Attackers left after the loss are added back to the attacker's existing count,
-                // not replacing it.
+                // Attackers left after the loss replace the EnemyNum sent, so the attacker's
+                // existing count drops by its losses.
                 int NumChange = Mathf.CeilToInt((EnemyNum*FangShouAverageLi- NumSiBing*ZhanLi*(0.7f+ZhongCheng*0.01f))/(FangShouAverageLi));
                 if(NumChange<0){
                     NumChange = 0;
                 }
-                Mainload.ShiJia_Now[ShijiaIndex][11] = (int.Parse(Mainload.ShiJia_Now[ShijiaIndex][11].Split(new char[]{'|'})[0])+NumChange).ToString()+"|"+Mainload.ShiJia_Now[ShijiaIndex][11].Split(new char[]{'|'})[1];
+                Mainload.ShiJia_Now[ShijiaIndex][11] = (int.Parse(Mainload.ShiJia_Now[ShijiaIndex][11].Split(new char[]{'|'})[0])-EnemyNum+NumChange).ToString()+"|"+Mainload.ShiJia_Now[ShijiaIndex][11].Split(new char[]{'|'})[1];
             }
         }
         Mainload.isTimeGoDay = true;
