@@ -455,8 +455,8 @@ public partial class FormulaData : MonoBehaviour {
 
         if (StateID == 0)//波动
         {
-            if (bili > 150) bili = PriceNow - TrueRandom.GetRanom(10);
-            else if (bili < 60) bili = PriceNow + TrueRandom.GetRanom(10);
+            if (PriceNow > 150) bili = PriceNow - TrueRandom.GetRanom(10);
+            else if (PriceNow < 60) bili = PriceNow + TrueRandom.GetRanom(10);
             else bili = PriceNow + ((1 - (TrueRandom.GetRanom(2) * 2)) * TrueRandom.GetRanom(6));
         }
         else if (StateID == 1)//上升
