@@ -255,11 +255,17 @@ public class Event_20_PanelD : MonoBehaviour
     {    //输入结束执行--粮
         if (transform.Find("Liang").Find("Num_YuanZhu").GetComponent<InputField>().text != "")
         {          //输入不是空
-            if (int.Parse(transform.Find("Liang").Find("Num_YuanZhu").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("Liang").Find("Num_YuanZhu").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
+            {
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
             {   //输入在正值
-                if (int.Parse(transform.Find("Liang").Find("Num_YuanZhu").GetComponent<InputField>().text) < Liang_CunNum)
+                if (inputValue < Liang_CunNum)
                 {            //输入小于实际仓库
-                    Liang_Give = int.Parse(transform.Find("Liang").Find("Num_YuanZhu").GetComponent<InputField>().text);                 //记录数量
+                    Liang_Give = inputValue;                 //记录数量
                 }
                 else
                 {                                                                           //输入大于实际仓库
@@ -285,11 +291,17 @@ public class Event_20_PanelD : MonoBehaviour
     {    //输入结束执行--菜
         if (transform.Find("Cai").Find("Num_YuanZhu").GetComponent<InputField>().text != "")
         {          //输入不是空
-            if (int.Parse(transform.Find("Cai").Find("Num_YuanZhu").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("Cai").Find("Num_YuanZhu").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
+            {
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
             {   //输入在正值
-                if (int.Parse(transform.Find("Cai").Find("Num_YuanZhu").GetComponent<InputField>().text) < Cai_CunNum)
+                if (inputValue < Cai_CunNum)
                 {            //输入小于实际仓库
-                    Cai_Give = int.Parse(transform.Find("Cai").Find("Num_YuanZhu").GetComponent<InputField>().text);                 //记录数量
+                    Cai_Give = inputValue;                 //记录数量
                 }
                 else
                 {                                                                           //输入大于实际仓库
@@ -315,11 +327,17 @@ public class Event_20_PanelD : MonoBehaviour
     {    //输入结束执行---肉
         if (transform.Find("Rou").Find("Num_YuanZhu").GetComponent<InputField>().text != "")
         {          //输入不是空
-            if (int.Parse(transform.Find("Rou").Find("Num_YuanZhu").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("Rou").Find("Num_YuanZhu").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
+            {
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
             {   //输入在正值
-                if (int.Parse(transform.Find("Rou").Find("Num_YuanZhu").GetComponent<InputField>().text) < Rou_CunNum)
+                if (inputValue < Rou_CunNum)
                 {            //输入小于实际仓库
-                    Rou_Give = int.Parse(transform.Find("Rou").Find("Num_YuanZhu").GetComponent<InputField>().text);                 //记录数量
+                    Rou_Give = inputValue;                 //记录数量
                 }
                 else
                 {                                                                           //输入大于实际仓库
@@ -546,9 +564,9 @@ public class Event_20_PanelD : MonoBehaviour
                         string xzai = "null";                                                                //乡镇天灾属性
                         for (int ik = 0; ik < yzai.Length; ik++)
                         {   //遍历天灾
-                            // Keeps every '|' entry whose tag before '^' is not D3, D4, D5 or D6,
+                            // Keeps every '|' entry whose tag before '^' is not D~3, D~4, D~5 or D~6,
                             // and joins the kept entries back with '|'.
-                            if (yzai[ik].Split('^')[0] != "D3" && yzai[ik].Split('^')[0] != "D4" && yzai[ik].Split('^')[0] != "D5" && yzai[ik].Split('^')[0] != "D6")
+                            if (yzai[ik].Split('^')[0] != "D~3" && yzai[ik].Split('^')[0] != "D~4" && yzai[ik].Split('^')[0] != "D~5" && yzai[ik].Split('^')[0] != "D~6")
                             {   //不是天灾的
                                 if (xzai == "null")
                                 {  //空的

@@ -150,15 +150,15 @@ public partial class FormulaData : MonoBehaviour
         bool JunCity_HaveZai = false;
         for (int i = 0; i < Mainload.CityData_now[CityID].Count; i++)
         {
-            // Returns true when any row's field 6 holds an entry whose part before '^' is D2 to
-            // D6.
+            // Returns true when any row's field 6 holds an entry whose part before '^' is D~2 to
+            // D~6.
             if (Mainload.CityData_now[CityID][i][6] != "null")
             {
                 string[] GData = Mainload.CityData_now[CityID][i][6].Split('|');
                 for (int j = 0; j < GData.Length; j++)
                 {
                     //派兵
-                    if (GData[j].Split('^')[0] == "D2" || GData[j].Split('^')[0] == "D3" || GData[j].Split('^')[0] == "D4" || GData[j].Split('^')[0] == "D5" || GData[j].Split('^')[0] == "D6")
+                    if (GData[j].Split('^')[0] == "D~2" || GData[j].Split('^')[0] == "D~3" || GData[j].Split('^')[0] == "D~4" || GData[j].Split('^')[0] == "D~5" || GData[j].Split('^')[0] == "D~6")
                     {
                         JunCity_HaveZai = true;
                         // Pushing i past any row count ends the outer loop as well, so the first
