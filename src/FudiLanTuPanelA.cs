@@ -49,7 +49,7 @@ public class FudiLanTuPanelA : MonoBehaviour
         ofn.maxFileTitle = ofn.fileTitle.Length;
         ofn.initialDir = UnityEngine.Application.streamingAssetsPath.Replace('/', '\\');//默认路径
         ofn.title = AllText.Text_UIA[1320][Mainload.SetData[4]];
-        ofn.flags = 0x00080000 | 0x00001000 | 0x00000800 | 0x00000008;
+        ofn.flags = 0x00080000 | 0x00000800 | 0x00000008;
 
         if (LocalDialog.GetSaveFileName(ofn))
         {
