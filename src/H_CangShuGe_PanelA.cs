@@ -120,6 +120,16 @@ public class H_CangShuGe_PanelA : MonoBehaviour
                 break;
             }
         }
+        // A building with no record gets the empty one a new building gets, so CloseBT stores its
+        // shelves.
+        if (ShuJiData.Count == 0)
+        {
+            Mainload.CangShuGeData_Now[FudiIndex].Add(Mainload.BuildInto_m[Mainload.BuildIndex_click][0] + "|null|null|null|null|null|null|null|null|null|null|null|null");
+        }
+        while (ShuJiData.Count < 5)
+        {
+            ShuJiData.Add(new List<string> { });
+        }
 
 
         // '@' becomes the current total and '$' becomes the capacity for the building's level.

@@ -80,6 +80,25 @@ public class DataRowsTests : OwnDataDir
     }
 
     [Fact]
+    public void ALibraryWithNoRecordStoresTheBookShelvedInIt()
+    {
+        // A saved game whose estate lists no library record (as a new estate's list starts empty)
+        // and that holds book 170 (class 9, shelf 1).
+        Play.SavedGame(() =>
+        {
+            Mainload.Guide_order = 10000;
+            Mainload.CangShuGeData_Now[0].Clear();
+            Mainload.Prop_have.Add(new List<string> { "170", "1" });
+        });
+        string library = OfKind(Mainload.BuildInto_m, "5");
+        Open(library);
+        Play.Run("click H_CangShuGe_Panel/PanelA/AddBT", "frames 1", "click H_CangShuGe_Panel/PanelB/AllBooks/Viewport/Content/170", "frames 1",
+            "click H_CangShuGe_Panel/PanelA/CloseBT", "frames 2");
+
+        Assert.Equal(new List<string> { library + "|170@1@0|null|null|null|null|null|null|null|null|null|null|null" }, Mainload.CangShuGeData_Now[0]);
+    }
+
+    [Fact]
     public void EachPublicBuildingOfTheCityOpensItsPanel()
     {
         SavedGame();
