@@ -50,7 +50,7 @@ public class H_MinJuPanelB : MonoBehaviour
         if (MenkelastNum != Mainload.MenKe_Now.Count)
         {
             MenkelastNum = Mainload.MenKe_Now.Count;
-            MemberShow();
+            ClassSelect();
         }
     }
     void OnEnableData()
