@@ -57,6 +57,7 @@ public class H_SiShu_PanelA : MonoBehaviour
             MenkeNumLast = Mainload.MenKe_Now.Count;
             UpShow();
             TeacherShow();
+            StudentsShow();
         }
     }
 
