@@ -53,6 +53,7 @@ public class H_XiTai_PanelC : MonoBehaviour
 		if (this.XiZiNumLast != Mainload.MenKe_Now.Count)
 		{
 			this.XiZiNumLast = Mainload.MenKe_Now.Count;
+			this.ChangeFudiData(1);
 			this.OnEnableData();
 			this.OnEnableShow();
 		}

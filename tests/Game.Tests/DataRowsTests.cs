@@ -99,6 +99,32 @@ public class DataRowsTests : OwnDataDir
     }
 
     [Fact]
+    public void AStagesBonusStaysInTheEstateWhenARetainerComesWhileItsPickerIsOpen()
+    {
+        Play.SavedGame(() => Mainload.Guide_order = 10000);
+        // The stage holds piece 0 (worth 1) and a retainer of skill 500 plays on it: its bonus is 1.
+        string stage = OfKind(Mainload.BuildInto_m, "4");
+        Mainload.XiQuHave_Now.Add(new List<string> { "0", stage });
+        Mainload.MenKe_Now.Add(Retainer("MK0", "0|" + stage + "|null", "22"));
+        float estate = float.Parse(Mainload.Fudi_now[0][9]);
+
+        // The retainer picker is open while another retainer is hired, then the stage is closed.
+        Open(stage);
+        Play.Run("click H_XiTai_Panel/PanelA/Add_Actor_BT", "frames 2");
+        Mainload.MenKe_Now.Add(Retainer("MK1", "0|null|null", "0"));
+        Play.Run("frames 2", "click H_XiTai_Panel/PanelA/CloseBT", "frames 2");
+
+        Assert.Equal(estate, float.Parse(Mainload.Fudi_now[0][9]));
+    }
+
+    /// <summary>A retainer row in the shape a hire writes, of skill 500, at the place and in the state given.</summary>
+    static List<string> Retainer(string id, string place, string state)
+    {
+        return new List<string> { id, "0|0|0|0", "Retainer|0|0|0|0|0|0|0|0|null", "30", "40", "40", "40", "500", "50", place, state, "5", "1", "20", "50", "30", "0",
+            "-1", "0", "100", "0", "0" };
+    }
+
+    [Fact]
     public void EachPublicBuildingOfTheCityOpensItsPanel()
     {
         SavedGame();
