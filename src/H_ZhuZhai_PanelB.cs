@@ -195,7 +195,7 @@ public class H_ZhuZhai_PanelB : MonoBehaviour
             string FudiClassA = "null";
             // The outfit backup must run before column 3 is rewritten below, because it is passed
             // the old estate index read from that field.
-            if(Mainload.Member_now[MemberIndex][3].Split('|')[0] != SceneIndex.ToString())    //和原来福地不相符
+            if(Mainload.Member_now[MemberIndex][3].Split('|')[0] != SceneIndex.ToString() && Mainload.Member_now[MemberIndex][3].Split('|')[0] != "null")    //和原来福地不相符
             {
                 string[] Member3 = Mainload.Member_now[MemberIndex][19].Split('~');
                 // Per the existing comment, a value under 100 in part 1 of the first '@' group
@@ -241,8 +241,11 @@ public class H_ZhuZhai_PanelB : MonoBehaviour
                 {
                     if (Mainload.Member_qu[i][4].Split('|')[0] != SceneIndex.ToString())    //和原来福地不相符
                     {
-                        Mainload.Fudi_now[int.Parse(Mainload.Member_qu[i][4].Split('|')[0])][5] = (int.Parse(Mainload.Fudi_now[int.Parse(Mainload.Member_qu[i][4].Split('|')[0])][5]) - 1).ToString();
-                        FormulaData.Fudi_HSB_Member(int.Parse(Mainload.Member_qu[i][4].Split('|')[0]), 1);
+                        if (Mainload.Member_qu[i][4].Split('|')[0] != "null")
+                        {
+                            Mainload.Fudi_now[int.Parse(Mainload.Member_qu[i][4].Split('|')[0])][5] = (int.Parse(Mainload.Fudi_now[int.Parse(Mainload.Member_qu[i][4].Split('|')[0])][5]) - 1).ToString();
+                            FormulaData.Fudi_HSB_Member(int.Parse(Mainload.Member_qu[i][4].Split('|')[0]), 1);
+                        }
 
                         Mainload.Fudi_now[SceneIndex][5] = (int.Parse(Mainload.Fudi_now[SceneIndex][5]) + 1).ToString();
                         FormulaData.Fudi_HSB_Member(SceneIndex, -1);
@@ -266,13 +269,16 @@ public class H_ZhuZhai_PanelB : MonoBehaviour
                             {
                                 if (Mainload.Member_now[a][3].Split('|')[0] != SceneIndex.ToString())
                                 {
-                                    string[] Member3 = Mainload.Member_now[a][19].Split('~');
-                                    if (int.Parse(Member3[0].Split('@')[1]) < 100)    //有服饰
+                                    if (Mainload.Member_now[a][3].Split('|')[0] != "null")
                                     {
-                                        FormulaData.BackBook_MemberNow(Member3[1].Split('|')[Member3[1].Split('|').Length - 1], int.Parse(Mainload.Member_now[a][3].Split('|')[0]), Member3[0].Split('@')[2], a, true);     //穿服饰备份
+                                        string[] Member3 = Mainload.Member_now[a][19].Split('~');
+                                        if (int.Parse(Member3[0].Split('@')[1]) < 100)    //有服饰
+                                        {
+                                            FormulaData.BackBook_MemberNow(Member3[1].Split('|')[Member3[1].Split('|').Length - 1], int.Parse(Mainload.Member_now[a][3].Split('|')[0]), Member3[0].Split('@')[2], a, true);     //穿服饰备份
+                                        }
+                                        Mainload.Fudi_now[int.Parse(Mainload.Member_now[a][3].Split('|')[0])][5] = (int.Parse(Mainload.Fudi_now[int.Parse(Mainload.Member_now[a][3].Split('|')[0])][5]) - 1).ToString();
+                                        FormulaData.Fudi_HSB_Member(int.Parse(Mainload.Member_now[a][3].Split('|')[0]), 1);
                                     }
-                                    Mainload.Fudi_now[int.Parse(Mainload.Member_now[a][3].Split('|')[0])][5] = (int.Parse(Mainload.Fudi_now[int.Parse(Mainload.Member_now[a][3].Split('|')[0])][5]) - 1).ToString();
-                                    FormulaData.Fudi_HSB_Member(int.Parse(Mainload.Member_now[a][3].Split('|')[0]), 1);
 
                                     Mainload.Fudi_now[SceneIndex][5] = (int.Parse(Mainload.Fudi_now[SceneIndex][5]) + 1).ToString();
                                     FormulaData.Fudi_HSB_Member(SceneIndex, -1);
@@ -320,8 +326,11 @@ public class H_ZhuZhai_PanelB : MonoBehaviour
                 FudiClassA = Mainload.Member_qu[MemberIndex][4].Split('|')[1];
                 if (Mainload.Member_qu[MemberIndex][4].Split('|')[0] != SceneIndex.ToString())    //和原来福地不相符
                 {
-                    Mainload.Fudi_now[int.Parse(Mainload.Member_qu[MemberIndex][4].Split('|')[0])][5] = (int.Parse(Mainload.Fudi_now[int.Parse(Mainload.Member_qu[MemberIndex][4].Split('|')[0])][5]) - 1).ToString();
-                    FormulaData.Fudi_HSB_Member(int.Parse(Mainload.Member_qu[MemberIndex][4].Split('|')[0]), 1);
+                    if (Mainload.Member_qu[MemberIndex][4].Split('|')[0] != "null")
+                    {
+                        Mainload.Fudi_now[int.Parse(Mainload.Member_qu[MemberIndex][4].Split('|')[0])][5] = (int.Parse(Mainload.Fudi_now[int.Parse(Mainload.Member_qu[MemberIndex][4].Split('|')[0])][5]) - 1).ToString();
+                        FormulaData.Fudi_HSB_Member(int.Parse(Mainload.Member_qu[MemberIndex][4].Split('|')[0]), 1);
+                    }
 
                     Mainload.Fudi_now[SceneIndex][5] = (int.Parse(Mainload.Fudi_now[SceneIndex][5]) + 1).ToString();
                     FormulaData.Fudi_HSB_Member(SceneIndex, -1);
@@ -343,13 +352,16 @@ public class H_ZhuZhai_PanelB : MonoBehaviour
                                 {
                                     if (Mainload.Member_now[a][3].Split('|')[0] != SceneIndex.ToString())
                                     {
-                                        string[] Member3 = Mainload.Member_now[a][19].Split('~');
-                                        if (int.Parse(Member3[0].Split('@')[1]) < 100)    //有服饰
+                                        if (Mainload.Member_now[a][3].Split('|')[0] != "null")
                                         {
-                                            FormulaData.BackBook_MemberNow(Member3[1].Split('|')[Member3[1].Split('|').Length - 1], int.Parse(Mainload.Member_now[a][3].Split('|')[0]), Member3[0].Split('@')[2], a, true);     //穿服饰备份
+                                            string[] Member3 = Mainload.Member_now[a][19].Split('~');
+                                            if (int.Parse(Member3[0].Split('@')[1]) < 100)    //有服饰
+                                            {
+                                                FormulaData.BackBook_MemberNow(Member3[1].Split('|')[Member3[1].Split('|').Length - 1], int.Parse(Mainload.Member_now[a][3].Split('|')[0]), Member3[0].Split('@')[2], a, true);     //穿服饰备份
+                                            }
+                                            Mainload.Fudi_now[int.Parse(Mainload.Member_now[a][3].Split('|')[0])][5] = (int.Parse(Mainload.Fudi_now[int.Parse(Mainload.Member_now[a][3].Split('|')[0])][5]) - 1).ToString();
+                                            FormulaData.Fudi_HSB_Member(int.Parse(Mainload.Member_now[a][3].Split('|')[0]), 1);
                                         }
-                                        Mainload.Fudi_now[int.Parse(Mainload.Member_now[a][3].Split('|')[0])][5] = (int.Parse(Mainload.Fudi_now[int.Parse(Mainload.Member_now[a][3].Split('|')[0])][5]) - 1).ToString();
-                                        FormulaData.Fudi_HSB_Member(int.Parse(Mainload.Member_now[a][3].Split('|')[0]), 1);
 
                                         Mainload.Fudi_now[SceneIndex][5] = (int.Parse(Mainload.Fudi_now[SceneIndex][5]) + 1).ToString();
                                         FormulaData.Fudi_HSB_Member(SceneIndex, -1);
@@ -384,7 +396,21 @@ public class H_ZhuZhai_PanelB : MonoBehaviour
     }
     public void FudiChange()        //福地改变
     {
-        MemberShow(transform.Find("AllFudi").GetComponent<Dropdown>().value);
+        MemberShow(FudiShowID(transform.Find("AllFudi").GetComponent<Dropdown>().value));
+    }
+    private int FudiShowID(int value)
+    {
+        if (value < 2) return value;
+        int n = value - 2;
+        for (int i = 0; i < Mainload.Fudi_now.Count; i++)
+        {
+            if (Mainload.Fudi_now[i][1] != "null")
+            {
+                if (n == 0) return i + 2;
+                n--;
+            }
+        }
+        return value;
     }
     private void CloseBT()
     {
