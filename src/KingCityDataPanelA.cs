@@ -251,7 +251,7 @@ public class KingCityDataPanelA : MonoBehaviour
 
                     // The height is overwritten on every pass, so the last entry placed (level 0,
                     // highest index) decides it.
-                    this.transform.Find("AllGuan").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 75 + 150 * (2 - i + Mathf.CeilToInt((j - 1) / 2f)));
+                    this.transform.Find("AllGuan").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 75 + 150 * (3 - i + Mathf.FloorToInt((j - 1) / 2f)));
                 }
             }
         }
