@@ -81,6 +81,7 @@ public class KingCityDataPanelC : MonoBehaviour
         transform.Find("SelectA").GetComponent<Button>().interactable = false;
         transform.Find("SelectB").GetComponent<Button>().interactable = true;
         transform.Find("SelectC").GetComponent<Button>().interactable = true;
+        StopCoroutine("ShowOtherClan");
         AddNum = 0;
 
         // Destroy is deferred to the end of the frame. That keeps childCount and GetChild(i)
@@ -139,6 +140,7 @@ public class KingCityDataPanelC : MonoBehaviour
         transform.Find("SelectA").GetComponent<Button>().interactable = true;
         transform.Find("SelectB").GetComponent<Button>().interactable = true;
         transform.Find("SelectC").GetComponent<Button>().interactable = false;
+        StopCoroutine("ShowOtherClan");
 
         AddNum = 0;
 
