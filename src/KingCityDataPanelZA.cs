@@ -189,6 +189,9 @@ public class KingCityDataPanelZA : MonoBehaviour
 
 	private void SureBT()
 	{
+		// The amount is capped so that the target field still fits in an int after the move.
+		long num = (this.XianID == -1) ? (long)int.Parse(Mainload.CityData_now[this.CityID][0][9]) : (long)int.Parse(Mainload.CityData_now[this.CityID][this.XianID + 1][7]);
+		this.Coins_DiaoBo = Math.Min(this.Coins_DiaoBo, (long)int.MaxValue - num);
 		// A zero amount moves nothing and shows a tip.
 		if (this.Coins_DiaoBo > 0L)
 		{
