@@ -122,7 +122,7 @@ public class KingMemberPanelM : MonoBehaviour {
 
             ShijiaIndex_Now++;
         }
-        else {
+        else if (ShijiaIndex_Now == Mainload.ShiJia_Now.Count) {
             //宫内成员判断
             for (int i = 0; i < Mainload.Member_now.Count; i++) {
                 if (Mainload.Member_now[i][15] == "3" || Mainload.Member_now[i][15] == "4" || Mainload.Member_now[i][15] == "5" || Mainload.Member_now[i][15] == "6" || Mainload.Member_now[i][15] == "7" || Mainload.Member_now[i][15] == "8" || Mainload.Member_now[i][15] == "9") {
@@ -160,6 +160,7 @@ public class KingMemberPanelM : MonoBehaviour {
             }
             transform.Find("TipA").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[1529][Mainload.SetData[4]];
             transform.Find("SureBT").GetComponent<Button>().interactable = true;
+            ShijiaIndex_Now++;
         }
     }
 
