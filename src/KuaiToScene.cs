@@ -54,6 +54,11 @@ public class KuaiToScene : MonoBehaviour
                 FengdiIndex_Unlock.Add(i);
             }
         }
+        // -1 marks the royal city. It is listed as "H|0" instead of as a city index.
+        if(Mainload.KingCityData_now[15] == "1"){
+            CityID_Unlock.Add(-1);
+        }
+
         //城市添加
         for(int i = 0;i < Mainload.CityData_now.Count;i++){
             // A city counts as unlocked when the first '|' field of its [0][0] entry is "-1".
@@ -121,6 +126,7 @@ public class KuaiToScene : MonoBehaviour
             }
 
             //封地
+            // Entry 0 of Fengdi_now is the land outside the fiefs, not a fief, so it gets no option.
             for(int i = 1;i < FengdiIndex_Unlock.Count;i++){
                 Dropdown.OptionData option = new Dropdown.OptionData();
                 option.text = AllText.Text_UIA[1204][Mainload.SetData[4]].Replace("@",AllText.Text_AllFengdi[FengdiIndex_Unlock[i]][Mainload.SetData[4]]);
