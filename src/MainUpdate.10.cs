@@ -136,11 +136,11 @@ public partial class MainUpdate : MonoBehaviour
                                     k4[1] = (int.Parse(k4[1]) - 1).ToString();
                                     if (k2 == "null")
                                     {
-                                        k2 = k4[0] + "@" + (int.Parse(k4[1]) - 1).ToString();
+                                        k2 = k4[0] + "@" + k4[1];
                                     }
                                     else
                                     {
-                                        k2 += "|" + k4[0] + "@" + (int.Parse(k4[1]) - 1).ToString();
+                                        k2 += "|" + k4[0] + "@" + k4[1];
                                     }
                                 }
                             }
