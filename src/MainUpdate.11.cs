@@ -155,11 +155,11 @@ public partial class MainUpdate : MonoBehaviour
                                 if (int.Parse(parts[1]) > 1)
                                 {
                                     parts[1] = (int.Parse(parts[1]) - 1).ToString();
-                                    // parts[1] has already been reduced by one, and it is reduced
-                                    // again as it is written, so a stored count goes down by two
-                                    // per update (e.g. 5 becomes 3). A stored 2 is saved as 0, and
-                                    // that entry is then dropped on the next update.
-                                    kept = kept == "null" ? (parts[0] + "@" + (int.Parse(parts[1]) - 1)) : (kept + "|" + parts[0] + "@" + (int.Parse(parts[1]) - 1));
+                                    // parts[1] has already been reduced by one and is written as
+                                    // it is, so a stored count goes down by one per update (e.g. 5
+                                    // becomes 4). A stored 2 is saved as 1, and that entry is then
+                                    // dropped on the next update.
+                                    kept = kept == "null" ? (parts[0] + "@" + parts[1]) : (kept + "|" + parts[0] + "@" + parts[1]);
                                 }
                             }
                             else
