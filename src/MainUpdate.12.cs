@@ -96,11 +96,11 @@ public partial class MainUpdate : MonoBehaviour
                                     shijiabuff2[1] = (int.Parse(shijiabuff2[1]) - 1).ToString();
                                     if (forstr == "null")
                                     {
-                                        forstr = shijiabuff2[0] + "@" + (int.Parse(shijiabuff2[1]) - 1).ToString();
+                                        forstr = shijiabuff2[0] + "@" + shijiabuff2[1];
                                     }
                                     else
                                     {
-                                        forstr = forstr + "|" + shijiabuff2[0] + "@" + (int.Parse(shijiabuff2[1]) - 1).ToString();
+                                        forstr = forstr + "|" + shijiabuff2[0] + "@" + shijiabuff2[1];
                                     }
                                 }
                             }
