@@ -97,13 +97,13 @@ public partial class MainUpdate: MonoBehaviour
                                     Buffbuy[1] = (int.Parse(Buffbuy[1]) - 1).ToString();
                                     if (NewBuff == "null")
                                     {
-                                        // Buffbuy[1] was already lowered by one line above, and
-                                        // here it is lowered again, so a count of 5 is saved as 3.
-                                        NewBuff = Buffbuy[0] + "@" + (int.Parse(Buffbuy[1]) - 1).ToString();
+                                        // Buffbuy[1] was already lowered by one line above, so a
+                                        // count of 5 is saved as 4.
+                                        NewBuff = Buffbuy[0] + "@" + Buffbuy[1];
                                     }
                                     else
                                     {
-                                        NewBuff += "|" + Buffbuy[0] + "@" + (int.Parse(Buffbuy[1]) - 1).ToString();
+                                        NewBuff += "|" + Buffbuy[0] + "@" + Buffbuy[1];
                                     }
 
 
