@@ -113,12 +113,12 @@ public partial class MainUpdate : MonoBehaviour
 						{
 							if (int.Parse(buffParts[1]) > 1)
 							{
-								// buffParts[1] is lowered here and lowered again when written, so
-								// a timed buff loses 2 months per update (5 becomes 3).
+								// buffParts[1] is lowered here and written as is, so
+								// a timed buff loses 1 month per update (5 becomes 4).
 								buffParts[1] = (int.Parse(buffParts[1]) - 1).ToString();
 								if (remainingBuffs == "null")
 								{
-									remainingBuffs = buffParts[0] + "@" + (int.Parse(buffParts[1]) - 1).ToString();
+									remainingBuffs = buffParts[0] + "@" + buffParts[1];
 								}
 								else
 								{
@@ -128,7 +128,7 @@ public partial class MainUpdate : MonoBehaviour
 										"|",
 										buffParts[0],
 										"@",
-										(int.Parse(buffParts[1]) - 1).ToString()
+										buffParts[1]
 									});
 								}
 							}
