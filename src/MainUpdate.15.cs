@@ -90,18 +90,17 @@ public partial class MainUpdate : MonoBehaviour
                                 // because the accumulation above runs before this check.
                                 if (int.Parse(tempBuffOne[1]) > 1)
                                 {
-                                    // Timed buffs lose one from their count here and one more in
-                                    // the string written back, so a stored count drops by two per
-                                    // tick; a buff stored with 2 is written back as 0, and a count
-                                    // of 1 is dropped without being written back.
+                                    // Timed buffs lose one from their count each tick; a buff
+                                    // stored with 2 is written back as 1, and a count of 1 is
+                                    // dropped without being written back.
                                     tempBuffOne[1] = (int.Parse(tempBuffOne[1]) - 1).ToString();
                                     if (tempBuffStr == "null")
                                     {
-                                        tempBuffStr = tempBuffOne[0] + "@" + (int.Parse(tempBuffOne[1]) - 1).ToString();
+                                        tempBuffStr = tempBuffOne[0] + "@" + tempBuffOne[1];
                                     }
                                     else
                                     {
-                                        tempBuffStr = tempBuffStr + "|" + tempBuffOne[0] + "@" + (int.Parse(tempBuffOne[1]) - 1).ToString();
+                                        tempBuffStr = tempBuffStr + "|" + tempBuffOne[0] + "@" + tempBuffOne[1];
                                     }
                                 }
                             }
@@ -407,11 +406,11 @@ public partial class MainUpdate : MonoBehaviour
                             tempBuffOne[1] = (int.Parse(tempBuffOne[1]) - 1).ToString();
                             if (tempBuffStr == "null")
                             {
-                                tempBuffStr = tempBuffOne[0] + "@" + (int.Parse(tempBuffOne[1]) - 1).ToString();
+                                tempBuffStr = tempBuffOne[0] + "@" + tempBuffOne[1];
                             }
                             else
                             {
-                                tempBuffStr = tempBuffStr + "|" + tempBuffOne[0] + "@" + (int.Parse(tempBuffOne[1]) - 1).ToString();
+                                tempBuffStr = tempBuffStr + "|" + tempBuffOne[0] + "@" + tempBuffOne[1];
                             }
                         }
                     }
