@@ -212,8 +212,8 @@ public partial class MainUpdate : MonoBehaviour
                         if (Mainload.WangGData_now[i][9].Split('|').Length < 10)
                         {
                             // There is a 55% chance to pick a family member and 45% to pick a
-                            // spouse from Member_qu. A random index into an empty list is not
-                            // guarded here.
+                            // spouse from Member_qu. The spouse pick is skipped when Member_qu
+                            // is empty.
                             if (TrueRandom.GetRanom(100) < 55)
                             {
                                 int memberID = TrueRandom.GetRanom(Mainload.Member_now.Count);
@@ -259,7 +259,7 @@ public partial class MainUpdate : MonoBehaviour
                                     }
                                 }
                             }
-                            else
+                            else if (Mainload.Member_qu.Count > 0)
                             {
                                 int QuID = TrueRandom.GetRanom(Mainload.Member_qu.Count);
                                 int qyID = int.Parse(Mainload.Member_qu[QuID][4].Split('|')[0]);
