@@ -351,8 +351,8 @@ public partial class MainUpdate : MonoBehaviour
 				}
 				List<string> row = Mainload.CityData_now[CityIndex][k];
 				int fieldIndex = 4;
-				value = int.Parse(Mainload.CityData_now[CityIndex][k][4]) + (effect[0] - TrueRandom.GetRanom(3));
-				row[fieldIndex] = value.ToString();
+				value = effect[0] - TrueRandom.GetRanom(3);
+				row[fieldIndex] = FormulaData.YiBaiNumChange_Zheng(Mainload.CityData_now[CityIndex][k][4], value.ToString(), false);
 				if (TrueRandom.GetRanom(100) < 30 && !FormulaData.isWar_CityXian(CityIndex, k - 1))
 				{
 					string[] army = Mainload.CityData_now[CityIndex][k][5].Split(new char[]{'|'});
