@@ -92,17 +92,17 @@ public partial class MainUpdate : MonoBehaviour
                         {
                             if (int.Parse(mediff2[1]) > 1)
                             {
-                                // The duration is decremented here and again when written back, so
-                                // a stored 5 becomes 3; a buff with 1 or 2 left is dropped.
+                                // The duration is decremented once here and written back, so
+                                // a stored 5 becomes 4; a buff with 1 left is dropped.
                                 mediff2[1] = (int.Parse(mediff2[1]) - 1).ToString();
 
                                 if (dy == "null")
                                 {
-                                    dy = mediff2[0] + "@" + (int.Parse(mediff2[1]) - 1).ToString();
+                                    dy = mediff2[0] + "@" + mediff2[1];
                                 }
                                 else
                                 {
-                                    dy = dy + "|" + mediff2[0] + "@" + (int.Parse(mediff2[1]) - 1).ToString();
+                                    dy = dy + "|" + mediff2[0] + "@" + mediff2[1];
                                 }
 
                             }
