@@ -136,11 +136,11 @@ public partial class MainUpdate : MonoBehaviour
                                 tInfo[1] = (int.Parse(tInfo[1]) - 1).ToString();
                                 if (Newbuf == "null")
                                 {
-                                    Newbuf = tInfo[0] + "@" + (int.Parse(tInfo[1]) - 1);
+                                    Newbuf = tInfo[0] + "@" + tInfo[1];
                                 }
                                 else
                                 {
-                                    Newbuf = Newbuf + "|" + tInfo[0] + "@" + (int.Parse(tInfo[1]) - 1);
+                                    Newbuf = Newbuf + "|" + tInfo[0] + "@" + tInfo[1];
                                 }
                             }
                         }
