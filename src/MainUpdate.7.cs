@@ -88,14 +88,13 @@ public partial class MainUpdate : MonoBehaviour
                         {
                             if (int.Parse(buffValues[1]) > 1)
                             {
-                                // The count is reduced here and again in the written string, so an
-                                // entry drops by 2 per turn; for example 18811@5 is stored as
-                                // 18811@3, and 18811@2 is removed.
+                                // The count is reduced by 1 per turn; for example 18811@5 is
+                                // stored as 18811@4, and 18811@1 is removed.
                                 buffValues[1] = (int.Parse(buffValues[1]) - 1).ToString();
                                 if (tempnew == "null")
-                                    tempnew = buffValues[0] + "@" + (int.Parse(buffValues[1]) - 1).ToString();
+                                    tempnew = buffValues[0] + "@" + buffValues[1];
                                 else
-                                    tempnew = tempnew + "|" + buffValues[0] + "@" + (int.Parse(buffValues[1]) - 1).ToString();
+                                    tempnew = tempnew + "|" + buffValues[0] + "@" + buffValues[1];
                             }
                         }
                         else
