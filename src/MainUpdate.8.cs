@@ -184,11 +184,11 @@ public partial class MainUpdate : MonoBehaviour {
                                 NewBuff[1] = (int.Parse(NewBuff[1]) - 1) + "";
                                 if (BufferAll == "null")
                                 {
-                                    BufferAll = NewBuff[0] + "@" + (int.Parse(NewBuff[1]) - 1);
+                                    BufferAll = NewBuff[0] + "@" + NewBuff[1];
                                 }
                                 else
                                 {
-                                    BufferAll = BufferAll + "|" + NewBuff[0] + "@" + (int.Parse(NewBuff[1]) - 1);
+                                    BufferAll = BufferAll + "|" + NewBuff[0] + "@" + NewBuff[1];
                                 }
                             }
                         }

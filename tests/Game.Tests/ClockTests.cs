@@ -26,6 +26,19 @@ public class ClockTests
     }
 
     [Fact]
+    public void AMonthsTickTakesOneMonthOffAMembersTimedBuff()
+    {
+        Play.Start("MainScene");
+        Mainload.Time_now[1] = 5;
+        // [23] holds the member's buffs, "id@months" ('|' between them).
+        Mainload.Member_now[0][23] = "1@5";
+
+        Play.Run("frames 240");
+
+        Assert.Contains("1@4", Mainload.Member_now[0][23].Split('|'));
+    }
+
+    [Fact]
     public void AYearChangeAgesAMember()
     {
         Play.Start("MainScene");
