@@ -139,9 +139,8 @@ public partial class MainUpdate : MonoBehaviour
                             Health += int.Parse(Mainload.AllBuffData[int.Parse(Buff_Use[0])][9]);
                             // A duration of "-1" means the buff never runs out and is kept
                             // unchanged. A timed buff is kept only while its count is above 1. It
-                            // is written back reduced by 2 in total, because line 96 already takes
-                            // off 1 and the write takes off another. For example, 5 is stored as
-                            // 3, and 2 is dropped.
+                            // is written back reduced by 1. For example, 5 is stored as 4, and 1
+                            // is dropped.
                             if (Buff_Use[1] != "-1")
                             {
                                 if (int.Parse(Buff_Use[1]) > 1)
@@ -149,11 +148,11 @@ public partial class MainUpdate : MonoBehaviour
                                     Buff_Use[1] = (int.Parse(Buff_Use[1]) - 1).ToString();
                                     if (NewBuff_All == "null")
                                     {
-                                        NewBuff_All = Buff_Use[0] + "@" + (int.Parse(Buff_Use[1]) - 1).ToString();
+                                        NewBuff_All = Buff_Use[0] + "@" + Buff_Use[1];
                                     }
                                     else
                                     {
-                                        NewBuff_All = NewBuff_All + "|" + Buff_Use[0] + "@" + (int.Parse(Buff_Use[1]) - 1).ToString();
+                                        NewBuff_All = NewBuff_All + "|" + Buff_Use[0] + "@" + Buff_Use[1];
                                     }
                                 }
                             }
