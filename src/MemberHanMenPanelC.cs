@@ -95,6 +95,7 @@ public class MemberHanMenPanelC : MonoBehaviour {
         // Snapshot taken before any outcome runs. The marriage outcomes add to Member_qu, and
         // ResultShow detects success by the count change.
         MemberQuNum_last = Mainload.Member_qu.Count;
+        isRemoveNow = false;
         // Part 4 of the clicked commoner's field 2. It forms the second key of the prefab paths.
         SexB = Mainload.HanMenMemberData_Click[2].Split('|')[4];
     }
