@@ -23,7 +23,7 @@ public class MemberInfoTipShow : MonoBehaviour {
                     // Index [2] is only a hint. If that row no longer holds id [3], the list is
                     // searched by id. When nothing matches, the name stays "null" and the fallback
                     // texts are shown.
-                    if (MemberData[3] == Mainload.Member_now[int.Parse(MemberData[2])][0]) {
+                    if (int.Parse(MemberData[2]) < Mainload.Member_now.Count && MemberData[3] == Mainload.Member_now[int.Parse(MemberData[2])][0]) {
                         MemberName = Mainload.Member_now[int.Parse(MemberData[2])][4].Split('|')[0];
                     } else {
                         MemberName = "null";
@@ -35,7 +35,7 @@ public class MemberInfoTipShow : MonoBehaviour {
                         }
                     }
                 }else if (MemberData[1] == "1") {
-                    if (MemberData[3] == Mainload.Member_qu[int.Parse(MemberData[2])][0]) {
+                    if (int.Parse(MemberData[2]) < Mainload.Member_qu.Count && MemberData[3] == Mainload.Member_qu[int.Parse(MemberData[2])][0]) {
                         MemberName = Mainload.Member_qu[int.Parse(MemberData[2])][2].Split('|')[0];
                     } else {
                         MemberName = "null";
@@ -50,7 +50,7 @@ public class MemberInfoTipShow : MonoBehaviour {
                 ShijiaName = AllText.Text_UIA[931][Mainload.SetData[4]];
             }else if(MemberData[0] == "-2") {
                 if (MemberData[1] == "0") {
-                    if (MemberData[3] == Mainload.Member_King[int.Parse(MemberData[2])][0]) {
+                    if (int.Parse(MemberData[2]) < Mainload.Member_King.Count && MemberData[3] == Mainload.Member_King[int.Parse(MemberData[2])][0]) {
                         MemberName = Mainload.Member_King[int.Parse(MemberData[2])][2].Split('|')[0];
                     } else {
                         MemberName = "null";
@@ -62,7 +62,7 @@ public class MemberInfoTipShow : MonoBehaviour {
                         }
                     }
                 } else if (MemberData[1] == "1") {
-                    if (MemberData[3] == Mainload.Member_King_qu[int.Parse(MemberData[2])][0]) {
+                    if (int.Parse(MemberData[2]) < Mainload.Member_King_qu.Count && MemberData[3] == Mainload.Member_King_qu[int.Parse(MemberData[2])][0]) {
                         MemberName = Mainload.Member_King_qu[int.Parse(MemberData[2])][2].Split('|')[0];
                     } else {
                         MemberName = "null";
@@ -82,7 +82,7 @@ public class MemberInfoTipShow : MonoBehaviour {
                 ShijiaName = AllText.Text_UIA[933][Mainload.SetData[4]];
             }else if(int.Parse(MemberData[0]) >= 0) {
                 if (MemberData[1] == "0") {
-                    if (MemberData[3] == Mainload.Member_other[int.Parse(MemberData[0])][int.Parse(MemberData[2])][0]) {
+                    if (int.Parse(MemberData[2]) < Mainload.Member_other[int.Parse(MemberData[0])].Count && MemberData[3] == Mainload.Member_other[int.Parse(MemberData[0])][int.Parse(MemberData[2])][0]) {
                         MemberName = Mainload.Member_other[int.Parse(MemberData[0])][int.Parse(MemberData[2])][2].Split('|')[0];
                     } else {
                         MemberName = "null";
@@ -94,7 +94,7 @@ public class MemberInfoTipShow : MonoBehaviour {
                         }
                     }
                 } else if (MemberData[1] == "1") {
-                    if (MemberData[3] == Mainload.Member_Other_qu[int.Parse(MemberData[0])][int.Parse(MemberData[2])][0]) {
+                    if (int.Parse(MemberData[2]) < Mainload.Member_Other_qu[int.Parse(MemberData[0])].Count && MemberData[3] == Mainload.Member_Other_qu[int.Parse(MemberData[0])][int.Parse(MemberData[2])][0]) {
                         MemberName = Mainload.Member_Other_qu[int.Parse(MemberData[0])][int.Parse(MemberData[2])][2].Split('|')[0];
                     } else {
                         MemberName = "null";
