@@ -145,7 +145,7 @@ public class MinJuEventPanelE : MonoBehaviour
                 // The second value is ResultData[1] * 12; for example, 2 becomes 24.
                 FormulaData.MemberDataChangeForState(ResultData[0], ResultData[1] * 12, -2, 0, MemberIndex_Zhuang);
             }
-            else if (MemberClass_Zhuangjia == 1)
+            else if (MemberClass_Zhuangjia == 1 && MemberIndex_Zhuang >= 0)
             {
                 FormulaData.MemberDataChangeForState(ResultData[0], ResultData[1] * 12, -2, 1, MemberIndex_Zhuang);
             }
