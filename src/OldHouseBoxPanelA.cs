@@ -54,8 +54,8 @@ public class OldHouseBoxPanelA : MonoBehaviour {
 	//重置弹窗后调用
 	void OnEnableData(){
 		
-		// Rebuilt on every enable with fresh inner lists, so changing a count here leaves the
-		// shared pairs untouched.
+		// Rebuilt on every enable with fresh inner lists. A sale changes both lists alike, so the
+		// indexes stay matched.
 		Prop_FeiXu=new List<List<int>> ();
 
 		for (int i = 0; i < Mainload.FindProp_FeiXu.Count; i++) {
@@ -101,6 +101,7 @@ public class OldHouseBoxPanelA : MonoBehaviour {
 				// this id is sold. If no id matches, nothing is paid, but the list is still
 				// redrawn.
 				Prop_FeiXu.RemoveAt (i);
+				Mainload.FindProp_FeiXu.RemoveAt (i);
 
 				break;
 
@@ -132,9 +133,11 @@ public class OldHouseBoxPanelA : MonoBehaviour {
 				// Sells one piece at the unit price. The entry is dropped when its count reaches
 				// zero, so an empty stack is never drawn.
 				Prop_FeiXu[i][1]-=1;
+				Mainload.FindProp_FeiXu[i][1]-=1;
 
 				if (Prop_FeiXu [i] [1] <= 0) {
 					Prop_FeiXu.RemoveAt (i);
+					Mainload.FindProp_FeiXu.RemoveAt (i);
 				}
 
 				break;
@@ -187,8 +190,10 @@ public class OldHouseBoxPanelA : MonoBehaviour {
 				Mainload.Tip_Show[Mainload.Tip_Show.Count-1].Add("0");
 		Mainload.Tip_Show[Mainload.Tip_Show.Count-1].Add(AllText.Text_TipShow[13][Mainload.SetData[4]].Replace("@",allPrice.ToString()));
 
-		// Only the shared list is cleared. Prop_FeiXu is rebuilt from it on the next enable.
+		// Both the shared list and Prop_FeiXu are cleared, and the items are redrawn.
 		Mainload.FindProp_FeiXu = new List<List<int>> ();
+		Prop_FeiXu = new List<List<int>> ();
+		PropShow ();
 	}
 
 	//领取按钮
@@ -236,6 +241,8 @@ public class OldHouseBoxPanelA : MonoBehaviour {
 			Mainload.Tip_Show[Mainload.Tip_Show.Count-1].Add(AllText.Text_TipShow[53][Mainload.SetData[4]]);
 
 			Mainload.FindProp_FeiXu = new List<List<int>> ();
+			Prop_FeiXu = new List<List<int>> ();
+			PropShow ();
 		} else {//否则提示
 
 			Mainload.Tip_Show.Add(new List<string>());
