@@ -67,7 +67,7 @@ public class PerFudiMap : MonoBehaviour
 
     void UpdateName()
     {
-        transform.Find("Name").Find("Text").GetComponent<Text>().text = Mainload.Fudi_now[int.Parse(name)][1];
+        initShow();
         if (Mainload.SetData[4] == 0)
         {
             LayoutRebuilder.ForceRebuildLayoutImmediate(transform.Find("Name").Find("Text").GetComponent<RectTransform>());
