@@ -74,11 +74,17 @@ public class PerJXTaxFenPei : MonoBehaviour
     {
         if(transform.Find("Coins").Find("Num").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(transform.Find("Coins").Find("Num").GetComponent<InputField>().text) >= 0)
+            string inputText = transform.Find("Coins").Find("Num").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
             {
-                if (int.Parse(transform.Find("Coins").Find("Num").GetComponent<InputField>().text)- taxNumNow <= transform.parent.parent.parent.parent.GetComponent<Event_20_PanelP>().TaxNumLast)
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
+            {
+                if (inputValue- taxNumNow <= transform.parent.parent.parent.parent.GetComponent<Event_20_PanelP>().TaxNumLast)
                 {
-                    taxNumNow = int.Parse(transform.Find("Coins").Find("Num").GetComponent<InputField>().text);
+                    taxNumNow = inputValue;
                 }
                 else
                 {
@@ -309,7 +315,7 @@ public class PerJXTaxFenPei : MonoBehaviour
         else if(transform.parent.parent.parent.parent.GetComponent<Event_20_PanelP>().TaxNumLast > 0 &&
             transform.parent.parent.parent.parent.GetComponent<Event_20_PanelP>().TaxNumLast < PerAdd)
         {
-            taxNumNow = transform.parent.parent.parent.parent.GetComponent<Event_20_PanelP>().TaxNumLast;
+            taxNumNow += transform.parent.parent.parent.parent.GetComponent<Event_20_PanelP>().TaxNumLast;
 
             TaxNumShow();
         }
