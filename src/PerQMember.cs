@@ -8,7 +8,7 @@ using UnityEngine.EventSystems;
 /// a new body, 1 shows a Xing tag, 2 and 3 follow city settings and register in city lists, and 3
 /// builds its own HanMen record.
 /// </summary>
-public class PerQMember : MonoBehaviour,IPointerEnterHandler,IPointerExitHandler
+public class PerQMember : MonoBehaviour,IPointerEnterHandler,IPointerExitHandler,IDragHandler
 {
     public int ShowID = 0;
     /// <summary>
