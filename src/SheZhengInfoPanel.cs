@@ -11,6 +11,7 @@ public class SheZhengInfoPanel : MonoBehaviour
     {
         // Hidden on each enable until a caller sets an id of 0 or more.
         ZhengShiID = -1;
+        ZhengShiID_last = -1;
     }
 
     void FixedUpdate()
