@@ -88,6 +88,7 @@ public class ShiJiaPanelE : MonoBehaviour
     void OnEnableData()
     {
         TipShowIndex = 0;
+        initData();
     }
 
     void OnEnableShow()
