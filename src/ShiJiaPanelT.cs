@@ -50,6 +50,7 @@ public class ShiJiaPanelT : MonoBehaviour
         }
         //重新加载
         transform.Find("AllShiJia").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 50 + 220 * Mathf.CeilToInt((Mainload.ShiJia_Now.Count - 1) / 3f));
+        int n = 0;
         for (int i = 0; i < Mainload.ShiJia_Now.Count; i++)
         {
             // The own family is skipped, and so is any family whose field 0 is not "0".
@@ -62,9 +63,10 @@ public class ShiJiaPanelT : MonoBehaviour
                     b.GetComponent<PerShijiaBT>().ShowID = 0;
                     b.transform.SetParent(transform.Find("AllShiJia").Find("Viewport").Find("Content"));
                     b.transform.localScale = new Vector3(1, 1, 1);
-                    // The position uses the family index, not a running count. For example, i = 4
-                    // gives x = 90 + 170 = 260 and y = -110 - 220 * 2 = -550.
-                    b.transform.localPosition = new Vector3((float)(90 + 170 * (i % 3)), (float)(-110 - 220 * Mathf.CeilToInt(i / 3f)), 0);
+                    // The position uses a running count of shown cards. For example, n = 4
+                    // gives x = 90 + 170 = 260 and y = -110 - 220 * 1 = -330.
+                    b.transform.localPosition = new Vector3((float)(90 + 170 * (n % 3)), (float)(-110 - 220 * (n / 3)), 0);
+                    n++;
                 }
             }
             
