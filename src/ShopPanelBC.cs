@@ -60,16 +60,23 @@ public class ShopPanelBC : MonoBehaviour {
         transform.Find("TipA").GetComponent<Text>().text = AllText.Text_UIA[1401][Mainload.SetData[4]].Replace("@",(FormulaData.YunBaoToCoinsNum(ShopLv)-int.Parse(Mainload.BuildInto_s[Mainload.BuildIndex_click][12])).ToString());
     }
     public void InputA_YB(){
-        // An empty field is ignored. Text that is not an integer makes int.Parse throw.
+        // An empty field is ignored. Text that is not an int counts as -1 when it starts with "-"
+        // (a lone "-"), else as int.MaxValue (digits past int's range).
         if(transform.Find("0").Find("YuanBao").Find("Num").GetComponent<InputField>().text != "" && transform.Find("0").Find("YuanBao").Find("Num").GetComponent<InputField>().text != null){
+            string inputText = transform.Find("0").Find("YuanBao").Find("Num").GetComponent<InputField>().text;
+            int inputValue;
+            if(!int.TryParse(inputText, out inputValue)){
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
             // Clamp to the smaller of holdings and allowance left. With an allowance of 30, 12
             // held and 40 typed, the amount becomes 12. Only clamped values are written back to
             // the field.
-            if(int.Parse(Mainload.CGNum[1]) >= int.Parse(transform.Find("0").Find("YuanBao").Find("Num").GetComponent<InputField>().text)){
+            if(int.Parse(Mainload.CGNum[1]) >= inputValue){
                  // A value equal to the allowance falls to the else branch, which sets the same
                  // value and rewrites the field.
-                 if(int.Parse(transform.Find("0").Find("YuanBao").Find("Num").GetComponent<InputField>().text) < (FormulaData.YunBaoToCoinsNum(ShopLv) - int.Parse(Mainload.BuildInto_s[Mainload.BuildIndex_click][12]))){
-                    YuanBaoA = int.Parse(transform.Find("0").Find("YuanBao").Find("Num").GetComponent<InputField>().text);
+                 if(inputValue < (FormulaData.YunBaoToCoinsNum(ShopLv) - int.Parse(Mainload.BuildInto_s[Mainload.BuildIndex_click][12]))){
+                    YuanBaoA = inputValue;
+                    transform.Find("0").Find("Coins").Find("Num").GetComponent<Text>().text = (YuanBaoA * Mainload.YuanbaoToCoins).ToString();
                 }else{
                     YuanBaoA = (FormulaData.YunBaoToCoinsNum(ShopLv) - int.Parse(Mainload.BuildInto_s[Mainload.BuildIndex_click][12]));
                     ShowCGA();
@@ -86,9 +93,14 @@ public class ShopPanelBC : MonoBehaviour {
     }
     public void InputB_YB(){
         if(transform.Find("1").Find("YuanBao").Find("Num").GetComponent<InputField>().text != "" && transform.Find("1").Find("YuanBao").Find("Num").GetComponent<InputField>().text != null){
+            string inputText = transform.Find("1").Find("YuanBao").Find("Num").GetComponent<InputField>().text;
+            int inputValue;
+            if(!int.TryParse(inputText, out inputValue)){
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
             // Clamp to the allowance first, then to what the coins can pay.
-            if(int.Parse(transform.Find("1").Find("YuanBao").Find("Num").GetComponent<InputField>().text) < (FormulaData.YunBaoToCoinsNum(ShopLv) - int.Parse(Mainload.BuildInto_s[Mainload.BuildIndex_click][12]))){
-                    YuanBaoB = int.Parse(transform.Find("1").Find("YuanBao").Find("Num").GetComponent<InputField>().text);
+            if(inputValue < (FormulaData.YunBaoToCoinsNum(ShopLv) - int.Parse(Mainload.BuildInto_s[Mainload.BuildIndex_click][12]))){
+                    YuanBaoB = inputValue;
             }else{
                     YuanBaoB = (FormulaData.YunBaoToCoinsNum(ShopLv) - int.Parse(Mainload.BuildInto_s[Mainload.BuildIndex_click][12]));
                     ShowCGB();
