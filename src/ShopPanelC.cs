@@ -169,9 +169,9 @@ public class ShopPanelC : MonoBehaviour {
     }
     void ReduceBT(){
         ShowReduce();
-        // ShowE fires a second before ShowD; both read the price ShowReduce already set.
-        Invoke("ShowD",2f);
-        Invoke("ShowE",1f);
+        // ShowD fires a second before ShowE; both read the price ShowReduce already set.
+        Invoke("ShowD",1f);
+        Invoke("ShowE",2f);
     }
     void CancelBT(){
             transform.parent.Find("PanelA").gameObject.SetActive(true);
