@@ -45,6 +45,10 @@ public class ShopPanelLM : MonoBehaviour
         string giftName = Mainload.Member_other[shijiaIndex][memberIndex][2].Split('|')[0];
 
         //显示礼物
+        foreach (Transform oldMember in this.transform.Find("MemberShow"))
+        {
+            Destroy(oldMember.gameObject);
+        }
         GameObject memberBTNew = Instantiate(PerLiHuiBigA);
         memberBTNew.name = memberIndex.ToString();
         memberBTNew.transform.GetComponent<PerLiHuiBig>().ShowID = 5;
