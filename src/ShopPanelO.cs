@@ -12,6 +12,7 @@ public class ShopPanelO : MonoBehaviour
     private int SelectNumPer;
     private int CoinsGet;
     private float priceInit;
+    private float priceBuy;
     private List<string> AllPropIDCanDang;
     private List<List<string>> PropCanSelect;
     private List<List<string>> PropSelected;
@@ -109,10 +110,15 @@ public class ShopPanelO : MonoBehaviour
             // what was already bought.
             if (Mainload.ShopData_updateTime[CityID][Mainload.BuildIndex_click] != Mainload.Time_now[1])
             {
-                priceInit = (50 + TrueRandom.GetRanom(30)) / 100f;
+                priceBuy = (50 + TrueRandom.GetRanom(30)) / 100f;
                 Mainload.ShopData_updateTime[CityID][Mainload.BuildIndex_click] = Mainload.Time_now[1];
                 Mainload.Prop_shop_temp[CityID][Mainload.BuildIndex_click] = FormulaData.GetShopProp(Mainload.BuildIndex_click,CityID);
             }
+            else if (priceBuy == 0)
+            {
+                priceBuy = (50 + TrueRandom.GetRanom(30)) / 100f;
+            }
+            priceInit = priceBuy;
             PropCanSelect = new List<List<string>>();
             for (int m = 0; m < Mainload.Prop_shop_temp[CityID][Mainload.BuildIndex_click].Count; m++)
             {
