@@ -201,12 +201,19 @@ public class ShopPanelP : MonoBehaviour
         // field refreshed in both cases. Input within the limit is left in the field as typed.
         if (this.transform.Find("ShowA").Find("Coins_JieDai").Find("Num").GetComponent<InputField>().text != "")
         {
-            if (int.Parse(this.transform.Find("ShowA").Find("Coins_JieDai").Find("Num").GetComponent<InputField>().text) >= 0)
+            string inputText = this.transform.Find("ShowA").Find("Coins_JieDai").Find("Num").GetComponent<InputField>().text;
+            int inputValue;
+            if (!int.TryParse(inputText, out inputValue))
             {
-                if (int.Parse(this.transform.Find("ShowA").Find("Coins_JieDai").Find("Num").GetComponent<InputField>().text) <= FormulaData.CanJieCoinsQZ())
+                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            }
+            if (inputValue >= 0)
+            {
+                if (inputValue <= FormulaData.CanJieCoinsQZ())
                 {
-                    PerJieDaiData[2] = this.transform.Find("ShowA").Find("Coins_JieDai").Find("Num").GetComponent<InputField>().text;
+                    PerJieDaiData[2] = inputText;
                     PerJieDaiData[3] = FormulaData.JieDai_LiXi(int.Parse(PerJieDaiData[2]), TimeID).ToString();
+                    this.transform.Find("ShowA").Find("Coins_Lixi").Find("Num").GetComponent<Text>().text = FormulaData.NumShow(int.Parse(PerJieDaiData[3]));
                 }
                 else
                 {
