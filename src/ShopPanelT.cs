@@ -143,13 +143,19 @@ public class ShopPanelT : MonoBehaviour
     {
         // Clamps the typed value to 0..ZhaoNum_Can. Empty or negative text gives 0; with a cap of
         // 5, an entry of 9 gives 5.
-        if (this.transform.Find("RenNum").GetComponent<InputField>().text != "")
+        string typedText = this.transform.Find("RenNum").GetComponent<InputField>().text;
+        if (typedText != "" && typedText != "-")
         {
-            if (int.Parse(this.transform.Find("RenNum").GetComponent<InputField>().text) >= 0)
+            long typed;
+            if (!long.TryParse(typedText, out typed))
             {
-                if (int.Parse(this.transform.Find("RenNum").GetComponent<InputField>().text) <= ZhaoNum_Can)
+                typed = typedText[0] == '-' ? long.MinValue : long.MaxValue;
+            }
+            if (typed >= 0)
+            {
+                if (typed <= ZhaoNum_Can)
                 {
-                    ZhaoNum_now = int.Parse(this.transform.Find("RenNum").GetComponent<InputField>().text);
+                    ZhaoNum_now = (int)typed;
                 }
                 else
                 {
