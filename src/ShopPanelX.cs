@@ -70,8 +70,8 @@ public class ShopPanelX : MonoBehaviour
     this.ShopStreetIndex = int.Parse(Mainload.SceneID.Split('|')[1]);
     // Quantity and order class reset on every open. PropID_Create is kept so that the item picked
     // in PanelY survives.
-    this.PropNum_Create = 0;
     this.gameObject.transform.Find("TradeClass").GetComponent<Dropdown>().value = 0;
+    this.PropNum_Create = 0;
     // Rolls run once per change of Time_now[1], so reopening the panel at the same value rolls
     // nothing. Change_TimeLast starts at 0, so a first open while Time_now[1] is 0 skips the
     // rolls.
@@ -157,6 +157,10 @@ public class ShopPanelX : MonoBehaviour
   {
     // For class "0" the quantity is held to both the amount owned in Prop_have and TradeNumMax.
     // For class "1" only TradeNumMax applies. Blank input becomes 0.
+    string inputText = this.gameObject.transform.Find("Num").GetComponent<InputField>().text;
+    int inputValue;
+    if (!int.TryParse(inputText, out inputValue))
+      inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
     if (this.TradeClass_Create == "0")
     {
       int num = 0;
@@ -170,14 +174,14 @@ public class ShopPanelX : MonoBehaviour
       }
       if (this.gameObject.transform.Find("Num").GetComponent<InputField>().text != "")
       {
-        if (int.Parse(this.gameObject.transform.Find("Num").GetComponent<InputField>().text) <= this.TradeNumMax(Mainload.BuildInto_s[Mainload.BuildIndex_click][2]) && int.Parse(this.gameObject.transform.Find("Num").GetComponent<InputField>().text) <= num)
-          this.PropNum_Create = int.Parse(this.gameObject.transform.Find("Num").GetComponent<InputField>().text);
-        else if (int.Parse(this.gameObject.transform.Find("Num").GetComponent<InputField>().text) <= this.TradeNumMax(Mainload.BuildInto_s[Mainload.BuildIndex_click][2]) && int.Parse(this.gameObject.transform.Find("Num").GetComponent<InputField>().text) > num)
+        if (inputValue <= this.TradeNumMax(Mainload.BuildInto_s[Mainload.BuildIndex_click][2]) && inputValue <= num)
+          this.PropNum_Create = inputValue;
+        else if (inputValue <= this.TradeNumMax(Mainload.BuildInto_s[Mainload.BuildIndex_click][2]) && inputValue > num)
         {
           this.PropNum_Create = num;
           this.gameObject.transform.Find("Num").GetComponent<InputField>().text = this.PropNum_Create.ToString();
         }
-        else if (int.Parse(this.gameObject.transform.Find("Num").GetComponent<InputField>().text) > this.TradeNumMax(Mainload.BuildInto_s[Mainload.BuildIndex_click][2]) && int.Parse(this.gameObject.transform.Find("Num").GetComponent<InputField>().text) <= num)
+        else if (inputValue > this.TradeNumMax(Mainload.BuildInto_s[Mainload.BuildIndex_click][2]) && inputValue <= num)
         {
           this.PropNum_Create = this.TradeNumMax(Mainload.BuildInto_s[Mainload.BuildIndex_click][2]);
           this.gameObject.transform.Find("Num").GetComponent<InputField>().text = this.PropNum_Create.ToString();
@@ -203,9 +207,9 @@ public class ShopPanelX : MonoBehaviour
     {
       if (this.gameObject.transform.Find("Num").GetComponent<InputField>().text != "")
       {
-        if (int.Parse(this.gameObject.transform.Find("Num").GetComponent<InputField>().text) <= this.TradeNumMax(Mainload.BuildInto_s[Mainload.BuildIndex_click][2]))
+        if (inputValue <= this.TradeNumMax(Mainload.BuildInto_s[Mainload.BuildIndex_click][2]))
         {
-          this.PropNum_Create = int.Parse(this.gameObject.transform.Find("Num").GetComponent<InputField>().text);
+          this.PropNum_Create = inputValue;
         }
         else
         {
@@ -220,7 +224,10 @@ public class ShopPanelX : MonoBehaviour
       }
     }
     // This runs after either branch, so a negative typed value is reset to 0.
-    if (int.Parse(this.gameObject.transform.Find("Num").GetComponent<InputField>().text) >= 0)
+    inputText = this.gameObject.transform.Find("Num").GetComponent<InputField>().text;
+    if (!int.TryParse(inputText, out inputValue))
+      inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+    if (inputValue >= 0)
       return;
     this.PropNum_Create = 0;
     this.gameObject.transform.Find("Num").GetComponent<InputField>().text = this.PropNum_Create.ToString();
@@ -272,6 +279,7 @@ public class ShopPanelX : MonoBehaviour
   public void TradeClassChange()
   {
     this.TradeClass_Create = this.gameObject.transform.Find("TradeClass").GetComponent<Dropdown>().value.ToString();
+    this.inputA();
   }
 
   /// <summary>
