@@ -139,7 +139,7 @@ public class SteamAchieve : MonoBehaviour
                             // even when nothing is sent.
                             if (!SteamManager.Initialized)
                             {
-                                return;
+                                break;
                             }
                             
                             Steamworks.SteamUserStats.SetStat("stat_chiid", MemberNum);
@@ -153,7 +153,7 @@ public class SteamAchieve : MonoBehaviour
                             PuRenNum = Mainload.AchDataUpdate[i][1];
                             if (!SteamManager.Initialized)
                             {
-                                return;
+                                break;
                             }
                             Steamworks.SteamUserStats.SetStat("stat_puren", PuRenNum);
                             Steamworks.SteamUserStats.StoreStats();
@@ -172,7 +172,7 @@ public class SteamAchieve : MonoBehaviour
                         TianHuNum += Mainload.AchDataUpdate[i][1];
                         if (!SteamManager.Initialized)
                         {
-                            return;
+                            break;
                         }
 
                         Steamworks.SteamUserStats.SetStat("stat_tianhu", TianHuNum);
@@ -184,7 +184,7 @@ public class SteamAchieve : MonoBehaviour
                         YiShanNum += Mainload.AchDataUpdate[i][1];
                         if (!SteamManager.Initialized)
                         {
-                            return;
+                            break;
                         }
 
                         Steamworks.SteamUserStats.SetStat("stat_yishan", YiShanNum);
@@ -196,7 +196,7 @@ public class SteamAchieve : MonoBehaviour
                         CiWangNum += Mainload.AchDataUpdate[i][1];
                         if (!SteamManager.Initialized)
                         {
-                            return;
+                            break;
                         }
 
                         Steamworks.SteamUserStats.SetStat("stat_ciwang", CiWangNum);
@@ -208,7 +208,7 @@ public class SteamAchieve : MonoBehaviour
                         LingLiNum += Mainload.AchDataUpdate[i][1];
                         if (!SteamManager.Initialized)
                         {
-                            return;
+                            break;
                         }
 
                         Steamworks.SteamUserStats.SetStat("stat_lingli", LingLiNum);
@@ -220,7 +220,7 @@ public class SteamAchieve : MonoBehaviour
                         QuanXiangNum += Mainload.AchDataUpdate[i][1];
                         if (!SteamManager.Initialized)
                         {
-                            return;
+                            break;
                         }
 
                         Steamworks.SteamUserStats.SetStat("stat_quanxiang", QuanXiangNum);
@@ -231,7 +231,7 @@ public class SteamAchieve : MonoBehaviour
                         DuShuNum += Mainload.AchDataUpdate[i][1];
                         if (!SteamManager.Initialized)
                         {
-                            return;
+                            break;
                         }
 
                         Steamworks.SteamUserStats.SetStat("stat_dushu", DuShuNum);
