@@ -58,7 +58,9 @@ public class WorkPanelA : MonoBehaviour
   {
     if (MenkeNumlast!=Mainload.MenKe_Now.Count) {
       MenkeNumlast=Mainload.MenKe_Now.Count;
-      MemberShow(1);
+      if (LastSelectID==2) {
+        MemberShow(1);
+      }
     }
   }
   void initSize()
