@@ -90,10 +90,11 @@ public class ZupuPanelCShowB : MonoBehaviour
             // Field 35 counts tonics taken. It is raised before it serves as the divisor below, so
             // it is at least 1 for any non-negative stored count.
             Mainload.Member_now[Mainload.MemberIndex_click][35] = (int.Parse(Mainload.Member_now[Mainload.MemberIndex_click][35]) + 1).ToString();
+            int oldHealth = int.Parse(Mainload.Member_now[Mainload.MemberIndex_click][21]);
             Mainload.Member_now[Mainload.MemberIndex_click][21] = FormulaData.YiBaiNumChange(Mainload.Member_now[Mainload.MemberIndex_click][21], Mainload.AllPropdata[Id_Index][2].Split('|')[4], false);
             Mainload.Member_now[Mainload.MemberIndex_click][11] = FormulaData.YiBaiNumChange(Mainload.Member_now[Mainload.MemberIndex_click][11], Mainload.AllPropdata[Id_Index][2].Split('|')[5], false);
             Mainload.Member_now[Mainload.MemberIndex_click][20] = FormulaData.YiBaiNumChange(Mainload.Member_now[Mainload.MemberIndex_click][20], Mainload.AllPropdata[Id_Index][2].Split('|')[6], true);
-            if (int.Parse(Mainload.Member_now[Mainload.MemberIndex_click][21]) > Mainload.HealthWarnNum)
+            if (oldHealth <= Mainload.HealthWarnNum && int.Parse(Mainload.Member_now[Mainload.MemberIndex_click][21]) > Mainload.HealthWarnNum)
             {
                 Mainload.MemberNumWillDead--;
             }
@@ -164,10 +165,11 @@ public class ZupuPanelCShowB : MonoBehaviour
             // These are the same steps as above with Member_qu's field numbers: tonic count 25,
             // record 2, and 18, 24 and 27 in place of 25, 34 and 23.
             Mainload.Member_qu[Mainload.MemberIndex_click][25] = (int.Parse(Mainload.Member_qu[Mainload.MemberIndex_click][25]) + 1).ToString();
+            int oldHealth = int.Parse(Mainload.Member_qu[Mainload.MemberIndex_click][16]);
             Mainload.Member_qu[Mainload.MemberIndex_click][16] = FormulaData.YiBaiNumChange(Mainload.Member_qu[Mainload.MemberIndex_click][16], Mainload.AllPropdata[Id_Index][2].Split('|')[4], false);
             Mainload.Member_qu[Mainload.MemberIndex_click][10] = FormulaData.YiBaiNumChange(Mainload.Member_qu[Mainload.MemberIndex_click][10], Mainload.AllPropdata[Id_Index][2].Split('|')[5], false);
             Mainload.Member_qu[Mainload.MemberIndex_click][15] = FormulaData.YiBaiNumChange(Mainload.Member_qu[Mainload.MemberIndex_click][15], Mainload.AllPropdata[Id_Index][2].Split('|')[6], true);
-            if (int.Parse(Mainload.Member_qu[Mainload.MemberIndex_click][16]) > Mainload.HealthWarnNum)
+            if (oldHealth <= Mainload.HealthWarnNum && int.Parse(Mainload.Member_qu[Mainload.MemberIndex_click][16]) > Mainload.HealthWarnNum)
             {
                 Mainload.MemberNumWillDead--;
             }
