@@ -87,16 +87,19 @@ public class ZupuPanelL9: MonoBehaviour {//手 脚 身 选择 nMemberInfo.txt 9
             }
         } else {
                 // Cancelling needs no SkillNum check; it always clears the duty.
+                int AddedNum;
                 if (transform.parent.parent.Find("PanelJ").GetComponent<ZupuPanelJ>().ShowID==0) {
+                    AddedNum=int.Parse(Mainload.Member_now[Mainload.MemberIndex_click][41].Split('|')[1]);
                     Mainload.Member_now[Mainload.MemberIndex_click][41]= "-1|0|0";
                     transform.parent.parent.Find("PerMemberNowPanel").GetComponent<PerMemberNowPanel>().updateShow();
                 } else {
+                    AddedNum=int.Parse(Mainload.Member_qu[Mainload.MemberIndex_click][32].Split('|')[1]);
                     Mainload.Member_qu[Mainload.MemberIndex_click][32]= "-1|0|0";
                     transform.parent.parent.Find("PerMemberQuPanel").GetComponent<PerMemberQuPanel>().updateShow();
                 }
-                // SkillNum is re-read on every enable, so this only undoes the earlier addition
-                // while field 33 / 23 still holds the value added then.
-                Mainload.PerData[0]=Mainload.PerData[0]-SkillNum;
+                // The amount added at assignment is read back from the duty field, so this
+                // undoes exactly that addition.
+                Mainload.PerData[0]=Mainload.PerData[0]-AddedNum;
                 transform.parent.parent.Find("PanelJ").gameObject.SetActive(true);
                 transform.parent.gameObject.SetActive(false);
                 this.gameObject.SetActive(false);
