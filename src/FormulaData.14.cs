@@ -314,7 +314,7 @@ public partial class FormulaData : MonoBehaviour
             // fuData[0] always exists because Split returns at least one element. Its '@' parts 1
             // and 2 must exist, since they are parsed before the length check. The book is
             // returned only when a second '~' part exists, and the last '|' part of it is passed.
-            if (int.Parse(fuData[0].Split('@')[1])<100 && fuData.Length > 1)
+            if (int.Parse(fuData[0].Split('@')[1])<100 && fuData.Length > 1 && Mainload.Member_now[MemberIndex][3].Split('|')[0] != "null")
             {
                 BackBook_MemberNow(fuData[1].Split('|')[fuData[1].Split('|').Length - 1], int.Parse(Mainload.Member_now[MemberIndex][3].Split('|')[0]), fuData[0].Split('@')[2],MemberIndex, false);
             }
@@ -485,7 +485,7 @@ public partial class FormulaData : MonoBehaviour
             }
             //返还入伏
             string[] fuData = Mainload.Member_now[MemberIndex][19].Split('~');
-            if (int.Parse(fuData[0].Split('@')[1]) < 100 && fuData.Length > 1)
+            if (int.Parse(fuData[0].Split('@')[1]) < 100 && fuData.Length > 1 && Mainload.Member_now[MemberIndex][3].Split('|')[0] != "null")
             {
                 BackBook_MemberNow(fuData[1].Split('|')[fuData[1].Split('|').Length - 1], int.Parse(Mainload.Member_now[MemberIndex][3].Split('|')[0]), fuData[0].Split('@')[2], MemberIndex, false);
             }
@@ -603,7 +603,7 @@ public partial class FormulaData : MonoBehaviour
             }
             //返还入伏
             string[] fuData = Mainload.Member_now[memberIndex][19].Split('~');
-            if (int.Parse(fuData[0].Split('@')[1]) < 100 && fuData.Length > 1)
+            if (int.Parse(fuData[0].Split('@')[1]) < 100 && fuData.Length > 1 && Mainload.Member_now[memberIndex][3].Split('|')[0] != "null")
             {
                 BackBook_MemberNow(fuData[1].Split('|')[fuData[1].Split('|').Length - 1], int.Parse(Mainload.Member_now[memberIndex][3].Split('|')[0]), fuData[0].Split('@')[2], memberIndex, false);
             }

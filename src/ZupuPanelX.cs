@@ -289,10 +289,10 @@ public class ZupuPanelX : MonoBehaviour
             //引荐信
             if (Mainload.Member_now[MemberIndex][3].Split('|')[0] != Mainload.Member_now[Mainload.MemberIndex_click][3].Split('|')[0])
             {
-                // BackBook_MemberNow runs only when the second '@' part of the text before the
-                // first '~' is below 100.
+                // BackBook_MemberNow runs only when the old household is not "null" and the second
+                // '@' part of the text before the first '~' is below 100.
                 string[] ss = Mainload.Member_now[MemberIndex][19].Split('~');
-                if (int.Parse(ss[0].Split('@')[1]) < 100)
+                if (Mainload.Member_now[MemberIndex][3].Split('|')[0] != "null" && int.Parse(ss[0].Split('@')[1]) < 100)
                 {
                     FormulaData.BackBook_MemberNow(ss[1].Split('|')[ss[1].Split('|').Length - 1], int.Parse(Mainload.Member_now[MemberIndex][3].Split('|')[0]), ss[0].Split('@')[2], MemberIndex, true);
                 }
