@@ -4,8 +4,8 @@ using UnityEngine;
 public partial class Mainload : MonoBehaviour
 {
     /// <summary>
-    /// The reference data: the tables (Mainload.4.cs), the game's fixed numbers and the id lists
-    /// that the code draws from. Plain values: the real figures are not known.
+    /// The reference data: the tables (Mainload.Tables.cs), the game's fixed numbers and the id
+    /// lists that the code draws from. Plain values: the real figures are not known.
     /// </summary>
     public static void InitAllData()
     {

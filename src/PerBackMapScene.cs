@@ -55,7 +55,8 @@ public class PerBackMapScene : MonoBehaviour
             FeiWoShow();
         }
         // The area's walkers (OutQ…Point): the crowd budget starts full, and in an estate the
-        // members at home wait to come out, queued as FormulaData.11 queues one coming home.
+        // members at home wait to come out, queued as FormulaData.MemberStatesAndHousing queues one
+        // coming home.
         Mainload.PLNQCanShowNow = Mainload.MemberQShowNum[SceneClass == "Z" ? 1 : 0];
         Mainload.MemQShiJiaCanShow_Now = new List<string>();
         for (int i = 0; i < Mainload.Member_now.Count && SceneClass == "M"; i++)

@@ -72,7 +72,7 @@ public class EventTests
     public void ANewbornIsNamedAndLeavesTheQueue()
     {
         Play.Start("MainScene");
-        // As a mother's month of birth does (MainUpdate.8).
+        // As a mother's month of birth does (MainUpdate.ClanMembers).
         FormulaData.New_MemberNow(1, 0, -1, 1);
 
         Play.Run("frames 2");
@@ -94,8 +94,8 @@ public class EventTests
     public void ADeathIsShownAndTheTitlePassesToTheChildChosen()
     {
         Play.Start("MainScene");
-        // The head, holding a title and a duty, dies of his age (as MainUpdate.8 calls it): the game
-        // queues his death (kind "2"); his first child is chosen to take the title.
+        // The head, holding a title and a duty, dies of his age (as MainUpdate.ClanMembers calls
+        // it): the game queues his death (kind "2"); his first child is chosen to take the title.
         List<string> Head = Mainload.Member_now[0];
         Head[14] = "1|2";
         Head[41] = "3|0|0";

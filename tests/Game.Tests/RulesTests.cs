@@ -15,8 +15,8 @@ public class RulesTests
         List<string> head = Mainload.Member_now[0];
         string events = head[24];
         string[] stats = head[31].Split('|');
-        // The harassment event as FormuAct.33 gives it: "id@clan@memberId@amount@1", whose
-        // lasting changes are the second parts of fields 4 to 6.
+        // The harassment event as FormuAct.RebelsHealingAndRecommendations gives it:
+        // "id@clan@memberId@amount@1", whose lasting changes are the second parts of fields 4 to 6.
         string eventData = "15@0@null@0@1";
         Mainload.AllMemberEventData[15][4] = "0|3";
         Mainload.AllMemberEventData[15][6] = "0|-2";
@@ -39,7 +39,7 @@ public class RulesTests
         Play.Start("MainScene");
         int last = Mainload.Member_now.Count - 1;
         string id = Mainload.Member_now[last][0];
-        // As FormulaData.4's office checks call it: member and cause only.
+        // As FormulaData.GuardsAndCityWars's office checks call it: member and cause only.
         FormulaData.Member_now_Dead(last, "5");
         Assert.Contains(Mainload.Event_now, e => e[0] == "2" && e[1] == id + "|5|0|null");
     }
