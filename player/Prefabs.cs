@@ -42,7 +42,7 @@ public static class Prefabs
         // GuanTipPoint turns into the office's own row from the PerWenGuanPosi it sits on. Appoint,
         // dismiss and resign start hidden (the no-rights branches of BTShow leave them as they are).
         ["PerWenGuanPosi"] = new[] { "GuanTipPoint:GuanTipPoint ShowID=7", "!RenMingBT", "!BaMianBT", "!CiGuanBT" },
-        // A school's row of the member's school list (ZupuPanelBShowC, issue 37): Perschool, named by
+        // A school's row of the member's school list (ZupuPanelBShowC): Perschool, named by
         // the school's index, and the labels it fills.
         ["AllSchool/*"] = new[] { ":Perschool", "Name:Text", "DataA:Text", "DataB:Text", "DataC", "DataC/TipA:Text", "DataC/Num:Text", "DataD:Text" },
         ["AllBackMap/M/*"] = BackMap(),
@@ -146,7 +146,7 @@ public static class Prefabs
     }
 
     /// <summary>
-    /// The farm (issue 34). Each producing building's script sits on its Show, whose parent's sibling
+    /// The farm. Each producing building's script sits on its Show, whose parent's sibling
     /// index is its row of BuildInto_z, with the collect button (hidden until something is stored),
     /// the no-household tip and the stage pieces under Build it switches: fields 103 (TianShow),
     /// picking fields 108 (CaiTianShow), orchards 49 and 133 (FruitStateShow), the fish pond 41
@@ -188,7 +188,7 @@ public static class Prefabs
     }
 
     /// <summary>
-    /// The farm's plots (issue 48): a farm's map, AllBackMap/Z/{area} (field 5: 4, 9 or 16), holds a
+    /// The farm's plots: a farm's map, AllBackMap/Z/{area} (field 5: 4, 9 or 16), holds a
     /// plot for each cell of its land, "0"…"area-1" right under the map (PerFeiWoRange reads its name
     /// as its cell of field 2; PerBackMapScene finds them by their script), tagged FeiWoRange (what a
     /// building's cell DragBT meets), with its Image and PolygonCollider2D.
@@ -202,7 +202,7 @@ public static class Prefabs
     }
 
     /// <summary>
-    /// Issue 35, the city's parts (three levels under the building's root, whose row they read):
+    /// The city's parts (three levels under the building's root, whose row they read):
     /// every city building's odd-job bubble BuildWorkBT (a shop's, ShowID 1, shows on no shop of the
     /// clan) with a sign under BT for each job WorkPanelB knows (0-8; which jobs a building offers
     /// is not known: each offers those that no job-giver walker offers) and its retainer's tips;

@@ -572,7 +572,7 @@ public static class Scenes
     }
 
     /// <summary>
-    /// Small parts (issue 38), after the rest of the scene: a residents' house's event 0 (MinJuEven_0
+    /// Small parts, after the rest of the scene: a residents' house's event 0 (MinJuEven_0
     /// at AllEvent/0); the royal ledger KingMemberPanel/PanelZB, its rows AllZhangMu/0…8
     /// (PerZhangMuKing, the row's name indexing CostName_King and Cost_King) with the texts they
     /// find; and the catchers of a click on empty space (ClickNullForClose), each the background of
@@ -619,7 +619,7 @@ public static class Scenes
     }
 
     /// <summary>
-    /// The member pages (issue 37) that the family tree (ZupuPanel) and the member screen
+    /// The member pages that the family tree (ZupuPanel) and the member screen
     /// (QMemberNowQuPanel, whose pages the naming rule does not reach) both hold, opened from the
     /// member pop-up: the tabs PanelB (reading, its class and auto mode wired; the school list ShowC),
     /// the gifts, tonic, gear and food PanelC with its pages, the book picker PanelD (class wired),
@@ -758,7 +758,7 @@ public static class Scenes
     }
 
     /// <summary>
-    /// The servants' room's dismissal dialog (issue 37: H_PuRoom_Panel's PanelD, H_PuRoom_PanelD by
+    /// The servants' room's dismissal dialog (H_PuRoom_Panel's PanelD, H_PuRoom_PanelD by
     /// the naming rule) with its count field wired.
     /// </summary>
     static IEnumerable<string> RoomStaff()
@@ -818,7 +818,7 @@ public static class Scenes
     }
 
     /// <summary>
-    /// Issue 35: the city's people (YaMenPanel, the city bar's MemberCityBT): its list PanelE (its
+    /// The city's people (YaMenPanel, the city bar's MemberCityBT): its list PanelE (its
     /// filter wired) and the two pages a click on a listed one opens beside it, whose names the
     /// naming rule does not reach: a commoner's HanMenAct (YaMenHanMenAct, holding his page
     /// PerMemberHanMenPanel and the pages PanelA…C its buttons open, PanelD plain, as

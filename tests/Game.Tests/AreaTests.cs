@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 17: the area maps build their buildings (PerBackMapScene), and a building placed in build
+/// The area maps build their buildings (PerBackMapScene), and a building placed in build
 /// mode is added.
 /// </summary>
 public class AreaTests

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 15: the main bar (MainUI_BottomUI) and its hot keys: the main panels, the pause menu and
+/// The main bar (MainUI_BottomUI) and its hot keys: the main panels, the pause menu and
 /// the clock's stop.
 /// </summary>
 public class BarTests

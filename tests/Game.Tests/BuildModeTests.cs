@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-/// <summary>Issue 28: closing the build panel ends build and edit mode.</summary>
+/// <summary>Closing the build panel ends build and edit mode.</summary>
 public class BuildModeTests : OwnDataDir
 {
     [Fact]

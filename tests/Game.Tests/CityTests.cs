@@ -6,7 +6,7 @@ using Xunit;
 using static Play;
 
 /// <summary>
-/// Issue 35: the city's parts (a city area, KuaiToScene 1): a shop's income and its collect
+/// The city's parts (a city area, KuaiToScene 1): a shop's income and its collect
 /// button, other clans' members walking, and a place at war on the map. Each test keeps its saves
 /// in a folder of its own.
 /// </summary>
@@ -97,7 +97,7 @@ public class CityTests : OwnDataDir
     }
 
     /// <summary>
-    /// Issue 41: another clan's member seen in the city shows his pop-up (PerMemberShijiaPanelB) in
+    /// Another clan's member seen in the city shows his pop-up (PerMemberShijiaPanelB) in
     /// the city hall's list of the clans' members (ClanMemberAct) and from his walker's ClickBT
     /// (MemberMeetPanel); a chat through it (ActBT0: Act_MemberOtherOrQu, Show_ID 2 in a city)
     /// raises his relation, and its SureBT closes the panel.

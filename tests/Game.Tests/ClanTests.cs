@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Xunit;
 
 /// <summary>
-/// Issue 20: the clan head's resolution of clan events (CreateMemberEvent.ZuZhang_ResolveShiJiaEvent)
+/// The clan head's resolution of clan events (CreateMemberEvent.ZuZhang_ResolveShiJiaEvent)
 /// and the exam timetable (MainUpdate's KejuID), through the running main scene.
 /// </summary>
 public class ClanTests

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Xunit;
 
 /// <summary>
-/// Issue 11: the game clock, MainUpdate's Update: a month every 240 frames of play, then the
+/// The game clock, MainUpdate's Update: a month every 240 frames of play, then the
 /// month's (and at a new year the year's) updates.
 /// </summary>
 public class ClockTests

@@ -9,7 +9,7 @@ using Xunit;
 using static Play;
 
 /// <summary>
-/// Issue 23: the reference tables and a new game hold the rows the jobs read. Each test keeps its
+/// The reference tables and a new game hold the rows the jobs read. Each test keeps its
 /// saves in a folder of its own.
 /// </summary>
 public class DataRowsTests : OwnDataDir

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 8: the game's data and saves (Mainload.LoadData, SaveData). Each test keeps its saves in a
+/// The game's data and saves (Mainload.LoadData, SaveData). Each test keeps its saves in a
 /// folder of its own (GAME_DATA_DIR).
 /// </summary>
 public class DataTests : OwnDataDir

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Xunit;
 
 /// <summary>
-/// Issue 16: the events the game queues in Mainload.Event_now are shown one at a time by EventShow
+/// The events the game queues in Mainload.Event_now are shown one at a time by EventShow
 /// (Canvas/EventShow): the panel of the head's kind with Back; a choice resolves it and the next
 /// follows; the clock stands while one is shown.
 /// </summary>
@@ -42,7 +42,7 @@ public class EventTests
     public void AClanEventWhoseMemberHasLeftIsDroppedAndTheNextShows()
     {
         Play.Start("MainScene");
-        // Event 73 is queued for the head and his child, who leaves the clan before it shows (issue 44).
+        // Event 73 is queued for the head and his child, who leaves the clan before it shows.
         List<string> Child = Mainload.Member_now[1];
         Mainload.Event_now.Add(new List<string> { "20", "73|-1@0@" + Mainload.Member_now[0][0] + "|-1@0@" + Child[0] + "|4@0@0|0" });
         Mainload.Event_now.Add(new List<string> { "20", "84|0|null|null|0" });

@@ -4,9 +4,9 @@ using Xunit;
 using static Play;
 
 /// <summary>
-/// Issue 34: a farm bought from the map's farm page; its fields and orchards grow by the month and
-/// their collect buttons put the yield into the goods; its farmhands and animals walk out. Issue 43:
-/// the farm screen's rename and demolish of all. Issue 48: its plots in fertilize mode. Each test
+/// A farm bought from the map's farm page; its fields and orchards grow by the month and
+/// their collect buttons put the yield into the goods; its farmhands and animals walk out. The
+/// farm screen's rename and demolish of all. Its plots in fertilize mode. Each test
 /// keeps its saves in a folder of its own.
 /// </summary>
 public class FarmTests : OwnDataDir
@@ -133,7 +133,7 @@ public class FarmTests : OwnDataDir
         Assert.Contains("<PerQAnimal", walkers);
     }
 
-    /// <summary>Issue 48: the farm's fertility (field 2) cell by cell.</summary>
+    /// <summary>The farm's fertility (field 2) cell by cell.</summary>
     static string[] FeiWo() => Mainload.NongZ_now[0][0][2].Split('|');
 
     [Fact]

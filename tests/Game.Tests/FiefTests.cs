@@ -3,7 +3,7 @@ using System.Linq;
 using Xunit;
 
 /// <summary>
-/// Issue 33: a fief's map, its tiles (PerDFengdi, hit area PerDBTFengdi) and mines (PerKuangScene)
+/// A fief's map, its tiles (PerDFengdi, hit area PerDBTFengdi) and mines (PerKuangScene)
 /// and the panels their clicks open.
 /// </summary>
 public class FiefTests : OwnDataDir

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-/// <summary>Issue 28: a proposal at a residents' house pays its betrothal gifts.</summary>
+/// <summary>A proposal at a residents' house pays its betrothal gifts.</summary>
 public class GiftTests : OwnDataDir
 {
     [Fact]

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Play;
 
-/// <summary>Issue 28: the guild (CityShangHuiPanel) opens from its building in a city area.</summary>
+/// <summary>The guild (CityShangHuiPanel) opens from its building in a city area.</summary>
 public class GuildTests : OwnDataDir
 {
     [Fact]

@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>Issue 19: the other panels' controls that the scene wired to the handler that reads them.</summary>
+/// <summary>The other panels' controls that the scene wired to the handler that reads them.</summary>
 public class HandlerTests
 {
     [Fact]

@@ -3,7 +3,7 @@ using Xunit;
 using static Play;
 
 /// <summary>
-/// Issue 49: the inner guide's tip bar PerNeiGameGuide, shown while its step is set and not yet seen.
+/// The inner guide's tip bar PerNeiGameGuide, shown while its step is set and not yet seen.
 /// Each test keeps its saves in a folder of its own.
 /// </summary>
 public class InnerGuideTests : OwnDataDir

@@ -6,7 +6,7 @@ using Xunit;
 using static Play;
 
 /// <summary>
-/// Issue 25: the main scene's lists (the clan list AllShijiaList, the appointment list
+/// The main scene's lists (the clan list AllShijiaList, the appointment list
 /// AutoRenMingList, the event and task list BigEventPanel) and the in-game guide (PlayerGuide).
 /// Each test keeps its saves in a folder of its own.
 /// </summary>

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 28: the load speed picked in the settings panel (SetData[5]) paces the area's build that
+/// The load speed picked in the settings panel (SetData[5]) paces the area's build that
 /// the loading overlay waits for.
 /// </summary>
 public class LoadSpeedTests : OwnDataDir

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 24: the map (MapPanel, opened by its key C) and what a click on it opens: a county, a
+/// The map (MapPanel, opened by its key C) and what a click on it opens: a county, a
 /// clan's marker, a fief; the locks and the markers the game adds as it runs.
 /// </summary>
 public class MapTests

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Issue 32: the member-action dialogs' pages (Act_MemberOtherOrQu's on another clan's member,
+/// The member-action dialogs' pages (Act_MemberOtherOrQu's on another clan's member,
 /// Act_MemberHD's and Act_MemberHZ's on the royals), reached through their openers.
 /// </summary>
 public class MemberActTests : OwnDataDir
@@ -84,7 +84,7 @@ public class MemberActTests : OwnDataDir
         Play.Run("click KingMemberPanel/PerMemberKingPanel/ActBT0", "frames 2", "click KingMemberPanel/Act_MemberHD/PanelA/SelectA2", "frames 150");
 
         Assert.Equal(Stamina - Mainload.TiliCost[Mainload.TiliCostIndex], int.Parse(Mainload.Member_now[0][30]));
-        // Issue 42: the result's SureBT brings the royal's page back (the scene's ActPosi 4).
+        // The result's SureBT brings the royal's page back (the scene's ActPosi 4).
         Play.Run("click KingMemberPanel/ActShowPanelA/SureBT", "frames 2");
         Assert.True(Play.At("KingMemberPanel/PerMemberKingPanel").activeSelf);
         Assert.Null(Play.At("KingMemberPanel/PanelA"));

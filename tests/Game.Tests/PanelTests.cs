@@ -1,7 +1,7 @@
 using Xunit;
 
 /// <summary>
-/// Issue 14: a top panel opens and closes with its Mainload flag (PanelOpenByFlag), and the clock
+/// A top panel opens and closes with its Mainload flag (PanelOpenByFlag), and the clock
 /// stands while it is shown.
 /// </summary>
 public class PanelTests

@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Issue 26: the parts inside panels, buildings and prefabs that only the scene or prefab held.
+/// The parts inside panels, buildings and prefabs that only the scene or prefab held.
 /// Each test keeps its saves in a folder of its own.
 /// </summary>
 public class PartsTests : OwnDataDir

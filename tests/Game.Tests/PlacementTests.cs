@@ -1,7 +1,7 @@
 using Xunit;
 using static Play;
 
-/// <summary>Issue 36: placing a building: its preview, R turning it, and cells already built on refusing it.</summary>
+/// <summary>Placing a building: its preview, R turning it, and cells already built on refusing it.</summary>
 public class PlacementTests : OwnDataDir
 {
     const string Pick = "click BuildPanel/PanelA/AllBuild/Viewport/Content/5";

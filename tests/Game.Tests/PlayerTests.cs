@@ -2,7 +2,7 @@ using StandIn;
 using Xunit;
 
 /// <summary>
-/// Issue 28: the player's commands reach an item's click and refuse a locked dropdown. Each test
+/// The player's commands reach an item's click and refuse a locked dropdown. Each test
 /// keeps its saves in a folder of its own.
 /// </summary>
 public class PlayerTests : OwnDataDir

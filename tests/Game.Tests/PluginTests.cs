@@ -1,4 +1,4 @@
-// Issue 5: the jobs that run through the plug-ins (Easy Save, Steam stats, DOTween), through the game's code.
+// The jobs that run through the plug-ins (Easy Save, Steam stats, DOTween), through the game's code.
 using System;
 using System.Collections.Generic;
 using System.IO;

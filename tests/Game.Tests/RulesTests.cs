@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 10: the members written from their callers, and the defaults that the short calls rest on.
+/// The members written from their callers, and the defaults that the short calls rest on.
 /// </summary>
 public class RulesTests
 {

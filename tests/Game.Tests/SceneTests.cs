@@ -1,4 +1,4 @@
-// Issue 6: each scene built by the player's builder holds the scripts that drive it.
+// Each scene built by the player's builder holds the scripts that drive it.
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;

@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Issue 9: the scripts the panels use by type (PerMemberBT, PerBuildScene, ...), run through the
+/// The scripts the panels use by type (PerMemberBT, PerBuildScene, ...), run through the
 /// game's own panels.
 /// </summary>
 public class ScriptsTests

@@ -3,7 +3,7 @@ using System.IO;
 using Xunit;
 using static Play;
 
-/// <summary>Issue 38: the start menu's notices and the estate layouts' export and import through the file dialog.</summary>
+/// <summary>The start menu's notices and the estate layouts' export and import through the file dialog.</summary>
 public class SmallPartsTests : OwnDataDir
 {
     [Fact]

@@ -7,7 +7,7 @@ using Xunit;
 using static Play;
 
 /// <summary>
-/// Issue 18: from the start menu into a game. Each test keeps its saves in a folder of its own.
+/// From the start menu into a game. Each test keeps its saves in a folder of its own.
 /// </summary>
 public class StartTests : OwnDataDir
 {

@@ -1,4 +1,4 @@
-// Issue 7: the text tables read in the current language, and the name generator.
+// The text tables read in the current language, and the name generator.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;

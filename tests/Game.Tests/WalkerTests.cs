@@ -6,7 +6,7 @@ using Xunit;
 using static Play;
 
 /// <summary>
-/// Issue 27: walkers come out where a building's spawn point meets a road, and a click on one opens
+/// Walkers come out where a building's spawn point meets a road, and a click on one opens
 /// its panel. Each test keeps its saves in a folder of its own.
 /// </summary>
 public class WalkerTests : OwnDataDir

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Issue 19: the controls the scene wired, the clock's settling of a member action's day, the
+/// The controls the scene wired, the clock's settling of a member action's day, the
 /// name search and the item tip.
 /// </summary>
 public class WiringTests
