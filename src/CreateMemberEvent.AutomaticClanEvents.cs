@@ -11,7 +11,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 	/// player's household, -2 the royal house, and 0 or more a rival family. MemberClass 0 is a
 	/// born member and 1 a spouse. memberIndex indexes the list that these two select. At most one
 	/// event is produced per call. Each branch returns as soon as it has queued or resolved its
-	/// event, except the num 51 branch and the final num 167 branch.
+	/// event, except the eventId 51 branch and the final eventId 167 branch.
 	/// </summary>
 	public static void Create_AutoShijiaEvent(int ShijiaIndex, int MemberClass, int memberIndex)
 	{
@@ -158,8 +158,8 @@ public partial class CreateMemberEvent : MonoBehaviour
 		// its own branch below. When a branch's conditions fail, the call simply ends with nothing
 		// queued.
 		int ranom = TrueRandom.GetRanom(list.Count);
-		int num = list[ranom];
-		if (num == 1)
+		int eventId = list[ranom];
+		if (eventId == 1)
 		{
 			if (ShijiaIndex >= 0 && MemberClass == 0)
 			{
@@ -180,7 +180,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 				}
 			}
 		}
-		else if (num == 2)
+		else if (eventId == 2)
 		{
 			if ((ShijiaIndex == -2 || ShijiaIndex >= 0) && MemberClass == 0)
 			{
@@ -278,7 +278,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 				}
 			}
 		}
-		else if (num == 3)
+		else if (eventId == 3)
 		{
 			// Event 3 is only for a rival member whose field 16 is "16".
 			if (ShijiaIndex >= 0 && MemberClass == 0 && Mainload.Member_other[ShijiaIndex][memberIndex][16] == "16")
@@ -445,7 +445,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 		}
 		else
 		{
-			if (num == 4)
+			if (eventId == 4)
 			{
 				if (ShijiaIndex >= 0 && MemberClass == 0 && Mainload.Member_other[ShijiaIndex][memberIndex][16] == "16")
 				{
@@ -489,7 +489,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 					}
 				}
 			}
-			else if (num == 7)
+			else if (eventId == 7)
 			{
 				// Event 7 needs FamilyData[2] to be at least 2 and the household to have fewer
 				// than 9 members. The chance is (9 - count)*10. The time must be after year 1
@@ -509,9 +509,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 					string text4 = TrueRandom.GetRanom(AllText.Text_PinXing.Count).ToString();
 					// The pick for this event is -1, meaning no member of the player's household.
 					// The payload "17@parity@value@trait" is enough for the resolver.
-					if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+					if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 					{
-						ZuZhang_ResolveShiJiaEvent(num, -1, 0, -1, -1, 0, -1, string.Concat(new string[]
+						ZuZhang_ResolveShiJiaEvent(eventId, -1, 0, -1, -1, 0, -1, string.Concat(new string[]
 						{
 							"17@",
 							num8.ToString(),
@@ -527,7 +527,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 					list8.Add("20");
 					list8.Add(string.Concat(new string[]
 					{
-						num.ToString(),
+						eventId.ToString(),
 						"|4|null|17@",
 						num8.ToString(),
 						"@",
@@ -540,7 +540,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 					return;
 				}
 			}
-			else if (num == 8)
+			else if (eventId == 8)
 			{
 				// Event 8 needs a rival member whose field 16 is "0". Both family and member
 				// scores must be non-negative.
@@ -586,7 +586,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 					}
 				}
 			}
-			else if (num == 10 || num == 11 || num == 12)
+			else if (eventId == 10 || eventId == 11 || eventId == 12)
 			{
 				if (ShijiaIndex >= 0 && MemberClass == 0)
 				{
@@ -617,9 +617,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 						// field 16 "0" and be of age.
 						if (TrueRandom.GetRanom(100) < (num12 + num13) / 20f && Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1])
 						{
-							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 							{
-								ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, memberIndex, -1, 0, -1, "null");
+								ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, memberIndex, -1, 0, -1, "null");
 								return;
 							}
 							List<List<string>> event_now6 = Mainload.Event_now;
@@ -627,7 +627,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 							list10.Add("20");
 							list10.Add(string.Concat(new string[]
 							{
-								num.ToString(),
+								eventId.ToString(),
 								"|",
 								ShijiaIndex.ToString(),
 								"@",
@@ -642,7 +642,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 					}
 				}
 			}
-			else if (num == 13)
+			else if (eventId == 13)
 			{
 				// FamilyData[2] is capped at 10, so this event never exceeds a 10 in 100 chance.
 				int num14 = int.Parse(Mainload.FamilyData[2]);
@@ -666,21 +666,21 @@ public partial class CreateMemberEvent : MonoBehaviour
 					}
 					if (!flag2)
 					{
-						if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+						if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 						{
-							ZuZhang_ResolveShiJiaEvent(num, -1, 0, -1, -1, 0, -1, "22@" + ranom3.ToString());
+							ZuZhang_ResolveShiJiaEvent(eventId, -1, 0, -1, -1, 0, -1, "22@" + ranom3.ToString());
 							return;
 						}
 						List<List<string>> event_now7 = Mainload.Event_now;
 						List<string> list11 = new List<string>();
 						list11.Add("20");
-						list11.Add(num.ToString() + "|3|null|22@" + ranom3.ToString() + "|0");
+						list11.Add(eventId.ToString() + "|3|null|22@" + ranom3.ToString() + "|0");
 						event_now7.Add(list11);
 						return;
 					}
 				}
 			}
-			else if (num == 14)
+			else if (eventId == 14)
 			{
 				// Event 14 can only happen in months 1 and 2. Events 15 and 16 below use months
 				// 9–10 and 6–7. Otherwise the three follow the same pattern.
@@ -725,9 +725,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 						}
 						if (text9 != "null" && TrueRandom.GetRanom(100) < num15 / 10f)
 						{
-							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 							{
-								ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, memberIndex, -1, 0, -1, "null");
+								ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, memberIndex, -1, 0, -1, "null");
 								return;
 							}
 							List<List<string>> event_now8 = Mainload.Event_now;
@@ -735,7 +735,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 							list12.Add("20");
 							list12.Add(string.Concat(new string[]
 							{
-								num.ToString(),
+								eventId.ToString(),
 								"|",
 								ShijiaIndex.ToString(),
 								"@",
@@ -750,7 +750,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 					}
 				}
 			}
-			else if (num == 15)
+			else if (eventId == 15)
 			{
 				if (Mainload.Time_now[1] >= 9 && Mainload.Time_now[1] <= 10 && ShijiaIndex >= 0)
 				{
@@ -789,9 +789,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 						}
 						if (text11 != "null" && TrueRandom.GetRanom(100) < num16 / 10f)
 						{
-							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 							{
-								ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, memberIndex, -1, 0, -1, "null");
+								ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, memberIndex, -1, 0, -1, "null");
 								return;
 							}
 							List<List<string>> event_now9 = Mainload.Event_now;
@@ -799,7 +799,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 							list13.Add("20");
 							list13.Add(string.Concat(new string[]
 							{
-								num.ToString(),
+								eventId.ToString(),
 								"|",
 								ShijiaIndex.ToString(),
 								"@",
@@ -814,7 +814,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 					}
 				}
 			}
-			else if (num == 16)
+			else if (eventId == 16)
 			{
 				if (Mainload.Time_now[1] >= 6 && Mainload.Time_now[1] <= 7 && ShijiaIndex >= 0)
 				{
@@ -853,9 +853,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 						}
 						if (text13 != "null" && TrueRandom.GetRanom(100) < num17 / 10f)
 						{
-							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 							{
-								ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, memberIndex, -1, 0, -1, "null");
+								ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, memberIndex, -1, 0, -1, "null");
 								return;
 							}
 							List<List<string>> event_now10 = Mainload.Event_now;
@@ -863,7 +863,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 							list14.Add("20");
 							list14.Add(string.Concat(new string[]
 							{
-								num.ToString(),
+								eventId.ToString(),
 								"|",
 								ShijiaIndex.ToString(),
 								"@",
@@ -878,7 +878,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 					}
 				}
 			}
-			else if (num == 17)
+			else if (eventId == 17)
 			{
 				if (ShijiaIndex >= 0 && MemberClass == 0)
 				{
@@ -922,11 +922,11 @@ public partial class CreateMemberEvent : MonoBehaviour
 							if (list15.Count > 0)
 							{
 								int num20 = list15[TrueRandom.GetRanom(list15.Count)];
-								if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+								if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 								{
 									// The actor index is looked up again by name instead of
 									// reusing memberIndex.
-									ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, text14), -1, 0, num20, "null");
+									ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, text14), -1, 0, num20, "null");
 									return;
 								}
 								List<List<string>> event_now11 = Mainload.Event_now;
@@ -934,7 +934,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 								list16.Add("20");
 								list16.Add(string.Concat(new string[]
 								{
-									num.ToString(),
+									eventId.ToString(),
 									"|",
 									ShijiaIndex.ToString(),
 									"@",
@@ -952,7 +952,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 					}
 				}
 			}
-			else if (num == 18)
+			else if (eventId == 18)
 			{
 				if (ShijiaIndex >= 0 && MemberClass == 0)
 				{
@@ -975,9 +975,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 								'|'
 							})[4] == "0")
 							{
-								if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+								if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 								{
-									ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, text15), ShijiaIndex, 0, num23, "null");
+									ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, text15), ShijiaIndex, 0, num23, "null");
 									return;
 								}
 								List<List<string>> event_now12 = Mainload.Event_now;
@@ -985,7 +985,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 								list17.Add("20");
 								list17.Add(string.Concat(new string[]
 								{
-									num.ToString(),
+									eventId.ToString(),
 									"|",
 									ShijiaIndex.ToString(),
 									"@",
@@ -1005,7 +1005,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 					}
 				}
 			}
-			else if (num == 19)
+			else if (eventId == 19)
 			{
 				if (ShijiaIndex >= 0 && MemberClass == 0)
 				{
@@ -1054,9 +1054,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 											});
 											if (array2[0] == "5" && array2[1] == "4" && array2[2] == "2")
 											{
-												if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+												if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 												{
-													ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, text16), -1, 0, -1, "1@5@3@1@" + ranom4.ToString() + "@-1");
+													ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, text16), -1, 0, -1, "1@5@3@1@" + ranom4.ToString() + "@-1");
 													return;
 												}
 												List<List<string>> event_now13 = Mainload.Event_now;
@@ -1064,7 +1064,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 												list18.Add("20");
 												list18.Add(string.Concat(new string[]
 												{
-													num.ToString(),
+													eventId.ToString(),
 													"|",
 													ShijiaIndex.ToString(),
 													"@",
@@ -1099,11 +1099,11 @@ public partial class CreateMemberEvent : MonoBehaviour
 										});
 										if ((array3[0] == "5" && array3[1] == "4" && array3[2] == "2") || (array3[0] == "5" && array3[1] == "3" && array3[2] == "1" && array3[3] == ranom4.ToString()))
 										{
-											if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+											if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 											{
 												// In this payload, slot 2..4 is encoded as ranom5 -
 												// 1, giving 1..3.
-												ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, text16), -1, 0, -1, "1@5@2@" + (ranom5 - 1).ToString() + "@" + ranom4.ToString() + "@-1");
+												ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, text16), -1, 0, -1, "1@5@2@" + (ranom5 - 1).ToString() + "@" + ranom4.ToString() + "@-1");
 												return;
 											}
 											List<List<string>> event_now14 = Mainload.Event_now;
@@ -1111,7 +1111,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 											list19.Add("20");
 											list19.Add(string.Concat(new string[]
 											{
-												num.ToString(),
+												eventId.ToString(),
 												"|",
 												ShijiaIndex.ToString(),
 												"@",
@@ -1162,9 +1162,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 												});
 												if ((array4[0] == "5" && array4[1] == "4" && array4[2] == "2") || (array4[0] == "5" && array4[1] == "3" && array4[2] == "1" && array4[3] == ranom4.ToString()))
 												{
-													if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+													if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 													{
-														ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, text16), -1, 0, -1, "1@5@1@1@" + ranom4.ToString() + "@" + ranom6.ToString());
+														ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, text16), -1, 0, -1, "1@5@1@1@" + ranom4.ToString() + "@" + ranom6.ToString());
 														return;
 													}
 													List<List<string>> event_now15 = Mainload.Event_now;
@@ -1172,7 +1172,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 													list20.Add("20");
 													list20.Add(string.Concat(new string[]
 													{
-														num.ToString(),
+														eventId.ToString(),
 														"|",
 														ShijiaIndex.ToString(),
 														"@",
@@ -1210,9 +1210,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 											// sub-area.
 											if ((array5[0] == "5" && array5[1] == "4" && array5[2] == "2") || (array5[0] == "5" && array5[1] == "3" && array5[2] == "1" && array5[3] == ranom4.ToString()) || (array5[0] == "5" && array5[1] == "1" && array5[2] == "1" && array5[3] == ranom4.ToString() && array5[4] == ranom6.ToString()))
 											{
-												if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+												if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 												{
-													ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, text16), -1, 0, -1, string.Concat(new string[]
+													ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, text16), -1, 0, -1, string.Concat(new string[]
 													{
 														"1@5@0@",
 														ranom7.ToString(),
@@ -1228,7 +1228,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 												list21.Add("20");
 												list21.Add(string.Concat(new string[]
 												{
-													num.ToString(),
+													eventId.ToString(),
 													"|",
 													ShijiaIndex.ToString(),
 													"@",
@@ -1254,7 +1254,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 					}
 				}
 			}
-			else if (num == 21 || num == 22)
+			else if (eventId == 21 || eventId == 22)
 			{
 				if (ShijiaIndex >= 0)
 				{
@@ -1289,9 +1289,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 								{
 									'|'
 								})[1];
-								if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+								if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 								{
-									ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, memberIndex, -1, 0, -1, string.Concat(new string[]
+									ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, memberIndex, -1, 0, -1, string.Concat(new string[]
 									{
 										"18@",
 										text18,
@@ -1306,7 +1306,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 								list22.Add("20");
 								list22.Add(string.Concat(new string[]
 								{
-									num.ToString(),
+									eventId.ToString(),
 									"|",
 									ShijiaIndex.ToString(),
 									"@",
@@ -1326,7 +1326,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 					}
 				}
 			}
-			else if (num == 24)
+			else if (eventId == 24)
 			{
 				int num32 = int.Parse(Mainload.FamilyData[2]);
 				if (num32 > 10)
@@ -1341,9 +1341,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 					// The payload's last number is always in 80..119. The same range is used in
 					// events 28, 29 and 38/39.
 					string text20 = (TrueRandom.GetRanom(40) + 80).ToString();
-					if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+					if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 					{
-						ZuZhang_ResolveShiJiaEvent(num, -1, 0, -1, -1, 0, -1, string.Concat(new string[]
+						ZuZhang_ResolveShiJiaEvent(eventId, -1, 0, -1, -1, 0, -1, string.Concat(new string[]
 						{
 							"5@",
 							num33.ToString(),
@@ -1357,7 +1357,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 					list23.Add("20");
 					list23.Add(string.Concat(new string[]
 					{
-						num.ToString(),
+						eventId.ToString(),
 						"|3|null|5@",
 						num33.ToString(),
 						"@1@",
@@ -1368,7 +1368,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 					return;
 				}
 			}
-			else if (num == 25)
+			else if (eventId == 25)
 			{
 				if (ShijiaIndex >= 0 && MemberClass == 0)
 				{
@@ -1376,9 +1376,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 					float num35 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
 					if (TrueRandom.GetRanom(100) < (num34 + num35) / 10f && Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1])
 					{
-						if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+						if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 						{
-							ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, 0, memberIndex, -1, 0, -1, "null");
+							ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, 0, memberIndex, -1, 0, -1, "null");
 							return;
 						}
 						List<List<string>> event_now19 = Mainload.Event_now;
@@ -1386,7 +1386,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						list24.Add("20");
 						list24.Add(string.Concat(new string[]
 						{
-							num.ToString(),
+							eventId.ToString(),
 							"|",
 							ShijiaIndex.ToString(),
 							"@0@",
@@ -1398,7 +1398,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 					}
 				}
 			}
-			else if (num == 26)
+			else if (eventId == 26)
 			{
 				if (ShijiaIndex >= 0)
 				{
@@ -1426,9 +1426,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 					// least the rival family's field 2.
 					if (text21 != "null" && TrueRandom.GetRanom(100) < num36 / 40f && int.Parse(Mainload.FamilyData[2]) >= int.Parse(Mainload.ShiJia_Now[ShijiaIndex][2]))
 					{
-						if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+						if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 						{
-							ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, 0, memberIndex, -1, 0, -1, "null");
+							ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, 0, memberIndex, -1, 0, -1, "null");
 							return;
 						}
 						List<List<string>> event_now20 = Mainload.Event_now;
@@ -1436,7 +1436,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						list25.Add("20");
 						list25.Add(string.Concat(new string[]
 						{
-							num.ToString(),
+							eventId.ToString(),
 							"|",
 							ShijiaIndex.ToString(),
 							"@0@",
@@ -1448,7 +1448,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 					}
 				}
 			}
-			else if (num == 27)
+			else if (eventId == 27)
 			{
 				if (ShijiaIndex >= 0 && MemberClass == 0)
 				{
@@ -1504,9 +1504,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 					}
 					if (flag6 && TrueRandom.GetRanom(100) < (num37 + num38) / 20f && Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1])
 					{
-						if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+						if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 						{
-							ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, 0, memberIndex, -1, 0, num39, "11@" + text22);
+							ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, 0, memberIndex, -1, 0, num39, "11@" + text22);
 							return;
 						}
 						List<List<string>> event_now21 = Mainload.Event_now;
@@ -1514,7 +1514,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						list26.Add("20");
 						list26.Add(string.Concat(new string[]
 						{
-							num.ToString(),
+							eventId.ToString(),
 							"|",
 							ShijiaIndex.ToString(),
 							"@0@",
@@ -1530,7 +1530,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 					}
 				}
 			}
-			else if (num == 28)
+			else if (eventId == 28)
 			{
 				int num43 = int.Parse(Mainload.FamilyData[2]);
 				if (num43 > 10)
@@ -1541,9 +1541,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 				{
 					int num44 = Mainload.PropIDForDanYao[TrueRandom.GetRanom(Mainload.PropIDForDanYao.Count)];
 					string text23 = (TrueRandom.GetRanom(40) + 80).ToString();
-					if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+					if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 					{
-						ZuZhang_ResolveShiJiaEvent(num, -1, 0, -1, -1, 0, -1, string.Concat(new string[]
+						ZuZhang_ResolveShiJiaEvent(eventId, -1, 0, -1, -1, 0, -1, string.Concat(new string[]
 						{
 							"5@",
 							num44.ToString(),
@@ -1557,7 +1557,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 					list27.Add("20");
 					list27.Add(string.Concat(new string[]
 					{
-						num.ToString(),
+						eventId.ToString(),
 						"|1|null|5@",
 						num44.ToString(),
 						"@1@",
@@ -1568,7 +1568,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 					return;
 				}
 			}
-			else if (num == 29)
+			else if (eventId == 29)
 			{
 				int num45 = int.Parse(Mainload.FamilyData[2]);
 				if (num45 > 10)
@@ -1579,9 +1579,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 				{
 					int num46 = Mainload.PropIDForFuZhou[TrueRandom.GetRanom(Mainload.PropIDForFuZhou.Count)];
 					string text24 = (TrueRandom.GetRanom(40) + 80).ToString();
-					if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+					if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 					{
-						ZuZhang_ResolveShiJiaEvent(num, -1, 0, -1, -1, 0, -1, string.Concat(new string[]
+						ZuZhang_ResolveShiJiaEvent(eventId, -1, 0, -1, -1, 0, -1, string.Concat(new string[]
 						{
 							"5@",
 							num46.ToString(),
@@ -1595,7 +1595,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 					list28.Add("20");
 					list28.Add(string.Concat(new string[]
 					{
-						num.ToString(),
+						eventId.ToString(),
 						"|1|null|5@",
 						num46.ToString(),
 						"@1@",
@@ -1606,7 +1606,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 					return;
 				}
 			}
-			else if (num == 30)
+			else if (eventId == 30)
 			{
 				// This is a 1-in-100 roll for a household member younger than OldFenjie[1] with
 				// field 15 "0".
@@ -1661,9 +1661,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 						{
 							Mainload.Member_now[memberIndex][23] = Mainload.Member_now[memberIndex][23] + "|" + text25 + "@-1";
 						}
-						if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+						if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 						{
-							ZuZhang_ResolveShiJiaEvent(num, -1, 0, -1, -1, 0, memberIndex, "15@" + text25);
+							ZuZhang_ResolveShiJiaEvent(eventId, -1, 0, -1, -1, 0, memberIndex, "15@" + text25);
 							return;
 						}
 						List<List<string>> event_now24 = Mainload.Event_now;
@@ -1671,7 +1671,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						list29.Add("20");
 						list29.Add(string.Concat(new string[]
 						{
-							num.ToString(),
+							eventId.ToString(),
 							"|1|-1@0@",
 							Mainload.Member_now[memberIndex][0],
 							"|15@",
@@ -1683,7 +1683,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 					}
 				}
 			}
-			else if (num == 32)
+			else if (eventId == 32)
 			{
 				if (ShijiaIndex >= 0 && MemberClass == 0)
 				{
@@ -1702,9 +1702,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 						'@'
 					})[0] != "5" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1])
 					{
-						if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+						if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 						{
-							ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, memberIndex, -1, 0, -1, "0@" + num47.ToString());
+							ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, memberIndex, -1, 0, -1, "0@" + num47.ToString());
 							return;
 						}
 						List<List<string>> event_now25 = Mainload.Event_now;
@@ -1712,7 +1712,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						list30.Add("20");
 						list30.Add(string.Concat(new string[]
 						{
-							num.ToString(),
+							eventId.ToString(),
 							"|",
 							ShijiaIndex.ToString(),
 							"@",
@@ -1728,7 +1728,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 					}
 				}
 			}
-			else if (num == 33)
+			else if (eventId == 33)
 			{
 				if (ShijiaIndex >= 0 && MemberClass == 0)
 				{
@@ -1744,9 +1744,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 						'@'
 					})[0] != "5" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1])
 					{
-						if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+						if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 						{
-							ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, memberIndex, -1, 0, -1, "0@" + num50.ToString());
+							ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, memberIndex, -1, 0, -1, "0@" + num50.ToString());
 							return;
 						}
 						List<List<string>> event_now26 = Mainload.Event_now;
@@ -1754,7 +1754,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						list31.Add("20");
 						list31.Add(string.Concat(new string[]
 						{
-							num.ToString(),
+							eventId.ToString(),
 							"|",
 							ShijiaIndex.ToString(),
 							"@",
@@ -1770,7 +1770,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 					}
 				}
 			}
-			else if (num == 35)
+			else if (eventId == 35)
 			{
 				if (ShijiaIndex >= 0 && MemberClass == 0)
 				{
@@ -1785,9 +1785,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 						// instead.
 						if (float.Parse(Mainload.Member_now[ranom8][7]) >= 30f && float.Parse(Mainload.Member_now[ranom8][6]) >= Mainload.OldFenjie[0])
 						{
-							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 							{
-								ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, memberIndex, -1, 0, ranom8, "null");
+								ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, memberIndex, -1, 0, ranom8, "null");
 								return;
 							}
 							List<List<string>> event_now27 = Mainload.Event_now;
@@ -1795,7 +1795,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 							list32.Add("20");
 							list32.Add(string.Concat(new string[]
 							{
-								num.ToString(),
+								eventId.ToString(),
 								"|",
 								ShijiaIndex.ToString(),
 								"@",
@@ -1812,7 +1812,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 					}
 				}
 			}
-			else if (num == 36)
+			else if (eventId == 36)
 			{
 				if (ShijiaIndex >= 0)
 				{
@@ -1859,9 +1859,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 						int ranom9 = TrueRandom.GetRanom(Mainload.Member_now.Count);
 						if (float.Parse(Mainload.Member_now[ranom9][9]) >= 30f && float.Parse(Mainload.Member_now[ranom9][6]) >= Mainload.OldFenjie[1])
 						{
-							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 							{
-								ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, memberIndex, -1, 0, ranom9, "null");
+								ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, memberIndex, -1, 0, ranom9, "null");
 								return;
 							}
 							List<List<string>> event_now28 = Mainload.Event_now;
@@ -1869,7 +1869,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 							list33.Add("20");
 							list33.Add(string.Concat(new string[]
 							{
-								num.ToString(),
+								eventId.ToString(),
 								"|",
 								ShijiaIndex.ToString(),
 								"@",
@@ -1886,7 +1886,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 					}
 				}
 			}
-			else if (num == 37)
+			else if (eventId == 37)
 			{
 				if (ShijiaIndex >= 0)
 				{
@@ -1913,9 +1913,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 						int ranom10 = TrueRandom.GetRanom(Mainload.Member_now.Count);
 						if (float.Parse(Mainload.Member_now[ranom10][10]) >= 30f && float.Parse(Mainload.Member_now[ranom10][6]) >= Mainload.OldFenjie[1])
 						{
-							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 							{
-								ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, memberIndex, -1, 0, ranom10, "null");
+								ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, memberIndex, -1, 0, ranom10, "null");
 								return;
 							}
 							List<List<string>> event_now29 = Mainload.Event_now;
@@ -1923,7 +1923,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 							list34.Add("20");
 							list34.Add(string.Concat(new string[]
 							{
-								num.ToString(),
+								eventId.ToString(),
 								"|",
 								ShijiaIndex.ToString(),
 								"@",
@@ -1940,7 +1940,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 					}
 				}
 			}
-			else if (num == 38 || num == 39)
+			else if (eventId == 38 || eventId == 39)
 			{
 				if (ShijiaIndex >= 0)
 				{
@@ -1990,11 +1990,11 @@ public partial class CreateMemberEvent : MonoBehaviour
 						num61 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
 						num62 = float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12]);
 					}
-					if (TrueRandom.GetRanom(100) < (num61 + num62) / 10f && ((num == 38 && int.Parse(Mainload.FamilyData[5]) >= num60) || num == 39))
+					if (TrueRandom.GetRanom(100) < (num61 + num62) / 10f && ((eventId == 38 && int.Parse(Mainload.FamilyData[5]) >= num60) || eventId == 39))
 					{
-						if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+						if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 						{
-							ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, memberIndex, -1, 0, -1, string.Concat(new string[]
+							ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, memberIndex, -1, 0, -1, string.Concat(new string[]
 							{
 								"5@",
 								num59.ToString(),
@@ -2010,7 +2010,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						list35.Add("20");
 						list35.Add(string.Concat(new string[]
 						{
-							num.ToString(),
+							eventId.ToString(),
 							"|",
 							ShijiaIndex.ToString(),
 							"@",
@@ -2030,7 +2030,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 					}
 				}
 			}
-			else if (num == 40)
+			else if (eventId == 40)
 			{
 				// The chance is FamilyData[4]×20 out of 100, so a value of 5 or more always fires.
 				// The royal member must have field 15 "0" and be of age.
@@ -2106,9 +2106,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 											'@'
 										})[0])][7] == "3")
 										{
-											if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+											if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 											{
-												ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, memberIndex, num64, 0, num65, "2@" + array7[num66]);
+												ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, memberIndex, num64, 0, num65, "2@" + array7[num66]);
 												return;
 											}
 											List<List<string>> event_now31 = Mainload.Event_now;
@@ -2116,7 +2116,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 											list36.Add("20");
 											list36.Add(string.Concat(new string[]
 											{
-												num.ToString(),
+												eventId.ToString(),
 												"|",
 												ShijiaIndex.ToString(),
 												"@",
@@ -2144,7 +2144,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 					}
 				}
 			}
-			else if (num == 43)
+			else if (eventId == 43)
 			{
 				// Event 43 is for a household spouse whose field 31 first part is negative, at a
 				// 30 in 100 chance.
@@ -2153,9 +2153,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 					'|'
 				})[0]) < 0f)
 				{
-					if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+					if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 					{
-						ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, 1, memberIndex, -1, 0, -1, "null");
+						ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, 1, memberIndex, -1, 0, -1, "null");
 						return;
 					}
 					List<List<string>> event_now32 = Mainload.Event_now;
@@ -2163,7 +2163,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 					list37.Add("20");
 					list37.Add(string.Concat(new string[]
 					{
-						num.ToString(),
+						eventId.ToString(),
 						"|-1@1@",
 						Mainload.Member_qu[memberIndex][0],
 						"|null|null|0"
@@ -2172,7 +2172,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 					return;
 				}
 			}
-			else if (num == 47)
+			else if (eventId == 47)
 			{
 				if (ShijiaIndex >= 0)
 				{
@@ -2272,7 +2272,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 					}
 				}
 			}
-			else if (num == 48 || num == 50 || num == 51)
+			else if (eventId == 48 || eventId == 50 || eventId == 51)
 			{
 				if (ShijiaIndex >= 0)
 				{
@@ -2345,7 +2345,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 							}
 							// Negative relations drive 48 and 50, using the target's first event
 							// of category "0" or "3". The call returns even when none is found.
-							if (relationValue < 0f && (num == 48 || num == 50))
+							if (relationValue < 0f && (eventId == 48 || eventId == 50))
 							{
 								for (int eventIndex = 0; eventIndex < memberEvents.Length; eventIndex++)
 								{
@@ -2355,16 +2355,16 @@ public partial class CreateMemberEvent : MonoBehaviour
 									})[0])][7];
 									if (eventKind == "0" || eventKind == "3")
 									{
-										if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+										if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 										{
-											ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, actorName), targetShijia, targetClass, targetIndex, "2@" + memberEvents[eventIndex]);
+											ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, actorName), targetShijia, targetClass, targetIndex, "2@" + memberEvents[eventIndex]);
 											return;
 										}
 										List<string> eventEntry = new List<string>();
 										eventEntry.Add("20");
 										eventEntry.Add(string.Concat(new string[]
 										{
-											num.ToString(),
+											eventId.ToString(),
 											"|",
 											ShijiaIndex.ToString(),
 											"@",
@@ -2389,7 +2389,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 							}
 							// Positive relations drive 51. Every event of category "4" produces
 							// its own resolution or queued entry, so one call can add several.
-							if (relationValue > 0f && num == 51)
+							if (relationValue > 0f && eventId == 51)
 							{
 								for (int eventIndex = 0; eventIndex < memberEvents.Length; eventIndex++)
 								{
@@ -2398,9 +2398,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 										'@'
 									})[0])][7] == "4")
 									{
-										if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+										if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 										{
-											ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, actorName), targetShijia, targetClass, targetIndex, "2@" + memberEvents[eventIndex]);
+											ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, actorName), targetShijia, targetClass, targetIndex, "2@" + memberEvents[eventIndex]);
 										}
 										else
 										{
@@ -2408,7 +2408,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 											eventEntry.Add("20");
 											eventEntry.Add(string.Concat(new string[]
 											{
-												num.ToString(),
+												eventId.ToString(),
 												"|",
 												ShijiaIndex.ToString(),
 												"@",
@@ -2437,7 +2437,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 			}
 			else
 			{
-				if (num == 49)
+				if (eventId == 49)
 				{
 					if (ShijiaIndex >= 0)
 					{
@@ -2512,9 +2512,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 										'@'
 									})[0])][7] == "1")
 									{
-										if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+										if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 										{
-											ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, MemberClass, memberIndex, num72, ranom15, num73, "2@" + array9[num75]);
+											ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, memberIndex, num72, ranom15, num73, "2@" + array9[num75]);
 											return;
 										}
 										List<List<string>> event_now34 = Mainload.Event_now;
@@ -2522,7 +2522,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 										list39.Add("20");
 										list39.Add(string.Concat(new string[]
 										{
-											num.ToString(),
+											eventId.ToString(),
 											"|",
 											ShijiaIndex.ToString(),
 											"@",
@@ -2548,7 +2548,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						}
 					}
 				}
-				else if (num == 60)
+				else if (eventId == 60)
 				{
 					if (ShijiaIndex >= 0)
 					{
@@ -2581,7 +2581,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 							list40.Add("20");
 							list40.Add(string.Concat(new string[]
 							{
-								num.ToString(),
+								eventId.ToString(),
 								"|",
 								ShijiaIndex.ToString(),
 								"@",
@@ -2601,7 +2601,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						}
 					}
 				}
-				else if (num == 61)
+				else if (eventId == 61)
 				{
 					// FamilyData[2] is capped at 20 here, where the similar events use 10.
 					int num78 = int.Parse(Mainload.FamilyData[2]);
@@ -2628,12 +2628,12 @@ public partial class CreateMemberEvent : MonoBehaviour
 								'|'
 							})[2] == "0")
 							{
-								if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+								if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 								{
 									// -100 stands in as the family index for a retainer actor in
 									// the resolver call. The queued string uses -22 for the same
 									// actor.
-									ZuZhang_ResolveShiJiaEvent(num, -100, 0, ranom16, -1, 0, ranom17, "null");
+									ZuZhang_ResolveShiJiaEvent(eventId, -100, 0, ranom16, -1, 0, ranom17, "null");
 									return;
 								}
 								List<List<string>> event_now36 = Mainload.Event_now;
@@ -2641,7 +2641,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 								list41.Add("20");
 								list41.Add(string.Concat(new string[]
 								{
-									num.ToString(),
+									eventId.ToString(),
 									"|-22@0@",
 									text45,
 									"|-1@0@",
@@ -2654,7 +2654,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						}
 					}
 				}
-				else if (num == 62)
+				else if (eventId == 62)
 				{
 					if (ShijiaIndex == -1 && MemberClass == 0)
 					{
@@ -2694,9 +2694,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 						{
 							string text46 = Mainload.Member_now[memberIndex][0];
 							string text47 = TrueRandom.GetRanom(2).ToString();
-							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 							{
-								ZuZhang_ResolveShiJiaEvent(num, -1, 0, -1, -1, 0, memberIndex, "17@" + text47 + "@1");
+								ZuZhang_ResolveShiJiaEvent(eventId, -1, 0, -1, -1, 0, memberIndex, "17@" + text47 + "@1");
 								return;
 							}
 							List<List<string>> event_now37 = Mainload.Event_now;
@@ -2704,7 +2704,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 							list42.Add("20");
 							list42.Add(string.Concat(new string[]
 							{
-								num.ToString(),
+								eventId.ToString(),
 								"|2|-1@0@",
 								text46,
 								"|17@",
@@ -2716,7 +2716,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						}
 					}
 				}
-				else if (num == 63)
+				else if (eventId == 63)
 				{
 					if (ShijiaIndex == -1 && MemberClass == 0)
 					{
@@ -2753,9 +2753,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 						{
 							string text49 = TrueRandom.GetRanom(AllText.Text_PinXing.Count).ToString();
 							string text50 = Mainload.Member_now[memberIndex][0];
-							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 							{
-								ZuZhang_ResolveShiJiaEvent(num, -1, 0, -1, -1, 0, memberIndex, string.Concat(new string[]
+								ZuZhang_ResolveShiJiaEvent(eventId, -1, 0, -1, -1, 0, memberIndex, string.Concat(new string[]
 								{
 									"17@",
 									text48,
@@ -2771,7 +2771,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 							list43.Add("20");
 							list43.Add(string.Concat(new string[]
 							{
-								num.ToString(),
+								eventId.ToString(),
 								"|4|-1@0@",
 								text50,
 								"|17@",
@@ -2787,7 +2787,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						}
 					}
 				}
-				else if (num == 64)
+				else if (eventId == 64)
 				{
 					if (ShijiaIndex == -1 && MemberClass == 0)
 					{
@@ -2844,9 +2844,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 							// the event is resolved at once.
 							Mainload.Member_now[memberIndex][25] = "10";
 							string text51 = Mainload.Member_now[memberIndex][0];
-							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 							{
-								ZuZhang_ResolveShiJiaEvent(num, -1, 0, -1, -1, 0, memberIndex, "null");
+								ZuZhang_ResolveShiJiaEvent(eventId, -1, 0, -1, -1, 0, memberIndex, "null");
 								return;
 							}
 							List<List<string>> event_now39 = Mainload.Event_now;
@@ -2854,7 +2854,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 							list44.Add("20");
 							list44.Add(string.Concat(new string[]
 							{
-								num.ToString(),
+								eventId.ToString(),
 								"|2|-1@0@",
 								text51,
 								"|null|0"
@@ -2864,7 +2864,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						}
 					}
 				}
-				else if (num == 65)
+				else if (eventId == 65)
 				{
 					if (ShijiaIndex == -1 && MemberClass == 0)
 					{
@@ -2921,9 +2921,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 									'@'
 								})[0] != "5")) && (int.Parse(Mainload.Member_other[num88][num89][3]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_other[num88][num89][3]) < Mainload.OldFenjie[2] && Mainload.Member_other[num88][num89][16] == "0" && Mainload.Member_other[num88][num89][21] == "0"))
 								{
-									if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+									if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 									{
-										ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, 0, memberIndex, num88, 0, num89, "null");
+										ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, 0, memberIndex, num88, 0, num89, "null");
 										return;
 									}
 									List<List<string>> event_now40 = Mainload.Event_now;
@@ -2931,7 +2931,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 									list45.Add("20");
 									list45.Add(string.Concat(new string[]
 									{
-										num.ToString(),
+										eventId.ToString(),
 										"|-1@0@",
 										Mainload.Member_now[memberIndex][0],
 										"|",
@@ -2947,7 +2947,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						}
 					}
 				}
-				else if (num == 67)
+				else if (eventId == 67)
 				{
 					// The chance is Member_now.Count - 10, so this never fires for households of
 					// 10 or fewer.
@@ -2959,9 +2959,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 						'@'
 					})[0] != "5")
 					{
-						if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+						if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 						{
-							ZuZhang_ResolveShiJiaEvent(num, ShijiaIndex, 0, memberIndex, -1, 0, -1, "null");
+							ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, 0, memberIndex, -1, 0, -1, "null");
 							return;
 						}
 						List<List<string>> event_now41 = Mainload.Event_now;
@@ -2969,7 +2969,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						list46.Add("20");
 						list46.Add(string.Concat(new string[]
 						{
-							num.ToString(),
+							eventId.ToString(),
 							"|-1@0@",
 							Mainload.Member_now[memberIndex][0],
 							"|null|null|0"
@@ -2978,7 +2978,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						return;
 					}
 				}
-				else if (num == 76)
+				else if (eventId == 76)
 				{
 					// FamilyData[9] must be "0". A random war entry is picked, and only royal
 					// ("-2") entries continue.
@@ -2991,9 +2991,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 							// The amount is 2000..9000 in steps of 1000.
 							string text53 = ((TrueRandom.GetRanom(8) + 2) * 1000).ToString();
 							string text54 = "100";
-							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 							{
-								ZuZhang_ResolveShiJiaEvent(num, -1, 0, -1, -1, 0, -1, string.Concat(new string[]
+								ZuZhang_ResolveShiJiaEvent(eventId, -1, 0, -1, -1, 0, -1, string.Concat(new string[]
 								{
 									"5@",
 									text52,
@@ -3009,7 +3009,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 							list47.Add("20");
 							list47.Add(string.Concat(new string[]
 							{
-								num.ToString(),
+								eventId.ToString(),
 								"|0|null|5@",
 								text52,
 								"@",
@@ -3023,7 +3023,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						}
 					}
 				}
-				else if (num == 77)
+				else if (eventId == 77)
 				{
 					if (Mainload.WarEvent_Now.Count > 0 && Mainload.FamilyData[9] == "0")
 					{
@@ -3078,9 +3078,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 								{
 									num92 = 1000;
 								}
-								if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+								if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 								{
-									ZuZhang_ResolveShiJiaEvent(num, -1, 0, -1, -1, 0, -1, string.Concat(new string[]
+									ZuZhang_ResolveShiJiaEvent(eventId, -1, 0, -1, -1, 0, -1, string.Concat(new string[]
 									{
 										"18@",
 										text55,
@@ -3096,7 +3096,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 								list48.Add("20");
 								list48.Add(string.Concat(new string[]
 								{
-									num.ToString(),
+									eventId.ToString(),
 									"|0|null|18@",
 									text55,
 									"@",
@@ -3111,7 +3111,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						}
 					}
 				}
-				else if (num == 78)
+				else if (eventId == 78)
 				{
 					if (Mainload.WarEvent_Now.Count > 0 && Mainload.FamilyData[9] == "0")
 					{
@@ -3120,21 +3120,21 @@ public partial class CreateMemberEvent : MonoBehaviour
 						{
 							// (1..10)*100 times field 4. For example, 3*100*20 = 6000.
 							string text57 = ((TrueRandom.GetRanom(10) + 1) * 100 * int.Parse(Mainload.WarEvent_Now[ranom21][4])).ToString();
-							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 							{
-								ZuZhang_ResolveShiJiaEvent(num, -1, 0, -1, -1, 0, -1, "0@" + text57);
+								ZuZhang_ResolveShiJiaEvent(eventId, -1, 0, -1, -1, 0, -1, "0@" + text57);
 								return;
 							}
 							List<List<string>> event_now44 = Mainload.Event_now;
 							List<string> list49 = new List<string>();
 							list49.Add("20");
-							list49.Add(num.ToString() + "|0|null|0@" + text57 + "|0");
+							list49.Add(eventId.ToString() + "|0|null|0@" + text57 + "|0");
 							event_now44.Add(list49);
 							return;
 						}
 					}
 				}
-				else if (num == 79)
+				else if (eventId == 79)
 				{
 					if (ShijiaIndex == -2 && MemberClass == 0 && TrueRandom.GetRanom(100) < float.Parse(Mainload.FamilyData[4]) && TrueRandom.GetRanom(100) < float.Parse(Mainload.ShiJia_king[2]) && Mainload.FamilyData[9] != "1" && int.Parse(Mainload.Member_King[memberIndex][3]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_King[memberIndex][3]) < Mainload.OldFenjie[2] && Mainload.Member_King[memberIndex][20] == "0" && Mainload.Member_King[memberIndex][15] == "0" && Mainload.Member_King[memberIndex][9].Split(new char[]
 					{
@@ -3153,9 +3153,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 							'|'
 						})[4])
 						{
-							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 							{
-								ZuZhang_ResolveShiJiaEvent(num, -1, 0, -1, -2, 0, memberIndex, "12@-1@0@" + Mainload.Member_now[ranom22][0]);
+								ZuZhang_ResolveShiJiaEvent(eventId, -1, 0, -1, -2, 0, memberIndex, "12@-1@0@" + Mainload.Member_now[ranom22][0]);
 								return;
 							}
 							List<List<string>> event_now45 = Mainload.Event_now;
@@ -3163,7 +3163,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 							list50.Add("20");
 							list50.Add(string.Concat(new string[]
 							{
-								num.ToString(),
+								eventId.ToString(),
 								"|0|-2@0@",
 								Mainload.Member_King[memberIndex][0],
 								"|12@-1@0@",
@@ -3175,7 +3175,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						}
 					}
 				}
-				else if (num == 81)
+				else if (eventId == 81)
 				{
 					bool flag10 = false;
 					if (ShijiaIndex == -2 && MemberClass == 0 && Mainload.Member_King[memberIndex][9].Split(new char[]
@@ -3368,9 +3368,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 						// was found.
 						if (num94 != -1 && num93 >= 0)
 						{
-							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 							{
-								ZuZhang_ResolveShiJiaEvent(num, -1, 0, -1, -1, 0, num93, string.Concat(new object[]
+								ZuZhang_ResolveShiJiaEvent(eventId, -1, 0, -1, -1, 0, num93, string.Concat(new object[]
 								{
 									"28@",
 									num94,
@@ -3386,7 +3386,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 							list52.Add("20");
 							list52.Add(string.Concat(new object[]
 							{
-								num,
+								eventId,
 								"|0|-1@0@",
 								Mainload.Member_now[num93][0],
 								"|28@",
@@ -3402,7 +3402,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						}
 					}
 				}
-				else if (num == 86)
+				else if (eventId == 86)
 				{
 					if (Mainload.Member_now.Count > 0 && Mainload.FamilyData[9] == "0")
 					{
@@ -3479,7 +3479,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						}
 					}
 				}
-				else if (num == 87)
+				else if (eventId == 87)
 				{
 					if (Mainload.WarEvent_Now.Count > 0 && Mainload.FamilyData[9] == "0")
 					{
@@ -3488,11 +3488,11 @@ public partial class CreateMemberEvent : MonoBehaviour
 						// royal field 2.
 						if (Mainload.WarEvent_Now[ranom25][0] == "-1" && TrueRandom.GetRanom(100) < 1 && TrueRandom.GetRanom(30) > float.Parse(Mainload.ShiJia_king[2]))
 						{
-							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 							{
 								// The resolver payload repeats part 0 of field 3, where the queued
 								// entry below uses parts 0 and 1.
-								ZuZhang_ResolveShiJiaEvent(num, -1, 0, -1, -1, 0, -1, "7@" + Mainload.WarEvent_Now[ranom25][3].Split(new char[]
+								ZuZhang_ResolveShiJiaEvent(eventId, -1, 0, -1, -1, 0, -1, "7@" + Mainload.WarEvent_Now[ranom25][3].Split(new char[]
 								{
 									'|'
 								})[0] + "@" + Mainload.WarEvent_Now[ranom25][3].Split(new char[]
@@ -3506,7 +3506,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 							list56.Add("20");
 							list56.Add(string.Concat(new string[]
 							{
-								num.ToString(),
+								eventId.ToString(),
 								"|0|null|7@",
 								Mainload.WarEvent_Now[ranom25][3].Split(new char[]
 								{
@@ -3524,7 +3524,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						}
 					}
 				}
-				else if (num == 102)
+				else if (eventId == 102)
 				{
 					// The chance grows with the number of spouses, 10 each, so 10 or more always
 					// pass.
@@ -3541,9 +3541,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 							'|'
 						})[9] && Mainload.Member_qu[memberIndex][29] != "2" && Mainload.Member_qu[memberIndex][11] == "0" && Mainload.Member_qu[ranom26][11] == "0" && int.Parse(Mainload.Member_qu[ranom26][5]) <= 30)
 						{
-							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 							{
-								ZuZhang_ResolveShiJiaEvent(num, -1, 1, memberIndex, -1, 1, ranom26, "null");
+								ZuZhang_ResolveShiJiaEvent(eventId, -1, 1, memberIndex, -1, 1, ranom26, "null");
 								return;
 							}
 							List<List<string>> event_now50 = Mainload.Event_now;
@@ -3551,7 +3551,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 							list57.Add("20");
 							list57.Add(string.Concat(new string[]
 							{
-								num.ToString(),
+								eventId.ToString(),
 								"|-1@1@",
 								Mainload.Member_qu[memberIndex][0],
 								"|-1@1@",
@@ -3563,7 +3563,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						}
 					}
 				}
-				else if (num == 103)
+				else if (eventId == 103)
 				{
 					if (ShijiaIndex == -1 && MemberClass == 0 && TrueRandom.GetRanom(100) < Mainload.Member_now.Count * 10)
 					{
@@ -3578,9 +3578,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 							'|'
 						})[1] && Mainload.Member_now[memberIndex][15] == "0" && Mainload.Member_now[ranom27][15] == "0" && int.Parse(Mainload.Member_now[ranom27][6]) < Mainload.OldFenjie[2] && int.Parse(Mainload.Member_now[ranom27][6]) >= Mainload.OldFenjie[0] && int.Parse(Mainload.Member_now[memberIndex][6]) < Mainload.OldFenjie[2] && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldFenjie[0])
 						{
-							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[num][5]))
+							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 							{
-								ZuZhang_ResolveShiJiaEvent(num, -1, 0, memberIndex, -1, 0, ranom27, "null");
+								ZuZhang_ResolveShiJiaEvent(eventId, -1, 0, memberIndex, -1, 0, ranom27, "null");
 								return;
 							}
 							List<List<string>> event_now51 = Mainload.Event_now;
@@ -3588,7 +3588,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 							list58.Add("20");
 							list58.Add(string.Concat(new string[]
 							{
-								num.ToString(),
+								eventId.ToString(),
 								"|-1@0@",
 								Mainload.Member_now[memberIndex][0],
 								"|-1@0@",
@@ -3600,7 +3600,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						}
 					}
 				}
-				else if (num == 121)
+				else if (eventId == 121)
 				{
 					if (ShijiaIndex == -1 && MemberClass == 0 && Mainload.Member_now.Count > 0 && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[memberIndex][6]) < Mainload.OldFenjie[2] && TrueRandom.GetRanom(100) < 10 && float.Parse(Mainload.Member_now[memberIndex][8]) > 30f && Mainload.Member_now[memberIndex][12].Split(new char[]
 					{
@@ -3618,7 +3618,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						list59.Add("20");
 						list59.Add(string.Concat(new string[]
 						{
-							num.ToString(),
+							eventId.ToString(),
 							"|7|-1@0@",
 							Mainload.Member_now[memberIndex][0],
 							"|0@",
@@ -3629,7 +3629,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						return;
 					}
 				}
-				else if (num == 122)
+				else if (eventId == 122)
 				{
 					if (ShijiaIndex == -1 && MemberClass == 0 && Mainload.Member_now.Count > 0)
 					{
@@ -3669,7 +3669,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 							list60.Add("20");
 							list60.Add(string.Concat(new string[]
 							{
-								num.ToString(),
+								eventId.ToString(),
 								"|7|-1@0@",
 								Mainload.Member_now[memberIndex][0],
 								"|null|0"
@@ -3679,7 +3679,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						}
 					}
 				}
-				else if (num == 123 || num == 124)
+				else if (eventId == 123 || eventId == 124)
 				{
 					if (ShijiaIndex == -1 && MemberClass == 0 && Mainload.Member_now.Count > 0 && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldFenjie[0] && int.Parse(Mainload.Member_now[memberIndex][6]) < Mainload.OldFenjie[1] && TrueRandom.GetRanom(100) < 10 && Mainload.Member_now[memberIndex][5] != "2" && Mainload.Member_now[memberIndex][5] != "4" && Mainload.Member_now[memberIndex][5] != "5" && Mainload.Member_now[memberIndex][5] != "9" && Mainload.Member_now[memberIndex][5] != "10" && Mainload.Member_now[memberIndex][5] != "13" && Mainload.Member_now[memberIndex][15] == "0")
 					{
@@ -3690,7 +3690,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						list61.Add("20");
 						list61.Add(string.Concat(new string[]
 						{
-							num.ToString(),
+							eventId.ToString(),
 							"|7|-1@0@",
 							Mainload.Member_now[memberIndex][0],
 							"|0@",
@@ -3701,7 +3701,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						return;
 					}
 				}
-				else if (num == 125)
+				else if (eventId == 125)
 				{
 					if (ShijiaIndex == -1 && MemberClass == 0 && Mainload.Member_now.Count > 0 && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[memberIndex][6]) < Mainload.OldFenjie[2] && TrueRandom.GetRanom(100) < 10 && float.Parse(Mainload.Member_now[memberIndex][8]) > 50f && Mainload.Member_now[memberIndex][15] == "0")
 					{
@@ -3722,7 +3722,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 								list62.Add("20");
 								list62.Add(string.Concat(new string[]
 								{
-									num.ToString(),
+									eventId.ToString(),
 									"|",
 									ranom28.ToString(),
 									"@0@",
@@ -3737,7 +3737,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						}
 					}
 				}
-				else if (num == 126)
+				else if (eventId == 126)
 				{
 					if (ShijiaIndex == -1 && MemberClass == 0 && Mainload.Member_now.Count > 0 && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldFenjie[1] && TrueRandom.GetRanom(100) < 5 && Mainload.Member_now[memberIndex][15] == "0")
 					{
@@ -3752,7 +3752,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 								list63.Add("20");
 								list63.Add(string.Concat(new string[]
 								{
-									num.ToString(),
+									eventId.ToString(),
 									"|",
 									ranom30.ToString(),
 									"@0@",
@@ -3767,7 +3767,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						}
 					}
 				}
-				else if (num == 127)
+				else if (eventId == 127)
 				{
 					if (ShijiaIndex == -1 && MemberClass == 0 && Mainload.Member_now.Count > 0 && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[memberIndex][6]) < Mainload.OldFenjie[2] && TrueRandom.GetRanom(100) < float.Parse(Mainload.Member_now[memberIndex][8]) && float.Parse(Mainload.Member_now[memberIndex][8]) > 50f && Mainload.Member_now[memberIndex][26] == "0" && Mainload.Member_now[memberIndex][4].Split(new char[]
 					{
@@ -3794,7 +3794,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 								list64.Add("20");
 								list64.Add(string.Concat(new string[]
 								{
-									num.ToString(),
+									eventId.ToString(),
 									"|",
 									ranom32.ToString(),
 									"@0@",
@@ -3812,7 +3812,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						}
 					}
 				}
-				else if (num == 128)
+				else if (eventId == 128)
 				{
 					if (ShijiaIndex == -1 && MemberClass == 0 && Mainload.Member_now.Count > 0 && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[memberIndex][6]) < Mainload.OldFenjie[2] && TrueRandom.GetRanom(100) < float.Parse(Mainload.Member_now[memberIndex][7]) && float.Parse(Mainload.Member_now[memberIndex][7]) > 50f && Mainload.Member_now[memberIndex][26] == "0" && Mainload.Member_now[memberIndex][4].Split(new char[]
 					{
@@ -3839,7 +3839,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 								list65.Add("20");
 								list65.Add(string.Concat(new string[]
 								{
-									num.ToString(),
+									eventId.ToString(),
 									"|",
 									ranom34.ToString(),
 									"@0@",
@@ -3855,7 +3855,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						}
 					}
 				}
-				else if (num == 129)
+				else if (eventId == 129)
 				{
 					if (ShijiaIndex == -1 && MemberClass == 0 && Mainload.Member_now.Count > 0 && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[memberIndex][6]) < Mainload.OldFenjie[2] && Mainload.Member_now[memberIndex][12].Split(new char[]
 					{
@@ -3882,7 +3882,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 								list66.Add("20");
 								list66.Add(string.Concat(new string[]
 								{
-									num.ToString(),
+									eventId.ToString(),
 									"|",
 									ranom36.ToString(),
 									"@0@",
@@ -3897,7 +3897,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						}
 					}
 				}
-				else if (num == 130)
+				else if (eventId == 130)
 				{
 					if (ShijiaIndex == -1 && MemberClass == 0 && Mainload.Member_now.Count > 0 && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[memberIndex][6]) < Mainload.OldFenjie[2] && TrueRandom.GetRanom(100) < 5 && float.Parse(Mainload.Member_now[memberIndex][8]) > 30f && Mainload.Member_now[memberIndex][15] == "0")
 					{
@@ -3918,7 +3918,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 								list67.Add("20");
 								list67.Add(string.Concat(new string[]
 								{
-									num.ToString(),
+									eventId.ToString(),
 									"|",
 									ranom38.ToString(),
 									"@0@",
@@ -3933,7 +3933,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						}
 					}
 				}
-				else if (num == 131)
+				else if (eventId == 131)
 				{
 					if (ShijiaIndex == -1 && MemberClass == 0 && Mainload.Member_now.Count > 0 && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[memberIndex][6]) < Mainload.OldFenjie[2] && TrueRandom.GetRanom(100) < 5 && Mainload.Member_now[memberIndex][4].Split(new char[]
 					{
@@ -4042,7 +4042,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 							list69.Add("20");
 							list69.Add(string.Concat(new object[]
 							{
-								num,
+								eventId,
 								"|-1@0@",
 								Mainload.Member_now[memberIndex][0],
 								"|null|33@",
@@ -4056,7 +4056,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						}
 					}
 				}
-				else if (num == 161)
+				else if (eventId == 161)
 				{
 					// For a spouse with field 2 sub-field 1 "-1", field 9 "0" and field 8 below
 					// 50. The chance is 90 - field 8, so a value of 10 gives 80 in 100.
@@ -4070,7 +4070,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						list70.Add("20");
 						list70.Add(string.Concat(new string[]
 						{
-							num.ToString(),
+							eventId.ToString(),
 							"|",
 							ShijiaIndex.ToString(),
 							"@1@",
@@ -4083,7 +4083,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						return;
 					}
 				}
-				else if (num == 162)
+				else if (eventId == 162)
 				{
 					if (ShijiaIndex >= 0 && MemberClass == 1 && Mainload.Member_Other_qu[ShijiaIndex][memberIndex][2].Split(new char[]
 					{
@@ -4095,7 +4095,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						list71.Add("20");
 						list71.Add(string.Concat(new string[]
 						{
-							num.ToString(),
+							eventId.ToString(),
 							"|",
 							ShijiaIndex.ToString(),
 							"@1@",
@@ -4108,7 +4108,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						return;
 					}
 				}
-				else if (num == 163)
+				else if (eventId == 163)
 				{
 					// Uses field 3 as the chance out of 100. It must lie between 30 and
 					// OldFenjie[2], with field 13 "-1" and field 23 "null".
@@ -4125,7 +4125,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						list72.Add("20");
 						list72.Add(string.Concat(new string[]
 						{
-							num.ToString(),
+							eventId.ToString(),
 							"|",
 							ShijiaIndex.ToString(),
 							"@1@",
@@ -4138,7 +4138,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						return;
 					}
 				}
-				else if (num == 166)
+				else if (eventId == 166)
 				{
 					if (ShijiaIndex == -2 && MemberClass == 1 && Mainload.Member_King_qu[memberIndex][13] == "-1" && Mainload.Member_King_qu[memberIndex][2].Split(new char[]
 					{
@@ -4153,7 +4153,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						list73.Add("20");
 						list73.Add(string.Concat(new string[]
 						{
-							num.ToString(),
+							eventId.ToString(),
 							"|",
 							ShijiaIndex.ToString(),
 							"@1@",
@@ -4166,7 +4166,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						return;
 					}
 				}
-				else if (num == 167 && ShijiaIndex == -2 && MemberClass == 1 && Mainload.Member_King_qu[memberIndex][2].Split(new char[]
+				else if (eventId == 167 && ShijiaIndex == -2 && MemberClass == 1 && Mainload.Member_King_qu[memberIndex][2].Split(new char[]
 				{
 					'|'
 				})[1] == "-1" && Mainload.Member_King_qu[memberIndex][9] == "0" && float.Parse(Mainload.Member_King_qu[memberIndex][8]) < 50f && TrueRandom.GetRanom(100) < 90f - float.Parse(Mainload.Member_King_qu[memberIndex][8]))
@@ -4176,7 +4176,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 					list74.Add("20");
 					list74.Add(string.Concat(new string[]
 					{
-						num.ToString(),
+						eventId.ToString(),
 						"|",
 						ShijiaIndex.ToString(),
 						"@1@",
