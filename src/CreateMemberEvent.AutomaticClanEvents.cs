@@ -17,10 +17,10 @@ public partial class CreateMemberEvent : MonoBehaviour
 	{
 		// If ShijiaIndex is below -2, none of the branches below replace this list. GetRanom(0) is
 		// then called on an empty list, and what it returns is not shown here.
-		List<int> list = new List<int>();
+		List<int> eventPool = new List<int>();
 		if (ShijiaIndex == -1)
 		{
-			list = new List<int>
+			eventPool = new List<int>
 			{
 				7,
 				13,
@@ -56,109 +56,109 @@ public partial class CreateMemberEvent : MonoBehaviour
 			{
 				// Replacing the list with the single entry 7 makes the pick below always land on
 				// event 7.
-				List<int> list2 = new List<int>();
-				list2.Add(7);
-				list = list2;
+				List<int> forcedPool = new List<int>();
+				forcedPool.Add(7);
+				eventPool = forcedPool;
 			}
 		}
 		else if (ShijiaIndex == -2)
 		{
 			// Royal-house pool. Every entry is equally likely.
-			List<int> list3 = new List<int>();
-			list3.Add(2);
-			list3.Add(40);
-			list3.Add(76);
-			list3.Add(77);
-			list3.Add(78);
-			list3.Add(79);
-			list3.Add(81);
-			list3.Add(86);
-			list3.Add(87);
-			list3.Add(166);
-			list3.Add(167);
-			list = list3;
+			List<int> royalPool = new List<int>();
+			royalPool.Add(2);
+			royalPool.Add(40);
+			royalPool.Add(76);
+			royalPool.Add(77);
+			royalPool.Add(78);
+			royalPool.Add(79);
+			royalPool.Add(81);
+			royalPool.Add(86);
+			royalPool.Add(87);
+			royalPool.Add(166);
+			royalPool.Add(167);
+			eventPool = royalPool;
 		}
 		else if (ShijiaIndex >= 0)
 		{
 			// Rival-family pool. Repeated entries weight the draw. Event 1 appears 20 times, 17
 			// appears 10 times and 19 appears 6 times, out of 69 entries. That gives 1 a chance of
 			// 20/69, roughly 29%.
-			List<int> list4 = new List<int>();
-			list4.Add(1);
-			list4.Add(1);
-			list4.Add(1);
-			list4.Add(1);
-			list4.Add(1);
-			list4.Add(1);
-			list4.Add(1);
-			list4.Add(1);
-			list4.Add(1);
-			list4.Add(1);
-			list4.Add(1);
-			list4.Add(1);
-			list4.Add(1);
-			list4.Add(1);
-			list4.Add(1);
-			list4.Add(1);
-			list4.Add(1);
-			list4.Add(1);
-			list4.Add(1);
-			list4.Add(1);
-			list4.Add(17);
-			list4.Add(17);
-			list4.Add(17);
-			list4.Add(17);
-			list4.Add(17);
-			list4.Add(17);
-			list4.Add(17);
-			list4.Add(17);
-			list4.Add(17);
-			list4.Add(17);
-			list4.Add(19);
-			list4.Add(19);
-			list4.Add(19);
-			list4.Add(19);
-			list4.Add(19);
-			list4.Add(19);
-			list4.Add(2);
-			list4.Add(3);
-			list4.Add(4);
-			list4.Add(8);
-			list4.Add(10);
-			list4.Add(11);
-			list4.Add(12);
-			list4.Add(14);
-			list4.Add(15);
-			list4.Add(16);
-			list4.Add(18);
-			list4.Add(21);
-			list4.Add(22);
-			list4.Add(25);
-			list4.Add(26);
-			list4.Add(27);
-			list4.Add(32);
-			list4.Add(33);
-			list4.Add(35);
-			list4.Add(36);
-			list4.Add(37);
-			list4.Add(38);
-			list4.Add(39);
-			list4.Add(47);
-			list4.Add(48);
-			list4.Add(49);
-			list4.Add(50);
-			list4.Add(51);
-			list4.Add(60);
-			list4.Add(161);
-			list4.Add(162);
-			list4.Add(163);
-			list = list4;
+			List<int> rivalPool = new List<int>();
+			rivalPool.Add(1);
+			rivalPool.Add(1);
+			rivalPool.Add(1);
+			rivalPool.Add(1);
+			rivalPool.Add(1);
+			rivalPool.Add(1);
+			rivalPool.Add(1);
+			rivalPool.Add(1);
+			rivalPool.Add(1);
+			rivalPool.Add(1);
+			rivalPool.Add(1);
+			rivalPool.Add(1);
+			rivalPool.Add(1);
+			rivalPool.Add(1);
+			rivalPool.Add(1);
+			rivalPool.Add(1);
+			rivalPool.Add(1);
+			rivalPool.Add(1);
+			rivalPool.Add(1);
+			rivalPool.Add(1);
+			rivalPool.Add(17);
+			rivalPool.Add(17);
+			rivalPool.Add(17);
+			rivalPool.Add(17);
+			rivalPool.Add(17);
+			rivalPool.Add(17);
+			rivalPool.Add(17);
+			rivalPool.Add(17);
+			rivalPool.Add(17);
+			rivalPool.Add(17);
+			rivalPool.Add(19);
+			rivalPool.Add(19);
+			rivalPool.Add(19);
+			rivalPool.Add(19);
+			rivalPool.Add(19);
+			rivalPool.Add(19);
+			rivalPool.Add(2);
+			rivalPool.Add(3);
+			rivalPool.Add(4);
+			rivalPool.Add(8);
+			rivalPool.Add(10);
+			rivalPool.Add(11);
+			rivalPool.Add(12);
+			rivalPool.Add(14);
+			rivalPool.Add(15);
+			rivalPool.Add(16);
+			rivalPool.Add(18);
+			rivalPool.Add(21);
+			rivalPool.Add(22);
+			rivalPool.Add(25);
+			rivalPool.Add(26);
+			rivalPool.Add(27);
+			rivalPool.Add(32);
+			rivalPool.Add(33);
+			rivalPool.Add(35);
+			rivalPool.Add(36);
+			rivalPool.Add(37);
+			rivalPool.Add(38);
+			rivalPool.Add(39);
+			rivalPool.Add(47);
+			rivalPool.Add(48);
+			rivalPool.Add(49);
+			rivalPool.Add(50);
+			rivalPool.Add(51);
+			rivalPool.Add(60);
+			rivalPool.Add(161);
+			rivalPool.Add(162);
+			rivalPool.Add(163);
+			eventPool = rivalPool;
 		}
 		// An event is drawn uniformly from the chosen list. Whether it actually fires depends on
 		// its own branch below. When a branch's conditions fail, the call simply ends with nothing
 		// queued.
-		int ranom = TrueRandom.GetRanom(list.Count);
-		int eventId = list[ranom];
+		int pickIndex = TrueRandom.GetRanom(eventPool.Count);
+		int eventId = eventPool[pickIndex];
 		if (eventId == 1)
 		{
 			if (ShijiaIndex >= 0 && MemberClass == 0)
