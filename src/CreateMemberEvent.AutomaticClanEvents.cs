@@ -191,12 +191,12 @@ public partial class CreateMemberEvent : MonoBehaviour
 					// in 100.
 					if (Mainload.Member_King[memberIndex][15] == "0")
 					{
-						string text = Mainload.Member_King[memberIndex][0];
-						float num2 = float.Parse(Mainload.Member_King[memberIndex][14]);
+						string kingName = Mainload.Member_King[memberIndex][0];
+						float kingValue = float.Parse(Mainload.Member_King[memberIndex][14]);
 						// The condition also requires field 8 below 50, and sub-field 4 of field 2
 						// equal to "1". The second '@' part of field 9's first segment must not be
 						// "5". Age (field 3) must be at least OldFenjie[2].
-						if (num2 > 80f && TrueRandom.GetRanom(100) < num2 / 40f && float.Parse(Mainload.Member_King[memberIndex][8]) < 50f && Mainload.Member_King[memberIndex][2].Split(new char[]
+						if (kingValue > 80f && TrueRandom.GetRanom(100) < kingValue / 40f && float.Parse(Mainload.Member_King[memberIndex][8]) < 50f && Mainload.Member_King[memberIndex][2].Split(new char[]
 						{
 							'|'
 						})[4] == "1" && Mainload.Member_King[memberIndex][9].Split(new char[]
@@ -218,31 +218,31 @@ public partial class CreateMemberEvent : MonoBehaviour
 							// Each actor or target is "family@class@name". "null" marks an empty
 							// slot.
 							List<List<string>> event_now = Mainload.Event_now;
-							List<string> list5 = new List<string>();
-							list5.Add("20");
-							list5.Add(string.Concat(new string[]
+							List<string> kingEntry = new List<string>();
+							kingEntry.Add("20");
+							kingEntry.Add(string.Concat(new string[]
 							{
 								"2|",
 								ShijiaIndex.ToString(),
 								"@0@",
-								text,
+								kingName,
 								"|null|null|0"
 							}));
-							event_now.Add(list5);
+							event_now.Add(kingEntry);
 							return;
 						}
 					}
 				}
 				else if (Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" || Mainload.Member_other[ShijiaIndex][memberIndex][16] == "16")
 				{
-					string text2 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
-					float num3 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
-					float num4 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+					string event2Name = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+					float event2FamilyValue = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+					float event2MemberValue = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
 					// For rival families, the two scores must sum to more than 160. The roll is
 					// out of 300, so a sum of 200 fires roughly 2 times in 3. Family field 7 must
 					// exceed 30. The member's first rank segment must be "5@n@…" with n at least
 					// 5.
-					if (num3 + num4 > 160f && TrueRandom.GetRanom(300) < num3 + num4 && float.Parse(Mainload.ShiJia_Now[ShijiaIndex][7]) > 30f && Mainload.Member_other[ShijiaIndex][memberIndex][9].Split(new char[]
+					if (event2FamilyValue + event2MemberValue > 160f && TrueRandom.GetRanom(300) < event2FamilyValue + event2MemberValue && float.Parse(Mainload.ShiJia_Now[ShijiaIndex][7]) > 30f && Mainload.Member_other[ShijiaIndex][memberIndex][9].Split(new char[]
 					{
 						'|'
 					})[0].Split(new char[]
@@ -262,17 +262,17 @@ public partial class CreateMemberEvent : MonoBehaviour
 							return;
 						}
 						List<List<string>> event_now2 = Mainload.Event_now;
-						List<string> list6 = new List<string>();
-						list6.Add("20");
-						list6.Add(string.Concat(new string[]
+						List<string> event2Entry = new List<string>();
+						event2Entry.Add("20");
+						event2Entry.Add(string.Concat(new string[]
 						{
 							"2|",
 							ShijiaIndex.ToString(),
 							"@0@",
-							text2,
+							event2Name,
 							"|null|null|0"
 						}));
-						event_now2.Add(list6);
+						event_now2.Add(event2Entry);
 						return;
 					}
 				}
@@ -449,12 +449,12 @@ public partial class CreateMemberEvent : MonoBehaviour
 			{
 				if (ShijiaIndex >= 0 && MemberClass == 0 && Mainload.Member_other[ShijiaIndex][memberIndex][16] == "16")
 				{
-					string text3 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
-					float num5 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
-					float num6 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+					string event4Name = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+					float event4FamilyValue = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+					float event4MemberValue = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
 					// Event 4 fires with chance (family + member)/20 out of 100. The member must
 					// hold a "5@…" rank whose third part is not "0".
-					if (TrueRandom.GetRanom(100) < (num5 + num6) / 20f && Mainload.Member_other[ShijiaIndex][memberIndex][9].Split(new char[]
+					if (TrueRandom.GetRanom(100) < (event4FamilyValue + event4MemberValue) / 20f && Mainload.Member_other[ShijiaIndex][memberIndex][9].Split(new char[]
 					{
 						'|'
 					})[0].Split(new char[]
@@ -474,17 +474,17 @@ public partial class CreateMemberEvent : MonoBehaviour
 							return;
 						}
 						List<List<string>> event_now3 = Mainload.Event_now;
-						List<string> list7 = new List<string>();
-						list7.Add("20");
-						list7.Add(string.Concat(new string[]
+						List<string> event4Entry = new List<string>();
+						event4Entry.Add("20");
+						event4Entry.Add(string.Concat(new string[]
 						{
 							"4|",
 							ShijiaIndex.ToString(),
 							"@0@",
-							text3,
+							event4Name,
 							"|null|null|0"
 						}));
-						event_now3.Add(list7);
+						event_now3.Add(event4Entry);
 						return;
 					}
 				}
@@ -505,8 +505,8 @@ public partial class CreateMemberEvent : MonoBehaviour
 					}
 					// Alternates with household size: 0 when the member count is even and 1 when
 					// it is odd.
-					int num8 = Mainload.Member_now.Count % 2;
-					string text4 = TrueRandom.GetRanom(AllText.Text_PinXing.Count).ToString();
+					int countParity = Mainload.Member_now.Count % 2;
+					string traitIndex = TrueRandom.GetRanom(AllText.Text_PinXing.Count).ToString();
 					// The pick for this event is -1, meaning no member of the player's household.
 					// The payload "17@parity@value@trait" is enough for the resolver.
 					if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
@@ -514,29 +514,29 @@ public partial class CreateMemberEvent : MonoBehaviour
 						ZuZhang_ResolveShiJiaEvent(eventId, -1, 0, -1, -1, 0, -1, string.Concat(new string[]
 						{
 							"17@",
-							num8.ToString(),
+							countParity.ToString(),
 							"@",
 							num7.ToString(),
 							"@",
-							text4
+							traitIndex
 						}));
 						return;
 					}
 					List<List<string>> event_now4 = Mainload.Event_now;
-					List<string> list8 = new List<string>();
-					list8.Add("20");
-					list8.Add(string.Concat(new string[]
+					List<string> event7Entry = new List<string>();
+					event7Entry.Add("20");
+					event7Entry.Add(string.Concat(new string[]
 					{
 						eventId.ToString(),
 						"|4|null|17@",
-						num8.ToString(),
+						countParity.ToString(),
 						"@",
 						num7.ToString(),
 						"@",
-						text4,
+						traitIndex,
 						"|0"
 					}));
-					event_now4.Add(list8);
+					event_now4.Add(event7Entry);
 					return;
 				}
 			}
@@ -546,41 +546,41 @@ public partial class CreateMemberEvent : MonoBehaviour
 				// scores must be non-negative.
 				if (ShijiaIndex >= 0 && MemberClass == 0 && Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0")
 				{
-					string text5 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
-					float num9 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
-					float num10 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+					string event8Name = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+					float event8FamilyValue = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+					float event8MemberValue = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
 					float num11 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][17]);
-					if (num9 >= 0f && num10 >= 0f)
+					if (event8FamilyValue >= 0f && event8MemberValue >= 0f)
 					{
 						// GetRanom(Member_now.Count) is called with no check for an empty
 						// household.
-						int ranom2 = TrueRandom.GetRanom(Mainload.Member_now.Count);
+						int householdIndex = TrueRandom.GetRanom(Mainload.Member_now.Count);
 						// The chosen household member must be of age (field 6 at least
 						// OldFenjie[1]) with field 15 "0". Their field 16 must be above 40 and
 						// more than twice the rival's field 17. The rival must also be of age.
-						if (int.Parse(Mainload.Member_now[ranom2][6]) >= Mainload.OldFenjie[1] && Mainload.Member_now[ranom2][15] == "0" && float.Parse(Mainload.Member_now[ranom2][16]) > num11 * 2f && float.Parse(Mainload.Member_now[ranom2][16]) > 40f && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1])
+						if (int.Parse(Mainload.Member_now[householdIndex][6]) >= Mainload.OldFenjie[1] && Mainload.Member_now[householdIndex][15] == "0" && float.Parse(Mainload.Member_now[householdIndex][16]) > num11 * 2f && float.Parse(Mainload.Member_now[householdIndex][16]) > 40f && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1])
 						{
 							// The decision lookup uses slot 4 of AllShiJiaEvent_Auto, while the
 							// event passed on is 8.
 							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[4][5]))
 							{
-								ZuZhang_ResolveShiJiaEvent(8, ShijiaIndex, 0, memberIndex, -1, 0, ranom2, "null");
+								ZuZhang_ResolveShiJiaEvent(8, ShijiaIndex, 0, memberIndex, -1, 0, householdIndex, "null");
 								return;
 							}
 							List<List<string>> event_now5 = Mainload.Event_now;
-							List<string> list9 = new List<string>();
-							list9.Add("20");
-							list9.Add(string.Concat(new string[]
+							List<string> event8Entry = new List<string>();
+							event8Entry.Add("20");
+							event8Entry.Add(string.Concat(new string[]
 							{
 								"8|",
 								ShijiaIndex.ToString(),
 								"@0@",
-								text5,
+								event8Name,
 								"|-1@0@",
-								Mainload.Member_now[ranom2][0],
+								Mainload.Member_now[householdIndex][0],
 								"|null|0"
 							}));
-							event_now5.Add(list9);
+							event_now5.Add(event8Entry);
 							return;
 						}
 					}
