@@ -590,10 +590,10 @@ public partial class CreateMemberEvent : MonoBehaviour
 			{
 				if (ShijiaIndex >= 0 && MemberClass == 0)
 				{
-					bool flag = false;
+					bool hasFudiMatch = false;
 					// The first '|' part of family field 5 is matched against the first part of
 					// every Fudi_now entry. These events fire only when a match exists.
-					string text6 = Mainload.ShiJia_Now[ShijiaIndex][5].Split(new char[]
+					string fudiKey = Mainload.ShiJia_Now[ShijiaIndex][5].Split(new char[]
 					{
 						'|'
 					})[0];
@@ -602,20 +602,20 @@ public partial class CreateMemberEvent : MonoBehaviour
 						if (Mainload.Fudi_now[i][0].Split(new char[]
 						{
 							'|'
-						})[0] == text6)
+						})[0] == fudiKey)
 						{
-							flag = true;
+							hasFudiMatch = true;
 							break;
 						}
 					}
-					if (flag)
+					if (hasFudiMatch)
 					{
-						float num12 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
-						float num13 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
-						string text7 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+						float fudiFamilyValue = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+						float fudiMemberValue = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+						string fudiMemberName = Mainload.Member_other[ShijiaIndex][memberIndex][0];
 						// The chance is (family + member)/20 out of 100. The member must have
 						// field 16 "0" and be of age.
-						if (TrueRandom.GetRanom(100) < (num12 + num13) / 20f && Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1])
+						if (TrueRandom.GetRanom(100) < (fudiFamilyValue + fudiMemberValue) / 20f && Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1])
 						{
 							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 							{
@@ -623,9 +623,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 								return;
 							}
 							List<List<string>> event_now6 = Mainload.Event_now;
-							List<string> list10 = new List<string>();
-							list10.Add("20");
-							list10.Add(string.Concat(new string[]
+							List<string> fudiEntry = new List<string>();
+							fudiEntry.Add("20");
+							fudiEntry.Add(string.Concat(new string[]
 							{
 								eventId.ToString(),
 								"|",
@@ -633,10 +633,10 @@ public partial class CreateMemberEvent : MonoBehaviour
 								"@",
 								MemberClass.ToString(),
 								"@",
-								text7,
+								fudiMemberName,
 								"|null|null|0"
 							}));
-							event_now6.Add(list10);
+							event_now6.Add(fudiEntry);
 							return;
 						}
 					}
@@ -645,37 +645,37 @@ public partial class CreateMemberEvent : MonoBehaviour
 			else if (eventId == 13)
 			{
 				// FamilyData[2] is capped at 10, so this event never exceeds a 10 in 100 chance.
-				int num14 = int.Parse(Mainload.FamilyData[2]);
-				if (num14 > 10)
+				int xiquChance = int.Parse(Mainload.FamilyData[2]);
+				if (xiquChance > 10)
 				{
-					num14 = 10;
+					xiquChance = 10;
 				}
-				if (TrueRandom.GetRanom(100) < num14)
+				if (TrueRandom.GetRanom(100) < xiquChance)
 				{
 					// A random index into AllXiQu is drawn. The event fires only if that index is
 					// not already listed in XiQuHave_Now.
-					int ranom3 = TrueRandom.GetRanom(Mainload.AllXiQu.Count);
-					bool flag2 = false;
+					int xiquIndex = TrueRandom.GetRanom(Mainload.AllXiQu.Count);
+					bool xiquOwned = false;
 					for (int j = 0; j < Mainload.XiQuHave_Now.Count; j++)
 					{
-						if (Mainload.XiQuHave_Now[j][0] == ranom3.ToString())
+						if (Mainload.XiQuHave_Now[j][0] == xiquIndex.ToString())
 						{
-							flag2 = true;
+							xiquOwned = true;
 							break;
 						}
 					}
-					if (!flag2)
+					if (!xiquOwned)
 					{
 						if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 						{
-							ZuZhang_ResolveShiJiaEvent(eventId, -1, 0, -1, -1, 0, -1, "22@" + ranom3.ToString());
+							ZuZhang_ResolveShiJiaEvent(eventId, -1, 0, -1, -1, 0, -1, "22@" + xiquIndex.ToString());
 							return;
 						}
 						List<List<string>> event_now7 = Mainload.Event_now;
-						List<string> list11 = new List<string>();
-						list11.Add("20");
-						list11.Add(eventId.ToString() + "|3|null|22@" + ranom3.ToString() + "|0");
-						event_now7.Add(list11);
+						List<string> event13Entry = new List<string>();
+						event13Entry.Add("20");
+						event13Entry.Add(eventId.ToString() + "|3|null|22@" + xiquIndex.ToString() + "|0");
+						event_now7.Add(event13Entry);
 						return;
 					}
 				}
@@ -686,8 +686,8 @@ public partial class CreateMemberEvent : MonoBehaviour
 				// 9–10 and 6–7. Otherwise the three follow the same pattern.
 				if (Mainload.Time_now[1] >= 1 && Mainload.Time_now[1] <= 2 && ShijiaIndex >= 0)
 				{
-					bool flag3 = false;
-					string text8 = Mainload.ShiJia_Now[ShijiaIndex][5].Split(new char[]
+					bool event14HasFudi = false;
+					string event14FudiKey = Mainload.ShiJia_Now[ShijiaIndex][5].Split(new char[]
 					{
 						'|'
 					})[0];
@@ -696,34 +696,34 @@ public partial class CreateMemberEvent : MonoBehaviour
 						if (Mainload.Fudi_now[k][0].Split(new char[]
 						{
 							'|'
-						})[0] == text8)
+						})[0] == event14FudiKey)
 						{
-							flag3 = true;
+							event14HasFudi = true;
 							break;
 						}
 					}
-					if (flag3)
+					if (event14HasFudi)
 					{
-						// text9 stays "null" when the member fails the checks. In that case the
+						// event14Name stays "null" when the member fails the checks. In that case the
 						// fire test below skips the event.
-						float num15 = 0f;
-						string text9 = "null";
+						float event14Chance = 0f;
+						string event14Name = "null";
 						if (MemberClass == 0)
 						{
 							if (Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1])
 							{
-								text9 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+								event14Name = Mainload.Member_other[ShijiaIndex][memberIndex][0];
 								// Family score × 5 + member score, then divided by 10 for the
 								// chance. For example, 10*5 + 30 = 80 gives 8 in 100.
-								num15 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]) * 5f + float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+								event14Chance = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]) * 5f + float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
 							}
 						}
 						else if (Mainload.Member_Other_qu[ShijiaIndex][memberIndex][9] == "0")
 						{
-							text9 = Mainload.Member_Other_qu[ShijiaIndex][memberIndex][0];
-							num15 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]) * 5f + float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12]);
+							event14Name = Mainload.Member_Other_qu[ShijiaIndex][memberIndex][0];
+							event14Chance = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]) * 5f + float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12]);
 						}
-						if (text9 != "null" && TrueRandom.GetRanom(100) < num15 / 10f)
+						if (event14Name != "null" && TrueRandom.GetRanom(100) < event14Chance / 10f)
 						{
 							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 							{
@@ -731,9 +731,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 								return;
 							}
 							List<List<string>> event_now8 = Mainload.Event_now;
-							List<string> list12 = new List<string>();
-							list12.Add("20");
-							list12.Add(string.Concat(new string[]
+							List<string> event14Entry = new List<string>();
+							event14Entry.Add("20");
+							event14Entry.Add(string.Concat(new string[]
 							{
 								eventId.ToString(),
 								"|",
@@ -741,10 +741,10 @@ public partial class CreateMemberEvent : MonoBehaviour
 								"@",
 								MemberClass.ToString(),
 								"@",
-								text9,
+								event14Name,
 								"|null|null|0"
 							}));
-							event_now8.Add(list12);
+							event_now8.Add(event14Entry);
 							return;
 						}
 					}
@@ -754,8 +754,8 @@ public partial class CreateMemberEvent : MonoBehaviour
 			{
 				if (Mainload.Time_now[1] >= 9 && Mainload.Time_now[1] <= 10 && ShijiaIndex >= 0)
 				{
-					bool flag4 = false;
-					string text10 = Mainload.ShiJia_Now[ShijiaIndex][5].Split(new char[]
+					bool event15HasFudi = false;
+					string event15FudiKey = Mainload.ShiJia_Now[ShijiaIndex][5].Split(new char[]
 					{
 						'|'
 					})[0];
@@ -764,30 +764,30 @@ public partial class CreateMemberEvent : MonoBehaviour
 						if (Mainload.Fudi_now[l][0].Split(new char[]
 						{
 							'|'
-						})[0] == text10)
+						})[0] == event15FudiKey)
 						{
-							flag4 = true;
+							event15HasFudi = true;
 							break;
 						}
 					}
-					if (flag4)
+					if (event15HasFudi)
 					{
-						float num16 = 0f;
-						string text11 = "null";
+						float event15Chance = 0f;
+						string event15Name = "null";
 						if (MemberClass == 0)
 						{
 							if (Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1])
 							{
-								text11 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
-								num16 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]) * 5f + float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+								event15Name = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+								event15Chance = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]) * 5f + float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
 							}
 						}
 						else if (Mainload.Member_Other_qu[ShijiaIndex][memberIndex][9] == "0")
 						{
-							text11 = Mainload.Member_Other_qu[ShijiaIndex][memberIndex][0];
-							num16 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]) * 5f + float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12]);
+							event15Name = Mainload.Member_Other_qu[ShijiaIndex][memberIndex][0];
+							event15Chance = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]) * 5f + float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12]);
 						}
-						if (text11 != "null" && TrueRandom.GetRanom(100) < num16 / 10f)
+						if (event15Name != "null" && TrueRandom.GetRanom(100) < event15Chance / 10f)
 						{
 							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 							{
@@ -795,9 +795,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 								return;
 							}
 							List<List<string>> event_now9 = Mainload.Event_now;
-							List<string> list13 = new List<string>();
-							list13.Add("20");
-							list13.Add(string.Concat(new string[]
+							List<string> event15Entry = new List<string>();
+							event15Entry.Add("20");
+							event15Entry.Add(string.Concat(new string[]
 							{
 								eventId.ToString(),
 								"|",
@@ -805,10 +805,10 @@ public partial class CreateMemberEvent : MonoBehaviour
 								"@",
 								MemberClass.ToString(),
 								"@",
-								text11,
+								event15Name,
 								"|null|null|0"
 							}));
-							event_now9.Add(list13);
+							event_now9.Add(event15Entry);
 							return;
 						}
 					}
@@ -818,8 +818,8 @@ public partial class CreateMemberEvent : MonoBehaviour
 			{
 				if (Mainload.Time_now[1] >= 6 && Mainload.Time_now[1] <= 7 && ShijiaIndex >= 0)
 				{
-					bool flag5 = false;
-					string text12 = Mainload.ShiJia_Now[ShijiaIndex][5].Split(new char[]
+					bool event16HasFudi = false;
+					string event16FudiKey = Mainload.ShiJia_Now[ShijiaIndex][5].Split(new char[]
 					{
 						'|'
 					})[0];
@@ -828,30 +828,30 @@ public partial class CreateMemberEvent : MonoBehaviour
 						if (Mainload.Fudi_now[m][0].Split(new char[]
 						{
 							'|'
-						})[0] == text12)
+						})[0] == event16FudiKey)
 						{
-							flag5 = true;
+							event16HasFudi = true;
 							break;
 						}
 					}
-					if (flag5)
+					if (event16HasFudi)
 					{
-						float num17 = 0f;
-						string text13 = "null";
+						float event16Chance = 0f;
+						string event16Name = "null";
 						if (MemberClass == 0)
 						{
 							if (Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1])
 							{
-								text13 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
-								num17 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]) * 5f + float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+								event16Name = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+								event16Chance = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]) * 5f + float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
 							}
 						}
 						else if (Mainload.Member_Other_qu[ShijiaIndex][memberIndex][9] == "0")
 						{
-							text13 = Mainload.Member_Other_qu[ShijiaIndex][memberIndex][0];
-							num17 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]) * 5f + float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12]);
+							event16Name = Mainload.Member_Other_qu[ShijiaIndex][memberIndex][0];
+							event16Chance = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]) * 5f + float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12]);
 						}
-						if (text13 != "null" && TrueRandom.GetRanom(100) < num17 / 10f)
+						if (event16Name != "null" && TrueRandom.GetRanom(100) < event16Chance / 10f)
 						{
 							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 							{
@@ -859,9 +859,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 								return;
 							}
 							List<List<string>> event_now10 = Mainload.Event_now;
-							List<string> list14 = new List<string>();
-							list14.Add("20");
-							list14.Add(string.Concat(new string[]
+							List<string> event16Entry = new List<string>();
+							event16Entry.Add("20");
+							event16Entry.Add(string.Concat(new string[]
 							{
 								eventId.ToString(),
 								"|",
@@ -869,10 +869,10 @@ public partial class CreateMemberEvent : MonoBehaviour
 								"@",
 								MemberClass.ToString(),
 								"@",
-								text13,
+								event16Name,
 								"|null|null|0"
 							}));
-							event_now10.Add(list14);
+							event_now10.Add(event16Entry);
 							return;
 						}
 					}
@@ -882,13 +882,13 @@ public partial class CreateMemberEvent : MonoBehaviour
 			{
 				if (ShijiaIndex >= 0 && MemberClass == 0)
 				{
-					float num18 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
-					float num19 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+					float event17FamilyValue = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+					float event17MemberValue = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
 					// The chance is family×5 + member + 10 out of 100, so a score of 0 still gives
 					// 10 in 100. The player's household needs more than one member.
-					if (TrueRandom.GetRanom(100) < num18 * 5f + num19 + 10f && num18 >= 0f && num19 >= 0f && (Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" || Mainload.Member_other[ShijiaIndex][memberIndex][16] == "16") && Mainload.Member_now.Count > 1)
+					if (TrueRandom.GetRanom(100) < event17FamilyValue * 5f + event17MemberValue + 10f && event17FamilyValue >= 0f && event17MemberValue >= 0f && (Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" || Mainload.Member_other[ShijiaIndex][memberIndex][16] == "16") && Mainload.Member_now.Count > 1)
 					{
-						string text14 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+						string event17Name = Mainload.Member_other[ShijiaIndex][memberIndex][0];
 						// The rival must be at least OldFenjie[1] and below OldFenjie[2] in age,
 						// have field 21 "0", and have sub-field 4 of field 2 equal to "1".
 						if (int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) < Mainload.OldFenjie[2] && Mainload.Member_other[ShijiaIndex][memberIndex][21] == "0" && Mainload.Member_other[ShijiaIndex][memberIndex][2].Split(new char[]
@@ -896,7 +896,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 							'|'
 						})[4] == "1")
 						{
-							List<int> list15 = new List<int>();
+							List<int> event17Candidates = new List<int>();
 							// Only every fourth household member is scanned, starting at a random
 							// offset of 0..3. Candidates outside that stride are never considered
 							// in this call.
@@ -916,23 +916,23 @@ public partial class CreateMemberEvent : MonoBehaviour
 									'@'
 								})[0] != "5")
 								{
-									list15.Add(n);
+									event17Candidates.Add(n);
 								}
 							}
-							if (list15.Count > 0)
+							if (event17Candidates.Count > 0)
 							{
-								int num20 = list15[TrueRandom.GetRanom(list15.Count)];
+								int event17Target = event17Candidates[TrueRandom.GetRanom(event17Candidates.Count)];
 								if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 								{
 									// The actor index is looked up again by name instead of
 									// reusing memberIndex.
-									ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, text14), -1, 0, num20, "null");
+									ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, event17Name), -1, 0, event17Target, "null");
 									return;
 								}
 								List<List<string>> event_now11 = Mainload.Event_now;
-								List<string> list16 = new List<string>();
-								list16.Add("20");
-								list16.Add(string.Concat(new string[]
+								List<string> event17Entry = new List<string>();
+								event17Entry.Add("20");
+								event17Entry.Add(string.Concat(new string[]
 								{
 									eventId.ToString(),
 									"|",
@@ -940,12 +940,12 @@ public partial class CreateMemberEvent : MonoBehaviour
 									"@",
 									MemberClass.ToString(),
 									"@",
-									text14,
+									event17Name,
 									"|-1@0@",
-									Mainload.Member_now[num20][0],
+									Mainload.Member_now[event17Target][0],
 									"|null|0"
 								}));
-								event_now11.Add(list16);
+								event_now11.Add(event17Entry);
 								return;
 							}
 						}
@@ -956,34 +956,34 @@ public partial class CreateMemberEvent : MonoBehaviour
 			{
 				if (ShijiaIndex >= 0 && MemberClass == 0)
 				{
-					float num21 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
-					float num22 = 0f;
-					string text15 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
-					num22 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
-					if (TrueRandom.GetRanom(100) < (num21 + num22) / 10f && (Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" || Mainload.Member_other[ShijiaIndex][memberIndex][16] == "16") && Mainload.Member_now.Count > 1)
+					float event18FamilyValue = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+					float event18MemberValue = 0f;
+					string event18Name = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+					event18MemberValue = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+					if (TrueRandom.GetRanom(100) < (event18FamilyValue + event18MemberValue) / 10f && (Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" || Mainload.Member_other[ShijiaIndex][memberIndex][16] == "16") && Mainload.Member_now.Count > 1)
 					{
 						// Scans the same family for a member whose field 2 sub-field 9 equals this
 						// member's name. The first match that also passes the age, field 21 and
 						// sub-field 4 checks is used.
-						for (int num23 = 0; num23 < Mainload.Member_other[ShijiaIndex].Count; num23++)
+						for (int event18Target = 0; event18Target < Mainload.Member_other[ShijiaIndex].Count; event18Target++)
 						{
-							if (text15 == Mainload.Member_other[ShijiaIndex][num23][2].Split(new char[]
+							if (event18Name == Mainload.Member_other[ShijiaIndex][event18Target][2].Split(new char[]
 							{
 								'|'
-							})[9] && int.Parse(Mainload.Member_other[ShijiaIndex][num23][3]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_other[ShijiaIndex][num23][3]) < Mainload.OldFenjie[2] && Mainload.Member_other[ShijiaIndex][num23][21] == "0" && Mainload.Member_other[ShijiaIndex][num23][2].Split(new char[]
+							})[9] && int.Parse(Mainload.Member_other[ShijiaIndex][event18Target][3]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_other[ShijiaIndex][event18Target][3]) < Mainload.OldFenjie[2] && Mainload.Member_other[ShijiaIndex][event18Target][21] == "0" && Mainload.Member_other[ShijiaIndex][event18Target][2].Split(new char[]
 							{
 								'|'
 							})[4] == "0")
 							{
 								if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 								{
-									ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, text15), ShijiaIndex, 0, num23, "null");
+									ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, event18Name), ShijiaIndex, 0, event18Target, "null");
 									return;
 								}
 								List<List<string>> event_now12 = Mainload.Event_now;
-								List<string> list17 = new List<string>();
-								list17.Add("20");
-								list17.Add(string.Concat(new string[]
+								List<string> event18Entry = new List<string>();
+								event18Entry.Add("20");
+								event18Entry.Add(string.Concat(new string[]
 								{
 									eventId.ToString(),
 									"|",
@@ -991,14 +991,14 @@ public partial class CreateMemberEvent : MonoBehaviour
 									"@",
 									MemberClass.ToString(),
 									"@",
-									text15,
+									event18Name,
 									"|",
 									ShijiaIndex.ToString(),
 									"@0@",
-									Mainload.Member_other[ShijiaIndex][num23][0],
+									Mainload.Member_other[ShijiaIndex][event18Target][0],
 									"|null|0"
 								}));
-								event_now12.Add(list17);
+								event_now12.Add(event18Entry);
 								return;
 							}
 						}
