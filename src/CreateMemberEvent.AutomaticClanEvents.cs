@@ -1009,60 +1009,60 @@ public partial class CreateMemberEvent : MonoBehaviour
 			{
 				if (ShijiaIndex >= 0 && MemberClass == 0)
 				{
-					string text16 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+					string event19Name = Mainload.Member_other[ShijiaIndex][memberIndex][0];
 					// A random city is drawn. The branches below look for an empty post in it,
 					// marked by "-2|null".
-					int ranom4 = TrueRandom.GetRanom(Mainload.All_City.Count);
-					string[] array = Mainload.Member_other[ShijiaIndex][memberIndex][9].Split(new char[]
+					int cityIndex = TrueRandom.GetRanom(Mainload.All_City.Count);
+					string[] event19Rank = Mainload.Member_other[ShijiaIndex][memberIndex][9].Split(new char[]
 					{
 						'|'
 					})[0].Split(new char[]
 					{
 						'@'
 					});
-					float num24 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
-					float num25 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+					float event19FamilyValue = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+					float event19MemberValue = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
 					// City slot [0][0] with a first part of "-1" takes the city-level path.
 					// Otherwise a random sub-area is examined in the else branch.
-					if (num24 >= 0f && num25 >= 0f && (Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" || Mainload.Member_other[ShijiaIndex][memberIndex][16] == "16") && Mainload.CityData_now[ranom4][0][0].Split(new char[]
+					if (event19FamilyValue >= 0f && event19MemberValue >= 0f && (Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" || Mainload.Member_other[ShijiaIndex][memberIndex][16] == "16") && Mainload.CityData_now[cityIndex][0][0].Split(new char[]
 					{
 						'|'
 					})[0] == "-1")
 					{
 						// City-level posts are slots 1..4. Slot 1 uses a different rank
 						// requirement from slots 2..4.
-						int ranom5 = TrueRandom.GetRanom(4) + 1;
-						if (Mainload.CityData_now[ranom4][0][ranom5] == "-2|null")
+						int cityPostSlot = TrueRandom.GetRanom(4) + 1;
+						if (Mainload.CityData_now[cityIndex][0][cityPostSlot] == "-2|null")
 						{
-							if (ranom5 == 1)
+							if (cityPostSlot == 1)
 							{
-								if (array[0] == "5" && (array[1] == "3" && array[2] == "0" || (array[1] == "2" && array[2] == "1") || (array[1] == "2" && array[2] == "2") || (array[1] == "2" && array[2] == "3")))
+								if (event19Rank[0] == "5" && (event19Rank[1] == "3" && event19Rank[2] == "0" || (event19Rank[1] == "2" && event19Rank[2] == "1") || (event19Rank[1] == "2" && event19Rank[2] == "2") || (event19Rank[1] == "2" && event19Rank[2] == "3")))
 								{
 									// Every third household member is scanned from a random start
 									// of 0..2. The first one who is of age and holds the rank
 									// triple 5@4@2 makes the event fire.
-									for (int num26 = TrueRandom.GetRanom(3); num26 < Mainload.Member_now.Count; num26 += 3)
+									for (int firstSlotMember = TrueRandom.GetRanom(3); firstSlotMember < Mainload.Member_now.Count; firstSlotMember += 3)
 									{
-										if (int.Parse(Mainload.Member_now[num26][6]) >= Mainload.OldFenjie[1])
+										if (int.Parse(Mainload.Member_now[firstSlotMember][6]) >= Mainload.OldFenjie[1])
 										{
-											string[] array2 = Mainload.Member_now[num26][12].Split(new char[]
+											string[] firstSlotMemberRank = Mainload.Member_now[firstSlotMember][12].Split(new char[]
 											{
 												'|'
 											})[0].Split(new char[]
 											{
 												'@'
 											});
-											if (array2[0] == "5" && array2[1] == "4" && array2[2] == "2")
+											if (firstSlotMemberRank[0] == "5" && firstSlotMemberRank[1] == "4" && firstSlotMemberRank[2] == "2")
 											{
 												if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 												{
-													ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, text16), -1, 0, -1, "1@5@3@1@" + ranom4.ToString() + "@-1");
+													ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, event19Name), -1, 0, -1, "1@5@3@1@" + cityIndex.ToString() + "@-1");
 													return;
 												}
 												List<List<string>> event_now13 = Mainload.Event_now;
-												List<string> list18 = new List<string>();
-												list18.Add("20");
-												list18.Add(string.Concat(new string[]
+												List<string> firstSlotEntry = new List<string>();
+												firstSlotEntry.Add("20");
+												firstSlotEntry.Add(string.Concat(new string[]
 												{
 													eventId.ToString(),
 													"|",
@@ -1070,46 +1070,46 @@ public partial class CreateMemberEvent : MonoBehaviour
 													"@",
 													MemberClass.ToString(),
 													"@",
-													text16,
+													event19Name,
 													"|null|1@5@3@1@",
-													ranom4.ToString(),
+													cityIndex.ToString(),
 													"@-1|0"
 												}));
-												event_now13.Add(list18);
+												event_now13.Add(firstSlotEntry);
 												return;
 											}
 										}
 									}
 								}
 							}
-							else if (array[0] == "5" && ((array[1] == "2" && array[2] == "0") || (array[1] == "1" && array[2] == "1")))
+							else if (event19Rank[0] == "5" && ((event19Rank[1] == "2" && event19Rank[2] == "0") || (event19Rank[1] == "1" && event19Rank[2] == "1")))
 							{
 								// For slots 2..4, the qualifying household ranks are 5@4@2 or
 								// 5@3@1 held in this same city.
-								for (int num27 = TrueRandom.GetRanom(3); num27 < Mainload.Member_now.Count; num27 += 3)
+								for (int citySlotMember = TrueRandom.GetRanom(3); citySlotMember < Mainload.Member_now.Count; citySlotMember += 3)
 								{
-									if (int.Parse(Mainload.Member_now[num27][6]) >= Mainload.OldFenjie[1])
+									if (int.Parse(Mainload.Member_now[citySlotMember][6]) >= Mainload.OldFenjie[1])
 									{
-										string[] array3 = Mainload.Member_now[num27][12].Split(new char[]
+										string[] citySlotMemberRank = Mainload.Member_now[citySlotMember][12].Split(new char[]
 										{
 											'|'
 										})[0].Split(new char[]
 										{
 											'@'
 										});
-										if ((array3[0] == "5" && array3[1] == "4" && array3[2] == "2") || (array3[0] == "5" && array3[1] == "3" && array3[2] == "1" && array3[3] == ranom4.ToString()))
+										if ((citySlotMemberRank[0] == "5" && citySlotMemberRank[1] == "4" && citySlotMemberRank[2] == "2") || (citySlotMemberRank[0] == "5" && citySlotMemberRank[1] == "3" && citySlotMemberRank[2] == "1" && citySlotMemberRank[3] == cityIndex.ToString()))
 										{
 											if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 											{
-												// In this payload, slot 2..4 is encoded as ranom5 -
+												// In this payload, slot 2..4 is encoded as cityPostSlot -
 												// 1, giving 1..3.
-												ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, text16), -1, 0, -1, "1@5@2@" + (ranom5 - 1).ToString() + "@" + ranom4.ToString() + "@-1");
+												ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, event19Name), -1, 0, -1, "1@5@2@" + (cityPostSlot - 1).ToString() + "@" + cityIndex.ToString() + "@-1");
 												return;
 											}
 											List<List<string>> event_now14 = Mainload.Event_now;
-											List<string> list19 = new List<string>();
-											list19.Add("20");
-											list19.Add(string.Concat(new string[]
+											List<string> citySlotEntry = new List<string>();
+											citySlotEntry.Add("20");
+											citySlotEntry.Add(string.Concat(new string[]
 											{
 												eventId.ToString(),
 												"|",
@@ -1117,14 +1117,14 @@ public partial class CreateMemberEvent : MonoBehaviour
 												"@",
 												MemberClass.ToString(),
 												"@",
-												text16,
+												event19Name,
 												"|null|1@5@2@",
-												(ranom5 - 1).ToString(),
+												(cityPostSlot - 1).ToString(),
 												"@",
-												ranom4.ToString(),
+												cityIndex.ToString(),
 												"@-1|0"
 											}));
-											event_now14.Add(list19);
+											event_now14.Add(citySlotEntry);
 											return;
 										}
 									}
@@ -1132,45 +1132,45 @@ public partial class CreateMemberEvent : MonoBehaviour
 							}
 						}
 					}
-					else if (num24 >= 0f && num25 >= 0f && (Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" || Mainload.Member_other[ShijiaIndex][memberIndex][16] == "16"))
+					else if (event19FamilyValue >= 0f && event19MemberValue >= 0f && (Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" || Mainload.Member_other[ShijiaIndex][memberIndex][16] == "16"))
 					{
-						// Draws a sub-area index in 0..Count-2. Its data sits at ranom6 + 1,
+						// Draws a sub-area index in 0..Count-2. Its data sits at areaIndex + 1,
 						// because entry 0 is the city itself.
-						int ranom6 = TrueRandom.GetRanom(Mainload.CityData_now[ranom4].Count - 1);
-						if (Mainload.CityData_now[ranom4][ranom6 + 1][5].Split(new char[]
+						int areaIndex = TrueRandom.GetRanom(Mainload.CityData_now[cityIndex].Count - 1);
+						if (Mainload.CityData_now[cityIndex][areaIndex + 1][5].Split(new char[]
 						{
 							'|'
 						})[0] == "-1")
 						{
-							int ranom7 = TrueRandom.GetRanom(3);
-							if (Mainload.CityData_now[ranom4][ranom6 + 1][ranom7] == "-2|null")
+							int areaPostSlot = TrueRandom.GetRanom(3);
+							if (Mainload.CityData_now[cityIndex][areaIndex + 1][areaPostSlot] == "-2|null")
 							{
-								if (ranom7 == 0)
+								if (areaPostSlot == 0)
 								{
-									if (array[0] == "5" && ((array[1] == "1" && array[2] == "0") || (array[1] == "0" && array[2] == "1") || (array[1] == "0" && array[2] == "2")))
+									if (event19Rank[0] == "5" && ((event19Rank[1] == "1" && event19Rank[2] == "0") || (event19Rank[1] == "0" && event19Rank[2] == "1") || (event19Rank[1] == "0" && event19Rank[2] == "2")))
 									{
-										for (int num28 = TrueRandom.GetRanom(3); num28 < Mainload.Member_now.Count; num28 += 3)
+										for (int areaFirstSlotMember = TrueRandom.GetRanom(3); areaFirstSlotMember < Mainload.Member_now.Count; areaFirstSlotMember += 3)
 										{
-											if (int.Parse(Mainload.Member_now[num28][6]) >= Mainload.OldFenjie[1])
+											if (int.Parse(Mainload.Member_now[areaFirstSlotMember][6]) >= Mainload.OldFenjie[1])
 											{
-												string[] array4 = Mainload.Member_now[num28][12].Split(new char[]
+												string[] areaFirstSlotMemberRank = Mainload.Member_now[areaFirstSlotMember][12].Split(new char[]
 												{
 													'|'
 												})[0].Split(new char[]
 												{
 													'@'
 												});
-												if ((array4[0] == "5" && array4[1] == "4" && array4[2] == "2") || (array4[0] == "5" && array4[1] == "3" && array4[2] == "1" && array4[3] == ranom4.ToString()))
+												if ((areaFirstSlotMemberRank[0] == "5" && areaFirstSlotMemberRank[1] == "4" && areaFirstSlotMemberRank[2] == "2") || (areaFirstSlotMemberRank[0] == "5" && areaFirstSlotMemberRank[1] == "3" && areaFirstSlotMemberRank[2] == "1" && areaFirstSlotMemberRank[3] == cityIndex.ToString()))
 												{
 													if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 													{
-														ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, text16), -1, 0, -1, "1@5@1@1@" + ranom4.ToString() + "@" + ranom6.ToString());
+														ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, event19Name), -1, 0, -1, "1@5@1@1@" + cityIndex.ToString() + "@" + areaIndex.ToString());
 														return;
 													}
 													List<List<string>> event_now15 = Mainload.Event_now;
-													List<string> list20 = new List<string>();
-													list20.Add("20");
-													list20.Add(string.Concat(new string[]
+													List<string> areaFirstSlotEntry = new List<string>();
+													areaFirstSlotEntry.Add("20");
+													areaFirstSlotEntry.Add(string.Concat(new string[]
 													{
 														eventId.ToString(),
 														"|",
@@ -1178,27 +1178,27 @@ public partial class CreateMemberEvent : MonoBehaviour
 														"@",
 														MemberClass.ToString(),
 														"@",
-														text16,
+														event19Name,
 														"|null|1@5@1@1@",
-														ranom4.ToString(),
+														cityIndex.ToString(),
 														"@",
-														ranom6.ToString(),
+														areaIndex.ToString(),
 														"|0"
 													}));
-													event_now15.Add(list20);
+													event_now15.Add(areaFirstSlotEntry);
 													return;
 												}
 											}
 										}
 									}
 								}
-								else if (array[0] == "5" && array[1] == "0" && array[2] == "0")
+								else if (event19Rank[0] == "5" && event19Rank[1] == "0" && event19Rank[2] == "0")
 								{
-									for (int num29 = TrueRandom.GetRanom(3); num29 < Mainload.Member_now.Count; num29 += 3)
+									for (int areaSlotMember = TrueRandom.GetRanom(3); areaSlotMember < Mainload.Member_now.Count; areaSlotMember += 3)
 									{
-										if (int.Parse(Mainload.Member_now[num29][6]) >= Mainload.OldFenjie[1])
+										if (int.Parse(Mainload.Member_now[areaSlotMember][6]) >= Mainload.OldFenjie[1])
 										{
-											string[] array5 = Mainload.Member_now[num29][12].Split(new char[]
+											string[] areaSlotMemberRank = Mainload.Member_now[areaSlotMember][12].Split(new char[]
 											{
 												'|'
 											})[0].Split(new char[]
@@ -1208,25 +1208,25 @@ public partial class CreateMemberEvent : MonoBehaviour
 											// Slots 1 and 2 of a sub-area also accept a household
 											// member holding 5@1@1 in this exact city and
 											// sub-area.
-											if ((array5[0] == "5" && array5[1] == "4" && array5[2] == "2") || (array5[0] == "5" && array5[1] == "3" && array5[2] == "1" && array5[3] == ranom4.ToString()) || (array5[0] == "5" && array5[1] == "1" && array5[2] == "1" && array5[3] == ranom4.ToString() && array5[4] == ranom6.ToString()))
+											if ((areaSlotMemberRank[0] == "5" && areaSlotMemberRank[1] == "4" && areaSlotMemberRank[2] == "2") || (areaSlotMemberRank[0] == "5" && areaSlotMemberRank[1] == "3" && areaSlotMemberRank[2] == "1" && areaSlotMemberRank[3] == cityIndex.ToString()) || (areaSlotMemberRank[0] == "5" && areaSlotMemberRank[1] == "1" && areaSlotMemberRank[2] == "1" && areaSlotMemberRank[3] == cityIndex.ToString() && areaSlotMemberRank[4] == areaIndex.ToString()))
 											{
 												if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 												{
-													ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, text16), -1, 0, -1, string.Concat(new string[]
+													ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, event19Name), -1, 0, -1, string.Concat(new string[]
 													{
 														"1@5@0@",
-														ranom7.ToString(),
+														areaPostSlot.ToString(),
 														"@",
-														ranom4.ToString(),
+														cityIndex.ToString(),
 														"@",
-														ranom6.ToString()
+														areaIndex.ToString()
 													}));
 													return;
 												}
 												List<List<string>> event_now16 = Mainload.Event_now;
-												List<string> list21 = new List<string>();
-												list21.Add("20");
-												list21.Add(string.Concat(new string[]
+												List<string> areaSlotEntry = new List<string>();
+												areaSlotEntry.Add("20");
+												areaSlotEntry.Add(string.Concat(new string[]
 												{
 													eventId.ToString(),
 													"|",
@@ -1234,16 +1234,16 @@ public partial class CreateMemberEvent : MonoBehaviour
 													"@",
 													MemberClass.ToString(),
 													"@",
-													text16,
+													event19Name,
 													"|null|1@5@0@",
-													ranom7.ToString(),
+													areaPostSlot.ToString(),
 													"@",
-													ranom4.ToString(),
+													cityIndex.ToString(),
 													"@",
-													ranom6.ToString(),
+													areaIndex.ToString(),
 													"|0"
 												}));
-												event_now16.Add(list21);
+												event_now16.Add(areaSlotEntry);
 												return;
 											}
 										}
@@ -1258,34 +1258,34 @@ public partial class CreateMemberEvent : MonoBehaviour
 			{
 				if (ShijiaIndex >= 0)
 				{
-					float num30 = 0f;
-					string text17 = "null";
+					float event21Chance = 0f;
+					string event21Name = "null";
 					if (MemberClass == 0)
 					{
 						if (Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1])
 						{
-							text17 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
-							num30 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]) + float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+							event21Name = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+							event21Chance = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]) + float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
 						}
 					}
 					else if (Mainload.Member_Other_qu[ShijiaIndex][memberIndex][9] == "0")
 					{
-						text17 = Mainload.Member_Other_qu[ShijiaIndex][memberIndex][0];
-						num30 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]) + float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12]);
+						event21Name = Mainload.Member_Other_qu[ShijiaIndex][memberIndex][0];
+						event21Chance = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]) + float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12]);
 					}
 					// The chance is (family + member)/20 out of 100. The first war entry that
 					// belongs to this family supplies the two location parts.
-					if (text17 != "null" && TrueRandom.GetRanom(100) < num30 / 20f)
+					if (event21Name != "null" && TrueRandom.GetRanom(100) < event21Chance / 20f)
 					{
-						for (int num31 = 0; num31 < Mainload.WarEvent_Now.Count; num31++)
+						for (int warIndex = 0; warIndex < Mainload.WarEvent_Now.Count; warIndex++)
 						{
-							if (Mainload.WarEvent_Now[num31][0] == ShijiaIndex.ToString())
+							if (Mainload.WarEvent_Now[warIndex][0] == ShijiaIndex.ToString())
 							{
-								string text18 = Mainload.WarEvent_Now[num31][3].Split(new char[]
+								string warFirstPart = Mainload.WarEvent_Now[warIndex][3].Split(new char[]
 								{
 									'|'
 								})[0];
-								string text19 = Mainload.WarEvent_Now[num31][3].Split(new char[]
+								string warSecondPart = Mainload.WarEvent_Now[warIndex][3].Split(new char[]
 								{
 									'|'
 								})[1];
@@ -1294,17 +1294,17 @@ public partial class CreateMemberEvent : MonoBehaviour
 									ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, memberIndex, -1, 0, -1, string.Concat(new string[]
 									{
 										"18@",
-										text18,
+										warFirstPart,
 										"@",
-										text19,
+										warSecondPart,
 										"@0"
 									}));
 									return;
 								}
 								List<List<string>> event_now17 = Mainload.Event_now;
-								List<string> list22 = new List<string>();
-								list22.Add("20");
-								list22.Add(string.Concat(new string[]
+								List<string> event21Entry = new List<string>();
+								event21Entry.Add("20");
+								event21Entry.Add(string.Concat(new string[]
 								{
 									eventId.ToString(),
 									"|",
@@ -1312,14 +1312,14 @@ public partial class CreateMemberEvent : MonoBehaviour
 									"@",
 									MemberClass.ToString(),
 									"@",
-									text17,
+									event21Name,
 									"|null|18@",
-									text18,
+									warFirstPart,
 									"@",
-									text19,
+									warSecondPart,
 									"@0|0"
 								}));
-								event_now17.Add(list22);
+								event_now17.Add(event21Entry);
 								return;
 							}
 						}
