@@ -1328,16 +1328,16 @@ public partial class CreateMemberEvent : MonoBehaviour
 			}
 			else if (eventId == 24)
 			{
-				int num32 = int.Parse(Mainload.FamilyData[2]);
-				if (num32 > 10)
+				int event24Chance = int.Parse(Mainload.FamilyData[2]);
+				if (event24Chance > 10)
 				{
-					num32 = 10;
+					event24Chance = 10;
 				}
 				// FamilyData[5] must be positive. Its value is also compared against costs in
 				// events 38 and 39.
-				if (TrueRandom.GetRanom(100) < num32 && int.Parse(Mainload.FamilyData[5]) > 0)
+				if (TrueRandom.GetRanom(100) < event24Chance && int.Parse(Mainload.FamilyData[5]) > 0)
 				{
-					int num33 = Mainload.PropIDForHanMen[TrueRandom.GetRanom(Mainload.PropIDForHanMen.Count)];
+					int hanMenPropId = Mainload.PropIDForHanMen[TrueRandom.GetRanom(Mainload.PropIDForHanMen.Count)];
 					// The payload's last number is always in 80..119. The same range is used in
 					// events 28, 29 and 38/39.
 					string text20 = (TrueRandom.GetRanom(40) + 80).ToString();
@@ -1346,25 +1346,25 @@ public partial class CreateMemberEvent : MonoBehaviour
 						ZuZhang_ResolveShiJiaEvent(eventId, -1, 0, -1, -1, 0, -1, string.Concat(new string[]
 						{
 							"5@",
-							num33.ToString(),
+							hanMenPropId.ToString(),
 							"@1@",
 							text20
 						}));
 						return;
 					}
 					List<List<string>> event_now18 = Mainload.Event_now;
-					List<string> list23 = new List<string>();
-					list23.Add("20");
-					list23.Add(string.Concat(new string[]
+					List<string> event24Entry = new List<string>();
+					event24Entry.Add("20");
+					event24Entry.Add(string.Concat(new string[]
 					{
 						eventId.ToString(),
 						"|3|null|5@",
-						num33.ToString(),
+						hanMenPropId.ToString(),
 						"@1@",
 						text20,
 						"|0"
 					}));
-					event_now18.Add(list23);
+					event_now18.Add(event24Entry);
 					return;
 				}
 			}
@@ -1372,9 +1372,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 			{
 				if (ShijiaIndex >= 0 && MemberClass == 0)
 				{
-					float num34 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
-					float num35 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
-					if (TrueRandom.GetRanom(100) < (num34 + num35) / 10f && Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1])
+					float event25FamilyValue = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+					float event25MemberValue = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+					if (TrueRandom.GetRanom(100) < (event25FamilyValue + event25MemberValue) / 10f && Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1])
 					{
 						if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 						{
@@ -1382,9 +1382,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 							return;
 						}
 						List<List<string>> event_now19 = Mainload.Event_now;
-						List<string> list24 = new List<string>();
-						list24.Add("20");
-						list24.Add(string.Concat(new string[]
+						List<string> event25Entry = new List<string>();
+						event25Entry.Add("20");
+						event25Entry.Add(string.Concat(new string[]
 						{
 							eventId.ToString(),
 							"|",
@@ -1393,7 +1393,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 							Mainload.Member_other[ShijiaIndex][memberIndex][0],
 							"|null|null|0"
 						}));
-						event_now19.Add(list24);
+						event_now19.Add(event25Entry);
 						return;
 					}
 				}
@@ -1402,29 +1402,29 @@ public partial class CreateMemberEvent : MonoBehaviour
 			{
 				if (ShijiaIndex >= 0)
 				{
-					string text21 = "null";
-					float num36 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+					string event26Name = "null";
+					float event26Chance = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
 					if (MemberClass == 0)
 					{
 						if (Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1])
 						{
-							text21 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+							event26Name = Mainload.Member_other[ShijiaIndex][memberIndex][0];
 						}
 						// The member's score is added even when the member fails the checks.
-						// text21 then stays "null" and blocks the event.
-						num36 += float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+						// event26Name then stays "null" and blocks the event.
+						event26Chance += float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
 					}
 					else if (MemberClass == 1)
 					{
 						if (Mainload.Member_Other_qu[ShijiaIndex][memberIndex][9] == "0")
 						{
-							text21 = Mainload.Member_Other_qu[ShijiaIndex][memberIndex][0];
+							event26Name = Mainload.Member_Other_qu[ShijiaIndex][memberIndex][0];
 						}
-						num36 += float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12]);
+						event26Chance += float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12]);
 					}
 					// The chance is (family + member)/40. The player's FamilyData[2] must be at
 					// least the rival family's field 2.
-					if (text21 != "null" && TrueRandom.GetRanom(100) < num36 / 40f && int.Parse(Mainload.FamilyData[2]) >= int.Parse(Mainload.ShiJia_Now[ShijiaIndex][2]))
+					if (event26Name != "null" && TrueRandom.GetRanom(100) < event26Chance / 40f && int.Parse(Mainload.FamilyData[2]) >= int.Parse(Mainload.ShiJia_Now[ShijiaIndex][2]))
 					{
 						if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 						{
@@ -1432,18 +1432,18 @@ public partial class CreateMemberEvent : MonoBehaviour
 							return;
 						}
 						List<List<string>> event_now20 = Mainload.Event_now;
-						List<string> list25 = new List<string>();
-						list25.Add("20");
-						list25.Add(string.Concat(new string[]
+						List<string> event26Entry = new List<string>();
+						event26Entry.Add("20");
+						event26Entry.Add(string.Concat(new string[]
 						{
 							eventId.ToString(),
 							"|",
 							ShijiaIndex.ToString(),
 							"@0@",
-							text21,
+							event26Name,
 							"|null|null|0"
 						}));
-						event_now20.Add(list25);
+						event_now20.Add(event26Entry);
 						return;
 					}
 				}
@@ -1452,67 +1452,67 @@ public partial class CreateMemberEvent : MonoBehaviour
 			{
 				if (ShijiaIndex >= 0 && MemberClass == 0)
 				{
-					float num37 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
-					float num38 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+					float event27FamilyValue = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+					float event27MemberValue = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
 					// The stat pair compared is chosen at random: 0 compares fields 4/7, 1
 					// compares 5/8, 2 compares 7/10. Both sides must be at least 20.
-					string text22 = TrueRandom.GetRanom(3).ToString();
-					bool flag6 = false;
-					int num39 = -1;
+					string statPair = TrueRandom.GetRanom(3).ToString();
+					bool statsQualify = false;
+					int event27HouseholdIndex = -1;
 					float num40 = 0f;
 					float num41 = 0f;
 					float num42 = 0f;
 					if (Mainload.Member_now.Count > 0)
 					{
-						num39 = TrueRandom.GetRanom(Mainload.Member_now.Count);
+						event27HouseholdIndex = TrueRandom.GetRanom(Mainload.Member_now.Count);
 						// The drawn household member must be at least OldFenjie[0] and have field
-						// 15 "0". Otherwise num39 is reset and the event cannot fire.
-						if (int.Parse(Mainload.Member_now[num39][6]) < Mainload.OldFenjie[0] || Mainload.Member_now[num39][15] != "0")
+						// 15 "0". Otherwise event27HouseholdIndex is reset and the event cannot fire.
+						if (int.Parse(Mainload.Member_now[event27HouseholdIndex][6]) < Mainload.OldFenjie[0] || Mainload.Member_now[event27HouseholdIndex][15] != "0")
 						{
-							num39 = -1;
+							event27HouseholdIndex = -1;
 						}
 						else
 						{
-							num40 = float.Parse(Mainload.Member_now[num39][7]);
-							num41 = float.Parse(Mainload.Member_now[num39][8]);
-							num42 = float.Parse(Mainload.Member_now[num39][10]);
+							num40 = float.Parse(Mainload.Member_now[event27HouseholdIndex][7]);
+							num41 = float.Parse(Mainload.Member_now[event27HouseholdIndex][8]);
+							num42 = float.Parse(Mainload.Member_now[event27HouseholdIndex][10]);
 						}
 					}
-					if (num39 >= 0)
+					if (event27HouseholdIndex >= 0)
 					{
-						if (text22 == "0")
+						if (statPair == "0")
 						{
 							if (float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][4]) >= 20f && num40 >= 20f)
 							{
-								flag6 = true;
+								statsQualify = true;
 							}
 						}
-						else if (text22 == "1")
+						else if (statPair == "1")
 						{
 							if (float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][5]) >= 20f && num41 >= 20f)
 							{
-								flag6 = true;
+								statsQualify = true;
 							}
 						}
-						else if (text22 == "2")
+						else if (statPair == "2")
 						{
 							if (float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][7]) >= 20f && num42 >= 20f)
 							{
-								flag6 = true;
+								statsQualify = true;
 							}
 						}
 					}
-					if (flag6 && TrueRandom.GetRanom(100) < (num37 + num38) / 20f && Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1])
+					if (statsQualify && TrueRandom.GetRanom(100) < (event27FamilyValue + event27MemberValue) / 20f && Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1])
 					{
 						if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 						{
-							ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, 0, memberIndex, -1, 0, num39, "11@" + text22);
+							ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, 0, memberIndex, -1, 0, event27HouseholdIndex, "11@" + statPair);
 							return;
 						}
 						List<List<string>> event_now21 = Mainload.Event_now;
-						List<string> list26 = new List<string>();
-						list26.Add("20");
-						list26.Add(string.Concat(new string[]
+						List<string> event27Entry = new List<string>();
+						event27Entry.Add("20");
+						event27Entry.Add(string.Concat(new string[]
 						{
 							eventId.ToString(),
 							"|",
@@ -1520,89 +1520,89 @@ public partial class CreateMemberEvent : MonoBehaviour
 							"@0@",
 							Mainload.Member_other[ShijiaIndex][memberIndex][0],
 							"|-1@0@",
-							Mainload.Member_now[num39][0],
+							Mainload.Member_now[event27HouseholdIndex][0],
 							"|11@",
-							text22,
+							statPair,
 							"|0"
 						}));
-						event_now21.Add(list26);
+						event_now21.Add(event27Entry);
 						return;
 					}
 				}
 			}
 			else if (eventId == 28)
 			{
-				int num43 = int.Parse(Mainload.FamilyData[2]);
-				if (num43 > 10)
+				int event28Chance = int.Parse(Mainload.FamilyData[2]);
+				if (event28Chance > 10)
 				{
-					num43 = 10;
+					event28Chance = 10;
 				}
-				if (TrueRandom.GetRanom(100) < num43 && int.Parse(Mainload.FamilyData[5]) > 0)
+				if (TrueRandom.GetRanom(100) < event28Chance && int.Parse(Mainload.FamilyData[5]) > 0)
 				{
-					int num44 = Mainload.PropIDForDanYao[TrueRandom.GetRanom(Mainload.PropIDForDanYao.Count)];
+					int danYaoPropId = Mainload.PropIDForDanYao[TrueRandom.GetRanom(Mainload.PropIDForDanYao.Count)];
 					string text23 = (TrueRandom.GetRanom(40) + 80).ToString();
 					if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 					{
 						ZuZhang_ResolveShiJiaEvent(eventId, -1, 0, -1, -1, 0, -1, string.Concat(new string[]
 						{
 							"5@",
-							num44.ToString(),
+							danYaoPropId.ToString(),
 							"@1@",
 							text23
 						}));
 						return;
 					}
 					List<List<string>> event_now22 = Mainload.Event_now;
-					List<string> list27 = new List<string>();
-					list27.Add("20");
-					list27.Add(string.Concat(new string[]
+					List<string> event28Entry = new List<string>();
+					event28Entry.Add("20");
+					event28Entry.Add(string.Concat(new string[]
 					{
 						eventId.ToString(),
 						"|1|null|5@",
-						num44.ToString(),
+						danYaoPropId.ToString(),
 						"@1@",
 						text23,
 						"|0"
 					}));
-					event_now22.Add(list27);
+					event_now22.Add(event28Entry);
 					return;
 				}
 			}
 			else if (eventId == 29)
 			{
-				int num45 = int.Parse(Mainload.FamilyData[2]);
-				if (num45 > 10)
+				int event29Chance = int.Parse(Mainload.FamilyData[2]);
+				if (event29Chance > 10)
 				{
-					num45 = 10;
+					event29Chance = 10;
 				}
-				if (TrueRandom.GetRanom(100) < num45 && int.Parse(Mainload.FamilyData[5]) > 0)
+				if (TrueRandom.GetRanom(100) < event29Chance && int.Parse(Mainload.FamilyData[5]) > 0)
 				{
-					int num46 = Mainload.PropIDForFuZhou[TrueRandom.GetRanom(Mainload.PropIDForFuZhou.Count)];
+					int fuZhouPropId = Mainload.PropIDForFuZhou[TrueRandom.GetRanom(Mainload.PropIDForFuZhou.Count)];
 					string text24 = (TrueRandom.GetRanom(40) + 80).ToString();
 					if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 					{
 						ZuZhang_ResolveShiJiaEvent(eventId, -1, 0, -1, -1, 0, -1, string.Concat(new string[]
 						{
 							"5@",
-							num46.ToString(),
+							fuZhouPropId.ToString(),
 							"@1@",
 							text24
 						}));
 						return;
 					}
 					List<List<string>> event_now23 = Mainload.Event_now;
-					List<string> list28 = new List<string>();
-					list28.Add("20");
-					list28.Add(string.Concat(new string[]
+					List<string> event29Entry = new List<string>();
+					event29Entry.Add("20");
+					event29Entry.Add(string.Concat(new string[]
 					{
 						eventId.ToString(),
 						"|1|null|5@",
-						num46.ToString(),
+						fuZhouPropId.ToString(),
 						"@1@",
 						text24,
 						"|0"
 					}));
-					event_now23.Add(list28);
+					event_now23.Add(event29Entry);
 					return;
 				}
 			}
@@ -1612,73 +1612,73 @@ public partial class CreateMemberEvent : MonoBehaviour
 				// field 15 "0".
 				if (ShijiaIndex == -1 && MemberClass == 0 && TrueRandom.GetRanom(100) < 1 && int.Parse(Mainload.Member_now[memberIndex][6]) < Mainload.OldFenjie[1] && Mainload.Member_now[memberIndex][15] == "0")
 				{
-					string text25 = Mainload.Buff_SuanMing[TrueRandom.GetRanom(Mainload.Buff_SuanMing.Count)].ToString();
-					bool flag7 = false;
+					string suanMingBuffId = Mainload.Buff_SuanMing[TrueRandom.GetRanom(Mainload.Buff_SuanMing.Count)].ToString();
+					bool buffBlocked = false;
 					// Field 23 is a '|' list of "id@…" entries. An id already present blocks
 					// adding it again.
 					if (Mainload.Member_now[memberIndex][23] != "null")
 					{
-						foreach (string text26 in Mainload.Member_now[memberIndex][23].Split(new char[]
+						foreach (string buffEntry in Mainload.Member_now[memberIndex][23].Split(new char[]
 						{
 							'|'
 						}))
 						{
-							if (text26.Split(new char[]
+							if (buffEntry.Split(new char[]
 							{
 								'@'
-							})[0] == text25)
+							})[0] == suanMingBuffId)
 							{
-								flag7 = true;
+								buffBlocked = true;
 								break;
 							}
 						}
 					}
 					// Ids "4" and "5" are also blocked by sub-field 4 of field 4, with "4" blocked
 					// when it is "0" and "5" blocked when it is "1".
-					if (text25 == "4" && Mainload.Member_now[memberIndex][4].Split(new char[]
+					if (suanMingBuffId == "4" && Mainload.Member_now[memberIndex][4].Split(new char[]
 					{
 						'|'
 					})[4] == "0")
 					{
-						flag7 = true;
+						buffBlocked = true;
 					}
-					else if (text25 == "5" && Mainload.Member_now[memberIndex][4].Split(new char[]
+					else if (suanMingBuffId == "5" && Mainload.Member_now[memberIndex][4].Split(new char[]
 					{
 						'|'
 					})[4] == "1")
 					{
-						flag7 = true;
+						buffBlocked = true;
 					}
-					if (!flag7)
+					if (!buffBlocked)
 					{
 						// The entry is written to field 23 before the event is queued or resolved.
 						// It stays even though the event is only announced afterwards.
 						if (Mainload.Member_now[memberIndex][23] == "null")
 						{
-							Mainload.Member_now[memberIndex][23] = text25 + "@-1";
+							Mainload.Member_now[memberIndex][23] = suanMingBuffId + "@-1";
 						}
 						else
 						{
-							Mainload.Member_now[memberIndex][23] = Mainload.Member_now[memberIndex][23] + "|" + text25 + "@-1";
+							Mainload.Member_now[memberIndex][23] = Mainload.Member_now[memberIndex][23] + "|" + suanMingBuffId + "@-1";
 						}
 						if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 						{
-							ZuZhang_ResolveShiJiaEvent(eventId, -1, 0, -1, -1, 0, memberIndex, "15@" + text25);
+							ZuZhang_ResolveShiJiaEvent(eventId, -1, 0, -1, -1, 0, memberIndex, "15@" + suanMingBuffId);
 							return;
 						}
 						List<List<string>> event_now24 = Mainload.Event_now;
-						List<string> list29 = new List<string>();
-						list29.Add("20");
-						list29.Add(string.Concat(new string[]
+						List<string> event30Entry = new List<string>();
+						event30Entry.Add("20");
+						event30Entry.Add(string.Concat(new string[]
 						{
 							eventId.ToString(),
 							"|1|-1@0@",
 							Mainload.Member_now[memberIndex][0],
 							"|15@",
-							text25,
+							suanMingBuffId,
 							"|0"
 						}));
-						event_now24.Add(list29);
+						event_now24.Add(event30Entry);
 						return;
 					}
 				}
