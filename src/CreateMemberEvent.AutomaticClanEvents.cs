@@ -1688,13 +1688,13 @@ public partial class CreateMemberEvent : MonoBehaviour
 				if (ShijiaIndex >= 0 && MemberClass == 0)
 				{
 					// The payload amount is 300000..600000 in steps of 100000.
-					int num47 = (TrueRandom.GetRanom(4) + 3) * 100000;
-					string text27 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
-					float num48 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
-					float num49 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+					int event32Amount = (TrueRandom.GetRanom(4) + 3) * 100000;
+					string event32Name = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+					float event32FamilyValue = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+					float event32MemberValue = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
 					// The chance is (family + member)/10. Event 33 below uses /20. Both need field
 					// 16 "0", a rank that is not "5@…", and a member of age.
-					if (TrueRandom.GetRanom(100) < (num48 + num49) / 10f && Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && Mainload.Member_other[ShijiaIndex][memberIndex][9].Split(new char[]
+					if (TrueRandom.GetRanom(100) < (event32FamilyValue + event32MemberValue) / 10f && Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && Mainload.Member_other[ShijiaIndex][memberIndex][9].Split(new char[]
 					{
 						'|'
 					})[0].Split(new char[]
@@ -1704,13 +1704,13 @@ public partial class CreateMemberEvent : MonoBehaviour
 					{
 						if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 						{
-							ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, memberIndex, -1, 0, -1, "0@" + num47.ToString());
+							ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, memberIndex, -1, 0, -1, "0@" + event32Amount.ToString());
 							return;
 						}
 						List<List<string>> event_now25 = Mainload.Event_now;
-						List<string> list30 = new List<string>();
-						list30.Add("20");
-						list30.Add(string.Concat(new string[]
+						List<string> event32Entry = new List<string>();
+						event32Entry.Add("20");
+						event32Entry.Add(string.Concat(new string[]
 						{
 							eventId.ToString(),
 							"|",
@@ -1718,12 +1718,12 @@ public partial class CreateMemberEvent : MonoBehaviour
 							"@",
 							MemberClass.ToString(),
 							"@",
-							text27,
+							event32Name,
 							"|null|0@",
-							num47.ToString(),
+							event32Amount.ToString(),
 							"|0"
 						}));
-						event_now25.Add(list30);
+						event_now25.Add(event32Entry);
 						return;
 					}
 				}
@@ -1732,11 +1732,11 @@ public partial class CreateMemberEvent : MonoBehaviour
 			{
 				if (ShijiaIndex >= 0 && MemberClass == 0)
 				{
-					int num50 = (TrueRandom.GetRanom(4) + 3) * 100000;
-					string text28 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
-					float num51 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
-					float num52 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
-					if (TrueRandom.GetRanom(100) < (num51 + num52) / 20f && Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && Mainload.Member_other[ShijiaIndex][memberIndex][9].Split(new char[]
+					int event33Amount = (TrueRandom.GetRanom(4) + 3) * 100000;
+					string event33Name = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+					float event33FamilyValue = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+					float event33MemberValue = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+					if (TrueRandom.GetRanom(100) < (event33FamilyValue + event33MemberValue) / 20f && Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && Mainload.Member_other[ShijiaIndex][memberIndex][9].Split(new char[]
 					{
 						'|'
 					})[0].Split(new char[]
@@ -1746,13 +1746,13 @@ public partial class CreateMemberEvent : MonoBehaviour
 					{
 						if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 						{
-							ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, memberIndex, -1, 0, -1, "0@" + num50.ToString());
+							ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, memberIndex, -1, 0, -1, "0@" + event33Amount.ToString());
 							return;
 						}
 						List<List<string>> event_now26 = Mainload.Event_now;
-						List<string> list31 = new List<string>();
-						list31.Add("20");
-						list31.Add(string.Concat(new string[]
+						List<string> event33Entry = new List<string>();
+						event33Entry.Add("20");
+						event33Entry.Add(string.Concat(new string[]
 						{
 							eventId.ToString(),
 							"|",
@@ -1760,12 +1760,12 @@ public partial class CreateMemberEvent : MonoBehaviour
 							"@",
 							MemberClass.ToString(),
 							"@",
-							text28,
+							event33Name,
 							"|null|0@",
-							num50.ToString(),
+							event33Amount.ToString(),
 							"|0"
 						}));
-						event_now26.Add(list31);
+						event_now26.Add(event33Entry);
 						return;
 					}
 				}
@@ -1774,26 +1774,26 @@ public partial class CreateMemberEvent : MonoBehaviour
 			{
 				if (ShijiaIndex >= 0 && MemberClass == 0)
 				{
-					string text29 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
-					float num53 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
-					float num54 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
-					if (TrueRandom.GetRanom(100) < (num53 + num54) / 10f && Mainload.Member_other[ShijiaIndex][memberIndex][16] == "16" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1] && Mainload.Member_now.Count > 0)
+					string event35Name = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+					float event35FamilyValue = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+					float event35MemberValue = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+					if (TrueRandom.GetRanom(100) < (event35FamilyValue + event35MemberValue) / 10f && Mainload.Member_other[ShijiaIndex][memberIndex][16] == "16" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1] && Mainload.Member_now.Count > 0)
 					{
-						int ranom8 = TrueRandom.GetRanom(Mainload.Member_now.Count);
+						int event35HouseholdIndex = TrueRandom.GetRanom(Mainload.Member_now.Count);
 						// The drawn household member needs field 7 at least 30 and an age of at
 						// least OldFenjie[0]. Event 36 checks field 9 and event 37 checks field 10
 						// instead.
-						if (float.Parse(Mainload.Member_now[ranom8][7]) >= 30f && float.Parse(Mainload.Member_now[ranom8][6]) >= Mainload.OldFenjie[0])
+						if (float.Parse(Mainload.Member_now[event35HouseholdIndex][7]) >= 30f && float.Parse(Mainload.Member_now[event35HouseholdIndex][6]) >= Mainload.OldFenjie[0])
 						{
 							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 							{
-								ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, memberIndex, -1, 0, ranom8, "null");
+								ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, memberIndex, -1, 0, event35HouseholdIndex, "null");
 								return;
 							}
 							List<List<string>> event_now27 = Mainload.Event_now;
-							List<string> list32 = new List<string>();
-							list32.Add("20");
-							list32.Add(string.Concat(new string[]
+							List<string> event35Entry = new List<string>();
+							event35Entry.Add("20");
+							event35Entry.Add(string.Concat(new string[]
 							{
 								eventId.ToString(),
 								"|",
@@ -1801,12 +1801,12 @@ public partial class CreateMemberEvent : MonoBehaviour
 								"@",
 								MemberClass.ToString(),
 								"@",
-								text29,
+								event35Name,
 								"|-1@0@",
-								Mainload.Member_now[ranom8][0],
+								Mainload.Member_now[event35HouseholdIndex][0],
 								"|null|0"
 							}));
-							event_now27.Add(list32);
+							event_now27.Add(event35Entry);
 							return;
 						}
 					}
@@ -1816,9 +1816,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 			{
 				if (ShijiaIndex >= 0)
 				{
-					string text30 = "null";
-					float num55 = 0f;
-					float num56 = 0f;
+					string event36Name = "null";
+					float event36FamilyValue = 0f;
+					float event36MemberValue = 0f;
 					if (MemberClass == 0)
 					{
 						if (Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1] && (Mainload.Member_other[ShijiaIndex][memberIndex][9].Split(new char[]
@@ -1841,33 +1841,33 @@ public partial class CreateMemberEvent : MonoBehaviour
 							'@'
 						})[2] == "0")))
 						{
-							text30 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
-							num55 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
-							num56 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+							event36Name = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+							event36FamilyValue = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+							event36MemberValue = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
 						}
 					}
 					else if (MemberClass == 1 && Mainload.Member_Other_qu[ShijiaIndex][memberIndex][9] == "0")
 					{
-						text30 = Mainload.Member_Other_qu[ShijiaIndex][memberIndex][0];
-						num55 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
-						num56 = float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12]);
+						event36Name = Mainload.Member_Other_qu[ShijiaIndex][memberIndex][0];
+						event36FamilyValue = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+						event36MemberValue = float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12]);
 					}
-					// The fire test does not check text30. A member who failed the checks adds 0
+					// The fire test does not check event36Name. A member who failed the checks adds 0
 					// to the chance, so the roll never succeeds.
-					if (TrueRandom.GetRanom(100) < (num55 + num56) / 10f && Mainload.Member_now.Count > 0)
+					if (TrueRandom.GetRanom(100) < (event36FamilyValue + event36MemberValue) / 10f && Mainload.Member_now.Count > 0)
 					{
-						int ranom9 = TrueRandom.GetRanom(Mainload.Member_now.Count);
-						if (float.Parse(Mainload.Member_now[ranom9][9]) >= 30f && float.Parse(Mainload.Member_now[ranom9][6]) >= Mainload.OldFenjie[1])
+						int event36HouseholdIndex = TrueRandom.GetRanom(Mainload.Member_now.Count);
+						if (float.Parse(Mainload.Member_now[event36HouseholdIndex][9]) >= 30f && float.Parse(Mainload.Member_now[event36HouseholdIndex][6]) >= Mainload.OldFenjie[1])
 						{
 							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 							{
-								ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, memberIndex, -1, 0, ranom9, "null");
+								ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, memberIndex, -1, 0, event36HouseholdIndex, "null");
 								return;
 							}
 							List<List<string>> event_now28 = Mainload.Event_now;
-							List<string> list33 = new List<string>();
-							list33.Add("20");
-							list33.Add(string.Concat(new string[]
+							List<string> event36Entry = new List<string>();
+							event36Entry.Add("20");
+							event36Entry.Add(string.Concat(new string[]
 							{
 								eventId.ToString(),
 								"|",
@@ -1875,12 +1875,12 @@ public partial class CreateMemberEvent : MonoBehaviour
 								"@",
 								MemberClass.ToString(),
 								"@",
-								text30,
+								event36Name,
 								"|-1@0@",
-								Mainload.Member_now[ranom9][0],
+								Mainload.Member_now[event36HouseholdIndex][0],
 								"|null|0"
 							}));
-							event_now28.Add(list33);
+							event_now28.Add(event36Entry);
 							return;
 						}
 					}
@@ -1890,38 +1890,38 @@ public partial class CreateMemberEvent : MonoBehaviour
 			{
 				if (ShijiaIndex >= 0)
 				{
-					string text31 = "null";
-					float num57 = 0f;
-					float num58 = 0f;
+					string event37Name = "null";
+					float event37FamilyValue = 0f;
+					float event37MemberValue = 0f;
 					if (MemberClass == 0)
 					{
 						if (Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1])
 						{
-							text31 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
-							num57 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
-							num58 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+							event37Name = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+							event37FamilyValue = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+							event37MemberValue = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
 						}
 					}
 					else if (MemberClass == 1 && Mainload.Member_Other_qu[ShijiaIndex][memberIndex][9] == "0")
 					{
-						text31 = Mainload.Member_Other_qu[ShijiaIndex][memberIndex][0];
-						num57 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
-						num58 = float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12]);
+						event37Name = Mainload.Member_Other_qu[ShijiaIndex][memberIndex][0];
+						event37FamilyValue = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+						event37MemberValue = float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12]);
 					}
-					if (TrueRandom.GetRanom(100) < (num57 + num58) / 10f && Mainload.Member_now.Count > 0)
+					if (TrueRandom.GetRanom(100) < (event37FamilyValue + event37MemberValue) / 10f && Mainload.Member_now.Count > 0)
 					{
-						int ranom10 = TrueRandom.GetRanom(Mainload.Member_now.Count);
-						if (float.Parse(Mainload.Member_now[ranom10][10]) >= 30f && float.Parse(Mainload.Member_now[ranom10][6]) >= Mainload.OldFenjie[1])
+						int event37HouseholdIndex = TrueRandom.GetRanom(Mainload.Member_now.Count);
+						if (float.Parse(Mainload.Member_now[event37HouseholdIndex][10]) >= 30f && float.Parse(Mainload.Member_now[event37HouseholdIndex][6]) >= Mainload.OldFenjie[1])
 						{
 							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 							{
-								ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, memberIndex, -1, 0, ranom10, "null");
+								ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, memberIndex, -1, 0, event37HouseholdIndex, "null");
 								return;
 							}
 							List<List<string>> event_now29 = Mainload.Event_now;
-							List<string> list34 = new List<string>();
-							list34.Add("20");
-							list34.Add(string.Concat(new string[]
+							List<string> event37Entry = new List<string>();
+							event37Entry.Add("20");
+							event37Entry.Add(string.Concat(new string[]
 							{
 								eventId.ToString(),
 								"|",
@@ -1929,12 +1929,12 @@ public partial class CreateMemberEvent : MonoBehaviour
 								"@",
 								MemberClass.ToString(),
 								"@",
-								text31,
+								event37Name,
 								"|-1@0@",
-								Mainload.Member_now[ranom10][0],
+								Mainload.Member_now[event37HouseholdIndex][0],
 								"|null|0"
 							}));
-							event_now29.Add(list34);
+							event_now29.Add(event37Entry);
 							return;
 						}
 					}
@@ -1946,17 +1946,17 @@ public partial class CreateMemberEvent : MonoBehaviour
 				{
 					// A random item ID is drawn from the first price table, taken from the first
 					// '|' part of an entry.
-					int num59 = int.Parse(Mainload.PropPrice_Now[0][TrueRandom.GetRanom(Mainload.PropPrice_Now[0].Count)].Split(new char[]
+					int propId = int.Parse(Mainload.PropPrice_Now[0][TrueRandom.GetRanom(Mainload.PropPrice_Now[0].Count)].Split(new char[]
 					{
 						'|'
 					})[0]);
 					// The cost is 300..1000 in steps of 100. Event 38 needs FamilyData[5] to cover
 					// it; event 39 does not.
-					int num60 = (TrueRandom.GetRanom(8) + 3) * 100;
+					int propCost = (TrueRandom.GetRanom(8) + 3) * 100;
 					string text32 = (TrueRandom.GetRanom(40) + 80).ToString();
-					string text33 = "null";
-					float num61 = 0f;
-					float num62 = 0f;
+					string propEventName = "null";
+					float propEventFamilyValue = 0f;
+					float propEventMemberValue = 0f;
 					if (MemberClass == 0)
 					{
 						if (Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1] && (Mainload.Member_other[ShijiaIndex][memberIndex][9].Split(new char[]
@@ -1979,36 +1979,36 @@ public partial class CreateMemberEvent : MonoBehaviour
 							'@'
 						})[2] == "0")))
 						{
-							text33 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
-							num61 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
-							num62 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+							propEventName = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+							propEventFamilyValue = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+							propEventMemberValue = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
 						}
 					}
 					else if (MemberClass == 1 && Mainload.Member_Other_qu[ShijiaIndex][memberIndex][9] == "0")
 					{
-						text33 = Mainload.Member_Other_qu[ShijiaIndex][memberIndex][0];
-						num61 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
-						num62 = float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12]);
+						propEventName = Mainload.Member_Other_qu[ShijiaIndex][memberIndex][0];
+						propEventFamilyValue = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+						propEventMemberValue = float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12]);
 					}
-					if (TrueRandom.GetRanom(100) < (num61 + num62) / 10f && ((eventId == 38 && int.Parse(Mainload.FamilyData[5]) >= num60) || eventId == 39))
+					if (TrueRandom.GetRanom(100) < (propEventFamilyValue + propEventMemberValue) / 10f && ((eventId == 38 && int.Parse(Mainload.FamilyData[5]) >= propCost) || eventId == 39))
 					{
 						if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 						{
 							ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, memberIndex, -1, 0, -1, string.Concat(new string[]
 							{
 								"5@",
-								num59.ToString(),
+								propId.ToString(),
 								"@",
-								num60.ToString(),
+								propCost.ToString(),
 								"@",
 								text32
 							}));
 							return;
 						}
 						List<List<string>> event_now30 = Mainload.Event_now;
-						List<string> list35 = new List<string>();
-						list35.Add("20");
-						list35.Add(string.Concat(new string[]
+						List<string> propEventEntry = new List<string>();
+						propEventEntry.Add("20");
+						propEventEntry.Add(string.Concat(new string[]
 						{
 							eventId.ToString(),
 							"|",
@@ -2016,16 +2016,16 @@ public partial class CreateMemberEvent : MonoBehaviour
 							"@",
 							MemberClass.ToString(),
 							"@",
-							text33,
+							propEventName,
 							"|null|5@",
-							num59.ToString(),
+							propId.ToString(),
 							"@",
-							num60.ToString(),
+							propCost.ToString(),
 							"@",
 							text32,
 							"|0"
 						}));
-						event_now30.Add(list35);
+						event_now30.Add(propEventEntry);
 						return;
 					}
 				}
