@@ -2036,10 +2036,10 @@ public partial class CreateMemberEvent : MonoBehaviour
 				// The royal member must have field 15 "0" and be of age.
 				if (ShijiaIndex == -2 && MemberClass == 0 && TrueRandom.GetRanom(100) < float.Parse(Mainload.FamilyData[4]) * 20f && Mainload.Member_King[memberIndex][15] == "0" && int.Parse(Mainload.Member_King[memberIndex][3]) >= Mainload.OldFenjie[1])
 				{
-					string text34 = Mainload.Member_King[memberIndex][0];
-					int ranom11 = TrueRandom.GetRanom(Mainload.All_City.Count);
-					int num63 = -1;
-					string[] array6 = new string[]
+					string event40Name = Mainload.Member_King[memberIndex][0];
+					int event40City = TrueRandom.GetRanom(Mainload.All_City.Count);
+					int event40Area = -1;
+					string[] postHolder = new string[]
 					{
 						"-2",
 						"null"
@@ -2048,7 +2048,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 					// in the city's text, in the language chosen by SetData[4].
 					if (TrueRandom.GetRanom(100) > 15)
 					{
-						num63 = TrueRandom.GetRanom(AllText.Text_City[ranom11][Mainload.SetData[4]].Split(new char[]
+						event40Area = TrueRandom.GetRanom(AllText.Text_City[event40City][Mainload.SetData[4]].Split(new char[]
 						{
 							'~'
 						})[1].Split(new char[]
@@ -2056,65 +2056,65 @@ public partial class CreateMemberEvent : MonoBehaviour
 							'|'
 						}).Length);
 					}
-					if (num63 == -1)
+					if (event40Area == -1)
 					{
-						if (Mainload.CityData_now[ranom11][0][0].Split(new char[]
+						if (Mainload.CityData_now[event40City][0][0].Split(new char[]
 						{
 							'|'
 						})[0] == "-1")
 						{
-							int ranom12 = TrueRandom.GetRanom(4) + 1;
-							array6 = Mainload.CityData_now[ranom11][0][ranom12].Split(new char[]
+							int event40CitySlot = TrueRandom.GetRanom(4) + 1;
+							postHolder = Mainload.CityData_now[event40City][0][event40CitySlot].Split(new char[]
 							{
 								'|'
 							});
 						}
 					}
-					else if (Mainload.CityData_now[ranom11][num63 + 1][5].Split(new char[]
+					else if (Mainload.CityData_now[event40City][event40Area + 1][5].Split(new char[]
 					{
 						'|'
 					})[0] == "-1")
 					{
-						int ranom13 = TrueRandom.GetRanom(3);
-						array6 = Mainload.CityData_now[ranom11][num63 + 1][ranom13].Split(new char[]
+						int event40AreaSlot = TrueRandom.GetRanom(3);
+						postHolder = Mainload.CityData_now[event40City][event40Area + 1][event40AreaSlot].Split(new char[]
 						{
 							'|'
 						});
 					}
-					// array6 starts as "-2|null", so when no post-holder was found this check
+					// postHolder starts as "-2|null", so when no post-holder was found this check
 					// fails and the event is skipped.
-					if (int.Parse(array6[0]) >= 0)
+					if (int.Parse(postHolder[0]) >= 0)
 					{
-						int num64 = int.Parse(array6[0]);
-						string text35 = array6[1];
-						for (int num65 = 0; num65 < Mainload.Member_other[num64].Count; num65++)
+						int holderShijia = int.Parse(postHolder[0]);
+						string holderName = postHolder[1];
+						for (int holderIndex = 0; holderIndex < Mainload.Member_other[holderShijia].Count; holderIndex++)
 						{
-							if (Mainload.Member_other[num64][num65][0] == array6[1])
+							if (Mainload.Member_other[holderShijia][holderIndex][0] == postHolder[1])
 							{
-								if (Mainload.Member_other[num64][num65][13] != "null")
+								if (Mainload.Member_other[holderShijia][holderIndex][13] != "null")
 								{
-									string[] array7 = Mainload.Member_other[num64][num65][13].Split(new char[]
+									string[] holderEvents = Mainload.Member_other[holderShijia][holderIndex][13].Split(new char[]
 									{
 										'|'
 									});
-									for (int num66 = 0; num66 < array7.Length; num66++)
+									for (int holderEventIndex = 0; holderEventIndex < holderEvents.Length; holderEventIndex++)
 									{
 										// Looks for the post-holder's first listed event whose
 										// category (AllMemberEventData field 7) is "3".
-										if (Mainload.AllMemberEventData[int.Parse(array7[num66].Split(new char[]
+										if (Mainload.AllMemberEventData[int.Parse(holderEvents[holderEventIndex].Split(new char[]
 										{
 											'@'
 										})[0])][7] == "3")
 										{
 											if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 											{
-												ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, memberIndex, num64, 0, num65, "2@" + array7[num66]);
+												ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, memberIndex, holderShijia, 0, holderIndex, "2@" + holderEvents[holderEventIndex]);
 												return;
 											}
 											List<List<string>> event_now31 = Mainload.Event_now;
-											List<string> list36 = new List<string>();
-											list36.Add("20");
-											list36.Add(string.Concat(new string[]
+											List<string> event40Entry = new List<string>();
+											event40Entry.Add("20");
+											event40Entry.Add(string.Concat(new string[]
 											{
 												eventId.ToString(),
 												"|",
@@ -2122,16 +2122,16 @@ public partial class CreateMemberEvent : MonoBehaviour
 												"@",
 												MemberClass.ToString(),
 												"@",
-												text34,
+												event40Name,
 												"|",
-												num64.ToString(),
+												holderShijia.ToString(),
 												"@0@",
-												text35,
+												holderName,
 												"|2@",
-												array7[num66],
+												holderEvents[holderEventIndex],
 												"|0"
 											}));
-											event_now31.Add(list36);
+											event_now31.Add(event40Entry);
 											return;
 										}
 									}
@@ -2159,16 +2159,16 @@ public partial class CreateMemberEvent : MonoBehaviour
 						return;
 					}
 					List<List<string>> event_now32 = Mainload.Event_now;
-					List<string> list37 = new List<string>();
-					list37.Add("20");
-					list37.Add(string.Concat(new string[]
+					List<string> event43Entry = new List<string>();
+					event43Entry.Add("20");
+					event43Entry.Add(string.Concat(new string[]
 					{
 						eventId.ToString(),
 						"|-1@1@",
 						Mainload.Member_qu[memberIndex][0],
 						"|null|null|0"
 					}));
-					event_now32.Add(list37);
+					event_now32.Add(event43Entry);
 					return;
 				}
 			}
@@ -2176,9 +2176,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 			{
 				if (ShijiaIndex >= 0)
 				{
-					string text36 = "null";
-					float num67 = 0f;
-					float num68 = 0f;
+					string event47Name = "null";
+					float event47FamilyValue = 0f;
+					float event47MemberValue = 0f;
 					if (MemberClass == 0)
 					{
 						if ((Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" || Mainload.Member_other[ShijiaIndex][memberIndex][16] == "16") && (int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1] && Mainload.Member_other[ShijiaIndex][memberIndex][2].Split(new char[]
@@ -2186,9 +2186,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 							'|'
 						})[8] == "11"))
 						{
-							text36 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
-							num67 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
-							num68 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+							event47Name = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+							event47FamilyValue = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+							event47MemberValue = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
 						}
 					}
 					else if (MemberClass == 1 && Mainload.Member_Other_qu[ShijiaIndex][memberIndex][9] == "0" && Mainload.Member_Other_qu[ShijiaIndex][memberIndex][2].Split(new char[]
@@ -2196,75 +2196,75 @@ public partial class CreateMemberEvent : MonoBehaviour
 						'|'
 					})[8] == "11")
 					{
-						text36 = Mainload.Member_Other_qu[ShijiaIndex][memberIndex][0];
-						num67 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
-						num68 = float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12]);
+						event47Name = Mainload.Member_Other_qu[ShijiaIndex][memberIndex][0];
+						event47FamilyValue = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+						event47MemberValue = float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12]);
 					}
-					// Nothing here checks text36. A member who failed the checks adds 0 to the
+					// Nothing here checks event47Name. A member who failed the checks adds 0 to the
 					// chance, so the roll cannot succeed.
-					if (TrueRandom.GetRanom(100) < (num67 + num68) / 20f)
+					if (TrueRandom.GetRanom(100) < (event47FamilyValue + event47MemberValue) / 20f)
 					{
-						string[] array8 = Mainload.ShiJia_Now[ShijiaIndex][8].Split(new char[]
+						string[] event47Relations = Mainload.ShiJia_Now[ShijiaIndex][8].Split(new char[]
 						{
 							'|'
 						});
-						int ranom14 = TrueRandom.GetRanom(array8.Length);
-						if (float.Parse(array8[ranom14].Split(new char[]
+						int event47RelationIndex = TrueRandom.GetRanom(event47Relations.Length);
+						if (float.Parse(event47Relations[event47RelationIndex].Split(new char[]
 						{
 							'@'
 						})[1]) < 0f)
 						{
-							int num69 = int.Parse(array8[ranom14].Split(new char[]
+							int event47TargetShijia = int.Parse(event47Relations[event47RelationIndex].Split(new char[]
 							{
 								'@'
 							})[0]);
-							int num70 = -1;
-							if (num69 >= 0 && Mainload.Member_other[num69].Count > 0)
+							int event47TargetIndex = -1;
+							if (event47TargetShijia >= 0 && Mainload.Member_other[event47TargetShijia].Count > 0)
 							{
-								num70 = TrueRandom.GetRanom(Mainload.Member_other[num69].Count);
-								if ((Mainload.Member_other[num69][num70][9].Split(new char[]
+								event47TargetIndex = TrueRandom.GetRanom(Mainload.Member_other[event47TargetShijia].Count);
+								if ((Mainload.Member_other[event47TargetShijia][event47TargetIndex][9].Split(new char[]
 								{
 									'|'
 								})[0].Split(new char[]
 								{
 									'@'
-								})[0] != "5" || (Mainload.Member_other[num69][num70][9].Split(new char[]
+								})[0] != "5" || (Mainload.Member_other[event47TargetShijia][event47TargetIndex][9].Split(new char[]
 								{
 									'|'
 								})[0].Split(new char[]
 								{
 									'@'
-								})[0] == "5" && Mainload.Member_other[num69][num70][9].Split(new char[]
+								})[0] == "5" && Mainload.Member_other[event47TargetShijia][event47TargetIndex][9].Split(new char[]
 								{
 									'|'
 								})[0].Split(new char[]
 								{
 									'@'
-								})[2] == "0")) && (int.Parse(Mainload.Member_other[num69][num70][3]) >= Mainload.OldFenjie[1] && Mainload.Member_other[num69][num70][16] == "0"))
+								})[2] == "0")) && (int.Parse(Mainload.Member_other[event47TargetShijia][event47TargetIndex][3]) >= Mainload.OldFenjie[1] && Mainload.Member_other[event47TargetShijia][event47TargetIndex][16] == "0"))
 								{
 									if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[47][5]))
 									{
-										ZuZhang_ResolveShiJiaEvent(47, ShijiaIndex, MemberClass, memberIndex, num69, 0, num70, "null");
+										ZuZhang_ResolveShiJiaEvent(47, ShijiaIndex, MemberClass, memberIndex, event47TargetShijia, 0, event47TargetIndex, "null");
 										return;
 									}
 									List<List<string>> event_now33 = Mainload.Event_now;
-									List<string> list38 = new List<string>();
-									list38.Add("20");
-									list38.Add(string.Concat(new string[]
+									List<string> event47Entry = new List<string>();
+									event47Entry.Add("20");
+									event47Entry.Add(string.Concat(new string[]
 									{
 										"47|",
 										ShijiaIndex.ToString(),
 										"@",
 										MemberClass.ToString(),
 										"@",
-										text36,
+										event47Name,
 										"|",
-										num69.ToString(),
+										event47TargetShijia.ToString(),
 										"@0@",
-										Mainload.Member_other[num69][num70][0],
+										Mainload.Member_other[event47TargetShijia][event47TargetIndex][0],
 										"|null|0"
 									}));
-									event_now33.Add(list38);
+									event_now33.Add(event47Entry);
 									return;
 								}
 							}
