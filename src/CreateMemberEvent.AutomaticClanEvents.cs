@@ -2441,86 +2441,86 @@ public partial class CreateMemberEvent : MonoBehaviour
 				{
 					if (ShijiaIndex >= 0)
 					{
-						float num71 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
-						string text37 = "null";
+						float event49Chance = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+						string event49Name = "null";
 						if (MemberClass == 0)
 						{
 							if (Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1])
 							{
-								text37 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
-								num71 += float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+								event49Name = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+								event49Chance += float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
 							}
 						}
 						else if (Mainload.Member_Other_qu[ShijiaIndex][memberIndex][9] == "0")
 						{
-							text37 = Mainload.Member_Other_qu[ShijiaIndex][memberIndex][0];
-							num71 += float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12]);
+							event49Name = Mainload.Member_Other_qu[ShijiaIndex][memberIndex][0];
+							event49Chance += float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12]);
 						}
 						// The chance compares the summed scores directly against a 0..99 roll, so
 						// a sum of 100 or more always fires.
-						if (text37 != "null" && TrueRandom.GetRanom(100) < num71)
+						if (event49Name != "null" && TrueRandom.GetRanom(100) < event49Chance)
 						{
 							// The target is taken from the same family as the actor, and it may be
 							// the actor themselves.
-							int num72 = ShijiaIndex;
-							int ranom15 = TrueRandom.GetRanom(2);
-							int num73 = 0;
-							string text38 = "null";
-							string[] array9 = new string[0];
-							float num74 = 0f;
-							string text39 = "0";
-							if (ranom15 == 0)
+							int event49TargetShijia = ShijiaIndex;
+							int event49TargetClass = TrueRandom.GetRanom(2);
+							int event49TargetIndex = 0;
+							string event49TargetName = "null";
+							string[] event49TargetEvents = new string[0];
+							float event49TargetValue = 0f;
+							string event49TargetStatus = "0";
+							if (event49TargetClass == 0)
 							{
-								if (Mainload.Member_other[num72].Count > 0)
+								if (Mainload.Member_other[event49TargetShijia].Count > 0)
 								{
-									num73 = TrueRandom.GetRanom(Mainload.Member_other[num72].Count);
-									text38 = Mainload.Member_other[num72][num73][0];
-									if (Mainload.Member_other[num72][num73][13] != "null")
+									event49TargetIndex = TrueRandom.GetRanom(Mainload.Member_other[event49TargetShijia].Count);
+									event49TargetName = Mainload.Member_other[event49TargetShijia][event49TargetIndex][0];
+									if (Mainload.Member_other[event49TargetShijia][event49TargetIndex][13] != "null")
 									{
-										array9 = Mainload.Member_other[num72][num73][13].Split(new char[]
+										event49TargetEvents = Mainload.Member_other[event49TargetShijia][event49TargetIndex][13].Split(new char[]
 										{
 											'|'
 										});
 									}
-									num74 = float.Parse(Mainload.Member_other[num72][num73][15]);
-									text39 = Mainload.Member_other[num72][num73][16];
+									event49TargetValue = float.Parse(Mainload.Member_other[event49TargetShijia][event49TargetIndex][15]);
+									event49TargetStatus = Mainload.Member_other[event49TargetShijia][event49TargetIndex][16];
 								}
 							}
-							else if (ranom15 == 1 && Mainload.Member_Other_qu[num72].Count > 0)
+							else if (event49TargetClass == 1 && Mainload.Member_Other_qu[event49TargetShijia].Count > 0)
 							{
-								num73 = TrueRandom.GetRanom(Mainload.Member_Other_qu[num72].Count);
-								text38 = Mainload.Member_Other_qu[num72][num73][0];
-								if (Mainload.Member_Other_qu[num72][num73][14] != "null")
+								event49TargetIndex = TrueRandom.GetRanom(Mainload.Member_Other_qu[event49TargetShijia].Count);
+								event49TargetName = Mainload.Member_Other_qu[event49TargetShijia][event49TargetIndex][0];
+								if (Mainload.Member_Other_qu[event49TargetShijia][event49TargetIndex][14] != "null")
 								{
-									array9 = Mainload.Member_Other_qu[num72][num73][14].Split(new char[]
+									event49TargetEvents = Mainload.Member_Other_qu[event49TargetShijia][event49TargetIndex][14].Split(new char[]
 									{
 										'|'
 									});
 								}
-								num74 = float.Parse(Mainload.Member_Other_qu[num72][num73][12]);
-								text39 = Mainload.Member_Other_qu[num72][num73][9];
+								event49TargetValue = float.Parse(Mainload.Member_Other_qu[event49TargetShijia][event49TargetIndex][12]);
+								event49TargetStatus = Mainload.Member_Other_qu[event49TargetShijia][event49TargetIndex][9];
 							}
 							// The target needs a score above 5 and a status field of "0", and the
 							// family score must be positive. The first event of category "1" is
 							// used.
-							if (num74 > 5f && float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]) > 0f && text39 == "0")
+							if (event49TargetValue > 5f && float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]) > 0f && event49TargetStatus == "0")
 							{
-								for (int num75 = 0; num75 < array9.Length; num75++)
+								for (int event49EventIndex = 0; event49EventIndex < event49TargetEvents.Length; event49EventIndex++)
 								{
-									if (Mainload.AllMemberEventData[int.Parse(array9[num75].Split(new char[]
+									if (Mainload.AllMemberEventData[int.Parse(event49TargetEvents[event49EventIndex].Split(new char[]
 									{
 										'@'
 									})[0])][7] == "1")
 									{
 										if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 										{
-											ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, memberIndex, num72, ranom15, num73, "2@" + array9[num75]);
+											ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, MemberClass, memberIndex, event49TargetShijia, event49TargetClass, event49TargetIndex, "2@" + event49TargetEvents[event49EventIndex]);
 											return;
 										}
 										List<List<string>> event_now34 = Mainload.Event_now;
-										List<string> list39 = new List<string>();
-										list39.Add("20");
-										list39.Add(string.Concat(new string[]
+										List<string> event49Entry = new List<string>();
+										event49Entry.Add("20");
+										event49Entry.Add(string.Concat(new string[]
 										{
 											eventId.ToString(),
 											"|",
@@ -2528,18 +2528,18 @@ public partial class CreateMemberEvent : MonoBehaviour
 											"@",
 											MemberClass.ToString(),
 											"@",
-											text37,
+											event49Name,
 											"|",
-											num72.ToString(),
+											event49TargetShijia.ToString(),
 											"@",
-											ranom15.ToString(),
+											event49TargetClass.ToString(),
 											"@",
-											text38,
+											event49TargetName,
 											"|2@",
-											array9[num75],
+											event49TargetEvents[event49EventIndex],
 											"|0"
 										}));
-										event_now34.Add(list39);
+										event_now34.Add(event49Entry);
 										return;
 									}
 								}
@@ -2552,34 +2552,34 @@ public partial class CreateMemberEvent : MonoBehaviour
 				{
 					if (ShijiaIndex >= 0)
 					{
-						float num76 = 0f;
-						float num77 = 0f;
-						string text40 = "null";
+						float event60FamilyValue = 0f;
+						float event60MemberValue = 0f;
+						string event60Name = "null";
 						if (MemberClass == 0)
 						{
 							if (Mainload.Member_other[ShijiaIndex][memberIndex][16] == "0" && int.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][3]) >= Mainload.OldFenjie[1])
 							{
-								text40 = Mainload.Member_other[ShijiaIndex][memberIndex][0];
-								num76 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
-								num77 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
+								event60Name = Mainload.Member_other[ShijiaIndex][memberIndex][0];
+								event60FamilyValue = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+								event60MemberValue = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]);
 							}
 						}
 						else if (MemberClass == 1 && Mainload.Member_Other_qu[ShijiaIndex][memberIndex][9] == "0")
 						{
-							text40 = Mainload.Member_Other_qu[ShijiaIndex][memberIndex][0];
-							num76 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
-							num77 = float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12]);
+							event60Name = Mainload.Member_Other_qu[ShijiaIndex][memberIndex][0];
+							event60FamilyValue = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
+							event60MemberValue = float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12]);
 						}
 						// Event 60 is always queued. It never consults the clan head's orders.
-						if (TrueRandom.GetRanom(100) < (num76 + num77) / 20f)
+						if (TrueRandom.GetRanom(100) < (event60FamilyValue + event60MemberValue) / 20f)
 						{
-							string text41 = Mainload.PropIDForBaoWu[TrueRandom.GetRanom(Mainload.PropIDForBaoWu.Count)].ToString();
+							string baoWuPropId = Mainload.PropIDForBaoWu[TrueRandom.GetRanom(Mainload.PropIDForBaoWu.Count)].ToString();
 							string text42 = "1";
 							string text43 = "100";
 							List<List<string>> event_now35 = Mainload.Event_now;
-							List<string> list40 = new List<string>();
-							list40.Add("20");
-							list40.Add(string.Concat(new string[]
+							List<string> event60Entry = new List<string>();
+							event60Entry.Add("20");
+							event60Entry.Add(string.Concat(new string[]
 							{
 								eventId.ToString(),
 								"|",
@@ -2587,16 +2587,16 @@ public partial class CreateMemberEvent : MonoBehaviour
 								"@",
 								MemberClass.ToString(),
 								"@",
-								text40,
+								event60Name,
 								"|null|5@",
-								text41,
+								baoWuPropId,
 								"@",
 								text42,
 								"@",
 								text43,
 								"|0"
 							}));
-							event_now35.Add(list40);
+							event_now35.Add(event60Entry);
 							return;
 						}
 					}
@@ -2604,26 +2604,26 @@ public partial class CreateMemberEvent : MonoBehaviour
 				else if (eventId == 61)
 				{
 					// FamilyData[2] is capped at 20 here, where the similar events use 10.
-					int num78 = int.Parse(Mainload.FamilyData[2]);
-					if (num78 > 20)
+					int event61Chance = int.Parse(Mainload.FamilyData[2]);
+					if (event61Chance > 20)
 					{
-						num78 = 20;
+						event61Chance = 20;
 					}
-					if (Mainload.MenKe_Now.Count > 0 && TrueRandom.GetRanom(100) < num78)
+					if (Mainload.MenKe_Now.Count > 0 && TrueRandom.GetRanom(100) < event61Chance)
 					{
-						int ranom16 = TrueRandom.GetRanom(Mainload.MenKe_Now.Count);
-						string text44 = Mainload.MenKe_Now[ranom16][9].Split(new char[]
+						int retainerIndex = TrueRandom.GetRanom(Mainload.MenKe_Now.Count);
+						string linkedMemberName = Mainload.MenKe_Now[retainerIndex][9].Split(new char[]
 						{
 							'|'
 						})[2];
-						string text45 = Mainload.MenKe_Now[ranom16][0];
+						string retainerName = Mainload.MenKe_Now[retainerIndex][0];
 						if (Mainload.Member_now.Count > 0)
 						{
-							int ranom17 = TrueRandom.GetRanom(Mainload.Member_now.Count);
+							int event61HouseholdIndex = TrueRandom.GetRanom(Mainload.Member_now.Count);
 							// The event fires only when the randomly drawn household member has
 							// the name stored in the retainer's field 9, part 2, and sub-field 2
 							// of field 4 is "0".
-							if (text44 == Mainload.Member_now[ranom17][0] && Mainload.Member_now[ranom17][4].Split(new char[]
+							if (linkedMemberName == Mainload.Member_now[event61HouseholdIndex][0] && Mainload.Member_now[event61HouseholdIndex][4].Split(new char[]
 							{
 								'|'
 							})[2] == "0")
@@ -2633,22 +2633,22 @@ public partial class CreateMemberEvent : MonoBehaviour
 									// -100 stands in as the family index for a retainer actor in
 									// the resolver call. The queued string uses -22 for the same
 									// actor.
-									ZuZhang_ResolveShiJiaEvent(eventId, -100, 0, ranom16, -1, 0, ranom17, "null");
+									ZuZhang_ResolveShiJiaEvent(eventId, -100, 0, retainerIndex, -1, 0, event61HouseholdIndex, "null");
 									return;
 								}
 								List<List<string>> event_now36 = Mainload.Event_now;
-								List<string> list41 = new List<string>();
-								list41.Add("20");
-								list41.Add(string.Concat(new string[]
+								List<string> event61Entry = new List<string>();
+								event61Entry.Add("20");
+								event61Entry.Add(string.Concat(new string[]
 								{
 									eventId.ToString(),
 									"|-22@0@",
-									text45,
+									retainerName,
 									"|-1@0@",
-									text44,
+									linkedMemberName,
 									"|null|0"
 								}));
-								event_now36.Add(list41);
+								event_now36.Add(event61Entry);
 								return;
 							}
 						}
@@ -2658,33 +2658,33 @@ public partial class CreateMemberEvent : MonoBehaviour
 				{
 					if (ShijiaIndex == -1 && MemberClass == 0)
 					{
-						int num79 = 0;
+						int event62Bonus = 0;
 						if (Mainload.Member_now[memberIndex][23] != "null")
 						{
-							string[] array10 = Mainload.Member_now[memberIndex][23].Split(new char[]
+							string[] event62BuffEntries = Mainload.Member_now[memberIndex][23].Split(new char[]
 							{
 								'|'
 							});
-							for (int num80 = 0; num80 < array10.Length; num80++)
+							for (int event62BuffIndex = 0; event62BuffIndex < event62BuffEntries.Length; event62BuffIndex++)
 							{
-								if (array10[num80].Split(new char[]
+								if (event62BuffEntries[event62BuffIndex].Split(new char[]
 								{
 									'@'
-								})[0] == "10" || array10[num80].Split(new char[]
+								})[0] == "10" || event62BuffEntries[event62BuffIndex].Split(new char[]
 								{
 									'@'
 								})[0] == "2")
 								{
 									// Holding entry "10" or "2" in field 23 raises the chance from
 									// 20 to 50 in 100.
-									num79 = 30;
+									event62Bonus = 30;
 									break;
 								}
 							}
 						}
 						// The home index comes from field 3 part 0. Fudi_now at that index must
 						// have field 2 at least 10.
-						if (TrueRandom.GetRanom(100) < 20 + num79 && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[memberIndex][6]) < Mainload.OldFenjie[2] && Mainload.Member_now[memberIndex][4].Split(new char[]
+						if (TrueRandom.GetRanom(100) < 20 + event62Bonus && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[memberIndex][6]) < Mainload.OldFenjie[2] && Mainload.Member_now[memberIndex][4].Split(new char[]
 						{
 							'|'
 						})[4] == "1" && Mainload.Member_now[memberIndex][15] == "0" && int.Parse(Mainload.Fudi_now[int.Parse(Mainload.Member_now[memberIndex][3].Split(new char[]
@@ -2692,7 +2692,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 							'|'
 						})[0])][2]) >= 10)
 						{
-							string text46 = Mainload.Member_now[memberIndex][0];
+							string event62Name = Mainload.Member_now[memberIndex][0];
 							string text47 = TrueRandom.GetRanom(2).ToString();
 							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 							{
@@ -2700,18 +2700,18 @@ public partial class CreateMemberEvent : MonoBehaviour
 								return;
 							}
 							List<List<string>> event_now37 = Mainload.Event_now;
-							List<string> list42 = new List<string>();
-							list42.Add("20");
-							list42.Add(string.Concat(new string[]
+							List<string> event62Entry = new List<string>();
+							event62Entry.Add("20");
+							event62Entry.Add(string.Concat(new string[]
 							{
 								eventId.ToString(),
 								"|2|-1@0@",
-								text46,
+								event62Name,
 								"|17@",
 								text47,
 								"@1|0"
 							}));
-							event_now37.Add(list42);
+							event_now37.Add(event62Entry);
 							return;
 						}
 					}
@@ -2722,37 +2722,37 @@ public partial class CreateMemberEvent : MonoBehaviour
 					{
 						// Shifts the required age window by 0..4 years above OldFenjie[0]. The
 						// same offset is carried in the payload.
-						int num81 = TrueRandom.GetRanom(5) + Mainload.OldFenjie[0];
+						int ageOffset = TrueRandom.GetRanom(5) + Mainload.OldFenjie[0];
 						string text48 = TrueRandom.GetRanom(2).ToString();
-						int num82 = 0;
+						int event63Bonus = 0;
 						if (Mainload.Member_now[memberIndex][23] != "null")
 						{
-							string[] array11 = Mainload.Member_now[memberIndex][23].Split(new char[]
+							string[] event63BuffEntries = Mainload.Member_now[memberIndex][23].Split(new char[]
 							{
 								'|'
 							});
-							for (int num83 = 0; num83 < array11.Length; num83++)
+							for (int event63BuffIndex = 0; event63BuffIndex < event63BuffEntries.Length; event63BuffIndex++)
 							{
-								if (array11[num83].Split(new char[]
+								if (event63BuffEntries[event63BuffIndex].Split(new char[]
 								{
 									'@'
-								})[0] == "10" || array11[num83].Split(new char[]
+								})[0] == "10" || event63BuffEntries[event63BuffIndex].Split(new char[]
 								{
 									'@'
 								})[0] == "2")
 								{
-									num82 = 30;
+									event63Bonus = 30;
 									break;
 								}
 							}
 						}
-						if (TrueRandom.GetRanom(100) < 20 + num82 && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldFenjie[1] + num81 && int.Parse(Mainload.Member_now[memberIndex][6]) < Mainload.OldFenjie[2] + num81 && Mainload.Member_now[memberIndex][4].Split(new char[]
+						if (TrueRandom.GetRanom(100) < 20 + event63Bonus && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldFenjie[1] + ageOffset && int.Parse(Mainload.Member_now[memberIndex][6]) < Mainload.OldFenjie[2] + ageOffset && Mainload.Member_now[memberIndex][4].Split(new char[]
 						{
 							'|'
 						})[4] == "1")
 						{
-							string text49 = TrueRandom.GetRanom(AllText.Text_PinXing.Count).ToString();
-							string text50 = Mainload.Member_now[memberIndex][0];
+							string event63TraitIndex = TrueRandom.GetRanom(AllText.Text_PinXing.Count).ToString();
+							string event63Name = Mainload.Member_now[memberIndex][0];
 							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 							{
 								ZuZhang_ResolveShiJiaEvent(eventId, -1, 0, -1, -1, 0, memberIndex, string.Concat(new string[]
@@ -2760,29 +2760,29 @@ public partial class CreateMemberEvent : MonoBehaviour
 									"17@",
 									text48,
 									"@",
-									num81.ToString(),
+									ageOffset.ToString(),
 									"@",
-									text49
+									event63TraitIndex
 								}));
 								return;
 							}
 							List<List<string>> event_now38 = Mainload.Event_now;
-							List<string> list43 = new List<string>();
-							list43.Add("20");
-							list43.Add(string.Concat(new string[]
+							List<string> event63Entry = new List<string>();
+							event63Entry.Add("20");
+							event63Entry.Add(string.Concat(new string[]
 							{
 								eventId.ToString(),
 								"|4|-1@0@",
-								text50,
+								event63Name,
 								"|17@",
 								text48,
 								"@",
-								num81.ToString(),
+								ageOffset.ToString(),
 								"@",
-								text49,
+								event63TraitIndex,
 								"|0"
 							}));
-							event_now38.Add(list43);
+							event_now38.Add(event63Entry);
 							return;
 						}
 					}
