@@ -2791,48 +2791,48 @@ public partial class CreateMemberEvent : MonoBehaviour
 				{
 					if (ShijiaIndex == -1 && MemberClass == 0)
 					{
-						int num84 = 0;
+						int event64Bonus = 0;
 						if (Mainload.Member_now[memberIndex][23] != "null")
 						{
-							string[] array12 = Mainload.Member_now[memberIndex][23].Split(new char[]
+							string[] event64BuffEntries = Mainload.Member_now[memberIndex][23].Split(new char[]
 							{
 								'|'
 							});
-							bool flag8 = false;
-							for (int num85 = 0; num85 < array12.Length; num85++)
+							bool event64Blocked = false;
+							for (int event64BuffIndex = 0; event64BuffIndex < event64BuffEntries.Length; event64BuffIndex++)
 							{
-								if (array12[num85].Split(new char[]
+								if (event64BuffEntries[event64BuffIndex].Split(new char[]
 								{
 									'@'
-								})[0] == "10" || array12[num85].Split(new char[]
+								})[0] == "10" || event64BuffEntries[event64BuffIndex].Split(new char[]
 								{
 									'@'
 								})[0] == "2")
 								{
-									num84 = 30;
+									event64Bonus = 30;
 								}
-								else if (array12[num85].Split(new char[]
+								else if (event64BuffEntries[event64BuffIndex].Split(new char[]
 								{
 									'@'
-								})[0] == "0" || array12[num85].Split(new char[]
+								})[0] == "0" || event64BuffEntries[event64BuffIndex].Split(new char[]
 								{
 									'@'
 								})[0] == "1")
 								{
 									// Holding entry "0" or "1" blocks the event by driving the
 									// bound to -1000000, no matter what other entries there are.
-									flag8 = true;
+									event64Blocked = true;
 									break;
 								}
 							}
-							if (flag8)
+							if (event64Blocked)
 							{
-								num84 = -1000000;
+								event64Bonus = -1000000;
 							}
 						}
 						// The age window is OldShengYu[0]..OldShengYu[1] inclusive. Field 25 must
 						// be "-1" and the home's field 2 must exceed 10.
-						if (TrueRandom.GetRanom(100) < 20 + num84 && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldShengYu[0] && int.Parse(Mainload.Member_now[memberIndex][6]) <= Mainload.OldShengYu[1] && Mainload.Member_now[memberIndex][4].Split(new char[]
+						if (TrueRandom.GetRanom(100) < 20 + event64Bonus && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldShengYu[0] && int.Parse(Mainload.Member_now[memberIndex][6]) <= Mainload.OldShengYu[1] && Mainload.Member_now[memberIndex][4].Split(new char[]
 						{
 							'|'
 						})[4] == "0" && Mainload.Member_now[memberIndex][15] == "0" && Mainload.Member_now[memberIndex][25] == "-1" && Mainload.Member_now[memberIndex][26] == "0" && int.Parse(Mainload.Fudi_now[int.Parse(Mainload.Member_now[memberIndex][3].Split(new char[]
@@ -2843,23 +2843,23 @@ public partial class CreateMemberEvent : MonoBehaviour
 							// Field 25 is set before the clan-head check, so it changes even when
 							// the event is resolved at once.
 							Mainload.Member_now[memberIndex][25] = "10";
-							string text51 = Mainload.Member_now[memberIndex][0];
+							string event64Name = Mainload.Member_now[memberIndex][0];
 							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 							{
 								ZuZhang_ResolveShiJiaEvent(eventId, -1, 0, -1, -1, 0, memberIndex, "null");
 								return;
 							}
 							List<List<string>> event_now39 = Mainload.Event_now;
-							List<string> list44 = new List<string>();
-							list44.Add("20");
-							list44.Add(string.Concat(new string[]
+							List<string> event64Entry = new List<string>();
+							event64Entry.Add("20");
+							event64Entry.Add(string.Concat(new string[]
 							{
 								eventId.ToString(),
 								"|2|-1@0@",
-								text51,
+								event64Name,
 								"|null|0"
 							}));
-							event_now39.Add(list44);
+							event_now39.Add(event64Entry);
 							return;
 						}
 					}
@@ -2868,43 +2868,43 @@ public partial class CreateMemberEvent : MonoBehaviour
 				{
 					if (ShijiaIndex == -1 && MemberClass == 0)
 					{
-						int num86 = 0;
+						int event65Bonus = 0;
 						if (Mainload.Member_now[memberIndex][23] != "null")
 						{
-							string[] array13 = Mainload.Member_now[memberIndex][23].Split(new char[]
+							string[] event65BuffEntries = Mainload.Member_now[memberIndex][23].Split(new char[]
 							{
 								'|'
 							});
-							for (int num87 = 0; num87 < array13.Length; num87++)
+							for (int event65BuffIndex = 0; event65BuffIndex < event65BuffEntries.Length; event65BuffIndex++)
 							{
-								if (array13[num87].Split(new char[]
+								if (event65BuffEntries[event65BuffIndex].Split(new char[]
 								{
 									'@'
 								})[0] == "10")
 								{
-									num86 = 30;
+									event65Bonus = 30;
 									break;
 								}
 							}
 						}
-						if (TrueRandom.GetRanom(100) < 20 + num86 && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[memberIndex][6]) < Mainload.OldFenjie[2] && Mainload.Member_now[memberIndex][15] == "0" && Mainload.Member_now[memberIndex][26] == "0" && Mainload.Member_now.Count > 1)
+						if (TrueRandom.GetRanom(100) < 20 + event65Bonus && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[memberIndex][6]) < Mainload.OldFenjie[2] && Mainload.Member_now[memberIndex][15] == "0" && Mainload.Member_now[memberIndex][26] == "0" && Mainload.Member_now.Count > 1)
 						{
-							int num88 = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count);
-							if (Mainload.Member_other[num88].Count > 0)
+							int event65TargetShijia = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count);
+							if (Mainload.Member_other[event65TargetShijia].Count > 0)
 							{
-								int num89 = TrueRandom.GetRanom(Mainload.Member_other[num88].Count);
+								int event65TargetIndex = TrueRandom.GetRanom(Mainload.Member_other[event65TargetShijia].Count);
 								// The pair must differ in sub-field 4. Whichever side has
 								// sub-field 4 equal to "0" must not hold a "5@…" rank.
-								if (Mainload.Member_other[num88][num89][2].Split(new char[]
+								if (Mainload.Member_other[event65TargetShijia][event65TargetIndex][2].Split(new char[]
 								{
 									'|'
 								})[4] != Mainload.Member_now[memberIndex][4].Split(new char[]
 								{
 									'|'
-								})[4] && ((Mainload.Member_other[num88][num89][2].Split(new char[]
+								})[4] && ((Mainload.Member_other[event65TargetShijia][event65TargetIndex][2].Split(new char[]
 								{
 									'|'
-								})[4] == "0" && Mainload.Member_other[num88][num89][9].Split(new char[]
+								})[4] == "0" && Mainload.Member_other[event65TargetShijia][event65TargetIndex][9].Split(new char[]
 								{
 									'|'
 								})[0].Split(new char[]
@@ -2919,28 +2919,28 @@ public partial class CreateMemberEvent : MonoBehaviour
 								})[0].Split(new char[]
 								{
 									'@'
-								})[0] != "5")) && (int.Parse(Mainload.Member_other[num88][num89][3]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_other[num88][num89][3]) < Mainload.OldFenjie[2] && Mainload.Member_other[num88][num89][16] == "0" && Mainload.Member_other[num88][num89][21] == "0"))
+								})[0] != "5")) && (int.Parse(Mainload.Member_other[event65TargetShijia][event65TargetIndex][3]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_other[event65TargetShijia][event65TargetIndex][3]) < Mainload.OldFenjie[2] && Mainload.Member_other[event65TargetShijia][event65TargetIndex][16] == "0" && Mainload.Member_other[event65TargetShijia][event65TargetIndex][21] == "0"))
 								{
 									if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 									{
-										ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, 0, memberIndex, num88, 0, num89, "null");
+										ZuZhang_ResolveShiJiaEvent(eventId, ShijiaIndex, 0, memberIndex, event65TargetShijia, 0, event65TargetIndex, "null");
 										return;
 									}
 									List<List<string>> event_now40 = Mainload.Event_now;
-									List<string> list45 = new List<string>();
-									list45.Add("20");
-									list45.Add(string.Concat(new string[]
+									List<string> event65Entry = new List<string>();
+									event65Entry.Add("20");
+									event65Entry.Add(string.Concat(new string[]
 									{
 										eventId.ToString(),
 										"|-1@0@",
 										Mainload.Member_now[memberIndex][0],
 										"|",
-										num88.ToString(),
+										event65TargetShijia.ToString(),
 										"@0@",
-										Mainload.Member_other[num88][num89][0],
+										Mainload.Member_other[event65TargetShijia][event65TargetIndex][0],
 										"|null|0"
 									}));
-									event_now40.Add(list45);
+									event_now40.Add(event65Entry);
 									return;
 								}
 							}
@@ -2965,16 +2965,16 @@ public partial class CreateMemberEvent : MonoBehaviour
 							return;
 						}
 						List<List<string>> event_now41 = Mainload.Event_now;
-						List<string> list46 = new List<string>();
-						list46.Add("20");
-						list46.Add(string.Concat(new string[]
+						List<string> event67Entry = new List<string>();
+						event67Entry.Add("20");
+						event67Entry.Add(string.Concat(new string[]
 						{
 							eventId.ToString(),
 							"|-1@0@",
 							Mainload.Member_now[memberIndex][0],
 							"|null|null|0"
 						}));
-						event_now41.Add(list46);
+						event_now41.Add(event67Entry);
 						return;
 					}
 				}
@@ -2984,41 +2984,41 @@ public partial class CreateMemberEvent : MonoBehaviour
 					// ("-2") entries continue.
 					if (Mainload.WarEvent_Now.Count > 0 && Mainload.FamilyData[9] == "0")
 					{
-						int ranom18 = TrueRandom.GetRanom(Mainload.WarEvent_Now.Count);
-						if (Mainload.WarEvent_Now[ranom18][0] == "-2" && TrueRandom.GetRanom(100) < float.Parse(Mainload.FamilyData[4]) && int.Parse(Mainload.FamilyData[2]) >= 10)
+						int event76WarIndex = TrueRandom.GetRanom(Mainload.WarEvent_Now.Count);
+						if (Mainload.WarEvent_Now[event76WarIndex][0] == "-2" && TrueRandom.GetRanom(100) < float.Parse(Mainload.FamilyData[4]) && int.Parse(Mainload.FamilyData[2]) >= 10)
 						{
-							string text52 = Mainload.PropIDLiangCao[TrueRandom.GetRanom(Mainload.PropIDLiangCao.Count)].ToString();
+							string liangCaoPropId = Mainload.PropIDLiangCao[TrueRandom.GetRanom(Mainload.PropIDLiangCao.Count)].ToString();
 							// The amount is 2000..9000 in steps of 1000.
-							string text53 = ((TrueRandom.GetRanom(8) + 2) * 1000).ToString();
+							string event76Amount = ((TrueRandom.GetRanom(8) + 2) * 1000).ToString();
 							string text54 = "100";
 							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 							{
 								ZuZhang_ResolveShiJiaEvent(eventId, -1, 0, -1, -1, 0, -1, string.Concat(new string[]
 								{
 									"5@",
-									text52,
+									liangCaoPropId,
 									"@",
-									text53,
+									event76Amount,
 									"@",
 									text54
 								}));
 								return;
 							}
 							List<List<string>> event_now42 = Mainload.Event_now;
-							List<string> list47 = new List<string>();
-							list47.Add("20");
-							list47.Add(string.Concat(new string[]
+							List<string> event76Entry = new List<string>();
+							event76Entry.Add("20");
+							event76Entry.Add(string.Concat(new string[]
 							{
 								eventId.ToString(),
 								"|0|null|5@",
-								text52,
+								liangCaoPropId,
 								"@",
-								text53,
+								event76Amount,
 								"@",
 								text54,
 								"|0"
 							}));
-							event_now42.Add(list47);
+							event_now42.Add(event76Entry);
 							return;
 						}
 					}
@@ -3027,26 +3027,26 @@ public partial class CreateMemberEvent : MonoBehaviour
 				{
 					if (Mainload.WarEvent_Now.Count > 0 && Mainload.FamilyData[9] == "0")
 					{
-						int ranom19 = TrueRandom.GetRanom(Mainload.WarEvent_Now.Count);
-						if (Mainload.WarEvent_Now[ranom19][0] == "-2")
+						int event77WarIndex = TrueRandom.GetRanom(Mainload.WarEvent_Now.Count);
+						if (Mainload.WarEvent_Now[event77WarIndex][0] == "-2")
 						{
-							bool flag9 = false;
+							bool event77HasRank = false;
 							if (Mainload.Member_now.Count > 0)
 							{
-								int ranom20 = TrueRandom.GetRanom(Mainload.Member_now.Count);
-								if (Mainload.Member_now[ranom20][12].Split(new char[]
+								int event77HouseholdIndex = TrueRandom.GetRanom(Mainload.Member_now.Count);
+								if (Mainload.Member_now[event77HouseholdIndex][12].Split(new char[]
 								{
 									'|'
 								})[0].Split(new char[]
 								{
 									'@'
-								})[0] == "5" && Mainload.Member_now[ranom20][12].Split(new char[]
+								})[0] == "5" && Mainload.Member_now[event77HouseholdIndex][12].Split(new char[]
 								{
 									'|'
 								})[0].Split(new char[]
 								{
 									'@'
-								})[1] == "3" && Mainload.Member_now[ranom20][12].Split(new char[]
+								})[1] == "3" && Mainload.Member_now[event77HouseholdIndex][12].Split(new char[]
 								{
 									'|'
 								})[0].Split(new char[]
@@ -3054,14 +3054,14 @@ public partial class CreateMemberEvent : MonoBehaviour
 									'@'
 								})[2] == "1")
 								{
-									flag9 = true;
+									event77HasRank = true;
 								}
 							}
-							string text55 = Mainload.WarEvent_Now[ranom19][3].Split(new char[]
+							string event77WarFirstPart = Mainload.WarEvent_Now[event77WarIndex][3].Split(new char[]
 							{
 								'|'
 							})[0];
-							string text56 = Mainload.WarEvent_Now[ranom19][3].Split(new char[]
+							string event77WarSecondPart = Mainload.WarEvent_Now[event77WarIndex][3].Split(new char[]
 							{
 								'|'
 							})[1];
@@ -3069,43 +3069,43 @@ public partial class CreateMemberEvent : MonoBehaviour
 							// divided by field 5 and rounded up, with a minimum of 1000. For
 							// example, 10*400 vs 8*700 gives a gap of 1600, and 1600/400 = 4,
 							// raised to 1000.
-							int num90 = int.Parse(Mainload.WarEvent_Now[ranom19][4]) * int.Parse(Mainload.WarEvent_Now[ranom19][5]);
-							int num91 = int.Parse(Mainload.WarEvent_Now[ranom19][7]) * int.Parse(Mainload.WarEvent_Now[ranom19][8]);
-							if (flag9 && num90 < num91)
+							int firstSideStrength = int.Parse(Mainload.WarEvent_Now[event77WarIndex][4]) * int.Parse(Mainload.WarEvent_Now[event77WarIndex][5]);
+							int secondSideStrength = int.Parse(Mainload.WarEvent_Now[event77WarIndex][7]) * int.Parse(Mainload.WarEvent_Now[event77WarIndex][8]);
+							if (event77HasRank && firstSideStrength < secondSideStrength)
 							{
-								int num92 = Mathf.CeilToInt((num91 - num90) / float.Parse(Mainload.WarEvent_Now[ranom19][5]));
-								if (num92 < 1000)
+								int event77Amount = Mathf.CeilToInt((secondSideStrength - firstSideStrength) / float.Parse(Mainload.WarEvent_Now[event77WarIndex][5]));
+								if (event77Amount < 1000)
 								{
-									num92 = 1000;
+									event77Amount = 1000;
 								}
 								if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 								{
 									ZuZhang_ResolveShiJiaEvent(eventId, -1, 0, -1, -1, 0, -1, string.Concat(new string[]
 									{
 										"18@",
-										text55,
+										event77WarFirstPart,
 										"@",
-										text56,
+										event77WarSecondPart,
 										"@",
-										num92.ToString()
+										event77Amount.ToString()
 									}));
 									return;
 								}
 								List<List<string>> event_now43 = Mainload.Event_now;
-								List<string> list48 = new List<string>();
-								list48.Add("20");
-								list48.Add(string.Concat(new string[]
+								List<string> event77Entry = new List<string>();
+								event77Entry.Add("20");
+								event77Entry.Add(string.Concat(new string[]
 								{
 									eventId.ToString(),
 									"|0|null|18@",
-									text55,
+									event77WarFirstPart,
 									"@",
-									text56,
+									event77WarSecondPart,
 									"@",
-									num92.ToString(),
+									event77Amount.ToString(),
 									"|0"
 								}));
-								event_now43.Add(list48);
+								event_now43.Add(event77Entry);
 								return;
 							}
 						}
@@ -3115,21 +3115,21 @@ public partial class CreateMemberEvent : MonoBehaviour
 				{
 					if (Mainload.WarEvent_Now.Count > 0 && Mainload.FamilyData[9] == "0")
 					{
-						int ranom21 = TrueRandom.GetRanom(Mainload.WarEvent_Now.Count);
-						if (Mainload.WarEvent_Now[ranom21][0] == "-2" && TrueRandom.GetRanom(100) < float.Parse(Mainload.FamilyData[4]))
+						int event78WarIndex = TrueRandom.GetRanom(Mainload.WarEvent_Now.Count);
+						if (Mainload.WarEvent_Now[event78WarIndex][0] == "-2" && TrueRandom.GetRanom(100) < float.Parse(Mainload.FamilyData[4]))
 						{
 							// (1..10)*100 times field 4. For example, 3*100*20 = 6000.
-							string text57 = ((TrueRandom.GetRanom(10) + 1) * 100 * int.Parse(Mainload.WarEvent_Now[ranom21][4])).ToString();
+							string event78Amount = ((TrueRandom.GetRanom(10) + 1) * 100 * int.Parse(Mainload.WarEvent_Now[event78WarIndex][4])).ToString();
 							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 							{
-								ZuZhang_ResolveShiJiaEvent(eventId, -1, 0, -1, -1, 0, -1, "0@" + text57);
+								ZuZhang_ResolveShiJiaEvent(eventId, -1, 0, -1, -1, 0, -1, "0@" + event78Amount);
 								return;
 							}
 							List<List<string>> event_now44 = Mainload.Event_now;
-							List<string> list49 = new List<string>();
-							list49.Add("20");
-							list49.Add(eventId.ToString() + "|0|null|0@" + text57 + "|0");
-							event_now44.Add(list49);
+							List<string> event78Entry = new List<string>();
+							event78Entry.Add("20");
+							event78Entry.Add(eventId.ToString() + "|0|null|0@" + event78Amount + "|0");
+							event_now44.Add(event78Entry);
 							return;
 						}
 					}
@@ -3144,8 +3144,8 @@ public partial class CreateMemberEvent : MonoBehaviour
 						'@'
 					})[1] != "5" && Mainload.Member_now.Count > 0)
 					{
-						int ranom22 = TrueRandom.GetRanom(Mainload.Member_now.Count);
-						if (int.Parse(Mainload.Member_now[ranom22][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[ranom22][6]) < Mainload.OldFenjie[2] && Mainload.Member_now[ranom22][26] == "0" && (Mainload.Member_now[ranom22][15] == "0" || Mainload.Member_now[ranom22][15] == "16") && Mainload.Member_now[ranom22][4].Split(new char[]
+						int event79HouseholdIndex = TrueRandom.GetRanom(Mainload.Member_now.Count);
+						if (int.Parse(Mainload.Member_now[event79HouseholdIndex][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[event79HouseholdIndex][6]) < Mainload.OldFenjie[2] && Mainload.Member_now[event79HouseholdIndex][26] == "0" && (Mainload.Member_now[event79HouseholdIndex][15] == "0" || Mainload.Member_now[event79HouseholdIndex][15] == "16") && Mainload.Member_now[event79HouseholdIndex][4].Split(new char[]
 						{
 							'|'
 						})[4] != Mainload.Member_King[memberIndex][2].Split(new char[]
@@ -3155,22 +3155,22 @@ public partial class CreateMemberEvent : MonoBehaviour
 						{
 							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 							{
-								ZuZhang_ResolveShiJiaEvent(eventId, -1, 0, -1, -2, 0, memberIndex, "12@-1@0@" + Mainload.Member_now[ranom22][0]);
+								ZuZhang_ResolveShiJiaEvent(eventId, -1, 0, -1, -2, 0, memberIndex, "12@-1@0@" + Mainload.Member_now[event79HouseholdIndex][0]);
 								return;
 							}
 							List<List<string>> event_now45 = Mainload.Event_now;
-							List<string> list50 = new List<string>();
-							list50.Add("20");
-							list50.Add(string.Concat(new string[]
+							List<string> event79Entry = new List<string>();
+							event79Entry.Add("20");
+							event79Entry.Add(string.Concat(new string[]
 							{
 								eventId.ToString(),
 								"|0|-2@0@",
 								Mainload.Member_King[memberIndex][0],
 								"|12@-1@0@",
-								Mainload.Member_now[ranom22][0],
+								Mainload.Member_now[event79HouseholdIndex][0],
 								"|0"
 							}));
-							event_now45.Add(list50);
+							event_now45.Add(event79Entry);
 							return;
 						}
 					}
