@@ -3177,7 +3177,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 				}
 				else if (eventId == 81)
 				{
-					bool flag10 = false;
+					bool event81RankOk = false;
 					if (ShijiaIndex == -2 && MemberClass == 0 && Mainload.Member_King[memberIndex][9].Split(new char[]
 					{
 						'|'
@@ -3186,72 +3186,72 @@ public partial class CreateMemberEvent : MonoBehaviour
 						'@'
 					})[1] == "5")
 					{
-						flag10 = true;
+						event81RankOk = true;
 					}
 					// This needs GetRanom(10) + 9 < FamilyData[4]. A value of 19 or more always
 					// passes and one of 9 or less never does.
-					if (flag10 && TrueRandom.GetRanom(10) + 9 < float.Parse(Mainload.FamilyData[4]))
+					if (event81RankOk && TrueRandom.GetRanom(10) + 9 < float.Parse(Mainload.FamilyData[4]))
 					{
-						int ranom23 = TrueRandom.GetRanom(2);
-						int num93 = -1;
-						int num94 = -1;
-						int num95 = 0;
-						int num96 = 0;
-						if (ranom23 == 0)
+						int event81Kind = TrueRandom.GetRanom(2);
+						int event81HouseholdIndex = -1;
+						int event81TaskType = -1;
+						int event81City = 0;
+						int event81Area = 0;
+						if (event81Kind == 0)
 						{
 							if (Mainload.WarEvent_Now.Count <= 0 && FormulaData.KingJunToWar() && Mainload.CityID_CanAttack.Count > 0)
 							{
-								int num97 = Mainload.CityID_CanAttack[TrueRandom.GetRanom(Mainload.CityID_CanAttack.Count)];
-								List<int> list51 = new List<int>();
-								for (int num98 = 1; num98 < Mainload.CityData_now[num97].Count; num98++)
+								int attackCity = Mainload.CityID_CanAttack[TrueRandom.GetRanom(Mainload.CityID_CanAttack.Count)];
+								List<int> attackAreas = new List<int>();
+								for (int attackAreaSlot = 1; attackAreaSlot < Mainload.CityData_now[attackCity].Count; attackAreaSlot++)
 								{
-									if (Mainload.CityData_now[num97][num98][5].Split(new char[]
+									if (Mainload.CityData_now[attackCity][attackAreaSlot][5].Split(new char[]
 									{
 										'|'
 									})[0] != "-1")
 									{
 										// Stored as the sub-area index without the +1 offset that
 										// CityData_now uses.
-										list51.Add(num98 - 1);
+										attackAreas.Add(attackAreaSlot - 1);
 									}
 								}
-								if (list51.Count > 0)
+								if (attackAreas.Count > 0)
 								{
-									int num99 = list51[TrueRandom.GetRanom(list51.Count)];
-									bool flag11 = false;
-									for (int num100 = 0; num100 < Mainload.TaskHD_Now.Count; num100++)
+									int attackArea = attackAreas[TrueRandom.GetRanom(attackAreas.Count)];
+									bool areaTaskExists = false;
+									for (int areaTaskIndex = 0; areaTaskIndex < Mainload.TaskHD_Now.Count; areaTaskIndex++)
 									{
 										// Task keys are "city|sub-area". An existing task at the
 										// same place blocks this event.
-										if (Mainload.TaskHD_Now[num100][1] == num97.ToString() + "|" + num99.ToString())
+										if (Mainload.TaskHD_Now[areaTaskIndex][1] == attackCity.ToString() + "|" + attackArea.ToString())
 										{
-											flag11 = true;
+											areaTaskExists = true;
 											break;
 										}
 									}
-									if (Mainload.CityData_now[num97][num99 + 1][5].Split(new char[]
+									if (Mainload.CityData_now[attackCity][attackArea + 1][5].Split(new char[]
 									{
 										'|'
-									})[0] != "-1" && !flag11)
+									})[0] != "-1" && !areaTaskExists)
 									{
-										num95 = num97;
-										num96 = num99;
-										num94 = 53;
-										for (int num101 = TrueRandom.GetRanom(3); num101 < Mainload.Member_now.Count; num101 += 3)
+										event81City = attackCity;
+										event81Area = attackArea;
+										event81TaskType = 53;
+										for (int areaOfficer = TrueRandom.GetRanom(3); areaOfficer < Mainload.Member_now.Count; areaOfficer += 3)
 										{
-											if (Mainload.Member_now[num101][12].Split(new char[]
+											if (Mainload.Member_now[areaOfficer][12].Split(new char[]
 											{
 												'|'
 											})[0].Split(new char[]
 											{
 												'@'
-											})[0] == "5" && Mainload.Member_now[num101][12].Split(new char[]
+											})[0] == "5" && Mainload.Member_now[areaOfficer][12].Split(new char[]
 											{
 												'|'
 											})[0].Split(new char[]
 											{
 												'@'
-											})[1] == "6" && Mainload.Member_now[num101][12].Split(new char[]
+											})[1] == "6" && Mainload.Member_now[areaOfficer][12].Split(new char[]
 											{
 												'|'
 											})[0].Split(new char[]
@@ -3259,7 +3259,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 												'@'
 											})[2] == "1")
 											{
-												num93 = num101;
+												event81HouseholdIndex = areaOfficer;
 												break;
 											}
 										}
@@ -3267,38 +3267,38 @@ public partial class CreateMemberEvent : MonoBehaviour
 								}
 								else
 								{
-									bool flag12 = false;
-									for (int num102 = 0; num102 < Mainload.TaskHD_Now.Count; num102++)
+									bool cityTaskExists = false;
+									for (int cityTaskIndex = 0; cityTaskIndex < Mainload.TaskHD_Now.Count; cityTaskIndex++)
 									{
-										if (Mainload.TaskHD_Now[num102][1] == num97.ToString() + "|-1")
+										if (Mainload.TaskHD_Now[cityTaskIndex][1] == attackCity.ToString() + "|-1")
 										{
-											flag12 = true;
+											cityTaskExists = true;
 											break;
 										}
 									}
-									if (Mainload.CityData_now[num97][0][0].Split(new char[]
+									if (Mainload.CityData_now[attackCity][0][0].Split(new char[]
 									{
 										'|'
-									})[0] != "-1" && !flag12)
+									})[0] != "-1" && !cityTaskExists)
 									{
-										num95 = num97;
-										num96 = -1;
-										num94 = 53;
-										for (int num103 = TrueRandom.GetRanom(3); num103 < Mainload.Member_now.Count; num103 += 3)
+										event81City = attackCity;
+										event81Area = -1;
+										event81TaskType = 53;
+										for (int cityOfficer = TrueRandom.GetRanom(3); cityOfficer < Mainload.Member_now.Count; cityOfficer += 3)
 										{
-											if (Mainload.Member_now[num103][12].Split(new char[]
+											if (Mainload.Member_now[cityOfficer][12].Split(new char[]
 											{
 												'|'
 											})[0].Split(new char[]
 											{
 												'@'
-											})[0] == "5" && Mainload.Member_now[num103][12].Split(new char[]
+											})[0] == "5" && Mainload.Member_now[cityOfficer][12].Split(new char[]
 											{
 												'|'
 											})[0].Split(new char[]
 											{
 												'@'
-											})[1] == "6" && Mainload.Member_now[num103][12].Split(new char[]
+											})[1] == "6" && Mainload.Member_now[cityOfficer][12].Split(new char[]
 											{
 												'|'
 											})[0].Split(new char[]
@@ -3306,7 +3306,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 												'@'
 											})[2] == "1")
 											{
-												num93 = num103;
+												event81HouseholdIndex = cityOfficer;
 												break;
 											}
 										}
@@ -3314,42 +3314,42 @@ public partial class CreateMemberEvent : MonoBehaviour
 								}
 							}
 						}
-						else if (ranom23 == 1)
+						else if (event81Kind == 1)
 						{
-							for (int num104 = 0; num104 < Mainload.Guan_JingCheng.Count; num104++)
+							for (int jingChengIndex = 0; jingChengIndex < Mainload.Guan_JingCheng.Count; jingChengIndex++)
 							{
-								for (int num105 = 1; num105 < Mainload.Guan_JingCheng[num104].Count; num105++)
+								for (int jingChengSlot = 1; jingChengSlot < Mainload.Guan_JingCheng[jingChengIndex].Count; jingChengSlot++)
 								{
-									if (Mainload.Guan_JingCheng[num104][num105] == "-2|null")
+									if (Mainload.Guan_JingCheng[jingChengIndex][jingChengSlot] == "-2|null")
 									{
-										// The loop exits by pushing num104 past the end. The
+										// The loop exits by pushing jingChengIndex past the end. The
 										// stored city value is offset by 4 from the list index.
-										num95 = num104 + 4;
-										num96 = num105;
-										num104 = Mainload.Guan_JingCheng.Count + 1;
+										event81City = jingChengIndex + 4;
+										event81Area = jingChengSlot;
+										jingChengIndex = Mainload.Guan_JingCheng.Count + 1;
 										break;
 									}
 								}
 							}
-							// Slot 0 of each list is skipped, so num96 above 0 means a vacancy was
-							// found. num95 is always at least 4 after a hit.
-							if (num95 > 0 && num96 > 0)
+							// Slot 0 of each list is skipped, so event81Area above 0 means a vacancy was
+							// found. event81City is always at least 4 after a hit.
+							if (event81City > 0 && event81Area > 0)
 							{
-								for (int num106 = TrueRandom.GetRanom(3); num106 < Mainload.Member_now.Count; num106 += 3)
+								for (int capitalOfficer = TrueRandom.GetRanom(3); capitalOfficer < Mainload.Member_now.Count; capitalOfficer += 3)
 								{
-									if (Mainload.Member_now[num106][12].Split(new char[]
+									if (Mainload.Member_now[capitalOfficer][12].Split(new char[]
 									{
 										'|'
 									})[0].Split(new char[]
 									{
 										'@'
-									})[0] == "5" && Mainload.Member_now[num106][12].Split(new char[]
+									})[0] == "5" && Mainload.Member_now[capitalOfficer][12].Split(new char[]
 									{
 										'|'
 									})[0].Split(new char[]
 									{
 										'@'
-									})[1] == "6" && Mainload.Member_now[num106][12].Split(new char[]
+									})[1] == "6" && Mainload.Member_now[capitalOfficer][12].Split(new char[]
 									{
 										'|'
 									})[0].Split(new char[]
@@ -3357,8 +3357,8 @@ public partial class CreateMemberEvent : MonoBehaviour
 										'@'
 									})[2] == "1")
 									{
-										num93 = num106;
-										num94 = 54;
+										event81HouseholdIndex = capitalOfficer;
+										event81TaskType = 54;
 										break;
 									}
 								}
@@ -3366,38 +3366,38 @@ public partial class CreateMemberEvent : MonoBehaviour
 						}
 						// Fires only if a location was set and a household member with rank 5@6@1
 						// was found.
-						if (num94 != -1 && num93 >= 0)
+						if (event81TaskType != -1 && event81HouseholdIndex >= 0)
 						{
 							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 							{
-								ZuZhang_ResolveShiJiaEvent(eventId, -1, 0, -1, -1, 0, num93, string.Concat(new object[]
+								ZuZhang_ResolveShiJiaEvent(eventId, -1, 0, -1, -1, 0, event81HouseholdIndex, string.Concat(new object[]
 								{
 									"28@",
-									num94,
+									event81TaskType,
 									"@",
-									num95,
+									event81City,
 									"@",
-									num96
+									event81Area
 								}));
 								return;
 							}
 							List<List<string>> event_now46 = Mainload.Event_now;
-							List<string> list52 = new List<string>();
-							list52.Add("20");
-							list52.Add(string.Concat(new object[]
+							List<string> event81Entry = new List<string>();
+							event81Entry.Add("20");
+							event81Entry.Add(string.Concat(new object[]
 							{
 								eventId,
 								"|0|-1@0@",
-								Mainload.Member_now[num93][0],
+								Mainload.Member_now[event81HouseholdIndex][0],
 								"|28@",
-								num94,
+								event81TaskType,
 								"@",
-								num95,
+								event81City,
 								"@",
-								num96,
+								event81Area,
 								"|0"
 							}));
-							event_now46.Add(list52);
+							event_now46.Add(event81Entry);
 							return;
 						}
 					}
@@ -3406,74 +3406,74 @@ public partial class CreateMemberEvent : MonoBehaviour
 				{
 					if (Mainload.Member_now.Count > 0 && Mainload.FamilyData[9] == "0")
 					{
-						int ranom24 = TrueRandom.GetRanom(Mainload.Member_now.Count);
+						int event86HouseholdIndex = TrueRandom.GetRanom(Mainload.Member_now.Count);
 						// This needs no active tasks, no wars, FamilyData[4] of at least 1, and a
 						// randomly chosen member for whom is_WuGuan holds.
-						if (Mainload.TaskHD_Now.Count <= 0 && Mainload.WarEvent_Now.Count <= 0 && float.Parse(Mainload.FamilyData[4]) >= 1f && FormulaData.is_WuGuan(Mainload.Member_now[ranom24][12].Split(new char[]
+						if (Mainload.TaskHD_Now.Count <= 0 && Mainload.WarEvent_Now.Count <= 0 && float.Parse(Mainload.FamilyData[4]) >= 1f && FormulaData.is_WuGuan(Mainload.Member_now[event86HouseholdIndex][12].Split(new char[]
 						{
 							'|'
 						})[0]) && Mainload.CityID_CanAttack.Count > 0)
 						{
-							int num107 = Mainload.CityID_CanAttack[TrueRandom.GetRanom(Mainload.CityID_CanAttack.Count)];
-							List<int> list53 = new List<int>();
-							for (int num108 = 1; num108 < Mainload.CityData_now[num107].Count; num108++)
+							int event86City = Mainload.CityID_CanAttack[TrueRandom.GetRanom(Mainload.CityID_CanAttack.Count)];
+							List<int> event86Areas = new List<int>();
+							for (int event86AreaSlot = 1; event86AreaSlot < Mainload.CityData_now[event86City].Count; event86AreaSlot++)
 							{
-								if (Mainload.CityData_now[num107][num108][5].Split(new char[]
+								if (Mainload.CityData_now[event86City][event86AreaSlot][5].Split(new char[]
 								{
 									'|'
 								})[0] != "-1")
 								{
-									list53.Add(num108 - 1);
+									event86Areas.Add(event86AreaSlot - 1);
 								}
 							}
-							if (list53.Count > 0)
+							if (event86Areas.Count > 0)
 							{
-								int num109 = list53[TrueRandom.GetRanom(list53.Count)];
-								if (Mainload.CityData_now[num107][num109 + 1][5].Split(new char[]
+								int event86Area = event86Areas[TrueRandom.GetRanom(event86Areas.Count)];
+								if (Mainload.CityData_now[event86City][event86Area + 1][5].Split(new char[]
 								{
 									'|'
 								})[0] != "-1" && float.Parse(Mainload.FamilyData[4]) >= 1f)
 								{
 									if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[86][5]))
 									{
-										ZuZhang_ResolveShiJiaEvent(86, -2, 0, -1, -1, 0, -1, "7@" + num107.ToString() + "@" + num109.ToString());
+										ZuZhang_ResolveShiJiaEvent(86, -2, 0, -1, -1, 0, -1, "7@" + event86City.ToString() + "@" + event86Area.ToString());
 										return;
 									}
 									List<List<string>> event_now47 = Mainload.Event_now;
-									List<string> list54 = new List<string>();
-									list54.Add("20");
-									list54.Add(string.Concat(new object[]
+									List<string> event86AreaEntry = new List<string>();
+									event86AreaEntry.Add("20");
+									event86AreaEntry.Add(string.Concat(new object[]
 									{
 										"86|0|null|7@",
-										num107,
+										event86City,
 										"@",
-										num109,
+										event86Area,
 										"|0"
 									}));
-									event_now47.Add(list54);
+									event_now47.Add(event86AreaEntry);
 									return;
 								}
 							}
-							else if (Mainload.CityData_now[num107][0][0].Split(new char[]
+							else if (Mainload.CityData_now[event86City][0][0].Split(new char[]
 							{
 								'|'
 							})[0] != "-1" && float.Parse(Mainload.FamilyData[4]) >= 4f)
 							{
 								if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[86][5]))
 								{
-									ZuZhang_ResolveShiJiaEvent(86, -2, 0, -1, -1, 0, -1, "7@" + num107.ToString() + "@-1");
+									ZuZhang_ResolveShiJiaEvent(86, -2, 0, -1, -1, 0, -1, "7@" + event86City.ToString() + "@-1");
 									return;
 								}
 								List<List<string>> event_now48 = Mainload.Event_now;
-								List<string> list55 = new List<string>();
-								list55.Add("20");
-								list55.Add(string.Concat(new object[]
+								List<string> event86CityEntry = new List<string>();
+								event86CityEntry.Add("20");
+								event86CityEntry.Add(string.Concat(new object[]
 								{
 									"86|0|null|7@",
-									num107,
+									event86City,
 									"@-1|0"
 								}));
-								event_now48.Add(list55);
+								event_now48.Add(event86CityEntry);
 								return;
 							}
 						}
@@ -3483,43 +3483,43 @@ public partial class CreateMemberEvent : MonoBehaviour
 				{
 					if (Mainload.WarEvent_Now.Count > 0 && Mainload.FamilyData[9] == "0")
 					{
-						int ranom25 = TrueRandom.GetRanom(Mainload.WarEvent_Now.Count);
+						int event87WarIndex = TrueRandom.GetRanom(Mainload.WarEvent_Now.Count);
 						// Needs a player war ("-1"), a 1 in 100 roll, and a 0..29 roll above the
 						// royal field 2.
-						if (Mainload.WarEvent_Now[ranom25][0] == "-1" && TrueRandom.GetRanom(100) < 1 && TrueRandom.GetRanom(30) > float.Parse(Mainload.ShiJia_king[2]))
+						if (Mainload.WarEvent_Now[event87WarIndex][0] == "-1" && TrueRandom.GetRanom(100) < 1 && TrueRandom.GetRanom(30) > float.Parse(Mainload.ShiJia_king[2]))
 						{
 							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 							{
 								// The resolver payload repeats part 0 of field 3, where the queued
 								// entry below uses parts 0 and 1.
-								ZuZhang_ResolveShiJiaEvent(eventId, -1, 0, -1, -1, 0, -1, "7@" + Mainload.WarEvent_Now[ranom25][3].Split(new char[]
+								ZuZhang_ResolveShiJiaEvent(eventId, -1, 0, -1, -1, 0, -1, "7@" + Mainload.WarEvent_Now[event87WarIndex][3].Split(new char[]
 								{
 									'|'
-								})[0] + "@" + Mainload.WarEvent_Now[ranom25][3].Split(new char[]
+								})[0] + "@" + Mainload.WarEvent_Now[event87WarIndex][3].Split(new char[]
 								{
 									'|'
 								})[0]);
 								return;
 							}
 							List<List<string>> event_now49 = Mainload.Event_now;
-							List<string> list56 = new List<string>();
-							list56.Add("20");
-							list56.Add(string.Concat(new string[]
+							List<string> event87Entry = new List<string>();
+							event87Entry.Add("20");
+							event87Entry.Add(string.Concat(new string[]
 							{
 								eventId.ToString(),
 								"|0|null|7@",
-								Mainload.WarEvent_Now[ranom25][3].Split(new char[]
+								Mainload.WarEvent_Now[event87WarIndex][3].Split(new char[]
 								{
 									'|'
 								})[0],
 								"@",
-								Mainload.WarEvent_Now[ranom25][3].Split(new char[]
+								Mainload.WarEvent_Now[event87WarIndex][3].Split(new char[]
 								{
 									'|'
 								})[1],
 								"|0"
 							}));
-							event_now49.Add(list56);
+							event_now49.Add(event87Entry);
 							return;
 						}
 					}
