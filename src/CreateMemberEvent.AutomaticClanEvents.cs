@@ -3530,35 +3530,35 @@ public partial class CreateMemberEvent : MonoBehaviour
 					// pass.
 					if (ShijiaIndex == -1 && MemberClass == 1 && TrueRandom.GetRanom(100) < Mainload.Member_qu.Count * 10)
 					{
-						int ranom26 = TrueRandom.GetRanom(Mainload.Member_qu.Count);
+						int otherSpouseIndex = TrueRandom.GetRanom(Mainload.Member_qu.Count);
 						// The two spouses must differ and share field 2 sub-field 9. Both need
 						// field 11 "0", and the other spouse needs field 5 at most 30.
-						if (memberIndex != ranom26 && Mainload.Member_qu[memberIndex][2].Split(new char[]
+						if (memberIndex != otherSpouseIndex && Mainload.Member_qu[memberIndex][2].Split(new char[]
 						{
 							'|'
-						})[9] == Mainload.Member_qu[ranom26][2].Split(new char[]
+						})[9] == Mainload.Member_qu[otherSpouseIndex][2].Split(new char[]
 						{
 							'|'
-						})[9] && Mainload.Member_qu[memberIndex][29] != "2" && Mainload.Member_qu[memberIndex][11] == "0" && Mainload.Member_qu[ranom26][11] == "0" && int.Parse(Mainload.Member_qu[ranom26][5]) <= 30)
+						})[9] && Mainload.Member_qu[memberIndex][29] != "2" && Mainload.Member_qu[memberIndex][11] == "0" && Mainload.Member_qu[otherSpouseIndex][11] == "0" && int.Parse(Mainload.Member_qu[otherSpouseIndex][5]) <= 30)
 						{
 							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 							{
-								ZuZhang_ResolveShiJiaEvent(eventId, -1, 1, memberIndex, -1, 1, ranom26, "null");
+								ZuZhang_ResolveShiJiaEvent(eventId, -1, 1, memberIndex, -1, 1, otherSpouseIndex, "null");
 								return;
 							}
 							List<List<string>> event_now50 = Mainload.Event_now;
-							List<string> list57 = new List<string>();
-							list57.Add("20");
-							list57.Add(string.Concat(new string[]
+							List<string> event102Entry = new List<string>();
+							event102Entry.Add("20");
+							event102Entry.Add(string.Concat(new string[]
 							{
 								eventId.ToString(),
 								"|-1@1@",
 								Mainload.Member_qu[memberIndex][0],
 								"|-1@1@",
-								Mainload.Member_qu[ranom26][0],
+								Mainload.Member_qu[otherSpouseIndex][0],
 								"|null|0"
 							}));
-							event_now50.Add(list57);
+							event_now50.Add(event102Entry);
 							return;
 						}
 					}
@@ -3567,35 +3567,35 @@ public partial class CreateMemberEvent : MonoBehaviour
 				{
 					if (ShijiaIndex == -1 && MemberClass == 0 && TrueRandom.GetRanom(100) < Mainload.Member_now.Count * 10)
 					{
-						int ranom27 = TrueRandom.GetRanom(Mainload.Member_now.Count);
+						int otherMemberIndex = TrueRandom.GetRanom(Mainload.Member_now.Count);
 						// The two household members must share field 4 sub-field 1. Both need
 						// field 15 "0" and an age in [OldFenjie[0], OldFenjie[2]).
-						if (memberIndex != ranom27 && Mainload.Member_now[memberIndex][4].Split(new char[]
+						if (memberIndex != otherMemberIndex && Mainload.Member_now[memberIndex][4].Split(new char[]
 						{
 							'|'
-						})[1] == Mainload.Member_now[ranom27][4].Split(new char[]
+						})[1] == Mainload.Member_now[otherMemberIndex][4].Split(new char[]
 						{
 							'|'
-						})[1] && Mainload.Member_now[memberIndex][15] == "0" && Mainload.Member_now[ranom27][15] == "0" && int.Parse(Mainload.Member_now[ranom27][6]) < Mainload.OldFenjie[2] && int.Parse(Mainload.Member_now[ranom27][6]) >= Mainload.OldFenjie[0] && int.Parse(Mainload.Member_now[memberIndex][6]) < Mainload.OldFenjie[2] && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldFenjie[0])
+						})[1] && Mainload.Member_now[memberIndex][15] == "0" && Mainload.Member_now[otherMemberIndex][15] == "0" && int.Parse(Mainload.Member_now[otherMemberIndex][6]) < Mainload.OldFenjie[2] && int.Parse(Mainload.Member_now[otherMemberIndex][6]) >= Mainload.OldFenjie[0] && int.Parse(Mainload.Member_now[memberIndex][6]) < Mainload.OldFenjie[2] && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldFenjie[0])
 						{
 							if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[eventId][5]))
 							{
-								ZuZhang_ResolveShiJiaEvent(eventId, -1, 0, memberIndex, -1, 0, ranom27, "null");
+								ZuZhang_ResolveShiJiaEvent(eventId, -1, 0, memberIndex, -1, 0, otherMemberIndex, "null");
 								return;
 							}
 							List<List<string>> event_now51 = Mainload.Event_now;
-							List<string> list58 = new List<string>();
-							list58.Add("20");
-							list58.Add(string.Concat(new string[]
+							List<string> event103Entry = new List<string>();
+							event103Entry.Add("20");
+							event103Entry.Add(string.Concat(new string[]
 							{
 								eventId.ToString(),
 								"|-1@0@",
 								Mainload.Member_now[memberIndex][0],
 								"|-1@0@",
-								Mainload.Member_now[ranom27][0],
+								Mainload.Member_now[otherMemberIndex][0],
 								"|null|0"
 							}));
-							event_now51.Add(list58);
+							event_now51.Add(event103Entry);
 							return;
 						}
 					}
@@ -3612,20 +3612,20 @@ public partial class CreateMemberEvent : MonoBehaviour
 					{
 						// The amount is 10000..25000 in steps of 5000. Events 121–131 never
 						// consult the clan head's orders.
-						int num109 = (TrueRandom.GetRanom(4) + 2) * 5000;
+						int event121Amount = (TrueRandom.GetRanom(4) + 2) * 5000;
 						List<List<string>> event_now52 = Mainload.Event_now;
-						List<string> list59 = new List<string>();
-						list59.Add("20");
-						list59.Add(string.Concat(new string[]
+						List<string> event121Entry = new List<string>();
+						event121Entry.Add("20");
+						event121Entry.Add(string.Concat(new string[]
 						{
 							eventId.ToString(),
 							"|7|-1@0@",
 							Mainload.Member_now[memberIndex][0],
 							"|0@",
-							num109.ToString(),
+							event121Amount.ToString(),
 							"|0"
 						}));
-						event_now52.Add(list59);
+						event_now52.Add(event121Entry);
 						return;
 					}
 				}
@@ -3634,24 +3634,24 @@ public partial class CreateMemberEvent : MonoBehaviour
 					if (ShijiaIndex == -1 && MemberClass == 0 && Mainload.Member_now.Count > 0)
 					{
 						// The base chance is 5, raised to 30 by entry "2" or "10" in field 23.
-						int num110 = 5;
+						int event122Chance = 5;
 						if (Mainload.Member_now[memberIndex][23] != "null")
 						{
-							string[] array14 = Mainload.Member_now[memberIndex][23].Split(new char[]
+							string[] event122BuffEntries = Mainload.Member_now[memberIndex][23].Split(new char[]
 							{
 								'|'
 							});
-							for (int num111 = 0; num111 < array14.Length; num111++)
+							for (int event122BuffIndex = 0; event122BuffIndex < event122BuffEntries.Length; event122BuffIndex++)
 							{
-								if (array14[num111].Split(new char[]
+								if (event122BuffEntries[event122BuffIndex].Split(new char[]
 								{
 									'@'
-								})[0] == "2" || array14[num111].Split(new char[]
+								})[0] == "2" || event122BuffEntries[event122BuffIndex].Split(new char[]
 								{
 									'@'
 								})[0] == "10")
 								{
-									num110 = 30;
+									event122Chance = 30;
 									break;
 								}
 							}
@@ -3662,19 +3662,19 @@ public partial class CreateMemberEvent : MonoBehaviour
 						})[0].Split(new char[]
 						{
 							'@'
-						})[0] != "5" && Mainload.Member_now[memberIndex][5] != "2" && Mainload.Member_now[memberIndex][5] != "4" && Mainload.Member_now[memberIndex][5] != "5" && Mainload.Member_now[memberIndex][5] != "9" && Mainload.Member_now[memberIndex][5] != "10" && Mainload.Member_now[memberIndex][5] != "13" && TrueRandom.GetRanom(100) < num110 && Mainload.Member_now[memberIndex][15] == "0")
+						})[0] != "5" && Mainload.Member_now[memberIndex][5] != "2" && Mainload.Member_now[memberIndex][5] != "4" && Mainload.Member_now[memberIndex][5] != "5" && Mainload.Member_now[memberIndex][5] != "9" && Mainload.Member_now[memberIndex][5] != "10" && Mainload.Member_now[memberIndex][5] != "13" && TrueRandom.GetRanom(100) < event122Chance && Mainload.Member_now[memberIndex][15] == "0")
 						{
 							List<List<string>> event_now53 = Mainload.Event_now;
-							List<string> list60 = new List<string>();
-							list60.Add("20");
-							list60.Add(string.Concat(new string[]
+							List<string> event122Entry = new List<string>();
+							event122Entry.Add("20");
+							event122Entry.Add(string.Concat(new string[]
 							{
 								eventId.ToString(),
 								"|7|-1@0@",
 								Mainload.Member_now[memberIndex][0],
 								"|null|0"
 							}));
-							event_now53.Add(list60);
+							event_now53.Add(event122Entry);
 							return;
 						}
 					}
@@ -3684,20 +3684,20 @@ public partial class CreateMemberEvent : MonoBehaviour
 					if (ShijiaIndex == -1 && MemberClass == 0 && Mainload.Member_now.Count > 0 && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldFenjie[0] && int.Parse(Mainload.Member_now[memberIndex][6]) < Mainload.OldFenjie[1] && TrueRandom.GetRanom(100) < 10 && Mainload.Member_now[memberIndex][5] != "2" && Mainload.Member_now[memberIndex][5] != "4" && Mainload.Member_now[memberIndex][5] != "5" && Mainload.Member_now[memberIndex][5] != "9" && Mainload.Member_now[memberIndex][5] != "10" && Mainload.Member_now[memberIndex][5] != "13" && Mainload.Member_now[memberIndex][15] == "0")
 					{
 						// The amount is 1000..2500 in steps of 500.
-						int num112 = (TrueRandom.GetRanom(4) + 2) * 500;
+						int event123Amount = (TrueRandom.GetRanom(4) + 2) * 500;
 						List<List<string>> event_now54 = Mainload.Event_now;
-						List<string> list61 = new List<string>();
-						list61.Add("20");
-						list61.Add(string.Concat(new string[]
+						List<string> event123Entry = new List<string>();
+						event123Entry.Add("20");
+						event123Entry.Add(string.Concat(new string[]
 						{
 							eventId.ToString(),
 							"|7|-1@0@",
 							Mainload.Member_now[memberIndex][0],
 							"|0@",
-							num112.ToString(),
+							event123Amount.ToString(),
 							"|0"
 						}));
-						event_now54.Add(list61);
+						event_now54.Add(event123Entry);
 						return;
 					}
 				}
@@ -3705,33 +3705,33 @@ public partial class CreateMemberEvent : MonoBehaviour
 				{
 					if (ShijiaIndex == -1 && MemberClass == 0 && Mainload.Member_now.Count > 0 && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[memberIndex][6]) < Mainload.OldFenjie[2] && TrueRandom.GetRanom(100) < 10 && float.Parse(Mainload.Member_now[memberIndex][8]) > 50f && Mainload.Member_now[memberIndex][15] == "0")
 					{
-						int ranom28 = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count);
-						if (Mainload.Member_other[ranom28].Count > 0 && float.Parse(Mainload.ShiJia_Now[ranom28][3]) >= 0f)
+						int event125Shijia = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count);
+						if (Mainload.Member_other[event125Shijia].Count > 0 && float.Parse(Mainload.ShiJia_Now[event125Shijia][3]) >= 0f)
 						{
-							int ranom29 = TrueRandom.GetRanom(Mainload.Member_other[ranom28].Count);
-							if (int.Parse(Mainload.Member_other[ranom28][ranom29][3]) >= Mainload.OldFenjie[1] && float.Parse(Mainload.Member_other[ranom28][ranom29][5]) < 20f && Mainload.Member_other[ranom28][ranom29][9].Split(new char[]
+							int event125MemberIndex = TrueRandom.GetRanom(Mainload.Member_other[event125Shijia].Count);
+							if (int.Parse(Mainload.Member_other[event125Shijia][event125MemberIndex][3]) >= Mainload.OldFenjie[1] && float.Parse(Mainload.Member_other[event125Shijia][event125MemberIndex][5]) < 20f && Mainload.Member_other[event125Shijia][event125MemberIndex][9].Split(new char[]
 							{
 								'|'
 							})[0].Split(new char[]
 							{
 								'@'
-							})[0] != "5" && Mainload.Member_other[ranom28][ranom29][16] == "0" && float.Parse(Mainload.Member_other[ranom28][ranom29][15]) >= 0f)
+							})[0] != "5" && Mainload.Member_other[event125Shijia][event125MemberIndex][16] == "0" && float.Parse(Mainload.Member_other[event125Shijia][event125MemberIndex][15]) >= 0f)
 							{
 								List<List<string>> event_now55 = Mainload.Event_now;
-								List<string> list62 = new List<string>();
-								list62.Add("20");
-								list62.Add(string.Concat(new string[]
+								List<string> event125Entry = new List<string>();
+								event125Entry.Add("20");
+								event125Entry.Add(string.Concat(new string[]
 								{
 									eventId.ToString(),
 									"|",
-									ranom28.ToString(),
+									event125Shijia.ToString(),
 									"@0@",
-									Mainload.Member_other[ranom28][ranom29][0],
+									Mainload.Member_other[event125Shijia][event125MemberIndex][0],
 									"|-1@0@",
 									Mainload.Member_now[memberIndex][0],
 									"|null|0"
 								}));
-								event_now55.Add(list62);
+								event_now55.Add(event125Entry);
 								return;
 							}
 						}
@@ -3741,27 +3741,27 @@ public partial class CreateMemberEvent : MonoBehaviour
 				{
 					if (ShijiaIndex == -1 && MemberClass == 0 && Mainload.Member_now.Count > 0 && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldFenjie[1] && TrueRandom.GetRanom(100) < 5 && Mainload.Member_now[memberIndex][15] == "0")
 					{
-						int ranom30 = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count);
-						if (Mainload.Member_other[ranom30].Count > 0 && float.Parse(Mainload.ShiJia_Now[ranom30][3]) >= 0f)
+						int event126Shijia = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count);
+						if (Mainload.Member_other[event126Shijia].Count > 0 && float.Parse(Mainload.ShiJia_Now[event126Shijia][3]) >= 0f)
 						{
-							int ranom31 = TrueRandom.GetRanom(Mainload.Member_other[ranom30].Count);
-							if (int.Parse(Mainload.Member_other[ranom30][ranom31][3]) >= Mainload.OldFenjie[1] && Mainload.Member_other[ranom30][ranom31][16] == "0" && float.Parse(Mainload.Member_other[ranom30][ranom31][15]) >= 0f)
+							int event126MemberIndex = TrueRandom.GetRanom(Mainload.Member_other[event126Shijia].Count);
+							if (int.Parse(Mainload.Member_other[event126Shijia][event126MemberIndex][3]) >= Mainload.OldFenjie[1] && Mainload.Member_other[event126Shijia][event126MemberIndex][16] == "0" && float.Parse(Mainload.Member_other[event126Shijia][event126MemberIndex][15]) >= 0f)
 							{
 								List<List<string>> event_now56 = Mainload.Event_now;
-								List<string> list63 = new List<string>();
-								list63.Add("20");
-								list63.Add(string.Concat(new string[]
+								List<string> event126Entry = new List<string>();
+								event126Entry.Add("20");
+								event126Entry.Add(string.Concat(new string[]
 								{
 									eventId.ToString(),
 									"|",
-									ranom30.ToString(),
+									event126Shijia.ToString(),
 									"@0@",
-									Mainload.Member_other[ranom30][ranom31][0],
+									Mainload.Member_other[event126Shijia][event126MemberIndex][0],
 									"|-1@0@",
 									Mainload.Member_now[memberIndex][0],
 									"|null|0"
 								}));
-								event_now56.Add(list63);
+								event_now56.Add(event126Entry);
 								return;
 							}
 						}
