@@ -96,7 +96,7 @@ public class Event_20_PanelM : MonoBehaviour
 		}
 		// Running count of placed cards. It drives both the grid slot of each card and the final
 		// content height.
-		int num = 0;
+		int placedCount = 0;
 		if (this.Shijia_NewKing == -2)
 		{
 			for (int j = 0; j < Mainload.Member_King.Count; j++)
@@ -127,16 +127,16 @@ public class Event_20_PanelM : MonoBehaviour
 					// The row is recorded by ID, not by index j, because SureBT deletes it only
 					// after several passes that can insert or reorder rows.
 					this.MemberID_RemoveMemberKing.Add(Mainload.Member_King[j][0]);
-					GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.PerOldKingMemberActA);
-					gameObject.transform.GetComponent<PerOldKingMemberAct>().ShowID = 0;
-					gameObject.transform.GetComponent<PerOldKingMemberAct>().Member_Class = 0;
-					gameObject.transform.GetComponent<PerOldKingMemberAct>().MemberIndex = j;
-					gameObject.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-					gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+					GameObject oldRoyalCard = UnityEngine.Object.Instantiate<GameObject>(this.PerOldKingMemberActA);
+					oldRoyalCard.transform.GetComponent<PerOldKingMemberAct>().ShowID = 0;
+					oldRoyalCard.transform.GetComponent<PerOldKingMemberAct>().Member_Class = 0;
+					oldRoyalCard.transform.GetComponent<PerOldKingMemberAct>().MemberIndex = j;
+					oldRoyalCard.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+					oldRoyalCard.transform.localScale = new Vector3(1f, 1f, 1f);
 					// Five cards per row, 110 apart horizontally and 190 apart vertically.
-					// Example: num = 7 gives column 2 and row 1, so the position is (290, -260).
-					gameObject.transform.localPosition = new Vector3((float)(70 + 110 * (num % 5)), (float)(-70 - 190 * Mathf.FloorToInt((float)num / 5f)), 0f);
-					num++;
+					// Example: placedCount = 7 gives column 2 and row 1, so the position is (290, -260).
+					oldRoyalCard.transform.localPosition = new Vector3((float)(70 + 110 * (placedCount % 5)), (float)(-70 - 190 * Mathf.FloorToInt((float)placedCount / 5f)), 0f);
+					placedCount++;
 				}
 			}
 			for (int k = 0; k < Mainload.Member_King_qu.Count; k++)
@@ -164,14 +164,14 @@ public class Event_20_PanelM : MonoBehaviour
 					// Spouse rows are recorded by their own ID in column 0, not by the partner ID
 					// used in the filter above.
 					this.MemberID_RemoveMemberKingQu.Add(Mainload.Member_King_qu[k][0]);
-					GameObject gameObject2 = UnityEngine.Object.Instantiate<GameObject>(this.PerOldKingMemberActA);
-					gameObject2.transform.GetComponent<PerOldKingMemberAct>().ShowID = 0;
-					gameObject2.transform.GetComponent<PerOldKingMemberAct>().Member_Class = 1;
-					gameObject2.transform.GetComponent<PerOldKingMemberAct>().MemberIndex = k;
-					gameObject2.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-					gameObject2.transform.localScale = new Vector3(1f, 1f, 1f);
-					gameObject2.transform.localPosition = new Vector3((float)(70 + 110 * (num % 5)), (float)(-70 - 190 * Mathf.FloorToInt((float)num / 5f)), 0f);
-					num++;
+					GameObject oldSpouseCard = UnityEngine.Object.Instantiate<GameObject>(this.PerOldKingMemberActA);
+					oldSpouseCard.transform.GetComponent<PerOldKingMemberAct>().ShowID = 0;
+					oldSpouseCard.transform.GetComponent<PerOldKingMemberAct>().Member_Class = 1;
+					oldSpouseCard.transform.GetComponent<PerOldKingMemberAct>().MemberIndex = k;
+					oldSpouseCard.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+					oldSpouseCard.transform.localScale = new Vector3(1f, 1f, 1f);
+					oldSpouseCard.transform.localPosition = new Vector3((float)(70 + 110 * (placedCount % 5)), (float)(-70 - 190 * Mathf.FloorToInt((float)placedCount / 5f)), 0f);
+					placedCount++;
 				}
 			}
 		}
@@ -181,25 +181,25 @@ public class Event_20_PanelM : MonoBehaviour
 			// spouse is shown. Nothing is recorded for removal.
 			for (int l = 0; l < Mainload.Member_King.Count; l++)
 			{
-				GameObject gameObject3 = UnityEngine.Object.Instantiate<GameObject>(this.PerOldKingMemberActA);
-				gameObject3.transform.GetComponent<PerOldKingMemberAct>().ShowID = 0;
-				gameObject3.transform.GetComponent<PerOldKingMemberAct>().Member_Class = 0;
-				gameObject3.transform.GetComponent<PerOldKingMemberAct>().MemberIndex = l;
-				gameObject3.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-				gameObject3.transform.localScale = new Vector3(1f, 1f, 1f);
-				gameObject3.transform.localPosition = new Vector3((float)(70 + 110 * (num % 5)), (float)(-70 - 190 * Mathf.FloorToInt((float)num / 5f)), 0f);
-				num++;
+				GameObject royalCard = UnityEngine.Object.Instantiate<GameObject>(this.PerOldKingMemberActA);
+				royalCard.transform.GetComponent<PerOldKingMemberAct>().ShowID = 0;
+				royalCard.transform.GetComponent<PerOldKingMemberAct>().Member_Class = 0;
+				royalCard.transform.GetComponent<PerOldKingMemberAct>().MemberIndex = l;
+				royalCard.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+				royalCard.transform.localScale = new Vector3(1f, 1f, 1f);
+				royalCard.transform.localPosition = new Vector3((float)(70 + 110 * (placedCount % 5)), (float)(-70 - 190 * Mathf.FloorToInt((float)placedCount / 5f)), 0f);
+				placedCount++;
 			}
 			for (int m = 0; m < Mainload.Member_King_qu.Count; m++)
 			{
-				GameObject gameObject4 = UnityEngine.Object.Instantiate<GameObject>(this.PerOldKingMemberActA);
-				gameObject4.transform.GetComponent<PerOldKingMemberAct>().ShowID = 0;
-				gameObject4.transform.GetComponent<PerOldKingMemberAct>().Member_Class = 1;
-				gameObject4.transform.GetComponent<PerOldKingMemberAct>().MemberIndex = m;
-				gameObject4.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-				gameObject4.transform.localScale = new Vector3(1f, 1f, 1f);
-				gameObject4.transform.localPosition = new Vector3((float)(70 + 110 * (num % 5)), (float)(-70 - 190 * Mathf.FloorToInt((float)num / 5f)), 0f);
-				num++;
+				GameObject spouseCard = UnityEngine.Object.Instantiate<GameObject>(this.PerOldKingMemberActA);
+				spouseCard.transform.GetComponent<PerOldKingMemberAct>().ShowID = 0;
+				spouseCard.transform.GetComponent<PerOldKingMemberAct>().Member_Class = 1;
+				spouseCard.transform.GetComponent<PerOldKingMemberAct>().MemberIndex = m;
+				spouseCard.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+				spouseCard.transform.localScale = new Vector3(1f, 1f, 1f);
+				spouseCard.transform.localPosition = new Vector3((float)(70 + 110 * (placedCount % 5)), (float)(-70 - 190 * Mathf.FloorToInt((float)placedCount / 5f)), 0f);
+				placedCount++;
 			}
 		}
 		// Height covers whole rows plus an 80 margin. Example: 7 cards need 2 rows, giving 80 +
