@@ -256,7 +256,7 @@ public class Event_20_PanelM : MonoBehaviour
 			FormulaData.MemberDataChangeForState(0, 1, -2, 0, this.MemberIndex_NewKing);
 			// Collects the IDs of the ruler's children so their spouses can be found in the
 			// Member_King_qu pass further down.
-			List<string> list = new List<string>();
+			List<string> rulerChildIds = new List<string>();
 			for (int i = 0; i < Mainload.Member_King.Count; i++)
 			{
 				// On kin rows, part 9 of column 2 holds the parent's ID, as written by
@@ -266,7 +266,7 @@ public class Event_20_PanelM : MonoBehaviour
 					'|'
 				})[9] == Mainload.Member_King[this.MemberIndex_NewKing][0])
 				{
-					list.Add(Mainload.Member_King[i][0]);
+					rulerChildIds.Add(Mainload.Member_King[i][0]);
 					// Column 2 part 4 equal to "0" gives rank 3. Any other value gives rank 4.
 					if (Mainload.Member_King[i][2].Split(new char[]
 					{
@@ -382,7 +382,7 @@ public class Event_20_PanelM : MonoBehaviour
 			// 2 of the rank block is kept.
 			for (int k = 0; k < Mainload.Member_King_qu.Count; k++)
 			{
-				if (list.Contains(Mainload.Member_King_qu[k][2].Split(new char[]
+				if (rulerChildIds.Contains(Mainload.Member_King_qu[k][2].Split(new char[]
 				{
 					'|'
 				})[9]))
@@ -550,10 +550,10 @@ public class Event_20_PanelM : MonoBehaviour
 				FormuAct.ShijiaRelax_King_Other(-1);
 				// Column 9 is cleared on every other family, and each family is queued in
 				// NewCreateShijia as "<column 5>|<index>".
-				for (int num = 0; num < Mainload.ShiJia_Now.Count; num++)
+				for (int familyIndex = 0; familyIndex < Mainload.ShiJia_Now.Count; familyIndex++)
 				{
-					Mainload.ShiJia_Now[num][9] = "0";
-					Mainload.NewCreateShijia.Add(Mainload.ShiJia_Now[num][5] + "|" + num.ToString());
+					Mainload.ShiJia_Now[familyIndex][9] = "0";
+					Mainload.NewCreateShijia.Add(Mainload.ShiJia_Now[familyIndex][5] + "|" + familyIndex.ToString());
 				}
 				Mainload.FamilyData[9] = "1";
 				// If the event's decision ID is among the current ZuZhang decisions, the event is
@@ -573,142 +573,141 @@ public class Event_20_PanelM : MonoBehaviour
 				// Must run while Member_now[MemberIndex_NewKing] still exists. Every later step in
 				// this branch also reads that row, so the ruler is deleted last.
 				this.MemberNowToMemberKing();
-				// list2 holds the ruler's children from column 2. list3 fills with their children
+				// nowChildIds holds the ruler's children from column 2. nowDescendantIds fills with their children
 				// while the scan below runs.
-				List<string> list2 = new List<string>();
-				List<string> list3 = new List<string>();
+				List<string> nowChildIds = new List<string>();
+				List<string> nowDescendantIds = new List<string>();
 				if (Mainload.Member_now[this.MemberIndex_NewKing][2] != "null")
 				{
-					string[] array = Mainload.Member_now[this.MemberIndex_NewKing][2].Split(new char[]
+					string[] rulerChildren = Mainload.Member_now[this.MemberIndex_NewKing][2].Split(new char[]
 					{
 						'|'
 					});
-					for (int num2 = 0; num2 < array.Length; num2++)
+					for (int num2 = 0; num2 < rulerChildren.Length; num2++)
 					{
-						list2.Add(array[num2]);
+						nowChildIds.Add(rulerChildren[num2]);
 					}
 				}
 				// The scan starts at the ruler and only moves forward. A child is found only if it
 				// sits after the ruler, and a grandchild only if it sits after its parent, since
-				// list3 grows as parents are reached.
-				for (int num3 = this.MemberIndex_NewKing; num3 < Mainload.Member_now.Count; num3++)
+				// nowDescendantIds grows as parents are reached.
+				for (int copyRow = this.MemberIndex_NewKing; copyRow < Mainload.Member_now.Count; copyRow++)
 				{
-					if (list2.Contains(Mainload.Member_now[num3][0]) || list3.Contains(Mainload.Member_now[num3][0]))
+					if (nowChildIds.Contains(Mainload.Member_now[copyRow][0]) || nowDescendantIds.Contains(Mainload.Member_now[copyRow][0]))
 					{
-						if (Mainload.Member_now[num3][2] != "null")
+						if (Mainload.Member_now[copyRow][2] != "null")
 						{
-							string[] array = Mainload.Member_now[num3][2].Split(new char[]
+							string[] memberChildren = Mainload.Member_now[copyRow][2].Split(new char[]
 							{
 								'|'
 							});
-							for (int num4 = 0; num4 < array.Length; num4++)
+							for (int num4 = 0; num4 < memberChildren.Length; num4++)
 							{
-								list3.Add(array[num4]);
+								nowDescendantIds.Add(memberChildren[num4]);
 							}
 						}
-						if (list2.Contains(Mainload.Member_now[num3][0]))
+						if (nowChildIds.Contains(Mainload.Member_now[copyRow][0]))
 						{
-							this.MemberNowToMemberKingA(num3, Mainload.Member_now[this.MemberIndex_NewKing][0]);
+							this.MemberNowToMemberKingA(copyRow, Mainload.Member_now[this.MemberIndex_NewKing][0]);
 						}
 						else
 						{
 							// Finds the row whose column 2 lists this member as a child. Setting
-							// num5 to 1000000 ends the outer loop on the first match. If no row
+							// parentRow to 1000000 ends the outer loop on the first match. If no row
 							// matches, the parent ID stays "null".
 							string fuMuID = "null";
-							for (int num5 = 0; num5 < Mainload.Member_now.Count; num5++)
+							for (int parentRow = 0; parentRow < Mainload.Member_now.Count; parentRow++)
 							{
-								if (Mainload.Member_now[num5][2] != "null")
+								if (Mainload.Member_now[parentRow][2] != "null")
 								{
-									string[] array2 = Mainload.Member_now[num5][2].Split(new char[]
+									string[] parentChildren = Mainload.Member_now[parentRow][2].Split(new char[]
 									{
 										'|'
 									});
-									string[] array = array2;
-									for (int num6 = 0; num6 < array.Length; num6++)
+									for (int num6 = 0; num6 < parentChildren.Length; num6++)
 									{
-										string text = array[num6];
-										if (text == Mainload.Member_now[num3][0])
+										string childId = parentChildren[num6];
+										if (childId == Mainload.Member_now[copyRow][0])
 										{
-											fuMuID = Mainload.Member_now[num5][0];
-											num5 = 1000000;
+											fuMuID = Mainload.Member_now[parentRow][0];
+											parentRow = 1000000;
 											break;
 										}
 									}
 								}
 							}
-							this.MemberNowToMemberKingB(num3, fuMuID);
+							this.MemberNowToMemberKingB(copyRow, fuMuID);
 						}
 						// Column 19 is split on '~'. When part 1 of the first '@' block is below
 						// 100 and a second segment exists, the last '|' entry of that segment is
 						// passed to BackBook_MemberNow before the row is deleted.
-						string[] array3 = Mainload.Member_now[num3][19].Split(new char[]
+						string[] bookParts = Mainload.Member_now[copyRow][19].Split(new char[]
 						{
 							'~'
 						});
-						if (int.Parse(array3[0].Split(new char[]
+						if (int.Parse(bookParts[0].Split(new char[]
 						{
 							'@'
-						})[1]) < 100 && array3.Length > 1)
+						})[1]) < 100 && bookParts.Length > 1)
 						{
-							FormulaData.BackBook_MemberNow(array3[1].Split(new char[]
+							FormulaData.BackBook_MemberNow(bookParts[1].Split(new char[]
 							{
 								'|'
-							})[array3[1].Split(new char[]
+							})[bookParts[1].Split(new char[]
 							{
 								'|'
-							}).Length - 1], int.Parse(Mainload.Member_now[num3][3].Split(new char[]
+							}).Length - 1], int.Parse(Mainload.Member_now[copyRow][3].Split(new char[]
 							{
 								'|'
-							})[0]), array3[0].Split(new char[]
+							})[0]), bookParts[0].Split(new char[]
 							{
 								'@'
-							})[2], num3, false);
+							})[2], copyRow, false);
 						}
 					}
 				}
 				// Deletion is a separate pass, so the copying loop above never sees shifted
 				// indices. Every deleted row lies after the ruler, so MemberIndex_NewKing stays
 				// valid afterwards.
-				for (int num7 = this.MemberIndex_NewKing; num7 < Mainload.Member_now.Count; num7++)
+				for (int deleteRow = this.MemberIndex_NewKing; deleteRow < Mainload.Member_now.Count; deleteRow++)
 				{
-					if (list2.Contains(Mainload.Member_now[num7][0]) || list3.Contains(Mainload.Member_now[num7][0]))
+					if (nowChildIds.Contains(Mainload.Member_now[deleteRow][0]) || nowDescendantIds.Contains(Mainload.Member_now[deleteRow][0]))
 					{
-						FormulaData.Member_now_Delete(num7, true);
-						num7--;
+						FormulaData.Member_now_Delete(deleteRow, true);
+						deleteRow--;
 					}
 				}
 				// The ruler's own spouses are checked first, then children's spouses, then
-				// grandchildren's. Each matched row is copied before it is deleted, and num8 steps
+				// grandchildren's. Each matched row is copied before it is deleted, and spouseRow steps
 				// back to stay on the shifted row.
-				for (int num8 = 0; num8 < Mainload.Member_qu.Count; num8++)
+				for (int spouseRow = 0; spouseRow < Mainload.Member_qu.Count; spouseRow++)
 				{
-					if (Mainload.Member_now[this.MemberIndex_NewKing][0] == Mainload.Member_qu[num8][2].Split(new char[]
+					if (Mainload.Member_now[this.MemberIndex_NewKing][0] == Mainload.Member_qu[spouseRow][2].Split(new char[]
 					{
 						'|'
 					})[9])
 					{
-						this.MemberQuToMemberKingQuHF(num8);
-						FormulaData.Member_qu_Delete(num8);
-						num8--;
+						this.MemberQuToMemberKingQuHF(spouseRow);
+						FormulaData.Member_qu_Delete(spouseRow);
+						spouseRow--;
 					}
-					else if (list2.Contains(Mainload.Member_qu[num8][2].Split(new char[]
+					else if (nowChildIds.Contains(Mainload.Member_qu[spouseRow][2].Split(new char[]
 					{
 						'|'
 					})[9]))
 					{
-						this.MemberQuToMemberKingQuA(num8);
-						FormulaData.Member_qu_Delete(num8);
-						num8--;
+						this.MemberQuToMemberKingQuA(spouseRow);
+						FormulaData.Member_qu_Delete(spouseRow);
+						spouseRow--;
 					}
-					else if (list3.Contains(Mainload.Member_qu[num8][2].Split(new char[]
+					else if (nowDescendantIds.Contains(Mainload.Member_qu[spouseRow][2].Split(new char[]
 					{
 						'|'
 					})[9]))
 					{
-						this.MemberQuToMemberKingQuB(num8);
-						FormulaData.Member_qu_Delete(num8);
-						num8--;
+						this.MemberQuToMemberKingQuB(spouseRow);
+						FormulaData.Member_qu_Delete(spouseRow);
+						spouseRow--;
 					}
 				}
 				// The ruler's source row goes last, after every step that reads it by index.
@@ -720,35 +719,35 @@ public class Event_20_PanelM : MonoBehaviour
 				// Entries whose first '@' part is "-2" are dropped and "<index>@100" is appended.
 				// Example: "3@40|-2@20" for family 5 gives "3@40|5@100". If every entry is
 				// dropped, the result is "5@100".
-				string[] array4 = Mainload.ShiJia_Now[this.Shijia_NewKing][8].Split(new char[]
+				string[] sourceEntries = Mainload.ShiJia_Now[this.Shijia_NewKing][8].Split(new char[]
 				{
 					'|'
 				});
-				string text2 = "null";
-				for (int num9 = 0; num9 < array4.Length; num9++)
+				string keptEntries = "null";
+				for (int num9 = 0; num9 < sourceEntries.Length; num9++)
 				{
-					if (array4[num9].Split(new char[]
+					if (sourceEntries[num9].Split(new char[]
 					{
 						'@'
 					})[0] != "-2")
 					{
-						if (text2 == "null")
+						if (keptEntries == "null")
 						{
-							text2 = array4[num9];
+							keptEntries = sourceEntries[num9];
 						}
 						else
 						{
-							text2 = text2 + "|" + array4[num9];
+							keptEntries = keptEntries + "|" + sourceEntries[num9];
 						}
 					}
 				}
-				if (text2 == "null")
+				if (keptEntries == "null")
 				{
-					text2 = this.Shijia_NewKing.ToString() + "@100";
+					keptEntries = this.Shijia_NewKing.ToString() + "@100";
 				}
 				else
 				{
-					text2 = text2 + "|" + this.Shijia_NewKing.ToString() + "@100";
+					keptEntries = keptEntries + "|" + this.Shijia_NewKing.ToString() + "@100";
 				}
 				Mainload.ShiJia_king = new List<string>
 				{
@@ -760,102 +759,102 @@ public class Event_20_PanelM : MonoBehaviour
 					Mainload.ShiJia_Now[this.Shijia_NewKing][3],
 					(TrueRandom.GetRanom(5) + 5).ToString(),
 					"null",
-					text2
+					keptEntries
 				};
 				FormuAct.ShijiaRelax_King_Other(this.Shijia_NewKing);
 				// Only the family that now rules keeps "1" in column 9. Every family, the ruling
 				// one included, is queued in NewCreateShijia.
-				for (int num10 = 0; num10 < Mainload.ShiJia_Now.Count; num10++)
+				for (int shijiaIndex = 0; shijiaIndex < Mainload.ShiJia_Now.Count; shijiaIndex++)
 				{
-					if (num10 == this.Shijia_NewKing)
+					if (shijiaIndex == this.Shijia_NewKing)
 					{
-						Mainload.ShiJia_Now[num10][9] = "1";
+						Mainload.ShiJia_Now[shijiaIndex][9] = "1";
 					}
 					else
 					{
-						Mainload.ShiJia_Now[num10][9] = "0";
+						Mainload.ShiJia_Now[shijiaIndex][9] = "0";
 					}
-					Mainload.NewCreateShijia.Add(Mainload.ShiJia_Now[num10][5] + "|" + num10.ToString());
+					Mainload.NewCreateShijia.Add(Mainload.ShiJia_Now[shijiaIndex][5] + "|" + shijiaIndex.ToString());
 				}
 				Mainload.FamilyData[9] = "0";
 				// Must run before the loops below. They read
 				// Member_other[Shijia_NewKing][MemberIndex_NewKing], and its deletion is left to
 				// the end.
 				this.MemberOthertToMemberKing();
-				List<string> list4 = new List<string>();
-				List<string> list5 = new List<string>();
+				List<string> otherChildIds = new List<string>();
+				List<string> otherDescendantIds = new List<string>();
 				// In other families the children list is column 14, not column 2.
 				if (Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][14] != "null")
 				{
-					string[] array = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][14].Split(new char[]
+					string[] otherRulerChildren = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][14].Split(new char[]
 					{
 						'|'
 					});
-					for (int num11 = 0; num11 < array.Length; num11++)
+					for (int num11 = 0; num11 < otherRulerChildren.Length; num11++)
 					{
-						list4.Add(array[num11]);
+						otherChildIds.Add(otherRulerChildren[num11]);
 					}
 				}
 				// Unlike the player path, each row is deleted inside this same loop. Stepping
-				// num12 back keeps the scan in place. Rows before the ruler are never touched, so
+				// otherRow back keeps the scan in place. Rows before the ruler are never touched, so
 				// the ruler's index holds.
-				for (int num12 = this.MemberIndex_NewKing; num12 < Mainload.Member_other[this.Shijia_NewKing].Count; num12++)
+				for (int otherRow = this.MemberIndex_NewKing; otherRow < Mainload.Member_other[this.Shijia_NewKing].Count; otherRow++)
 				{
-					if (list4.Contains(Mainload.Member_other[this.Shijia_NewKing][num12][0]) || list5.Contains(Mainload.Member_other[this.Shijia_NewKing][num12][0]))
+					if (otherChildIds.Contains(Mainload.Member_other[this.Shijia_NewKing][otherRow][0]) || otherDescendantIds.Contains(Mainload.Member_other[this.Shijia_NewKing][otherRow][0]))
 					{
-						if (Mainload.Member_other[this.Shijia_NewKing][num12][14] != "null")
+						if (Mainload.Member_other[this.Shijia_NewKing][otherRow][14] != "null")
 						{
-							string[] array = Mainload.Member_other[this.Shijia_NewKing][num12][14].Split(new char[]
+							string[] otherMemberChildren = Mainload.Member_other[this.Shijia_NewKing][otherRow][14].Split(new char[]
 							{
 								'|'
 							});
-							for (int num13 = 0; num13 < array.Length; num13++)
+							for (int num13 = 0; num13 < otherMemberChildren.Length; num13++)
 							{
-								list5.Add(array[num13]);
+								otherDescendantIds.Add(otherMemberChildren[num13]);
 							}
 						}
-						if (list4.Contains(Mainload.Member_other[this.Shijia_NewKing][num12][0]))
+						if (otherChildIds.Contains(Mainload.Member_other[this.Shijia_NewKing][otherRow][0]))
 						{
-							this.MemberOtherToMemberKingA(num12);
+							this.MemberOtherToMemberKingA(otherRow);
 						}
 						else
 						{
-							this.MemberOtherToMemberKingB(num12);
+							this.MemberOtherToMemberKingB(otherRow);
 						}
-						FormulaData.Member_Other_Delete(this.Shijia_NewKing, num12);
-						num12--;
+						FormulaData.Member_Other_Delete(this.Shijia_NewKing, otherRow);
+						otherRow--;
 					}
 				}
 				// Same three-tier spouse routing as for the player's family, against
 				// Member_Other_qu of the same family.
-				for (int num14 = 0; num14 < Mainload.Member_Other_qu[this.Shijia_NewKing].Count; num14++)
+				for (int otherSpouseRow = 0; otherSpouseRow < Mainload.Member_Other_qu[this.Shijia_NewKing].Count; otherSpouseRow++)
 				{
-					if (Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][0] == Mainload.Member_Other_qu[this.Shijia_NewKing][num14][2].Split(new char[]
+					if (Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][0] == Mainload.Member_Other_qu[this.Shijia_NewKing][otherSpouseRow][2].Split(new char[]
 					{
 						'|'
 					})[9])
 					{
-						this.MemberOtherQuToMemberKingQuHF(num14);
-						FormulaData.Member_OtherQu_Delete(this.Shijia_NewKing, num14);
-						num14--;
+						this.MemberOtherQuToMemberKingQuHF(otherSpouseRow);
+						FormulaData.Member_OtherQu_Delete(this.Shijia_NewKing, otherSpouseRow);
+						otherSpouseRow--;
 					}
-					else if (list4.Contains(Mainload.Member_Other_qu[this.Shijia_NewKing][num14][2].Split(new char[]
+					else if (otherChildIds.Contains(Mainload.Member_Other_qu[this.Shijia_NewKing][otherSpouseRow][2].Split(new char[]
 					{
 						'|'
 					})[9]))
 					{
-						this.MemberOtherQuToMemberKingQuA(num14);
-						FormulaData.Member_OtherQu_Delete(this.Shijia_NewKing, num14);
-						num14--;
+						this.MemberOtherQuToMemberKingQuA(otherSpouseRow);
+						FormulaData.Member_OtherQu_Delete(this.Shijia_NewKing, otherSpouseRow);
+						otherSpouseRow--;
 					}
-					else if (list5.Contains(Mainload.Member_Other_qu[this.Shijia_NewKing][num14][2].Split(new char[]
+					else if (otherDescendantIds.Contains(Mainload.Member_Other_qu[this.Shijia_NewKing][otherSpouseRow][2].Split(new char[]
 					{
 						'|'
 					})[9]))
 					{
-						this.MemberOtherQuToMemberKingQuB(num14);
-						FormulaData.Member_OtherQu_Delete(this.Shijia_NewKing, num14);
-						num14--;
+						this.MemberOtherQuToMemberKingQuB(otherSpouseRow);
+						FormulaData.Member_OtherQu_Delete(this.Shijia_NewKing, otherSpouseRow);
+						otherSpouseRow--;
 					}
 				}
 				FormulaData.Member_Other_Delete(this.Shijia_NewKing, this.MemberIndex_NewKing);
