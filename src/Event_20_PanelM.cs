@@ -889,16 +889,16 @@ public class Event_20_PanelM : MonoBehaviour
 			Mainload.WangGData_now[i][0] = "null";
 		}
 		FormulaData.MemberDataChangeForState(0, 1, -1, 0, this.MemberIndex_NewKing);
-		string text = "null";
+		string kingId = "null";
 		string text2 = "null";
-		string text3 = "null";
+		string kingPersonRecord = "null";
 		string text4 = "0";
 		string text5 = "0";
 		string text6 = "0";
 		string text7 = "0";
 		string text8 = "0";
 		string text9 = "0";
-		string text10 = "null";
+		string kingChildIds = "null";
 		string text11 = "null";
 		string text12 = Mainload.AllShiJiaEvent_Auto[2][1].Split(new char[]
 		{
@@ -912,32 +912,32 @@ public class Event_20_PanelM : MonoBehaviour
 		string text18 = "0";
 		string text19 = "0";
 		string text20 = "null";
-		text = Mainload.Member_now[this.MemberIndex_NewKing][0];
+		kingId = Mainload.Member_now[this.MemberIndex_NewKing][0];
 		text2 = Mainload.Member_now[this.MemberIndex_NewKing][1];
-		string[] array = Mainload.Member_now[this.MemberIndex_NewKing][4].Split(new char[]
+		string[] sourcePersonParts = Mainload.Member_now[this.MemberIndex_NewKing][4].Split(new char[]
 		{
 			'|'
 		});
 		// Column 2 is rebuilt with source part 9 moved to position 1 and source column 5 appended.
 		// Parts 1 and 8 are left out, and part 8 goes to column 27 instead. The last slot is the
 		// parent ID, "null" for the ruler. Member_now column 4 needs at least 10 '|' parts.
-		text3 = string.Concat(new string[]
+		kingPersonRecord = string.Concat(new string[]
 		{
-			array[0],
+			sourcePersonParts[0],
 			"|",
-			array[9],
+			sourcePersonParts[9],
 			"|",
-			array[2],
+			sourcePersonParts[2],
 			"|",
-			array[3],
+			sourcePersonParts[3],
 			"|",
-			array[4],
+			sourcePersonParts[4],
 			"|",
-			array[5],
+			sourcePersonParts[5],
 			"|",
-			array[6],
+			sourcePersonParts[6],
 			"|",
-			array[7],
+			sourcePersonParts[7],
 			"|",
 			Mainload.Member_now[this.MemberIndex_NewKing][5],
 			"|null"
@@ -948,7 +948,7 @@ public class Event_20_PanelM : MonoBehaviour
 		text7 = Mainload.Member_now[this.MemberIndex_NewKing][9];
 		text8 = Mainload.Member_now[this.MemberIndex_NewKing][10];
 		text9 = Mainload.Member_now[this.MemberIndex_NewKing][25];
-		text10 = Mainload.Member_now[this.MemberIndex_NewKing][2];
+		kingChildIds = Mainload.Member_now[this.MemberIndex_NewKing][2];
 		text13 = Mainload.Member_now[this.MemberIndex_NewKing][16];
 		text14 = Mainload.Member_now[this.MemberIndex_NewKing][20];
 		text15 = Mainload.Member_now[this.MemberIndex_NewKing][21];
@@ -962,9 +962,9 @@ public class Event_20_PanelM : MonoBehaviour
 		// "-2|null".
 		Mainload.Member_King.Add(new List<string>
 		{
-			text,
+			kingId,
 			text2,
-			text3,
+			kingPersonRecord,
 			text4,
 			text5,
 			text6,
@@ -975,7 +975,7 @@ public class Event_20_PanelM : MonoBehaviour
 			"0|0",
 			text9,
 			"null",
-			text10,
+			kingChildIds,
 			text12,
 			"0",
 			text13,
@@ -989,7 +989,7 @@ public class Event_20_PanelM : MonoBehaviour
 			"null",
 			text20,
 			text11,
-			array[8],
+			sourcePersonParts[8],
 			"6",
 			"-2|null",
 			"0|0|0|0"
@@ -1011,9 +1011,9 @@ public class Event_20_PanelM : MonoBehaviour
 			Mainload.WangGData_now[i][0] = "null";
 		}
 		FormulaData.MemberDataChangeForState(0, 1, this.Shijia_NewKing, 0, this.MemberIndex_NewKing);
-		string text = "null";
+		string otherKingId = "null";
 		string text2 = "null";
-		string text3 = "null";
+		string otherKingPersonRecord = "null";
 		string text4 = "0";
 		string text5 = "0";
 		string text6 = "0";
@@ -1021,7 +1021,7 @@ public class Event_20_PanelM : MonoBehaviour
 		string text8 = "0";
 		string text9 = "0";
 		string text10 = "null";
-		string text11 = "null";
+		string otherKingChildIds = "null";
 		string text12 = "0";
 		string text13 = "0";
 		string text14 = "0";
@@ -1033,16 +1033,16 @@ public class Event_20_PanelM : MonoBehaviour
 		string text20 = "null";
 		string text21 = "null";
 		string text22 = "100";
-		text = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][0];
+		otherKingId = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][0];
 		text2 = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][1];
-		text3 = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][2];
+		otherKingPersonRecord = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][2];
 		text4 = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][3];
 		text5 = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][4];
 		text6 = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][5];
 		text7 = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][6];
 		text8 = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][7];
 		text9 = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][12];
-		text11 = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][14];
+		otherKingChildIds = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][14];
 		text12 = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][15];
 		text13 = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][17];
 		text14 = Mainload.Member_other[this.Shijia_NewKing][this.MemberIndex_NewKing][19];
@@ -1057,9 +1057,9 @@ public class Event_20_PanelM : MonoBehaviour
 		// Column 12 is always "null" here, because text10 is never assigned.
 		Mainload.Member_King.Add(new List<string>
 		{
-			text,
+			otherKingId,
 			text2,
-			text3,
+			otherKingPersonRecord,
 			text4,
 			text5,
 			text6,
@@ -1070,7 +1070,7 @@ public class Event_20_PanelM : MonoBehaviour
 			"0|0",
 			text9,
 			text10,
-			text11,
+			otherKingChildIds,
 			text12,
 			"0",
 			text13,
