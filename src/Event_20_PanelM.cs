@@ -1101,16 +1101,16 @@ public class Event_20_PanelM : MonoBehaviour
 	private void MemberNowToMemberKingA(int MemberIndex, string FuMuID)
 	{
 		FormulaData.MemberDataChangeForState(0, 1, -1, 0, MemberIndex);
-		string text = "null";
+		string royalChildId = "null";
 		string text2 = "null";
-		string text3 = "null";
+		string childPersonRecord = "null";
 		string text4 = "0";
 		string text5 = "0";
 		string text6 = "0";
 		string text7 = "0";
 		string text8 = "0";
 		string text9 = "0";
-		string text10 = "null";
+		string grandchildIds = "null";
 		string text11 = "null";
 		string text12 = "0";
 		string text13 = "0";
@@ -1121,31 +1121,31 @@ public class Event_20_PanelM : MonoBehaviour
 		string text18 = "0";
 		string text19 = "0";
 		string text20 = "null";
-		string text21 = "null";
+		string childRank = "null";
 		string text22 = "null";
-		text = Mainload.Member_now[MemberIndex][0];
+		royalChildId = Mainload.Member_now[MemberIndex][0];
 		text2 = Mainload.Member_now[MemberIndex][1];
-		string[] array = Mainload.Member_now[MemberIndex][4].Split(new char[]
+		string[] childPersonParts = Mainload.Member_now[MemberIndex][4].Split(new char[]
 		{
 			'|'
 		});
-		text3 = string.Concat(new string[]
+		childPersonRecord = string.Concat(new string[]
 		{
-			array[0],
+			childPersonParts[0],
 			"|",
-			array[9],
+			childPersonParts[9],
 			"|",
-			array[2],
+			childPersonParts[2],
 			"|",
-			array[3],
+			childPersonParts[3],
 			"|",
-			array[4],
+			childPersonParts[4],
 			"|",
-			array[5],
+			childPersonParts[5],
 			"|",
-			array[6],
+			childPersonParts[6],
 			"|",
-			array[7],
+			childPersonParts[7],
 			"|",
 			Mainload.Member_now[MemberIndex][5],
 			"|",
@@ -1157,7 +1157,7 @@ public class Event_20_PanelM : MonoBehaviour
 		text7 = Mainload.Member_now[MemberIndex][9];
 		text8 = Mainload.Member_now[MemberIndex][10];
 		text9 = Mainload.Member_now[MemberIndex][25];
-		text10 = Mainload.Member_now[MemberIndex][2];
+		grandchildIds = Mainload.Member_now[MemberIndex][2];
 		text12 = "100";
 		text13 = Mainload.Member_now[MemberIndex][16];
 		text14 = Mainload.Member_now[MemberIndex][20];
@@ -1170,32 +1170,32 @@ public class Event_20_PanelM : MonoBehaviour
 		text22 = Mainload.Member_now[MemberIndex][23];
 		// Column 2 part 4 "0" gives rank 3 and "1" gives rank 4, each adding that rank's
 		// AllShenFenData[6] value. Any other value leaves rank "null" and adds no prestige.
-		if (array[4] == "0")
+		if (childPersonParts[4] == "0")
 		{
-			text21 = "6@3@0@-1@-1|0";
+			childRank = "6@3@0@-1@-1|0";
 			FormulaData.FamilyLvSW(int.Parse(Mainload.AllShenFenData[6][3][1]));
 		}
-		else if (array[4] == "1")
+		else if (childPersonParts[4] == "1")
 		{
-			text21 = "6@4@0@-1@-1|0";
+			childRank = "6@4@0@-1@-1|0";
 			FormulaData.FamilyLvSW(int.Parse(Mainload.AllShenFenData[6][4][1]));
 		}
 		Mainload.Member_King.Add(new List<string>
 		{
-			text,
+			royalChildId,
 			text2,
-			text3,
+			childPersonRecord,
 			text4,
 			text5,
 			text6,
 			text7,
 			text8,
 			(TrueRandom.GetRanom(40) + 60).ToString(),
-			text21,
+			childRank,
 			"0|0",
 			text9,
 			text11,
-			text10,
+			grandchildIds,
 			text12,
 			"0",
 			text13,
@@ -1209,7 +1209,7 @@ public class Event_20_PanelM : MonoBehaviour
 			"null",
 			text20,
 			text22,
-			array[8],
+			childPersonParts[8],
 			"6",
 			"-2|null",
 			"0|0|0|0"
@@ -1223,16 +1223,16 @@ public class Event_20_PanelM : MonoBehaviour
 	private void MemberNowToMemberKingB(int MemberIndex, string FuMuID)
 	{
 		FormulaData.MemberDataChangeForState(0, 1, -1, 0, MemberIndex);
-		string text = "null";
+		string grandchildId = "null";
 		string text2 = "null";
-		string text3 = "null";
+		string grandchildPersonRecord = "null";
 		string text4 = "0";
 		string text5 = "0";
 		string text6 = "0";
 		string text7 = "0";
 		string text8 = "0";
 		string text9 = "0";
-		string text10 = "null";
+		string greatGrandchildIds = "null";
 		string text11 = "null";
 		string text12 = "0";
 		string text13 = "0";
@@ -1243,31 +1243,31 @@ public class Event_20_PanelM : MonoBehaviour
 		string text18 = "0";
 		string text19 = "0";
 		string text20 = "null";
-		string text21 = "null";
+		string grandchildRank = "null";
 		string text22 = "null";
-		text = Mainload.Member_now[MemberIndex][0];
+		grandchildId = Mainload.Member_now[MemberIndex][0];
 		text2 = Mainload.Member_now[MemberIndex][1];
-		string[] array = Mainload.Member_now[MemberIndex][4].Split(new char[]
+		string[] grandchildPersonParts = Mainload.Member_now[MemberIndex][4].Split(new char[]
 		{
 			'|'
 		});
-		text3 = string.Concat(new string[]
+		grandchildPersonRecord = string.Concat(new string[]
 		{
-			array[0],
+			grandchildPersonParts[0],
 			"|",
-			array[9],
+			grandchildPersonParts[9],
 			"|",
-			array[2],
+			grandchildPersonParts[2],
 			"|",
-			array[3],
+			grandchildPersonParts[3],
 			"|",
-			array[4],
+			grandchildPersonParts[4],
 			"|",
-			array[5],
+			grandchildPersonParts[5],
 			"|",
-			array[6],
+			grandchildPersonParts[6],
 			"|",
-			array[7],
+			grandchildPersonParts[7],
 			"|",
 			Mainload.Member_now[MemberIndex][5],
 			"|",
@@ -1279,7 +1279,7 @@ public class Event_20_PanelM : MonoBehaviour
 		text7 = Mainload.Member_now[MemberIndex][9];
 		text8 = Mainload.Member_now[MemberIndex][10];
 		text9 = Mainload.Member_now[MemberIndex][25];
-		text10 = Mainload.Member_now[MemberIndex][2];
+		greatGrandchildIds = Mainload.Member_now[MemberIndex][2];
 		text12 = "100";
 		text13 = Mainload.Member_now[MemberIndex][16];
 		text14 = Mainload.Member_now[MemberIndex][20];
@@ -1290,32 +1290,32 @@ public class Event_20_PanelM : MonoBehaviour
 		text19 = Mainload.Member_now[MemberIndex][33];
 		text20 = Mainload.Member_now[MemberIndex][36];
 		text22 = Mainload.Member_now[MemberIndex][23];
-		if (array[4] == "0")
+		if (grandchildPersonParts[4] == "0")
 		{
-			text21 = "6@0@0@-1@-1|0";
+			grandchildRank = "6@0@0@-1@-1|0";
 			FormulaData.FamilyLvSW(int.Parse(Mainload.AllShenFenData[6][0][1]));
 		}
-		else if (array[4] == "1")
+		else if (grandchildPersonParts[4] == "1")
 		{
-			text21 = "6@1@0@-1@-1|0";
+			grandchildRank = "6@1@0@-1@-1|0";
 			FormulaData.FamilyLvSW(int.Parse(Mainload.AllShenFenData[6][1][1]));
 		}
 		Mainload.Member_King.Add(new List<string>
 		{
-			text,
+			grandchildId,
 			text2,
-			text3,
+			grandchildPersonRecord,
 			text4,
 			text5,
 			text6,
 			text7,
 			text8,
 			(TrueRandom.GetRanom(40) + 60).ToString(),
-			text21,
+			grandchildRank,
 			"0|0",
 			text9,
 			text11,
-			text10,
+			greatGrandchildIds,
 			text12,
 			"0",
 			text13,
@@ -1329,7 +1329,7 @@ public class Event_20_PanelM : MonoBehaviour
 			"null",
 			text20,
 			text22,
-			array[8],
+			grandchildPersonParts[8],
 			"6",
 			"-2|null",
 			"0|0|0|0"
