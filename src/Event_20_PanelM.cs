@@ -206,7 +206,7 @@ public class Event_20_PanelM : MonoBehaviour
 		// 380 = 460. With no cards the height is 80.
 		base.transform.Find("AllMember").Find("Viewport").Find("Content")
 			.GetComponent<RectTransform>()
-			.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(80 + 190 * Mathf.CeilToInt((float)num / 5f)));
+			.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(80 + 190 * Mathf.CeilToInt((float)placedCount / 5f)));
 	}
 
 	/// <summary>
