@@ -1344,9 +1344,9 @@ public class Event_20_PanelM : MonoBehaviour
 	private void MemberQuToMemberKingQuHF(int MemberIndex)
 	{
 		FormulaData.MemberDataChangeForState(0, 1, -1, 1, MemberIndex);
-		string text = "null";
+		string rulerSpouseId = "null";
 		string text2 = "null";
-		string text3 = "null";
+		string rulerSpouseRecord = "null";
 		string text4 = "null";
 		string text5 = "0";
 		string text6 = "0";
@@ -1361,15 +1361,15 @@ public class Event_20_PanelM : MonoBehaviour
 		string text15 = "0";
 		string text16 = "0";
 		string text17 = "0";
-		string text18 = "null";
+		string rulerSpouseRank = "null";
 		string text19 = "null";
 		string text20 = "0";
 		string text21 = "null";
 		string text22 = "null";
 		string text23 = "0|0";
-		text = Mainload.Member_qu[MemberIndex][0];
+		rulerSpouseId = Mainload.Member_qu[MemberIndex][0];
 		text2 = Mainload.Member_qu[MemberIndex][1];
-		text3 = Mainload.Member_qu[MemberIndex][2];
+		rulerSpouseRecord = Mainload.Member_qu[MemberIndex][2];
 		text4 = Mainload.Member_qu[MemberIndex][3];
 		text5 = Mainload.Member_qu[MemberIndex][5];
 		text6 = Mainload.Member_qu[MemberIndex][6];
@@ -1391,7 +1391,7 @@ public class Event_20_PanelM : MonoBehaviour
 		// spouse's own column 2 part 4.
 		if (Mainload.Member_qu[MemberIndex][29] == "0")
 		{
-			text18 = "1@5@" + Mainload.Member_qu[MemberIndex][2].Split(new char[]
+			rulerSpouseRank = "1@5@" + Mainload.Member_qu[MemberIndex][2].Split(new char[]
 			{
 				'|'
 			})[4] + "@-1@-1|0";
@@ -1399,7 +1399,7 @@ public class Event_20_PanelM : MonoBehaviour
 		}
 		else
 		{
-			text18 = "1@8@" + Mainload.Member_qu[MemberIndex][2].Split(new char[]
+			rulerSpouseRank = "1@8@" + Mainload.Member_qu[MemberIndex][2].Split(new char[]
 			{
 				'|'
 			})[4] + "@-1@-1|0";
@@ -1407,9 +1407,9 @@ public class Event_20_PanelM : MonoBehaviour
 		}
 		Mainload.Member_King_qu.Add(new List<string>
 		{
-			text,
+			rulerSpouseId,
 			text2,
-			text3,
+			rulerSpouseRecord,
 			text5,
 			text6,
 			text7,
@@ -1425,7 +1425,7 @@ public class Event_20_PanelM : MonoBehaviour
 			text15,
 			text16,
 			text17,
-			text18,
+			rulerSpouseRank,
 			text19,
 			text20,
 			text23,
@@ -1444,9 +1444,9 @@ public class Event_20_PanelM : MonoBehaviour
 	private void MemberQuToMemberKingQuA(int MemberIndex)
 	{
 		FormulaData.MemberDataChangeForState(0, 1, -1, 1, MemberIndex);
-		string text = "null";
+		string childSpouseId = "null";
 		string text2 = "null";
-		string text3 = "null";
+		string childSpouseRecord = "null";
 		string text4 = "null";
 		string text5 = "0";
 		string text6 = "0";
@@ -1461,15 +1461,15 @@ public class Event_20_PanelM : MonoBehaviour
 		string text15 = "0";
 		string text16 = "0";
 		string text17 = "0";
-		string text18 = "null";
+		string childSpouseRank = "null";
 		string text19 = "null";
 		string text20 = "0";
 		string text21 = "null";
 		string text22 = "null";
 		string text23 = "0|0";
-		text = Mainload.Member_qu[MemberIndex][0];
+		childSpouseId = Mainload.Member_qu[MemberIndex][0];
 		text2 = Mainload.Member_qu[MemberIndex][1];
-		text3 = Mainload.Member_qu[MemberIndex][2];
+		childSpouseRecord = Mainload.Member_qu[MemberIndex][2];
 		text4 = Mainload.Member_qu[MemberIndex][3];
 		text5 = Mainload.Member_qu[MemberIndex][5];
 		text6 = Mainload.Member_qu[MemberIndex][6];
@@ -1489,18 +1489,18 @@ public class Event_20_PanelM : MonoBehaviour
 		text23 = Mainload.Member_qu[MemberIndex][31];
 		// Part 4 "1" gives rank 3 and anything else rank 4. This is the reverse of the kin-row
 		// mapping, where "0" gives 3.
-		if (text3.Split(new char[]
+		if (childSpouseRecord.Split(new char[]
 		{
 			'|'
 		})[4] == "1")
 		{
 			if (Mainload.Member_qu[MemberIndex][29] == "0")
 			{
-				text18 = "1@3@0@-1@-1|0";
+				childSpouseRank = "1@3@0@-1@-1|0";
 			}
 			else
 			{
-				text18 = "1@3@1@-1@-1|0";
+				childSpouseRank = "1@3@1@-1@-1|0";
 			}
 			FormulaData.FamilyLvSW(int.Parse(Mainload.AllShenFenData[1][3][1]));
 		}
@@ -1508,19 +1508,19 @@ public class Event_20_PanelM : MonoBehaviour
 		{
 			if (Mainload.Member_qu[MemberIndex][29] == "0")
 			{
-				text18 = "1@4@0@-1@-1|0";
+				childSpouseRank = "1@4@0@-1@-1|0";
 			}
 			else
 			{
-				text18 = "1@4@1@-1@-1|0";
+				childSpouseRank = "1@4@1@-1@-1|0";
 			}
 			FormulaData.FamilyLvSW(int.Parse(Mainload.AllShenFenData[1][4][1]));
 		}
 		Mainload.Member_King_qu.Add(new List<string>
 		{
-			text,
+			childSpouseId,
 			text2,
-			text3,
+			childSpouseRecord,
 			text5,
 			text6,
 			text7,
@@ -1536,7 +1536,7 @@ public class Event_20_PanelM : MonoBehaviour
 			text15,
 			text16,
 			text17,
-			text18,
+			childSpouseRank,
 			text19,
 			text20,
 			text23,
@@ -1554,9 +1554,9 @@ public class Event_20_PanelM : MonoBehaviour
 	private void MemberQuToMemberKingQuB(int MemberIndex)
 	{
 		FormulaData.MemberDataChangeForState(0, 1, -1, 1, MemberIndex);
-		string text = "null";
+		string grandchildSpouseId = "null";
 		string text2 = "null";
-		string text3 = "null";
+		string grandchildSpouseRecord = "null";
 		string text4 = "null";
 		string text5 = "0";
 		string text6 = "0";
@@ -1571,15 +1571,15 @@ public class Event_20_PanelM : MonoBehaviour
 		string text15 = "0";
 		string text16 = "0";
 		string text17 = "0";
-		string text18 = "null";
+		string grandchildSpouseRank = "null";
 		string text19 = "null";
 		string text20 = "0";
 		string text21 = "null";
 		string text22 = "null";
 		string text23 = "0|0";
-		text = Mainload.Member_qu[MemberIndex][0];
+		grandchildSpouseId = Mainload.Member_qu[MemberIndex][0];
 		text2 = Mainload.Member_qu[MemberIndex][1];
-		text3 = Mainload.Member_qu[MemberIndex][2];
+		grandchildSpouseRecord = Mainload.Member_qu[MemberIndex][2];
 		text4 = Mainload.Member_qu[MemberIndex][3];
 		text5 = Mainload.Member_qu[MemberIndex][5];
 		text6 = Mainload.Member_qu[MemberIndex][6];
@@ -1597,18 +1597,18 @@ public class Event_20_PanelM : MonoBehaviour
 		text21 = Mainload.Member_qu[MemberIndex][26];
 		text22 = Mainload.Member_qu[MemberIndex][27];
 		text23 = Mainload.Member_qu[MemberIndex][31];
-		if (text3.Split(new char[]
+		if (grandchildSpouseRecord.Split(new char[]
 		{
 			'|'
 		})[4] == "1")
 		{
 			if (Mainload.Member_qu[MemberIndex][29] == "0")
 			{
-				text18 = "1@0@0@-1@-1|0";
+				grandchildSpouseRank = "1@0@0@-1@-1|0";
 			}
 			else
 			{
-				text18 = "1@0@1@-1@-1|0";
+				grandchildSpouseRank = "1@0@1@-1@-1|0";
 			}
 			FormulaData.FamilyLvSW(int.Parse(Mainload.AllShenFenData[1][0][1]));
 		}
@@ -1616,19 +1616,19 @@ public class Event_20_PanelM : MonoBehaviour
 		{
 			if (Mainload.Member_qu[MemberIndex][29] == "0")
 			{
-				text18 = "1@1@0@-1@-1|0";
+				grandchildSpouseRank = "1@1@0@-1@-1|0";
 			}
 			else
 			{
-				text18 = "1@1@1@-1@-1|0";
+				grandchildSpouseRank = "1@1@1@-1@-1|0";
 			}
 			FormulaData.FamilyLvSW(int.Parse(Mainload.AllShenFenData[1][1][1]));
 		}
 		Mainload.Member_King_qu.Add(new List<string>
 		{
-			text,
+			grandchildSpouseId,
 			text2,
-			text3,
+			grandchildSpouseRecord,
 			text5,
 			text6,
 			text7,
@@ -1644,7 +1644,7 @@ public class Event_20_PanelM : MonoBehaviour
 			text15,
 			text16,
 			text17,
-			text18,
+			grandchildSpouseRank,
 			text19,
 			text20,
 			text23,
