@@ -1663,9 +1663,9 @@ public class Event_20_PanelM : MonoBehaviour
 	private void MemberOtherToMemberKingA(int MemberIndex)
 	{
 		FormulaData.MemberDataChangeForState(0, 1, this.Shijia_NewKing, 0, MemberIndex);
-		string text = "null";
+		string otherRoyalChildId = "null";
 		string text2 = "null";
-		string text3 = "null";
+		string otherChildPersonRecord = "null";
 		string text4 = "0";
 		string text5 = "0";
 		string text6 = "0";
@@ -1673,7 +1673,7 @@ public class Event_20_PanelM : MonoBehaviour
 		string text8 = "0";
 		string text9 = "0";
 		string text10 = "null";
-		string text11 = "null";
+		string otherGrandchildIds = "null";
 		string text12 = "0";
 		string text13 = "0";
 		string text14 = "0";
@@ -1684,18 +1684,18 @@ public class Event_20_PanelM : MonoBehaviour
 		string text19 = "0";
 		string text20 = "null";
 		string text21 = "null";
-		string text22 = "null";
+		string otherChildRank = "null";
 		string text23 = "100";
-		text = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][0];
+		otherRoyalChildId = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][0];
 		text2 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][1];
-		text3 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][2];
+		otherChildPersonRecord = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][2];
 		text4 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][3];
 		text5 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][4];
 		text6 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][5];
 		text7 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][6];
 		text8 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][7];
 		text9 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][12];
-		text11 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][14];
+		otherGrandchildIds = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][14];
 		text12 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][15];
 		text13 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][17];
 		text14 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][19];
@@ -1709,38 +1709,38 @@ public class Event_20_PanelM : MonoBehaviour
 		text23 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][31];
 		// Part 4 "0" gives rank 3 and "1" rank 4. Other values leave rank "null" with no prestige
 		// change.
-		if (text3.Split(new char[]
+		if (otherChildPersonRecord.Split(new char[]
 		{
 			'|'
 		})[4] == "0")
 		{
-			text22 = "6@3@0@-1@-1|0";
+			otherChildRank = "6@3@0@-1@-1|0";
 			FormulaData.ShijiaOtherLvSW(int.Parse(Mainload.AllShenFenData[6][3][1]), this.Shijia_NewKing);
 		}
-		else if (text3.Split(new char[]
+		else if (otherChildPersonRecord.Split(new char[]
 		{
 			'|'
 		})[4] == "1")
 		{
-			text22 = "6@4@0@-1@-1|0";
+			otherChildRank = "6@4@0@-1@-1|0";
 			FormulaData.ShijiaOtherLvSW(int.Parse(Mainload.AllShenFenData[6][4][1]), this.Shijia_NewKing);
 		}
 		Mainload.Member_King.Add(new List<string>
 		{
-			text,
+			otherRoyalChildId,
 			text2,
-			text3,
+			otherChildPersonRecord,
 			text4,
 			text5,
 			text6,
 			text7,
 			text8,
 			(TrueRandom.GetRanom(40) + 60).ToString(),
-			text22,
+			otherChildRank,
 			"0|0",
 			text9,
 			text10,
-			text11,
+			otherGrandchildIds,
 			text12,
 			"0",
 			text13,
@@ -1767,9 +1767,9 @@ public class Event_20_PanelM : MonoBehaviour
 	private void MemberOtherToMemberKingB(int MemberIndex)
 	{
 		FormulaData.MemberDataChangeForState(0, 1, this.Shijia_NewKing, 0, MemberIndex);
-		string text = "null";
+		string otherGrandchildId = "null";
 		string text2 = "null";
-		string text3 = "null";
+		string otherGrandchildPersonRecord = "null";
 		string text4 = "0";
 		string text5 = "0";
 		string text6 = "0";
@@ -1777,7 +1777,7 @@ public class Event_20_PanelM : MonoBehaviour
 		string text8 = "0";
 		string text9 = "0";
 		string text10 = "null";
-		string text11 = "null";
+		string otherGreatGrandchildIds = "null";
 		string text12 = "0";
 		string text13 = "0";
 		string text14 = "0";
@@ -1788,18 +1788,18 @@ public class Event_20_PanelM : MonoBehaviour
 		string text19 = "0";
 		string text20 = "null";
 		string text21 = "null";
-		string text22 = "null";
+		string otherGrandchildRank = "null";
 		string text23 = "100";
-		text = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][0];
+		otherGrandchildId = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][0];
 		text2 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][1];
-		text3 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][2];
+		otherGrandchildPersonRecord = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][2];
 		text4 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][3];
 		text5 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][4];
 		text6 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][5];
 		text7 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][6];
 		text8 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][7];
 		text9 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][12];
-		text11 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][14];
+		otherGreatGrandchildIds = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][14];
 		text12 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][15];
 		text13 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][17];
 		text14 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][19];
@@ -1811,38 +1811,38 @@ public class Event_20_PanelM : MonoBehaviour
 		text20 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][27];
 		text21 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][29];
 		text23 = Mainload.Member_other[this.Shijia_NewKing][MemberIndex][31];
-		if (text3.Split(new char[]
+		if (otherGrandchildPersonRecord.Split(new char[]
 		{
 			'|'
 		})[4] == "0")
 		{
-			text22 = "6@0@0@-1@-1|0";
+			otherGrandchildRank = "6@0@0@-1@-1|0";
 			FormulaData.ShijiaOtherLvSW(int.Parse(Mainload.AllShenFenData[6][0][1]), this.Shijia_NewKing);
 		}
-		else if (text3.Split(new char[]
+		else if (otherGrandchildPersonRecord.Split(new char[]
 		{
 			'|'
 		})[4] == "1")
 		{
-			text22 = "6@1@0@-1@-1|0";
+			otherGrandchildRank = "6@1@0@-1@-1|0";
 			FormulaData.ShijiaOtherLvSW(int.Parse(Mainload.AllShenFenData[6][1][1]), this.Shijia_NewKing);
 		}
 		Mainload.Member_King.Add(new List<string>
 		{
-			text,
+			otherGrandchildId,
 			text2,
-			text3,
+			otherGrandchildPersonRecord,
 			text4,
 			text5,
 			text6,
 			text7,
 			text8,
 			(TrueRandom.GetRanom(40) + 60).ToString(),
-			text22,
+			otherGrandchildRank,
 			"0|0",
 			text9,
 			text10,
-			text11,
+			otherGreatGrandchildIds,
 			text12,
 			"0",
 			text13,
