@@ -1870,9 +1870,9 @@ public class Event_20_PanelM : MonoBehaviour
 	private void MemberOtherQuToMemberKingQuHF(int MemberIndex)
 	{
 		FormulaData.MemberDataChangeForState(0, 1, this.Shijia_NewKing, 1, MemberIndex);
-		string text = "null";
+		string otherRulerSpouseId = "null";
 		string text2 = "null";
-		string text3 = "null";
+		string otherRulerSpouseRecord = "null";
 		string text4 = "0";
 		string text5 = "0";
 		string text6 = "0";
@@ -1886,16 +1886,16 @@ public class Event_20_PanelM : MonoBehaviour
 		string text14 = "0";
 		string text15 = "0";
 		string text16 = "0";
-		string text17 = "null";
+		string otherRulerSpouseRank = "null";
 		string text18 = "null";
 		string text19 = "0";
 		string text20 = "null";
 		string text21 = "null";
 		string text22 = "null";
 		string text23 = "0|0";
-		text = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][0];
+		otherRulerSpouseId = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][0];
 		text2 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][1];
-		text3 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][2];
+		otherRulerSpouseRecord = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][2];
 		text4 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][3];
 		text5 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][4];
 		text6 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][5];
@@ -1916,7 +1916,7 @@ public class Event_20_PanelM : MonoBehaviour
 		text23 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][20];
 		if (Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][22] == "0")
 		{
-			text17 = "1@5@" + Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][2].Split(new char[]
+			otherRulerSpouseRank = "1@5@" + Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][2].Split(new char[]
 			{
 				'|'
 			})[4] + "@-1@-1|0";
@@ -1924,7 +1924,7 @@ public class Event_20_PanelM : MonoBehaviour
 		}
 		else
 		{
-			text17 = "1@8@" + Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][2].Split(new char[]
+			otherRulerSpouseRank = "1@8@" + Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][2].Split(new char[]
 			{
 				'|'
 			})[4] + "@-1@-1|0";
@@ -1932,9 +1932,9 @@ public class Event_20_PanelM : MonoBehaviour
 		}
 		Mainload.Member_King_qu.Add(new List<string>
 		{
-			text,
+			otherRulerSpouseId,
 			text2,
-			text3,
+			otherRulerSpouseRecord,
 			text4,
 			text5,
 			text6,
@@ -1950,7 +1950,7 @@ public class Event_20_PanelM : MonoBehaviour
 			text14,
 			text15,
 			text16,
-			text17,
+			otherRulerSpouseRank,
 			text18,
 			text19,
 			text23,
@@ -1962,8 +1962,8 @@ public class Event_20_PanelM : MonoBehaviour
 		});
 		// Checked after the add, so the new row's column 2 part 1 decides whether event 83 is
 		// queued. Only a spouse whose column 2 part 1 is "-1" raises it.
-		int num = Mainload.Member_King_qu.Count - 1;
-		if (text17.Split(new char[]
+		int addedSpouseRow = Mainload.Member_King_qu.Count - 1;
+		if (otherRulerSpouseRank.Split(new char[]
 		{
 			'|'
 		})[0].Split(new char[]
@@ -1971,7 +1971,7 @@ public class Event_20_PanelM : MonoBehaviour
 			'@'
 		})[1] == "5")
 		{
-			if (Mainload.Member_King_qu[num][2].Split(new char[]
+			if (Mainload.Member_King_qu[addedSpouseRow][2].Split(new char[]
 			{
 				'|'
 			})[1] == "-1")
@@ -1979,7 +1979,7 @@ public class Event_20_PanelM : MonoBehaviour
 				Mainload.Event_now.Add(new List<string>
 				{
 					"20",
-					"83|0|-2@1@" + Mainload.Member_King_qu[num][0] + "|1@1@5@" + Mainload.Member_King_qu[num][2].Split(new char[]
+					"83|0|-2@1@" + Mainload.Member_King_qu[addedSpouseRow][0] + "|1@1@5@" + Mainload.Member_King_qu[addedSpouseRow][2].Split(new char[]
 					{
 						'|'
 					})[4] + "@-1@-1|0"
@@ -1987,13 +1987,13 @@ public class Event_20_PanelM : MonoBehaviour
 				return;
 			}
 		}
-		else if (text17.Split(new char[]
+		else if (otherRulerSpouseRank.Split(new char[]
 		{
 			'|'
 		})[0].Split(new char[]
 		{
 			'@'
-		})[1] == "8" && Mainload.Member_King_qu[num][2].Split(new char[]
+		})[1] == "8" && Mainload.Member_King_qu[addedSpouseRow][2].Split(new char[]
 		{
 			'|'
 		})[1] == "-1")
@@ -2001,7 +2001,7 @@ public class Event_20_PanelM : MonoBehaviour
 			Mainload.Event_now.Add(new List<string>
 			{
 				"20",
-				"83|0|-2@1@" + Mainload.Member_King_qu[num][0] + "|1@1@8@" + Mainload.Member_King_qu[num][2].Split(new char[]
+				"83|0|-2@1@" + Mainload.Member_King_qu[addedSpouseRow][0] + "|1@1@8@" + Mainload.Member_King_qu[addedSpouseRow][2].Split(new char[]
 				{
 					'|'
 				})[4] + "@-1@-1|0"
@@ -2015,9 +2015,9 @@ public class Event_20_PanelM : MonoBehaviour
 	private void MemberOtherQuToMemberKingQuA(int MemberIndex)
 	{
 		FormulaData.MemberDataChangeForState(0, 1, this.Shijia_NewKing, 1, MemberIndex);
-		string text = "null";
+		string otherChildSpouseId = "null";
 		string text2 = "null";
-		string text3 = "null";
+		string otherChildSpouseRecord = "null";
 		string text4 = "0";
 		string text5 = "0";
 		string text6 = "0";
@@ -2031,16 +2031,16 @@ public class Event_20_PanelM : MonoBehaviour
 		string text14 = "0";
 		string text15 = "0";
 		string text16 = "0";
-		string text17 = "null";
+		string otherChildSpouseRank = "null";
 		string text18 = "null";
 		string text19 = "0";
 		string text20 = "null";
 		string text21 = "null";
 		string text22 = "null";
 		string text23 = "0|0";
-		text = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][0];
+		otherChildSpouseId = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][0];
 		text2 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][1];
-		text3 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][2];
+		otherChildSpouseRecord = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][2];
 		text4 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][3];
 		text5 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][4];
 		text6 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][5];
@@ -2059,18 +2059,18 @@ public class Event_20_PanelM : MonoBehaviour
 		text21 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][23];
 		text22 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][24];
 		text23 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][20];
-		if (text3.Split(new char[]
+		if (otherChildSpouseRecord.Split(new char[]
 		{
 			'|'
 		})[4] == "1")
 		{
 			if (Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][22] == "0")
 			{
-				text17 = "1@3@0@-1@-1|0";
+				otherChildSpouseRank = "1@3@0@-1@-1|0";
 			}
 			else
 			{
-				text17 = "1@3@1@-1@-1|0";
+				otherChildSpouseRank = "1@3@1@-1@-1|0";
 			}
 			FormulaData.ShijiaOtherLvSW(int.Parse(Mainload.AllShenFenData[1][3][1]), this.Shijia_NewKing);
 		}
@@ -2078,19 +2078,19 @@ public class Event_20_PanelM : MonoBehaviour
 		{
 			if (Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][22] == "0")
 			{
-				text17 = "1@4@0@-1@-1|0";
+				otherChildSpouseRank = "1@4@0@-1@-1|0";
 			}
 			else
 			{
-				text17 = "1@4@1@-1@-1|0";
+				otherChildSpouseRank = "1@4@1@-1@-1|0";
 			}
 			FormulaData.ShijiaOtherLvSW(int.Parse(Mainload.AllShenFenData[1][4][1]), this.Shijia_NewKing);
 		}
 		Mainload.Member_King_qu.Add(new List<string>
 		{
-			text,
+			otherChildSpouseId,
 			text2,
-			text3,
+			otherChildSpouseRecord,
 			text4,
 			text5,
 			text6,
@@ -2106,7 +2106,7 @@ public class Event_20_PanelM : MonoBehaviour
 			text14,
 			text15,
 			text16,
-			text17,
+			otherChildSpouseRank,
 			text18,
 			text19,
 			text23,
@@ -2125,9 +2125,9 @@ public class Event_20_PanelM : MonoBehaviour
 	private void MemberOtherQuToMemberKingQuB(int MemberIndex)
 	{
 		FormulaData.MemberDataChangeForState(0, 1, this.Shijia_NewKing, 1, MemberIndex);
-		string text = "null";
+		string otherGrandchildSpouseId = "null";
 		string text2 = "null";
-		string text3 = "null";
+		string otherGrandchildSpouseRecord = "null";
 		string text4 = "0";
 		string text5 = "0";
 		string text6 = "0";
@@ -2141,16 +2141,16 @@ public class Event_20_PanelM : MonoBehaviour
 		string text14 = "0";
 		string text15 = "0";
 		string text16 = "0";
-		string text17 = "null";
+		string otherGrandchildSpouseRank = "null";
 		string text18 = "null";
 		string text19 = "0";
 		string text20 = "null";
 		string text21 = "null";
 		string text22 = "null";
 		string text23 = "0|0";
-		text = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][0];
+		otherGrandchildSpouseId = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][0];
 		text2 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][1];
-		text3 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][2];
+		otherGrandchildSpouseRecord = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][2];
 		text4 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][3];
 		text5 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][4];
 		text6 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][5];
@@ -2169,18 +2169,18 @@ public class Event_20_PanelM : MonoBehaviour
 		text21 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][23];
 		text22 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][24];
 		text23 = Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][20];
-		if (text3.Split(new char[]
+		if (otherGrandchildSpouseRecord.Split(new char[]
 		{
 			'|'
 		})[4] == "1")
 		{
 			if (Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][22] == "0")
 			{
-				text17 = "1@0@0@-1@-1|0";
+				otherGrandchildSpouseRank = "1@0@0@-1@-1|0";
 			}
 			else
 			{
-				text17 = "1@0@1@-1@-1|0";
+				otherGrandchildSpouseRank = "1@0@1@-1@-1|0";
 			}
 			FormulaData.ShijiaOtherLvSW(int.Parse(Mainload.AllShenFenData[1][0][1]), this.Shijia_NewKing);
 		}
@@ -2188,19 +2188,19 @@ public class Event_20_PanelM : MonoBehaviour
 		{
 			if (Mainload.Member_Other_qu[this.Shijia_NewKing][MemberIndex][22] == "0")
 			{
-				text17 = "1@1@0@-1@-1|0";
+				otherGrandchildSpouseRank = "1@1@0@-1@-1|0";
 			}
 			else
 			{
-				text17 = "1@1@1@-1@-1|0";
+				otherGrandchildSpouseRank = "1@1@1@-1@-1|0";
 			}
 			FormulaData.ShijiaOtherLvSW(int.Parse(Mainload.AllShenFenData[1][1][1]), this.Shijia_NewKing);
 		}
 		Mainload.Member_King_qu.Add(new List<string>
 		{
-			text,
+			otherGrandchildSpouseId,
 			text2,
-			text3,
+			otherGrandchildSpouseRecord,
 			text4,
 			text5,
 			text6,
@@ -2216,7 +2216,7 @@ public class Event_20_PanelM : MonoBehaviour
 			text14,
 			text15,
 			text16,
-			text17,
+			otherGrandchildSpouseRank,
 			text18,
 			text19,
 			text23,
