@@ -23,25 +23,25 @@ public partial class MainUpdate : MonoBehaviour
 			{
 				continue;
 			}
-			int num2 = 0;
-			float num3 = 0f;
-			float num4 = 0f;
-			float num5 = 0f;
+			int lawGrowth = 0;
+			float lawFarming = 0f;
+			float lawCommerce = 0f;
+			float lawHappiness = 0f;
 			if (Mainload.Fengdi_now[i][3] != "null")
 			{
-				string[] array = Mainload.Fengdi_now[i][3].Split('|');
-				for (int j = 0; j < array.Length; j++)
+				string[] lawIds = Mainload.Fengdi_now[i][3].Split('|');
+				for (int j = 0; j < lawIds.Length; j++)
 				{
 					// Each law id in [3] indexes AllFengdiLawdata, whose [0] holds four '|' values
-					// summed into num2–num5. "null" means no laws, so every sum stays 0.
-					num2 += int.Parse(Mainload.AllFengdiLawdata[int.Parse(array[j])][0].Split('|')[0]);
-					num3 += float.Parse(Mainload.AllFengdiLawdata[int.Parse(array[j])][0].Split('|')[1]);
-					num4 += float.Parse(Mainload.AllFengdiLawdata[int.Parse(array[j])][0].Split('|')[2]);
-					num5 += float.Parse(Mainload.AllFengdiLawdata[int.Parse(array[j])][0].Split('|')[3]);
+					// summed into lawGrowth, lawFarming, lawCommerce and lawHappiness. "null" means no laws, so every sum stays 0.
+					lawGrowth += int.Parse(Mainload.AllFengdiLawdata[int.Parse(lawIds[j])][0].Split('|')[0]);
+					lawFarming += float.Parse(Mainload.AllFengdiLawdata[int.Parse(lawIds[j])][0].Split('|')[1]);
+					lawCommerce += float.Parse(Mainload.AllFengdiLawdata[int.Parse(lawIds[j])][0].Split('|')[2]);
+					lawHappiness += float.Parse(Mainload.AllFengdiLawdata[int.Parse(lawIds[j])][0].Split('|')[3]);
 				}
 			}
-			// With no laws, num6 is 1.
-			int num6 = num2 + 1;
+			// With no laws, growthRate is 1.
+			int growthRate = lawGrowth + 1;
 			// 60% of the time a town is tried first, falling back to villages; otherwise villages
 			// are tried first, falling back to towns. The same pattern with 50%, 10% and 90% picks
 			// the target for [3], [5] and [4] below.
@@ -52,14 +52,14 @@ public partial class MainUpdate : MonoBehaviour
 					int ranom = TrueRandom.GetRanom(Mainload.Zhen_now[i].Count);
 					if (int.Parse(Mainload.Zhen_now[i][ranom][2]) < 1500)
 					{
-						if (num6 != 0)
+						if (growthRate != 0)
 						{
 							Mainload.isFengdiDataChange = true;
 						}
-						// Growth = ceil(num6 × pop / 50). For example, 400 with num6 = 1 becomes
+						// Growth = ceil(growthRate × pop / 50). For example, 400 with growthRate = 1 becomes
 						// 408. The cap is checked before adding, so 1490 can reach 1520. A
 						// population of 0 never grows.
-						Mainload.Zhen_now[i][ranom][2] = (int.Parse(Mainload.Zhen_now[i][ranom][2]) + Mathf.CeilToInt(num6 * ((float)int.Parse(Mainload.Zhen_now[i][ranom][2]) / 50f))).ToString();
+						Mainload.Zhen_now[i][ranom][2] = (int.Parse(Mainload.Zhen_now[i][ranom][2]) + Mathf.CeilToInt(growthRate * ((float)int.Parse(Mainload.Zhen_now[i][ranom][2]) / 50f))).ToString();
 					}
 				}
 				else if (Mainload.Cun_now[i].Count > 0)
@@ -67,11 +67,11 @@ public partial class MainUpdate : MonoBehaviour
 					int ranom2 = TrueRandom.GetRanom(Mainload.Cun_now[i].Count);
 					if (int.Parse(Mainload.Cun_now[i][ranom2][2]) < 500)
 					{
-						if (num6 != 0)
+						if (growthRate != 0)
 						{
 							Mainload.isFengdiDataChange = true;
 						}
-						Mainload.Cun_now[i][ranom2][2] = (int.Parse(Mainload.Cun_now[i][ranom2][2]) + Mathf.CeilToInt(num6 * ((float)int.Parse(Mainload.Cun_now[i][ranom2][2]) / 50f))).ToString();
+						Mainload.Cun_now[i][ranom2][2] = (int.Parse(Mainload.Cun_now[i][ranom2][2]) + Mathf.CeilToInt(growthRate * ((float)int.Parse(Mainload.Cun_now[i][ranom2][2]) / 50f))).ToString();
 					}
 				}
 			}
@@ -80,11 +80,11 @@ public partial class MainUpdate : MonoBehaviour
 				int ranom3 = TrueRandom.GetRanom(Mainload.Cun_now[i].Count);
 				if (int.Parse(Mainload.Cun_now[i][ranom3][2]) < 500)
 				{
-					if (num6 != 0)
+					if (growthRate != 0)
 					{
 						Mainload.isFengdiDataChange = true;
 					}
-					Mainload.Cun_now[i][ranom3][2] = (int.Parse(Mainload.Cun_now[i][ranom3][2]) + Mathf.CeilToInt(num6 * ((float)int.Parse(Mainload.Cun_now[i][ranom3][2]) / 50f))).ToString();
+					Mainload.Cun_now[i][ranom3][2] = (int.Parse(Mainload.Cun_now[i][ranom3][2]) + Mathf.CeilToInt(growthRate * ((float)int.Parse(Mainload.Cun_now[i][ranom3][2]) / 50f))).ToString();
 				}
 			}
 			else if (Mainload.Zhen_now[i].Count > 0)
@@ -92,50 +92,50 @@ public partial class MainUpdate : MonoBehaviour
 				int ranom4 = TrueRandom.GetRanom(Mainload.Zhen_now[i].Count);
 				if (int.Parse(Mainload.Zhen_now[i][ranom4][2]) < 1500)
 				{
-					if (num6 != 0)
+					if (growthRate != 0)
 					{
 						Mainload.isFengdiDataChange = true;
 					}
-					Mainload.Zhen_now[i][ranom4][2] = (int.Parse(Mainload.Zhen_now[i][ranom4][2]) + Mathf.CeilToInt(num6 * ((float)int.Parse(Mainload.Zhen_now[i][ranom4][2]) / 50f))).ToString();
+					Mainload.Zhen_now[i][ranom4][2] = (int.Parse(Mainload.Zhen_now[i][ranom4][2]) + Mathf.CeilToInt(growthRate * ((float)int.Parse(Mainload.Zhen_now[i][ranom4][2]) / 50f))).ToString();
 				}
 			}
-			string[] array2 = Mainload.Fengdi_now[i][2].Split('|');
-			// num7 = (40 − 3 × first field of [2]) / 10, floored at 0. A value of 10 gives 1; 14
+			string[] taxRates = Mainload.Fengdi_now[i][2].Split('|');
+			// taxHappiness = (40 − 3 × first field of [2]) / 10, floored at 0. A value of 10 gives 1; 14
 			// or more gives 0.
-			float num7 = (40f - (float.Parse(array2[0]) + float.Parse(array2[0]) + float.Parse(array2[0]))) / 10f;
-			if (num7 < 0f)
+			float taxHappiness = (40f - (float.Parse(taxRates[0]) + float.Parse(taxRates[0]) + float.Parse(taxRates[0]))) / 10f;
+			if (taxHappiness < 0f)
 			{
-				num7 = 0f;
+				taxHappiness = 0f;
 			}
 			// As an index GetRanom(n) must stay below n, so the multiplier is 3–6.
-			float num8 = (num5 + num7) * (TrueRandom.GetRanom(4) + 3);
+			float happinessGain = (lawHappiness + taxHappiness) * (TrueRandom.GetRanom(4) + 3);
 			if (TrueRandom.GetRanom(100) < 50)
 			{
 				if (Mainload.Zhen_now[i].Count > 0)
 				{
 					int ranom5 = TrueRandom.GetRanom(Mainload.Zhen_now[i].Count);
-					Mainload.Zhen_now[i][ranom5][3] = FormulaData.YiBaiNumChange(Mainload.Zhen_now[i][ranom5][3], num8.ToString(), true);
+					Mainload.Zhen_now[i][ranom5][3] = FormulaData.YiBaiNumChange(Mainload.Zhen_now[i][ranom5][3], happinessGain.ToString(), true);
 				}
 				else if (Mainload.Cun_now[i].Count > 0)
 				{
 					int ranom6 = TrueRandom.GetRanom(Mainload.Cun_now[i].Count);
-					Mainload.Cun_now[i][ranom6][3] = FormulaData.YiBaiNumChange(Mainload.Cun_now[i][ranom6][3], num8.ToString(), true);
+					Mainload.Cun_now[i][ranom6][3] = FormulaData.YiBaiNumChange(Mainload.Cun_now[i][ranom6][3], happinessGain.ToString(), true);
 				}
 			}
 			else if (Mainload.Cun_now[i].Count > 0)
 			{
 				int ranom7 = TrueRandom.GetRanom(Mainload.Cun_now[i].Count);
-				Mainload.Cun_now[i][ranom7][3] = FormulaData.YiBaiNumChange(Mainload.Cun_now[i][ranom7][3], num8.ToString(), true);
+				Mainload.Cun_now[i][ranom7][3] = FormulaData.YiBaiNumChange(Mainload.Cun_now[i][ranom7][3], happinessGain.ToString(), true);
 			}
 			else if (Mainload.Zhen_now[i].Count > 0)
 			{
 				int ranom8 = TrueRandom.GetRanom(Mainload.Zhen_now[i].Count);
-				Mainload.Zhen_now[i][ranom8][3] = FormulaData.YiBaiNumChange(Mainload.Zhen_now[i][ranom8][3], num8.ToString(), true);
+				Mainload.Zhen_now[i][ranom8][3] = FormulaData.YiBaiNumChange(Mainload.Zhen_now[i][ranom8][3], happinessGain.ToString(), true);
 			}
-			// The result is either 0 or num3, so half the time nothing is added. The same holds
-			// for num10 below.
-			float num9 = num3 * TrueRandom.GetRanom(2);
-			if (num9 != 0f)
+			// The result is either 0 or lawFarming, so half the time nothing is added. The same holds
+			// for commerceGain below.
+			float farmingGain = lawFarming * TrueRandom.GetRanom(2);
+			if (farmingGain != 0f)
 			{
 				Mainload.isFengdiDataChange = true;
 			}
@@ -144,26 +144,26 @@ public partial class MainUpdate : MonoBehaviour
 				if (Mainload.Zhen_now[i].Count > 0)
 				{
 					int ranom9 = TrueRandom.GetRanom(Mainload.Zhen_now[i].Count);
-					Mainload.Zhen_now[i][ranom9][5] = FormulaData.YiBaiNumChange(Mainload.Zhen_now[i][ranom9][5], num9.ToString(), true);
+					Mainload.Zhen_now[i][ranom9][5] = FormulaData.YiBaiNumChange(Mainload.Zhen_now[i][ranom9][5], farmingGain.ToString(), true);
 				}
 				else if (Mainload.Cun_now[i].Count > 0)
 				{
 					int ranom10 = TrueRandom.GetRanom(Mainload.Cun_now[i].Count);
-					Mainload.Cun_now[i][ranom10][5] = FormulaData.YiBaiNumChange(Mainload.Cun_now[i][ranom10][5], num9.ToString(), true);
+					Mainload.Cun_now[i][ranom10][5] = FormulaData.YiBaiNumChange(Mainload.Cun_now[i][ranom10][5], farmingGain.ToString(), true);
 				}
 			}
 			else if (Mainload.Cun_now[i].Count > 0)
 			{
 				int ranom11 = TrueRandom.GetRanom(Mainload.Cun_now[i].Count);
-				Mainload.Cun_now[i][ranom11][5] = FormulaData.YiBaiNumChange(Mainload.Cun_now[i][ranom11][5], num9.ToString(), true);
+				Mainload.Cun_now[i][ranom11][5] = FormulaData.YiBaiNumChange(Mainload.Cun_now[i][ranom11][5], farmingGain.ToString(), true);
 			}
 			else if (Mainload.Zhen_now[i].Count > 0)
 			{
 				int ranom12 = TrueRandom.GetRanom(Mainload.Zhen_now[i].Count);
-				Mainload.Zhen_now[i][ranom12][5] = FormulaData.YiBaiNumChange(Mainload.Zhen_now[i][ranom12][5], num9.ToString(), true);
+				Mainload.Zhen_now[i][ranom12][5] = FormulaData.YiBaiNumChange(Mainload.Zhen_now[i][ranom12][5], farmingGain.ToString(), true);
 			}
-			float num10 = num4 * TrueRandom.GetRanom(2);
-			if (num10 != 0f)
+			float commerceGain = lawCommerce * TrueRandom.GetRanom(2);
+			if (commerceGain != 0f)
 			{
 				Mainload.isFengdiDataChange = true;
 			}
@@ -172,42 +172,42 @@ public partial class MainUpdate : MonoBehaviour
 				if (Mainload.Zhen_now[i].Count > 0)
 				{
 					int ranom13 = TrueRandom.GetRanom(Mainload.Zhen_now[i].Count);
-					Mainload.Zhen_now[i][ranom13][4] = FormulaData.YiBaiNumChange(Mainload.Zhen_now[i][ranom13][4], num10.ToString(), true);
+					Mainload.Zhen_now[i][ranom13][4] = FormulaData.YiBaiNumChange(Mainload.Zhen_now[i][ranom13][4], commerceGain.ToString(), true);
 				}
 				else if (Mainload.Cun_now[i].Count > 0)
 				{
 					int ranom14 = TrueRandom.GetRanom(Mainload.Cun_now[i].Count);
-					Mainload.Cun_now[i][ranom14][4] = FormulaData.YiBaiNumChange(Mainload.Cun_now[i][ranom14][4], num10.ToString(), true);
+					Mainload.Cun_now[i][ranom14][4] = FormulaData.YiBaiNumChange(Mainload.Cun_now[i][ranom14][4], commerceGain.ToString(), true);
 				}
 			}
 			else if (Mainload.Cun_now[i].Count > 0)
 			{
 				int ranom15 = TrueRandom.GetRanom(Mainload.Cun_now[i].Count);
-				Mainload.Cun_now[i][ranom15][4] = FormulaData.YiBaiNumChange(Mainload.Cun_now[i][ranom15][4], num10.ToString(), true);
+				Mainload.Cun_now[i][ranom15][4] = FormulaData.YiBaiNumChange(Mainload.Cun_now[i][ranom15][4], commerceGain.ToString(), true);
 			}
 			else if (Mainload.Zhen_now[i].Count > 0)
 			{
 				int ranom16 = TrueRandom.GetRanom(Mainload.Zhen_now[i].Count);
-				Mainload.Zhen_now[i][ranom16][4] = FormulaData.YiBaiNumChange(Mainload.Zhen_now[i][ranom16][4], num10.ToString(), true);
+				Mainload.Zhen_now[i][ranom16][4] = FormulaData.YiBaiNumChange(Mainload.Zhen_now[i][ranom16][4], commerceGain.ToString(), true);
 			}
 			// Totals over every village and town of this land, taken after this update's growth,
 			// so the income credited below includes it.
-			int num11 = 0;
-			float num12 = 0f;
-			float num13 = 0f;
+			int populationTotal = 0;
+			float farmingTotal = 0f;
+			float commerceTotal = 0f;
 			for (int k = 0; k < Mainload.Cun_now[i].Count; k++)
 			{
-				num11 += int.Parse(Mainload.Cun_now[i][k][2]);
-				num12 += float.Parse(Mainload.Cun_now[i][k][5]);
-				num13 += float.Parse(Mainload.Cun_now[i][k][4]);
+				populationTotal += int.Parse(Mainload.Cun_now[i][k][2]);
+				farmingTotal += float.Parse(Mainload.Cun_now[i][k][5]);
+				commerceTotal += float.Parse(Mainload.Cun_now[i][k][4]);
 			}
 			for (int l = 0; l < Mainload.Zhen_now[i].Count; l++)
 			{
-				num11 += int.Parse(Mainload.Zhen_now[i][l][2]);
-				num12 += float.Parse(Mainload.Zhen_now[i][l][5]);
-				num13 += float.Parse(Mainload.Zhen_now[i][l][4]);
+				populationTotal += int.Parse(Mainload.Zhen_now[i][l][2]);
+				farmingTotal += float.Parse(Mainload.Zhen_now[i][l][5]);
+				commerceTotal += float.Parse(Mainload.Zhen_now[i][l][4]);
 			}
-			FormulaData.ChangeCoins(FormulaData.FengdiGetCoins(i, num11, num12, num13));
+			FormulaData.ChangeCoins(FormulaData.FengdiGetCoins(i, populationTotal, farmingTotal, commerceTotal));
 			// Reset for each land, so each land can offer at most one farm per update.
 			bool flag = false;
 			for (int m = 0; m < Mainload.NongZ_now[i].Count; m++)
