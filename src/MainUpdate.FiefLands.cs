@@ -12,10 +12,10 @@ public partial class MainUpdate : MonoBehaviour
 	{
 		// Collects "i@m" pairs, joined by '|', for farms whose harvest produced something. It
 		// stays "null" when none did, and then no event is queued.
-		string text = "null";
+		string harvestedFarms = "null";
 		// Sums [5] of the player's farms in land 0 only; the monthly charge below is computed from
 		// it.
-		int num = 0;
+		int playerFarmArea = 0;
 		for (int i = 0; i < Mainload.Fengdi_now.Count; i++)
 		{
 			// Lands not marked "1" are skipped entirely, including their mines and troops.
@@ -209,7 +209,7 @@ public partial class MainUpdate : MonoBehaviour
 			}
 			FormulaData.ChangeCoins(FormulaData.FengdiGetCoins(i, populationTotal, farmingTotal, commerceTotal));
 			// Reset for each land, so each land can offer at most one farm per update.
-			bool flag = false;
+			bool farmOffered = false;
 			for (int m = 0; m < Mainload.NongZ_now[i].Count; m++)
 			{
 				// "-1" in [0] marks the player's farms; other farms only go through the [8] offer
@@ -218,15 +218,15 @@ public partial class MainUpdate : MonoBehaviour
 				{
 					if (i == 0)
 					{
-						num += int.Parse(Mainload.NongZ_now[i][m][5]);
+						playerFarmArea += int.Parse(Mainload.NongZ_now[i][m][5]);
 					}
-					float num14 = 0f;
-					// num14 is 0 when no head row matches [16].
+					float stewardBonus = 0f;
+					// stewardBonus is 0 when no head row matches [16].
 					for (int n = 0; n < Mainload.ZhuangTou_now[i][m].Count; n++)
 					{
 						if (Mainload.ZhuangTou_now[i][m][n][0] == Mainload.NongZ_now[i][m][16])
 						{
-							num14 = float.Parse(Mainload.ZhuangTou_now[i][m][n][4]);
+							stewardBonus = float.Parse(Mainload.ZhuangTou_now[i][m][n][4]);
 							break;
 						}
 					}
@@ -235,11 +235,11 @@ public partial class MainUpdate : MonoBehaviour
 					// neither branch runs.
 					if (int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[0]) + int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[1]) + int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[2]) < int.Parse(Mainload.NongZ_now[i][m][7]))
 					{
-						// Arrival score = ([10] + [11] + 2×[12] + 0.7×num14) × (10 − [3])² / 100.
-						// For example, 10, 10, 5 and num14 = 10 give 37; with [3] = 2 that becomes
+						// Arrival score = ([10] + [11] + 2×[12] + 0.7×stewardBonus) × (10 − [3])² / 100.
+						// For example, 10, 10, 5 and stewardBonus = 10 give 37; with [3] = 2 that becomes
 						// 37 × 0.64 ≈ 23.7, so a roll out of 60 succeeds about 24 times in 60. A
 						// [3] of 10 makes the score 0, so no tenant ever arrives.
-						if (TrueRandom.GetRanom(60) < (float.Parse(Mainload.NongZ_now[i][m][10]) + float.Parse(Mainload.NongZ_now[i][m][11]) + float.Parse(Mainload.NongZ_now[i][m][12]) * 2f + num14 * 0.7f) * ((10f - float.Parse(Mainload.NongZ_now[i][m][3])) * (10f - float.Parse(Mainload.NongZ_now[i][m][3])) / 100f))
+						if (TrueRandom.GetRanom(60) < (float.Parse(Mainload.NongZ_now[i][m][10]) + float.Parse(Mainload.NongZ_now[i][m][11]) + float.Parse(Mainload.NongZ_now[i][m][12]) * 2f + stewardBonus * 0.7f) * ((10f - float.Parse(Mainload.NongZ_now[i][m][3])) * (10f - float.Parse(Mainload.NongZ_now[i][m][3])) / 100f))
 						{
 							// Only while the player views this exact farm ("Z|i|m") outside the
 							// edit modes; the shown count is capped at MemberQShowNum[1].
@@ -251,8 +251,8 @@ public partial class MainUpdate : MonoBehaviour
 									Mainload.PLNQCanShowNow = Mainload.MemberQShowNum[1];
 								}
 							}
-							int num15 = FormulaData.NongHuComeClass(Mainload.NongZ_now[i][m][26], Mainload.NongZ_now[i][m][24], 0);
-							if (num15 == 0)
+							int arrivingClass = FormulaData.NongHuComeClass(Mainload.NongZ_now[i][m][26], Mainload.NongZ_now[i][m][24], 0);
+							if (arrivingClass == 0)
 							{
 								if (Mainload.SceneID.Split('|')[0] == "Z")
 								{
@@ -260,7 +260,7 @@ public partial class MainUpdate : MonoBehaviour
 								}
 								Mainload.NongZ_now[i][m][24] = int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[0]) + 1 + "|" + Mainload.NongZ_now[i][m][24].Split('|')[1] + "|" + Mainload.NongZ_now[i][m][24].Split('|')[2];
 							}
-							else if (num15 == 1)
+							else if (arrivingClass == 1)
 							{
 								if (Mainload.SceneID.Split('|')[0] == "Z")
 								{
@@ -268,7 +268,7 @@ public partial class MainUpdate : MonoBehaviour
 								}
 								Mainload.NongZ_now[i][m][24] = Mainload.NongZ_now[i][m][24].Split('|')[0] + "|" + (int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[1]) + 1) + "|" + Mainload.NongZ_now[i][m][24].Split('|')[2];
 							}
-							else if (num15 == 2)
+							else if (arrivingClass == 2)
 							{
 								if (Mainload.SceneID.Split('|')[0] == "Z")
 								{
@@ -280,30 +280,30 @@ public partial class MainUpdate : MonoBehaviour
 					}
 					else if (int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[0]) + int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[1]) + int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[2]) > int.Parse(Mainload.NongZ_now[i][m][7]))
 					{
-						bool flag2 = false;
+						bool isViewed = false;
 						// Tenants are never removed while the player is viewing this farm.
 						if (Mainload.SceneID.Split('|')[0] == "Z" && Mainload.SceneID.Split('|')[1] == i.ToString() && Mainload.SceneID.Split('|')[2] == m.ToString())
 						{
-							flag2 = true;
+							isViewed = true;
 						}
-						if (!flag2)
+						if (!isViewed)
 						{
-							int num16 = FormulaData.NongHuComeClass(Mainload.NongZ_now[i][m][26], Mainload.NongZ_now[i][m][24], 1);
-							if (num16 == 0)
+							int leavingClass = FormulaData.NongHuComeClass(Mainload.NongZ_now[i][m][26], Mainload.NongZ_now[i][m][24], 1);
+							if (leavingClass == 0)
 							{
 								if (int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[0]) > 0)
 								{
 									Mainload.NongZ_now[i][m][24] = int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[0]) - 1 + "|" + Mainload.NongZ_now[i][m][24].Split('|')[1] + "|" + Mainload.NongZ_now[i][m][24].Split('|')[2];
 								}
 							}
-							else if (num16 == 1)
+							else if (leavingClass == 1)
 							{
 								if (int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[1]) > 0)
 								{
 									Mainload.NongZ_now[i][m][24] = Mainload.NongZ_now[i][m][24].Split('|')[0] + "|" + (int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[1]) - 1) + "|" + Mainload.NongZ_now[i][m][24].Split('|')[2];
 								}
 							}
-							else if (num16 == 2 && int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[2]) > 0)
+							else if (leavingClass == 2 && int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[2]) > 0)
 							{
 								Mainload.NongZ_now[i][m][24] = Mainload.NongZ_now[i][m][24].Split('|')[0] + "|" + Mainload.NongZ_now[i][m][24].Split('|')[1] + "|" + (int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[2]) - 1);
 							}
@@ -314,31 +314,31 @@ public partial class MainUpdate : MonoBehaviour
 					// A score of 0 removes one on every pass unless the player is viewing the
 					// farm. Rolls 0–5 take class 0 first, then fall back to class 1, then class 2.
 					// Rolls 6–8 take class 1 first, then class 2.
-					if (TrueRandom.GetRanom(60) > (float.Parse(Mainload.NongZ_now[i][m][10]) + float.Parse(Mainload.NongZ_now[i][m][11]) + float.Parse(Mainload.NongZ_now[i][m][12]) * 2f + num14 * 0.7f) * ((10f - float.Parse(Mainload.NongZ_now[i][m][3])) * (10f - float.Parse(Mainload.NongZ_now[i][m][3])) / 100f))
+					if (TrueRandom.GetRanom(60) > (float.Parse(Mainload.NongZ_now[i][m][10]) + float.Parse(Mainload.NongZ_now[i][m][11]) + float.Parse(Mainload.NongZ_now[i][m][12]) * 2f + stewardBonus * 0.7f) * ((10f - float.Parse(Mainload.NongZ_now[i][m][3])) * (10f - float.Parse(Mainload.NongZ_now[i][m][3])) / 100f))
 					{
-						bool flag3 = false;
+						bool isViewedNow = false;
 						if (Mainload.SceneID.Split('|')[0] == "Z" && Mainload.SceneID.Split('|')[1] == i.ToString() && Mainload.SceneID.Split('|')[2] == m.ToString())
 						{
-							flag3 = true;
+							isViewedNow = true;
 						}
-						if (!flag3)
+						if (!isViewedNow)
 						{
-							int ranom17 = TrueRandom.GetRanom(10);
-							bool flag4 = false;
-							if (ranom17 == 0 || ranom17 == 1 || ranom17 == 2 || ranom17 == 3 || ranom17 == 4 || ranom17 == 5)
+							int leaveRoll = TrueRandom.GetRanom(10);
+							bool tenantRemoved = false;
+							if (leaveRoll == 0 || leaveRoll == 1 || leaveRoll == 2 || leaveRoll == 3 || leaveRoll == 4 || leaveRoll == 5)
 							{
 								if (int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[0]) > 0)
 								{
 									Mainload.NongZ_now[i][m][24] = int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[0]) - 1 + "|" + Mainload.NongZ_now[i][m][24].Split('|')[1] + "|" + Mainload.NongZ_now[i][m][24].Split('|')[2];
-									flag4 = true;
+									tenantRemoved = true;
 								}
 							}
-							if ((ranom17 == 6 || ranom17 == 7 || ranom17 == 8 || !flag4) && int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[1]) > 0)
+							if ((leaveRoll == 6 || leaveRoll == 7 || leaveRoll == 8 || !tenantRemoved) && int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[1]) > 0)
 							{
 								Mainload.NongZ_now[i][m][24] = Mainload.NongZ_now[i][m][24].Split('|')[0] + "|" + (int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[1]) - 1) + "|" + Mainload.NongZ_now[i][m][24].Split('|')[2];
-								flag4 = true;
+								tenantRemoved = true;
 							}
-							if ((ranom17 == 9 || !flag4) && int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[2]) > 0)
+							if ((leaveRoll == 9 || !tenantRemoved) && int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[2]) > 0)
 							{
 								Mainload.NongZ_now[i][m][24] = Mainload.NongZ_now[i][m][24].Split('|')[0] + "|" + Mainload.NongZ_now[i][m][24].Split('|')[1] + "|" + (int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[2]) - 1);
 							}
@@ -469,13 +469,13 @@ public partial class MainUpdate : MonoBehaviour
 							Mainload.NongZ_now[i][m][9] = text3;
 							if (text2 != "null")
 							{
-								if (text == "null")
+								if (harvestedFarms == "null")
 								{
-									text = i + "@" + m;
+									harvestedFarms = i + "@" + m;
 								}
 								else
 								{
-									text = text + "|" + i + "@" + m;
+									harvestedFarms = harvestedFarms + "|" + i + "@" + m;
 								}
 							}
 						}
@@ -520,24 +520,24 @@ public partial class MainUpdate : MonoBehaviour
 					}
 					// The random chance is 2 in (800 + 400 × num32); with 3 entries in
 					// NongzHaveData it is 2 in 1600. The fixed Time_now pairs force an offer while
-					// NongzHaveData is below the listed size. flag limits offers to one per land
+					// NongzHaveData is below the listed size. farmOffered limits offers to one per land
 					// per update.
 					if (TrueRandom.GetRanom(800 + 400 * num32) < 2
-						|| (Mainload.Time_now[0] == 5 && Mainload.Time_now[1] == 2 && Mainload.NongzHaveData.Count < 2 && !flag)
-						|| (Mainload.Time_now[0] == 7 && Mainload.Time_now[1] == 3 && Mainload.NongzHaveData.Count < 2 && !flag)
-						|| (Mainload.Time_now[0] == 10 && Mainload.Time_now[1] == 4 && Mainload.NongzHaveData.Count < 3 && !flag)
-						|| (Mainload.Time_now[0] == 13 && Mainload.Time_now[1] == 5 && Mainload.NongzHaveData.Count < 3 && !flag)
-						|| (Mainload.Time_now[0] == 17 && Mainload.Time_now[1] == 3 && Mainload.NongzHaveData.Count < 4 && !flag)
-						|| (Mainload.Time_now[0] == 21 && Mainload.Time_now[1] == 7 && Mainload.NongzHaveData.Count < 4 && !flag)
-						|| (Mainload.Time_now[0] == 26 && Mainload.Time_now[1] == 6 && Mainload.NongzHaveData.Count < 5 && !flag)
-						|| (Mainload.Time_now[0] == 31 && Mainload.Time_now[1] == 8 && Mainload.NongzHaveData.Count < 5 && !flag)
-						|| (Mainload.Time_now[0] == 37 && Mainload.Time_now[1] == 9 && Mainload.NongzHaveData.Count < 6 && !flag)
-						|| (Mainload.Time_now[0] == 43 && Mainload.Time_now[1] == 10 && Mainload.NongzHaveData.Count < 6 && !flag)
-						|| (Mainload.Time_now[0] == 50 && Mainload.Time_now[1] == 8 && Mainload.NongzHaveData.Count < 7 && !flag)
-						|| (Mainload.Time_now[0] == 58 && Mainload.Time_now[1] == 3 && Mainload.NongzHaveData.Count < 7 && !flag))
+						|| (Mainload.Time_now[0] == 5 && Mainload.Time_now[1] == 2 && Mainload.NongzHaveData.Count < 2 && !farmOffered)
+						|| (Mainload.Time_now[0] == 7 && Mainload.Time_now[1] == 3 && Mainload.NongzHaveData.Count < 2 && !farmOffered)
+						|| (Mainload.Time_now[0] == 10 && Mainload.Time_now[1] == 4 && Mainload.NongzHaveData.Count < 3 && !farmOffered)
+						|| (Mainload.Time_now[0] == 13 && Mainload.Time_now[1] == 5 && Mainload.NongzHaveData.Count < 3 && !farmOffered)
+						|| (Mainload.Time_now[0] == 17 && Mainload.Time_now[1] == 3 && Mainload.NongzHaveData.Count < 4 && !farmOffered)
+						|| (Mainload.Time_now[0] == 21 && Mainload.Time_now[1] == 7 && Mainload.NongzHaveData.Count < 4 && !farmOffered)
+						|| (Mainload.Time_now[0] == 26 && Mainload.Time_now[1] == 6 && Mainload.NongzHaveData.Count < 5 && !farmOffered)
+						|| (Mainload.Time_now[0] == 31 && Mainload.Time_now[1] == 8 && Mainload.NongzHaveData.Count < 5 && !farmOffered)
+						|| (Mainload.Time_now[0] == 37 && Mainload.Time_now[1] == 9 && Mainload.NongzHaveData.Count < 6 && !farmOffered)
+						|| (Mainload.Time_now[0] == 43 && Mainload.Time_now[1] == 10 && Mainload.NongzHaveData.Count < 6 && !farmOffered)
+						|| (Mainload.Time_now[0] == 50 && Mainload.Time_now[1] == 8 && Mainload.NongzHaveData.Count < 7 && !farmOffered)
+						|| (Mainload.Time_now[0] == 58 && Mainload.Time_now[1] == 3 && Mainload.NongzHaveData.Count < 7 && !farmOffered))
 					{
-						flag = true;
-						// At 20 or more, no farm is offered, but flag stays set, so no other farm
+						farmOffered = true;
+						// At 20 or more, no farm is offered, but farmOffered stays set, so no other farm
 						// in this land is tried this update.
 						if (num32 >= 20)
 						{
@@ -832,9 +832,9 @@ public partial class MainUpdate : MonoBehaviour
 			int num42 = 0;
 			if (Mainload.FamilyData[9] == "0")
 			{
-				// ZhengLing_Now[3] is "threshold|rate". For example, num 120, threshold 100 and
+				// ZhengLing_Now[3] is "threshold|rate". For example, playerFarmArea 120, threshold 100 and
 				// rate 5 give 100. PerData[6] records 0 when the charge is skipped.
-				num42 = (num - int.Parse(Mainload.ZhengLing_Now[3].Split('|')[0])) * int.Parse(Mainload.ZhengLing_Now[3].Split('|')[1]);
+				num42 = (playerFarmArea - int.Parse(Mainload.ZhengLing_Now[3].Split('|')[0])) * int.Parse(Mainload.ZhengLing_Now[3].Split('|')[1]);
 				if (num42 < 0)
 				{
 					num42 = 0;
@@ -853,11 +853,11 @@ public partial class MainUpdate : MonoBehaviour
 			Mainload.KingCityData_now[13] = (long.Parse(Mainload.KingCityData_now[13]) + num42 + num43).ToString();
 		}
 		// One "15" event lists every farm that harvested anything in this update.
-		if (text != "null")
+		if (harvestedFarms != "null")
 		{
 			Mainload.Event_now.Add(new List<string>
 			{
-				"15", text
+				"15", harvestedFarms
 			});
 		}
 	}
