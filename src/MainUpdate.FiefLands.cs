@@ -355,119 +355,119 @@ public partial class MainUpdate : MonoBehaviour
 					// zeroed in the else branch.
 					if (Mainload.NongZ_now[i][m][16] != "null")
 					{
-						int num17 = 100;
-						int num18 = 0;
-						while (num18 < Mainload.ZhuangTou_now[i][m].Count)
+						int stewardThreshold = 100;
+						int stewardIndex = 0;
+						while (stewardIndex < Mainload.ZhuangTou_now[i][m].Count)
 						{
-							if (Mainload.ZhuangTou_now[i][m][num18][0] == Mainload.NongZ_now[i][m][16])
+							if (Mainload.ZhuangTou_now[i][m][stewardIndex][0] == Mainload.NongZ_now[i][m][16])
 							{
-								num17 = int.Parse(Mainload.ZhuangTou_now[i][m][num18][5]);
+								stewardThreshold = int.Parse(Mainload.ZhuangTou_now[i][m][stewardIndex][5]);
 								break;
 							}
-							num18++;
+							stewardIndex++;
 						}
-						string[] array3 = Mainload.NongZ_now[i][m][14].Split('|');
-						string text2 = "null";
-						string text3 = "null";
-						string text4 = "null";
+						string[] outputEntries = Mainload.NongZ_now[i][m][14].Split('|');
+						string keptList = "null";
+						string divertedList = "null";
+						string resetList = "null";
 						// Each entry of [14] draws its need [4] from the pool of its type (0, 1 or
 						// 2) in list order. When a pool is short, that entry gets the fraction
 						// pool/need of its output and the pool drops to 0, so later entries of the
 						// same type yield nothing. For example, pool 3 and need 5 give 0.6 of the
 						// output.
-						float num19 = int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[0]);
-						float num20 = int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[1]);
-						float num21 = int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[2]);
+						float plantWorkers = int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[0]);
+						float animalWorkers = int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[1]);
+						float workshopWorkers = int.Parse(Mainload.NongZ_now[i][m][24].Split('|')[2]);
 						if (Mainload.NongZ_now[i][m][14] != "null")
 						{
-							for (int num22 = 0; num22 < array3.Length; num22++)
+							for (int entryIndex = 0; entryIndex < outputEntries.Length; entryIndex++)
 							{
-								float num23 = 1f;
-								// num17 is 100 when no matching head row is found, so GetRanom(70)
+								float keepShare = 1f;
+								// stewardThreshold is 100 when no matching head row is found, so GetRanom(70)
 								// never exceeds it and nothing is diverted. Otherwise 0–19% of
 								// each output goes to [9] instead of [15].
-								if (TrueRandom.GetRanom(70) > num17)
+								if (TrueRandom.GetRanom(70) > stewardThreshold)
 								{
-									num23 = 1f - (float)TrueRandom.GetRanom(20) / 100f;
+									keepShare = 1f - (float)TrueRandom.GetRanom(20) / 100f;
 								}
-								int num24 = 0;
-								int num25 = 0;
-								string text5;
-								if (array3[num22].Split('@')[3] == "0" && int.Parse(array3[num22].Split('@')[0]) < 10000)
+								int keptAmount = 0;
+								int divertedAmount = 0;
+								string resetEntry;
+								if (outputEntries[entryIndex].Split('@')[3] == "0" && int.Parse(outputEntries[entryIndex].Split('@')[0]) < 10000)
 								{
-									if (num19 >= float.Parse(array3[num22].Split('@')[4]))
+									if (plantWorkers >= float.Parse(outputEntries[entryIndex].Split('@')[4]))
 									{
-										num19 -= float.Parse(array3[num22].Split('@')[4]);
-										num24 = Mathf.RoundToInt((FormulaData.NongZZhongZhiOut(int.Parse(array3[num22].Split('@')[1]), float.Parse(array3[num22].Split('@')[2]), int.Parse(Mainload.NongZ_now[i][m][3])) - int.Parse(array3[num22].Split('@')[5])) * num23);
-										num25 = Mathf.RoundToInt((FormulaData.NongZZhongZhiOut(int.Parse(array3[num22].Split('@')[1]), float.Parse(array3[num22].Split('@')[2]), int.Parse(Mainload.NongZ_now[i][m][3])) - int.Parse(array3[num22].Split('@')[5])) * (1f - num23));
+										plantWorkers -= float.Parse(outputEntries[entryIndex].Split('@')[4]);
+										keptAmount = Mathf.RoundToInt((FormulaData.NongZZhongZhiOut(int.Parse(outputEntries[entryIndex].Split('@')[1]), float.Parse(outputEntries[entryIndex].Split('@')[2]), int.Parse(Mainload.NongZ_now[i][m][3])) - int.Parse(outputEntries[entryIndex].Split('@')[5])) * keepShare);
+										divertedAmount = Mathf.RoundToInt((FormulaData.NongZZhongZhiOut(int.Parse(outputEntries[entryIndex].Split('@')[1]), float.Parse(outputEntries[entryIndex].Split('@')[2]), int.Parse(Mainload.NongZ_now[i][m][3])) - int.Parse(outputEntries[entryIndex].Split('@')[5])) * (1f - keepShare));
 									}
 									else
 									{
-										float num26 = num19 / float.Parse(array3[num22].Split('@')[4]);
-										num24 = Mathf.RoundToInt((FormulaData.NongZZhongZhiOut(int.Parse(array3[num22].Split('@')[1]), float.Parse(array3[num22].Split('@')[2]), int.Parse(Mainload.NongZ_now[i][m][3])) - int.Parse(array3[num22].Split('@')[5])) * num26 * num23);
-										num25 = Mathf.RoundToInt((FormulaData.NongZZhongZhiOut(int.Parse(array3[num22].Split('@')[1]), float.Parse(array3[num22].Split('@')[2]), int.Parse(Mainload.NongZ_now[i][m][3])) - int.Parse(array3[num22].Split('@')[5])) * num26 * (1f - num23));
-										num19 = 0f;
+										float plantShare = plantWorkers / float.Parse(outputEntries[entryIndex].Split('@')[4]);
+										keptAmount = Mathf.RoundToInt((FormulaData.NongZZhongZhiOut(int.Parse(outputEntries[entryIndex].Split('@')[1]), float.Parse(outputEntries[entryIndex].Split('@')[2]), int.Parse(Mainload.NongZ_now[i][m][3])) - int.Parse(outputEntries[entryIndex].Split('@')[5])) * plantShare * keepShare);
+										divertedAmount = Mathf.RoundToInt((FormulaData.NongZZhongZhiOut(int.Parse(outputEntries[entryIndex].Split('@')[1]), float.Parse(outputEntries[entryIndex].Split('@')[2]), int.Parse(Mainload.NongZ_now[i][m][3])) - int.Parse(outputEntries[entryIndex].Split('@')[5])) * plantShare * (1f - keepShare));
+										plantWorkers = 0f;
 									}
 								}
-								else if (array3[num22].Split('@')[3] == "1" && int.Parse(array3[num22].Split('@')[0]) < 10000)
+								else if (outputEntries[entryIndex].Split('@')[3] == "1" && int.Parse(outputEntries[entryIndex].Split('@')[0]) < 10000)
 								{
 									// Ids "1" and "284" always yield full output and never draw
 									// from the type-1 pool.
-									if (num20 >= float.Parse(array3[num22].Split('@')[4]) || array3[num22].Split('@')[0] == "1" || array3[num22].Split('@')[0] == "284")
+									if (animalWorkers >= float.Parse(outputEntries[entryIndex].Split('@')[4]) || outputEntries[entryIndex].Split('@')[0] == "1" || outputEntries[entryIndex].Split('@')[0] == "284")
 									{
-										if (array3[num22].Split('@')[0] != "1" && array3[num22].Split('@')[0] != "284")
+										if (outputEntries[entryIndex].Split('@')[0] != "1" && outputEntries[entryIndex].Split('@')[0] != "284")
 										{
-											num20 -= float.Parse(array3[num22].Split('@')[4]);
+											animalWorkers -= float.Parse(outputEntries[entryIndex].Split('@')[4]);
 										}
-										num24 = Mathf.RoundToInt((FormulaData.NongZAniamalOut(int.Parse(array3[num22].Split('@')[1]), int.Parse(Mainload.NongZ_now[i][m][3]), 1) - int.Parse(array3[num22].Split('@')[5])) * num23);
-										num25 = Mathf.RoundToInt((FormulaData.NongZAniamalOut(int.Parse(array3[num22].Split('@')[1]), int.Parse(Mainload.NongZ_now[i][m][3]), 1) - int.Parse(array3[num22].Split('@')[5])) * (1f - num23));
+										keptAmount = Mathf.RoundToInt((FormulaData.NongZAniamalOut(int.Parse(outputEntries[entryIndex].Split('@')[1]), int.Parse(Mainload.NongZ_now[i][m][3]), 1) - int.Parse(outputEntries[entryIndex].Split('@')[5])) * keepShare);
+										divertedAmount = Mathf.RoundToInt((FormulaData.NongZAniamalOut(int.Parse(outputEntries[entryIndex].Split('@')[1]), int.Parse(Mainload.NongZ_now[i][m][3]), 1) - int.Parse(outputEntries[entryIndex].Split('@')[5])) * (1f - keepShare));
 									}
 									else
 									{
-										float num27 = num20 / float.Parse(array3[num22].Split('@')[4]);
-										num24 = Mathf.RoundToInt((FormulaData.NongZAniamalOut(int.Parse(array3[num22].Split('@')[1]), int.Parse(Mainload.NongZ_now[i][m][3]), 1) - int.Parse(array3[num22].Split('@')[5])) * num27 * num23);
-										num25 = Mathf.RoundToInt((FormulaData.NongZAniamalOut(int.Parse(array3[num22].Split('@')[1]), int.Parse(Mainload.NongZ_now[i][m][3]), 1) - int.Parse(array3[num22].Split('@')[5])) * num27 * (1f - num23));
-										num20 = 0f;
+										float animalShare = animalWorkers / float.Parse(outputEntries[entryIndex].Split('@')[4]);
+										keptAmount = Mathf.RoundToInt((FormulaData.NongZAniamalOut(int.Parse(outputEntries[entryIndex].Split('@')[1]), int.Parse(Mainload.NongZ_now[i][m][3]), 1) - int.Parse(outputEntries[entryIndex].Split('@')[5])) * animalShare * keepShare);
+										divertedAmount = Mathf.RoundToInt((FormulaData.NongZAniamalOut(int.Parse(outputEntries[entryIndex].Split('@')[1]), int.Parse(Mainload.NongZ_now[i][m][3]), 1) - int.Parse(outputEntries[entryIndex].Split('@')[5])) * animalShare * (1f - keepShare));
+										animalWorkers = 0f;
 									}
 								}
-								else if (array3[num22].Split('@')[3] == "2" && int.Parse(array3[num22].Split('@')[0]) < 10000)
+								else if (outputEntries[entryIndex].Split('@')[3] == "2" && int.Parse(outputEntries[entryIndex].Split('@')[0]) < 10000)
 								{
-									if (num21 >= float.Parse(array3[num22].Split('@')[4]))
+									if (workshopWorkers >= float.Parse(outputEntries[entryIndex].Split('@')[4]))
 									{
-										num21 -= float.Parse(array3[num22].Split('@')[4]);
-										num24 = Mathf.RoundToInt((FormulaData.NongZZuoFangOut(int.Parse(array3[num22].Split('@')[1]), int.Parse(Mainload.NongZ_now[i][m][3]), 1) - int.Parse(array3[num22].Split('@')[5])) * num23);
-										num25 = Mathf.RoundToInt((FormulaData.NongZZuoFangOut(int.Parse(array3[num22].Split('@')[1]), int.Parse(Mainload.NongZ_now[i][m][3]), 1) - int.Parse(array3[num22].Split('@')[5])) * (1f - num23));
+										workshopWorkers -= float.Parse(outputEntries[entryIndex].Split('@')[4]);
+										keptAmount = Mathf.RoundToInt((FormulaData.NongZZuoFangOut(int.Parse(outputEntries[entryIndex].Split('@')[1]), int.Parse(Mainload.NongZ_now[i][m][3]), 1) - int.Parse(outputEntries[entryIndex].Split('@')[5])) * keepShare);
+										divertedAmount = Mathf.RoundToInt((FormulaData.NongZZuoFangOut(int.Parse(outputEntries[entryIndex].Split('@')[1]), int.Parse(Mainload.NongZ_now[i][m][3]), 1) - int.Parse(outputEntries[entryIndex].Split('@')[5])) * (1f - keepShare));
 									}
 									else
 									{
-										float num28 = num21 / float.Parse(array3[num22].Split('@')[4]);
-										num24 = Mathf.RoundToInt((FormulaData.NongZZuoFangOut(int.Parse(array3[num22].Split('@')[1]), int.Parse(Mainload.NongZ_now[i][m][3]), 1) - int.Parse(array3[num22].Split('@')[5])) * num28 * num23);
-										num25 = Mathf.RoundToInt((FormulaData.NongZZuoFangOut(int.Parse(array3[num22].Split('@')[1]), int.Parse(Mainload.NongZ_now[i][m][3]), 1) - int.Parse(array3[num22].Split('@')[5])) * num28 * (1f - num23));
-										num21 = 0f;
+										float workshopShare = workshopWorkers / float.Parse(outputEntries[entryIndex].Split('@')[4]);
+										keptAmount = Mathf.RoundToInt((FormulaData.NongZZuoFangOut(int.Parse(outputEntries[entryIndex].Split('@')[1]), int.Parse(Mainload.NongZ_now[i][m][3]), 1) - int.Parse(outputEntries[entryIndex].Split('@')[5])) * workshopShare * keepShare);
+										divertedAmount = Mathf.RoundToInt((FormulaData.NongZZuoFangOut(int.Parse(outputEntries[entryIndex].Split('@')[1]), int.Parse(Mainload.NongZ_now[i][m][3]), 1) - int.Parse(outputEntries[entryIndex].Split('@')[5])) * workshopShare * (1f - keepShare));
+										workshopWorkers = 0f;
 									}
 								}
 								// Only positive amounts are listed, as "id@amount".
-								if (num24 > 0)
+								if (keptAmount > 0)
 								{
-									string text6 = array3[num22].Split('@')[0] + "@" + num24;
-									text2 = ((!(text2 == "null")) ? (text2 + "|" + text6) : text6);
+									string keptEntry = outputEntries[entryIndex].Split('@')[0] + "@" + keptAmount;
+									keptList = ((!(keptList == "null")) ? (keptList + "|" + keptEntry) : keptEntry);
 								}
-								if (num25 > 0)
+								if (divertedAmount > 0)
 								{
-									string text7 = array3[num22].Split('@')[0] + "@" + num25;
-									text3 = ((!(text3 == "null")) ? (text3 + "|" + text7) : text7);
+									string divertedEntry = outputEntries[entryIndex].Split('@')[0] + "@" + divertedAmount;
+									divertedList = ((!(divertedList == "null")) ? (divertedList + "|" + divertedEntry) : divertedEntry);
 								}
 								// The entry is written back with its sixth field set to 0, so the
 								// deduction subtracted above applies only once.
-								text5 = array3[num22].Split('@')[0] + "@" + array3[num22].Split('@')[1] + "@" + array3[num22].Split('@')[2] + "@" + array3[num22].Split('@')[3] + "@" + array3[num22].Split('@')[4] + "@0";
-								text4 = ((!(text4 == "null")) ? (text4 + "|" + text5) : text5);
+								resetEntry = outputEntries[entryIndex].Split('@')[0] + "@" + outputEntries[entryIndex].Split('@')[1] + "@" + outputEntries[entryIndex].Split('@')[2] + "@" + outputEntries[entryIndex].Split('@')[3] + "@" + outputEntries[entryIndex].Split('@')[4] + "@0";
+								resetList = ((!(resetList == "null")) ? (resetList + "|" + resetEntry) : resetEntry);
 							}
 							// [15], [9] and [14] are overwritten, not added to; any earlier
 							// contents are lost.
-							Mainload.NongZ_now[i][m][15] = text2;
-							Mainload.NongZ_now[i][m][14] = text4;
-							Mainload.NongZ_now[i][m][9] = text3;
-							if (text2 != "null")
+							Mainload.NongZ_now[i][m][15] = keptList;
+							Mainload.NongZ_now[i][m][14] = resetList;
+							Mainload.NongZ_now[i][m][9] = divertedList;
+							if (keptList != "null")
 							{
 								if (harvestedFarms == "null")
 								{
@@ -482,24 +482,24 @@ public partial class MainUpdate : MonoBehaviour
 					}
 					else
 					{
-						string[] array4 = Mainload.NongZ_now[i][m][14].Split('|');
-						string text8 = "null";
+						string[] unmanagedEntries = Mainload.NongZ_now[i][m][14].Split('|');
+						string unmanagedList = "null";
 						if (Mainload.NongZ_now[i][m][14] != "null")
 						{
-							for (int num29 = 0; num29 < array4.Length; num29++)
+							for (int unmanagedIndex = 0; unmanagedIndex < unmanagedEntries.Length; unmanagedIndex++)
 							{
-								string text9 = array4[num29].Split('@')[0] + "@" + array4[num29].Split('@')[1] + "@" + array4[num29].Split('@')[2] + "@" + array4[num29].Split('@')[3] + "@" + array4[num29].Split('@')[4] + "@0";
-								text8 = ((!(text8 == "null")) ? (text8 + "|" + text9) : text9);
+								string unmanagedEntry = unmanagedEntries[unmanagedIndex].Split('@')[0] + "@" + unmanagedEntries[unmanagedIndex].Split('@')[1] + "@" + unmanagedEntries[unmanagedIndex].Split('@')[2] + "@" + unmanagedEntries[unmanagedIndex].Split('@')[3] + "@" + unmanagedEntries[unmanagedIndex].Split('@')[4] + "@0";
+								unmanagedList = ((!(unmanagedList == "null")) ? (unmanagedList + "|" + unmanagedEntry) : unmanagedEntry);
 							}
-							Mainload.NongZ_now[i][m][14] = text8;
+							Mainload.NongZ_now[i][m][14] = unmanagedList;
 						}
 					}
 					if (Mainload.NongZ_now[i][m][18] != "null")
 					{
-						string[] array5 = Mainload.NongZ_now[i][m][18].Split('|');
-						for (int num30 = 0; num30 < array5.Length; num30++)
+						string[] dueEffects = Mainload.NongZ_now[i][m][18].Split('|');
+						for (int effectIndex = 0; effectIndex < dueEffects.Length; effectIndex++)
 						{
-							FormulaData.AddOrRemoveOutSpeed_NongZ(i, m, int.Parse(array5[num30].Split('@')[0]), 0, float.Parse(array5[num30].Split('@')[2]), int.Parse(array5[num30].Split('@')[1]), 1);
+							FormulaData.AddOrRemoveOutSpeed_NongZ(i, m, int.Parse(dueEffects[effectIndex].Split('@')[0]), 0, float.Parse(dueEffects[effectIndex].Split('@')[2]), int.Parse(dueEffects[effectIndex].Split('@')[1]), 1);
 						}
 					}
 					// [18]–[23] form a five-step queue. The effect in [18] is removed above, every
@@ -513,16 +513,16 @@ public partial class MainUpdate : MonoBehaviour
 				}
 				else if (Mainload.NongZ_now[i][m][8] == "0")
 				{
-					int num32 = Mainload.NongzHaveData.Count - 1;
-					if (num32 < 0)
+					int extraFarms = Mainload.NongzHaveData.Count - 1;
+					if (extraFarms < 0)
 					{
-						num32 = 0;
+						extraFarms = 0;
 					}
-					// The random chance is 2 in (800 + 400 × num32); with 3 entries in
+					// The random chance is 2 in (800 + 400 × extraFarms); with 3 entries in
 					// NongzHaveData it is 2 in 1600. The fixed Time_now pairs force an offer while
 					// NongzHaveData is below the listed size. farmOffered limits offers to one per land
 					// per update.
-					if (TrueRandom.GetRanom(800 + 400 * num32) < 2
+					if (TrueRandom.GetRanom(800 + 400 * extraFarms) < 2
 						|| (Mainload.Time_now[0] == 5 && Mainload.Time_now[1] == 2 && Mainload.NongzHaveData.Count < 2 && !farmOffered)
 						|| (Mainload.Time_now[0] == 7 && Mainload.Time_now[1] == 3 && Mainload.NongzHaveData.Count < 2 && !farmOffered)
 						|| (Mainload.Time_now[0] == 10 && Mainload.Time_now[1] == 4 && Mainload.NongzHaveData.Count < 3 && !farmOffered)
@@ -539,7 +539,7 @@ public partial class MainUpdate : MonoBehaviour
 						farmOffered = true;
 						// At 20 or more, no farm is offered, but farmOffered stays set, so no other farm
 						// in this land is tried this update.
-						if (num32 >= 20)
+						if (extraFarms >= 20)
 						{
 							continue;
 						}
@@ -553,15 +553,15 @@ public partial class MainUpdate : MonoBehaviour
 				}
 				else if (Mainload.NongZ_now[i][m][8] == "1" && TrueRandom.GetRanom(300) < 1 && (i > 0 || (i == 0 && Mainload.NongZ_now[i][m][4] != Mainload.FamilyData[0])))
 				{
-					int num33 = int.Parse(Mainload.NongZ_now[i][m][0]);
-					int ranom18 = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count);
-					if (num33 != ranom18)
+					int oldOwner = int.Parse(Mainload.NongZ_now[i][m][0]);
+					int newOwner = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count);
+					if (oldOwner != newOwner)
 					{
 						Mainload.NongZ_now[i][m][8] = "0";
-						Mainload.NongZ_now[i][m][0] = ranom18.ToString();
+						Mainload.NongZ_now[i][m][0] = newOwner.ToString();
 						Mainload.Event_Tip.Add(new List<string>
 						{
-							"0", "null", AllText.Text_UIA[369][Mainload.SetData[4]].Replace("@", FormulaData.GetShijiaName(num33, false)).Replace("$", FormulaData.GetShijiaName(ranom18, false)), "0"
+							"0", "null", AllText.Text_UIA[369][Mainload.SetData[4]].Replace("@", FormulaData.GetShijiaName(oldOwner, false)).Replace("$", FormulaData.GetShijiaName(newOwner, false)), "0"
 						});
 					}
 				}
