@@ -566,40 +566,40 @@ public partial class MainUpdate : MonoBehaviour
 					}
 				}
 			}
-			for (int num34 = 0; num34 < Mainload.Kuang_now[i].Count; num34++)
+			for (int mineIndex = 0; mineIndex < Mainload.Kuang_now[i].Count; mineIndex++)
 			{
-				if (Mainload.Kuang_now[i][num34][0] == "-1")
+				if (Mainload.Kuang_now[i][mineIndex][0] == "-1")
 				{
-					if (int.Parse(Mainload.Kuang_now[i][num34][2]) > 0)
+					if (int.Parse(Mainload.Kuang_now[i][mineIndex][2]) > 0)
 					{
-						string text10 = Mainload.AllKuangdata[int.Parse(Mainload.Kuang_now[i][num34][1])][3];
-						int num35 = FormulaData.KuangOutSpeed(i, num34);
-						if (num35 > int.Parse(Mainload.Kuang_now[i][num34][2]))
+						string outputPropId = Mainload.AllKuangdata[int.Parse(Mainload.Kuang_now[i][mineIndex][1])][3];
+						int mineOutput = FormulaData.KuangOutSpeed(i, mineIndex);
+						if (mineOutput > int.Parse(Mainload.Kuang_now[i][mineIndex][2]))
 						{
-							num35 = int.Parse(Mainload.Kuang_now[i][num34][2]);
+							mineOutput = int.Parse(Mainload.Kuang_now[i][mineIndex][2]);
 						}
-						Mainload.Kuang_now[i][num34][2] = (int.Parse(Mainload.Kuang_now[i][num34][2]) - num35).ToString();
+						Mainload.Kuang_now[i][mineIndex][2] = (int.Parse(Mainload.Kuang_now[i][mineIndex][2]) - mineOutput).ToString();
 						// Wages are [3] × [4]. If coins fall short, nothing is paid and output
 						// drops by the shortfall divided by the unit value of the output item. For
 						// example, wages 100, coins 40 and value 20 give ceil(60 / 20) = 3 fewer.
-						if (FormulaData.GetCoinsNum() >= int.Parse(Mainload.Kuang_now[i][num34][3]) * int.Parse(Mainload.Kuang_now[i][num34][4]))
+						if (FormulaData.GetCoinsNum() >= int.Parse(Mainload.Kuang_now[i][mineIndex][3]) * int.Parse(Mainload.Kuang_now[i][mineIndex][4]))
 						{
-							FormulaData.ChangeCoins(-(int.Parse(Mainload.Kuang_now[i][num34][3]) * int.Parse(Mainload.Kuang_now[i][num34][4])));
+							FormulaData.ChangeCoins(-(int.Parse(Mainload.Kuang_now[i][mineIndex][3]) * int.Parse(Mainload.Kuang_now[i][mineIndex][4])));
 						}
 						else
 						{
-							int num36 = Mathf.CeilToInt((int.Parse(Mainload.Kuang_now[i][num34][3]) * int.Parse(Mainload.Kuang_now[i][num34][4]) - FormulaData.GetCoinsNum()) / float.Parse(Mainload.AllPropdata[int.Parse(text10)][0]));
-							num35 -= num36;
+							int outputShortfall = Mathf.CeilToInt((int.Parse(Mainload.Kuang_now[i][mineIndex][3]) * int.Parse(Mainload.Kuang_now[i][mineIndex][4]) - FormulaData.GetCoinsNum()) / float.Parse(Mainload.AllPropdata[int.Parse(outputPropId)][0]));
+							mineOutput -= outputShortfall;
 						}
-						if (int.Parse(Mainload.Kuang_now[i][num34][2]) <= 0)
+						if (int.Parse(Mainload.Kuang_now[i][mineIndex][2]) <= 0)
 						{
-							Mainload.Kuang_now[i][num34][3] = "0";
+							Mainload.Kuang_now[i][mineIndex][3] = "0";
 						}
 						else
 						{
-							FormulaData.KuangRenGo(i, num34);
+							FormulaData.KuangRenGo(i, mineIndex);
 						}
-						Mainload.Kuang_now[i][num34][7] = (int.Parse(Mainload.Kuang_now[i][num34][7]) + num35).ToString();
+						Mainload.Kuang_now[i][mineIndex][7] = (int.Parse(Mainload.Kuang_now[i][mineIndex][7]) + mineOutput).ToString();
 					}
 				}
 				else
@@ -607,250 +607,250 @@ public partial class MainUpdate : MonoBehaviour
 					// Mines not run by the player lose 50–99 per update. [6] becomes "1" with a 2%
 					// chance, then returns to "0" with a 20% chance per update, at which point a
 					// random family takes over the mine.
-					Mainload.Kuang_now[i][num34][2] = (int.Parse(Mainload.Kuang_now[i][num34][2]) - (TrueRandom.GetRanom(50) + 50)).ToString();
-					if (Mainload.Kuang_now[i][num34][6] == "0")
+					Mainload.Kuang_now[i][mineIndex][2] = (int.Parse(Mainload.Kuang_now[i][mineIndex][2]) - (TrueRandom.GetRanom(50) + 50)).ToString();
+					if (Mainload.Kuang_now[i][mineIndex][6] == "0")
 					{
 						if (TrueRandom.GetRanom(100) < 2)
 						{
-							Mainload.Kuang_now[i][num34][6] = "1";
+							Mainload.Kuang_now[i][mineIndex][6] = "1";
 						}
 					}
-					else if (Mainload.Kuang_now[i][num34][6] == "1" && TrueRandom.GetRanom(100) < 20)
+					else if (Mainload.Kuang_now[i][mineIndex][6] == "1" && TrueRandom.GetRanom(100) < 20)
 					{
-						Mainload.Kuang_now[i][num34][6] = "0";
-						Mainload.Kuang_now[i][num34][0] = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count).ToString();
+						Mainload.Kuang_now[i][mineIndex][6] = "0";
+						Mainload.Kuang_now[i][mineIndex][0] = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count).ToString();
 					}
 				}
-				if (int.Parse(Mainload.Kuang_now[i][num34][2]) <= 0 && int.Parse(Mainload.Kuang_now[i][num34][7]) <= 0)
+				if (int.Parse(Mainload.Kuang_now[i][mineIndex][2]) <= 0 && int.Parse(Mainload.Kuang_now[i][mineIndex][7]) <= 0)
 				{
 					// Step the index back so the entry shifted into this slot is not skipped. A
 					// mine is removed only when both the remaining [2] and the stored [7] are 0 or
 					// less.
-					Mainload.Kuang_now[i].RemoveAt(num34);
-					num34--;
+					Mainload.Kuang_now[i].RemoveAt(mineIndex);
+					mineIndex--;
 				}
 			}
-			for (int num37 = 0; num37 < Mainload.Shan_now[i].Count; num37++)
+			for (int hillIndex = 0; hillIndex < Mainload.Shan_now[i].Count; hillIndex++)
 			{
 				// Work is reduced using the worker counts before YaoYiDeadRen changes them. On
 				// completion, the second count goes back through RenBack_FengDi and the first
 				// count is added to NuLiNum. If all workers are gone before completion, the state
 				// drops to "0" and work pauses.
-				if (Mainload.Shan_now[i][num37][2] == "1")
+				if (Mainload.Shan_now[i][hillIndex][2] == "1")
 				{
-					Mainload.Shan_now[i][num37][4] = (int.Parse(Mainload.Shan_now[i][num37][4]) - FormulaData.ReduceWorkNumForDiXing(int.Parse(Mainload.Shan_now[i][num37][3].Split('|')[0]) + int.Parse(Mainload.Shan_now[i][num37][3].Split('|')[1]))).ToString();
-					Mainload.Shan_now[i][num37][3] = FormulaData.YaoYiDeadRen(Mainload.Shan_now[i][num37][3]);
-					if (int.Parse(Mainload.Shan_now[i][num37][4]) <= 0)
+					Mainload.Shan_now[i][hillIndex][4] = (int.Parse(Mainload.Shan_now[i][hillIndex][4]) - FormulaData.ReduceWorkNumForDiXing(int.Parse(Mainload.Shan_now[i][hillIndex][3].Split('|')[0]) + int.Parse(Mainload.Shan_now[i][hillIndex][3].Split('|')[1]))).ToString();
+					Mainload.Shan_now[i][hillIndex][3] = FormulaData.YaoYiDeadRen(Mainload.Shan_now[i][hillIndex][3]);
+					if (int.Parse(Mainload.Shan_now[i][hillIndex][4]) <= 0)
 					{
-						FormulaData.RenBack_FengDi(i, int.Parse(Mainload.Shan_now[i][num37][3].Split('|')[1]));
-						Mainload.NuLiNum += int.Parse(Mainload.Shan_now[i][num37][3].Split('|')[0]);
+						FormulaData.RenBack_FengDi(i, int.Parse(Mainload.Shan_now[i][hillIndex][3].Split('|')[1]));
+						Mainload.NuLiNum += int.Parse(Mainload.Shan_now[i][hillIndex][3].Split('|')[0]);
 						Mainload.Kong_now[i].Add(new List<string>
 						{
-							Mainload.Shan_now[i][num37][0],
-							Mainload.Shan_now[i][num37][1],
+							Mainload.Shan_now[i][hillIndex][0],
+							Mainload.Shan_now[i][hillIndex][1],
 							"0",
 							"0",
 							"0",
-							FormulaData.CreateFeiWoData(0, int.Parse(Mainload.Shan_now[i][num37][1]))
+							FormulaData.CreateFeiWoData(0, int.Parse(Mainload.Shan_now[i][hillIndex][1]))
 						});
-						Mainload.Shan_now[i].RemoveAt(num37);
+						Mainload.Shan_now[i].RemoveAt(hillIndex);
 						Mainload.AchDataUpdate.Add(new List<int>
 						{
 							27,
 							1
 						});
-						num37--;
+						hillIndex--;
 					}
-					else if (int.Parse(Mainload.Shan_now[i][num37][3].Split('|')[0]) + int.Parse(Mainload.Shan_now[i][num37][3].Split('|')[1]) <= 0)
+					else if (int.Parse(Mainload.Shan_now[i][hillIndex][3].Split('|')[0]) + int.Parse(Mainload.Shan_now[i][hillIndex][3].Split('|')[1]) <= 0)
 					{
-						Mainload.Shan_now[i][num37][2] = "0";
+						Mainload.Shan_now[i][hillIndex][2] = "0";
 					}
 				}
 				else if (TrueRandom.GetRanom(10) < 4)
 				{
 					// An idle hill has a 40% chance per update that [5] moves 20–50 toward
 					// LiuMinNum_Shan: up when below it, down otherwise.
-					if (int.Parse(Mainload.Shan_now[i][num37][5]) < int.Parse(FormulaData.LiuMinNum_Shan()))
+					if (int.Parse(Mainload.Shan_now[i][hillIndex][5]) < int.Parse(FormulaData.LiuMinNum_Shan()))
 					{
-						Mainload.Shan_now[i][num37][5] = (int.Parse(Mainload.Shan_now[i][num37][5]) + (TrueRandom.GetRanom(4) + 2) * 10).ToString();
+						Mainload.Shan_now[i][hillIndex][5] = (int.Parse(Mainload.Shan_now[i][hillIndex][5]) + (TrueRandom.GetRanom(4) + 2) * 10).ToString();
 					}
 					else
 					{
-						Mainload.Shan_now[i][num37][5] = (int.Parse(Mainload.Shan_now[i][num37][5]) - (TrueRandom.GetRanom(4) + 2) * 10).ToString();
+						Mainload.Shan_now[i][hillIndex][5] = (int.Parse(Mainload.Shan_now[i][hillIndex][5]) - (TrueRandom.GetRanom(4) + 2) * 10).ToString();
 					}
 				}
 			}
-			for (int num38 = 0; num38 < Mainload.Hu_Now[i].Count; num38++)
+			for (int lakeIndex = 0; lakeIndex < Mainload.Hu_Now[i].Count; lakeIndex++)
 			{
-				if (Mainload.Hu_Now[i][num38][2] == "2")
+				if (Mainload.Hu_Now[i][lakeIndex][2] == "2")
 				{
-					Mainload.Hu_Now[i][num38][4] = (int.Parse(Mainload.Hu_Now[i][num38][4]) - FormulaData.ReduceWorkNumForDiXing(int.Parse(Mainload.Hu_Now[i][num38][3].Split('|')[0]) + int.Parse(Mainload.Hu_Now[i][num38][3].Split('|')[1]))).ToString();
-					Mainload.Hu_Now[i][num38][3] = FormulaData.YaoYiDeadRen(Mainload.Hu_Now[i][num38][3]);
-					if (int.Parse(Mainload.Hu_Now[i][num38][4]) <= 0)
+					Mainload.Hu_Now[i][lakeIndex][4] = (int.Parse(Mainload.Hu_Now[i][lakeIndex][4]) - FormulaData.ReduceWorkNumForDiXing(int.Parse(Mainload.Hu_Now[i][lakeIndex][3].Split('|')[0]) + int.Parse(Mainload.Hu_Now[i][lakeIndex][3].Split('|')[1]))).ToString();
+					Mainload.Hu_Now[i][lakeIndex][3] = FormulaData.YaoYiDeadRen(Mainload.Hu_Now[i][lakeIndex][3]);
+					if (int.Parse(Mainload.Hu_Now[i][lakeIndex][4]) <= 0)
 					{
-						FormulaData.RenBack_FengDi(i, int.Parse(Mainload.Hu_Now[i][num38][3].Split('|')[1]));
-						Mainload.NuLiNum += int.Parse(Mainload.Hu_Now[i][num38][3].Split('|')[0]);
+						FormulaData.RenBack_FengDi(i, int.Parse(Mainload.Hu_Now[i][lakeIndex][3].Split('|')[1]));
+						Mainload.NuLiNum += int.Parse(Mainload.Hu_Now[i][lakeIndex][3].Split('|')[0]);
 						Mainload.Kong_now[i].Add(new List<string>
 						{
-							Mainload.Hu_Now[i][num38][0],
-							Mainload.Hu_Now[i][num38][1],
+							Mainload.Hu_Now[i][lakeIndex][0],
+							Mainload.Hu_Now[i][lakeIndex][1],
 							"0",
 							"0",
 							"0",
-							FormulaData.CreateFeiWoData(1, int.Parse(Mainload.Hu_Now[i][num38][1]))
+							FormulaData.CreateFeiWoData(1, int.Parse(Mainload.Hu_Now[i][lakeIndex][1]))
 						});
-						Mainload.Hu_Now[i].RemoveAt(num38);
+						Mainload.Hu_Now[i].RemoveAt(lakeIndex);
 						Mainload.AchDataUpdate.Add(new List<int>
 						{
 							26,
 							1
 						});
-						num38--;
+						lakeIndex--;
 					}
-					else if (int.Parse(Mainload.Hu_Now[i][num38][3].Split('|')[0]) + int.Parse(Mainload.Hu_Now[i][num38][3].Split('|')[1]) <= 0)
+					else if (int.Parse(Mainload.Hu_Now[i][lakeIndex][3].Split('|')[0]) + int.Parse(Mainload.Hu_Now[i][lakeIndex][3].Split('|')[1]) <= 0)
 					{
-						Mainload.Hu_Now[i][num38][2] = "0";
+						Mainload.Hu_Now[i][lakeIndex][2] = "0";
 					}
 				}
 			}
 			// This is the same completion pattern as hills and lakes, but with no achievement
 			// entry. An idle forest's [5] grows by 0–2 while it is below its maximum.
-			for (int num39 = 0; num39 < Mainload.Sen_Now[i].Count; num39++)
+			for (int forestIndex = 0; forestIndex < Mainload.Sen_Now[i].Count; forestIndex++)
 			{
-				if (Mainload.Sen_Now[i][num39][2] == "6")
+				if (Mainload.Sen_Now[i][forestIndex][2] == "6")
 				{
-					Mainload.Sen_Now[i][num39][4] = (int.Parse(Mainload.Sen_Now[i][num39][4]) - FormulaData.ReduceWorkNumForDiXing(int.Parse(Mainload.Sen_Now[i][num39][3].Split('|')[0]) + int.Parse(Mainload.Sen_Now[i][num39][3].Split('|')[1]))).ToString();
-					Mainload.Sen_Now[i][num39][3] = FormulaData.YaoYiDeadRen(Mainload.Sen_Now[i][num39][3]);
-					if (int.Parse(Mainload.Sen_Now[i][num39][4]) <= 0)
+					Mainload.Sen_Now[i][forestIndex][4] = (int.Parse(Mainload.Sen_Now[i][forestIndex][4]) - FormulaData.ReduceWorkNumForDiXing(int.Parse(Mainload.Sen_Now[i][forestIndex][3].Split('|')[0]) + int.Parse(Mainload.Sen_Now[i][forestIndex][3].Split('|')[1]))).ToString();
+					Mainload.Sen_Now[i][forestIndex][3] = FormulaData.YaoYiDeadRen(Mainload.Sen_Now[i][forestIndex][3]);
+					if (int.Parse(Mainload.Sen_Now[i][forestIndex][4]) <= 0)
 					{
-						FormulaData.RenBack_FengDi(i, int.Parse(Mainload.Sen_Now[i][num39][3].Split('|')[1]));
-						Mainload.NuLiNum += int.Parse(Mainload.Sen_Now[i][num39][3].Split('|')[0]);
+						FormulaData.RenBack_FengDi(i, int.Parse(Mainload.Sen_Now[i][forestIndex][3].Split('|')[1]));
+						Mainload.NuLiNum += int.Parse(Mainload.Sen_Now[i][forestIndex][3].Split('|')[0]);
 						Mainload.Kong_now[i].Add(new List<string>
 						{
-							Mainload.Sen_Now[i][num39][0],
-							Mainload.Sen_Now[i][num39][1],
+							Mainload.Sen_Now[i][forestIndex][0],
+							Mainload.Sen_Now[i][forestIndex][1],
 							"0",
 							"0",
 							"0",
-							FormulaData.CreateFeiWoData(1, int.Parse(Mainload.Sen_Now[i][num39][1]))
+							FormulaData.CreateFeiWoData(1, int.Parse(Mainload.Sen_Now[i][forestIndex][1]))
 						});
-						Mainload.Sen_Now[i].RemoveAt(num39);
-						num39--;
+						Mainload.Sen_Now[i].RemoveAt(forestIndex);
+						forestIndex--;
 					}
-					else if (int.Parse(Mainload.Sen_Now[i][num39][3].Split('|')[0]) + int.Parse(Mainload.Sen_Now[i][num39][3].Split('|')[1]) <= 0)
+					else if (int.Parse(Mainload.Sen_Now[i][forestIndex][3].Split('|')[0]) + int.Parse(Mainload.Sen_Now[i][forestIndex][3].Split('|')[1]) <= 0)
 					{
-						Mainload.Sen_Now[i][num39][2] = "0";
+						Mainload.Sen_Now[i][forestIndex][2] = "0";
 					}
 				}
-				else if (int.Parse(Mainload.Sen_Now[i][num39][5]) < FormulaData.AnimalNumMaxForSen(int.Parse(Mainload.Sen_Now[i][num39][1])))
+				else if (int.Parse(Mainload.Sen_Now[i][forestIndex][5]) < FormulaData.AnimalNumMaxForSen(int.Parse(Mainload.Sen_Now[i][forestIndex][1])))
 				{
-					Mainload.Sen_Now[i][num39][5] = (int.Parse(Mainload.Sen_Now[i][num39][5]) + TrueRandom.GetRanom(3)).ToString();
+					Mainload.Sen_Now[i][forestIndex][5] = (int.Parse(Mainload.Sen_Now[i][forestIndex][5]) + TrueRandom.GetRanom(3)).ToString();
 				}
 			}
 			// Kong entries added by the loops above are also visited here, but their state is "0",
 			// so they are left alone. A finished state "4" tile becomes a lake and a finished
 			// state "5" tile becomes a forest. These new lakes and forests are not worked until
 			// the next update, because their loops have already run.
-			for (int num40 = 0; num40 < Mainload.Kong_now[i].Count; num40++)
+			for (int tileIndex = 0; tileIndex < Mainload.Kong_now[i].Count; tileIndex++)
 			{
-				if (Mainload.Kong_now[i][num40][2] == "4")
+				if (Mainload.Kong_now[i][tileIndex][2] == "4")
 				{
-					Mainload.Kong_now[i][num40][4] = (int.Parse(Mainload.Kong_now[i][num40][4]) - FormulaData.ReduceWorkNumForDiXing(int.Parse(Mainload.Kong_now[i][num40][3].Split('|')[0]) + int.Parse(Mainload.Kong_now[i][num40][3].Split('|')[1]))).ToString();
-					Mainload.Kong_now[i][num40][3] = FormulaData.YaoYiDeadRen(Mainload.Kong_now[i][num40][3]);
-					if (int.Parse(Mainload.Kong_now[i][num40][4]) <= 0)
+					Mainload.Kong_now[i][tileIndex][4] = (int.Parse(Mainload.Kong_now[i][tileIndex][4]) - FormulaData.ReduceWorkNumForDiXing(int.Parse(Mainload.Kong_now[i][tileIndex][3].Split('|')[0]) + int.Parse(Mainload.Kong_now[i][tileIndex][3].Split('|')[1]))).ToString();
+					Mainload.Kong_now[i][tileIndex][3] = FormulaData.YaoYiDeadRen(Mainload.Kong_now[i][tileIndex][3]);
+					if (int.Parse(Mainload.Kong_now[i][tileIndex][4]) <= 0)
 					{
-						FormulaData.RenBack_FengDi(i, int.Parse(Mainload.Kong_now[i][num40][3].Split('|')[1]));
-						Mainload.NuLiNum += int.Parse(Mainload.Kong_now[i][num40][3].Split('|')[0]);
+						FormulaData.RenBack_FengDi(i, int.Parse(Mainload.Kong_now[i][tileIndex][3].Split('|')[1]));
+						Mainload.NuLiNum += int.Parse(Mainload.Kong_now[i][tileIndex][3].Split('|')[0]);
 						Mainload.Hu_Now[i].Add(new List<string>
 						{
-							Mainload.Kong_now[i][num40][0],
-							Mainload.Kong_now[i][num40][1],
+							Mainload.Kong_now[i][tileIndex][0],
+							Mainload.Kong_now[i][tileIndex][1],
 							"0",
 							"0",
 							"0"
 						});
-						Mainload.Kong_now[i].RemoveAt(num40);
-						num40--;
+						Mainload.Kong_now[i].RemoveAt(tileIndex);
+						tileIndex--;
 					}
-					else if (int.Parse(Mainload.Kong_now[i][num40][3].Split('|')[0]) + int.Parse(Mainload.Kong_now[i][num40][3].Split('|')[1]) <= 0)
+					else if (int.Parse(Mainload.Kong_now[i][tileIndex][3].Split('|')[0]) + int.Parse(Mainload.Kong_now[i][tileIndex][3].Split('|')[1]) <= 0)
 					{
-						Mainload.Kong_now[i][num40][2] = "0";
+						Mainload.Kong_now[i][tileIndex][2] = "0";
 					}
 				}
-				else if (Mainload.Kong_now[i][num40][2] == "5")
+				else if (Mainload.Kong_now[i][tileIndex][2] == "5")
 				{
-					Mainload.Kong_now[i][num40][4] = (int.Parse(Mainload.Kong_now[i][num40][4]) - FormulaData.ReduceWorkNumForDiXing(int.Parse(Mainload.Kong_now[i][num40][3].Split('|')[0]) + int.Parse(Mainload.Kong_now[i][num40][3].Split('|')[1]))).ToString();
-					Mainload.Kong_now[i][num40][3] = FormulaData.YaoYiDeadRen(Mainload.Kong_now[i][num40][3]);
-					if (int.Parse(Mainload.Kong_now[i][num40][4]) <= 0)
+					Mainload.Kong_now[i][tileIndex][4] = (int.Parse(Mainload.Kong_now[i][tileIndex][4]) - FormulaData.ReduceWorkNumForDiXing(int.Parse(Mainload.Kong_now[i][tileIndex][3].Split('|')[0]) + int.Parse(Mainload.Kong_now[i][tileIndex][3].Split('|')[1]))).ToString();
+					Mainload.Kong_now[i][tileIndex][3] = FormulaData.YaoYiDeadRen(Mainload.Kong_now[i][tileIndex][3]);
+					if (int.Parse(Mainload.Kong_now[i][tileIndex][4]) <= 0)
 					{
-						FormulaData.RenBack_FengDi(i, int.Parse(Mainload.Kong_now[i][num40][3].Split('|')[1]));
-						Mainload.NuLiNum += int.Parse(Mainload.Kong_now[i][num40][3].Split('|')[0]);
+						FormulaData.RenBack_FengDi(i, int.Parse(Mainload.Kong_now[i][tileIndex][3].Split('|')[1]));
+						Mainload.NuLiNum += int.Parse(Mainload.Kong_now[i][tileIndex][3].Split('|')[0]);
 						Mainload.Sen_Now[i].Add(new List<string>
 						{
-							Mainload.Kong_now[i][num40][0],
-							Mainload.Kong_now[i][num40][1],
+							Mainload.Kong_now[i][tileIndex][0],
+							Mainload.Kong_now[i][tileIndex][1],
 							"0",
 							"0",
 							"0",
-							FormulaData.AnimalNumInitForSen(int.Parse(Mainload.Kong_now[i][num40][1])).ToString()
+							FormulaData.AnimalNumInitForSen(int.Parse(Mainload.Kong_now[i][tileIndex][1])).ToString()
 						});
-						Mainload.Kong_now[i].RemoveAt(num40);
-						num40--;
+						Mainload.Kong_now[i].RemoveAt(tileIndex);
+						tileIndex--;
 					}
-					else if (int.Parse(Mainload.Kong_now[i][num40][3].Split('|')[0]) + int.Parse(Mainload.Kong_now[i][num40][3].Split('|')[1]) <= 0)
+					else if (int.Parse(Mainload.Kong_now[i][tileIndex][3].Split('|')[0]) + int.Parse(Mainload.Kong_now[i][tileIndex][3].Split('|')[1]) <= 0)
 					{
-						Mainload.Kong_now[i][num40][2] = "0";
+						Mainload.Kong_now[i][tileIndex][2] = "0";
 					}
 				}
 			}
 			// Upkeep of [2] × [8] is charged every update, whatever the coin balance. [3] rises by
 			// 0–1.5 up to 40, and [4] rises by 0–1.5 up to the limit set by [8].
-			for (int num41 = 0; num41 < Mainload.JunYing_now[i].Count; num41++)
+			for (int campIndex = 0; campIndex < Mainload.JunYing_now[i].Count; campIndex++)
 			{
-				FormulaData.ChangeCoins(-(int.Parse(Mainload.JunYing_now[i][num41][2]) * int.Parse(Mainload.JunYing_now[i][num41][8])));
-				if (float.Parse(Mainload.JunYing_now[i][num41][3]) < 40f)
+				FormulaData.ChangeCoins(-(int.Parse(Mainload.JunYing_now[i][campIndex][2]) * int.Parse(Mainload.JunYing_now[i][campIndex][8])));
+				if (float.Parse(Mainload.JunYing_now[i][campIndex][3]) < 40f)
 				{
-					Mainload.JunYing_now[i][num41][3] = (float.Parse(Mainload.JunYing_now[i][num41][3]) + 0.5f * (float)TrueRandom.GetRanom(4)).ToString();
-					if (float.Parse(Mainload.JunYing_now[i][num41][3]) > 40f)
+					Mainload.JunYing_now[i][campIndex][3] = (float.Parse(Mainload.JunYing_now[i][campIndex][3]) + 0.5f * (float)TrueRandom.GetRanom(4)).ToString();
+					if (float.Parse(Mainload.JunYing_now[i][campIndex][3]) > 40f)
 					{
-						Mainload.JunYing_now[i][num41][3] = "40";
+						Mainload.JunYing_now[i][campIndex][3] = "40";
 					}
 				}
-				if (float.Parse(Mainload.JunYing_now[i][num41][4]) >= (float)FormulaData.ZhongChengMax_Coins(int.Parse(Mainload.JunYing_now[i][num41][8])))
+				if (float.Parse(Mainload.JunYing_now[i][campIndex][4]) >= (float)FormulaData.ZhongChengMax_Coins(int.Parse(Mainload.JunYing_now[i][campIndex][8])))
 				{
 					continue;
 				}
-				Mainload.JunYing_now[i][num41][4] = (float.Parse(Mainload.JunYing_now[i][num41][4]) + 0.5f * (float)TrueRandom.GetRanom(4)).ToString();
-				if (float.Parse(Mainload.JunYing_now[i][num41][4]) > (float)FormulaData.ZhongChengMax_Coins(int.Parse(Mainload.JunYing_now[i][num41][8])))
+				Mainload.JunYing_now[i][campIndex][4] = (float.Parse(Mainload.JunYing_now[i][campIndex][4]) + 0.5f * (float)TrueRandom.GetRanom(4)).ToString();
+				if (float.Parse(Mainload.JunYing_now[i][campIndex][4]) > (float)FormulaData.ZhongChengMax_Coins(int.Parse(Mainload.JunYing_now[i][campIndex][8])))
 				{
-					Mainload.JunYing_now[i][num41][4] = FormulaData.ZhongChengMax_Coins(int.Parse(Mainload.JunYing_now[i][num41][8])).ToString();
+					Mainload.JunYing_now[i][campIndex][4] = FormulaData.ZhongChengMax_Coins(int.Parse(Mainload.JunYing_now[i][campIndex][8])).ToString();
 				}
 			}
 		}
 		if (Mainload.Time_now[1] == 1)
 		{
-			int num42 = 0;
+			int farmAreaCharge = 0;
 			if (Mainload.FamilyData[9] == "0")
 			{
 				// ZhengLing_Now[3] is "threshold|rate". For example, playerFarmArea 120, threshold 100 and
 				// rate 5 give 100. PerData[6] records 0 when the charge is skipped.
-				num42 = (playerFarmArea - int.Parse(Mainload.ZhengLing_Now[3].Split('|')[0])) * int.Parse(Mainload.ZhengLing_Now[3].Split('|')[1]);
-				if (num42 < 0)
+				farmAreaCharge = (playerFarmArea - int.Parse(Mainload.ZhengLing_Now[3].Split('|')[0])) * int.Parse(Mainload.ZhengLing_Now[3].Split('|')[1]);
+				if (farmAreaCharge < 0)
 				{
-					num42 = 0;
+					farmAreaCharge = 0;
 				}
-				FormulaData.ChangeCoins(-num42);
+				FormulaData.ChangeCoins(-farmAreaCharge);
 			}
-			Mainload.PerData[6] = num42;
+			Mainload.PerData[6] = farmAreaCharge;
 			// (85–104 − threshold) × rate × family count, floored at 0. For example, a roll of 10
 			// with threshold 100 gives −5, which becomes 0.
-			int num43 = (TrueRandom.GetRanom(20) + 85 - int.Parse(Mainload.ZhengLing_Now[3].Split('|')[0])) * int.Parse(Mainload.ZhengLing_Now[3].Split('|')[1]) * Mainload.ShiJia_Now.Count;
-			if (num43 < 0)
+			int clanCharge = (TrueRandom.GetRanom(20) + 85 - int.Parse(Mainload.ZhengLing_Now[3].Split('|')[0])) * int.Parse(Mainload.ZhengLing_Now[3].Split('|')[1]) * Mainload.ShiJia_Now.Count;
+			if (clanCharge < 0)
 			{
-				num43 = 0;
+				clanCharge = 0;
 			}
 			// Stored as a long string, so the total can exceed the int range.
-			Mainload.KingCityData_now[13] = (long.Parse(Mainload.KingCityData_now[13]) + num42 + num43).ToString();
+			Mainload.KingCityData_now[13] = (long.Parse(Mainload.KingCityData_now[13]) + farmAreaCharge + clanCharge).ToString();
 		}
 		// One "15" event lists every farm that harvested anything in this update.
 		if (harvestedFarms != "null")
