@@ -125,41 +125,41 @@ public partial class CreateMemberEvent : MonoBehaviour
 			{
 				if (Mainload.Member_now[MemberIndex][24] != "null")
 				{
-					string[] array = Mainload.Member_now[MemberIndex][24].Split(new char[]
+					string[] nowEvents = Mainload.Member_now[MemberIndex][24].Split(new char[]
 					{
 						'|'
 					});
-					int num = TrueRandom.GetRanom(array.Length);
-					if (Mainload.AllMemberEventData[int.Parse(array[num].Split(new char[]
+					int nowEventIndex = TrueRandom.GetRanom(nowEvents.Length);
+					if (Mainload.AllMemberEventData[int.Parse(nowEvents[nowEventIndex].Split(new char[]
 					{
 						'@'
 					})[0])][7] == "2")
 					{
-						CreateMemberEvent.CuiShouDuZhaiEvent(ShijiaIndex, MemberClassID, MemberIndex, num);
+						CreateMemberEvent.CuiShouDuZhaiEvent(ShijiaIndex, MemberClassID, MemberIndex, nowEventIndex);
 					}
 					else
 					{
-						CreateMemberEvent.RemoveMember_Event(ShijiaIndex, MemberIndex, MemberClassID, num);
+						CreateMemberEvent.RemoveMember_Event(ShijiaIndex, MemberIndex, MemberClassID, nowEventIndex);
 					}
 				}
 			}
 			else if (MemberClassID == 1 && Mainload.Member_qu[MemberIndex][17] != "null")
 			{
-				string[] array2 = Mainload.Member_qu[MemberIndex][17].Split(new char[]
+				string[] quEvents = Mainload.Member_qu[MemberIndex][17].Split(new char[]
 				{
 					'|'
 				});
-				int num2 = TrueRandom.GetRanom(array2.Length);
-				if (Mainload.AllMemberEventData[int.Parse(array2[num2].Split(new char[]
+				int quEventIndex = TrueRandom.GetRanom(quEvents.Length);
+				if (Mainload.AllMemberEventData[int.Parse(quEvents[quEventIndex].Split(new char[]
 				{
 					'@'
 				})[0])][7] == "2")
 				{
-					CreateMemberEvent.CuiShouDuZhaiEvent(ShijiaIndex, MemberClassID, MemberIndex, num2);
+					CreateMemberEvent.CuiShouDuZhaiEvent(ShijiaIndex, MemberClassID, MemberIndex, quEventIndex);
 				}
 				else
 				{
-					CreateMemberEvent.RemoveMember_Event(ShijiaIndex, MemberIndex, MemberClassID, num2);
+					CreateMemberEvent.RemoveMember_Event(ShijiaIndex, MemberIndex, MemberClassID, quEventIndex);
 				}
 			}
 		}
@@ -170,34 +170,34 @@ public partial class CreateMemberEvent : MonoBehaviour
 				// King head members clear an event only 20% of the time.
 				if (Mainload.Member_King[MemberIndex][12] != "null" && TrueRandom.GetRanom(10) < 2)
 				{
-					string[] array3 = Mainload.Member_King[MemberIndex][12].Split(new char[]
+					string[] kingEvents = Mainload.Member_King[MemberIndex][12].Split(new char[]
 					{
 						'|'
 					});
-					int num3 = TrueRandom.GetRanom(array3.Length);
-					CreateMemberEvent.RemoveMember_Event(ShijiaIndex, MemberIndex, MemberClassID, num3);
+					int kingEventIndex = TrueRandom.GetRanom(kingEvents.Length);
+					CreateMemberEvent.RemoveMember_Event(ShijiaIndex, MemberIndex, MemberClassID, kingEventIndex);
 				}
 			}
 			else if (MemberClassID == 1 && Mainload.Member_King_qu[MemberIndex][14] != "null")
 			{
 				// King secondary members clear an event 20% of the time, or always when field 2's
 				// sub-field 1 is "-1".
-				int num4 = 2;
+				int kingQuChance = 2;
 				if (Mainload.Member_King_qu[MemberIndex][2].Split(new char[]
 				{
 					'|'
 				})[1] == "-1")
 				{
-					num4 = 10;
+					kingQuChance = 10;
 				}
-				if (TrueRandom.GetRanom(10) < num4)
+				if (TrueRandom.GetRanom(10) < kingQuChance)
 				{
-					string[] array4 = Mainload.Member_King_qu[MemberIndex][14].Split(new char[]
+					string[] kingQuEvents = Mainload.Member_King_qu[MemberIndex][14].Split(new char[]
 					{
 						'|'
 					});
-					int num5 = TrueRandom.GetRanom(array4.Length);
-					CreateMemberEvent.RemoveMember_Event(ShijiaIndex, MemberIndex, MemberClassID, num5);
+					int kingQuEventIndex = TrueRandom.GetRanom(kingQuEvents.Length);
+					CreateMemberEvent.RemoveMember_Event(ShijiaIndex, MemberIndex, MemberClassID, kingQuEventIndex);
 				}
 			}
 		}
@@ -207,22 +207,22 @@ public partial class CreateMemberEvent : MonoBehaviour
 			{
 				if (Mainload.Member_other[ShijiaIndex][MemberIndex][13] != "null")
 				{
-					string[] array5 = Mainload.Member_other[ShijiaIndex][MemberIndex][13].Split(new char[]
+					string[] otherEvents = Mainload.Member_other[ShijiaIndex][MemberIndex][13].Split(new char[]
 					{
 						'|'
 					});
-					int num6 = TrueRandom.GetRanom(array5.Length);
-					CreateMemberEvent.RemoveMember_Event(ShijiaIndex, MemberIndex, MemberClassID, num6);
+					int otherEventIndex = TrueRandom.GetRanom(otherEvents.Length);
+					CreateMemberEvent.RemoveMember_Event(ShijiaIndex, MemberIndex, MemberClassID, otherEventIndex);
 				}
 			}
 			else if (MemberClassID == 1 && Mainload.Member_Other_qu[ShijiaIndex][MemberIndex][14] != "null")
 			{
-				string[] array6 = Mainload.Member_Other_qu[ShijiaIndex][MemberIndex][14].Split(new char[]
+				string[] otherQuEvents = Mainload.Member_Other_qu[ShijiaIndex][MemberIndex][14].Split(new char[]
 				{
 					'|'
 				});
-				int num7 = TrueRandom.GetRanom(array6.Length);
-				CreateMemberEvent.RemoveMember_Event(ShijiaIndex, MemberIndex, MemberClassID, num7);
+				int otherQuEventIndex = TrueRandom.GetRanom(otherQuEvents.Length);
+				CreateMemberEvent.RemoveMember_Event(ShijiaIndex, MemberIndex, MemberClassID, otherQuEventIndex);
 			}
 		}
 	}
