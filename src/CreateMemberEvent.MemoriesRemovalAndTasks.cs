@@ -238,16 +238,16 @@ public partial class CreateMemberEvent : MonoBehaviour
 		{
 			if (MemberClass == 0)
 			{
-				string[] array = Mainload.Member_now[MemberIndex][24].Split(new char[]
+				string[] debtorEvents = Mainload.Member_now[MemberIndex][24].Split(new char[]
 				{
 					'|'
 				});
-				if (array[EventIndex].Split(new char[]
+				if (debtorEvents[EventIndex].Split(new char[]
 				{
 					'@'
 				})[0] == "62")
 				{
-					string[] array2 = array[EventIndex].Split(new char[]
+					string[] debtParts = debtorEvents[EventIndex].Split(new char[]
 					{
 						'@'
 					});
@@ -256,14 +256,14 @@ public partial class CreateMemberEvent : MonoBehaviour
 					// Event_now for the player.
 					if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[66][5]))
 					{
-						for (int i = 0; i < Mainload.Member_other[int.Parse(array2[1])].Count; i++)
+						for (int i = 0; i < Mainload.Member_other[int.Parse(debtParts[1])].Count; i++)
 						{
-							if (Mainload.Member_other[int.Parse(array2[1])][i][0] == array2[2])
+							if (Mainload.Member_other[int.Parse(debtParts[1])][i][0] == debtParts[2])
 							{
 								// Returns after the first ID match. If the creditor ID is no
 								// longer in Member_other, nothing is resolved and nothing is
 								// queued.
-								CreateMemberEvent.ZuZhang_ResolveShiJiaEvent(66, int.Parse(array2[1]), 0, i, -1, 0, MemberIndex, "0@" + array2[3]);
+								CreateMemberEvent.ZuZhang_ResolveShiJiaEvent(66, int.Parse(debtParts[1]), 0, i, -1, 0, MemberIndex, "0@" + debtParts[3]);
 								return;
 							}
 						}
@@ -279,13 +279,13 @@ public partial class CreateMemberEvent : MonoBehaviour
 							string.Concat(new string[]
 							{
 								"66|",
-								array2[1],
+								debtParts[1],
 								"@0@",
-								array2[2],
+								debtParts[2],
 								"|-1@0@",
 								Mainload.Member_now[MemberIndex][0],
 								"|0@",
-								array2[3],
+								debtParts[3],
 								"|0"
 							})
 						});
@@ -294,26 +294,26 @@ public partial class CreateMemberEvent : MonoBehaviour
 			}
 			else if (MemberClass == 1)
 			{
-				string[] array3 = Mainload.Member_qu[MemberIndex][17].Split(new char[]
+				string[] quDebtorEvents = Mainload.Member_qu[MemberIndex][17].Split(new char[]
 				{
 					'|'
 				});
-				if (array3[EventIndex].Split(new char[]
+				if (quDebtorEvents[EventIndex].Split(new char[]
 				{
 					'@'
 				})[0] == "62")
 				{
-					string[] array4 = array3[EventIndex].Split(new char[]
+					string[] quDebtParts = quDebtorEvents[EventIndex].Split(new char[]
 					{
 						'@'
 					});
 					if (Mainload.ZuZhangJueCeID_now.Contains(Mainload.AllShiJiaEvent_Auto[66][5]))
 					{
-						for (int j = 0; j < Mainload.Member_other[int.Parse(array4[1])].Count; j++)
+						for (int j = 0; j < Mainload.Member_other[int.Parse(quDebtParts[1])].Count; j++)
 						{
-							if (Mainload.Member_other[int.Parse(array4[1])][j][0] == array4[2])
+							if (Mainload.Member_other[int.Parse(quDebtParts[1])][j][0] == quDebtParts[2])
 							{
-								CreateMemberEvent.ZuZhang_ResolveShiJiaEvent(66, int.Parse(array4[1]), 0, j, -1, 1, MemberIndex, "0@" + array4[3]);
+								CreateMemberEvent.ZuZhang_ResolveShiJiaEvent(66, int.Parse(quDebtParts[1]), 0, j, -1, 1, MemberIndex, "0@" + quDebtParts[3]);
 								return;
 							}
 						}
@@ -326,13 +326,13 @@ public partial class CreateMemberEvent : MonoBehaviour
 							string.Concat(new string[]
 							{
 								"66|",
-								array4[1],
+								quDebtParts[1],
 								"@0@",
-								array4[2],
+								quDebtParts[2],
 								"|-1@1@",
 								Mainload.Member_qu[MemberIndex][0],
 								"|0@",
-								array4[3],
+								quDebtParts[3],
 								"|0"
 							})
 						});
