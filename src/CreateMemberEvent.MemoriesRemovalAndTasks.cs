@@ -354,567 +354,567 @@ public partial class CreateMemberEvent : MonoBehaviour
 		{
 			if (MemberClass == 0)
 			{
-				string[] array = Mainload.Member_now[MemberIndex][24].Split(new char[]
+				string[] nowEntries = Mainload.Member_now[MemberIndex][24].Split(new char[]
 				{
 					'|'
 				});
-				int num = int.Parse(array[EventIndex].Split(new char[]
+				int nowEventId = int.Parse(nowEntries[EventIndex].Split(new char[]
 				{
 					'@'
 				})[0]);
 				// Any pending delayed task tied to this event is removed before the event string
 				// is rewritten. Its third '@' field is passed as the related key, so every stored
 				// event must have at least three '@' parts.
-				CreateMemberEvent.AutoDeleteTask_Yanshi("0", Mainload.Member_now[MemberIndex][0], array[EventIndex].Split(new char[]
+				CreateMemberEvent.AutoDeleteTask_Yanshi("0", Mainload.Member_now[MemberIndex][0], nowEntries[EventIndex].Split(new char[]
 				{
 					'@'
-				})[2], num.ToString());
+				})[2], nowEventId.ToString());
 				// Rebuilds the '|' list without EventIndex. When the removed event was the only
 				// one, the loop adds nothing and the field reverts to "null", the marker that
 				// RemoveEvent_Rand checks for.
-				string text = "null";
-				for (int i = 0; i < array.Length; i++)
+				string nowRemaining = "null";
+				for (int i = 0; i < nowEntries.Length; i++)
 				{
 					if (i != EventIndex)
 					{
-						if (text == "null")
+						if (nowRemaining == "null")
 						{
-							text = array[i];
+							nowRemaining = nowEntries[i];
 						}
 						else
 						{
-							text = text + "|" + array[i];
+							nowRemaining = nowRemaining + "|" + nowEntries[i];
 						}
 					}
 				}
-				Mainload.Member_now[MemberIndex][24] = text;
-				List<string> list = Mainload.Member_now[MemberIndex];
-				int index = 31;
-				string[] array2 = new string[13];
+				Mainload.Member_now[MemberIndex][24] = nowRemaining;
+				List<string> nowRow = Mainload.Member_now[MemberIndex];
+				int nowStatsField = 31;
+				string[] nowStatParts = new string[13];
 				// Reverses the event's stat effect. Its field 4, 5 and 6 second sub-fields are
 				// subtracted from stat slots 0, 1 (float) and 2 of field 31, and slots 3 to 6 are
 				// copied unchanged. Example: stats "50|3.5|20|..." and deltas 10, 0.5 and 5 give
 				// "40|3|15|...".
-				array2[0] = (int.Parse(Mainload.Member_now[MemberIndex][31].Split(new char[]
+				nowStatParts[0] = (int.Parse(Mainload.Member_now[MemberIndex][31].Split(new char[]
 				{
 					'|'
-				})[0]) - int.Parse(Mainload.AllMemberEventData[num][4].Split(new char[]
+				})[0]) - int.Parse(Mainload.AllMemberEventData[nowEventId][4].Split(new char[]
 				{
 					'|'
 				})[1])).ToString();
-				array2[1] = "|";
+				nowStatParts[1] = "|";
 				// float.Parse and float.ToString follow the current culture, so saved decimals
 				// must use that culture's separator.
-				array2[2] = (float.Parse(Mainload.Member_now[MemberIndex][31].Split(new char[]
+				nowStatParts[2] = (float.Parse(Mainload.Member_now[MemberIndex][31].Split(new char[]
 				{
 					'|'
-				})[1]) - float.Parse(Mainload.AllMemberEventData[num][5].Split(new char[]
-				{
-					'|'
-				})[1])).ToString();
-				array2[3] = "|";
-				array2[4] = (int.Parse(Mainload.Member_now[MemberIndex][31].Split(new char[]
-				{
-					'|'
-				})[2]) - int.Parse(Mainload.AllMemberEventData[num][6].Split(new char[]
+				})[1]) - float.Parse(Mainload.AllMemberEventData[nowEventId][5].Split(new char[]
 				{
 					'|'
 				})[1])).ToString();
-				array2[5] = "|";
-				array2[6] = Mainload.Member_now[MemberIndex][31].Split(new char[]
+				nowStatParts[3] = "|";
+				nowStatParts[4] = (int.Parse(Mainload.Member_now[MemberIndex][31].Split(new char[]
+				{
+					'|'
+				})[2]) - int.Parse(Mainload.AllMemberEventData[nowEventId][6].Split(new char[]
+				{
+					'|'
+				})[1])).ToString();
+				nowStatParts[5] = "|";
+				nowStatParts[6] = Mainload.Member_now[MemberIndex][31].Split(new char[]
 				{
 					'|'
 				})[3];
-				array2[7] = "|";
-				array2[8] = Mainload.Member_now[MemberIndex][31].Split(new char[]
+				nowStatParts[7] = "|";
+				nowStatParts[8] = Mainload.Member_now[MemberIndex][31].Split(new char[]
 				{
 					'|'
 				})[4];
-				array2[9] = "|";
-				array2[10] = Mainload.Member_now[MemberIndex][31].Split(new char[]
+				nowStatParts[9] = "|";
+				nowStatParts[10] = Mainload.Member_now[MemberIndex][31].Split(new char[]
 				{
 					'|'
 				})[5];
-				array2[11] = "|";
-				array2[12] = Mainload.Member_now[MemberIndex][31].Split(new char[]
+				nowStatParts[11] = "|";
+				nowStatParts[12] = Mainload.Member_now[MemberIndex][31].Split(new char[]
 				{
 					'|'
 				})[6];
-				list[index] = string.Concat(array2);
+				nowRow[nowStatsField] = string.Concat(nowStatParts);
 			}
 			else
 			{
-				string[] array3 = Mainload.Member_qu[MemberIndex][17].Split(new char[]
+				string[] quEntries = Mainload.Member_qu[MemberIndex][17].Split(new char[]
 				{
 					'|'
 				});
-				int num2 = int.Parse(array3[EventIndex].Split(new char[]
+				int quEventId = int.Parse(quEntries[EventIndex].Split(new char[]
 				{
 					'@'
 				})[0]);
-				CreateMemberEvent.AutoDeleteTask_Yanshi("0", Mainload.Member_qu[MemberIndex][0], array3[EventIndex].Split(new char[]
+				CreateMemberEvent.AutoDeleteTask_Yanshi("0", Mainload.Member_qu[MemberIndex][0], quEntries[EventIndex].Split(new char[]
 				{
 					'@'
-				})[2], num2.ToString());
-				string text2 = "null";
-				for (int j = 0; j < array3.Length; j++)
+				})[2], quEventId.ToString());
+				string quRemaining = "null";
+				for (int j = 0; j < quEntries.Length; j++)
 				{
 					if (j != EventIndex)
 					{
-						if (text2 == "null")
+						if (quRemaining == "null")
 						{
-							text2 = array3[j];
+							quRemaining = quEntries[j];
 						}
 						else
 						{
-							text2 = text2 + "|" + array3[j];
+							quRemaining = quRemaining + "|" + quEntries[j];
 						}
 					}
 				}
-				Mainload.Member_qu[MemberIndex][17] = text2;
-				List<string> list2 = Mainload.Member_qu[MemberIndex];
-				int index2 = 21;
-				string[] array4 = new string[13];
-				array4[0] = (int.Parse(Mainload.Member_qu[MemberIndex][21].Split(new char[]
+				Mainload.Member_qu[MemberIndex][17] = quRemaining;
+				List<string> quRow = Mainload.Member_qu[MemberIndex];
+				int quStatsField = 21;
+				string[] quStatParts = new string[13];
+				quStatParts[0] = (int.Parse(Mainload.Member_qu[MemberIndex][21].Split(new char[]
 				{
 					'|'
-				})[0]) - int.Parse(Mainload.AllMemberEventData[num2][4].Split(new char[]
-				{
-					'|'
-				})[1])).ToString();
-				array4[1] = "|";
-				array4[2] = (float.Parse(Mainload.Member_qu[MemberIndex][21].Split(new char[]
-				{
-					'|'
-				})[1]) - float.Parse(Mainload.AllMemberEventData[num2][5].Split(new char[]
+				})[0]) - int.Parse(Mainload.AllMemberEventData[quEventId][4].Split(new char[]
 				{
 					'|'
 				})[1])).ToString();
-				array4[3] = "|";
-				array4[4] = (int.Parse(Mainload.Member_qu[MemberIndex][21].Split(new char[]
+				quStatParts[1] = "|";
+				quStatParts[2] = (float.Parse(Mainload.Member_qu[MemberIndex][21].Split(new char[]
 				{
 					'|'
-				})[2]) - int.Parse(Mainload.AllMemberEventData[num2][6].Split(new char[]
+				})[1]) - float.Parse(Mainload.AllMemberEventData[quEventId][5].Split(new char[]
 				{
 					'|'
 				})[1])).ToString();
-				array4[5] = "|";
-				array4[6] = Mainload.Member_qu[MemberIndex][21].Split(new char[]
+				quStatParts[3] = "|";
+				quStatParts[4] = (int.Parse(Mainload.Member_qu[MemberIndex][21].Split(new char[]
+				{
+					'|'
+				})[2]) - int.Parse(Mainload.AllMemberEventData[quEventId][6].Split(new char[]
+				{
+					'|'
+				})[1])).ToString();
+				quStatParts[5] = "|";
+				quStatParts[6] = Mainload.Member_qu[MemberIndex][21].Split(new char[]
 				{
 					'|'
 				})[3];
-				array4[7] = "|";
-				array4[8] = Mainload.Member_qu[MemberIndex][21].Split(new char[]
+				quStatParts[7] = "|";
+				quStatParts[8] = Mainload.Member_qu[MemberIndex][21].Split(new char[]
 				{
 					'|'
 				})[4];
-				array4[9] = "|";
-				array4[10] = Mainload.Member_qu[MemberIndex][21].Split(new char[]
+				quStatParts[9] = "|";
+				quStatParts[10] = Mainload.Member_qu[MemberIndex][21].Split(new char[]
 				{
 					'|'
 				})[5];
-				array4[11] = "|";
-				array4[12] = Mainload.Member_qu[MemberIndex][21].Split(new char[]
+				quStatParts[11] = "|";
+				quStatParts[12] = Mainload.Member_qu[MemberIndex][21].Split(new char[]
 				{
 					'|'
 				})[6];
-				list2[index2] = string.Concat(array4);
+				quRow[quStatsField] = string.Concat(quStatParts);
 			}
 		}
 		else if (ShijiaIndex == -2)
 		{
 			if (MemberClass == 0)
 			{
-				string[] array5 = Mainload.Member_King[MemberIndex][12].Split(new char[]
+				string[] kingEntries = Mainload.Member_King[MemberIndex][12].Split(new char[]
 				{
 					'|'
 				});
-				int num3 = int.Parse(array5[EventIndex].Split(new char[]
+				int kingEventId = int.Parse(kingEntries[EventIndex].Split(new char[]
 				{
 					'@'
 				})[0]);
-				CreateMemberEvent.AutoDeleteTask_Yanshi("0", Mainload.Member_King[MemberIndex][0], array5[EventIndex].Split(new char[]
+				CreateMemberEvent.AutoDeleteTask_Yanshi("0", Mainload.Member_King[MemberIndex][0], kingEntries[EventIndex].Split(new char[]
 				{
 					'@'
-				})[2], num3.ToString());
-				string text3 = "null";
-				for (int k = 0; k < array5.Length; k++)
+				})[2], kingEventId.ToString());
+				string kingRemaining = "null";
+				for (int k = 0; k < kingEntries.Length; k++)
 				{
 					if (k != EventIndex)
 					{
-						if (text3 == "null")
+						if (kingRemaining == "null")
 						{
-							text3 = array5[k];
+							kingRemaining = kingEntries[k];
 						}
 						else
 						{
-							text3 = text3 + "|" + array5[k];
+							kingRemaining = kingRemaining + "|" + kingEntries[k];
 						}
 					}
 				}
-				Mainload.Member_King[MemberIndex][12] = text3;
-				List<string> list3 = Mainload.Member_King[MemberIndex];
-				int index3 = 22;
-				string[] array6 = new string[13];
-				array6[0] = (int.Parse(Mainload.Member_King[MemberIndex][22].Split(new char[]
+				Mainload.Member_King[MemberIndex][12] = kingRemaining;
+				List<string> kingRow = Mainload.Member_King[MemberIndex];
+				int kingStatsField = 22;
+				string[] kingStatParts = new string[13];
+				kingStatParts[0] = (int.Parse(Mainload.Member_King[MemberIndex][22].Split(new char[]
 				{
 					'|'
-				})[0]) - int.Parse(Mainload.AllMemberEventData[num3][4].Split(new char[]
-				{
-					'|'
-				})[1])).ToString();
-				array6[1] = "|";
-				array6[2] = (float.Parse(Mainload.Member_King[MemberIndex][22].Split(new char[]
-				{
-					'|'
-				})[1]) - float.Parse(Mainload.AllMemberEventData[num3][5].Split(new char[]
+				})[0]) - int.Parse(Mainload.AllMemberEventData[kingEventId][4].Split(new char[]
 				{
 					'|'
 				})[1])).ToString();
-				array6[3] = "|";
-				array6[4] = (int.Parse(Mainload.Member_King[MemberIndex][22].Split(new char[]
+				kingStatParts[1] = "|";
+				kingStatParts[2] = (float.Parse(Mainload.Member_King[MemberIndex][22].Split(new char[]
 				{
 					'|'
-				})[2]) - int.Parse(Mainload.AllMemberEventData[num3][6].Split(new char[]
+				})[1]) - float.Parse(Mainload.AllMemberEventData[kingEventId][5].Split(new char[]
 				{
 					'|'
 				})[1])).ToString();
-				array6[5] = "|";
-				array6[6] = Mainload.Member_King[MemberIndex][22].Split(new char[]
+				kingStatParts[3] = "|";
+				kingStatParts[4] = (int.Parse(Mainload.Member_King[MemberIndex][22].Split(new char[]
+				{
+					'|'
+				})[2]) - int.Parse(Mainload.AllMemberEventData[kingEventId][6].Split(new char[]
+				{
+					'|'
+				})[1])).ToString();
+				kingStatParts[5] = "|";
+				kingStatParts[6] = Mainload.Member_King[MemberIndex][22].Split(new char[]
 				{
 					'|'
 				})[3];
-				array6[7] = "|";
-				array6[8] = Mainload.Member_King[MemberIndex][22].Split(new char[]
+				kingStatParts[7] = "|";
+				kingStatParts[8] = Mainload.Member_King[MemberIndex][22].Split(new char[]
 				{
 					'|'
 				})[4];
-				array6[9] = "|";
-				array6[10] = Mainload.Member_King[MemberIndex][22].Split(new char[]
+				kingStatParts[9] = "|";
+				kingStatParts[10] = Mainload.Member_King[MemberIndex][22].Split(new char[]
 				{
 					'|'
 				})[5];
-				array6[11] = "|";
-				array6[12] = Mainload.Member_King[MemberIndex][22].Split(new char[]
+				kingStatParts[11] = "|";
+				kingStatParts[12] = Mainload.Member_King[MemberIndex][22].Split(new char[]
 				{
 					'|'
 				})[6];
-				list3[index3] = string.Concat(array6);
+				kingRow[kingStatsField] = string.Concat(kingStatParts);
 			}
 			else
 			{
-				string[] array7 = Mainload.Member_King_qu[MemberIndex][14].Split(new char[]
+				string[] kingQuEntries = Mainload.Member_King_qu[MemberIndex][14].Split(new char[]
 				{
 					'|'
 				});
-				int num4 = int.Parse(array7[EventIndex].Split(new char[]
+				int kingQuEventId = int.Parse(kingQuEntries[EventIndex].Split(new char[]
 				{
 					'@'
 				})[0]);
-				CreateMemberEvent.AutoDeleteTask_Yanshi("0", Mainload.Member_King_qu[MemberIndex][0], array7[EventIndex].Split(new char[]
+				CreateMemberEvent.AutoDeleteTask_Yanshi("0", Mainload.Member_King_qu[MemberIndex][0], kingQuEntries[EventIndex].Split(new char[]
 				{
 					'@'
-				})[2], num4.ToString());
-				string text4 = "null";
-				for (int l = 0; l < array7.Length; l++)
+				})[2], kingQuEventId.ToString());
+				string kingQuRemaining = "null";
+				for (int l = 0; l < kingQuEntries.Length; l++)
 				{
 					if (l != EventIndex)
 					{
-						if (text4 == "null")
+						if (kingQuRemaining == "null")
 						{
-							text4 = array7[l];
+							kingQuRemaining = kingQuEntries[l];
 						}
 						else
 						{
-							text4 = text4 + "|" + array7[l];
+							kingQuRemaining = kingQuRemaining + "|" + kingQuEntries[l];
 						}
 					}
 				}
-				Mainload.Member_King_qu[MemberIndex][14] = text4;
-				List<string> list4 = Mainload.Member_King_qu[MemberIndex];
-				int index4 = 19;
-				string[] array8 = new string[13];
-				array8[0] = (int.Parse(Mainload.Member_King_qu[MemberIndex][19].Split(new char[]
+				Mainload.Member_King_qu[MemberIndex][14] = kingQuRemaining;
+				List<string> kingQuRow = Mainload.Member_King_qu[MemberIndex];
+				int kingQuStatsField = 19;
+				string[] kingQuStatParts = new string[13];
+				kingQuStatParts[0] = (int.Parse(Mainload.Member_King_qu[MemberIndex][19].Split(new char[]
 				{
 					'|'
-				})[0]) - int.Parse(Mainload.AllMemberEventData[num4][4].Split(new char[]
-				{
-					'|'
-				})[1])).ToString();
-				array8[1] = "|";
-				array8[2] = (float.Parse(Mainload.Member_King_qu[MemberIndex][19].Split(new char[]
-				{
-					'|'
-				})[1]) - float.Parse(Mainload.AllMemberEventData[num4][5].Split(new char[]
+				})[0]) - int.Parse(Mainload.AllMemberEventData[kingQuEventId][4].Split(new char[]
 				{
 					'|'
 				})[1])).ToString();
-				array8[3] = "|";
-				array8[4] = (int.Parse(Mainload.Member_King_qu[MemberIndex][19].Split(new char[]
+				kingQuStatParts[1] = "|";
+				kingQuStatParts[2] = (float.Parse(Mainload.Member_King_qu[MemberIndex][19].Split(new char[]
 				{
 					'|'
-				})[2]) - int.Parse(Mainload.AllMemberEventData[num4][6].Split(new char[]
+				})[1]) - float.Parse(Mainload.AllMemberEventData[kingQuEventId][5].Split(new char[]
 				{
 					'|'
 				})[1])).ToString();
-				array8[5] = "|";
-				array8[6] = Mainload.Member_King_qu[MemberIndex][19].Split(new char[]
+				kingQuStatParts[3] = "|";
+				kingQuStatParts[4] = (int.Parse(Mainload.Member_King_qu[MemberIndex][19].Split(new char[]
+				{
+					'|'
+				})[2]) - int.Parse(Mainload.AllMemberEventData[kingQuEventId][6].Split(new char[]
+				{
+					'|'
+				})[1])).ToString();
+				kingQuStatParts[5] = "|";
+				kingQuStatParts[6] = Mainload.Member_King_qu[MemberIndex][19].Split(new char[]
 				{
 					'|'
 				})[3];
-				array8[7] = "|";
-				array8[8] = Mainload.Member_King_qu[MemberIndex][19].Split(new char[]
+				kingQuStatParts[7] = "|";
+				kingQuStatParts[8] = Mainload.Member_King_qu[MemberIndex][19].Split(new char[]
 				{
 					'|'
 				})[4];
-				array8[9] = "|";
-				array8[10] = Mainload.Member_King_qu[MemberIndex][19].Split(new char[]
+				kingQuStatParts[9] = "|";
+				kingQuStatParts[10] = Mainload.Member_King_qu[MemberIndex][19].Split(new char[]
 				{
 					'|'
 				})[5];
-				array8[11] = "|";
-				array8[12] = Mainload.Member_King_qu[MemberIndex][19].Split(new char[]
+				kingQuStatParts[11] = "|";
+				kingQuStatParts[12] = Mainload.Member_King_qu[MemberIndex][19].Split(new char[]
 				{
 					'|'
 				})[6];
-				list4[index4] = string.Concat(array8);
+				kingQuRow[kingQuStatsField] = string.Concat(kingQuStatParts);
 			}
 		}
 		else if (ShijiaIndex == -100)
 		{
-			string[] array9 = Mainload.Member_Hanmen[MemberIndex][13].Split(new char[]
+			string[] hanmenEntries = Mainload.Member_Hanmen[MemberIndex][13].Split(new char[]
 			{
 				'|'
 			});
-			int num5 = int.Parse(array9[EventIndex].Split(new char[]
+			int hanmenEventId = int.Parse(hanmenEntries[EventIndex].Split(new char[]
 			{
 				'@'
 			})[0]);
-			CreateMemberEvent.AutoDeleteTask_Yanshi("0", Mainload.Member_Hanmen[MemberIndex][0], array9[EventIndex].Split(new char[]
+			CreateMemberEvent.AutoDeleteTask_Yanshi("0", Mainload.Member_Hanmen[MemberIndex][0], hanmenEntries[EventIndex].Split(new char[]
 			{
 				'@'
-			})[2], num5.ToString());
-			string text5 = "null";
-			for (int m = 0; m < array9.Length; m++)
+			})[2], hanmenEventId.ToString());
+			string hanmenRemaining = "null";
+			for (int m = 0; m < hanmenEntries.Length; m++)
 			{
 				if (m != EventIndex)
 				{
-					if (text5 == "null")
+					if (hanmenRemaining == "null")
 					{
-						text5 = array9[m];
+						hanmenRemaining = hanmenEntries[m];
 					}
 					else
 					{
-						text5 = text5 + "|" + array9[m];
+						hanmenRemaining = hanmenRemaining + "|" + hanmenEntries[m];
 					}
 				}
 			}
-			Mainload.Member_Hanmen[MemberIndex][13] = text5;
-			List<string> list5 = Mainload.Member_Hanmen[MemberIndex];
-			int index5 = 23;
-			string[] array10 = new string[13];
-			array10[0] = (int.Parse(Mainload.Member_Hanmen[MemberIndex][23].Split(new char[]
+			Mainload.Member_Hanmen[MemberIndex][13] = hanmenRemaining;
+			List<string> hanmenRow = Mainload.Member_Hanmen[MemberIndex];
+			int hanmenStatsField = 23;
+			string[] hanmenStatParts = new string[13];
+			hanmenStatParts[0] = (int.Parse(Mainload.Member_Hanmen[MemberIndex][23].Split(new char[]
 			{
 				'|'
-			})[0]) - int.Parse(Mainload.AllMemberEventData[num5][4].Split(new char[]
-			{
-				'|'
-			})[1])).ToString();
-			array10[1] = "|";
-			array10[2] = (float.Parse(Mainload.Member_Hanmen[MemberIndex][23].Split(new char[]
-			{
-				'|'
-			})[1]) - float.Parse(Mainload.AllMemberEventData[num5][5].Split(new char[]
+			})[0]) - int.Parse(Mainload.AllMemberEventData[hanmenEventId][4].Split(new char[]
 			{
 				'|'
 			})[1])).ToString();
-			array10[3] = "|";
-			array10[4] = (int.Parse(Mainload.Member_Hanmen[MemberIndex][23].Split(new char[]
+			hanmenStatParts[1] = "|";
+			hanmenStatParts[2] = (float.Parse(Mainload.Member_Hanmen[MemberIndex][23].Split(new char[]
 			{
 				'|'
-			})[2]) - int.Parse(Mainload.AllMemberEventData[num5][6].Split(new char[]
+			})[1]) - float.Parse(Mainload.AllMemberEventData[hanmenEventId][5].Split(new char[]
 			{
 				'|'
 			})[1])).ToString();
-			array10[5] = "|";
-			array10[6] = Mainload.Member_Hanmen[MemberIndex][23].Split(new char[]
+			hanmenStatParts[3] = "|";
+			hanmenStatParts[4] = (int.Parse(Mainload.Member_Hanmen[MemberIndex][23].Split(new char[]
+			{
+				'|'
+			})[2]) - int.Parse(Mainload.AllMemberEventData[hanmenEventId][6].Split(new char[]
+			{
+				'|'
+			})[1])).ToString();
+			hanmenStatParts[5] = "|";
+			hanmenStatParts[6] = Mainload.Member_Hanmen[MemberIndex][23].Split(new char[]
 			{
 				'|'
 			})[3];
-			array10[7] = "|";
-			array10[8] = Mainload.Member_Hanmen[MemberIndex][23].Split(new char[]
+			hanmenStatParts[7] = "|";
+			hanmenStatParts[8] = Mainload.Member_Hanmen[MemberIndex][23].Split(new char[]
 			{
 				'|'
 			})[4];
-			array10[9] = "|";
-			array10[10] = Mainload.Member_Hanmen[MemberIndex][23].Split(new char[]
+			hanmenStatParts[9] = "|";
+			hanmenStatParts[10] = Mainload.Member_Hanmen[MemberIndex][23].Split(new char[]
 			{
 				'|'
 			})[5];
-			array10[11] = "|";
-			array10[12] = Mainload.Member_Hanmen[MemberIndex][23].Split(new char[]
+			hanmenStatParts[11] = "|";
+			hanmenStatParts[12] = Mainload.Member_Hanmen[MemberIndex][23].Split(new char[]
 			{
 				'|'
 			})[6];
-			list5[index5] = string.Concat(array10);
+			hanmenRow[hanmenStatsField] = string.Concat(hanmenStatParts);
 		}
 		else if (ShijiaIndex >= 0)
 		{
 			if (MemberClass == 0)
 			{
-				string[] array11 = Mainload.Member_other[ShijiaIndex][MemberIndex][13].Split(new char[]
+				string[] otherEntries = Mainload.Member_other[ShijiaIndex][MemberIndex][13].Split(new char[]
 				{
 					'|'
 				});
-				int num6 = int.Parse(array11[EventIndex].Split(new char[]
+				int otherEventId = int.Parse(otherEntries[EventIndex].Split(new char[]
 				{
 					'@'
 				})[0]);
-				CreateMemberEvent.AutoDeleteTask_Yanshi("0", Mainload.Member_other[ShijiaIndex][MemberIndex][0], array11[EventIndex].Split(new char[]
+				CreateMemberEvent.AutoDeleteTask_Yanshi("0", Mainload.Member_other[ShijiaIndex][MemberIndex][0], otherEntries[EventIndex].Split(new char[]
 				{
 					'@'
-				})[2], num6.ToString());
-				string text6 = "null";
-				for (int n = 0; n < array11.Length; n++)
+				})[2], otherEventId.ToString());
+				string otherRemaining = "null";
+				for (int n = 0; n < otherEntries.Length; n++)
 				{
 					if (n != EventIndex)
 					{
-						if (text6 == "null")
+						if (otherRemaining == "null")
 						{
-							text6 = array11[n];
+							otherRemaining = otherEntries[n];
 						}
 						else
 						{
-							text6 = text6 + "|" + array11[n];
+							otherRemaining = otherRemaining + "|" + otherEntries[n];
 						}
 					}
 				}
-				Mainload.Member_other[ShijiaIndex][MemberIndex][13] = text6;
-				List<string> list6 = Mainload.Member_other[ShijiaIndex][MemberIndex];
-				int index6 = 24;
-				string[] array12 = new string[13];
-				array12[0] = (int.Parse(Mainload.Member_other[ShijiaIndex][MemberIndex][24].Split(new char[]
+				Mainload.Member_other[ShijiaIndex][MemberIndex][13] = otherRemaining;
+				List<string> otherRow = Mainload.Member_other[ShijiaIndex][MemberIndex];
+				int otherStatsField = 24;
+				string[] otherStatParts = new string[13];
+				otherStatParts[0] = (int.Parse(Mainload.Member_other[ShijiaIndex][MemberIndex][24].Split(new char[]
 				{
 					'|'
-				})[0]) - int.Parse(Mainload.AllMemberEventData[num6][4].Split(new char[]
-				{
-					'|'
-				})[1])).ToString();
-				array12[1] = "|";
-				array12[2] = (float.Parse(Mainload.Member_other[ShijiaIndex][MemberIndex][24].Split(new char[]
-				{
-					'|'
-				})[1]) - float.Parse(Mainload.AllMemberEventData[num6][5].Split(new char[]
+				})[0]) - int.Parse(Mainload.AllMemberEventData[otherEventId][4].Split(new char[]
 				{
 					'|'
 				})[1])).ToString();
-				array12[3] = "|";
-				array12[4] = (int.Parse(Mainload.Member_other[ShijiaIndex][MemberIndex][24].Split(new char[]
+				otherStatParts[1] = "|";
+				otherStatParts[2] = (float.Parse(Mainload.Member_other[ShijiaIndex][MemberIndex][24].Split(new char[]
 				{
 					'|'
-				})[2]) - int.Parse(Mainload.AllMemberEventData[num6][6].Split(new char[]
+				})[1]) - float.Parse(Mainload.AllMemberEventData[otherEventId][5].Split(new char[]
 				{
 					'|'
 				})[1])).ToString();
-				array12[5] = "|";
-				array12[6] = Mainload.Member_other[ShijiaIndex][MemberIndex][24].Split(new char[]
+				otherStatParts[3] = "|";
+				otherStatParts[4] = (int.Parse(Mainload.Member_other[ShijiaIndex][MemberIndex][24].Split(new char[]
+				{
+					'|'
+				})[2]) - int.Parse(Mainload.AllMemberEventData[otherEventId][6].Split(new char[]
+				{
+					'|'
+				})[1])).ToString();
+				otherStatParts[5] = "|";
+				otherStatParts[6] = Mainload.Member_other[ShijiaIndex][MemberIndex][24].Split(new char[]
 				{
 					'|'
 				})[3];
-				array12[7] = "|";
-				array12[8] = Mainload.Member_other[ShijiaIndex][MemberIndex][24].Split(new char[]
+				otherStatParts[7] = "|";
+				otherStatParts[8] = Mainload.Member_other[ShijiaIndex][MemberIndex][24].Split(new char[]
 				{
 					'|'
 				})[4];
-				array12[9] = "|";
-				array12[10] = Mainload.Member_other[ShijiaIndex][MemberIndex][24].Split(new char[]
+				otherStatParts[9] = "|";
+				otherStatParts[10] = Mainload.Member_other[ShijiaIndex][MemberIndex][24].Split(new char[]
 				{
 					'|'
 				})[5];
-				array12[11] = "|";
-				array12[12] = Mainload.Member_other[ShijiaIndex][MemberIndex][24].Split(new char[]
+				otherStatParts[11] = "|";
+				otherStatParts[12] = Mainload.Member_other[ShijiaIndex][MemberIndex][24].Split(new char[]
 				{
 					'|'
 				})[6];
-				list6[index6] = string.Concat(array12);
+				otherRow[otherStatsField] = string.Concat(otherStatParts);
 			}
 			else
 			{
-				string[] array13 = Mainload.Member_Other_qu[ShijiaIndex][MemberIndex][14].Split(new char[]
+				string[] otherQuEntries = Mainload.Member_Other_qu[ShijiaIndex][MemberIndex][14].Split(new char[]
 				{
 					'|'
 				});
-				int num7 = int.Parse(array13[EventIndex].Split(new char[]
+				int otherQuEventId = int.Parse(otherQuEntries[EventIndex].Split(new char[]
 				{
 					'@'
 				})[0]);
-				CreateMemberEvent.AutoDeleteTask_Yanshi("0", Mainload.Member_Other_qu[ShijiaIndex][MemberIndex][0], array13[EventIndex].Split(new char[]
+				CreateMemberEvent.AutoDeleteTask_Yanshi("0", Mainload.Member_Other_qu[ShijiaIndex][MemberIndex][0], otherQuEntries[EventIndex].Split(new char[]
 				{
 					'@'
-				})[2], num7.ToString());
-				string text7 = "null";
-				for (int num8 = 0; num8 < array13.Length; num8++)
+				})[2], otherQuEventId.ToString());
+				string otherQuRemaining = "null";
+				for (int entryIndex = 0; entryIndex < otherQuEntries.Length; entryIndex++)
 				{
-					if (num8 != EventIndex)
+					if (entryIndex != EventIndex)
 					{
-						if (text7 == "null")
+						if (otherQuRemaining == "null")
 						{
-							text7 = array13[num8];
+							otherQuRemaining = otherQuEntries[entryIndex];
 						}
 						else
 						{
-							text7 = text7 + "|" + array13[num8];
+							otherQuRemaining = otherQuRemaining + "|" + otherQuEntries[entryIndex];
 						}
 					}
 				}
-				Mainload.Member_Other_qu[ShijiaIndex][MemberIndex][14] = text7;
-				List<string> list7 = Mainload.Member_Other_qu[ShijiaIndex][MemberIndex];
-				int index7 = 18;
-				string[] array14 = new string[13];
-				array14[0] = (int.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberIndex][18].Split(new char[]
+				Mainload.Member_Other_qu[ShijiaIndex][MemberIndex][14] = otherQuRemaining;
+				List<string> otherQuRow = Mainload.Member_Other_qu[ShijiaIndex][MemberIndex];
+				int otherQuStatsField = 18;
+				string[] otherQuStatParts = new string[13];
+				otherQuStatParts[0] = (int.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberIndex][18].Split(new char[]
 				{
 					'|'
-				})[0]) - int.Parse(Mainload.AllMemberEventData[num7][4].Split(new char[]
-				{
-					'|'
-				})[1])).ToString();
-				array14[1] = "|";
-				array14[2] = (float.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberIndex][18].Split(new char[]
-				{
-					'|'
-				})[1]) - float.Parse(Mainload.AllMemberEventData[num7][5].Split(new char[]
+				})[0]) - int.Parse(Mainload.AllMemberEventData[otherQuEventId][4].Split(new char[]
 				{
 					'|'
 				})[1])).ToString();
-				array14[3] = "|";
-				array14[4] = (int.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberIndex][18].Split(new char[]
+				otherQuStatParts[1] = "|";
+				otherQuStatParts[2] = (float.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberIndex][18].Split(new char[]
 				{
 					'|'
-				})[2]) - int.Parse(Mainload.AllMemberEventData[num7][6].Split(new char[]
+				})[1]) - float.Parse(Mainload.AllMemberEventData[otherQuEventId][5].Split(new char[]
 				{
 					'|'
 				})[1])).ToString();
-				array14[5] = "|";
-				array14[6] = Mainload.Member_Other_qu[ShijiaIndex][MemberIndex][18].Split(new char[]
+				otherQuStatParts[3] = "|";
+				otherQuStatParts[4] = (int.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberIndex][18].Split(new char[]
+				{
+					'|'
+				})[2]) - int.Parse(Mainload.AllMemberEventData[otherQuEventId][6].Split(new char[]
+				{
+					'|'
+				})[1])).ToString();
+				otherQuStatParts[5] = "|";
+				otherQuStatParts[6] = Mainload.Member_Other_qu[ShijiaIndex][MemberIndex][18].Split(new char[]
 				{
 					'|'
 				})[3];
-				array14[7] = "|";
-				array14[8] = Mainload.Member_Other_qu[ShijiaIndex][MemberIndex][18].Split(new char[]
+				otherQuStatParts[7] = "|";
+				otherQuStatParts[8] = Mainload.Member_Other_qu[ShijiaIndex][MemberIndex][18].Split(new char[]
 				{
 					'|'
 				})[4];
-				array14[9] = "|";
-				array14[10] = Mainload.Member_Other_qu[ShijiaIndex][MemberIndex][18].Split(new char[]
+				otherQuStatParts[9] = "|";
+				otherQuStatParts[10] = Mainload.Member_Other_qu[ShijiaIndex][MemberIndex][18].Split(new char[]
 				{
 					'|'
 				})[5];
-				array14[11] = "|";
-				array14[12] = Mainload.Member_Other_qu[ShijiaIndex][MemberIndex][18].Split(new char[]
+				otherQuStatParts[11] = "|";
+				otherQuStatParts[12] = Mainload.Member_Other_qu[ShijiaIndex][MemberIndex][18].Split(new char[]
 				{
 					'|'
 				})[6];
-				list7[index7] = string.Concat(array14);
+				otherQuRow[otherQuStatsField] = string.Concat(otherQuStatParts);
 			}
 		}
 	}
