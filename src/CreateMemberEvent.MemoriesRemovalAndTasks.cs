@@ -927,20 +927,20 @@ public partial class CreateMemberEvent : MonoBehaviour
 	public static string CreateTaskJiShi(int ShijiaIndex, int MemberClass, int MemberIndex, int TaskID_Can)
 	{
 		string result = "null";
-		bool flag = false;
+		bool hasTask = false;
 		if (Mainload.SceneID.Split(new char[]
 		{
 			'|'
 		})[0] == "S")
 		{
-			string text = "null";
+			string ownMemberId = "null";
 			if (MemberClass == 0)
 			{
-				text = Mainload.Member_other[ShijiaIndex][MemberIndex][0];
+				ownMemberId = Mainload.Member_other[ShijiaIndex][MemberIndex][0];
 			}
 			else if (MemberClass == 1)
 			{
-				text = Mainload.Member_Other_qu[ShijiaIndex][MemberIndex][0];
+				ownMemberId = Mainload.Member_Other_qu[ShijiaIndex][MemberIndex][0];
 			}
 			// Starts at a random offset of 0 to 2 and steps by 3, so only about a third of this
 			// family's members are checked, and which third changes per call; the first match
@@ -950,7 +950,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 				// A candidate must have field 2's ninth sub-field equal to this member's ID, an
 				// age in [OldFenjie[1], OldFenjie[2]), field 21 and field 16 equal to "0", and
 				// field 2's fourth sub-field equal to "0".
-				if (text == Mainload.Member_other[ShijiaIndex][i][2].Split(new char[]
+				if (ownMemberId == Mainload.Member_other[ShijiaIndex][i][2].Split(new char[]
 				{
 					'|'
 				})[9] && int.Parse(Mainload.Member_other[ShijiaIndex][i][3]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_other[ShijiaIndex][i][3]) < Mainload.OldFenjie[2] && Mainload.Member_other[ShijiaIndex][i][21] == "0" && Mainload.Member_other[ShijiaIndex][i][2].Split(new char[]
@@ -958,7 +958,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 					'|'
 				})[4] == "0" && Mainload.Member_other[ShijiaIndex][i][16] == "0")
 				{
-					flag = true;
+					hasTask = true;
 					// Result shape is "family@class@member@task|target|flag"; here the task is a
 					// random 0 or 1, and the target is the matched member's index in Member_other,
 					// not their ID.
@@ -982,12 +982,12 @@ public partial class CreateMemberEvent : MonoBehaviour
 		// Only a head member in an "S" scene gets task 4. TaskID_Can == 4 skips the 60% roll but
 		// not the stat roll. With field 4 at 5, the chance is (20-5)/50 = 30%; at 20 or above it
 		// can never pass.
-		if (!flag && Mainload.SceneID.Split(new char[]
+		if (!hasTask && Mainload.SceneID.Split(new char[]
 		{
 			'|'
 		})[0] == "S" && MemberClass == 0 && (TrueRandom.GetRanom(100) < 60 || TaskID_Can == 4) && (float)TrueRandom.GetRanom(50) < 20f - float.Parse(Mainload.Member_other[ShijiaIndex][MemberIndex][4]))
 		{
-			flag = true;
+			hasTask = true;
 			result = string.Concat(new object[]
 			{
 				ShijiaIndex,
@@ -1000,12 +1000,12 @@ public partial class CreateMemberEvent : MonoBehaviour
 		}
 		// Same gate as task 4, but it reads field 6. It runs only if neither the scan nor task 4
 		// set a result.
-		if (!flag && Mainload.SceneID.Split(new char[]
+		if (!hasTask && Mainload.SceneID.Split(new char[]
 		{
 			'|'
 		})[0] == "S" && MemberClass == 0 && (TrueRandom.GetRanom(100) < 60 || TaskID_Can == 5) && (float)TrueRandom.GetRanom(50) < 20f - float.Parse(Mainload.Member_other[ShijiaIndex][MemberIndex][6]))
 		{
-			flag = true;
+			hasTask = true;
 			result = string.Concat(new object[]
 			{
 				ShijiaIndex,
@@ -1018,7 +1018,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 		}
 		// Fallback: task 2 or 3 with even odds, each with a 1-in-2000 chance of flag "1" instead
 		// of "0". A result is always produced here, so this method never returns "null".
-		if (!flag)
+		if (!hasTask)
 		{
 			if (TrueRandom.GetRanom(100) < 50)
 			{
