@@ -5,27 +5,27 @@ public partial class FormuAct : MonoBehaviour
 {
 	public static List<string> Result_QuAskKing(int ShowID, int King_Index, int KingQu_Index)
 	{
-		List<string> list = new List<string>();
-		list.Add("0");
-		list.Add("0");
-		float num = float.Parse(Mainload.Member_King_qu[KingQu_Index][21].Split(new char[]
+		List<string> outcome = new List<string>();
+		outcome.Add("0");
+		outcome.Add("0");
+		float intimacy = float.Parse(Mainload.Member_King_qu[KingQu_Index][21].Split(new char[]
 		{
 			'|'
 		})[0]);
-		float num2 = float.Parse(Mainload.Member_King[King_Index][14]);
+		float kingFavor = float.Parse(Mainload.Member_King[King_Index][14]);
 		// The gap between field 17 of the consort and field 21 of the ruler is tripled. For
 		// example, 40 - 35 = 5 adds 15 to the threshold.
-		float num3 = (float.Parse(Mainload.Member_King_qu[KingQu_Index][17]) - float.Parse(Mainload.Member_King[King_Index][21])) * 3f;
+		float schemingGap = (float.Parse(Mainload.Member_King_qu[KingQu_Index][17]) - float.Parse(Mainload.Member_King[King_Index][21])) * 3f;
 		if (ShowID == 0)
 		{
-			if ((float)TrueRandom.GetRanom(60) < num + num3)
+			if ((float)TrueRandom.GetRanom(60) < intimacy + schemingGap)
 			{
-				List<string> list2 = new List<string>();
-				list2.Add("1");
-				// Only ShowID 0 returns a non-zero amount, num * (roll + 2) / 100. For example,
-				// num 50 with a roll of 3 gives 50 * 5 * 0.01 = 2.5.
-				list2.Add((num * (float)(TrueRandom.GetRanom(5) + 2) * 0.01f).ToString());
-				list = list2;
+				List<string> successOutcome = new List<string>();
+				successOutcome.Add("1");
+				// Only ShowID 0 returns a non-zero amount, intimacy * (roll + 2) / 100. For example,
+				// intimacy 50 with a roll of 3 gives 50 * 5 * 0.01 = 2.5.
+				successOutcome.Add((intimacy * (float)(TrueRandom.GetRanom(5) + 2) * 0.01f).ToString());
+				outcome = successOutcome;
 			}
 			// The cost comes out of the first part of field 21 whether the roll succeeds or not.
 			// The part after '|' is written back unchanged.
@@ -40,12 +40,12 @@ public partial class FormuAct : MonoBehaviour
 		else if (ShowID == 1)
 		{
 			// Only ShowID 1 adds the ruler's field 14 to the threshold.
-			if ((float)TrueRandom.GetRanom(100) < num + num2 + num3)
+			if ((float)TrueRandom.GetRanom(100) < intimacy + kingFavor + schemingGap)
 			{
-				List<string> list2 = new List<string>();
-				list2.Add("1");
-				list2.Add("0");
-				list = list2;
+				List<string> successOutcome = new List<string>();
+				successOutcome.Add("1");
+				successOutcome.Add("0");
+				outcome = successOutcome;
 			}
 			Mainload.Member_King_qu[KingQu_Index][21] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[KingQu_Index][21].Split(new char[]
 			{
@@ -57,12 +57,12 @@ public partial class FormuAct : MonoBehaviour
 		}
 		else if (ShowID == 2)
 		{
-			if ((float)TrueRandom.GetRanom(80) < num + num3)
+			if ((float)TrueRandom.GetRanom(80) < intimacy + schemingGap)
 			{
-				List<string> list2 = new List<string>();
-				list2.Add("1");
-				list2.Add("0");
-				list = list2;
+				List<string> successOutcome = new List<string>();
+				successOutcome.Add("1");
+				successOutcome.Add("0");
+				outcome = successOutcome;
 			}
 			Mainload.Member_King_qu[KingQu_Index][21] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[KingQu_Index][21].Split(new char[]
 			{
@@ -74,12 +74,12 @@ public partial class FormuAct : MonoBehaviour
 		}
 		else if (ShowID == 3)
 		{
-			if ((float)TrueRandom.GetRanom(80) < num + num3)
+			if ((float)TrueRandom.GetRanom(80) < intimacy + schemingGap)
 			{
-				List<string> list2 = new List<string>();
-				list2.Add("1");
-				list2.Add("0");
-				list = list2;
+				List<string> successOutcome = new List<string>();
+				successOutcome.Add("1");
+				successOutcome.Add("0");
+				outcome = successOutcome;
 			}
 			Mainload.Member_King_qu[KingQu_Index][21] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[KingQu_Index][21].Split(new char[]
 			{
@@ -92,15 +92,15 @@ public partial class FormuAct : MonoBehaviour
 		else if (ShowID == 4)
 		{
 			// ShowID 4 also requires field 5 of the referenced WangGData_now row to exceed 3000.
-			if ((float)TrueRandom.GetRanom(150) < num + num3 && int.Parse(Mainload.WangGData_now[int.Parse(Mainload.Member_King[King_Index][10].Split(new char[]
+			if ((float)TrueRandom.GetRanom(150) < intimacy + schemingGap && int.Parse(Mainload.WangGData_now[int.Parse(Mainload.Member_King[King_Index][10].Split(new char[]
 			{
 				'|'
 			})[1])][5]) > 3000)
 			{
-				List<string> list2 = new List<string>();
-				list2.Add("1");
-				list2.Add("0");
-				list = list2;
+				List<string> successOutcome = new List<string>();
+				successOutcome.Add("1");
+				successOutcome.Add("0");
+				outcome = successOutcome;
 			}
 			Mainload.Member_King_qu[KingQu_Index][21] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[KingQu_Index][21].Split(new char[]
 			{
@@ -112,12 +112,12 @@ public partial class FormuAct : MonoBehaviour
 		}
 		else if (ShowID == 5)
 		{
-			if ((float)TrueRandom.GetRanom(100) < num + num3)
+			if ((float)TrueRandom.GetRanom(100) < intimacy + schemingGap)
 			{
-				List<string> list2 = new List<string>();
-				list2.Add("1");
-				list2.Add("0");
-				list = list2;
+				List<string> successOutcome = new List<string>();
+				successOutcome.Add("1");
+				successOutcome.Add("0");
+				outcome = successOutcome;
 			}
 			Mainload.Member_King_qu[KingQu_Index][21] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[KingQu_Index][21].Split(new char[]
 			{
@@ -129,12 +129,12 @@ public partial class FormuAct : MonoBehaviour
 		}
 		else if (ShowID == 6)
 		{
-			if ((float)TrueRandom.GetRanom(150) < num + num3)
+			if ((float)TrueRandom.GetRanom(150) < intimacy + schemingGap)
 			{
-				List<string> list2 = new List<string>();
-				list2.Add("1");
-				list2.Add("0");
-				list = list2;
+				List<string> successOutcome = new List<string>();
+				successOutcome.Add("1");
+				successOutcome.Add("0");
+				outcome = successOutcome;
 			}
 			Mainload.Member_King_qu[KingQu_Index][21] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[KingQu_Index][21].Split(new char[]
 			{
@@ -146,12 +146,12 @@ public partial class FormuAct : MonoBehaviour
 		}
 		else if (ShowID == 7)
 		{
-			if ((float)TrueRandom.GetRanom(100) < num + num3)
+			if ((float)TrueRandom.GetRanom(100) < intimacy + schemingGap)
 			{
-				List<string> list2 = new List<string>();
-				list2.Add("1");
-				list2.Add("0");
-				list = list2;
+				List<string> successOutcome = new List<string>();
+				successOutcome.Add("1");
+				successOutcome.Add("0");
+				outcome = successOutcome;
 			}
 			Mainload.Member_King_qu[KingQu_Index][21] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[KingQu_Index][21].Split(new char[]
 			{
@@ -163,12 +163,12 @@ public partial class FormuAct : MonoBehaviour
 		}
 		else if (ShowID == 8)
 		{
-			if ((float)TrueRandom.GetRanom(120) < num + num3)
+			if ((float)TrueRandom.GetRanom(120) < intimacy + schemingGap)
 			{
-				List<string> list2 = new List<string>();
-				list2.Add("1");
-				list2.Add("0");
-				list = list2;
+				List<string> successOutcome = new List<string>();
+				successOutcome.Add("1");
+				successOutcome.Add("0");
+				outcome = successOutcome;
 			}
 			Mainload.Member_King_qu[KingQu_Index][21] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[KingQu_Index][21].Split(new char[]
 			{
@@ -180,12 +180,12 @@ public partial class FormuAct : MonoBehaviour
 		}
 		else if (ShowID == 9)
 		{
-			if ((float)TrueRandom.GetRanom(100) < num + num3)
+			if ((float)TrueRandom.GetRanom(100) < intimacy + schemingGap)
 			{
-				List<string> list2 = new List<string>();
-				list2.Add("1");
-				list2.Add("0");
-				list = list2;
+				List<string> successOutcome = new List<string>();
+				successOutcome.Add("1");
+				successOutcome.Add("0");
+				outcome = successOutcome;
 			}
 			Mainload.Member_King_qu[KingQu_Index][21] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[KingQu_Index][21].Split(new char[]
 			{
@@ -197,12 +197,12 @@ public partial class FormuAct : MonoBehaviour
 		}
 		else if (ShowID == 10)
 		{
-			if ((float)TrueRandom.GetRanom(100) < num + num3)
+			if ((float)TrueRandom.GetRanom(100) < intimacy + schemingGap)
 			{
-				List<string> list2 = new List<string>();
-				list2.Add("1");
-				list2.Add("0");
-				list = list2;
+				List<string> successOutcome = new List<string>();
+				successOutcome.Add("1");
+				successOutcome.Add("0");
+				outcome = successOutcome;
 			}
 			Mainload.Member_King_qu[KingQu_Index][21] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[KingQu_Index][21].Split(new char[]
 			{
@@ -214,12 +214,12 @@ public partial class FormuAct : MonoBehaviour
 		}
 		else if (ShowID == 11)
 		{
-			if ((float)TrueRandom.GetRanom(60) < num + num3)
+			if ((float)TrueRandom.GetRanom(60) < intimacy + schemingGap)
 			{
-				List<string> list2 = new List<string>();
-				list2.Add("1");
-				list2.Add("0");
-				list = list2;
+				List<string> successOutcome = new List<string>();
+				successOutcome.Add("1");
+				successOutcome.Add("0");
+				outcome = successOutcome;
 			}
 			Mainload.Member_King_qu[KingQu_Index][21] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[KingQu_Index][21].Split(new char[]
 			{
@@ -230,7 +230,7 @@ public partial class FormuAct : MonoBehaviour
 			})[1];
 		}
 		// A ShowID outside 0..11 returns ["0","0"] and changes nothing.
-		return list;
+		return outcome;
 	}
 
 	public static void AutoFengHuangHou(string MemberID_HD, int MemberIndex_HD)
