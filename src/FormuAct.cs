@@ -239,14 +239,14 @@ public partial class FormuAct : MonoBehaviour
 		// consort exists.
 		if (Mainload.FamilyData[9] == "0" && TrueRandom.GetRanom(10) < 3 && Mainload.Member_King_qu.Count > 0)
 		{
-			int ranom = TrueRandom.GetRanom(Mainload.Member_King_qu.Count);
-			if (Mainload.Member_King_qu[ranom][18].Split(new char[]
+			int consortIndex = TrueRandom.GetRanom(Mainload.Member_King_qu.Count);
+			if (Mainload.Member_King_qu[consortIndex][18].Split(new char[]
 			{
 				'|'
 			})[0].Split(new char[]
 			{
 				'@'
-			})[1] == "8" && Mainload.Member_King_qu[ranom][2].Split(new char[]
+			})[1] == "8" && Mainload.Member_King_qu[consortIndex][2].Split(new char[]
 			{
 				'|'
 			})[9] == MemberID_HD)
@@ -270,10 +270,10 @@ public partial class FormuAct : MonoBehaviour
 						Mainload.Member_King[MemberIndex_HD][20] = "3";
 					}
 					// This keeps only the third '@' part of the old status and resets the rest.
-					Mainload.Member_King_qu[ranom][18] = string.Concat(new string[]
+					Mainload.Member_King_qu[consortIndex][18] = string.Concat(new string[]
 					{
 						"1@5@",
-						Mainload.Member_King_qu[ranom][18].Split(new char[]
+						Mainload.Member_King_qu[consortIndex][18].Split(new char[]
 						{
 							'|'
 						})[0].Split(new char[]
@@ -284,12 +284,12 @@ public partial class FormuAct : MonoBehaviour
 					});
 					// The gain of roll + 30 is capped at 100. This path floors the value, while
 					// AutoFenghao ceils it.
-					Mainload.Member_King_qu[ranom][8] = Mathf.FloorToInt(float.Parse(Mainload.Member_King_qu[ranom][8]) + (float)(TrueRandom.GetRanom(50) + 30)).ToString();
-					if (float.Parse(Mainload.Member_King_qu[ranom][8]) > 100f)
+					Mainload.Member_King_qu[consortIndex][8] = Mathf.FloorToInt(float.Parse(Mainload.Member_King_qu[consortIndex][8]) + (float)(TrueRandom.GetRanom(50) + 30)).ToString();
+					if (float.Parse(Mainload.Member_King_qu[consortIndex][8]) > 100f)
 					{
-						Mainload.Member_King_qu[ranom][8] = 100.ToString();
+						Mainload.Member_King_qu[consortIndex][8] = 100.ToString();
 					}
-					if (Mainload.Member_King_qu[ranom][2].Split(new char[]
+					if (Mainload.Member_King_qu[consortIndex][2].Split(new char[]
 					{
 						'|'
 					})[1] == "-1")
@@ -301,9 +301,9 @@ public partial class FormuAct : MonoBehaviour
 							string.Concat(new string[]
 							{
 								"83|0|-2@1@",
-								Mainload.Member_King_qu[ranom][0],
+								Mainload.Member_King_qu[consortIndex][0],
 								"|1@1@5@",
-								Mainload.Member_King_qu[ranom][2].Split(new char[]
+								Mainload.Member_King_qu[consortIndex][2].Split(new char[]
 								{
 									'|'
 								})[4],
@@ -313,7 +313,7 @@ public partial class FormuAct : MonoBehaviour
 					}
 					else
 					{
-						FormulaData.RelaxChange_OnLyShiJia(-2, int.Parse(Mainload.Member_King_qu[ranom][2].Split(new char[]
+						FormulaData.RelaxChange_OnLyShiJia(-2, int.Parse(Mainload.Member_King_qu[consortIndex][2].Split(new char[]
 						{
 							'|'
 						})[1]), (float)(TrueRandom.GetRanom(2) + 1));
@@ -338,8 +338,8 @@ public partial class FormuAct : MonoBehaviour
 			'|'
 		})[0]) >= 60f))
 		{
-			string text = AllText.Text_AllTitleKingQu[TrueRandom.GetRanom(AllText.Text_AllTitleKingQu.Count)][Mainload.SetData[4]];
-			Mainload.Member_King_qu[Memberindex_KingQu][26] = text;
+			string newTitle = AllText.Text_AllTitleKingQu[TrueRandom.GetRanom(AllText.Text_AllTitleKingQu.Count)][Mainload.SetData[4]];
+			Mainload.Member_King_qu[Memberindex_KingQu][26] = newTitle;
 			Mainload.Member_King_qu[Memberindex_KingQu][8] = Mathf.CeilToInt(float.Parse(Mainload.Member_King_qu[Memberindex_KingQu][8]) + (float)(TrueRandom.GetRanom(50) + 30)).ToString();
 			if (float.Parse(Mainload.Member_King_qu[Memberindex_KingQu][8]) > 100f)
 			{
@@ -360,12 +360,12 @@ public partial class FormuAct : MonoBehaviour
 						"191|0|-2@1@",
 						Mainload.Member_King_qu[Memberindex_KingQu][0],
 						"|10@",
-						text,
+						newTitle,
 						"@null|0"
 					})
 				});
 			}
-			FormulaData.AddMemberStory(5, -2, Memberindex_KingQu, "103", text, "null");
+			FormulaData.AddMemberStory(5, -2, Memberindex_KingQu, "103", newTitle, "null");
 		}
 	}
 
