@@ -371,13 +371,13 @@ public partial class FormuAct : MonoBehaviour
 
 	public static List<string> TuoMei_MemberEvent(int MemberIndex_Now, int ActID, List<List<int>> Prop_Selected)
 	{
-		List<string> list = new List<string>();
-		int num = 0;
+		List<string> candidates = new List<string>();
+		int giftValue = 0;
 		for (int i = 0; i < Prop_Selected.Count; i++)
 		{
-			num += int.Parse(Mainload.AllPropdata[Prop_Selected[i][0]][0]) * Prop_Selected[i][1];
+			giftValue += int.Parse(Mainload.AllPropdata[Prop_Selected[i][0]][0]) * Prop_Selected[i][1];
 		}
-		string[] array = Mainload.Member_now[MemberIndex_Now][23].Split(new char[]
+		string[] actorBuffs = Mainload.Member_now[MemberIndex_Now][23].Split(new char[]
 		{
 			'|'
 		});
@@ -386,86 +386,86 @@ public partial class FormuAct : MonoBehaviour
 		// also used on Member_other, so both lists must have the same length.
 		for (int j = 0; j < 50; j++)
 		{
-			int ranom = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count);
-			int num2 = -1;
-			if (Mainload.Member_other[ranom].Count > 0)
+			int clanIndex = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count);
+			int memberIndex = -1;
+			if (Mainload.Member_other[clanIndex].Count > 0)
 			{
-				num2 = TrueRandom.GetRanom(Mainload.Member_other[ranom].Count);
+				memberIndex = TrueRandom.GetRanom(Mainload.Member_other[clanIndex].Count);
 			}
-			if (num2 >= 0 && int.Parse(Mainload.Member_other[ranom][num2][3]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_other[ranom][num2][3]) < Mainload.OldFenjie[2] && Mainload.Member_other[ranom][num2][21] != "1" && Mainload.Member_other[ranom][num2][21] != "3" && Mainload.Member_other[ranom][num2][2].Split(new char[]
+			if (memberIndex >= 0 && int.Parse(Mainload.Member_other[clanIndex][memberIndex][3]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_other[clanIndex][memberIndex][3]) < Mainload.OldFenjie[2] && Mainload.Member_other[clanIndex][memberIndex][21] != "1" && Mainload.Member_other[clanIndex][memberIndex][21] != "3" && Mainload.Member_other[clanIndex][memberIndex][2].Split(new char[]
 			{
 				'|'
 			})[4] != Mainload.Member_now[MemberIndex_Now][4].Split(new char[]
 			{
 				'|'
-			})[4] && (Mainload.Member_other[ranom][num2][16] == "0" || Mainload.Member_other[ranom][num2][16] == "16"))
+			})[4] && (Mainload.Member_other[clanIndex][memberIndex][16] == "0" || Mainload.Member_other[clanIndex][memberIndex][16] == "16"))
 			{
-				bool flag = false;
-				if ((ActID == 0 && Mainload.Member_other[ranom][num2][2].Split(new char[]
+				bool sexMatchesAct = false;
+				if ((ActID == 0 && Mainload.Member_other[clanIndex][memberIndex][2].Split(new char[]
 				{
 					'|'
-				})[4] == "0") || (ActID == 1 && Mainload.Member_other[ranom][num2][2].Split(new char[]
+				})[4] == "0") || (ActID == 1 && Mainload.Member_other[clanIndex][memberIndex][2].Split(new char[]
 				{
 					'|'
 				})[4] == "1"))
 				{
-					flag = true;
+					sexMatchesAct = true;
 				}
-				float num3 = float.Parse(Mainload.Member_other[ranom][num2][15]);
-				float num5 = (float.Parse(Mainload.FamilyData[4]) - float.Parse(Mainload.ShiJia_Now[ranom][7])) * 10f;
+				float num3 = float.Parse(Mainload.Member_other[clanIndex][memberIndex][15]);
+				float householdGap = (float.Parse(Mainload.FamilyData[4]) - float.Parse(Mainload.ShiJia_Now[clanIndex][7])) * 10f;
 				// Spending pressure is the prop total divided by 1000 times the clan's field 2,
 				// floored and capped at 30. For example, 60000 spent against field 2 = 20 gives
 				// floor(60000 / 20000) = 3.
-				int num6 = Mathf.FloorToInt((float)num / (1000f * float.Parse(Mainload.ShiJia_Now[ranom][2])));
-				if (num6 > 30)
+				int spendPressure = Mathf.FloorToInt((float)giftValue / (1000f * float.Parse(Mainload.ShiJia_Now[clanIndex][2])));
+				if (spendPressure > 30)
 				{
-					num6 = 30;
+					spendPressure = 30;
 				}
-				float num7 = float.Parse(Mainload.Member_now[MemberIndex_Now][16]) + (float)int.Parse(Mainload.Member_now[MemberIndex_Now][20]) - (float.Parse(Mainload.Member_other[ranom][num2][17]) + (float)int.Parse(Mainload.Member_other[ranom][num2][19]));
-				float num8 = float.Parse(Mainload.ShiJia_Now[ranom][3]) + num3;
-				float num9 = 0f;
-				for (int k = 0; k < array.Length; k++)
+				float num7 = float.Parse(Mainload.Member_now[MemberIndex_Now][16]) + (float)int.Parse(Mainload.Member_now[MemberIndex_Now][20]) - (float.Parse(Mainload.Member_other[clanIndex][memberIndex][17]) + (float)int.Parse(Mainload.Member_other[clanIndex][memberIndex][19]));
+				float num8 = float.Parse(Mainload.ShiJia_Now[clanIndex][3]) + num3;
+				float buffBonus = 0f;
+				for (int k = 0; k < actorBuffs.Length; k++)
 				{
-					if (array[k].Split(new char[]
+					if (actorBuffs[k].Split(new char[]
 					{
 						'@'
-					})[0] == "7" || array[k].Split(new char[]
+					})[0] == "7" || actorBuffs[k].Split(new char[]
 					{
 						'@'
 					})[0] == "9")
 					{
-						num9 = 50f;
+						buffBonus = 50f;
 						break;
 					}
 				}
-				float num10 = 0f;
-				if (flag)
+				float eligibilityPenalty = 0f;
+				if (sexMatchesAct)
 				{
-					num10 = -50f * float.Parse(Mainload.Member_other[ranom][num2][10]);
-					if (Mainload.Member_other[ranom][num2][9].Split(new char[]
+					eligibilityPenalty = -50f * float.Parse(Mainload.Member_other[clanIndex][memberIndex][10]);
+					if (Mainload.Member_other[clanIndex][memberIndex][9].Split(new char[]
 					{
 						'|'
 					})[0].Split(new char[]
 					{
 						'@'
-					})[0] == "5" || Mainload.Member_other[ranom][num2][11] != "0|0")
+					})[0] == "5" || Mainload.Member_other[clanIndex][memberIndex][11] != "0|0")
 					{
 						// Setting -9000000 pushes the sum below any roll, so this candidate can
 						// never be chosen.
-						num10 = -9000000f;
+						eligibilityPenalty = -9000000f;
 					}
 				}
-				if ((float)TrueRandom.GetRanom(100) < num5 + (float)num6 + num7 + num8 + num9 + num10 && !list.Contains(ranom.ToString() + "|" + num2.ToString()))
+				if ((float)TrueRandom.GetRanom(100) < householdGap + (float)spendPressure + num7 + num8 + buffBonus + eligibilityPenalty && !candidates.Contains(clanIndex.ToString() + "|" + memberIndex.ToString()))
 				{
-					list.Add(ranom.ToString() + "|" + num2.ToString());
+					candidates.Add(clanIndex.ToString() + "|" + memberIndex.ToString());
 				}
 			}
-			if (list.Count >= 10)
+			if (candidates.Count >= 10)
 			{
 				break;
 			}
 		}
-		return list;
+		return candidates;
 	}
 
 	public static void ShijiaRelax_King_Other(int ShijiaIndex_NewKing)
