@@ -475,21 +475,21 @@ public partial class FormuAct : MonoBehaviour
 			// Only clans whose field 0 is "0" get their relation list rebuilt.
 			if (Mainload.ShiJia_Now[i][0] == "0")
 			{
-				string[] array = Mainload.ShiJia_Now[i][8].Split(new char[]
+				string[] clanRelations = Mainload.ShiJia_Now[i][8].Split(new char[]
 				{
 					'|'
 				});
-				string text = "0";
+				string kingRelation = "0";
 				if (ShijiaIndex_NewKing >= 0)
 				{
-					for (int j = 0; j < array.Length; j++)
+					for (int j = 0; j < clanRelations.Length; j++)
 					{
-						if (array[j].Split(new char[]
+						if (clanRelations[j].Split(new char[]
 						{
 							'@'
 						})[0] == ShijiaIndex_NewKing.ToString())
 						{
-							text = array[j].Split(new char[]
+							kingRelation = clanRelations[j].Split(new char[]
 							{
 								'@'
 							})[1];
@@ -497,32 +497,32 @@ public partial class FormuAct : MonoBehaviour
 						}
 					}
 				}
-				string text2 = "null";
+				string newRelations = "null";
 				// A relation value of "0" counts as no relation, so no "-2" entry is created.
-				if (text != "0")
+				if (kingRelation != "0")
 				{
-					text2 = "-2@" + text;
+					newRelations = "-2@" + kingRelation;
 				}
 				// Old "-2" entries are dropped after the lookup above. The lookup must come first,
 				// and the list ends up with at most one "-2" entry, placed at the front.
-				for (int k = 0; k < array.Length; k++)
+				for (int k = 0; k < clanRelations.Length; k++)
 				{
-					if (array[k].Split(new char[]
+					if (clanRelations[k].Split(new char[]
 					{
 						'@'
 					})[0] != "-2")
 					{
-						if (text2 == "null")
+						if (newRelations == "null")
 						{
-							text2 = array[k];
+							newRelations = clanRelations[k];
 						}
 						else
 						{
-							text2 = text2 + "|" + array[k];
+							newRelations = newRelations + "|" + clanRelations[k];
 						}
 					}
 				}
-				Mainload.ShiJia_Now[i][8] = text2;
+				Mainload.ShiJia_Now[i][8] = newRelations;
 			}
 		}
 		if (ShijiaIndex_NewKing >= 0)
@@ -665,22 +665,22 @@ public partial class FormuAct : MonoBehaviour
 
 	public static void KingTeacher_AutoGet(int MemberIndex_King)
 	{
-		float num = 3f;
+		float teacherChance = 3f;
 		// The chance is 3 in 100 at base, 2 above OldFenjie[1] up to age 30, and 0 past 30.
 		if (int.Parse(Mainload.Member_King[MemberIndex_King][3]) > Mainload.OldFenjie[1] && int.Parse(Mainload.Member_King[MemberIndex_King][3]) <= 30)
 		{
-			num = 2f;
+			teacherChance = 2f;
 		}
 		else if (int.Parse(Mainload.Member_King[MemberIndex_King][3]) > 30)
 		{
-			num = 0f;
+			teacherChance = 0f;
 		}
-		if ((float)TrueRandom.GetRanom(100) < num)
+		if ((float)TrueRandom.GetRanom(100) < teacherChance)
 		{
-			int ranom = TrueRandom.GetRanom(Mainload.Guan_JingCheng.Count);
+			int officeListIndex = TrueRandom.GetRanom(Mainload.Guan_JingCheng.Count);
 			// Slot 0 of each office list is never picked.
-			int num2 = TrueRandom.GetRanom(Mainload.Guan_JingCheng[ranom].Count - 1) + 1;
-			if (Mainload.Guan_JingCheng[ranom][num2].Split(new char[]
+			int slotIndex = TrueRandom.GetRanom(Mainload.Guan_JingCheng[officeListIndex].Count - 1) + 1;
+			if (Mainload.Guan_JingCheng[officeListIndex][slotIndex].Split(new char[]
 			{
 				'|'
 			})[0] == "-1")
@@ -694,7 +694,7 @@ public partial class FormuAct : MonoBehaviour
 					Mainload.Event_now.Add(new List<string>
 					{
 						20.ToString(),
-						"183|0|-1@0@" + Mainload.Guan_JingCheng[ranom][num2].Split(new char[]
+						"183|0|-1@0@" + Mainload.Guan_JingCheng[officeListIndex][slotIndex].Split(new char[]
 						{
 							'|'
 						})[1] + "|12@-2@0@" + Mainload.Member_King[MemberIndex_King][0] + "|0"
@@ -704,7 +704,7 @@ public partial class FormuAct : MonoBehaviour
 				Mainload.Event_now.Add(new List<string>
 				{
 					20.ToString(),
-					"184|0|-1@0@" + Mainload.Guan_JingCheng[ranom][num2].Split(new char[]
+					"184|0|-1@0@" + Mainload.Guan_JingCheng[officeListIndex][slotIndex].Split(new char[]
 					{
 						'|'
 					})[1] + "|12@-2@0@" + Mainload.Member_King[MemberIndex_King][0] + "|0"
