@@ -540,19 +540,19 @@ public partial class FormuAct : MonoBehaviour
 			'|'
 		})[0] == "-1")
 		{
-			int num = FormulaData.Get_Memberindex(-1, 0, TeacherData.Split(new char[]
+			int teacherIndex = FormulaData.Get_Memberindex(-1, 0, TeacherData.Split(new char[]
 			{
 				'|'
 			})[1]);
-			if (num >= 0)
+			if (teacherIndex >= 0)
 			{
-				int num2 = 0;
-				bool flag = false;
+				int takenFiefs = 0;
+				bool hasFreeFief = false;
 				for (int i = 1; i < Mainload.Fengdi_now.Count; i++)
 				{
 					if (Mainload.Fengdi_now[i][0] == "1")
 					{
-						num2++;
+						takenFiefs++;
 					}
 					else if (Mainload.Fengdi_now[i][0] == "0")
 					{
@@ -560,32 +560,31 @@ public partial class FormuAct : MonoBehaviour
 						// Fengdi_now is skipped.
 						if (Mainload.CityData_now[i - 1][0][15] != "0")
 						{
-							flag = true;
+							hasFreeFief = true;
 						}
 					}
 				}
-				bool flag2 = Mainload.Member_now[num][14] == "0|0";
-				bool flag3 = num2 < 3;
-				bool flag4 = flag;
+				bool hasNoTitle = Mainload.Member_now[teacherIndex][14] == "0|0";
+				bool underFiefLimit = takenFiefs < 3;
 				// A first title is granted only to a member with none ("0|0"), while fewer than 3
-				// fiefs are taken, and when a free fief exists. Because flag4 is true here, the
-				// next loop always finds a fief, so text is never "0".
-				if (flag2 && flag3 && flag4)
+				// fiefs are taken, and when a free fief exists. Because hasFreeFief is true here, the
+				// next loop always finds a fief, so fiefIndex is never "0".
+				if (hasNoTitle && underFiefLimit && hasFreeFief)
 				{
-					string text = "0";
+					string fiefIndex = "0";
 					for (int j = 1; j < Mainload.Fengdi_now.Count; j++)
 					{
 						if (Mainload.Fengdi_now[j][0] == "0")
 						{
 							if (Mainload.CityData_now[j - 1][0][15] != "0")
 							{
-								text = j.ToString();
+								fiefIndex = j.ToString();
 								break;
 							}
 						}
 					}
-					Mainload.Fengdi_now[int.Parse(text)][0] = "1";
-					Mainload.Member_now[num][14] = "1|" + text;
+					Mainload.Fengdi_now[int.Parse(fiefIndex)][0] = "1";
+					Mainload.Member_now[teacherIndex][14] = "1|" + fiefIndex;
 					Mainload.AchDataUpdate.Add(new List<int>
 					{
 						19,
@@ -593,38 +592,38 @@ public partial class FormuAct : MonoBehaviour
 					});
 					// The "@" in the rank text is replaced by the fief name, both in the current
 					// language.
-					string text2 = AllText.Text_AllJueWei[int.Parse(Mainload.Member_now[num][14].Split(new char[]
+					string titleText = AllText.Text_AllJueWei[int.Parse(Mainload.Member_now[teacherIndex][14].Split(new char[]
 					{
 						'|'
-					})[0])][Mainload.SetData[4]].Replace("@", AllText.Text_AllFengdi[int.Parse(Mainload.Member_now[num][14].Split(new char[]
+					})[0])][Mainload.SetData[4]].Replace("@", AllText.Text_AllFengdi[int.Parse(Mainload.Member_now[teacherIndex][14].Split(new char[]
 					{
 						'|'
 					})[1])][Mainload.SetData[4]]);
 					Mainload.Event_now.Add(new List<string>
 					{
 						20.ToString(),
-						"186|0|-1@0@" + Mainload.Member_now[num][0] + "|10@" + text2 + "@null|0"
+						"186|0|-1@0@" + Mainload.Member_now[teacherIndex][0] + "|10@" + titleText + "@null|0"
 					});
 					return;
 				}
 				// Ranks 1 and 2 go up by one, to a highest rank of 3, and the fief is kept. Rank
 				// 3, or "0|0" when no fief is free, is left unchanged.
-				if (Mainload.Member_now[num][14].Split(new char[]
+				if (Mainload.Member_now[teacherIndex][14].Split(new char[]
 				{
 					'|'
-				})[0] == "1" || Mainload.Member_now[num][14].Split(new char[]
+				})[0] == "1" || Mainload.Member_now[teacherIndex][14].Split(new char[]
 				{
 					'|'
 				})[0] == "2")
 				{
-					Mainload.Member_now[num][14] = (int.Parse(Mainload.Member_now[num][14].Split(new char[]
+					Mainload.Member_now[teacherIndex][14] = (int.Parse(Mainload.Member_now[teacherIndex][14].Split(new char[]
 					{
 						'|'
-					})[0]) + 1).ToString() + "|" + Mainload.Member_now[num][14].Split(new char[]
+					})[0]) + 1).ToString() + "|" + Mainload.Member_now[teacherIndex][14].Split(new char[]
 					{
 						'|'
 					})[1];
-					if (Mainload.Member_now[num][14].Split(new char[]
+					if (Mainload.Member_now[teacherIndex][14].Split(new char[]
 					{
 						'|'
 					})[0] == "2")
@@ -635,7 +634,7 @@ public partial class FormuAct : MonoBehaviour
 							1
 						});
 					}
-					else if (Mainload.Member_now[num][14].Split(new char[]
+					else if (Mainload.Member_now[teacherIndex][14].Split(new char[]
 					{
 						'|'
 					})[0] == "3")
@@ -646,17 +645,17 @@ public partial class FormuAct : MonoBehaviour
 							1
 						});
 					}
-					string text3 = AllText.Text_AllJueWei[int.Parse(Mainload.Member_now[num][14].Split(new char[]
+					string titleText = AllText.Text_AllJueWei[int.Parse(Mainload.Member_now[teacherIndex][14].Split(new char[]
 					{
 						'|'
-					})[0])][Mainload.SetData[4]].Replace("@", AllText.Text_AllFengdi[int.Parse(Mainload.Member_now[num][14].Split(new char[]
+					})[0])][Mainload.SetData[4]].Replace("@", AllText.Text_AllFengdi[int.Parse(Mainload.Member_now[teacherIndex][14].Split(new char[]
 					{
 						'|'
 					})[1])][Mainload.SetData[4]]);
 					Mainload.Event_now.Add(new List<string>
 					{
 						20.ToString(),
-						"185|0|-1@0@" + Mainload.Member_now[num][0] + "|10@" + text3 + "@null|0"
+						"185|0|-1@0@" + Mainload.Member_now[teacherIndex][0] + "|10@" + titleText + "@null|0"
 					});
 				}
 			}
