@@ -718,32 +718,32 @@ public partial class FormuAct : MonoBehaviour
 		{
 			// The rounded spend in field 8 is subtracted from the city's field 9.
 			Mainload.CityData_now[CityID][0][9] = (int.Parse(Mainload.CityData_now[CityID][0][9]) - Mathf.RoundToInt(Mainload.CityData_XueYuan_now[CityID][8])).ToString();
-			float num = Mainload.CityData_XueYuan_now[CityID][4];
-			float num2 = Mainload.CityData_XueYuan_now[CityID][5];
-			float num3 = Mainload.CityData_XueYuan_now[CityID][6];
-			float num4 = Mainload.CityData_XueYuan_now[CityID][7];
+			float gain0 = Mainload.CityData_XueYuan_now[CityID][4];
+			float gain1 = Mainload.CityData_XueYuan_now[CityID][5];
+			float gain2 = Mainload.CityData_XueYuan_now[CityID][6];
+			float gain3 = Mainload.CityData_XueYuan_now[CityID][7];
 			// Each monthly gain is capped at MaxAddPerM_XueYuan. Gain i+4 feeds stat i, and each
 			// stat is then capped at 100.
-			if (num > Mainload.MaxAddPerM_XueYuan)
+			if (gain0 > Mainload.MaxAddPerM_XueYuan)
 			{
-				num = Mainload.MaxAddPerM_XueYuan;
+				gain0 = Mainload.MaxAddPerM_XueYuan;
 			}
-			if (num2 > Mainload.MaxAddPerM_XueYuan)
+			if (gain1 > Mainload.MaxAddPerM_XueYuan)
 			{
-				num2 = Mainload.MaxAddPerM_XueYuan;
+				gain1 = Mainload.MaxAddPerM_XueYuan;
 			}
-			if (num3 > Mainload.MaxAddPerM_XueYuan)
+			if (gain2 > Mainload.MaxAddPerM_XueYuan)
 			{
-				num3 = Mainload.MaxAddPerM_XueYuan;
+				gain2 = Mainload.MaxAddPerM_XueYuan;
 			}
-			if (num4 > Mainload.MaxAddPerM_XueYuan)
+			if (gain3 > Mainload.MaxAddPerM_XueYuan)
 			{
-				num4 = Mainload.MaxAddPerM_XueYuan;
+				gain3 = Mainload.MaxAddPerM_XueYuan;
 			}
-			Mainload.CityData_XueYuan_now[CityID][0] = Mainload.CityData_XueYuan_now[CityID][0] + num;
-			Mainload.CityData_XueYuan_now[CityID][1] = Mainload.CityData_XueYuan_now[CityID][1] + num2;
-			Mainload.CityData_XueYuan_now[CityID][2] = Mainload.CityData_XueYuan_now[CityID][2] + num3;
-			Mainload.CityData_XueYuan_now[CityID][3] = Mainload.CityData_XueYuan_now[CityID][3] + num4;
+			Mainload.CityData_XueYuan_now[CityID][0] = Mainload.CityData_XueYuan_now[CityID][0] + gain0;
+			Mainload.CityData_XueYuan_now[CityID][1] = Mainload.CityData_XueYuan_now[CityID][1] + gain1;
+			Mainload.CityData_XueYuan_now[CityID][2] = Mainload.CityData_XueYuan_now[CityID][2] + gain2;
+			Mainload.CityData_XueYuan_now[CityID][3] = Mainload.CityData_XueYuan_now[CityID][3] + gain3;
 			if (Mainload.CityData_XueYuan_now[CityID][0] > 100f)
 			{
 				Mainload.CityData_XueYuan_now[CityID][0] = 100f;
@@ -780,18 +780,18 @@ public partial class FormuAct : MonoBehaviour
 		bool result = false;
 		if (ShijiaIndex_NiangJia >= 0)
 		{
-			string text = Mainload.ShiJia_Now[ShijiaIndex_NiangJia][1];
-			int length = text.Length;
+			string clanSurname = Mainload.ShiJia_Now[ShijiaIndex_NiangJia][1];
+			int length = clanSurname.Length;
 			// Language 0 puts the surname first and other languages put it last. MemberName must
 			// be at least as long as the surname, or Substring throws.
 			if (Mainload.SetData[4] == 0)
 			{
-				if (MemberName.Substring(0, length) != text)
+				if (MemberName.Substring(0, length) != clanSurname)
 				{
 					result = true;
 				}
 			}
-			else if (MemberName.Substring(MemberName.Length - length, length) != text)
+			else if (MemberName.Substring(MemberName.Length - length, length) != clanSurname)
 			{
 				result = true;
 			}
@@ -803,32 +803,32 @@ public partial class FormuAct : MonoBehaviour
 
 	public static string ShijiaName_AllQu(int ShijiaIndex_NiangJia, string MemberName)
 	{
-		string text = FormulaData.GetShijiaName(ShijiaIndex_NiangJia, false);
+		string clanName = FormulaData.GetShijiaName(ShijiaIndex_NiangJia, false);
 		if (ShijiaIndex_NiangJia >= 0)
 		{
-			string text2 = Mainload.ShiJia_Now[ShijiaIndex_NiangJia][1];
-			int length = text2.Length;
+			string familySurname = Mainload.ShiJia_Now[ShijiaIndex_NiangJia][1];
+			int length = familySurname.Length;
 			if (Mainload.SetData[4] == 0)
 			{
-				if (MemberName.Substring(0, length) != text2)
+				if (MemberName.Substring(0, length) != familySurname)
 				{
 					// A name that does not match its clan falls back to the second '|' part of UI
 					// text 1176.
-					text = AllText.Text_UIA[1176][Mainload.SetData[4]].Split(new char[]
+					clanName = AllText.Text_UIA[1176][Mainload.SetData[4]].Split(new char[]
 					{
 						'|'
 					})[1];
 				}
 			}
-			else if (MemberName.Substring(MemberName.Length - length, length) != text2)
+			else if (MemberName.Substring(MemberName.Length - length, length) != familySurname)
 			{
-				text = AllText.Text_UIA[1176][Mainload.SetData[4]].Split(new char[]
+				clanName = AllText.Text_UIA[1176][Mainload.SetData[4]].Split(new char[]
 				{
 					'|'
 				})[1];
 			}
 		}
-		return text;
+		return clanName;
 	}
 
 	public static void NewShijia_InOldShijia(int ShijiaIndex)
@@ -836,33 +836,33 @@ public partial class FormuAct : MonoBehaviour
 		int ranom = TrueRandom.GetRanom(150);
 		if (ranom < 2)
 		{
-			int num = TrueRandom.GetRanom(25);
+			int clanClass = TrueRandom.GetRanom(25);
 			// Rolls 5..20 become 1 and 21..24 become 2. Lower rolls are kept as rolled.
-			if (num >= 5 && num <= 20)
+			if (clanClass >= 5 && clanClass <= 20)
 			{
-				num = 1;
+				clanClass = 1;
 			}
-			else if (num >= 21 && num <= 24)
+			else if (clanClass >= 21 && clanClass <= 24)
 			{
-				num = 2;
+				clanClass = 2;
 			}
-			int num2 = TrueRandom.GetRanom(20) + 10;
+			int clanLevel = TrueRandom.GetRanom(20) + 10;
 			// The old clan is replaced in place. Only field 5 carries over, and relations start
 			// empty ("null").
 			Mainload.ShiJia_Now[ShijiaIndex] = new List<string>
 			{
 				0.ToString(),
 				RandName.GetXingShiOnly(),
-				num2.ToString(),
+				clanLevel.ToString(),
 				0.ToString(),
 				0.ToString(),
 				Mainload.ShiJia_Now[ShijiaIndex][5],
-				num.ToString(),
+				clanClass.ToString(),
 				0.ToString(),
 				"null",
 				0.ToString(),
 				TrueRandom.GetRanom(InitFudiBuild.AllFudidata.Count).ToString(),
-				FormulaData.JunNum_Shijia(num2, num.ToString()),
+				FormulaData.JunNum_Shijia(clanLevel, clanClass.ToString()),
 				100.ToString()
 			};
 			Mainload.NewCreateShijia.Add(Mainload.ShiJia_Now[ShijiaIndex][5] + "|" + ShijiaIndex.ToString());
@@ -870,56 +870,56 @@ public partial class FormuAct : MonoBehaviour
 			{
 				if (i != ShijiaIndex)
 				{
-					string[] array = Mainload.ShiJia_Now[i][8].Split(new char[]
+					string[] relationEntries = Mainload.ShiJia_Now[i][8].Split(new char[]
 					{
 						'|'
 					});
-					string text = "null";
-					for (int j = 0; j < array.Length; j++)
+					string keptRelations = "null";
+					for (int j = 0; j < relationEntries.Length; j++)
 					{
 						// Relation entries keyed by the replaced index are removed. A list that
 						// was "null" stays "null", and a list that empties becomes "null".
-						if (array[j].Split(new char[]
+						if (relationEntries[j].Split(new char[]
 						{
 							'@'
 						})[0] != ShijiaIndex.ToString())
 						{
-							if (text == "null")
+							if (keptRelations == "null")
 							{
-								text = array[j];
+								keptRelations = relationEntries[j];
 							}
 							else
 							{
-								text = text + "|" + array[j];
+								keptRelations = keptRelations + "|" + relationEntries[j];
 							}
 						}
 					}
-					Mainload.ShiJia_Now[i][8] = text;
+					Mainload.ShiJia_Now[i][8] = keptRelations;
 				}
 			}
-			string[] array2 = Mainload.ShiJia_king[5].Split(new char[]
+			string[] kingRelationEntries = Mainload.ShiJia_king[5].Split(new char[]
 			{
 				'|'
 			});
-			string text2 = "null";
-			for (int k = 0; k < array2.Length; k++)
+			string keptKingRelations = "null";
+			for (int k = 0; k < kingRelationEntries.Length; k++)
 			{
-				if (array2[k].Split(new char[]
+				if (kingRelationEntries[k].Split(new char[]
 				{
 					'@'
 				})[0] != ShijiaIndex.ToString())
 				{
-					if (text2 == "null")
+					if (keptKingRelations == "null")
 					{
-						text2 = array2[k];
+						keptKingRelations = kingRelationEntries[k];
 					}
 					else
 					{
-						text2 = text2 + "|" + array2[k];
+						keptKingRelations = keptKingRelations + "|" + kingRelationEntries[k];
 					}
 				}
 			}
-			Mainload.ShiJia_king[5] = text2;
+			Mainload.ShiJia_king[5] = keptKingRelations;
 			Mainload.Event_now.Add(new List<string>
 			{
 				20.ToString(),
