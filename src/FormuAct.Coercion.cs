@@ -18,66 +18,66 @@ public partial class FormuAct : MonoBehaviour
 	{
 		// This is the default text returned when neither MemberClass branch runs. The success,
 		// failure and retaliation paths overwrite it.
-		string @string = AllText.Text_JiaoHuJinDu[285][Mainload.SetData[4]];
-		int num = 0;
-		float num2 = 0f;
-		float num3 = 0f;
+		string resultText = AllText.Text_JiaoHuJinDu[285][Mainload.SetData[4]];
+		int baseChance = 0;
+		float householdBonus = 0f;
+		float levelBonus = 0f;
 		// Every listed ActPosi gives the same base chance of 10, and any other value gives 0.
 		// ActPosi 3 matters separately because it suppresses retaliation.
 		if (ActPosi == 0)
 		{
-			num = 10;
+			baseChance = 10;
 		}
 		else if (ActPosi == 1)
 		{
-			num = 10;
+			baseChance = 10;
 		}
 		else if (ActPosi == 2)
 		{
-			num = 10;
+			baseChance = 10;
 		}
 		else if (ActPosi == 3)
 		{
-			num = 10;
+			baseChance = 10;
 		}
 		else if (ActPosi == 4)
 		{
-			num = 10;
+			baseChance = 10;
 		}
-		List<string> list = new List<string>();
-		float num4 = 0f;
-		float num5 = 0f;
-		int num6 = 0;
-		int num7 = int.Parse(Mainload.FamilyData[2]);
+		List<string> reprisals = new List<string>();
+		float targetLevel = 0f;
+		float actorLevel = 0f;
+		int targetClanLevel = 0;
+		int familyLevel = int.Parse(Mainload.FamilyData[2]);
 		float num8 = 0f;
-		float num9 = 0f;
+		float targetResistance = 0f;
 		float num10 = 0f;
 		float num11 = 0f;
-		string text = "0";
-		string text2 = "null";
-		string text3 = "null";
+		string targetKind = "0";
+		string actorName = "null";
+		string retaliatorKey = "null";
 		if (MemberClass == 25)
 		{
-			num4 = float.Parse(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][5]);
-			num6 = int.Parse(Mainload.ShiJia_Now[ShijiaIndex][2]);
+			targetLevel = float.Parse(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][5]);
+			targetClanLevel = int.Parse(Mainload.ShiJia_Now[ShijiaIndex][2]);
 			num8 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
-			text = Mainload.Member_other[ShijiaIndex][MemberOtherIndex][2].Split(new char[]
+			targetKind = Mainload.Member_other[ShijiaIndex][MemberOtherIndex][2].Split(new char[]
 			{
 				'|'
 			})[8];
 			num10 = float.Parse(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][17]);
-			num9 = float.Parse(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][15]);
+			targetResistance = float.Parse(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][15]);
 			// The household gap counts heavily: each point of FamilyData[4] above the other
 			// house's [7] adds 20 percentage points to the success chance. For example, 3 against
 			// 2 adds 20.
-			num2 = (float.Parse(Mainload.FamilyData[4]) - float.Parse(Mainload.ShiJia_Now[ShijiaIndex][7])) * 20f;
+			householdBonus = (float.Parse(Mainload.FamilyData[4]) - float.Parse(Mainload.ShiJia_Now[ShijiaIndex][7])) * 20f;
 			if (MemberNowClassID == 0)
 			{
 				// Stamina is spent before the roll, so a failed attempt still costs the full
 				// TiliCost.
 				Mainload.Member_now[MemberNowIndex][30] = (int.Parse(Mainload.Member_now[MemberNowIndex][30]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
-				num5 = float.Parse(Mainload.Member_now[MemberNowIndex][8]);
-				text2 = Mainload.Member_now[MemberNowIndex][4].Split(new char[]
+				actorLevel = float.Parse(Mainload.Member_now[MemberNowIndex][8]);
+				actorName = Mainload.Member_now[MemberNowIndex][4].Split(new char[]
 				{
 					'|'
 				})[0];
@@ -85,10 +85,10 @@ public partial class FormuAct : MonoBehaviour
 				// The stat gap between the actor and the target adds 5 points per unit. With the
 				// base of 10, a gap of +2 and an equal household gives 10 + 0 + 10 = 20, about a
 				// 20% chance.
-				num3 = (float.Parse(Mainload.Member_now[MemberNowIndex][8]) - float.Parse(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][5])) * 5f;
+				levelBonus = (float.Parse(Mainload.Member_now[MemberNowIndex][8]) - float.Parse(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][5])) * 5f;
 				// On success a second 30% roll decides the flag passed to AddMemberEvent, and that
 				// flag also picks which text variant (286 or 287) is shown.
-				if (TrueRandom.GetRanom(100) < (float)num + num2 + num3)
+				if (TrueRandom.GetRanom(100) < (float)baseChance + householdBonus + levelBonus)
 				{
 					bool pHJiao_ZhengChangJieGuo = false;
 					if (TrueRandom.GetRanom(100) < 30)
@@ -98,31 +98,31 @@ public partial class FormuAct : MonoBehaviour
 					CreateMemberEvent.AddMemberEvent("67@-1@" + Mainload.Member_now[MemberNowIndex][0] + "@0@1", ShijiaIndex, 0, MemberOtherIndex, -1, Mainload.Member_now[MemberNowIndex][0], pHJiao_ZhengChangJieGuo, true);
 					if (!pHJiao_ZhengChangJieGuo)
 					{
-						@string = AllText.Text_JiaoHuJinDu[286][Mainload.SetData[4]];
+						resultText = AllText.Text_JiaoHuJinDu[286][Mainload.SetData[4]];
 					}
 					else
 					{
-						@string = AllText.Text_JiaoHuJinDu[287][Mainload.SetData[4]];
+						resultText = AllText.Text_JiaoHuJinDu[287][Mainload.SetData[4]];
 					}
 				}
 				else
 				{
 					// On failure this records "household@member id" so the retaliation block below
 					// can identify who strikes back.
-					text3 = ShijiaIndex.ToString() + "@" + Mainload.Member_other[ShijiaIndex][MemberOtherIndex][0];
+					retaliatorKey = ShijiaIndex.ToString() + "@" + Mainload.Member_other[ShijiaIndex][MemberOtherIndex][0];
 				}
 			}
 			else if (MemberNowClassID == 1)
 			{
 				Mainload.Member_qu[MemberNowIndex][20] = (int.Parse(Mainload.Member_qu[MemberNowIndex][20]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
-				num5 = float.Parse(Mainload.Member_qu[MemberNowIndex][7]);
-				text2 = Mainload.Member_qu[MemberNowIndex][2].Split(new char[]
+				actorLevel = float.Parse(Mainload.Member_qu[MemberNowIndex][7]);
+				actorName = Mainload.Member_qu[MemberNowIndex][2].Split(new char[]
 				{
 					'|'
 				})[0];
 				num11 = float.Parse(Mainload.Member_qu[MemberNowIndex][12]);
-				num3 = (float.Parse(Mainload.Member_qu[MemberNowIndex][7]) - float.Parse(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][5])) * 5f;
-				if (TrueRandom.GetRanom(100) < (float)num + num2 + num3)
+				levelBonus = (float.Parse(Mainload.Member_qu[MemberNowIndex][7]) - float.Parse(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][5])) * 5f;
+				if (TrueRandom.GetRanom(100) < (float)baseChance + householdBonus + levelBonus)
 				{
 					bool pHJiao_ZhengChangJieGuo2 = false;
 					if (TrueRandom.GetRanom(100) < 30)
@@ -132,48 +132,48 @@ public partial class FormuAct : MonoBehaviour
 					CreateMemberEvent.AddMemberEvent("67@-1@" + Mainload.Member_qu[MemberNowIndex][0] + "@0@1", ShijiaIndex, 0, MemberOtherIndex, -1, Mainload.Member_qu[MemberNowIndex][0], pHJiao_ZhengChangJieGuo2, true);
 					if (!pHJiao_ZhengChangJieGuo2)
 					{
-						@string = AllText.Text_JiaoHuJinDu[286][Mainload.SetData[4]];
+						resultText = AllText.Text_JiaoHuJinDu[286][Mainload.SetData[4]];
 					}
 					else
 					{
-						@string = AllText.Text_JiaoHuJinDu[287][Mainload.SetData[4]];
+						resultText = AllText.Text_JiaoHuJinDu[287][Mainload.SetData[4]];
 					}
 				}
 				else
 				{
-					text3 = ShijiaIndex.ToString() + "@" + Mainload.Member_other[ShijiaIndex][MemberOtherIndex][0];
+					retaliatorKey = ShijiaIndex.ToString() + "@" + Mainload.Member_other[ShijiaIndex][MemberOtherIndex][0];
 				}
 			}
 			// The relation loss is a random value from -10 to -19 for a Member_other target.
 			// RelaxChangeShiJia returns the value that is actually applied, and that is the number
 			// shown.
-			float num12 = -10 - TrueRandom.GetRanom(10);
-			float num13 = FormulaData.RelaxChangeShiJia(MemberOtherIndex, num12, ShijiaIndex, 0);
-			@string += AllText.Text_UIA[108][Mainload.SetData[4]].Replace("@", num13.ToString());
+			float relationLoss = -10 - TrueRandom.GetRanom(10);
+			float appliedLoss = FormulaData.RelaxChangeShiJia(MemberOtherIndex, relationLoss, ShijiaIndex, 0);
+			resultText += AllText.Text_UIA[108][Mainload.SetData[4]].Replace("@", appliedLoss.ToString());
 		}
 		else if (MemberClass == 26)
 		{
-			num4 = float.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][5]);
-			num6 = int.Parse(Mainload.ShiJia_Now[ShijiaIndex][2]);
+			targetLevel = float.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][5]);
+			targetClanLevel = int.Parse(Mainload.ShiJia_Now[ShijiaIndex][2]);
 			num8 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
-			text = Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][2].Split(new char[]
+			targetKind = Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][2].Split(new char[]
 			{
 				'|'
 			})[8];
 			num10 = float.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][10]);
-			num9 = float.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][12]);
-			num2 = (float.Parse(Mainload.FamilyData[4]) - float.Parse(Mainload.ShiJia_Now[ShijiaIndex][7])) * 20f;
+			targetResistance = float.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][12]);
+			householdBonus = (float.Parse(Mainload.FamilyData[4]) - float.Parse(Mainload.ShiJia_Now[ShijiaIndex][7])) * 20f;
 			if (MemberNowClassID == 0)
 			{
 				Mainload.Member_now[MemberNowIndex][30] = (int.Parse(Mainload.Member_now[MemberNowIndex][30]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
-				num5 = float.Parse(Mainload.Member_now[MemberNowIndex][8]);
-				text2 = Mainload.Member_now[MemberNowIndex][4].Split(new char[]
+				actorLevel = float.Parse(Mainload.Member_now[MemberNowIndex][8]);
+				actorName = Mainload.Member_now[MemberNowIndex][4].Split(new char[]
 				{
 					'|'
 				})[0];
 				num11 = float.Parse(Mainload.Member_now[MemberNowIndex][16]);
-				num3 = (float.Parse(Mainload.Member_now[MemberNowIndex][8]) - float.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][5])) * 5f;
-				if (TrueRandom.GetRanom(100) < (float)num + num2 + num3)
+				levelBonus = (float.Parse(Mainload.Member_now[MemberNowIndex][8]) - float.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][5])) * 5f;
+				if (TrueRandom.GetRanom(100) < (float)baseChance + householdBonus + levelBonus)
 				{
 					bool pHJiao_ZhengChangJieGuo3 = false;
 					if (TrueRandom.GetRanom(100) < 30)
@@ -183,29 +183,29 @@ public partial class FormuAct : MonoBehaviour
 					CreateMemberEvent.AddMemberEvent("67@-1@" + Mainload.Member_now[MemberNowIndex][0] + "@0@1", ShijiaIndex, 1, MemberOtherIndex, -1, Mainload.Member_now[MemberNowIndex][0], pHJiao_ZhengChangJieGuo3, true);
 					if (!pHJiao_ZhengChangJieGuo3)
 					{
-						@string = AllText.Text_JiaoHuJinDu[286][Mainload.SetData[4]];
+						resultText = AllText.Text_JiaoHuJinDu[286][Mainload.SetData[4]];
 					}
 					else
 					{
-						@string = AllText.Text_JiaoHuJinDu[287][Mainload.SetData[4]];
+						resultText = AllText.Text_JiaoHuJinDu[287][Mainload.SetData[4]];
 					}
 				}
 				else
 				{
-					text3 = ShijiaIndex.ToString() + "@" + Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][0];
+					retaliatorKey = ShijiaIndex.ToString() + "@" + Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][0];
 				}
 			}
 			else if (MemberNowClassID == 1)
 			{
 				Mainload.Member_qu[MemberNowIndex][20] = (int.Parse(Mainload.Member_qu[MemberNowIndex][20]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
-				num5 = float.Parse(Mainload.Member_qu[MemberNowIndex][7]);
-				text2 = Mainload.Member_qu[MemberNowIndex][2].Split(new char[]
+				actorLevel = float.Parse(Mainload.Member_qu[MemberNowIndex][7]);
+				actorName = Mainload.Member_qu[MemberNowIndex][2].Split(new char[]
 				{
 					'|'
 				})[0];
 				num11 = float.Parse(Mainload.Member_qu[MemberNowIndex][12]);
-				num3 = (float.Parse(Mainload.Member_qu[MemberNowIndex][7]) - float.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][5])) * 5f;
-				if (TrueRandom.GetRanom(100) < (float)num + num2 + num3)
+				levelBonus = (float.Parse(Mainload.Member_qu[MemberNowIndex][7]) - float.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][5])) * 5f;
+				if (TrueRandom.GetRanom(100) < (float)baseChance + householdBonus + levelBonus)
 				{
 					bool pHJiao_ZhengChangJieGuo4 = false;
 					if (TrueRandom.GetRanom(100) < 30)
@@ -215,66 +215,66 @@ public partial class FormuAct : MonoBehaviour
 					CreateMemberEvent.AddMemberEvent("67@-1@" + Mainload.Member_qu[MemberNowIndex][0] + "@0@1", ShijiaIndex, 1, MemberOtherIndex, -1, Mainload.Member_qu[MemberNowIndex][0], pHJiao_ZhengChangJieGuo4, true);
 					if (!pHJiao_ZhengChangJieGuo4)
 					{
-						@string = AllText.Text_JiaoHuJinDu[286][Mainload.SetData[4]];
+						resultText = AllText.Text_JiaoHuJinDu[286][Mainload.SetData[4]];
 					}
 					else
 					{
-						@string = AllText.Text_JiaoHuJinDu[287][Mainload.SetData[4]];
+						resultText = AllText.Text_JiaoHuJinDu[287][Mainload.SetData[4]];
 					}
 				}
 				else
 				{
-					text3 = ShijiaIndex.ToString() + "@" + Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][0];
+					retaliatorKey = ShijiaIndex.ToString() + "@" + Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][0];
 				}
 			}
 			// For a Member_Other_qu target the loss is only -1/8 or -2/8. This follows the same
 			// scale used for this class in the other two actions.
-			float num14 = ((float)(-1 - TrueRandom.GetRanom(2))) / 8f;
-			num14 = FormulaData.RelaxChangeShiJia(MemberOtherIndex, num14, ShijiaIndex, 1);
-			@string += AllText.Text_UIA[108][Mainload.SetData[4]].Replace("@", num14.ToString());
+			float relationLoss = ((float)(-1 - TrueRandom.GetRanom(2))) / 8f;
+			relationLoss = FormulaData.RelaxChangeShiJia(MemberOtherIndex, relationLoss, ShijiaIndex, 1);
+			resultText += AllText.Text_UIA[108][Mainload.SetData[4]].Replace("@", relationLoss.ToString());
 		}
-		// Retaliation can only follow a failed roll, because text3 is set only on failure. It is
+		// Retaliation can only follow a failed roll, because retaliatorKey is set only on failure. It is
 		// also skipped when ActPosi is 3, and the target resists when a roll under 150 does not
-		// beat num9.
-		if (TrueRandom.GetRanom(150) > num9 && ActPosi != 3 && text3 != "null")
+		// beat targetResistance.
+		if (TrueRandom.GetRanom(150) > targetResistance && ActPosi != 3 && retaliatorKey != "null")
 		{
 			// Every comparison has to favour the target (the actor's stat, family value and other
 			// stat lower, the household's value below 30, and a listed kind) before event 47
 			// becomes a candidate.
-			if (num5 < num4 && num7 < num6 && num11 < num10 && num8 < 30f && (text == "0" || text == "7" || text == "11" || text == "12" || text == "14"))
+			if (actorLevel < targetLevel && familyLevel < targetClanLevel && num11 < num10 && num8 < 30f && (targetKind == "0" || targetKind == "7" || targetKind == "11" || targetKind == "12" || targetKind == "14"))
 			{
-				list.Add("47");
+				reprisals.Add("47");
 			}
-			if (list.Count > 0)
+			if (reprisals.Count > 0)
 			{
 				// The list holds at most one entry for now, but the random pick keeps it working
 				// if more reprisal kinds are added.
-				string text4 = list[TrueRandom.GetRanom(list.Count)];
-				// The event code is made of the kind, the attacker's household and id from text3,
+				string reprisalKind = reprisals[TrueRandom.GetRanom(reprisals.Count)];
+				// The event code is made of the kind, the attacker's household and id from retaliatorKey,
 				// and then "0@1". It is filed against the acting member (household -1).
-				string text5 = text4 + "@" + text3 + "@0@1";
-				if (text4 == "47")
+				string eventCode = reprisalKind + "@" + retaliatorKey + "@0@1";
+				if (reprisalKind == "47")
 				{
 					// The retaliation text replaces, and does not append to, the result and
 					// relation text built above. Only the actor's name is substituted.
-					@string = AllText.Text_JiaoHuJinDu[288][Mainload.SetData[4]].Replace("@", text2);
+					resultText = AllText.Text_JiaoHuJinDu[288][Mainload.SetData[4]].Replace("@", actorName);
 				}
 				if (MemberNowClassID == 0)
 				{
-					CreateMemberEvent.AddMemberEvent(text5, -1, 0, MemberNowIndex, int.Parse(text3.Split(new char[]
+					CreateMemberEvent.AddMemberEvent(eventCode, -1, 0, MemberNowIndex, int.Parse(retaliatorKey.Split(new char[]
 					{
 						'@'
-					})[0]), text3.Split(new char[]
+					})[0]), retaliatorKey.Split(new char[]
 					{
 						'@'
 					})[1], false, true);
 				}
 				else if (MemberNowClassID == 1)
 				{
-					CreateMemberEvent.AddMemberEvent(text5, -1, 1, MemberNowIndex, int.Parse(text3.Split(new char[]
+					CreateMemberEvent.AddMemberEvent(eventCode, -1, 1, MemberNowIndex, int.Parse(retaliatorKey.Split(new char[]
 					{
 						'@'
-					})[0]), text3.Split(new char[]
+					})[0]), retaliatorKey.Split(new char[]
 					{
 						'@'
 					})[1], false, true);
@@ -283,7 +283,7 @@ public partial class FormuAct : MonoBehaviour
 		}
 		// Any resolved action, whether it succeeds or fails, advances the day.
 		Mainload.isTimeGoDay = true;
-		return @string;
+		return resultText;
 	}
 
 	/// <summary>
