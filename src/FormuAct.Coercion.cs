@@ -293,104 +293,104 @@ public partial class FormuAct : MonoBehaviour
 	/// </summary>
 	public static string Kong_He_Qu_Cai(int MemberClass, int ActPosi, int MemberNowIndex, int MemberNowClassID, int MemberOtherIndex, int ShijiaIndex)
 	{
-		string @string = AllText.Text_JiaoHuJinDu[291][Mainload.SetData[4]];
-		int num = 0;
-		float num2 = 0f;
-		float num3 = 0f;
+		string resultText = AllText.Text_JiaoHuJinDu[291][Mainload.SetData[4]];
+		int baseChance = 0;
+		float householdBonus = 0f;
+		float levelBonus = 0f;
 		if (ActPosi == 0)
 		{
-			num = 10;
+			baseChance = 10;
 		}
 		else if (ActPosi == 1)
 		{
-			num = 10;
+			baseChance = 10;
 		}
 		else if (ActPosi == 2)
 		{
-			num = 10;
+			baseChance = 10;
 		}
 		else if (ActPosi == 3)
 		{
-			num = 10;
+			baseChance = 10;
 		}
 		else if (ActPosi == 4)
 		{
-			num = 10;
+			baseChance = 10;
 		}
-		List<string> list = new List<string>();
-		float num4 = 0f;
-		float num5 = 0f;
-		int num6 = 0;
-		int num7 = int.Parse(Mainload.FamilyData[2]);
+		List<string> reprisals = new List<string>();
+		float targetLevel = 0f;
+		float actorLevel = 0f;
+		int targetClanLevel = 0;
+		int familyLevel = int.Parse(Mainload.FamilyData[2]);
 		float num8 = 0f;
-		float num9 = 0f;
+		float targetResistance = 0f;
 		float num10 = 0f;
 		float num11 = 0f;
-		string text = "0";
-		string text2 = "null";
-		string text3 = "null";
+		string targetKind = "0";
+		string actorName = "null";
+		string retaliatorKey = "null";
 		if (MemberClass == 27)
 		{
-			num4 = float.Parse(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][5]);
-			num6 = int.Parse(Mainload.ShiJia_Now[ShijiaIndex][2]);
+			targetLevel = float.Parse(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][5]);
+			targetClanLevel = int.Parse(Mainload.ShiJia_Now[ShijiaIndex][2]);
 			num8 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
-			text = Mainload.Member_other[ShijiaIndex][MemberOtherIndex][2].Split(new char[]
+			targetKind = Mainload.Member_other[ShijiaIndex][MemberOtherIndex][2].Split(new char[]
 			{
 				'|'
 			})[8];
 			num10 = float.Parse(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][17]);
-			num9 = float.Parse(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][15]);
-			num2 = (float.Parse(Mainload.FamilyData[4]) - float.Parse(Mainload.ShiJia_Now[ShijiaIndex][7])) * 20f;
+			targetResistance = float.Parse(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][15]);
+			householdBonus = (float.Parse(Mainload.FamilyData[4]) - float.Parse(Mainload.ShiJia_Now[ShijiaIndex][7])) * 20f;
 			if (MemberNowClassID == 0)
 			{
 				Mainload.Member_now[MemberNowIndex][30] = (int.Parse(Mainload.Member_now[MemberNowIndex][30]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
-				num5 = float.Parse(Mainload.Member_now[MemberNowIndex][8]);
-				text2 = Mainload.Member_now[MemberNowIndex][4].Split(new char[]
+				actorLevel = float.Parse(Mainload.Member_now[MemberNowIndex][8]);
+				actorName = Mainload.Member_now[MemberNowIndex][4].Split(new char[]
 				{
 					'|'
 				})[0];
 				num11 = float.Parse(Mainload.Member_now[MemberNowIndex][16]);
-				num3 = (float.Parse(Mainload.Member_now[MemberNowIndex][8]) - float.Parse(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][5])) * 5f;
-				if (TrueRandom.GetRanom(100) < (float)num + num2 + num3)
+				levelBonus = (float.Parse(Mainload.Member_now[MemberNowIndex][8]) - float.Parse(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][5])) * 5f;
+				if (TrueRandom.GetRanom(100) < (float)baseChance + householdBonus + levelBonus)
 				{
 					// The amount is drawn uniformly from 1 up to the household's ShiJia_Now[2]
 					// value. With a value of 50, the result is between 1 and 50.
-					int num12 = TrueRandom.GetRanom(int.Parse(Mainload.ShiJia_Now[ShijiaIndex][2])) + 1;
-					Mainload.CGNum[1] = (int.Parse(Mainload.CGNum[1]) + num12).ToString();
+					int extortedAmount = TrueRandom.GetRanom(int.Parse(Mainload.ShiJia_Now[ShijiaIndex][2])) + 1;
+					Mainload.CGNum[1] = (int.Parse(Mainload.CGNum[1]) + extortedAmount).ToString();
 					bool pHJiao_ZhengChangJieGuo = false;
 					if (TrueRandom.GetRanom(100) < 30)
 					{
 						pHJiao_ZhengChangJieGuo = true;
 					}
-					CreateMemberEvent.AddMemberEvent("55@-1@" + Mainload.Member_now[MemberNowIndex][0] + "@" + num12.ToString() + "@1", ShijiaIndex, 0, MemberOtherIndex, -1, Mainload.Member_now[MemberNowIndex][0], pHJiao_ZhengChangJieGuo, true);
+					CreateMemberEvent.AddMemberEvent("55@-1@" + Mainload.Member_now[MemberNowIndex][0] + "@" + extortedAmount.ToString() + "@1", ShijiaIndex, 0, MemberOtherIndex, -1, Mainload.Member_now[MemberNowIndex][0], pHJiao_ZhengChangJieGuo, true);
 					if (!pHJiao_ZhengChangJieGuo)
 					{
-						@string = AllText.Text_JiaoHuJinDu[292][Mainload.SetData[4]].Replace("@", num12.ToString());
+						resultText = AllText.Text_JiaoHuJinDu[292][Mainload.SetData[4]].Replace("@", extortedAmount.ToString());
 					}
 					else
 					{
-						@string = AllText.Text_JiaoHuJinDu[293][Mainload.SetData[4]].Replace("@", num12.ToString());
+						resultText = AllText.Text_JiaoHuJinDu[293][Mainload.SetData[4]].Replace("@", extortedAmount.ToString());
 					}
 				}
 				else
 				{
-					text3 = ShijiaIndex.ToString() + "@" + Mainload.Member_other[ShijiaIndex][MemberOtherIndex][0];
+					retaliatorKey = ShijiaIndex.ToString() + "@" + Mainload.Member_other[ShijiaIndex][MemberOtherIndex][0];
 				}
 			}
 			else if (MemberNowClassID == 1)
 			{
 				Mainload.Member_qu[MemberNowIndex][20] = (int.Parse(Mainload.Member_qu[MemberNowIndex][20]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
-				num5 = float.Parse(Mainload.Member_qu[MemberNowIndex][7]);
-				text2 = Mainload.Member_qu[MemberNowIndex][2].Split(new char[]
+				actorLevel = float.Parse(Mainload.Member_qu[MemberNowIndex][7]);
+				actorName = Mainload.Member_qu[MemberNowIndex][2].Split(new char[]
 				{
 					'|'
 				})[0];
 				num11 = float.Parse(Mainload.Member_qu[MemberNowIndex][12]);
-				num3 = (float.Parse(Mainload.Member_qu[MemberNowIndex][7]) - float.Parse(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][5])) * 5f;
-				if (TrueRandom.GetRanom(100) < (float)num + num2 + num3)
+				levelBonus = (float.Parse(Mainload.Member_qu[MemberNowIndex][7]) - float.Parse(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][5])) * 5f;
+				if (TrueRandom.GetRanom(100) < (float)baseChance + householdBonus + levelBonus)
 				{
-					int num12 = TrueRandom.GetRanom(int.Parse(Mainload.ShiJia_Now[ShijiaIndex][2])) + 1;
-					Mainload.CGNum[1] = (int.Parse(Mainload.CGNum[1]) + num12).ToString();
+					int extortedAmount = TrueRandom.GetRanom(int.Parse(Mainload.ShiJia_Now[ShijiaIndex][2])) + 1;
+					Mainload.CGNum[1] = (int.Parse(Mainload.CGNum[1]) + extortedAmount).ToString();
 					bool pHJiao_ZhengChangJieGuo2 = false;
 					if (TrueRandom.GetRanom(100) < 30)
 					{
@@ -399,147 +399,147 @@ public partial class FormuAct : MonoBehaviour
 					// This passes 0 as the class argument even though the target is in the 28
 					// branch's counterpart list. Keep it as it is unless the event code is
 					// reviewed together with it.
-					CreateMemberEvent.AddMemberEvent("55@-1@" + Mainload.Member_qu[MemberNowIndex][0] + "@" + num12.ToString() + "@1", ShijiaIndex, 0, MemberOtherIndex, -1, Mainload.Member_qu[MemberNowIndex][0], pHJiao_ZhengChangJieGuo2, true);
+					CreateMemberEvent.AddMemberEvent("55@-1@" + Mainload.Member_qu[MemberNowIndex][0] + "@" + extortedAmount.ToString() + "@1", ShijiaIndex, 0, MemberOtherIndex, -1, Mainload.Member_qu[MemberNowIndex][0], pHJiao_ZhengChangJieGuo2, true);
 					if (!pHJiao_ZhengChangJieGuo2)
 					{
-						@string = AllText.Text_JiaoHuJinDu[292][Mainload.SetData[4]].Replace("@", num12.ToString());
+						resultText = AllText.Text_JiaoHuJinDu[292][Mainload.SetData[4]].Replace("@", extortedAmount.ToString());
 					}
 					else
 					{
-						@string = AllText.Text_JiaoHuJinDu[293][Mainload.SetData[4]].Replace("@", num12.ToString());
+						resultText = AllText.Text_JiaoHuJinDu[293][Mainload.SetData[4]].Replace("@", extortedAmount.ToString());
 					}
 				}
 				else
 				{
-					text3 = ShijiaIndex.ToString() + "@" + Mainload.Member_other[ShijiaIndex][MemberOtherIndex][0];
+					retaliatorKey = ShijiaIndex.ToString() + "@" + Mainload.Member_other[ShijiaIndex][MemberOtherIndex][0];
 				}
 			}
 			// The relation loss is -1/4 or -2/4, which is twice the Member_Other_qu step.
-			float num13 = ((float)(-1 - TrueRandom.GetRanom(2))) / 4f;
-			num13 = FormulaData.RelaxChangeShiJia(MemberOtherIndex, num13, ShijiaIndex, 0);
-			@string += AllText.Text_UIA[108][Mainload.SetData[4]].Replace("@", num13.ToString());
+			float relationLoss = ((float)(-1 - TrueRandom.GetRanom(2))) / 4f;
+			relationLoss = FormulaData.RelaxChangeShiJia(MemberOtherIndex, relationLoss, ShijiaIndex, 0);
+			resultText += AllText.Text_UIA[108][Mainload.SetData[4]].Replace("@", relationLoss.ToString());
 		}
 		else if (MemberClass == 28)
 		{
-			num4 = float.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][5]);
-			num6 = int.Parse(Mainload.ShiJia_Now[ShijiaIndex][2]);
+			targetLevel = float.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][5]);
+			targetClanLevel = int.Parse(Mainload.ShiJia_Now[ShijiaIndex][2]);
 			num8 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
-			text = Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][2].Split(new char[]
+			targetKind = Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][2].Split(new char[]
 			{
 				'|'
 			})[8];
 			num10 = float.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][10]);
-			num9 = float.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][12]);
-			num2 = (float.Parse(Mainload.FamilyData[4]) - float.Parse(Mainload.ShiJia_Now[ShijiaIndex][7])) * 20f;
+			targetResistance = float.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][12]);
+			householdBonus = (float.Parse(Mainload.FamilyData[4]) - float.Parse(Mainload.ShiJia_Now[ShijiaIndex][7])) * 20f;
 			if (MemberNowClassID == 0)
 			{
 				Mainload.Member_now[MemberNowIndex][30] = (int.Parse(Mainload.Member_now[MemberNowIndex][30]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
-				num5 = float.Parse(Mainload.Member_now[MemberNowIndex][8]);
-				text2 = Mainload.Member_now[MemberNowIndex][4].Split(new char[]
+				actorLevel = float.Parse(Mainload.Member_now[MemberNowIndex][8]);
+				actorName = Mainload.Member_now[MemberNowIndex][4].Split(new char[]
 				{
 					'|'
 				})[0];
 				num11 = float.Parse(Mainload.Member_now[MemberNowIndex][16]);
-				num3 = (float.Parse(Mainload.Member_now[MemberNowIndex][8]) - float.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][5])) * 5f;
+				levelBonus = (float.Parse(Mainload.Member_now[MemberNowIndex][8]) - float.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][5])) * 5f;
 				// Here, and only here (actor from Member_now, target from Member_Other_qu), the
 				// success chance is divided by three.
-				if (TrueRandom.GetRanom(100) < ((float)num + num2 + num3) / 3f)
+				if (TrueRandom.GetRanom(100) < ((float)baseChance + householdBonus + levelBonus) / 3f)
 				{
-					int num12 = TrueRandom.GetRanom(int.Parse(Mainload.ShiJia_Now[ShijiaIndex][2])) + 1;
-					Mainload.CGNum[1] = (int.Parse(Mainload.CGNum[1]) + num12).ToString();
+					int extortedAmount = TrueRandom.GetRanom(int.Parse(Mainload.ShiJia_Now[ShijiaIndex][2])) + 1;
+					Mainload.CGNum[1] = (int.Parse(Mainload.CGNum[1]) + extortedAmount).ToString();
 					bool pHJiao_ZhengChangJieGuo3 = false;
 					if (TrueRandom.GetRanom(100) < 30)
 					{
 						pHJiao_ZhengChangJieGuo3 = true;
 					}
-					CreateMemberEvent.AddMemberEvent("55@-1@" + Mainload.Member_now[MemberNowIndex][0] + "@" + num12.ToString() + "@1", ShijiaIndex, 1, MemberOtherIndex, -1, Mainload.Member_now[MemberNowIndex][0], pHJiao_ZhengChangJieGuo3, true);
+					CreateMemberEvent.AddMemberEvent("55@-1@" + Mainload.Member_now[MemberNowIndex][0] + "@" + extortedAmount.ToString() + "@1", ShijiaIndex, 1, MemberOtherIndex, -1, Mainload.Member_now[MemberNowIndex][0], pHJiao_ZhengChangJieGuo3, true);
 					if (!pHJiao_ZhengChangJieGuo3)
 					{
-						@string = AllText.Text_JiaoHuJinDu[292][Mainload.SetData[4]].Replace("@", num12.ToString());
+						resultText = AllText.Text_JiaoHuJinDu[292][Mainload.SetData[4]].Replace("@", extortedAmount.ToString());
 					}
 					else
 					{
-						@string = AllText.Text_JiaoHuJinDu[293][Mainload.SetData[4]].Replace("@", num12.ToString());
+						resultText = AllText.Text_JiaoHuJinDu[293][Mainload.SetData[4]].Replace("@", extortedAmount.ToString());
 					}
 				}
 				else
 				{
-					text3 = ShijiaIndex.ToString() + "@" + Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][0];
+					retaliatorKey = ShijiaIndex.ToString() + "@" + Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][0];
 				}
 			}
 			else if (MemberNowClassID == 1)
 			{
 				Mainload.Member_qu[MemberNowIndex][20] = (int.Parse(Mainload.Member_qu[MemberNowIndex][20]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
-				num5 = float.Parse(Mainload.Member_qu[MemberNowIndex][7]);
-				text2 = Mainload.Member_qu[MemberNowIndex][2].Split(new char[]
+				actorLevel = float.Parse(Mainload.Member_qu[MemberNowIndex][7]);
+				actorName = Mainload.Member_qu[MemberNowIndex][2].Split(new char[]
 				{
 					'|'
 				})[0];
 				num11 = float.Parse(Mainload.Member_qu[MemberNowIndex][12]);
-				num3 = (float.Parse(Mainload.Member_qu[MemberNowIndex][7]) - float.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][5])) * 5f;
-				if (TrueRandom.GetRanom(100) < (float)num + num2 + num3)
+				levelBonus = (float.Parse(Mainload.Member_qu[MemberNowIndex][7]) - float.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][5])) * 5f;
+				if (TrueRandom.GetRanom(100) < (float)baseChance + householdBonus + levelBonus)
 				{
 					// Only in this branch does success also lower the target's field 8 by a
 					// quarter of the chance, rounded up. With a chance of 30, it drops by 8.
-					Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][8] = (int.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][8]) - Mathf.CeilToInt(((float)num + num2 + num3) / 4f)).ToString();
-					int num12 = TrueRandom.GetRanom(int.Parse(Mainload.ShiJia_Now[ShijiaIndex][2])) + 1;
-					Mainload.CGNum[1] = (int.Parse(Mainload.CGNum[1]) + num12).ToString();
+					Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][8] = (int.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][8]) - Mathf.CeilToInt(((float)baseChance + householdBonus + levelBonus) / 4f)).ToString();
+					int extortedAmount = TrueRandom.GetRanom(int.Parse(Mainload.ShiJia_Now[ShijiaIndex][2])) + 1;
+					Mainload.CGNum[1] = (int.Parse(Mainload.CGNum[1]) + extortedAmount).ToString();
 					bool pHJiao_ZhengChangJieGuo4 = false;
 					if (TrueRandom.GetRanom(100) < 30)
 					{
 						pHJiao_ZhengChangJieGuo4 = true;
 					}
-					CreateMemberEvent.AddMemberEvent("55@-1@" + Mainload.Member_qu[MemberNowIndex][0] + "@" + num12.ToString() + "@1", ShijiaIndex, 1, MemberOtherIndex, -1, Mainload.Member_qu[MemberNowIndex][0], pHJiao_ZhengChangJieGuo4, true);
+					CreateMemberEvent.AddMemberEvent("55@-1@" + Mainload.Member_qu[MemberNowIndex][0] + "@" + extortedAmount.ToString() + "@1", ShijiaIndex, 1, MemberOtherIndex, -1, Mainload.Member_qu[MemberNowIndex][0], pHJiao_ZhengChangJieGuo4, true);
 					if (!pHJiao_ZhengChangJieGuo4)
 					{
-						@string = AllText.Text_JiaoHuJinDu[292][Mainload.SetData[4]].Replace("@", num12.ToString());
+						resultText = AllText.Text_JiaoHuJinDu[292][Mainload.SetData[4]].Replace("@", extortedAmount.ToString());
 					}
 					else
 					{
-						@string = AllText.Text_JiaoHuJinDu[293][Mainload.SetData[4]].Replace("@", num12.ToString());
+						resultText = AllText.Text_JiaoHuJinDu[293][Mainload.SetData[4]].Replace("@", extortedAmount.ToString());
 					}
 				}
 				else
 				{
-					text3 = ShijiaIndex.ToString() + "@" + Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][0];
+					retaliatorKey = ShijiaIndex.ToString() + "@" + Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][0];
 				}
 			}
-			float num14 = ((float)(-1 - TrueRandom.GetRanom(2))) / 8f;
-			num14 = FormulaData.RelaxChangeShiJia(MemberOtherIndex, num14, ShijiaIndex, 1);
-			@string += AllText.Text_UIA[108][Mainload.SetData[4]].Replace("@", num14.ToString());
+			float relationLoss = ((float)(-1 - TrueRandom.GetRanom(2))) / 8f;
+			relationLoss = FormulaData.RelaxChangeShiJia(MemberOtherIndex, relationLoss, ShijiaIndex, 1);
+			resultText += AllText.Text_UIA[108][Mainload.SetData[4]].Replace("@", relationLoss.ToString());
 		}
 		// Unlike the other two actions, the resistance roll here is out of 100, not 150, so a high
-		// num9 blocks retaliation more often.
-		if (TrueRandom.GetRanom(100) > num9 && ActPosi != 3 && text3 != "null")
+		// targetResistance blocks retaliation more often.
+		if (TrueRandom.GetRanom(100) > targetResistance && ActPosi != 3 && retaliatorKey != "null")
 		{
-			if (num5 < num4 && num7 < num6 && num11 < num10 && num8 < 30f && (text == "0" || text == "7" || text == "11" || text == "12" || text == "14"))
+			if (actorLevel < targetLevel && familyLevel < targetClanLevel && num11 < num10 && num8 < 30f && (targetKind == "0" || targetKind == "7" || targetKind == "11" || targetKind == "12" || targetKind == "14"))
 			{
-				list.Add("47");
+				reprisals.Add("47");
 			}
-			if (list.Count > 0)
+			if (reprisals.Count > 0)
 			{
-				string text4 = list[TrueRandom.GetRanom(list.Count)];
-				string text5 = text4 + "@" + text3 + "@0@1";
-				if (text4 == "47")
+				string reprisalKind = reprisals[TrueRandom.GetRanom(reprisals.Count)];
+				string eventCode = reprisalKind + "@" + retaliatorKey + "@0@1";
+				if (reprisalKind == "47")
 				{
-					@string = AllText.Text_JiaoHuJinDu[294][Mainload.SetData[4]].Replace("@", text2);
+					resultText = AllText.Text_JiaoHuJinDu[294][Mainload.SetData[4]].Replace("@", actorName);
 				}
 				if (MemberNowClassID == 0)
 				{
-					CreateMemberEvent.AddMemberEvent(text5, -1, 0, MemberNowIndex, int.Parse(text3.Split(new char[]
+					CreateMemberEvent.AddMemberEvent(eventCode, -1, 0, MemberNowIndex, int.Parse(retaliatorKey.Split(new char[]
 					{
 						'@'
-					})[0]), text3.Split(new char[]
+					})[0]), retaliatorKey.Split(new char[]
 					{
 						'@'
 					})[1], false, true);
 				}
 				else if (MemberNowClassID == 1)
 				{
-					CreateMemberEvent.AddMemberEvent(text5, -1, 1, MemberNowIndex, int.Parse(text3.Split(new char[]
+					CreateMemberEvent.AddMemberEvent(eventCode, -1, 1, MemberNowIndex, int.Parse(retaliatorKey.Split(new char[]
 					{
 						'@'
-					})[0]), text3.Split(new char[]
+					})[0]), retaliatorKey.Split(new char[]
 					{
 						'@'
 					})[1], false, true);
@@ -547,7 +547,7 @@ public partial class FormuAct : MonoBehaviour
 			}
 		}
 		Mainload.isTimeGoDay = true;
-		return @string;
+		return resultText;
 	}
 
 	/// <summary>
