@@ -556,45 +556,45 @@ public partial class FormuAct : MonoBehaviour
 	/// </summary>
 	public static string Qiang_Xing_Ying_Qu(int MemberClass, int ActPosi, int MemberNowIndex, int MemberOtherIndex, int ShijiaIndex)
 	{
-		string @string = AllText.Text_JiaoHuJinDu[228][Mainload.SetData[4]];
-		int num = 0;
-		float num2 = 0f;
-		float num3 = 0f;
+		string resultText = AllText.Text_JiaoHuJinDu[228][Mainload.SetData[4]];
+		int baseChance = 0;
+		float householdBonus = 0f;
+		float levelBonus = 0f;
 		if (ActPosi == 0)
 		{
-			num = 10;
+			baseChance = 10;
 		}
 		else if (ActPosi == 1)
 		{
-			num = 10;
+			baseChance = 10;
 		}
 		else if (ActPosi == 2)
 		{
-			num = 10;
+			baseChance = 10;
 		}
 		else if (ActPosi == 3)
 		{
-			num = 10;
+			baseChance = 10;
 		}
 		else if (ActPosi == 4)
 		{
-			num = 10;
+			baseChance = 10;
 		}
-		List<string> list = new List<string>();
-		float num4 = 0f;
-		float num5 = 0f;
+		List<string> reprisals = new List<string>();
+		float targetLevel = 0f;
+		float actorLevel = 0f;
 		float num6 = 0f;
-		float num7 = 0f;
+		float targetResistance = 0f;
 		float num8 = 0f;
 		float num9 = 0f;
-		string text = "0";
-		string text2 = "null";
-		string text3 = "null";
+		string targetKind = "0";
+		string actorName = "null";
+		string retaliatorKey = "null";
 		// This roll's result is discarded. It still advances the random sequence, so removing it
 		// would change later outcomes for the same seed.
 		TrueRandom.GetRanom(100);
-		num5 = float.Parse(Mainload.Member_now[MemberNowIndex][8]);
-		text2 = Mainload.Member_now[MemberNowIndex][4].Split(new char[]
+		actorLevel = float.Parse(Mainload.Member_now[MemberNowIndex][8]);
+		actorName = Mainload.Member_now[MemberNowIndex][4].Split(new char[]
 		{
 			'|'
 		})[0];
@@ -604,24 +604,24 @@ public partial class FormuAct : MonoBehaviour
 		Mainload.Member_now[MemberNowIndex][30] = (int.Parse(Mainload.Member_now[MemberNowIndex][30]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
 		if (MemberClass == 34)
 		{
-			num4 = float.Parse(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][5]);
+			targetLevel = float.Parse(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][5]);
 			num6 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
-			text = Mainload.Member_other[ShijiaIndex][MemberOtherIndex][2].Split(new char[]
+			targetKind = Mainload.Member_other[ShijiaIndex][MemberOtherIndex][2].Split(new char[]
 			{
 				'|'
 			})[8];
 			num8 = float.Parse(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][17]);
-			num7 = float.Parse(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][15]);
-			num2 = (float.Parse(Mainload.FamilyData[4]) - float.Parse(Mainload.ShiJia_Now[ShijiaIndex][7])) * 20f;
+			targetResistance = float.Parse(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][15]);
+			householdBonus = (float.Parse(Mainload.FamilyData[4]) - float.Parse(Mainload.ShiJia_Now[ShijiaIndex][7])) * 20f;
 			// Here the stat gap counts 2 points per unit rather than the 5 used by the other
 			// actions.
-			num3 = (float.Parse(Mainload.Member_now[MemberNowIndex][8]) - float.Parse(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][5])) * 2f;
+			levelBonus = (float.Parse(Mainload.Member_now[MemberNowIndex][8]) - float.Parse(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][5])) * 2f;
 			// The relation worsens before the roll, so it drops whether or not the marriage
 			// succeeds.
-			float num10 = (float)(-3 - TrueRandom.GetRanom(3));
-			float num11 = (float)FormulaData.RelaxChangeShiJia(MemberOtherIndex, num10, ShijiaIndex, 0);
-			@string += AllText.Text_UIA[108][Mainload.SetData[4]].Replace("@", num11.ToString());
-			float num12 = 0f;
+			float relationLoss = (float)(-3 - TrueRandom.GetRanom(3));
+			float appliedLoss = FormulaData.RelaxChangeShiJia(MemberOtherIndex, relationLoss, ShijiaIndex, 0);
+			resultText += AllText.Text_UIA[108][Mainload.SetData[4]].Replace("@", appliedLoss.ToString());
+			float eligibilityPenalty = 0f;
 			// A target whose field 9 begins with kind 5, or whose field 11 is not "0|0", gets a
 			// -1,000,000 penalty, which makes success impossible. A non-"0" field 10 instead
 			// reduces the chance by 50 points.
@@ -633,17 +633,17 @@ public partial class FormuAct : MonoBehaviour
 				'@'
 			})[0] == "5" || Mainload.Member_other[ShijiaIndex][MemberOtherIndex][11] != "0|0")
 			{
-				num12 = -1E+06f;
+				eligibilityPenalty = -1E+06f;
 			}
 			else if (Mainload.Member_other[ShijiaIndex][MemberOtherIndex][10] != "0")
 			{
-				num12 = -50f;
+				eligibilityPenalty = -50f;
 			}
-			if (TrueRandom.GetRanom(100) < (float)num + num2 + num3 + num12)
+			if (TrueRandom.GetRanom(100) < (float)baseChance + householdBonus + levelBonus + eligibilityPenalty)
 			{
 				// On success the text replaces the relation line added above. "@" is filled with
 				// the target's name and "$" with the actor's.
-				@string = AllText.Text_JiaoHuJinDu[229][Mainload.SetData[4]].Replace("@", Mainload.Member_other[ShijiaIndex][MemberOtherIndex][2].Split(new char[]
+				resultText = AllText.Text_JiaoHuJinDu[229][Mainload.SetData[4]].Replace("@", Mainload.Member_other[ShijiaIndex][MemberOtherIndex][2].Split(new char[]
 				{
 					'|'
 				})[0]).Replace("$", Mainload.Member_now[MemberNowIndex][4].Split(new char[]
@@ -656,29 +656,29 @@ public partial class FormuAct : MonoBehaviour
 			}
 			else
 			{
-				text3 = ShijiaIndex.ToString() + "@" + Mainload.Member_other[ShijiaIndex][MemberOtherIndex][0];
+				retaliatorKey = ShijiaIndex.ToString() + "@" + Mainload.Member_other[ShijiaIndex][MemberOtherIndex][0];
 			}
 		}
 		else if (MemberClass == 30)
 		{
-			num4 = float.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][5]);
+			targetLevel = float.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][5]);
 			num6 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
-			text = Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][2].Split(new char[]
+			targetKind = Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][2].Split(new char[]
 			{
 				'|'
 			})[8];
 			num8 = float.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][10]);
-			num7 = float.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][12]);
-			num2 = (float.Parse(Mainload.FamilyData[4]) - float.Parse(Mainload.ShiJia_Now[ShijiaIndex][7])) * 20f;
-			num3 = (float.Parse(Mainload.Member_now[MemberNowIndex][8]) - float.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][5])) * 2f;
-			float num10 = (float)(-2 - TrueRandom.GetRanom(4));
-			float num11 = (float)FormulaData.RelaxChangeShiJia(MemberOtherIndex, num10, ShijiaIndex, 1);
-			@string += AllText.Text_UIA[108][Mainload.SetData[4]].Replace("@", num11.ToString());
+			targetResistance = float.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][12]);
+			householdBonus = (float.Parse(Mainload.FamilyData[4]) - float.Parse(Mainload.ShiJia_Now[ShijiaIndex][7])) * 20f;
+			levelBonus = (float.Parse(Mainload.Member_now[MemberNowIndex][8]) - float.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][5])) * 2f;
+			float relationLoss = (float)(-2 - TrueRandom.GetRanom(4));
+			float appliedLoss = FormulaData.RelaxChangeShiJia(MemberOtherIndex, relationLoss, ShijiaIndex, 1);
+			resultText += AllText.Text_UIA[108][Mainload.SetData[4]].Replace("@", appliedLoss.ToString());
 			// Member_Other_qu targets have no eligibility penalty, so only the base, household and
 			// stat terms apply.
-			if (TrueRandom.GetRanom(100) < (float)num + num2 + num3)
+			if (TrueRandom.GetRanom(100) < (float)baseChance + householdBonus + levelBonus)
 			{
-				@string = AllText.Text_JiaoHuJinDu[229][Mainload.SetData[4]].Replace("@", Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][2].Split(new char[]
+				resultText = AllText.Text_JiaoHuJinDu[229][Mainload.SetData[4]].Replace("@", Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][2].Split(new char[]
 				{
 					'|'
 				})[0]).Replace("$", Mainload.Member_now[MemberNowIndex][4].Split(new char[]
@@ -689,36 +689,36 @@ public partial class FormuAct : MonoBehaviour
 			}
 			else
 			{
-				text3 = ShijiaIndex.ToString() + "@" + Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][0];
+				retaliatorKey = ShijiaIndex.ToString() + "@" + Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][0];
 			}
 		}
-		if (TrueRandom.GetRanom(150) > num7 && ActPosi != 3 && text3 != "null")
+		if (TrueRandom.GetRanom(150) > targetResistance && ActPosi != 3 && retaliatorKey != "null")
 		{
 			// In addition to the usual conditions, retaliation here requires that the player's
 			// household not outrank the target's.
-			if (float.Parse(Mainload.FamilyData[4]) <= float.Parse(Mainload.ShiJia_Now[ShijiaIndex][7]) && num5 < num4 && num9 < num8 && num6 < 30f && (text == "0" || text == "7" || text == "11" || text == "12" || text == "14"))
+			if (float.Parse(Mainload.FamilyData[4]) <= float.Parse(Mainload.ShiJia_Now[ShijiaIndex][7]) && actorLevel < targetLevel && num9 < num8 && num6 < 30f && (targetKind == "0" || targetKind == "7" || targetKind == "11" || targetKind == "12" || targetKind == "14"))
 			{
-				list.Add("47");
+				reprisals.Add("47");
 			}
-			if (list.Count > 0)
+			if (reprisals.Count > 0)
 			{
-				string text4 = list[TrueRandom.GetRanom(list.Count)];
-				string text5 = text4 + "@" + text3 + "@0@1";
-				if (text4 == "47")
+				string reprisalKind = reprisals[TrueRandom.GetRanom(reprisals.Count)];
+				string eventCode = reprisalKind + "@" + retaliatorKey + "@0@1";
+				if (reprisalKind == "47")
 				{
-					@string = AllText.Text_JiaoHuJinDu[230][Mainload.SetData[4]].Replace("@", text2);
+					resultText = AllText.Text_JiaoHuJinDu[230][Mainload.SetData[4]].Replace("@", actorName);
 				}
 				// The actor is always Member_now, so the class argument is fixed at 0.
-				CreateMemberEvent.AddMemberEvent(text5, -1, 0, MemberNowIndex, int.Parse(text3.Split(new char[]
+				CreateMemberEvent.AddMemberEvent(eventCode, -1, 0, MemberNowIndex, int.Parse(retaliatorKey.Split(new char[]
 				{
 					'@'
-				})[0]), text3.Split(new char[]
+				})[0]), retaliatorKey.Split(new char[]
 				{
 					'@'
 				})[1], false, true);
 			}
 		}
 		Mainload.isTimeGoDay = true;
-		return @string;
+		return resultText;
 	}
 }
