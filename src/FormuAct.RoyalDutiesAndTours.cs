@@ -779,96 +779,96 @@ public partial class FormuAct : MonoBehaviour
 				// the end ends the tour.
 				if (int.Parse(Mainload.XunXing_King[1]) + 1 < Mainload.CityData_now[int.Parse(Mainload.XunXing_King[0])].Count)
 				{
-					int num = int.Parse(Mainload.XunXing_King[0]);
-					int num2 = int.Parse(Mainload.XunXing_King[1]);
-					int num3 = 0;
-					int num4 = 0;
-					string text = "null";
-					bool flag = false;
+					int tourCity = int.Parse(Mainload.XunXing_King[0]);
+					int tourStop = int.Parse(Mainload.XunXing_King[1]);
+					int statusGain = 0;
+					int valueLoss = 0;
+					string placeName = "null";
+					bool stopHasOwner = false;
 					// If the stop is held by an owner, meaning the owner part is not "-1", it is
 					// passed with no effect and the tour moves on.
-					if (num2 == -1)
+					if (tourStop == -1)
 					{
-						if (Mainload.CityData_now[num][0][0].Split(new char[]
+						if (Mainload.CityData_now[tourCity][0][0].Split(new char[]
 						{
 							'|'
 						})[0] != "-1")
 						{
-							flag = true;
+							stopHasOwner = true;
 						}
 					}
-					else if (Mainload.CityData_now[num][num2 + 1][5].Split(new char[]
+					else if (Mainload.CityData_now[tourCity][tourStop + 1][5].Split(new char[]
 					{
 						'|'
 					})[0] != "-1")
 					{
-						flag = true;
+						stopHasOwner = true;
 					}
-					if (!flag)
+					if (!stopHasOwner)
 					{
 						// If Event_KingXunXing returns true, the tour ends, and this stop gives no
 						// gains and does not advance.
-						if (!Event_KingXunXing(num, num2, MemberIndex_King))
+						if (!Event_KingXunXing(tourCity, tourStop, MemberIndex_King))
 						{
-							if (num2 == -1)
+							if (tourStop == -1)
 							{
 								// The third "|" part of the stop's status rises by 20 or more. The
 								// other three parts are rewritten unchanged.
-								num3 = TrueRandom.GetRanom(30) + 20;
-								List<string> list = Mainload.CityData_now[num][0];
+								statusGain = TrueRandom.GetRanom(30) + 20;
+								List<string> stopRow = Mainload.CityData_now[tourCity][0];
 								int num5 = 0;
-								list[num5] = list[num5].Split(new char[]
+								stopRow[num5] = stopRow[num5].Split(new char[]
 								{
 									'|'
-								})[0] + "|" + Mainload.CityData_now[num][0][0].Split(new char[]
+								})[0] + "|" + Mainload.CityData_now[tourCity][0][0].Split(new char[]
 								{
 									'|'
-								})[1] + "|" + FormulaData.YiBaiNumChange(Mainload.CityData_now[num][0][0].Split(new char[]
+								})[1] + "|" + FormulaData.YiBaiNumChange(Mainload.CityData_now[tourCity][0][0].Split(new char[]
 								{
 									'|'
-								})[2], num3.ToString(), false) + "|" + Mainload.CityData_now[num][0][0].Split(new char[]
+								})[2], statusGain.ToString(), false) + "|" + Mainload.CityData_now[tourCity][0][0].Split(new char[]
 								{
 									'|'
 								})[3];
-								num4 = TrueRandom.GetRanom(30) + 20;
+								valueLoss = TrueRandom.GetRanom(30) + 20;
 								// The stop's other value (column 8 for the city row, column 4 for
 								// a sub-location) falls by 20 or more, using the clamped Zheng
 								// variant.
-								Mainload.CityData_now[num][0][8] = FormulaData.YiBaiNumChange_Zheng(Mainload.CityData_now[num][0][8], (-num4).ToString(), false);
-								text = AllText.Text_City[num][Mainload.SetData[4]].Split(new char[]
+								Mainload.CityData_now[tourCity][0][8] = FormulaData.YiBaiNumChange_Zheng(Mainload.CityData_now[tourCity][0][8], (-valueLoss).ToString(), false);
+								placeName = AllText.Text_City[tourCity][Mainload.SetData[4]].Split(new char[]
 								{
 									'~'
 								})[0];
 							}
 							else
 							{
-								num3 = TrueRandom.GetRanom(30) + 20;
-								List<string> list2 = Mainload.CityData_now[num][num2 + 1];
+								statusGain = TrueRandom.GetRanom(30) + 20;
+								List<string> stopRow = Mainload.CityData_now[tourCity][tourStop + 1];
 								int num6 = 5;
-								list2[num6] = list2[num6].Split(new char[]
+								stopRow[num6] = stopRow[num6].Split(new char[]
 								{
 									'|'
-								})[0] + "|" + Mainload.CityData_now[num][num2 + 1][5].Split(new char[]
+								})[0] + "|" + Mainload.CityData_now[tourCity][tourStop + 1][5].Split(new char[]
 								{
 									'|'
-								})[1] + "|" + FormulaData.YiBaiNumChange(Mainload.CityData_now[num][num2 + 1][5].Split(new char[]
+								})[1] + "|" + FormulaData.YiBaiNumChange(Mainload.CityData_now[tourCity][tourStop + 1][5].Split(new char[]
 								{
 									'|'
-								})[2], num3.ToString(), false) + "|" + Mainload.CityData_now[num][num2 + 1][5].Split(new char[]
+								})[2], statusGain.ToString(), false) + "|" + Mainload.CityData_now[tourCity][tourStop + 1][5].Split(new char[]
 								{
 									'|'
 								})[3];
-								num4 = TrueRandom.GetRanom(30) + 20;
-								Mainload.CityData_now[num][num2 + 1][4] = FormulaData.YiBaiNumChange_Zheng(Mainload.CityData_now[num][num2 + 1][4], (-num4).ToString(), false);
+								valueLoss = TrueRandom.GetRanom(30) + 20;
+								Mainload.CityData_now[tourCity][tourStop + 1][4] = FormulaData.YiBaiNumChange_Zheng(Mainload.CityData_now[tourCity][tourStop + 1][4], (-valueLoss).ToString(), false);
 								// Sub-location names come from the part after "~" in the city
 								// text, split by "|", and indexed by stop.
-								text = AllText.Text_City[num][Mainload.SetData[4]].Split(new char[]
+								placeName = AllText.Text_City[tourCity][Mainload.SetData[4]].Split(new char[]
 								{
 									'~'
 								})[1].Split(new char[]
 								{
 									'|'
-								})[num2];
+								})[tourStop];
 							}
 							// The notice template uses "@" for the place name, "$" for the gain
 							// and "^" for the loss.
@@ -876,13 +876,13 @@ public partial class FormuAct : MonoBehaviour
 							{
 								"0",
 								"null",
-								AllText.Text_UIA[1742][Mainload.SetData[4]].Replace("@", text).Replace("$", num3.ToString()).Replace("^", num4.ToString()),
+								AllText.Text_UIA[1742][Mainload.SetData[4]].Replace("@", placeName).Replace("$", statusGain.ToString()).Replace("^", valueLoss.ToString()),
 								"0"
 							});
-							List<string> list3 = Mainload.XunXing_King;
+							List<string> tourData = Mainload.XunXing_King;
 							int num7 = 1;
 							int value = int.Parse(Mainload.XunXing_King[1]);
-							list3[num7] = (value + 1).ToString();
+							tourData[num7] = (value + 1).ToString();
 							// The tour is checked again after advancing, so the last stop ends it
 							// in the same turn instead of waiting for the next call.
 							if (int.Parse(Mainload.XunXing_King[1]) + 1 >= Mainload.CityData_now[int.Parse(Mainload.XunXing_King[0])].Count)
@@ -898,10 +898,10 @@ public partial class FormuAct : MonoBehaviour
 					}
 					else
 					{
-						List<string> list4 = Mainload.XunXing_King;
+						List<string> tourData = Mainload.XunXing_King;
 						int num8 = 1;
 						int value2 = int.Parse(Mainload.XunXing_King[1]);
-						list4[num8] = (value2 + 1).ToString();
+						tourData[num8] = (value2 + 1).ToString();
 						if (int.Parse(Mainload.XunXing_King[1]) + 1 >= Mainload.CityData_now[int.Parse(Mainload.XunXing_King[0])].Count)
 						{
 							FormuAct.XunXingEnd();
