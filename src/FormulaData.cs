@@ -21,88 +21,88 @@ public partial class FormulaData : MonoBehaviour
     {
         if (Mainload.FamilyData[9] == "0")
         {
-            float num = 0f;
+            float demoteChance = 0f;
             if (HaoGan_KingHD >= 0)
             {
                 // Favour above zero lowers the chance. Example: field 4 = 50 and favour 20 give 50
                 // - 6 - 10 = 34, times 0.25 = 8.5, capped to 7, so a 7% roll.
-                num = float.Parse(Mainload.FamilyData[4]) - HaoGan_KingHD * 0.3f - 10f;
+                demoteChance = float.Parse(Mainload.FamilyData[4]) - HaoGan_KingHD * 0.3f - 10f;
             }
             else
             {
                 // Negative favour is ignored rather than raising the chance; only the flat 10 is
                 // taken off.
-                num = float.Parse(Mainload.FamilyData[4]) - 10f;
+                demoteChance = float.Parse(Mainload.FamilyData[4]) - 10f;
             }            
-            num = num * 0.25f;
+            demoteChance = demoteChance * 0.25f;
             // The chance is capped at 7%, and a result at or below zero means the roll below can
             // never pass.
-            if (num > 7f)
+            if (demoteChance > 7f)
             {
-                num = 7f;
+                demoteChance = 7f;
             }
-            if (TrueRandom.GetRanom(100) < num)
+            if (TrueRandom.GetRanom(100) < demoteChance)
             {
                 // The index is drawn before the Count check; with an empty roster it is computed
                 // but never used, because the guard below skips the body.
-                int num2 = TrueRandom.GetRanom(Mainload.Member_now.Count);
+                int memberIndex = TrueRandom.GetRanom(Mainload.Member_now.Count);
                 if (Mainload.Member_now.Count > 0)
                 {
                     // Only a member whose first office entry has type 5, a nonzero rank slot and
                     // field 15 equal to "16" can be removed; any other pick ends the roll with no
                     // effect.
-                    if (Mainload.Member_now[num2][12].Split('|')[0].Split('@')[0] == "5" && Mainload.Member_now[num2][12].Split('|')[0].Split('@')[2] != "0" && Mainload.Member_now[num2][15] == "16")
+                    if (Mainload.Member_now[memberIndex][12].Split('|')[0].Split('@')[0] == "5" && Mainload.Member_now[memberIndex][12].Split('|')[0].Split('@')[2] != "0" && Mainload.Member_now[memberIndex][15] == "16")
                     {
-                        string text = "null";
+                        string placeName = "null";
                         // Place name: city plus county when both indexes are set, city alone when
                         // only the county is -1, otherwise the literal "null" stands in for the
                         // "@" placeholder.
-                        if (Mainload.Member_now[num2][12].Split('|')[0].Split('@')[3] != "-1" && Mainload.Member_now[num2][12].Split('|')[0].Split('@')[4] != "-1")
+                        if (Mainload.Member_now[memberIndex][12].Split('|')[0].Split('@')[3] != "-1" && Mainload.Member_now[memberIndex][12].Split('|')[0].Split('@')[4] != "-1")
                         {
-                            text = AllText.Text_City[int.Parse(Mainload.Member_now[num2][12].Split('|')[0].Split('@')[3])][Mainload.SetData[4]].Split('~')[1].Split('|')[int.Parse(Mainload.Member_now[num2][12].Split('|')[0].Split('@')[4])];
+                            placeName = AllText.Text_City[int.Parse(Mainload.Member_now[memberIndex][12].Split('|')[0].Split('@')[3])][Mainload.SetData[4]].Split('~')[1].Split('|')[int.Parse(Mainload.Member_now[memberIndex][12].Split('|')[0].Split('@')[4])];
                         }
-                        else if (Mainload.Member_now[num2][12].Split('|')[0].Split('@')[3] != "-1" && Mainload.Member_now[num2][12].Split('|')[0].Split('@')[4] == "-1")
+                        else if (Mainload.Member_now[memberIndex][12].Split('|')[0].Split('@')[3] != "-1" && Mainload.Member_now[memberIndex][12].Split('|')[0].Split('@')[4] == "-1")
                         {
-                            text = AllText.Text_City[int.Parse(Mainload.Member_now[num2][12].Split('|')[0].Split('@')[3])][Mainload.SetData[4]].Split('~')[0];
+                            placeName = AllText.Text_City[int.Parse(Mainload.Member_now[memberIndex][12].Split('|')[0].Split('@')[3])][Mainload.SetData[4]].Split('~')[0];
                         }
-                        string text2 = AllText.Text_AllShenFen[5][int.Parse(Mainload.Member_now[num2][12].Split('|')[0].Split('@')[1])][Mainload.SetData[4]].Split('|')[int.Parse(Mainload.Member_now[num2][12].Split('|')[0].Split('@')[2])].Replace("@", text);
+                        string officeTitle = AllText.Text_AllShenFen[5][int.Parse(Mainload.Member_now[memberIndex][12].Split('|')[0].Split('@')[1])][Mainload.SetData[4]].Split('|')[int.Parse(Mainload.Member_now[memberIndex][12].Split('|')[0].Split('@')[2])].Replace("@", placeName);
                         Mainload.Event_now.Add(new List<string>
                         {
                             "20",
-                            "177|" + "-1" + "@" + "0" + "@" + Mainload.Member_now[num2][0] + "|null|10@" + text2 + "@0|0"
+                            "177|" + "-1" + "@" + "0" + "@" + Mainload.Member_now[memberIndex][0] + "|null|10@" + officeTitle + "@0|0"
                         });
                         // Whether the post is military must be read before field 12 is overwritten
                         // below, since the check uses the old office string.
-                        bool flag = false;
-                        flag = FormulaData.is_WuGuan(Mainload.Member_now[num2][12].Split('|')[0]);
-                        string[] array6 = Mainload.Member_now[num2][12].Split('|')[0].Split('@');
+                        bool isMilitary = false;
+                        isMilitary = FormulaData.is_WuGuan(Mainload.Member_now[memberIndex][12].Split('|')[0]);
+                        string[] officeParts = Mainload.Member_now[memberIndex][12].Split('|')[0].Split('@');
                         
                         // One rank lower than the current one; -1 means the member was at the
                         // lowest rank and is left with no office at all.
-                        int Guanzhi = int.Parse(array6[1]) - 1;
+                        int Guanzhi = int.Parse(officeParts[1]) - 1;
                         // The old post is vacated using the values parsed before field 12 is
                         // rewritten, so this call must stay ahead of the reassignment.
-                        FormulaData.GuanZhi_Null(int.Parse(array6[1]), int.Parse(array6[2]), int.Parse(array6[3]), int.Parse(array6[4]), Mainload.Member_now[num2][4].Split('|')[0], 1, num2);
+                        FormulaData.GuanZhi_Null(int.Parse(officeParts[1]), int.Parse(officeParts[2]), int.Parse(officeParts[3]), int.Parse(officeParts[4]), Mainload.Member_now[memberIndex][4].Split('|')[0], 1, memberIndex);
                         if (Guanzhi >= 0)
                         {
-                            if (flag)
+                            if (isMilitary)
                             {
                                 // A military officer is demoted to a fixed post instead of to the
                                 // next rank down.
-                                Mainload.Member_now[num2][12] = "5@" + "2" + "@" + "4" + "@" + "-1" + "@" + "-1" + "|" + "0";
+                                Mainload.Member_now[memberIndex][12] = "5@" + "2" + "@" + "4" + "@" + "-1" + "@" + "-1" + "|" + "0";
                             }
                             else
                             {
-                                Mainload.Member_now[num2][12] = "5@" + "" + Guanzhi.ToString() + "@" + "0" + "@" + "-1" + "@" + "-1" + "|" + "0";
+                                Mainload.Member_now[memberIndex][12] = "5@" + "" + Guanzhi.ToString() + "@" + "0" + "@" + "-1" + "@" + "-1" + "|" + "0";
                             }
                         }
                         else
                         {
-                            Mainload.Member_now[num2][12] = "0@0@0@-1@-1|0";
+                            Mainload.Member_now[memberIndex][12] = "0@0@0@-1@-1|0";
                         }
                         // Mood falls by a random 30 to 59 points on demotion.
-                        Mainload.Member_now[num2][11] = YiBaiNumChange(Mainload.Member_now[num2][11], (-TrueRandom.GetRanom(30) - 30).ToString(), false);
-                        MemberDataChangeForState(0, 1, -1, 0, num2);
+                        Mainload.Member_now[memberIndex][11] = YiBaiNumChange(Mainload.Member_now[memberIndex][11], (-TrueRandom.GetRanom(30) - 30).ToString(), false);
+                        MemberDataChangeForState(0, 1, -1, 0, memberIndex);
                     }
                 }
             }
