@@ -116,63 +116,63 @@ public partial class FormulaData : MonoBehaviour
     /// </summary>
     public static List<int> GetMenkeOrder(int ShaiXuanID)
     {
-        int num = 0;
-        int num2 = 0;
+        int sortColumn = 0;
+        int typeFilter = 0;
         if (ShaiXuanID == 0)
         {
-            num2 = 0;
-            num = 4;
+            typeFilter = 0;
+            sortColumn = 4;
         }
         else if (ShaiXuanID == 1)
         {
-            num2 = 0;
-            num = 5;
+            typeFilter = 0;
+            sortColumn = 5;
         }
         else if (ShaiXuanID == 2)
         {
-            num2 = 0;
-            num = 6;
+            typeFilter = 0;
+            sortColumn = 6;
         }
         else if (ShaiXuanID == 3)
         {
-            num2 = 0;
-            num = 7;
+            typeFilter = 0;
+            sortColumn = 7;
         }
         else if (ShaiXuanID == 4)
         {
-            num2 = 0;
-            num = 15;
+            typeFilter = 0;
+            sortColumn = 15;
         }
         else if (ShaiXuanID == 5)
         {
-            num2 = 0;
-            num = 13;
+            typeFilter = 0;
+            sortColumn = 13;
         }
         else if (ShaiXuanID >= 6)
         {
-            num2 = ShaiXuanID - 5;
-            num = 16;
+            typeFilter = ShaiXuanID - 5;
+            sortColumn = 16;
         }        
-        List<int> list = new List<int>();
-        if (num2 == 0)
+        List<int> sortedIndexes = new List<int>();
+        if (typeFilter == 0)
         {
             for (int i = 0; i < Mainload.MenKe_Now.Count; i++)
             {
-                bool flag = false;
-                for (int j = 0; j < list.Count; j++)
+                bool isPlaced = false;
+                for (int j = 0; j < sortedIndexes.Count; j++)
                 {
                     // Insertion sort: a new entry goes before the first one it strictly beats, so
                     // equal values keep their original order.
-                    if (float.Parse(Mainload.MenKe_Now[i][num]) > float.Parse(Mainload.MenKe_Now[list[j]][num]))
+                    if (float.Parse(Mainload.MenKe_Now[i][sortColumn]) > float.Parse(Mainload.MenKe_Now[sortedIndexes[j]][sortColumn]))
                     {
-                        list.Insert(j, i);
-                        flag = true;
+                        sortedIndexes.Insert(j, i);
+                        isPlaced = true;
                         break;
                     }
                 }
-                if (!flag)
+                if (!isPlaced)
                 {
-                    list.Add(i);
+                    sortedIndexes.Add(i);
                 }
             }
         }
@@ -180,28 +180,28 @@ public partial class FormulaData : MonoBehaviour
         {
             for (int k = 0; k < Mainload.MenKe_Now.Count; k++)
             {
-                bool flag2 = false;
-                for (int l = 0; l < list.Count; l++)
+                bool isTypePlaced = false;
+                for (int l = 0; l < sortedIndexes.Count; l++)
                 {
                     // Both sides are filtered by type, so only matching retainers are compared and
                     // inserted.
-                    if (Mainload.MenKe_Now[k][2].Split('|')[6] == num2.ToString() && Mainload.MenKe_Now[list[l]][2].Split('|')[6] == num2.ToString() && float.Parse(Mainload.MenKe_Now[k][num]) > float.Parse(Mainload.MenKe_Now[list[l]][num]))
+                    if (Mainload.MenKe_Now[k][2].Split('|')[6] == typeFilter.ToString() && Mainload.MenKe_Now[sortedIndexes[l]][2].Split('|')[6] == typeFilter.ToString() && float.Parse(Mainload.MenKe_Now[k][sortColumn]) > float.Parse(Mainload.MenKe_Now[sortedIndexes[l]][sortColumn]))
                     {
-                        list.Insert(l, k);
-                        flag2 = true;
+                        sortedIndexes.Insert(l, k);
+                        isTypePlaced = true;
                         break;
                     }
                 }
                 
                 // Non-matching retainers are never added, which keeps the list holding only the
                 // chosen type.
-                if (!flag2 && Mainload.MenKe_Now[k][2].Split('|')[6] == num2.ToString())
+                if (!isTypePlaced && Mainload.MenKe_Now[k][2].Split('|')[6] == typeFilter.ToString())
                 {
-                    list.Add(k);
+                    sortedIndexes.Add(k);
                 }
             }
         }
-        return list;
+        return sortedIndexes;
     }
 
     /// <summary>
@@ -211,65 +211,65 @@ public partial class FormulaData : MonoBehaviour
     public static int NongHuComeClass(string BiliData, string NumData, int ShowID)
     {
         int result = 0;
-        string[] array = NumData.Split('|');
-        string[] array2 = BiliData.Split('|');
+        string[] amounts = NumData.Split('|');
+        string[] shares = BiliData.Split('|');
         // A zero share leaves its ratio at this large value, so with ShowID 0 that class is never
         // the lowest while any other share is set, and with ShowID 1 it wins if its amount is
         // positive.
-        float num = 10000000f;
-        float num2 = 10000000f;
-        float num3 = 10000000f;
-        if (array2[0] != "0")
+        float firstRatio = 10000000f;
+        float secondRatio = 10000000f;
+        float thirdRatio = 10000000f;
+        if (shares[0] != "0")
         {
-            num = float.Parse(array[0]) / float.Parse(array2[0]);
+            firstRatio = float.Parse(amounts[0]) / float.Parse(shares[0]);
         }
-        if (array2[1] != "0")
+        if (shares[1] != "0")
         {
-            num2 = float.Parse(array[1]) / float.Parse(array2[1]);
+            secondRatio = float.Parse(amounts[1]) / float.Parse(shares[1]);
         }
-        if (array2[2] != "0")
+        if (shares[2] != "0")
         {
-            num3 = float.Parse(array[2]) / float.Parse(array2[2]);
+            thirdRatio = float.Parse(amounts[2]) / float.Parse(shares[2]);
         }
         if (ShowID == 0)
         {
             // On ties the earlier class wins, because the checks run in order 0, 1, 2.
-            if (num <= num2 && num <= num3)
+            if (firstRatio <= secondRatio && firstRatio <= thirdRatio)
             {
                 result = 0;
             }
-            else if (num2 <= num && num2 <= num3)
+            else if (secondRatio <= firstRatio && secondRatio <= thirdRatio)
             {
                 result = 1;
             }
-            else if (num3 <= num && num3 <= num2)
+            else if (thirdRatio <= firstRatio && thirdRatio <= secondRatio)
             {
                 result = 2;
             }
         }
         else if (ShowID == 1)
         {
-            if (num >= num2 && num >= num3 && float.Parse(array[0]) > 0f)
+            if (firstRatio >= secondRatio && firstRatio >= thirdRatio && float.Parse(amounts[0]) > 0f)
             {
                 result = 0;
             }
-            else if (num2 >= num && num2 >= num3 && float.Parse(array[1]) > 0f)
+            else if (secondRatio >= firstRatio && secondRatio >= thirdRatio && float.Parse(amounts[1]) > 0f)
             {
                 result = 1;
             }
-            else if (num3 >= num && num3 >= num2 && float.Parse(array[2]) > 0f)
+            else if (thirdRatio >= firstRatio && thirdRatio >= secondRatio && float.Parse(amounts[2]) > 0f)
             {
                 result = 2;
             }
-            else if (float.Parse(array[0]) > 0f)
+            else if (float.Parse(amounts[0]) > 0f)
             {
                 result = 0;
             }
-            else if (float.Parse(array[1]) > 0f)
+            else if (float.Parse(amounts[1]) > 0f)
             {
                 result = 1;
             }
-            else if (float.Parse(array[2]) > 0f)
+            else if (float.Parse(amounts[2]) > 0f)
             {
                 result = 2;
             }
@@ -301,22 +301,22 @@ public partial class FormulaData : MonoBehaviour
     public static float GetJiMouNum_Guan(string GuanData)
     {
         float result = 0f;
-        int num = int.Parse(GuanData.Split('|')[0]);
+        int groupIndex = int.Parse(GuanData.Split('|')[0]);
         string person = GuanData.Split('|')[1];
-        int num2 = FormulaData.Get_Memberindex(num, 0, person);
-        if (num2 >= 0)
+        int personIndex = FormulaData.Get_Memberindex(groupIndex, 0, person);
+        if (personIndex >= 0)
         {
-            if (num == -1)
+            if (groupIndex == -1)
             {
-                result = float.Parse(Mainload.Member_now[num2][27]);
+                result = float.Parse(Mainload.Member_now[personIndex][27]);
             }
-            else if (num == -100)
+            else if (groupIndex == -100)
             {
-                result = float.Parse(Mainload.Member_Hanmen[num2][22]);
+                result = float.Parse(Mainload.Member_Hanmen[personIndex][22]);
             }
-            else if (num >= 0)
+            else if (groupIndex >= 0)
             {
-                result = float.Parse(Mainload.Member_other[num][num2][22]);
+                result = float.Parse(Mainload.Member_other[groupIndex][personIndex][22]);
             }
         }
         return result;
