@@ -330,26 +330,26 @@ public partial class FormulaData : MonoBehaviour
     {
         if (TrueRandom.GetRanom(100) < RandNum)
         {
-            int num = 0;
-            bool flag = false;
+            int fiefsHeld = 0;
+            bool hasFreeFief = false;
             // Index 0 is skipped; fief i lines up with city i - 1, hence the offset below.
             for (int i = 1; i < Mainload.Fengdi_now.Count; i++)
             {
                 if (Mainload.Fengdi_now[i][0] == "1")
                 {
-                    num++;
+                    fiefsHeld++;
                 }
                 else if (Mainload.Fengdi_now[i][0] == "0" && Mainload.CityData_now[i - 1][0][15] != "0")
                 {
-                    flag = true;
+                    hasFreeFief = true;
                 }
             }
-            bool flag3 = false;
+            bool isPromoted = false;
             if (ActID == 0)
             {
                 // ActID 0 promotes only when three or more fiefs are held or no free fief with a
                 // nonzero city field remains; ActID 1 promotes whenever it can.
-                if (num >= 3 || !flag)
+                if (fiefsHeld >= 3 || !hasFreeFief)
                 {
                     for (int k = 0; k < Mainload.Member_now.Count; k++)
                     {
@@ -357,11 +357,11 @@ public partial class FormulaData : MonoBehaviour
                         {
                             // Set before the promotion so that a successful raise blocks the
                             // new-fief grant further down.
-                            flag3 = true;
-                            List<string> list = Mainload.Member_now[k];
+                            isPromoted = true;
+                            List<string> promotedRow = Mainload.Member_now[k];
                             int index = 14;
-                            int num2 = int.Parse(Mainload.Member_now[k][14].Split('|')[0]) + 1;
-                            list[index] = num2.ToString() + "|" + Mainload.Member_now[k][14].Split('|')[1];
+                            int newRank = int.Parse(Mainload.Member_now[k][14].Split('|')[0]) + 1;
+                            promotedRow[index] = newRank.ToString() + "|" + Mainload.Member_now[k][14].Split('|')[1];
                             // Field 14 has already been rewritten, so "2" and "3" here are the new
                             // ranks.
                             if (Mainload.Member_now[k][14].Split('|')[0] == "2")
@@ -380,11 +380,11 @@ public partial class FormulaData : MonoBehaviour
                                     1
                                 });
                             }
-                            string text = AllText.Text_AllJueWei[int.Parse(Mainload.Member_now[k][14].Split('|')[0])][Mainload.SetData[4]].Replace("@", AllText.Text_AllFengdi[int.Parse(Mainload.Member_now[k][14].Split('|')[1])][Mainload.SetData[4]]);
+                            string newTitle = AllText.Text_AllJueWei[int.Parse(Mainload.Member_now[k][14].Split('|')[0])][Mainload.SetData[4]].Replace("@", AllText.Text_AllFengdi[int.Parse(Mainload.Member_now[k][14].Split('|')[1])][Mainload.SetData[4]]);
                             Mainload.Event_now.Add(new List<string>
                             {
                                 "20",
-                                "155|" + "0" + "|" + "-1" + "@" + "0" + "@" + Mainload.Member_now[k][0] + "|10@" + text + "@null" + "|0"
+                                "155|" + "0" + "|" + "-1" + "@" + "0" + "@" + Mainload.Member_now[k][0] + "|10@" + newTitle + "@null" + "|0"
                             });
                             // At most one member is promoted per call.
                             break;
@@ -398,11 +398,11 @@ public partial class FormulaData : MonoBehaviour
                 {
                     if (Mainload.Member_now[l][14].Split('|')[0] == "1" || Mainload.Member_now[l][14].Split('|')[0] == "2")
                     {
-                        flag3 = true;
-                        List<string> list2 = Mainload.Member_now[l];
+                        isPromoted = true;
+                        List<string> raisedRow = Mainload.Member_now[l];
                         int index2 = 14;
-                        int num3 = int.Parse(Mainload.Member_now[l][14].Split('|')[0]) + 1;
-                        list2[index2] = num3.ToString() + "|" + Mainload.Member_now[l][14].Split('|')[1];
+                        int raisedRank = int.Parse(Mainload.Member_now[l][14].Split('|')[0]) + 1;
+                        raisedRow[index2] = raisedRank.ToString() + "|" + Mainload.Member_now[l][14].Split('|')[1];
                         if (Mainload.Member_now[l][14].Split('|')[0] == "2")
                         {
                             Mainload.AchDataUpdate.Add(new List<int>
@@ -419,11 +419,11 @@ public partial class FormulaData : MonoBehaviour
                                 1
                             });
                         }
-                        string text2 = AllText.Text_AllJueWei[int.Parse(Mainload.Member_now[l][14].Split('|')[0])][Mainload.SetData[4]].Replace("@", AllText.Text_AllFengdi[int.Parse(Mainload.Member_now[l][14].Split('|')[1])][Mainload.SetData[4]]);
+                        string raisedTitle = AllText.Text_AllJueWei[int.Parse(Mainload.Member_now[l][14].Split('|')[0])][Mainload.SetData[4]].Replace("@", AllText.Text_AllFengdi[int.Parse(Mainload.Member_now[l][14].Split('|')[1])][Mainload.SetData[4]]);
                         Mainload.Event_now.Add(new List<string>
                         {
                             "20",
-                            "155|" + "0" + "|" + "-1" + "@" + "0" + "@" + Mainload.Member_now[l][0] + "|10@" + text2 + "@null" + "|0",
+                            "155|" + "0" + "|" + "-1" + "@" + "0" + "@" + Mainload.Member_now[l][0] + "|10@" + raisedTitle + "@null" + "|0",
                         });
                         break;
                     }
@@ -431,18 +431,18 @@ public partial class FormulaData : MonoBehaviour
             }
             // A fresh title is granted only if nobody was promoted and fewer than three fiefs are
             // held.
-            if (!flag3 && num < 3)
+            if (!isPromoted && fiefsHeld < 3)
             {
-                string text3 = "0";
-                for (int num4 = 1; num4 < Mainload.Fengdi_now.Count; num4++)
+                string freeFiefId = "0";
+                for (int fiefIndex = 1; fiefIndex < Mainload.Fengdi_now.Count; fiefIndex++)
                 {
-                    if (Mainload.Fengdi_now[num4][0] == "0" && Mainload.CityData_now[num4 - 1][0][15] != "0")
+                    if (Mainload.Fengdi_now[fiefIndex][0] == "0" && Mainload.CityData_now[fiefIndex - 1][0][15] != "0")
                     {
-                        text3 = num4.ToString();
+                        freeFiefId = fiefIndex.ToString();
                         break;
                     }
                 }
-                if (text3 != "0")
+                if (freeFiefId != "0")
                 {
                     for (int m = 0; m < Mainload.Member_now.Count; m++)
                     {
@@ -450,18 +450,18 @@ public partial class FormulaData : MonoBehaviour
                         // the first match gets the fief and the method returns.
                         if (Mainload.Member_now[m][14] == "0|0" && int.Parse(Mainload.Member_now[m][6]) >= Mainload.OldFenjie[1])
                         {
-                            Mainload.Fengdi_now[int.Parse(text3)][0] = "1";
-                            Mainload.Member_now[m][14] = "1|" + text3;
+                            Mainload.Fengdi_now[int.Parse(freeFiefId)][0] = "1";
+                            Mainload.Member_now[m][14] = "1|" + freeFiefId;
                             Mainload.AchDataUpdate.Add(new List<int>
                             {
                                 19,
                                 1
                             });
-                            string text4 = AllText.Text_AllJueWei[int.Parse(Mainload.Member_now[m][14].Split('|')[0])][Mainload.SetData[4]].Replace("@", AllText.Text_AllFengdi[int.Parse(Mainload.Member_now[m][14].Split('|')[1])][Mainload.SetData[4]]);
+                            string grantedTitle = AllText.Text_AllJueWei[int.Parse(Mainload.Member_now[m][14].Split('|')[0])][Mainload.SetData[4]].Replace("@", AllText.Text_AllFengdi[int.Parse(Mainload.Member_now[m][14].Split('|')[1])][Mainload.SetData[4]]);
                             Mainload.Event_now.Add(new List<string>
                             {
                                 "20",
-                                "156|" + "0" + "|" + "-1" + "@" + "0" + "@" + Mainload.Member_now[m][0] + "|10@" + text4 + "@null" + "|0"
+                                "156|" + "0" + "|" + "-1" + "@" + "0" + "@" + Mainload.Member_now[m][0] + "|10@" + grantedTitle + "@null" + "|0"
                             });
                             return;
                         }
