@@ -513,68 +513,68 @@ public partial class FormulaData : MonoBehaviour
 
     public static void AutoWar_PanJun(int CityID, int XianID_Our, int XianID_Enemy)
     {
-        int num = 0;
+        int ourTroops = 0;
         int num2 = 0;
         if (XianID_Our == -1)
         {
-            num = int.Parse(Mainload.CityData_now[CityID][0][0].Split('|')[1]);
+            ourTroops = int.Parse(Mainload.CityData_now[CityID][0][0].Split('|')[1]);
             num2 = int.Parse(Mainload.CityData_now[CityID][0][0].Split('|')[2]);
         }
         else
         {
-            num = int.Parse(Mainload.CityData_now[CityID][XianID_Our + 1][5].Split('|')[1]);
+            ourTroops = int.Parse(Mainload.CityData_now[CityID][XianID_Our + 1][5].Split('|')[1]);
             num2 = int.Parse(Mainload.CityData_now[CityID][XianID_Our + 1][5].Split('|')[2]);
         }
         // The chance falls as own strength rises. Example: 600 troops give ceil(500 / 50) = 10%,
         // and 1100 or more gives zero or less, so no attack. More than six entries in ShiJia_Now
         // are also needed.
-        if (TrueRandom.GetRanom(100) < Mathf.CeilToInt((float)(1100 - num) / 50f) && Mainload.ShiJia_Now.Count > 6)
+        if (TrueRandom.GetRanom(100) < Mathf.CeilToInt((float)(1100 - ourTroops) / 50f) && Mainload.ShiJia_Now.Count > 6)
         {
             // No attack is launched in the city the king is touring.
             if (Mainload.XunXing_King[0] != CityID.ToString())
             {
-                int num3 = 0;
+                int enemyTroops = 0;
                 int num4 = 0;
-                string text = "0";
+                string enemyHolderId = "0";
                 if (XianID_Enemy == -1)
                 {
-                    num3 = int.Parse(Mainload.CityData_now[CityID][0][0].Split('|')[1]);
+                    enemyTroops = int.Parse(Mainload.CityData_now[CityID][0][0].Split('|')[1]);
                     num4 = int.Parse(Mainload.CityData_now[CityID][0][0].Split('|')[2]);
-                    text = Mainload.CityData_now[CityID][0][0].Split('|')[0];
+                    enemyHolderId = Mainload.CityData_now[CityID][0][0].Split('|')[0];
                 }
                 else
                 {
-                    num3 = int.Parse(Mainload.CityData_now[CityID][XianID_Enemy + 1][5].Split('|')[1]);
+                    enemyTroops = int.Parse(Mainload.CityData_now[CityID][XianID_Enemy + 1][5].Split('|')[1]);
                     num4 = int.Parse(Mainload.CityData_now[CityID][XianID_Enemy + 1][5].Split('|')[2]);
-                    text = Mainload.CityData_now[CityID][XianID_Enemy + 1][5].Split('|')[0];
+                    enemyHolderId = Mainload.CityData_now[CityID][XianID_Enemy + 1][5].Split('|')[0];
                 }
                 // The attack only happens when own troops times the third field are under a
                 // quarter of the enemy's, and the enemy has at least 2500.
-                if ((float)(num * num2) < (float)(num3 * num4) * 0.25f && num3 >= 2500)
+                if ((float)(ourTroops * num2) < (float)(enemyTroops * num4) * 0.25f && enemyTroops >= 2500)
                 {
-                    bool flag = true;
+                    bool noWarYet = true;
                     // One war per side at a time; an existing war on either county blocks a new
                     // one.
                     for (int i = 0; i < Mainload.WarEvent_Now.Count; i++)
                     {
                         if (Mainload.WarEvent_Now[i][3] == CityID.ToString() + "|" + XianID_Enemy.ToString() || Mainload.WarEvent_Now[i][3] == CityID.ToString() + "|" + XianID_Our.ToString())
                         {
-                            flag = false;
+                            noWarYet = false;
                             break;
                         }
                     }
-                    if (flag)
+                    if (noWarYet)
                     {
                         // Takes 20 to 35 percent of the enemy force. Example: 4000 troops at 30
                         // give 1200 sent and 2800 left behind.
-                        int num5 = Mathf.RoundToInt((float)num3 * (float)(20 + TrueRandom.GetRanom(16)) * 0.01f);
+                        int sentTroops = Mathf.RoundToInt((float)enemyTroops * (float)(20 + TrueRandom.GetRanom(16)) * 0.01f);
                         if (XianID_Enemy == -1)
                         {
                             Mainload.CityData_now[CityID][0][0] = string.Concat(new string[]
                             {
-                                text,
+                                enemyHolderId,
                                 "|",
-                                (num3 - num5).ToString(),
+                                (enemyTroops - sentTroops).ToString(),
                                 "|",
                                 num4.ToString(),
                                 "|",
@@ -585,9 +585,9 @@ public partial class FormulaData : MonoBehaviour
                         {
                             Mainload.CityData_now[CityID][XianID_Enemy + 1][5] = string.Concat(new string[]
                             {
-                                text,
+                                enemyHolderId,
                                 "|",
-                                (num3 - num5).ToString(),
+                                (enemyTroops - sentTroops).ToString(),
                                 "|",
                                 num4.ToString(),
                                 "|",
@@ -602,10 +602,10 @@ public partial class FormulaData : MonoBehaviour
                             "null",
                             "1",
                             CityID.ToString() + "|" + XianID_Our.ToString(),
-                            num.ToString(),
+                            ourTroops.ToString(),
                             num2.ToString(),
-                            "0" + "|" + text,
-                            num5.ToString(),
+                            "0" + "|" + enemyHolderId,
+                            sentTroops.ToString(),
                             num4.ToString(),
                             "99999900|99999900|99999900",
                             "0",
@@ -613,13 +613,13 @@ public partial class FormulaData : MonoBehaviour
                             (TrueRandom.GetRanom(12) + 24).ToString(),
                             "0"
                         });
-                        string text2 = FormulaData.MemberZhuDongAutoEvent();
-                        if (text2 != "null")
+                        string eventMemberId = FormulaData.MemberZhuDongAutoEvent();
+                        if (eventMemberId != "null")
                         {
                             Mainload.Event_now.Add(new List<string>
                             {
                                 "20",
-                                "144|" + text2 + "|" + "null" + "|" + "7" + "@" + CityID.ToString() + "@" + XianID_Our.ToString() + "|0"
+                                "144|" + eventMemberId + "|" + "null" + "|" + "7" + "@" + CityID.ToString() + "@" + XianID_Our.ToString() + "|0"
                             });
                         }
                     }
@@ -632,69 +632,69 @@ public partial class FormulaData : MonoBehaviour
     {
         float num = 0f;
         float num2 = 100f;
-        int num3 = 0;
+        int seatTroops = 0;
         int num4 = 0;
         if (XianID == -1)
         {
             num = float.Parse(Mainload.CityData_now[CityID][0][8]);
             num2 = float.Parse(Mainload.CityData_now[CityID][0][0].Split('|')[2]);
-            num3 = int.Parse(Mainload.CityData_now[CityID][0][0].Split('|')[1]);
+            seatTroops = int.Parse(Mainload.CityData_now[CityID][0][0].Split('|')[1]);
             num4 = int.Parse(Mainload.CityData_now[CityID][0][7]);
         }
         else
         {
             num = float.Parse(Mainload.CityData_now[CityID][XianID + 1][4]);
             num2 = float.Parse(Mainload.CityData_now[CityID][XianID + 1][5].Split('|')[2]);
-            num3 = int.Parse(Mainload.CityData_now[CityID][XianID + 1][5].Split('|')[1]);
+            seatTroops = int.Parse(Mainload.CityData_now[CityID][XianID + 1][5].Split('|')[1]);
             num4 = int.Parse(Mainload.CityData_now[CityID][XianID + 1][3]);
         }
         // Attacking needs more than four times the county's troops in field 3 or 7, and a value of
         // at least 90 with a 5% roll; at 100 or more a second 10% roll also applies.
-        if (num4 > num3 * 4 && ((num >= 90f && TrueRandom.GetRanom(100) < 5) || (num >= 100f && TrueRandom.GetRanom(100) < 10)))
+        if (num4 > seatTroops * 4 && ((num >= 90f && TrueRandom.GetRanom(100) < 5) || (num >= 100f && TrueRandom.GetRanom(100) < 10)))
         {
-            bool flag = true;
+            bool noWarOnSeat = true;
             for (int i = 0; i < Mainload.WarEvent_Now.Count; i++)
             {
                 if (Mainload.WarEvent_Now[i][3] == CityID.ToString() + "|" + XianID.ToString())
                 {
-                    flag = false;
+                    noWarOnSeat = false;
                     break;
                 }
             }
-            if (!flag)
+            if (!noWarOnSeat)
             {
                 return;
             }
-            string text = FormulaData.MemberZhuDongAutoEvent();
-            if (text != "null")
+            string attackEventMemberId = FormulaData.MemberZhuDongAutoEvent();
+            if (attackEventMemberId != "null")
             {
                 Mainload.Event_now.Add(new List<string>
                 {
                     "20",
-                    "145|" + text + "|null" + "|" + "7" + "@" + CityID.ToString() + "@" + XianID.ToString() + "|0"
+                    "145|" + attackEventMemberId + "|null" + "|" + "7" + "@" + CityID.ToString() + "@" + XianID.ToString() + "|0"
                 });
             }
         }
         else if ((num2 <= 10f && TrueRandom.GetRanom(100) < 5) || num2 <= 0)
         {
-            bool flag2 = true;
+            bool seatHasNoWar = true;
             for (int k = 0; k < Mainload.WarEvent_Now.Count; k++)
             {
                 if (Mainload.WarEvent_Now[k][3] == CityID.ToString() + "|" + XianID.ToString())
                 {
-                    flag2 = false;
+                    seatHasNoWar = false;
                     break;
                 }
             }
-            if (flag2)
+            if (seatHasNoWar)
             {
-                string text2 = FormulaData.MemberZhuDongAutoEvent();
-                if (text2 != "null")
+                string lowFieldEventMemberId = FormulaData.MemberZhuDongAutoEvent();
+                if (lowFieldEventMemberId != "null")
                 {
                     Mainload.Event_now.Add(new List<string>
                     {
                         "20",
-                        "146|" + text2 + "|null" + "|" + "7" + "@" + CityID.ToString() + "@" + XianID.ToString() + "|0"
+                        "146|" + lowFieldEventMemberId + "|null" + "|" + "7" + "@" + CityID.ToString() + "@" + XianID.ToString() + "|0"
                     });
                 }
             }
