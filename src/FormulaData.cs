@@ -708,65 +708,64 @@ public partial class FormulaData : MonoBehaviour
     public static string AddPanJunEvent(int CityID, bool isInit)
     {
         string result = "-1";
-        int num = 20;
+        int eventChance = 20;
         if (isInit)
         {
-            num = 70;
+            eventChance = 70;
         }
-        if (TrueRandom.GetRanom(100) < num)
+        if (TrueRandom.GetRanom(100) < eventChance)
         {
             // Events in this first pool are picked more often the larger the share of seats
             // already held.
-            List<int> list = new List<int>
+            List<int> firstPool = new List<int>
             {
                 0,1,2,3,4,5,6,7,8,9,10,13,14,15,16,17
             };
-            List<int> list2 = list;
-            List<int> list3 = new List<int>();            
-            list3.Add(7);
-            list3.Add(8);
-            list3.Add(11);
-            list3.Add(12);
-            list3.Add(18);
+            List<int> secondPoolItems = new List<int>();            
+            secondPoolItems.Add(7);
+            secondPoolItems.Add(8);
+            secondPoolItems.Add(11);
+            secondPoolItems.Add(12);
+            secondPoolItems.Add(18);
             // 18 appears twice, so it is twice as likely as the others in this pool.
-            list3.Add(18);
-            List<int> list4 = list3;
-            int num2 = 0;
-            int num3 = 0;
+            secondPoolItems.Add(18);
+            List<int> secondPool = secondPoolItems;
+            int seatsHeld = 0;
+            int seatCount = 0;
             if (isInit)
             {
                 // Setup treats one of one seat as held, so the first-pool chance is 100 - 10 =
                 // 90%.
-                num2 = 1;
-                num3 = 1;
+                seatsHeld = 1;
+                seatCount = 1;
             }
             else
             {
-                num3 = Mainload.CityData_now[CityID].Count;
+                seatCount = Mainload.CityData_now[CityID].Count;
                 for (int i = 0; i < Mainload.CityData_now[CityID].Count; i++)
                 {
                     if (i == 0)
                     {
                         if (Mainload.CityData_now[CityID][i][0].Split('|')[0] != "-1")
                         {
-                            num2++;
+                            seatsHeld++;
                         }
                     }
                     else if (Mainload.CityData_now[CityID][i][5].Split('|')[0] != "-1")
                     {
-                        num2++;
+                        seatsHeld++;
                     }
                 }
             }
             // Example: 3 of 5 seats held gives 60 - 10 = 50% for the first pool; holding none
             // gives a negative threshold, so the second pool is always used.
-            if (TrueRandom.GetRanom(100) < (float)num2 * 100f / (float)num3 - 10f)
+            if (TrueRandom.GetRanom(100) < (float)seatsHeld * 100f / (float)seatCount - 10f)
             {
-                result = list2[TrueRandom.GetRanom(list2.Count)].ToString();
+                result = firstPool[TrueRandom.GetRanom(firstPool.Count)].ToString();
             }
             else
             {
-                result = list4[TrueRandom.GetRanom(list4.Count)].ToString();
+                result = secondPool[TrueRandom.GetRanom(secondPool.Count)].ToString();
             }
         }
         return result;
@@ -777,11 +776,11 @@ public partial class FormulaData : MonoBehaviour
     /// </summary>
     public static List<int> PanJunEventEffect(int EventID)
     {
-        List<int> list = new List<int>();
-        list.Add(1);
-        list.Add(10);
-        list.Add(10);
-        List<int> result = list;
+        List<int> defaultEffect = new List<int>();
+        defaultEffect.Add(1);
+        defaultEffect.Add(10);
+        defaultEffect.Add(10);
+        List<int> result = defaultEffect;
         switch (EventID)
         {
             case 0:
