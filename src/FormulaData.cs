@@ -7,14 +7,12 @@ public partial class FormulaData : MonoBehaviour
 {
     public static string LiuMinNum_Shan()
     {
-        int num = TrueRandom.GetRanom(250) + 100;
-        return num.ToString();
+        return (TrueRandom.GetRanom(250) + 100).ToString();
     }
 
     public static int KingXunXing_Cost(int Time_XunXing)
     {
-        int num = Time_XunXing * 5000000;
-        return num;
+        return Time_XunXing * 5000000;
     }
 
     public static void KingHD_DownYourClan(float HaoGan_KingHD)
