@@ -11,36 +11,36 @@ public partial class FormuAct : MonoBehaviour {
 	/// </summary>
 	public static List<string> PingXi_Tanhe(int ShijiaIndex_A, int MemberClass_A, int MemberIndexA, int ShijiaIndex_B, int MemberIndex_B, string EventID) {
         string Result = "0";
-        string value = AllText.Text_JiaoHuJinDu[350][Mainload.SetData[4]];
-        int num = 0;
-        string a = "null";
-        string b = "null";
+        string messageText = AllText.Text_JiaoHuJinDu[350][Mainload.SetData[4]];
+        int passChance = 0;
+        string memberIdA = "null";
+        string memberIdB = "null";
         // A's name is used later to match the capital event entry. If ShijiaIndex_A matches no
         // branch, or MemberClass_A is neither 0 nor 1, the name stays the literal "null".
         if (ShijiaIndex_A == -1) {
-            a = Mainload.Member_now[MemberIndexA][0];
+            memberIdA = Mainload.Member_now[MemberIndexA][0];
         } else if (ShijiaIndex_A == -100) {
-            a = Mainload.Member_Hanmen[MemberIndexA][0];
+            memberIdA = Mainload.Member_Hanmen[MemberIndexA][0];
         } else if (ShijiaIndex_A == -2) {
             if (MemberClass_A == 0) {
-                a = Mainload.Member_King[MemberIndexA][0];
+                memberIdA = Mainload.Member_King[MemberIndexA][0];
             } else if (MemberClass_A == 1) {
-                a = Mainload.Member_King_qu[MemberIndexA][0];
+                memberIdA = Mainload.Member_King_qu[MemberIndexA][0];
             }
         } else if (ShijiaIndex_A >= 0) {
-            a = Mainload.Member_other[ShijiaIndex_A][MemberIndexA][0];
+            memberIdA = Mainload.Member_other[ShijiaIndex_A][MemberIndexA][0];
         }
         // Pass chance, out of 100, depends on who B is. If B is in the player's family (-1), it is
         // always 100. If B is from the commoner list (-100), it is 100 when any current member
         // outranks B; otherwise it comes from the tally below. If B is from another family, it
         // comes from a rank and reputation formula.
         if (ShijiaIndex_B == -1) {
-            num = 100;
-            b = Mainload.Member_now[MemberIndex_B][0];
+            passChance = 100;
+            memberIdB = Mainload.Member_now[MemberIndex_B][0];
         } else if (ShijiaIndex_B == -100) {
-            b = Mainload.Member_Hanmen[MemberIndex_B][0];
+            memberIdB = Mainload.Member_Hanmen[MemberIndex_B][0];
             // B's rank level is the number after '@' in the first '|' item of field 9.
-            int num2 = int.Parse(Mainload.Member_Hanmen[MemberIndex_B][9].Split(new char[] {
+            int rankB = int.Parse(Mainload.Member_Hanmen[MemberIndex_B][9].Split(new char[] {
                 '|'
             })[0].Split(new char[] {
                 '@'
@@ -57,19 +57,19 @@ public partial class FormuAct : MonoBehaviour {
                     '|'
                 })[0].Split(new char[] {
                     '@'
-                })[1]) > num2) {
-                    num = 100;
+                })[1]) > rankB) {
+                    passChance = 100;
                     break;
                 }
             }
             // This tally runs only when no member outranked B. Each Member_King_qu entry whose
             // field 2 has "-1" in its second slot adds ten times its field 18 level.
-            if (num == 0) {
+            if (passChance == 0) {
                 for (int j = 0; j < Mainload.Member_King_qu.Count; j++) {
                     if (Mainload.Member_King_qu[j][2].Split(new char[] {
                         '|'
                     })[1] == "-1") {
-                        num += int.Parse(Mainload.Member_King_qu[j][18].Split(new char[] {
+                        passChance += int.Parse(Mainload.Member_King_qu[j][18].Split(new char[] {
                             '|'
                         })[0].Split(new char[] {
                             '@'
@@ -78,17 +78,17 @@ public partial class FormuAct : MonoBehaviour {
                 }
             }
         } else if (ShijiaIndex_B >= 0) {
-            b = Mainload.Member_other[ShijiaIndex_B][MemberIndex_B][0];
+            memberIdB = Mainload.Member_other[ShijiaIndex_B][MemberIndex_B][0];
             // The family-level gap is weighted by 50 and the target family's field 3 by 2.
             // Example: levels 3 against 2 with field 3 at 10 give (3-2)*50 + 10*2 = 70, before the
             // Member_King_qu tally is added. A higher target level can make this negative, and
             // then the roll below never passes.
-            num = Mathf.RoundToInt((float.Parse(Mainload.FamilyData[4]) - float.Parse(Mainload.ShiJia_Now[ShijiaIndex_B][7])) * 50f + float.Parse(Mainload.ShiJia_Now[ShijiaIndex_B][3]) * 2f);
+            passChance = Mathf.RoundToInt((float.Parse(Mainload.FamilyData[4]) - float.Parse(Mainload.ShiJia_Now[ShijiaIndex_B][7])) * 50f + float.Parse(Mainload.ShiJia_Now[ShijiaIndex_B][3]) * 2f);
             for (int k = 0; k < Mainload.Member_King_qu.Count; k++) {
                 if (Mainload.Member_King_qu[k][2].Split(new char[] {
                     '|'
                 })[1] == "-1") {
-                    num += int.Parse(Mainload.Member_King_qu[k][18].Split(new char[] {
+                    passChance += int.Parse(Mainload.Member_King_qu[k][18].Split(new char[] {
                         '|'
                     })[0].Split(new char[] {
                         '@'
@@ -98,129 +98,129 @@ public partial class FormuAct : MonoBehaviour {
         }
         // A chance of 100 or more passes for any roll below 100, which is why the "-1" cases are
         // certain.
-        if (TrueRandom.GetRanom(100) < num) {
-            value = AllText.Text_JiaoHuJinDu[351][Mainload.SetData[4]];
+        if (TrueRandom.GetRanom(100) < passChance) {
+            messageText = AllText.Text_JiaoHuJinDu[351][Mainload.SetData[4]];
             if (ShijiaIndex_A == -1) {
                 Result = "1";
                 // Rebuilds A's '|'-separated event list, keeping every entry except those matching
                 // all three of EventID, B's family index and B's name. If nothing is left, the
                 // field becomes the literal "null", which this data uses for an empty list.
-                string[] array = Mainload.Member_now[MemberIndexA][24].Split(new char[] {
+                string[] nowEvents = Mainload.Member_now[MemberIndexA][24].Split(new char[] {
                     '|'
                 });
-                string text = "null";
-                for (int l = 0; l < array.Length; l++) {
-                    if (array[l].Split(new char[] {
+                string nowKept = "null";
+                for (int l = 0; l < nowEvents.Length; l++) {
+                    if (nowEvents[l].Split(new char[] {
                         '@'
-                    })[0] != EventID || array[l].Split(new char[] {
+                    })[0] != EventID || nowEvents[l].Split(new char[] {
                         '@'
-                    })[1] != ShijiaIndex_B.ToString() || array[l].Split(new char[] {
+                    })[1] != ShijiaIndex_B.ToString() || nowEvents[l].Split(new char[] {
                         '@'
-                    })[2] != b) {
-                        if (text == "null") {
-                            text = array[l];
+                    })[2] != memberIdB) {
+                        if (nowKept == "null") {
+                            nowKept = nowEvents[l];
                         } else {
-                            text = text + "|" + array[l];
+                            nowKept = nowKept + "|" + nowEvents[l];
                         }
                     }
                 }
-                Mainload.Member_now[MemberIndexA][24] = text;
+                Mainload.Member_now[MemberIndexA][24] = nowKept;
             } else if (ShijiaIndex_A >= 0) {
                 // Same filtering as above, but for a member of another family, whose list is in
                 // field 13.
-                string[] array2 = Mainload.Member_other[ShijiaIndex_A][MemberIndexA][13].Split(new char[] {
+                string[] otherEvents = Mainload.Member_other[ShijiaIndex_A][MemberIndexA][13].Split(new char[] {
                     '|'
                 });
-                string text2 = "null";
-                for (int m = 0; m < array2.Length; m++) {
-                    if (array2[m].Split(new char[] {
+                string otherKept = "null";
+                for (int m = 0; m < otherEvents.Length; m++) {
+                    if (otherEvents[m].Split(new char[] {
                         '@'
-                    })[0] != EventID || array2[m].Split(new char[] {
+                    })[0] != EventID || otherEvents[m].Split(new char[] {
                         '@'
-                    })[1] != ShijiaIndex_B.ToString() || array2[m].Split(new char[] {
+                    })[1] != ShijiaIndex_B.ToString() || otherEvents[m].Split(new char[] {
                         '@'
-                    })[2] != b) {
-                        if (text2 == "null") {
-                            text2 = array2[m];
+                    })[2] != memberIdB) {
+                        if (otherKept == "null") {
+                            otherKept = otherEvents[m];
                         } else {
-                            text2 = text2 + "|" + array2[m];
+                            otherKept = otherKept + "|" + otherEvents[m];
                         }
                     }
                 }
-                Mainload.Member_other[ShijiaIndex_A][MemberIndexA][13] = text2;
+                Mainload.Member_other[ShijiaIndex_A][MemberIndexA][13] = otherKept;
             } else if (ShijiaIndex_A == -2) {
                 if (MemberClass_A == 0) {
                     // A royal member of class 0 keeps this list in field 12.
-                    string[] array3 = Mainload.Member_King[MemberIndexA][12].Split(new char[] {
+                    string[] kingEvents = Mainload.Member_King[MemberIndexA][12].Split(new char[] {
                         '|'
                     });
-                    string text3 = "null";
-                    for (int n = 0; n < array3.Length; n++) {
-                        if (array3[n].Split(new char[] {
+                    string kingKept = "null";
+                    for (int n = 0; n < kingEvents.Length; n++) {
+                        if (kingEvents[n].Split(new char[] {
                             '@'
-                        })[0] != EventID || array3[n].Split(new char[] {
+                        })[0] != EventID || kingEvents[n].Split(new char[] {
                             '@'
-                        })[1] != ShijiaIndex_B.ToString() || array3[n].Split(new char[] {
+                        })[1] != ShijiaIndex_B.ToString() || kingEvents[n].Split(new char[] {
                             '@'
-                        })[2] != b) {
-                            if (text3 == "null") {
-                                text3 = array3[n];
+                        })[2] != memberIdB) {
+                            if (kingKept == "null") {
+                                kingKept = kingEvents[n];
                             } else {
-                                text3 = text3 + "|" + array3[n];
+                                kingKept = kingKept + "|" + kingEvents[n];
                             }
                         }
                     }
-                    Mainload.Member_King[MemberIndexA][12] = text3;
+                    Mainload.Member_King[MemberIndexA][12] = kingKept;
                 } else if (MemberClass_A == 1) {
                     // A royal member of class 1 keeps this list in field 14.
-                    string[] array4 = Mainload.Member_King_qu[MemberIndexA][14].Split(new char[] {
+                    string[] kingQuEvents = Mainload.Member_King_qu[MemberIndexA][14].Split(new char[] {
                         '|'
                     });
-                    string text4 = "null";
-                    for (int num4 = 0; num4 < array4.Length; num4++) {
-                        if (array4[num4].Split(new char[] {
+                    string kingQuKept = "null";
+                    for (int entryIndex = 0; entryIndex < kingQuEvents.Length; entryIndex++) {
+                        if (kingQuEvents[entryIndex].Split(new char[] {
                             '@'
-                        })[0] != EventID || array4[num4].Split(new char[] {
+                        })[0] != EventID || kingQuEvents[entryIndex].Split(new char[] {
                             '@'
-                        })[1] != ShijiaIndex_B.ToString() || array4[num4].Split(new char[] {
+                        })[1] != ShijiaIndex_B.ToString() || kingQuEvents[entryIndex].Split(new char[] {
                             '@'
-                        })[2] != b) {
-                            if (text4 == "null") {
-                                text4 = array4[num4];
+                        })[2] != memberIdB) {
+                            if (kingQuKept == "null") {
+                                kingQuKept = kingQuEvents[entryIndex];
                             } else {
-                                text4 = text4 + "|" + array4[num4];
+                                kingQuKept = kingQuKept + "|" + kingQuEvents[entryIndex];
                             }
                         }
                     }
-                    Mainload.Member_King_qu[MemberIndexA][14] = text4;
+                    Mainload.Member_King_qu[MemberIndexA][14] = kingQuKept;
                 }
             }
             // Finds the capital event entry for this impeachment. Each '^' entry starts with
             // "L~EventID". Its slots 3 to 6 must hold A's family index, A's name, B's family index
             // and B's name, in that order. A non-matching slot makes the search skip the entry.
             int index = 0;
-            string[] array5 = Mainload.KingCityData_now[14].Split(new char[] {
+            string[] capitalEvents = Mainload.KingCityData_now[14].Split(new char[] {
                 '|'
             });
-            for (int num5 = 0; num5 < array5.Length; num5++) {
-                if (array5[num5].Split(new char[] {
+            for (int slotIndex = 0; slotIndex < capitalEvents.Length; slotIndex++) {
+                if (capitalEvents[slotIndex].Split(new char[] {
                     '^'
                 })[0].Split(new char[] {
                     '~'
-                })[0] == "L" && array5[num5].Split(new char[] {
+                })[0] == "L" && capitalEvents[slotIndex].Split(new char[] {
                     '^'
                 })[0].Split(new char[] {
                     '~'
-                })[1] == EventID && array5[num5].Split(new char[] {
+                })[1] == EventID && capitalEvents[slotIndex].Split(new char[] {
                     '^'
-                })[3] == ShijiaIndex_A.ToString() && array5[num5].Split(new char[] {
+                })[3] == ShijiaIndex_A.ToString() && capitalEvents[slotIndex].Split(new char[] {
                     '^'
-                })[4] == a && array5[num5].Split(new char[] {
+                })[4] == memberIdA && capitalEvents[slotIndex].Split(new char[] {
                     '^'
-                })[5] == ShijiaIndex_B.ToString() && array5[num5].Split(new char[] {
+                })[5] == ShijiaIndex_B.ToString() && capitalEvents[slotIndex].Split(new char[] {
                     '^'
-                })[6] == b) {
-                    index = num5;
+                })[6] == memberIdB) {
+                    index = slotIndex;
                     break;
                 }
             }
@@ -228,10 +228,10 @@ public partial class FormuAct : MonoBehaviour {
             // must keep the same layout as the code that writes the entry.
             FormulaData.RemoveEventG(-1, -1, index);
         }
-        List<string> list = new List<string>();
-        list.Add(Result);
-        list.Add(value);
-        return list;
+        List<string> resultItems = new List<string>();
+        resultItems.Add(Result);
+        resultItems.Add(messageText);
+        return resultItems;
     }
 	/// <summary>
 	/// Disciplines a youth. Four attributes rise by an amount scaled by the youth's growth factors
