@@ -238,50 +238,50 @@ public partial class FormuAct : MonoBehaviour {
 	/// and a random multiplier. Field 11 then drops by 20 plus a roll.
 	/// </summary>
 	public static void ChengFa_WanTong(int MemberIndex) {
-        int num = TrueRandom.GetRanom(20) + 20;
-        float num2 = TrueRandom.GetRanom(12) + 12;
+        int moodDrop = TrueRandom.GetRanom(20) + 20;
+        float randomFactor = TrueRandom.GetRanom(12) + 12;
         // The rate is field 4's ninth '|' slot divided by 100. Example: 50 becomes 0.5.
-        float num3 = float.Parse(Mainload.Member_now[MemberIndex][4].Split(new char[] {
+        float growthRate = float.Parse(Mainload.Member_now[MemberIndex][4].Split(new char[] {
             '|'
         })[8]) / 100f;
         // Each growth factor is the sum of one field-31 slot (3 to 6) and one field-32 slot (2 to
         // 5). These pairs line up with fields 7 to 10 in the order added.
-        List<float> list = new List<float>();
-        list.Add(float.Parse(Mainload.Member_now[MemberIndex][31].Split(new char[] {
+        List<float> factorList = new List<float>();
+        factorList.Add(float.Parse(Mainload.Member_now[MemberIndex][31].Split(new char[] {
             '|'
         })[3]) + float.Parse(Mainload.Member_now[MemberIndex][32].Split(new char[] {
             '|'
         })[2]));
-        list.Add(float.Parse(Mainload.Member_now[MemberIndex][31].Split(new char[] {
+        factorList.Add(float.Parse(Mainload.Member_now[MemberIndex][31].Split(new char[] {
             '|'
         })[4]) + float.Parse(Mainload.Member_now[MemberIndex][32].Split(new char[] {
             '|'
         })[3]));
-        list.Add(float.Parse(Mainload.Member_now[MemberIndex][31].Split(new char[] {
+        factorList.Add(float.Parse(Mainload.Member_now[MemberIndex][31].Split(new char[] {
             '|'
         })[5]) + float.Parse(Mainload.Member_now[MemberIndex][32].Split(new char[] {
             '|'
         })[4]));
-        list.Add(float.Parse(Mainload.Member_now[MemberIndex][31].Split(new char[] {
+        factorList.Add(float.Parse(Mainload.Member_now[MemberIndex][31].Split(new char[] {
             '|'
         })[6]) + float.Parse(Mainload.Member_now[MemberIndex][32].Split(new char[] {
             '|'
         })[5]));
-        List<float> list2 = list;
+        List<float> growthFactors = factorList;
         // Gain = factor * multiplier * rate. Example: a factor of 2, multiplier 15 and rate 0.5
         // add 15 to field 7.
-        Mainload.Member_now[MemberIndex][7] = (float.Parse(Mainload.Member_now[MemberIndex][7]) + list2[0] * num2 * num3).ToString();
-        Mainload.Member_now[MemberIndex][8] = (float.Parse(Mainload.Member_now[MemberIndex][8]) + list2[1] * num2 * num3).ToString();
-        Mainload.Member_now[MemberIndex][9] = (float.Parse(Mainload.Member_now[MemberIndex][9]) + list2[2] * num2 * num3).ToString();
-        Mainload.Member_now[MemberIndex][10] = (float.Parse(Mainload.Member_now[MemberIndex][10]) + list2[3] * num2 * num3).ToString();
-        // The amount subtracted here is the same num that appears in the tip message below, so the
+        Mainload.Member_now[MemberIndex][7] = (float.Parse(Mainload.Member_now[MemberIndex][7]) + growthFactors[0] * randomFactor * growthRate).ToString();
+        Mainload.Member_now[MemberIndex][8] = (float.Parse(Mainload.Member_now[MemberIndex][8]) + growthFactors[1] * randomFactor * growthRate).ToString();
+        Mainload.Member_now[MemberIndex][9] = (float.Parse(Mainload.Member_now[MemberIndex][9]) + growthFactors[2] * randomFactor * growthRate).ToString();
+        Mainload.Member_now[MemberIndex][10] = (float.Parse(Mainload.Member_now[MemberIndex][10]) + growthFactors[3] * randomFactor * growthRate).ToString();
+        // The amount subtracted here is the same moodDrop that appears in the tip message below, so the
         // two stay in step.
-        Mainload.Member_now[MemberIndex][11] = FormulaData.YiBaiNumChange(Mainload.Member_now[MemberIndex][11], (-num).ToString(), false);
+        Mainload.Member_now[MemberIndex][11] = FormulaData.YiBaiNumChange(Mainload.Member_now[MemberIndex][11], (-moodDrop).ToString(), false);
         List<List<string>> tip_Show = Mainload.Tip_Show;
-        List<string> list3 = new List<string>();
-        list3.Add("0");
-        list3.Add(AllText.Text_TipShow[214][Mainload.SetData[4]].Replace("@", num.ToString()));
-        tip_Show.Add(list3);
+        List<string> moodTip = new List<string>();
+        moodTip.Add("0");
+        moodTip.Add(AllText.Text_TipShow[214][Mainload.SetData[4]].Replace("@", moodDrop.ToString()));
+        tip_Show.Add(moodTip);
     }
 
     /// <summary>
@@ -290,25 +290,25 @@ public partial class FormuAct : MonoBehaviour {
     /// </summary>
     public static string BaoGuanForDeadMember(int CityID, int XianID, string MemberID_BaoGuan, string ShijiaIndex_XiongShou, string MemberIDXiongShou) {
         string result = AllText.Text_JiaoHuJinDu[322][Mainload.SetData[4]];
-        float num = 0f;
+        float reportChance = 0f;
         // The county record sits at XianID + 1 in the city data. Its field 0 holds the controlling
         // family index in its first '|' slot.
-        int num2 = int.Parse(Mainload.CityData_now[CityID][XianID + 1][0].Split(new char[] {
+        int controllerIndex = int.Parse(Mainload.CityData_now[CityID][XianID + 1][0].Split(new char[] {
             '|'
         })[0]);
         // A negative controller means no family holds the county, so the report always goes
         // through. Otherwise the chance is the family's field 3 times 5, plus 60. Example: field 3
         // = 6 gives 90.
-        if (num2 < 0) {
-            num = 100f;
-        } else if (num2 >= 0) {
-            num = float.Parse(Mainload.ShiJia_Now[num2][3]) * 5f + 60f;
+        if (controllerIndex < 0) {
+            reportChance = 100f;
+        } else if (controllerIndex >= 0) {
+            reportChance = float.Parse(Mainload.ShiJia_Now[controllerIndex][3]) * 5f + 60f;
         }
-        if (TrueRandom.GetRanom(100) < num) {
+        if (TrueRandom.GetRanom(100) < reportChance) {
             // The new case entry uses the '~' and '^' layout that the capital event search in
             // PingXi_Tanhe reads. It records the reporter's ID, then the killer's family index and
             // ID.
-            string text = string.Concat(new string[] {
+            string caseEntry = string.Concat(new string[] {
                 "L~77~5@1@1@",
                 CityID.ToString(),
                 "@",
@@ -323,15 +323,15 @@ public partial class FormuAct : MonoBehaviour {
             // Field 6 is a '|' list with "null" for empty. The first entry replaces the marker
             // instead of being appended after it.
             if (Mainload.CityData_now[CityID][XianID + 1][6] != "null") {
-                Mainload.CityData_now[CityID][XianID + 1][6] = Mainload.CityData_now[CityID][XianID + 1][6] + "|" + text;
+                Mainload.CityData_now[CityID][XianID + 1][6] = Mainload.CityData_now[CityID][XianID + 1][6] + "|" + caseEntry;
             } else {
-                Mainload.CityData_now[CityID][XianID + 1][6] = text;
+                Mainload.CityData_now[CityID][XianID + 1][6] = caseEntry;
             }
             List<List<string>> tip_Show = Mainload.Tip_Show;
-            List<string> list = new List<string>();
-            list.Add("0");
-            list.Add(AllText.Text_TipShow[60][Mainload.SetData[4]]);
-            tip_Show.Add(list);
+            List<string> reportTip = new List<string>();
+            reportTip.Add("0");
+            reportTip.Add(AllText.Text_TipShow[60][Mainload.SetData[4]]);
+            tip_Show.Add(reportTip);
         }
         Mainload.isTimeGoDay = true;
         return result;
@@ -344,51 +344,51 @@ public partial class FormuAct : MonoBehaviour {
         string result = AllText.Text_JiaoHuJinDu[451][Mainload.SetData[4]];
         // The chance uses the writer's literary value, from field 7 for a current member or field
         // 6 for a spouse (class 1). A value of 50 or more passes the 50-point roll every time.
-        float num = 0f;
+        float literaryValue = 0f;
         if (MemberClass_Xie == 0) {
             Mainload.Member_now[memberIndex_Xie][30] = (int.Parse(Mainload.Member_now[memberIndex_Xie][30]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
-            num = float.Parse(Mainload.Member_now[memberIndex_Xie][7]);
+            literaryValue = float.Parse(Mainload.Member_now[memberIndex_Xie][7]);
         } else if (MemberClass_Xie == 1) {
             Mainload.Member_qu[memberIndex_Xie][20] = (int.Parse(Mainload.Member_qu[memberIndex_Xie][20]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
-            num = float.Parse(Mainload.Member_qu[memberIndex_Xie][6]);
+            literaryValue = float.Parse(Mainload.Member_qu[memberIndex_Xie][6]);
         }
-        if (TrueRandom.GetRanom(50) < num) {
+        if (TrueRandom.GetRanom(50) < literaryValue) {
             // TaskData's first '|' segment is "family@class@index". The family is -2 for royals or
             // 0 and up for other families.
-            int num2 = int.Parse(TaskData.Split(new char[] {
+            int clientFamily = int.Parse(TaskData.Split(new char[] {
                 '|'
             })[0].Split(new char[] {
                 '@'
             })[0]);
-            int num3 = int.Parse(TaskData.Split(new char[] {
+            int clientIndex = int.Parse(TaskData.Split(new char[] {
                 '|'
             })[0].Split(new char[] {
                 '@'
             })[2]);
-            int num4 = 1 + TrueRandom.GetRanom(2);
+            int cgNumGain = 1 + TrueRandom.GetRanom(2);
             // CGNum[1] rises by one plus a roll, and the message below reports the same number.
-            Mainload.CGNum[1] = (int.Parse(Mainload.CGNum[1]) + num4).ToString();
+            Mainload.CGNum[1] = (int.Parse(Mainload.CGNum[1]) + cgNumGain).ToString();
             // The relation change with the client's family is returned and shown in the tip, so
             // the displayed value matches what was applied.
-            float num5 = FormulaData.RelaxChangeShiJia(num3, 0.1f, num2, 0);
-            string text = "null";
+            float relationChange = FormulaData.RelaxChangeShiJia(clientIndex, 0.1f, clientFamily, 0);
+            string clientName = "null";
             // The client's name is the first '|' slot of field 2. It stays "null" for a family
             // index that matches neither branch.
-            if (num2 == -2) {
-                text = Mainload.Member_King[num3][2].Split(new char[] {
+            if (clientFamily == -2) {
+                clientName = Mainload.Member_King[clientIndex][2].Split(new char[] {
                     '|'
                 })[0];
-            } else if (num2 >= 0) {
-                text = Mainload.Member_other[num2][num3][2].Split(new char[] {
+            } else if (clientFamily >= 0) {
+                clientName = Mainload.Member_other[clientFamily][clientIndex][2].Split(new char[] {
                     '|'
                 })[0];
             }
             List<List<string>> tip_Show = Mainload.Tip_Show;
-            List<string> list = new List<string>();
-            list.Add("0");
-            list.Add(AllText.Text_TipShow[211][Mainload.SetData[4]].Replace("@", text).Replace("$", num5.ToString()));
-            tip_Show.Add(list);
-            result = AllText.Text_JiaoHuJinDu[450][Mainload.SetData[4]].Replace("$", num4.ToString());
+            List<string> poemTip = new List<string>();
+            poemTip.Add("0");
+            poemTip.Add(AllText.Text_TipShow[211][Mainload.SetData[4]].Replace("@", clientName).Replace("$", relationChange.ToString()));
+            tip_Show.Add(poemTip);
+            result = AllText.Text_JiaoHuJinDu[450][Mainload.SetData[4]].Replace("$", cgNumGain.ToString());
         }
         return result;
     }
