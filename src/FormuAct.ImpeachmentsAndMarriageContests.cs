@@ -398,10 +398,10 @@ public partial class FormuAct : MonoBehaviour {
 	/// </summary>
 	public static string Bi_Wu_Zhao_Qin_Task(string TaskData, int MemberIndex) {
         Mainload.Member_now[MemberIndex][30] = (int.Parse(Mainload.Member_now[MemberIndex][30]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
-        string text = "";
-        int num = 0;
-        float num2 = -1f;
-        float num3 = -1f;
+        string martialResult = "";
+        int martialHostLevel = 0;
+        float martialClanRelation = -1f;
+        float martialMemberRelation = -1f;
         // TaskData's first '|' segment is "family@class@index" for the host. The first '@' slot of
         // the second segment is the index of the member to marry.
         if (TaskData.Split(new char[] {
@@ -410,14 +410,14 @@ public partial class FormuAct : MonoBehaviour {
             '@'
         })[0] == "-2") {
             // Royal hosts use a fixed level of 40. Other families use their field 2.
-            num2 = float.Parse(Mainload.ShiJia_king[2]);
-            num = 40;
+            martialClanRelation = float.Parse(Mainload.ShiJia_king[2]);
+            martialHostLevel = 40;
             if (TaskData.Split(new char[] {
                 '|'
             })[0].Split(new char[] {
                 '@'
             })[1] == "0") {
-                num3 = float.Parse(Mainload.Member_King[int.Parse(TaskData.Split(new char[] {
+                martialMemberRelation = float.Parse(Mainload.Member_King[int.Parse(TaskData.Split(new char[] {
                     '|'
                 })[0].Split(new char[] {
                     '@'
@@ -427,7 +427,7 @@ public partial class FormuAct : MonoBehaviour {
             })[0].Split(new char[] {
                 '@'
             })[1] == "1") {
-                num3 = float.Parse(Mainload.Member_King_qu[int.Parse(TaskData.Split(new char[] {
+                martialMemberRelation = float.Parse(Mainload.Member_King_qu[int.Parse(TaskData.Split(new char[] {
                     '|'
                 })[0].Split(new char[] {
                     '@'
@@ -438,12 +438,12 @@ public partial class FormuAct : MonoBehaviour {
         })[0].Split(new char[] {
             '@'
         })[0]) >= 0) {
-            num2 = float.Parse(Mainload.ShiJia_Now[int.Parse(TaskData.Split(new char[] {
+            martialClanRelation = float.Parse(Mainload.ShiJia_Now[int.Parse(TaskData.Split(new char[] {
                 '|'
             })[0].Split(new char[] {
                 '@'
             })[0])][3]);
-            num = int.Parse(Mainload.ShiJia_Now[int.Parse(TaskData.Split(new char[] {
+            martialHostLevel = int.Parse(Mainload.ShiJia_Now[int.Parse(TaskData.Split(new char[] {
                 '|'
             })[0].Split(new char[] {
                 '@'
@@ -453,7 +453,7 @@ public partial class FormuAct : MonoBehaviour {
             })[0].Split(new char[] {
                 '@'
             })[1] == "0") {
-                num3 = float.Parse(Mainload.Member_other[int.Parse(TaskData.Split(new char[] {
+                martialMemberRelation = float.Parse(Mainload.Member_other[int.Parse(TaskData.Split(new char[] {
                     '|'
                 })[0].Split(new char[] {
                     '@'
@@ -467,7 +467,7 @@ public partial class FormuAct : MonoBehaviour {
             })[0].Split(new char[] {
                 '@'
             })[1] == "1") {
-                num3 = float.Parse(Mainload.Member_Other_qu[int.Parse(TaskData.Split(new char[] {
+                martialMemberRelation = float.Parse(Mainload.Member_Other_qu[int.Parse(TaskData.Split(new char[] {
                     '|'
                 })[0].Split(new char[] {
                     '@'
@@ -478,30 +478,30 @@ public partial class FormuAct : MonoBehaviour {
                 })[2])][12]);
             }
         }
-        if (num2 >= 0f && num3 >= 0f) {
+        if (martialClanRelation >= 0f && martialMemberRelation >= 0f) {
             // The roll cap is 5 * level, clamped to 50..140. Example: level 6 gives 30, raised to
             // 50. Royals give 200, cut to 140.
-            int num4 = 5 * num;
-            if (num4 < 50) {
-                num4 = 50;
-            } else if (num4 > 140) {
-                num4 = 140;
+            int martialRollCap = 5 * martialHostLevel;
+            if (martialRollCap < 50) {
+                martialRollCap = 50;
+            } else if (martialRollCap > 140) {
+                martialRollCap = 140;
             }
             // Compares against the contestant's martial value in field 8. A value at or above the
             // cap always wins.
-            if (TrueRandom.GetRanom(num4) < float.Parse(Mainload.Member_now[MemberIndex][8])) {
+            if (TrueRandom.GetRanom(martialRollCap) < float.Parse(Mainload.Member_now[MemberIndex][8])) {
                 string shijiaName = FormulaData.GetShijiaName(int.Parse(TaskData.Split(new char[] {
                     '|'
                 })[0].Split(new char[] {
                     '@'
                 })[0]), false);
-                string text2 = "null";
+                string martialSpouseName = "null";
                 if (TaskData.Split(new char[] {
                     '|'
                 })[0].Split(new char[] {
                     '@'
                 })[0] == "-2") {
-                    text2 = Mainload.Member_King[int.Parse(TaskData.Split(new char[] {
+                    martialSpouseName = Mainload.Member_King[int.Parse(TaskData.Split(new char[] {
                         '|'
                     })[1].Split(new char[] {
                         '@'
@@ -523,7 +523,7 @@ public partial class FormuAct : MonoBehaviour {
                 })[0].Split(new char[] {
                     '@'
                 })[0]) >= 0) {
-                    text2 = Mainload.Member_other[int.Parse(TaskData.Split(new char[] {
+                    martialSpouseName = Mainload.Member_other[int.Parse(TaskData.Split(new char[] {
                         '|'
                     })[0].Split(new char[] {
                         '@'
@@ -552,19 +552,19 @@ public partial class FormuAct : MonoBehaviour {
                         '@'
                     })[0]), 0);
                 }
-                text = AllText.Text_JiaoHuJinDu[49][Mainload.SetData[4]].Replace("@", shijiaName).Replace("$", text2);
+                martialResult = AllText.Text_JiaoHuJinDu[49][Mainload.SetData[4]].Replace("@", shijiaName).Replace("$", martialSpouseName);
                 FormulaData.FamilyLvSW(1);
             } else {
-                text = AllText.Text_JiaoHuJinDu[50][Mainload.SetData[4]];
+                martialResult = AllText.Text_JiaoHuJinDu[50][Mainload.SetData[4]];
             }
             // The task counter goes up after any resolved contest, won or lost, but not when the
             // target could not be resolved.
             FormulaData.TaskOrder_AddNum(48, 1);
         } else {
-            text = AllText.Text_JiaoHuJinDu[51][Mainload.SetData[4]];
+            martialResult = AllText.Text_JiaoHuJinDu[51][Mainload.SetData[4]];
         }
         Mainload.isTimeGoDay = true;
-        return text;
+        return martialResult;
     }
 	/// <summary>
 	/// Literary contest for a spouse. It matches the martial contest except that the roll uses
@@ -572,23 +572,23 @@ public partial class FormuAct : MonoBehaviour {
 	/// </summary>
 	public static string Bi_Wen_Zhao_Qin_Task(string TaskData, int MemberIndex) {
         Mainload.Member_now[MemberIndex][30] = (int.Parse(Mainload.Member_now[MemberIndex][30]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
-        string text = "";
-        int num = 0;
-        float num2 = -1f;
-        float num3 = -1f;
+        string literaryResult = "";
+        int literaryHostLevel = 0;
+        float literaryClanRelation = -1f;
+        float literaryMemberRelation = -1f;
         if (TaskData.Split(new char[] {
             '|'
         })[0].Split(new char[] {
             '@'
         })[0] == "-2") {
-            num2 = float.Parse(Mainload.ShiJia_king[2]);
-            num = 40;
+            literaryClanRelation = float.Parse(Mainload.ShiJia_king[2]);
+            literaryHostLevel = 40;
             if (TaskData.Split(new char[] {
                 '|'
             })[0].Split(new char[] {
                 '@'
             })[1] == "0") {
-                num3 = float.Parse(Mainload.Member_King[int.Parse(TaskData.Split(new char[] {
+                literaryMemberRelation = float.Parse(Mainload.Member_King[int.Parse(TaskData.Split(new char[] {
                     '|'
                 })[0].Split(new char[] {
                     '@'
@@ -598,7 +598,7 @@ public partial class FormuAct : MonoBehaviour {
             })[0].Split(new char[] {
                 '@'
             })[1] == "1") {
-                num3 = float.Parse(Mainload.Member_King_qu[int.Parse(TaskData.Split(new char[] {
+                literaryMemberRelation = float.Parse(Mainload.Member_King_qu[int.Parse(TaskData.Split(new char[] {
                     '|'
                 })[0].Split(new char[] {
                     '@'
@@ -609,12 +609,12 @@ public partial class FormuAct : MonoBehaviour {
         })[0].Split(new char[] {
             '@'
         })[0]) >= 0) {
-            num2 = float.Parse(Mainload.ShiJia_Now[int.Parse(TaskData.Split(new char[] {
+            literaryClanRelation = float.Parse(Mainload.ShiJia_Now[int.Parse(TaskData.Split(new char[] {
                 '|'
             })[0].Split(new char[] {
                 '@'
             })[0])][3]);
-            num = int.Parse(Mainload.ShiJia_Now[int.Parse(TaskData.Split(new char[] {
+            literaryHostLevel = int.Parse(Mainload.ShiJia_Now[int.Parse(TaskData.Split(new char[] {
                 '|'
             })[0].Split(new char[] {
                 '@'
@@ -624,7 +624,7 @@ public partial class FormuAct : MonoBehaviour {
             })[0].Split(new char[] {
                 '@'
             })[1] == "0") {
-                num3 = float.Parse(Mainload.Member_other[int.Parse(TaskData.Split(new char[] {
+                literaryMemberRelation = float.Parse(Mainload.Member_other[int.Parse(TaskData.Split(new char[] {
                     '|'
                 })[0].Split(new char[] {
                     '@'
@@ -638,7 +638,7 @@ public partial class FormuAct : MonoBehaviour {
             })[0].Split(new char[] {
                 '@'
             })[1] == "1") {
-                num3 = float.Parse(Mainload.Member_Other_qu[int.Parse(TaskData.Split(new char[] {
+                literaryMemberRelation = float.Parse(Mainload.Member_Other_qu[int.Parse(TaskData.Split(new char[] {
                     '|'
                 })[0].Split(new char[] {
                     '@'
@@ -649,27 +649,27 @@ public partial class FormuAct : MonoBehaviour {
                 })[2])][12]);
             }
         }
-        if (num2 >= 0f && num3 >= 0f) {
+        if (literaryClanRelation >= 0f && literaryMemberRelation >= 0f) {
             // Cap is 5 * level, clamped to 50..140. Example: level 20 gives 100.
-            int num4 = 5 * num;
-            if (num4 < 50) {
-                num4 = 50;
-            } else if (num4 > 140) {
-                num4 = 140;
+            int literaryRollCap = 5 * literaryHostLevel;
+            if (literaryRollCap < 50) {
+                literaryRollCap = 50;
+            } else if (literaryRollCap > 140) {
+                literaryRollCap = 140;
             }
-            if (TrueRandom.GetRanom(num4) < float.Parse(Mainload.Member_now[MemberIndex][7])) {
+            if (TrueRandom.GetRanom(literaryRollCap) < float.Parse(Mainload.Member_now[MemberIndex][7])) {
                 string shijiaName = FormulaData.GetShijiaName(int.Parse(TaskData.Split(new char[] {
                     '|'
                 })[0].Split(new char[] {
                     '@'
                 })[0]), false);
-                string text2 = "null";
+                string literarySpouseName = "null";
                 if (TaskData.Split(new char[] {
                     '|'
                 })[0].Split(new char[] {
                     '@'
                 })[0] == "-2") {
-                    text2 = Mainload.Member_King[int.Parse(TaskData.Split(new char[] {
+                    literarySpouseName = Mainload.Member_King[int.Parse(TaskData.Split(new char[] {
                         '|'
                     })[1].Split(new char[] {
                         '@'
@@ -690,7 +690,7 @@ public partial class FormuAct : MonoBehaviour {
                 })[0].Split(new char[] {
                     '@'
                 })[0]) >= 0) {
-                    text2 = Mainload.Member_other[int.Parse(TaskData.Split(new char[] {
+                    literarySpouseName = Mainload.Member_other[int.Parse(TaskData.Split(new char[] {
                         '|'
                     })[0].Split(new char[] {
                         '@'
@@ -720,17 +720,17 @@ public partial class FormuAct : MonoBehaviour {
                 }
                 // Only the win and loss messages differ from the martial contest. Message 51 for
                 // an unresolved target is shared.
-                text = AllText.Text_JiaoHuJinDu[52][Mainload.SetData[4]].Replace("@", shijiaName).Replace("$", text2);
+                literaryResult = AllText.Text_JiaoHuJinDu[52][Mainload.SetData[4]].Replace("@", shijiaName).Replace("$", literarySpouseName);
                 FormulaData.FamilyLvSW(1);
             } else {
-                text = AllText.Text_JiaoHuJinDu[53][Mainload.SetData[4]];
+                literaryResult = AllText.Text_JiaoHuJinDu[53][Mainload.SetData[4]];
             }
             FormulaData.TaskOrder_AddNum(48, 1);
         } else {
-            text = AllText.Text_JiaoHuJinDu[51][Mainload.SetData[4]];
+            literaryResult = AllText.Text_JiaoHuJinDu[51][Mainload.SetData[4]];
         }
         Mainload.isTimeGoDay = true;
-        return text;
+        return literaryResult;
     }
 	/// <summary>
 	/// Member B of the player's family marries into family A as a live-in spouse. B pays stamina
@@ -739,34 +739,34 @@ public partial class FormuAct : MonoBehaviour {
 	public static string Zhao_Zhui_Event(int ShijiaIndex_A, int MemberClassA, int MemberIndexA, int MemberIndexB) {
         Mainload.Member_now[MemberIndexB][30] = (int.Parse(Mainload.Member_now[MemberIndexB][30]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
         string result = AllText.Text_JiaoHuJinDu[39][Mainload.SetData[4]];
-        int num = 0;
-        float num2 = -1f;
-        float num3 = -1f;
+        int familyLevel = 0;
+        float familyRelation = -1f;
+        float hostRelation = -1f;
         if (ShijiaIndex_A == -2) {
-            num2 = float.Parse(Mainload.ShiJia_king[2]);
+            familyRelation = float.Parse(Mainload.ShiJia_king[2]);
             // Royals count as level 40, so the roll cap is 25 * 40 = 1000.
-            num = 40;
+            familyLevel = 40;
             if (MemberClassA == 0) {
-                num3 = float.Parse(Mainload.Member_King[MemberIndexA][14]);
+                hostRelation = float.Parse(Mainload.Member_King[MemberIndexA][14]);
             } else if (MemberClassA == 1) {
-                num3 = float.Parse(Mainload.Member_King_qu[MemberIndexA][12]);
+                hostRelation = float.Parse(Mainload.Member_King_qu[MemberIndexA][12]);
             }
         } else if (ShijiaIndex_A >= 0) {
-            num2 = float.Parse(Mainload.ShiJia_Now[ShijiaIndex_A][3]);
-            num = int.Parse(Mainload.ShiJia_Now[ShijiaIndex_A][2]);
+            familyRelation = float.Parse(Mainload.ShiJia_Now[ShijiaIndex_A][3]);
+            familyLevel = int.Parse(Mainload.ShiJia_Now[ShijiaIndex_A][2]);
             if (MemberClassA == 0) {
-                num3 = float.Parse(Mainload.Member_other[ShijiaIndex_A][MemberIndexA][15]);
+                hostRelation = float.Parse(Mainload.Member_other[ShijiaIndex_A][MemberIndexA][15]);
             } else if (MemberClassA == 1) {
-                num3 = float.Parse(Mainload.Member_Other_qu[ShijiaIndex_A][MemberIndexA][12]);
+                hostRelation = float.Parse(Mainload.Member_Other_qu[ShijiaIndex_A][MemberIndexA][12]);
             }
         }
         // B's score is the four attributes in fields 7 to 10 plus four times field 20. Example: 40
         // + 30 + 20 + 10 + 5*4 = 120 against a cap of 250 for a level-10 family.
-        if (num2 >= 0f && num3 >= 0f && TrueRandom.GetRanom(25 * num) < float.Parse(Mainload.Member_now[MemberIndexB][7]) + float.Parse(Mainload.Member_now[MemberIndexB][8]) + float.Parse(Mainload.Member_now[MemberIndexB][9]) + float.Parse(Mainload.Member_now[MemberIndexB][10]) + float.Parse(Mainload.Member_now[MemberIndexB][20]) * 4f) {
+        if (familyRelation >= 0f && hostRelation >= 0f && TrueRandom.GetRanom(25 * familyLevel) < float.Parse(Mainload.Member_now[MemberIndexB][7]) + float.Parse(Mainload.Member_now[MemberIndexB][8]) + float.Parse(Mainload.Member_now[MemberIndexB][9]) + float.Parse(Mainload.Member_now[MemberIndexB][10]) + float.Parse(Mainload.Member_now[MemberIndexB][20]) * 4f) {
             string shijiaName = FormulaData.GetShijiaName(ShijiaIndex_A, false);
-            string text = "null";
+            string hostName = "null";
             if (ShijiaIndex_A == -2) {
-                text = Mainload.Member_King[MemberIndexA][2].Split(new char[] {
+                hostName = Mainload.Member_King[MemberIndexA][2].Split(new char[] {
                     '|'
                 })[0];
                 // Here A's side is passed as the home side and B is the one joining, the reverse
@@ -778,7 +778,7 @@ public partial class FormuAct : MonoBehaviour {
                     '|'
                 })[0])), -2, 0);
             } else if (ShijiaIndex_A >= 0) {
-                text = Mainload.Member_other[ShijiaIndex_A][MemberIndexA][2].Split(new char[] {
+                hostName = Mainload.Member_other[ShijiaIndex_A][MemberIndexA][2].Split(new char[] {
                     '|'
                 })[0];
                 FormulaData.MemberMarry_act(ShijiaIndex_A, MemberIndexA, -1, MemberIndexB, 0, "null", 0, false);
@@ -788,7 +788,7 @@ public partial class FormuAct : MonoBehaviour {
                     '|'
                 })[0])), ShijiaIndex_A, 0);
             }
-            result = AllText.Text_JiaoHuJinDu[40][Mainload.SetData[4]].Replace("@", shijiaName).Replace("$", text);
+            result = AllText.Text_JiaoHuJinDu[40][Mainload.SetData[4]].Replace("@", shijiaName).Replace("$", hostName);
             // The reputation gain comes from the event table rather than the fixed 1 used by the
             // contests.
             FormulaData.FamilyLvSW(int.Parse(Mainload.AllShiJiaEvent_Auto[18][0]));
