@@ -13,9 +13,9 @@ public partial class FormulaData : MonoBehaviour
 	/// </summary>
 	public static void GuanZhi_Get(int GuanLv, int GuanIndex, int CityID, int XianID, int shijiaIndex, int MemberIndex, bool ShowTip = true)
 	{
-		string text = "null";
-		string text2 = "null";
-		string text3 = "null";
+		string appointTip = "null";
+		string holderName = "null";
+		string holderId = "null";
 		// Every branch stores the post as "5@lv@index@city@county|0" in the member's own record.
 		// The player's family keeps it in column 12; other clans and Hanmen keep it in column 9.
 		if (shijiaIndex == -1)
@@ -23,8 +23,8 @@ public partial class FormulaData : MonoBehaviour
 			// The prestige gain from GetShengYuNum goes through YiBaiNumChange, so the result is
 			// clamped to -100..100.
 			Mainload.Member_now[MemberIndex][16] = FormulaData.YiBaiNumChange(Mainload.Member_now[MemberIndex][16], FormulaData.GetShengYuNum(GuanLv).ToString(), true);
-			text2 = Mainload.Member_now[MemberIndex][4].Split('|')[0];
-			text3 = Mainload.Member_now[MemberIndex][0];
+			holderName = Mainload.Member_now[MemberIndex][4].Split('|')[0];
+			holderId = Mainload.Member_now[MemberIndex][0];
 			Mainload.Member_now[MemberIndex][12] = string.Concat(new string[]
 			{
 				"5@",
@@ -137,8 +137,8 @@ public partial class FormulaData : MonoBehaviour
 		else if (shijiaIndex >= 0)
 		{
 			Mainload.Member_other[shijiaIndex][MemberIndex][17] = FormulaData.YiBaiNumChange(Mainload.Member_other[shijiaIndex][MemberIndex][17], FormulaData.GetShengYuNum(GuanLv).ToString(), true);
-			text2 = Mainload.Member_other[shijiaIndex][MemberIndex][2].Split('|')[0];
-			text3 = Mainload.Member_other[shijiaIndex][MemberIndex][0];
+			holderName = Mainload.Member_other[shijiaIndex][MemberIndex][2].Split('|')[0];
+			holderId = Mainload.Member_other[shijiaIndex][MemberIndex][0];
 			Mainload.Member_other[shijiaIndex][MemberIndex][9] = string.Concat(new string[]
 			{
 				"5@",
@@ -156,8 +156,8 @@ public partial class FormulaData : MonoBehaviour
 		else if (shijiaIndex == -100)
 		{
 			Mainload.Member_Hanmen[MemberIndex][17] = FormulaData.YiBaiNumChange(Mainload.Member_Hanmen[MemberIndex][17], FormulaData.GetShengYuNum(GuanLv).ToString(), true);
-			text2 = Mainload.Member_Hanmen[MemberIndex][2].Split('|')[0];
-			text3 = Mainload.Member_Hanmen[MemberIndex][0];
+			holderName = Mainload.Member_Hanmen[MemberIndex][2].Split('|')[0];
+			holderId = Mainload.Member_Hanmen[MemberIndex][0];
 			Mainload.Member_Hanmen[MemberIndex][9] = string.Concat(new string[]
 			{
 				"5@",
@@ -178,109 +178,109 @@ public partial class FormulaData : MonoBehaviour
 			// The county row is XianID + 1 because row 0 of a city holds the prefecture-level
 			// posts. Level 1 uses column 0 of that county row, and level 2 uses row 0 at GuanIndex
 			// + 1. GuanZhi_Null clears exactly these cells, so the layouts must match.
-			Mainload.CityData_now[CityID][XianID + 1][GuanIndex] = shijiaIndex.ToString() + "|" + text3;
+			Mainload.CityData_now[CityID][XianID + 1][GuanIndex] = shijiaIndex.ToString() + "|" + holderId;
 		}
 		else if (GuanLv == 1 && CityID != -1 && XianID != -1)
 		{
-			Mainload.CityData_now[CityID][XianID + 1][0] = shijiaIndex.ToString() + "|" + text3;
+			Mainload.CityData_now[CityID][XianID + 1][0] = shijiaIndex.ToString() + "|" + holderId;
 		}
 		else if (GuanLv == 2 && CityID != -1)
 		{
-			Mainload.CityData_now[CityID][0][GuanIndex + 1] = shijiaIndex.ToString() + "|" + text3;
+			Mainload.CityData_now[CityID][0][GuanIndex + 1] = shijiaIndex.ToString() + "|" + holderId;
 		}
 		else if (GuanLv == 3)
 		{
 			if (GuanIndex == 1 && CityID != -1)
 			{
-				Mainload.CityData_now[CityID][0][1] = shijiaIndex.ToString() + "|" + text3;
+				Mainload.CityData_now[CityID][0][1] = shijiaIndex.ToString() + "|" + holderId;
 			}
 			else if (GuanIndex >= 3 && GuanIndex <= 14)
 			{
 				// Level-3 indices 3..14 map to KingCityData_now slots 1..12, so index 3 writes
 				// slot 1. GuanZhi_Null reads and clears the same GuanIndex - 2 slot, so both
 				// methods must keep this offset in step.
-				Mainload.KingCityData_now[GuanIndex - 2] = shijiaIndex.ToString() + "|" + text3;
+				Mainload.KingCityData_now[GuanIndex - 2] = shijiaIndex.ToString() + "|" + holderId;
 			}
 		}
 		else if (GuanLv >= 4)
 		{
-			Mainload.Guan_JingCheng[GuanLv - 4][GuanIndex] = shijiaIndex.ToString() + "|" + text3;
+			Mainload.Guan_JingCheng[GuanLv - 4][GuanIndex] = shijiaIndex.ToString() + "|" + holderId;
 		}
 		// CityID and XianID are used as array indices in these text lookups. Callers that pass -1
 		// for a city-level post must also pass ShowTip false for level 0 or 1.
 		if (ShowTip)
 		{
-			string memberName = string.Empty;
+			string postTitle = string.Empty;
 			if (GuanLv == 0)
 			{
-				text = AllText.Text_JiaoHuJinDu[378][Mainload.SetData[4]].Replace("|", FormulaData.GetShijiaName(shijiaIndex, false)).Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
+				appointTip = AllText.Text_JiaoHuJinDu[378][Mainload.SetData[4]].Replace("|", FormulaData.GetShijiaName(shijiaIndex, false)).Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
 				{
 					'~'
-				})[1].Split('|')[XianID])).Replace("~", text2);
-				memberName = AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
+				})[1].Split('|')[XianID])).Replace("~", holderName);
+				postTitle = AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
 				{
 					'~'
 				})[1].Split('|')[XianID]);
 			}
 			else if (GuanLv == 1)
 			{
-				text = AllText.Text_JiaoHuJinDu[378][Mainload.SetData[4]].Replace("|", FormulaData.GetShijiaName(shijiaIndex, false)).Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
+				appointTip = AllText.Text_JiaoHuJinDu[378][Mainload.SetData[4]].Replace("|", FormulaData.GetShijiaName(shijiaIndex, false)).Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
 				{
 					'~'
-				})[1].Split('|')[XianID])).Replace("~", text2);
-				memberName = AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
+				})[1].Split('|')[XianID])).Replace("~", holderName);
+				postTitle = AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
 				{
 					'~'
 				})[1].Split('|')[XianID]);
 			}
 			else if (GuanLv == 2)
 			{
-				text = AllText.Text_JiaoHuJinDu[378][Mainload.SetData[4]].Replace("|", FormulaData.GetShijiaName(shijiaIndex, false)).Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
+				appointTip = AllText.Text_JiaoHuJinDu[378][Mainload.SetData[4]].Replace("|", FormulaData.GetShijiaName(shijiaIndex, false)).Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
 				{
 					'~'
-				})[0])).Replace("~", text2);
-				memberName = AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
+				})[0])).Replace("~", holderName);
+				postTitle = AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
 				{
 					'~'
 				})[0]);
 			}
 			else if (GuanLv == 3 && GuanIndex == 1)
 			{
-				text = AllText.Text_JiaoHuJinDu[378][Mainload.SetData[4]].Replace("|", FormulaData.GetShijiaName(shijiaIndex, false)).Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
+				appointTip = AllText.Text_JiaoHuJinDu[378][Mainload.SetData[4]].Replace("|", FormulaData.GetShijiaName(shijiaIndex, false)).Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
 				{
 					'~'
-				})[0])).Replace("~", text2);
-				memberName = AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
+				})[0])).Replace("~", holderName);
+				postTitle = AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
 				{
 					'~'
 				})[0]);
 			}
 			else if (GuanLv == 3 && GuanIndex >= 3 && GuanIndex <= 14)
 			{
-				text = AllText.Text_JiaoHuJinDu[378][Mainload.SetData[4]].Replace("|", FormulaData.GetShijiaName(shijiaIndex, false)).Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex]).Replace("~", text2);
-				memberName = AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex];
+				appointTip = AllText.Text_JiaoHuJinDu[378][Mainload.SetData[4]].Replace("|", FormulaData.GetShijiaName(shijiaIndex, false)).Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex]).Replace("~", holderName);
+				postTitle = AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex];
 			}
 			else if (GuanLv >= 4)
 			{
-				text = AllText.Text_JiaoHuJinDu[378][Mainload.SetData[4]].Replace("|", FormulaData.GetShijiaName(shijiaIndex, false)).Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex]).Replace("~", text2);
-				memberName = AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex];
+				appointTip = AllText.Text_JiaoHuJinDu[378][Mainload.SetData[4]].Replace("|", FormulaData.GetShijiaName(shijiaIndex, false)).Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex]).Replace("~", holderName);
+				postTitle = AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex];
 			}
 			Mainload.Event_Tip.Add(new List<string>
 			{
 				"0",
 				"null",
-				text,
+				appointTip,
 				"0"
 			});
 			// Story entries are added only for the player's family (type 0) and other clans (type
 			// 2). Hanmen (-100) gets none.
 			if (shijiaIndex == -1)
 			{
-				FormulaData.AddMemberStory(0, shijiaIndex, MemberIndex, "89", memberName, "null");
+				FormulaData.AddMemberStory(0, shijiaIndex, MemberIndex, "89", postTitle, "null");
 			}
 			else if (shijiaIndex >= 0)
 			{
-				FormulaData.AddMemberStory(2, shijiaIndex, MemberIndex, "89", memberName, "null");
+				FormulaData.AddMemberStory(2, shijiaIndex, MemberIndex, "89", postTitle, "null");
 			}
 		}
 	}
@@ -366,93 +366,93 @@ public partial class FormulaData : MonoBehaviour
 	{
 		if (GuanIndex > 0)
 		{
-			string text = "null";
-			int num = -2;
+			string vacateTip = "null";
+			int holderClan = -2;
 			// Some indices are excluded per level (3 for level 0, 2 for levels 1 and 3, 4 for
-			// level 2). For those indices no cell is cleared, num stays -2, and no total changes.
+			// level 2). For those indices no cell is cleared, holderClan stays -2, and no total changes.
 			if (GuanLv == 0 && GuanIndex != 0 && GuanIndex != 3)
 			{
-				num = int.Parse(Mainload.CityData_now[CityID][XianID + 1][GuanIndex].Split('|')[0]);
+				holderClan = int.Parse(Mainload.CityData_now[CityID][XianID + 1][GuanIndex].Split('|')[0]);
 				Mainload.CityData_now[CityID][XianID + 1][GuanIndex] = "-2|null";
 				if (showID == 1)
 				{
-					text = AllText.Text_JiaoHuJinDu[380][Mainload.SetData[4]].Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
+					vacateTip = AllText.Text_JiaoHuJinDu[380][Mainload.SetData[4]].Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
 					{
 						'~'
 					})[0] + AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
 					{
 						'~'
 					})[1].Split('|')[XianID])).Replace("~", MemberName);
-					if (num != -100 && MemberIndex >= 0)
+					if (holderClan != -100 && MemberIndex >= 0)
 					{
 						string eventDes = AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
 						{
 							'~'
 						})[1].Split('|')[XianID]);
-						if (num == -1)
+						if (holderClan == -1)
 						{
-							FormulaData.AddMemberStory(0, num, MemberIndex, "96", eventDes, "null");
+							FormulaData.AddMemberStory(0, holderClan, MemberIndex, "96", eventDes, "null");
 						}
-						else if (num >= 0)
+						else if (holderClan >= 0)
 						{
-							FormulaData.AddMemberStory(2, num, MemberIndex, "96", eventDes, "null");
+							FormulaData.AddMemberStory(2, holderClan, MemberIndex, "96", eventDes, "null");
 						}
 					}
 				}
 			}
 			else if (GuanLv == 1 && GuanIndex != 0 && GuanIndex != 2)
 			{
-				num = int.Parse(Mainload.CityData_now[CityID][XianID + 1][0].Split('|')[0]);
+				holderClan = int.Parse(Mainload.CityData_now[CityID][XianID + 1][0].Split('|')[0]);
 				Mainload.CityData_now[CityID][XianID + 1][0] = "-2|null";
 				if (showID == 1)
 				{
-					text = AllText.Text_JiaoHuJinDu[380][Mainload.SetData[4]].Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
+					vacateTip = AllText.Text_JiaoHuJinDu[380][Mainload.SetData[4]].Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
 					{
 						'~'
 					})[0] + AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
 					{
 						'~'
 					})[1].Split('|')[XianID])).Replace("~", MemberName);
-					if (num != -100 && MemberIndex >= 0)
+					if (holderClan != -100 && MemberIndex >= 0)
 					{
 						string eventDes = AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
 						{
 							'~'
 						})[1].Split('|')[XianID]);
-						if (num == -1)
+						if (holderClan == -1)
 						{
-							FormulaData.AddMemberStory(0, num, MemberIndex, "96", eventDes, "null");
+							FormulaData.AddMemberStory(0, holderClan, MemberIndex, "96", eventDes, "null");
 						}
-						else if (num >= 0)
+						else if (holderClan >= 0)
 						{
-							FormulaData.AddMemberStory(2, num, MemberIndex, "96", eventDes, "null");
+							FormulaData.AddMemberStory(2, holderClan, MemberIndex, "96", eventDes, "null");
 						}
 					}
 				}
 			}
 			else if (GuanLv == 2 && GuanIndex != 0 && GuanIndex != 4)
 			{
-				num = int.Parse(Mainload.CityData_now[CityID][0][GuanIndex + 1].Split('|')[0]);
+				holderClan = int.Parse(Mainload.CityData_now[CityID][0][GuanIndex + 1].Split('|')[0]);
 				Mainload.CityData_now[CityID][0][GuanIndex + 1] = "-2|null";
 				if (showID == 1)
 				{
-					text = AllText.Text_JiaoHuJinDu[380][Mainload.SetData[4]].Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
+					vacateTip = AllText.Text_JiaoHuJinDu[380][Mainload.SetData[4]].Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
 					{
 						'~'
 					})[0])).Replace("~", MemberName);
-					if (num != -100 && MemberIndex >= 0)
+					if (holderClan != -100 && MemberIndex >= 0)
 					{
 						string eventDes = AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
 						{
 							'~'
 						})[0]);
-						if (num == -1)
+						if (holderClan == -1)
 						{
-							FormulaData.AddMemberStory(0, num, MemberIndex, "96", eventDes, "null");
+							FormulaData.AddMemberStory(0, holderClan, MemberIndex, "96", eventDes, "null");
 						}
-						else if (num >= 0)
+						else if (holderClan >= 0)
 						{
-							FormulaData.AddMemberStory(2, num, MemberIndex, "96", eventDes, "null");
+							FormulaData.AddMemberStory(2, holderClan, MemberIndex, "96", eventDes, "null");
 						}
 					}
 				}
@@ -461,91 +461,91 @@ public partial class FormulaData : MonoBehaviour
 			{
 				if (GuanIndex == 1)
 				{
-					num = int.Parse(Mainload.CityData_now[CityID][0][1].Split('|')[0]);
+					holderClan = int.Parse(Mainload.CityData_now[CityID][0][1].Split('|')[0]);
 					Mainload.CityData_now[CityID][0][1] = "-2|null";
 				}
 				else if (GuanIndex >= 3 && GuanIndex <= 14)
 				{
-					num = int.Parse(Mainload.KingCityData_now[GuanIndex - 2].Split('|')[0]);
+					holderClan = int.Parse(Mainload.KingCityData_now[GuanIndex - 2].Split('|')[0]);
 					Mainload.KingCityData_now[GuanIndex - 2] = "-2|null";
 				}
-				string arg = string.Empty;
+				string cityName = string.Empty;
 				if (CityID != -1)
 				{
-					arg = AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
+					cityName = AllText.Text_City[CityID][Mainload.SetData[4]].Split(new char[]
 					{
 						'~'
 					})[0];
 				}
 				if (showID == 1)
 				{
-					text = AllText.Text_JiaoHuJinDu[380][Mainload.SetData[4]].Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", arg)).Replace("~", MemberName);
-					if (num != -100 && MemberIndex >= 0)
+					vacateTip = AllText.Text_JiaoHuJinDu[380][Mainload.SetData[4]].Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", cityName)).Replace("~", MemberName);
+					if (holderClan != -100 && MemberIndex >= 0)
 					{
-						string eventDes = AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", arg);
-						if (num == -1)
+						string eventDes = AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex].Replace("@", cityName);
+						if (holderClan == -1)
 						{
-							FormulaData.AddMemberStory(0, num, MemberIndex, "96", eventDes, "null");
+							FormulaData.AddMemberStory(0, holderClan, MemberIndex, "96", eventDes, "null");
 						}
-						else if (num >= 0)
+						else if (holderClan >= 0)
 						{
-							FormulaData.AddMemberStory(2, num, MemberIndex, "96", eventDes, "null");
+							FormulaData.AddMemberStory(2, holderClan, MemberIndex, "96", eventDes, "null");
 						}
 					}
 				}
 			}
 			else if (GuanLv >= 4)
 			{
-				num = int.Parse(Mainload.Guan_JingCheng[GuanLv - 4][GuanIndex].Split('|')[0]);
+				holderClan = int.Parse(Mainload.Guan_JingCheng[GuanLv - 4][GuanIndex].Split('|')[0]);
 				Mainload.Guan_JingCheng[GuanLv - 4][GuanIndex] = "-2|null";
 				// showID picks the message: 0 uses text 379, 1 uses text 380 plus a story entry,
 				// and 2 uses text 381. Below level 4, only 1 produces a message.
 				if (showID == 0)
 				{
-					text = AllText.Text_JiaoHuJinDu[379][Mainload.SetData[4]].Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex]).Replace("~", MemberName);
+					vacateTip = AllText.Text_JiaoHuJinDu[379][Mainload.SetData[4]].Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex]).Replace("~", MemberName);
 				}
 				else if (showID == 1)
 				{
-					text = AllText.Text_JiaoHuJinDu[380][Mainload.SetData[4]].Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex]).Replace("~", MemberName);
-					if (num != -100 && MemberIndex >= 0)
+					vacateTip = AllText.Text_JiaoHuJinDu[380][Mainload.SetData[4]].Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex]).Replace("~", MemberName);
+					if (holderClan != -100 && MemberIndex >= 0)
 					{
 						string eventDes = AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex];
-						if (num == -1)
+						if (holderClan == -1)
 						{
-							FormulaData.AddMemberStory(0, num, MemberIndex, "96", eventDes, "null");
+							FormulaData.AddMemberStory(0, holderClan, MemberIndex, "96", eventDes, "null");
 						}
-						else if (num >= 0)
+						else if (holderClan >= 0)
 						{
-							FormulaData.AddMemberStory(2, num, MemberIndex, "96", eventDes, "null");
+							FormulaData.AddMemberStory(2, holderClan, MemberIndex, "96", eventDes, "null");
 						}
 					}
 				}
 				else if (showID == 2)
 				{
-					text = AllText.Text_JiaoHuJinDu[381][Mainload.SetData[4]].Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex]);
+					vacateTip = AllText.Text_JiaoHuJinDu[381][Mainload.SetData[4]].Replace("^", AllText.Text_AllShenFen[5][GuanLv][Mainload.SetData[4]].Split('|')[GuanIndex]);
 				}
 			}
 			// Nothing is posted when no message was built.
-			if (text != "null")
+			if (vacateTip != "null")
 			{
 				Mainload.Event_Tip.Add(new List<string>
 				{
 					"0",
 					"null",
-					text,
+					vacateTip,
 					"0"
 				});
 			}
 			// Removing the post's value mirrors the addition made in GuanZhi_Get. A holder of -2
 			// or -100 changes no total.
-			if (num == -1)
+			if (holderClan == -1)
 			{
 				Mainload.FamilyData[4] = (float.Parse(Mainload.FamilyData[4]) - float.Parse(Mainload.AllShenFenData[5][GuanLv][4])).ToString();
 				return;
 			}
-			if (num >= 0)
+			if (holderClan >= 0)
 			{
-				Mainload.ShiJia_Now[num][7] = (float.Parse(Mainload.ShiJia_Now[num][7]) - float.Parse(Mainload.AllShenFenData[5][GuanLv][4])).ToString();
+				Mainload.ShiJia_Now[holderClan][7] = (float.Parse(Mainload.ShiJia_Now[holderClan][7]) - float.Parse(Mainload.AllShenFenData[5][GuanLv][4])).ToString();
 			}
 		}
 	}
