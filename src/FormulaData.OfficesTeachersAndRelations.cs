@@ -558,56 +558,56 @@ public partial class FormulaData : MonoBehaviour
 	{
 		if (TeacherIndex_last >= 0)
 		{
-			List<float> list = FormulaData.MenKeAddMemberData(TeacherIndex_last);
-			string[] array = Mainload.Member_now[MemberIndex][31].Split('|');
+			List<float> teacherBonus = FormulaData.MenKeAddMemberData(TeacherIndex_last);
+			string[] bonusFields = Mainload.Member_now[MemberIndex][31].Split('|');
 			Mainload.Member_now[MemberIndex][31] = string.Concat(new string[]
 			{
-				array[0],
+				bonusFields[0],
 				"|",
-				(float.Parse(array[1]) - list[1]).ToString(),
+				(float.Parse(bonusFields[1]) - teacherBonus[1]).ToString(),
 				"|",
-				(int.Parse(array[2]) - UnityEngine.Mathf.RoundToInt(list[0])).ToString(),
+				(int.Parse(bonusFields[2]) - UnityEngine.Mathf.RoundToInt(teacherBonus[0])).ToString(),
 				"|",
-				(float.Parse(array[3]) - list[2]).ToString(),
+				(float.Parse(bonusFields[3]) - teacherBonus[2]).ToString(),
 				"|",
-				(float.Parse(array[4]) - list[3]).ToString(),
+				(float.Parse(bonusFields[4]) - teacherBonus[3]).ToString(),
 				"|",
-				(float.Parse(array[5]) - list[4]).ToString(),
+				(float.Parse(bonusFields[5]) - teacherBonus[4]).ToString(),
 				"|",
-				(float.Parse(array[6]) - list[5]).ToString()
+				(float.Parse(bonusFields[6]) - teacherBonus[5]).ToString()
 			});
 		}
 		if (TeacherIndex_New >= 0)
 		{
-			List<float> list = FormulaData.MenKeAddMemberData(TeacherIndex_New);
-			string[] array = Mainload.Member_now[MemberIndex][31].Split('|');
+			List<float> teacherBonus = FormulaData.MenKeAddMemberData(TeacherIndex_New);
+			string[] bonusFields = Mainload.Member_now[MemberIndex][31].Split('|');
 			Mainload.Member_now[MemberIndex][31] = string.Concat(new string[]
 			{
-				array[0],
+				bonusFields[0],
 				"|",
-				(float.Parse(array[1]) + list[1]).ToString(),
+				(float.Parse(bonusFields[1]) + teacherBonus[1]).ToString(),
 				"|",
-				(int.Parse(array[2]) + UnityEngine.Mathf.RoundToInt(list[0])).ToString(),
+				(int.Parse(bonusFields[2]) + UnityEngine.Mathf.RoundToInt(teacherBonus[0])).ToString(),
 				"|",
-				(float.Parse(array[3]) + list[2]).ToString(),
+				(float.Parse(bonusFields[3]) + teacherBonus[2]).ToString(),
 				"|",
-				(float.Parse(array[4]) + list[3]).ToString(),
+				(float.Parse(bonusFields[4]) + teacherBonus[3]).ToString(),
 				"|",
-				(float.Parse(array[5]) + list[4]).ToString(),
+				(float.Parse(bonusFields[5]) + teacherBonus[4]).ToString(),
 				"|",
-				(float.Parse(array[6]) + list[5]).ToString()
+				(float.Parse(bonusFields[6]) + teacherBonus[5]).ToString()
 			});
 		}
 	}
 
 	/// <summary>
 	/// MenKeAddMemberData returns each stat divided by 500. For example, a stat of 250 gives 0.5.
-	/// The order is list[1]=col 11 and list[2..5]=cols 4..7, which matches fields 1 and 3..6 of
+	/// The order is retainerBonus[1]=col 11 and retainerBonus[2..5]=cols 4..7, which matches fields 1 and 3..6 of
 	/// column 31.
 	/// </summary>
 	public static List<float> MenKeAddMemberData(int MemberIndex)
 	{
-		List<float> list = new List<float>
+		List<float> retainerBonus = new List<float>
 		{
 			0f,
 			0f,
@@ -616,29 +616,29 @@ public partial class FormulaData : MonoBehaviour
 			0f,
 			0f
 		};
-		list[0] = 0f;
-		list[1] = float.Parse(Mainload.MenKe_Now[MemberIndex][11]) / 500f;
-		list[2] = float.Parse(Mainload.MenKe_Now[MemberIndex][4]) / 500f;
-		list[3] = float.Parse(Mainload.MenKe_Now[MemberIndex][5]) / 500f;
-		list[4] = float.Parse(Mainload.MenKe_Now[MemberIndex][6]) / 500f;
-		list[5] = float.Parse(Mainload.MenKe_Now[MemberIndex][7]) / 500f;
-		return list;
+		retainerBonus[0] = 0f;
+		retainerBonus[1] = float.Parse(Mainload.MenKe_Now[MemberIndex][11]) / 500f;
+		retainerBonus[2] = float.Parse(Mainload.MenKe_Now[MemberIndex][4]) / 500f;
+		retainerBonus[3] = float.Parse(Mainload.MenKe_Now[MemberIndex][5]) / 500f;
+		retainerBonus[4] = float.Parse(Mainload.MenKe_Now[MemberIndex][6]) / 500f;
+		retainerBonus[5] = float.Parse(Mainload.MenKe_Now[MemberIndex][7]) / 500f;
+		return retainerBonus;
 	}
 
 	public static List<float> KingTeacherAddMemberData(float Wen, float Wu, float Shang, float Yi)
 	{
-		List<float> list = new List<float>
+		List<float> kingTeacherBonus = new List<float>
 		{
 			0f,
 			0f,
 			0f,
 			0f
 		};
-		list[0] = Wen / 500f;
-		list[1] = Wu / 500f;
-		list[2] = Shang / 500f;
-		list[3] = Yi / 500f;
-		return list;
+		kingTeacherBonus[0] = Wen / 500f;
+		kingTeacherBonus[1] = Wu / 500f;
+		kingTeacherBonus[2] = Shang / 500f;
+		kingTeacherBonus[3] = Yi / 500f;
+		return kingTeacherBonus;
 	}
 
 	public static int MenkeNumMax()
@@ -653,41 +653,41 @@ public partial class FormulaData : MonoBehaviour
 	/// </summary>
 	public static float ShengYuChange_EventG(int XingFaID_Now, int XingFaID_Best, int ZeFaID_Now, int ZeFaID_Best)
 	{
-		int num = 0;
-		int num2 = 0;
+		int penaltyTerm = 0;
+		int ruleTerm = 0;
 		if (XingFaID_Now > XingFaID_Best)
 		{
-			num = XingFaID_Best - XingFaID_Now;
+			penaltyTerm = XingFaID_Best - XingFaID_Now;
 		}
 		else
 		{
-			num = XingFaID_Now - XingFaID_Best;
+			penaltyTerm = XingFaID_Now - XingFaID_Best;
 		}
 		if (ZeFaID_Now > ZeFaID_Best)
 		{
-			num2 = ZeFaID_Best - ZeFaID_Now;
+			ruleTerm = ZeFaID_Best - ZeFaID_Now;
 		}
 		else
 		{
-			num2 = ZeFaID_Now - ZeFaID_Best;
+			ruleTerm = ZeFaID_Now - ZeFaID_Best;
 		}
-		return (float)(num * 2 + num2);
+		return (float)(penaltyTerm * 2 + ruleTerm);
 	}
 
 	public static void RelaxEventG_Shijia(int ShijiaIndex, int memberIndex, int ShowID, int XingFa_Cha, int ZeFa_Cha)
 	{
 		// The penalty difference counts double relative to the rule difference, and the sum is
 		// clamped to ±3. For example, 2 + 4*0.5 = 4 becomes 3.
-		float num = (float)XingFa_Cha + (float)ZeFa_Cha * 0.5f;
-		if (num > 3f)
+		float clampedChange = (float)XingFa_Cha + (float)ZeFa_Cha * 0.5f;
+		if (clampedChange > 3f)
 		{
-			num = 3f;
+			clampedChange = 3f;
 		}
-		else if (num < -3f)
+		else if (clampedChange < -3f)
 		{
-			num = -3f;
+			clampedChange = -3f;
 		}
-		FormulaData.RelaxChangeShiJia(memberIndex, num, ShijiaIndex, ShowID);
+		FormulaData.RelaxChangeShiJia(memberIndex, clampedChange, ShijiaIndex, ShowID);
 	}
 
 	/// <summary>
@@ -697,14 +697,14 @@ public partial class FormulaData : MonoBehaviour
 	/// </summary>
 	public static float RelaxChangeShiJia(int memberIndex, float ShijiaRelax_Change, int ShijiaIndex, int MemberClassID = 0)
 	{
-		float num = ShijiaRelax_Change * 40f;
+		float memberChange = ShijiaRelax_Change * 40f;
 		if (ShijiaIndex >= 0)
 		{
 			if (memberIndex >= 0)
 			{
 				if (MemberClassID == 0 && memberIndex < Mainload.Member_other[ShijiaIndex].Count)
 				{
-					Mainload.Member_other[ShijiaIndex][memberIndex][15] = FormulaData.YiBaiNumChange(Mainload.Member_other[ShijiaIndex][memberIndex][15], num.ToString(), true);
+					Mainload.Member_other[ShijiaIndex][memberIndex][15] = FormulaData.YiBaiNumChange(Mainload.Member_other[ShijiaIndex][memberIndex][15], memberChange.ToString(), true);
 					// Any member whose relation reaches 30 or more advances task 34, even if it
 					// was already above 30.
 					if (float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][15]) >= 30f)
@@ -714,8 +714,8 @@ public partial class FormulaData : MonoBehaviour
 				}
 				else if (MemberClassID == 1 && memberIndex < Mainload.Member_Other_qu[ShijiaIndex].Count)
 				{
-					num *= 2f;
-					Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12] = FormulaData.YiBaiNumChange(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12], num.ToString(), true);
+					memberChange *= 2f;
+					Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12] = FormulaData.YiBaiNumChange(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12], memberChange.ToString(), true);
 					if (float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][12]) >= 30f)
 					{
 						FormulaData.TaskOrder_AddNum(34, 1);
@@ -744,7 +744,7 @@ public partial class FormulaData : MonoBehaviour
 				}
 				else if (MemberClassID == 1 && memberIndex < Mainload.Member_qu.Count)
 				{
-					num *= 2f;
+					memberChange *= 2f;
 					Mainload.Member_qu[memberIndex][10] = (int.Parse(Mainload.Member_qu[memberIndex][10]) + UnityEngine.Mathf.FloorToInt(ShijiaRelax_Change)).ToString();
 					if (int.Parse(Mainload.Member_qu[memberIndex][10]) < -100)
 					{
@@ -763,27 +763,27 @@ public partial class FormulaData : MonoBehaviour
 			{
 				if (MemberClassID == 0 && memberIndex < Mainload.Member_King.Count)
 				{
-					Mainload.Member_King[memberIndex][14] = FormulaData.YiBaiNumChange(Mainload.Member_King[memberIndex][14], num.ToString(), true);
+					Mainload.Member_King[memberIndex][14] = FormulaData.YiBaiNumChange(Mainload.Member_King[memberIndex][14], memberChange.ToString(), true);
 				}
 				else if (MemberClassID == 1 && memberIndex < Mainload.Member_King_qu.Count)
 				{
-					num *= 2f;
-					Mainload.Member_King_qu[memberIndex][12] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[memberIndex][12], num.ToString(), true);
+					memberChange *= 2f;
+					Mainload.Member_King_qu[memberIndex][12] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[memberIndex][12], memberChange.ToString(), true);
 				}
 			}
 			Mainload.ShiJia_king[2] = FormulaData.YiBaiNumChange(Mainload.ShiJia_king[2], ShijiaRelax_Change.ToString(), true);
 		}
 		// The returned value is limited to ±200. The stored fields are already clamped to ±100 by
 		// YiBaiNumChange.
-		if (num < -200f)
+		if (memberChange < -200f)
 		{
-			num = -200f;
+			memberChange = -200f;
 		}
-		else if (num > 200f)
+		else if (memberChange > 200f)
 		{
-			num = 200f;
+			memberChange = 200f;
 		}
-		return num;
+		return memberChange;
 	}
 
 	/// <summary>
@@ -792,23 +792,23 @@ public partial class FormulaData : MonoBehaviour
 	/// </summary>
 	public static string YiBaiNumChange_Zheng(string NowNum, string AddNum, bool isFloat = true)
 	{
-		float num = float.Parse(NowNum) + float.Parse(AddNum);
-		if (num > 100f)
+		float clampedZheng = float.Parse(NowNum) + float.Parse(AddNum);
+		if (clampedZheng > 100f)
 		{
-			num = 100f;
+			clampedZheng = 100f;
 		}
-		else if (num < 0f)
+		else if (clampedZheng < 0f)
 		{
-			num = 0f;
+			clampedZheng = 0f;
 		}
 		string result = "0";
 		if (isFloat)
 		{
-			result = num.ToString();
+			result = clampedZheng.ToString();
 		}
 		else
 		{
-			result = UnityEngine.Mathf.RoundToInt(num).ToString();
+			result = UnityEngine.Mathf.RoundToInt(clampedZheng).ToString();
 		}
 		return result;
 	}
@@ -818,23 +818,23 @@ public partial class FormulaData : MonoBehaviour
 	/// </summary>
 	public static string YiBaiNumChange(string NowNum, string AddNum, bool isFloat)
 	{
-		float num = float.Parse(NowNum) + float.Parse(AddNum);
-		if (num > 100f)
+		float clampedYiBai = float.Parse(NowNum) + float.Parse(AddNum);
+		if (clampedYiBai > 100f)
 		{
-			num = 100f;
+			clampedYiBai = 100f;
 		}
-		else if (num < -100f)
+		else if (clampedYiBai < -100f)
 		{
-			num = -100f;
+			clampedYiBai = -100f;
 		}
 		string result = "0";
 		if (isFloat)
 		{
-			result = num.ToString();
+			result = clampedYiBai.ToString();
 		}
 		else
 		{
-			result = UnityEngine.Mathf.RoundToInt(num).ToString();
+			result = UnityEngine.Mathf.RoundToInt(clampedYiBai).ToString();
 		}
 		return result;
 	}
@@ -853,35 +853,35 @@ public partial class FormulaData : MonoBehaviour
 	/// </summary>
 	public static string YiShiNumChange(string NowNum, string AddNum, bool isFloat)
 	{
-		float num = float.Parse(NowNum) + float.Parse(AddNum);
-		if (num > 10f)
+		float clampedYiShi = float.Parse(NowNum) + float.Parse(AddNum);
+		if (clampedYiShi > 10f)
 		{
-			num = 10f;
+			clampedYiShi = 10f;
 		}
-		else if (num < -10f)
+		else if (clampedYiShi < -10f)
 		{
-			num = -10f;
+			clampedYiShi = -10f;
 		}
 		string result = "0";
 		if (isFloat)
 		{
-			result = num.ToString();
+			result = clampedYiShi.ToString();
 		}
 		else
 		{
-			result = UnityEngine.Mathf.RoundToInt(num).ToString();
+			result = UnityEngine.Mathf.RoundToInt(clampedYiShi).ToString();
 		}
 		return result;
 	}
 
 	public static string Create_LiHuiID(int id)
 	{
-		int num = 0;
+		int secondFieldOffset = 0;
 		if (id == 1)
 		{
-			num = 30;
+			secondFieldOffset = 30;
 		}
-		return TrueRandom.GetRanom(Mainload.AllLookNum[id][0]).ToString() + "|" + (TrueRandom.GetRanom(Mainload.AllLookNum[id][1]) + num).ToString() + "|" + TrueRandom.GetRanom(Mainload.AllLookNum[id][2]).ToString() + "|" + TrueRandom.GetRanom(Mainload.AllLookNum[id][3]).ToString();
+		return TrueRandom.GetRanom(Mainload.AllLookNum[id][0]).ToString() + "|" + (TrueRandom.GetRanom(Mainload.AllLookNum[id][1]) + secondFieldOffset).ToString() + "|" + TrueRandom.GetRanom(Mainload.AllLookNum[id][2]).ToString() + "|" + TrueRandom.GetRanom(Mainload.AllLookNum[id][3]).ToString();
 	}
 
 	public static int PuNumForZhuZhai(int IndexB)
@@ -904,11 +904,11 @@ public partial class FormulaData : MonoBehaviour
 	public static List<int> QANumForXiTai(int IndexB)
 	{
 		// For example, level 5 gives {3, 4}: ceil(5/2) and one more.
-		int num = UnityEngine.Mathf.CeilToInt(float.Parse(Mainload.BuildInto_m[IndexB][2]) / 2f);
-		int item = num + 1;
+		int halfLevel = UnityEngine.Mathf.CeilToInt(float.Parse(Mainload.BuildInto_m[IndexB][2]) / 2f);
+		int item = halfLevel + 1;
 		return new List<int>
 		{
-			num,
+			halfLevel,
 			item
 		};
 	}
