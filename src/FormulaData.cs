@@ -512,16 +512,16 @@ public partial class FormulaData : MonoBehaviour
     public static void AutoWar_PanJun(int CityID, int XianID_Our, int XianID_Enemy)
     {
         int ourTroops = 0;
-        int num2 = 0;
+        int ourMorale = 0;
         if (XianID_Our == -1)
         {
             ourTroops = int.Parse(Mainload.CityData_now[CityID][0][0].Split('|')[1]);
-            num2 = int.Parse(Mainload.CityData_now[CityID][0][0].Split('|')[2]);
+            ourMorale = int.Parse(Mainload.CityData_now[CityID][0][0].Split('|')[2]);
         }
         else
         {
             ourTroops = int.Parse(Mainload.CityData_now[CityID][XianID_Our + 1][5].Split('|')[1]);
-            num2 = int.Parse(Mainload.CityData_now[CityID][XianID_Our + 1][5].Split('|')[2]);
+            ourMorale = int.Parse(Mainload.CityData_now[CityID][XianID_Our + 1][5].Split('|')[2]);
         }
         // The chance falls as own strength rises. Example: 600 troops give ceil(500 / 50) = 10%,
         // and 1100 or more gives zero or less, so no attack. More than six entries in ShiJia_Now
@@ -532,23 +532,23 @@ public partial class FormulaData : MonoBehaviour
             if (Mainload.XunXing_King[0] != CityID.ToString())
             {
                 int enemyTroops = 0;
-                int num4 = 0;
+                int enemyMorale = 0;
                 string enemyHolderId = "0";
                 if (XianID_Enemy == -1)
                 {
                     enemyTroops = int.Parse(Mainload.CityData_now[CityID][0][0].Split('|')[1]);
-                    num4 = int.Parse(Mainload.CityData_now[CityID][0][0].Split('|')[2]);
+                    enemyMorale = int.Parse(Mainload.CityData_now[CityID][0][0].Split('|')[2]);
                     enemyHolderId = Mainload.CityData_now[CityID][0][0].Split('|')[0];
                 }
                 else
                 {
                     enemyTroops = int.Parse(Mainload.CityData_now[CityID][XianID_Enemy + 1][5].Split('|')[1]);
-                    num4 = int.Parse(Mainload.CityData_now[CityID][XianID_Enemy + 1][5].Split('|')[2]);
+                    enemyMorale = int.Parse(Mainload.CityData_now[CityID][XianID_Enemy + 1][5].Split('|')[2]);
                     enemyHolderId = Mainload.CityData_now[CityID][XianID_Enemy + 1][5].Split('|')[0];
                 }
                 // The attack only happens when own troops times the third field are under a
                 // quarter of the enemy's, and the enemy has at least 2500.
-                if ((float)(ourTroops * num2) < (float)(enemyTroops * num4) * 0.25f && enemyTroops >= 2500)
+                if ((float)(ourTroops * ourMorale) < (float)(enemyTroops * enemyMorale) * 0.25f && enemyTroops >= 2500)
                 {
                     bool noWarYet = true;
                     // One war per side at a time; an existing war on either county blocks a new
@@ -574,7 +574,7 @@ public partial class FormulaData : MonoBehaviour
                                 "|",
                                 (enemyTroops - sentTroops).ToString(),
                                 "|",
-                                num4.ToString(),
+                                enemyMorale.ToString(),
                                 "|",
                                 Mainload.CityData_now[CityID][0][0].Split('|')[3]
                             });
@@ -587,7 +587,7 @@ public partial class FormulaData : MonoBehaviour
                                 "|",
                                 (enemyTroops - sentTroops).ToString(),
                                 "|",
-                                num4.ToString(),
+                                enemyMorale.ToString(),
                                 "|",
                                 Mainload.CityData_now[CityID][XianID_Enemy + 1][5].Split('|')[3]
                             });
@@ -601,10 +601,10 @@ public partial class FormulaData : MonoBehaviour
                             "1",
                             CityID.ToString() + "|" + XianID_Our.ToString(),
                             ourTroops.ToString(),
-                            num2.ToString(),
+                            ourMorale.ToString(),
                             "0" + "|" + enemyHolderId,
                             sentTroops.ToString(),
-                            num4.ToString(),
+                            enemyMorale.ToString(),
                             "99999900|99999900|99999900",
                             "0",
                             "null",
@@ -628,27 +628,27 @@ public partial class FormulaData : MonoBehaviour
 
     public static void AutoAI_PanJun(int CityID, int XianID)
     {
-        float num = 0f;
-        float num2 = 100f;
+        float grievance = 0f;
+        float seatMorale = 100f;
         int seatTroops = 0;
-        int num4 = 0;
+        int population = 0;
         if (XianID == -1)
         {
-            num = float.Parse(Mainload.CityData_now[CityID][0][8]);
-            num2 = float.Parse(Mainload.CityData_now[CityID][0][0].Split('|')[2]);
+            grievance = float.Parse(Mainload.CityData_now[CityID][0][8]);
+            seatMorale = float.Parse(Mainload.CityData_now[CityID][0][0].Split('|')[2]);
             seatTroops = int.Parse(Mainload.CityData_now[CityID][0][0].Split('|')[1]);
-            num4 = int.Parse(Mainload.CityData_now[CityID][0][7]);
+            population = int.Parse(Mainload.CityData_now[CityID][0][7]);
         }
         else
         {
-            num = float.Parse(Mainload.CityData_now[CityID][XianID + 1][4]);
-            num2 = float.Parse(Mainload.CityData_now[CityID][XianID + 1][5].Split('|')[2]);
+            grievance = float.Parse(Mainload.CityData_now[CityID][XianID + 1][4]);
+            seatMorale = float.Parse(Mainload.CityData_now[CityID][XianID + 1][5].Split('|')[2]);
             seatTroops = int.Parse(Mainload.CityData_now[CityID][XianID + 1][5].Split('|')[1]);
-            num4 = int.Parse(Mainload.CityData_now[CityID][XianID + 1][3]);
+            population = int.Parse(Mainload.CityData_now[CityID][XianID + 1][3]);
         }
         // Attacking needs more than four times the county's troops in field 3 or 7, and a value of
         // at least 90 with a 5% roll; at 100 or more a second 10% roll also applies.
-        if (num4 > seatTroops * 4 && ((num >= 90f && TrueRandom.GetRanom(100) < 5) || (num >= 100f && TrueRandom.GetRanom(100) < 10)))
+        if (population > seatTroops * 4 && ((grievance >= 90f && TrueRandom.GetRanom(100) < 5) || (grievance >= 100f && TrueRandom.GetRanom(100) < 10)))
         {
             bool noWarOnSeat = true;
             for (int i = 0; i < Mainload.WarEvent_Now.Count; i++)
@@ -673,7 +673,7 @@ public partial class FormulaData : MonoBehaviour
                 });
             }
         }
-        else if ((num2 <= 10f && TrueRandom.GetRanom(100) < 5) || num2 <= 0)
+        else if ((seatMorale <= 10f && TrueRandom.GetRanom(100) < 5) || seatMorale <= 0)
         {
             bool seatHasNoWar = true;
             for (int k = 0; k < Mainload.WarEvent_Now.Count; k++)
@@ -686,13 +686,13 @@ public partial class FormulaData : MonoBehaviour
             }
             if (seatHasNoWar)
             {
-                string lowFieldEventMemberId = FormulaData.MemberZhuDongAutoEvent();
-                if (lowFieldEventMemberId != "null")
+                string lowMoraleEventMemberId = FormulaData.MemberZhuDongAutoEvent();
+                if (lowMoraleEventMemberId != "null")
                 {
                     Mainload.Event_now.Add(new List<string>
                     {
                         "20",
-                        "146|" + lowFieldEventMemberId + "|null" + "|" + "7" + "@" + CityID.ToString() + "@" + XianID.ToString() + "|0"
+                        "146|" + lowMoraleEventMemberId + "|null" + "|" + "7" + "@" + CityID.ToString() + "@" + XianID.ToString() + "|0"
                     });
                 }
             }
