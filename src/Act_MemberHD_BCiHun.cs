@@ -47,43 +47,43 @@ public class Act_MemberHD_BCiHun : MonoBehaviour
 		{
 			UnityEngine.Object.Destroy(base.transform.Find("AllSelect").Find("Viewport").Find("Content").GetChild(i).gameObject);
 		}
-		int num = 0;
+		int rowCount = 0;
 		// The button named "-1" stands for the player's own clan. In step 2 it is hidden if the
 		// first member came from the own clan, and the loop below skips the first member's clan.
 		// So the two members never share a clan.
-		bool flag = this.ShowID == 0 || (this.ShowID == 2 && this.ShijiaIndexC_Select != -1);
-		if (flag)
+		bool showOwnClan = this.ShowID == 0 || (this.ShowID == 2 && this.ShijiaIndexC_Select != -1);
+		if (showOwnClan)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.PerShijiaBTA);
-			gameObject.name = (-1).ToString();
-			gameObject.transform.GetComponent<PerShijiaBT>().ShowID = 9;
-			gameObject.transform.SetParent(base.transform.Find("AllSelect").Find("Viewport").Find("Content"));
-			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+			GameObject ownClanButton = UnityEngine.Object.Instantiate<GameObject>(this.PerShijiaBTA);
+			ownClanButton.name = (-1).ToString();
+			ownClanButton.transform.GetComponent<PerShijiaBT>().ShowID = 9;
+			ownClanButton.transform.SetParent(base.transform.Find("AllSelect").Find("Viewport").Find("Content"));
+			ownClanButton.transform.localScale = new Vector3(1f, 1f, 1f);
 			// Rows are 55 apart starting at y = -30. The content height is 50 + 55 * n, so 3 rows
 			// give 215.
-			gameObject.transform.localPosition = new Vector3(190f, (float)(-30 - 55 * num), 0f);
-			num++;
+			ownClanButton.transform.localPosition = new Vector3(190f, (float)(-30 - 55 * rowCount), 0f);
+			rowCount++;
 		}
 		for (int j = 0; j < Mainload.ShiJia_Now.Count; j++)
 		{
 			bool flag2 = Mainload.ShiJia_Now[j][0] == "0";
 			if (flag2)
 			{
-				bool flag3 = this.ShowID == 0 || (this.ShowID == 2 && this.ShijiaIndexC_Select != j);
-				if (flag3)
+				bool showClan = this.ShowID == 0 || (this.ShowID == 2 && this.ShijiaIndexC_Select != j);
+				if (showClan)
 				{
-					GameObject gameObject2 = UnityEngine.Object.Instantiate<GameObject>(this.PerShijiaBTA);
-					gameObject2.name = j.ToString();
-					gameObject2.transform.GetComponent<PerShijiaBT>().ShowID = 9;
-					gameObject2.transform.SetParent(base.transform.Find("AllSelect").Find("Viewport").Find("Content"));
-					gameObject2.transform.localScale = new Vector3(1f, 1f, 1f);
-					gameObject2.transform.localPosition = new Vector3(190f, (float)(-30 - 55 * num), 0f);
-					num++;
+					GameObject clanButton = UnityEngine.Object.Instantiate<GameObject>(this.PerShijiaBTA);
+					clanButton.name = j.ToString();
+					clanButton.transform.GetComponent<PerShijiaBT>().ShowID = 9;
+					clanButton.transform.SetParent(base.transform.Find("AllSelect").Find("Viewport").Find("Content"));
+					clanButton.transform.localScale = new Vector3(1f, 1f, 1f);
+					clanButton.transform.localPosition = new Vector3(190f, (float)(-30 - 55 * rowCount), 0f);
+					rowCount++;
 				}
 			}
 		}
 		base.transform.Find("AllSelect").Find("Viewport").Find("Content").GetComponent<RectTransform>()
-			.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(50 + 55 * num));
+			.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(50 + 55 * rowCount));
 	}
 
 	private void MemberNow_Show()
@@ -93,7 +93,7 @@ public class Act_MemberHD_BCiHun : MonoBehaviour
 		{
 			UnityEngine.Object.Destroy(base.transform.Find("AllSelect").Find("Viewport").Find("Content").GetChild(i).gameObject);
 		}
-		int num = 0;
+		int memberCount = 0;
 		for (int j = 0; j < Mainload.Member_now.Count; j++)
 		{
 			// A candidate needs field 6 of at least OldFenjie[1], field 26 not "1" or "3", and
@@ -108,21 +108,21 @@ public class Act_MemberHD_BCiHun : MonoBehaviour
 					bool flag3 = this.ShowID == 1 || (this.ShowID == 3 && this.SexID_C != Mainload.Member_now[j][4].Split(new char[] { '|' })[4] && ((this.IsGuan_C && Mainload.Member_now[j][12].Split(new char[] { '|' })[0].Split(new char[] { '@' })[0] != "5") || !this.IsGuan_C));
 					if (flag3)
 					{
-						GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberBTA);
-						gameObject.name = j.ToString();
-						gameObject.transform.GetComponent<PerMemberBT>().ShowId = 197;
-						gameObject.transform.SetParent(base.transform.Find("AllSelect").Find("Viewport").Find("Content"));
-						gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+						GameObject memberButton = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberBTA);
+						memberButton.name = j.ToString();
+						memberButton.transform.GetComponent<PerMemberBT>().ShowId = 197;
+						memberButton.transform.SetParent(base.transform.Find("AllSelect").Find("Viewport").Find("Content"));
+						memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
 						// Four columns 92 apart from x = 52, and rows 115 apart from y = -65. The
 						// height is 100 + 115 * ceil(n / 4), so 5 members make 2 rows and 330.
-						gameObject.transform.localPosition = new Vector3((float)(52 + 92 * (num % 4)), (float)(-65 - 115 * Mathf.FloorToInt((float)num / 4f)), 0f);
-						num++;
+						memberButton.transform.localPosition = new Vector3((float)(52 + 92 * (memberCount % 4)), (float)(-65 - 115 * Mathf.FloorToInt((float)memberCount / 4f)), 0f);
+						memberCount++;
 					}
 				}
 			}
 		}
 		base.transform.Find("AllSelect").Find("Viewport").Find("Content").GetComponent<RectTransform>()
-			.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(100 + 115 * Mathf.CeilToInt((float)num / 4f)));
+			.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(100 + 115 * Mathf.CeilToInt((float)memberCount / 4f)));
 	}
 
 	private void MemberOther_Show(int ShijiaIndex)
@@ -132,7 +132,7 @@ public class Act_MemberHD_BCiHun : MonoBehaviour
 		{
 			UnityEngine.Object.Destroy(base.transform.Find("AllSelect").Find("Viewport").Find("Content").GetChild(i).gameObject);
 		}
-		int num = 0;
+		int memberCount = 0;
 		for (int j = 0; j < Mainload.Member_other[ShijiaIndex].Count; j++)
 		{
 			// Same rules as MemberNow_Show, but Member_other keeps these values in fields 3, 21,
@@ -146,20 +146,20 @@ public class Act_MemberHD_BCiHun : MonoBehaviour
 					bool flag3 = this.ShowID == 1 || (this.ShowID == 3 && this.SexID_C != Mainload.Member_other[ShijiaIndex][j][2].Split(new char[] { '|' })[4] && ((this.IsGuan_C && Mainload.Member_other[ShijiaIndex][j][9].Split(new char[] { '|' })[0].Split(new char[] { '@' })[0] != "5") || !this.IsGuan_C));
 					if (flag3)
 					{
-						GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberBTA);
-						gameObject.name = j.ToString();
-						gameObject.transform.GetComponent<PerMemberBT>().ShowId = 198;
-						gameObject.transform.GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex;
-						gameObject.transform.SetParent(base.transform.Find("AllSelect").Find("Viewport").Find("Content"));
-						gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-						gameObject.transform.localPosition = new Vector3((float)(52 + 92 * (num % 4)), (float)(-65 - 115 * Mathf.FloorToInt((float)num / 4f)), 0f);
-						num++;
+						GameObject memberButton = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberBTA);
+						memberButton.name = j.ToString();
+						memberButton.transform.GetComponent<PerMemberBT>().ShowId = 198;
+						memberButton.transform.GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex;
+						memberButton.transform.SetParent(base.transform.Find("AllSelect").Find("Viewport").Find("Content"));
+						memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
+						memberButton.transform.localPosition = new Vector3((float)(52 + 92 * (memberCount % 4)), (float)(-65 - 115 * Mathf.FloorToInt((float)memberCount / 4f)), 0f);
+						memberCount++;
 					}
 				}
 			}
 		}
 		base.transform.Find("AllSelect").Find("Viewport").Find("Content").GetComponent<RectTransform>()
-			.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(100 + 115 * Mathf.CeilToInt((float)num / 4f)));
+			.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(100 + 115 * Mathf.CeilToInt((float)memberCount / 4f)));
 	}
 
 	/// <summary>
@@ -253,8 +253,8 @@ public class Act_MemberHD_BCiHun : MonoBehaviour
 				// Sets the argument order for MemberMarry_act. The second member goes first when
 				// the first has sex "0" without the "5" mark, or when the second has the mark.
 				// Otherwise the first member goes first.
-				bool flag9 = (this.SexID_C == "0" && !this.IsGuan_C) || this.IsGuan_D;
-				if (flag9)
+				bool secondGoesFirst = (this.SexID_C == "0" && !this.IsGuan_C) || this.IsGuan_D;
+				if (secondGoesFirst)
 				{
 					bool flag10 = this.ShijiaIndexC_Select == -1;
 					if (flag10)
@@ -276,8 +276,8 @@ public class Act_MemberHD_BCiHun : MonoBehaviour
 					// When both members come from other clans, the relation between those two
 					// clans changes. Otherwise only the non-own clan is changed. Both being -1
 					// cannot happen, because step 2 hides the own clan.
-					bool flag12 = this.ShijiaIndexC_Select >= 0 && this.ShijiaIndexD_Select >= 0;
-					if (flag12)
+					bool bothFromOtherClans = this.ShijiaIndexC_Select >= 0 && this.ShijiaIndexD_Select >= 0;
+					if (bothFromOtherClans)
 					{
 						FormulaData.RelaxChange_OnLyShiJia(this.ShijiaIndexC_Select, this.ShijiaIndexD_Select, TrueRandom.GetRanom(3) + 1);
 					}
@@ -314,8 +314,8 @@ public class Act_MemberHD_BCiHun : MonoBehaviour
 						}
 					}
 					FormulaData.MemberMarry_act(this.ShijiaIndexC_Select, this.MemberIndexC_Select, this.ShijiaIndexD_Select, this.MemberIndexD_Select, 0, "null", 1000000, false);
-					bool flag17 = this.ShijiaIndexC_Select >= 0 && this.ShijiaIndexD_Select >= 0;
-					if (flag17)
+					bool bothFromOtherClans = this.ShijiaIndexC_Select >= 0 && this.ShijiaIndexD_Select >= 0;
+					if (bothFromOtherClans)
 					{
 						FormulaData.RelaxChange_OnLyShiJia(this.ShijiaIndexC_Select, this.ShijiaIndexD_Select, TrueRandom.GetRanom(3) + 1);
 					}
