@@ -19,10 +19,10 @@ public partial class FormuAct : MonoBehaviour
     public static string QuanXiang_PanJun(int MemberClass,int MemberIndex,string cityID_XianID)
     {
         string result = " ";
-        string[] data2 = cityID_XianID.Split('|');
+        string[] cityAndCounty = cityID_XianID.Split('|');
         float num3 = 0;
         float num4 = 0;
-        float num6 = 0;
+        float actorSkill = 0;
         float TiChang = 0;
         string[] TaoKeStatu = new string[0];
         if (MemberClass==0)
@@ -45,68 +45,68 @@ public partial class FormuAct : MonoBehaviour
         }
         // Field 3 of the status record feeds num3 and field 2 feeds num4. Field 0 is parsed into
         // buzhen, which is not used again, so a malformed field 0 still throws here.
-        if (data2[1] != "-1")
+        if (cityAndCounty[1] != "-1")
         {
-            int buzhen = int.Parse(Mainload.CityData_now[int.Parse(data2[0])][int.Parse(data2[1]) + 1][5].Split('|')[0]);
-            num3 = float.Parse(Mainload.CityData_now[int.Parse(data2[0])][int.Parse(data2[1]) + 1][5].Split('|')[3]);
-            num4 = float.Parse(Mainload.CityData_now[int.Parse(data2[0])][int.Parse(data2[1]) + 1][5].Split('|')[2]);
+            int buzhen = int.Parse(Mainload.CityData_now[int.Parse(cityAndCounty[0])][int.Parse(cityAndCounty[1]) + 1][5].Split('|')[0]);
+            num3 = float.Parse(Mainload.CityData_now[int.Parse(cityAndCounty[0])][int.Parse(cityAndCounty[1]) + 1][5].Split('|')[3]);
+            num4 = float.Parse(Mainload.CityData_now[int.Parse(cityAndCounty[0])][int.Parse(cityAndCounty[1]) + 1][5].Split('|')[2]);
         }
         else
         {
-            int buzhen = int.Parse(Mainload.CityData_now[int.Parse(data2[0])][0][0].Split('|')[0]);
-            num3 = float.Parse(Mainload.CityData_now[int.Parse(data2[0])][0][0].Split('|')[3]);
-            num4 = float.Parse(Mainload.CityData_now[int.Parse(data2[0])][0][0].Split('|')[2]);
+            int buzhen = int.Parse(Mainload.CityData_now[int.Parse(cityAndCounty[0])][0][0].Split('|')[0]);
+            num3 = float.Parse(Mainload.CityData_now[int.Parse(cityAndCounty[0])][0][0].Split('|')[3]);
+            num4 = float.Parse(Mainload.CityData_now[int.Parse(cityAndCounty[0])][0][0].Split('|')[2]);
         }
 
         // Stamina is taken before the roll, so it is spent whether persuasion succeeds or fails.
-        // Any MemberClass other than 0, 1 or 2 spends nothing and leaves num6 at 0.
+        // Any MemberClass other than 0, 1 or 2 spends nothing and leaves actorSkill at 0.
         if (MemberClass==0)
         {
             //消减体力
             Mainload.Member_now[MemberIndex][30] = (int.Parse(Mainload.Member_now[MemberIndex][30]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
 
-            num6 = float.Parse(Mainload.Member_now[MemberIndex][27]);
+            actorSkill = float.Parse(Mainload.Member_now[MemberIndex][27]);
         }
         else if (MemberClass == 1)
         {
             //消减体力
             Mainload.Member_qu[MemberIndex][20] = (int.Parse(Mainload.Member_qu[MemberIndex][20]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
 
-            num6 = float.Parse(Mainload.Member_qu[MemberIndex][19]);
+            actorSkill = float.Parse(Mainload.Member_qu[MemberIndex][19]);
         }
         else if (MemberClass == 2)
         {
             //消减体力
             Mainload.MenKe_Now[MemberIndex][19] = (int.Parse(Mainload.MenKe_Now[MemberIndex][19]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
-            num6 = float.Parse(Mainload.MenKe_Now[MemberIndex][15]);
+            actorSkill = float.Parse(Mainload.MenKe_Now[MemberIndex][15]);
         }
 
-        // num5 stays 0 unless num3 is at least 90 and num6 at least 50, so below those thresholds
-        // the roll can never win. Example: num6 = 80, num3 = 95, num4 = 30, with the trait gives
+        // successChance stays 0 unless num3 is at least 90 and actorSkill at least 50, so below those thresholds
+        // the roll can never win. Example: actorSkill = 80, num3 = 95, num4 = 30, with the trait gives
         // 40 + 95 - 30 + 20 = 125 against a roll of GetRanom(200).
-        float num5 = 0;
-        if (num3>=90 && num6>=50)
+        float successChance = 0;
+        if (num3>=90 && actorSkill>=50)
         {
-            num5 = num6 * 0.5f + num3 - num4 + TiChang;
+            successChance = actorSkill * 0.5f + num3 - num4 + TiChang;
         }
         
-        if (TrueRandom.GetRanom(200) < num5)
+        if (TrueRandom.GetRanom(200) < successChance)
         {
             // On success field 0 becomes "-1", field 1 and field 3 are kept, and field 2 is reset
             // to GetRanom(40) + 40. Only the county branch calls NewShijiaData, and it does so
             // before the record is overwritten.
-            if (data2[1]!="-1")
+            if (cityAndCounty[1]!="-1")
             {
-                FormulaData.NewShijiaData(int.Parse(data2[0]), int.Parse(data2[1]),false);
-                Mainload.CityData_now[int.Parse(data2[0])][(int.Parse(data2[1]) + 1)][5] = "-1|" + Mainload.CityData_now[int.Parse(data2[0])][(int.Parse(data2[1]) + 1)][5].Split('|')[1] + "|" + (TrueRandom.GetRanom(40) + 40).ToString() + "|" + Mainload.CityData_now[int.Parse(data2[0])][(int.Parse(data2[1]) + 1)][5].Split('|')[3];
+                FormulaData.NewShijiaData(int.Parse(cityAndCounty[0]), int.Parse(cityAndCounty[1]),false);
+                Mainload.CityData_now[int.Parse(cityAndCounty[0])][(int.Parse(cityAndCounty[1]) + 1)][5] = "-1|" + Mainload.CityData_now[int.Parse(cityAndCounty[0])][(int.Parse(cityAndCounty[1]) + 1)][5].Split('|')[1] + "|" + (TrueRandom.GetRanom(40) + 40).ToString() + "|" + Mainload.CityData_now[int.Parse(cityAndCounty[0])][(int.Parse(cityAndCounty[1]) + 1)][5].Split('|')[3];
             }
             else
             {
-                Mainload.CityData_now[int.Parse(data2[0])][0][0] = "-1|" + Mainload.CityData_now[int.Parse(data2[0])][0][0].Split('|')[1] + "|" + (TrueRandom.GetRanom(40) + 40).ToString() + "|" + Mainload.CityData_now[int.Parse(data2[0])][0][0].Split('|')[3];
+                Mainload.CityData_now[int.Parse(cityAndCounty[0])][0][0] = "-1|" + Mainload.CityData_now[int.Parse(cityAndCounty[0])][0][0].Split('|')[1] + "|" + (TrueRandom.GetRanom(40) + 40).ToString() + "|" + Mainload.CityData_now[int.Parse(cityAndCounty[0])][0][0].Split('|')[3];
             }
             // The whole-city check runs after the record has been rewritten, so it sees the new
             // "-1" state.
-            FormulaData.isCityAllBack(int.Parse(data2[0]));
+            FormulaData.isCityAllBack(int.Parse(cityAndCounty[0]));
 
             Mainload.Event_now.Add(new List<string>() { "11",cityID_XianID});
 
@@ -117,21 +117,21 @@ public partial class FormuAct : MonoBehaviour
         }
         else
         {
-            // On failure num is negative, so field 3 moves down by 20 plus GetRanom(20) through
+            // On failure field3Change is negative, so field 3 moves down by 20 plus GetRanom(20) through
             // YiBaiNumChange. The same negative value is substituted into the message.
-            int num = -(TrueRandom.GetRanom(20) + 20);
-            if (data2[1] != "-1")
+            int field3Change = -(TrueRandom.GetRanom(20) + 20);
+            if (cityAndCounty[1] != "-1")
             {
-                string astr = FormulaData.YiBaiNumChange(Mainload.CityData_now[int.Parse(data2[0])][(int.Parse(data2[1]) + 1)][5].Split('|')[3],num.ToString(), true);
-                Mainload.CityData_now[int.Parse(data2[0])][(int.Parse(data2[1]) + 1)][5] = Mainload.CityData_now[int.Parse(data2[0])][(int.Parse(data2[1]) + 1)][5].Split('|')[0] + "|" + Mainload.CityData_now[int.Parse(data2[0])][(int.Parse(data2[1]) + 1)][5].Split('|')[1] + "|" + Mainload.CityData_now[int.Parse(data2[0])][(int.Parse(data2[1]) + 1)][5].Split('|')[2] + "|" + astr;
+                string astr = FormulaData.YiBaiNumChange(Mainload.CityData_now[int.Parse(cityAndCounty[0])][(int.Parse(cityAndCounty[1]) + 1)][5].Split('|')[3],field3Change.ToString(), true);
+                Mainload.CityData_now[int.Parse(cityAndCounty[0])][(int.Parse(cityAndCounty[1]) + 1)][5] = Mainload.CityData_now[int.Parse(cityAndCounty[0])][(int.Parse(cityAndCounty[1]) + 1)][5].Split('|')[0] + "|" + Mainload.CityData_now[int.Parse(cityAndCounty[0])][(int.Parse(cityAndCounty[1]) + 1)][5].Split('|')[1] + "|" + Mainload.CityData_now[int.Parse(cityAndCounty[0])][(int.Parse(cityAndCounty[1]) + 1)][5].Split('|')[2] + "|" + astr;
             }
             else
             {
-                string astr = FormulaData.YiBaiNumChange(Mainload.CityData_now[int.Parse(data2[0])][0][0].Split('|')[3], num.ToString(), true);
-                Mainload.CityData_now[int.Parse(data2[0])][0][0] = Mainload.CityData_now[int.Parse(data2[0])][0][0].Split('|')[0] + "|" + Mainload.CityData_now[int.Parse(data2[0])][0][0].Split('|')[1] + "|" + Mainload.CityData_now[int.Parse(data2[0])][0][0].Split('|')[2] + "|" + astr;
+                string astr = FormulaData.YiBaiNumChange(Mainload.CityData_now[int.Parse(cityAndCounty[0])][0][0].Split('|')[3], field3Change.ToString(), true);
+                Mainload.CityData_now[int.Parse(cityAndCounty[0])][0][0] = Mainload.CityData_now[int.Parse(cityAndCounty[0])][0][0].Split('|')[0] + "|" + Mainload.CityData_now[int.Parse(cityAndCounty[0])][0][0].Split('|')[1] + "|" + Mainload.CityData_now[int.Parse(cityAndCounty[0])][0][0].Split('|')[2] + "|" + astr;
             }
 
-            result = AllText.Text_JiaoHuJinDu[327][Mainload.SetData[4]].Replace("@", num.ToString());
+            result = AllText.Text_JiaoHuJinDu[327][Mainload.SetData[4]].Replace("@", field3Change.ToString());
         }
 
 
@@ -147,22 +147,22 @@ public partial class FormuAct : MonoBehaviour
     public static string SaoRao_Shijia(int shijiaIndex, int MemberClass, int MemberIndex, string cityID_XianID)
     {
         string result = " ";
-        int num0 = int.Parse(cityID_XianID.Split('|')[0]);
-        int num1 = int.Parse(cityID_XianID.Split('|')[1]);
+        int cityIndex = int.Parse(cityID_XianID.Split('|')[0]);
+        int countyIndex = int.Parse(cityID_XianID.Split('|')[1]);
         float num3 = 0;
         int num4 = 0;
-        float num6 = 0;
+        float actorSkill = 0;
         // Field 1 of the record gates success below; field 3 is both the chance base and the value
         // that gets reduced.
-        if (num1!=-1)
+        if (countyIndex!=-1)
         {
-            num4= int.Parse(Mainload.CityData_now[num0][num1+1][5].Split('|')[1]);
-            num3 = float.Parse(Mainload.CityData_now[num0][num1 + 1][5].Split('|')[3]);
+            num4= int.Parse(Mainload.CityData_now[cityIndex][countyIndex+1][5].Split('|')[1]);
+            num3 = float.Parse(Mainload.CityData_now[cityIndex][countyIndex + 1][5].Split('|')[3]);
         }
         else
         {
-            num4 = int.Parse(Mainload.CityData_now[num0][0][0].Split('|')[1]);
-            num3 = float.Parse(Mainload.CityData_now[num0][0][0].Split('|')[3]);
+            num4 = int.Parse(Mainload.CityData_now[cityIndex][0][0].Split('|')[1]);
+            num3 = float.Parse(Mainload.CityData_now[cityIndex][0][0].Split('|')[3]);
         }
 
         if (MemberClass == 0)
@@ -170,7 +170,7 @@ public partial class FormuAct : MonoBehaviour
             //消减体力
             Mainload.Member_now[MemberIndex][30] = (int.Parse(Mainload.Member_now[MemberIndex][30]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
 
-            num6 = float.Parse(Mainload.Member_now[MemberIndex][27]);
+            actorSkill = float.Parse(Mainload.Member_now[MemberIndex][27]);
 
             // The member event is added only when the member's event list does not already contain
             // this exact string, so harassing twice does not duplicate it. Retainers (class 2) get
@@ -186,7 +186,7 @@ public partial class FormuAct : MonoBehaviour
             //消减体力
             Mainload.Member_qu[MemberIndex][20] = (int.Parse(Mainload.Member_qu[MemberIndex][20]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
 
-            num6 = float.Parse(Mainload.Member_qu[MemberIndex][19]);
+            actorSkill = float.Parse(Mainload.Member_qu[MemberIndex][19]);
 
             string astr = "15@0@null@0@1";
             if (!Mainload.Member_qu[MemberIndex][17].Contains(astr))
@@ -199,28 +199,28 @@ public partial class FormuAct : MonoBehaviour
             //消减体力
             Mainload.MenKe_Now[MemberIndex][19] = (int.Parse(Mainload.MenKe_Now[MemberIndex][19]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
 
-            num6 = float.Parse(Mainload.MenKe_Now[MemberIndex][15]);
+            actorSkill = float.Parse(Mainload.MenKe_Now[MemberIndex][15]);
         }
 
-        // Success needs field 1 above 500 and a GetRanom(200) roll below num3 + num6 * 0.5 - clan
-        // field 7 * 20. Example: num3 = 60, num6 = 80, clan field 7 = 2 gives 60 + 40 - 40 = 60.
+        // Success needs field 1 above 500 and a GetRanom(200) roll below num3 + actorSkill * 0.5 - clan
+        // field 7 * 20. Example: num3 = 60, actorSkill = 80, clan field 7 = 2 gives 60 + 40 - 40 = 60.
         // When the holding's field 1 is 500 or less, harassment always fails.
-        if (TrueRandom.GetRanom(200)< (num3)+(num6)*0.5f- float.Parse(Mainload.ShiJia_Now[shijiaIndex][7])*20f && num4>500)
+        if (TrueRandom.GetRanom(200)< (num3)+(actorSkill)*0.5f- float.Parse(Mainload.ShiJia_Now[shijiaIndex][7])*20f && num4>500)
         {
             // Even a successful harassment lowers field 3 only on a GetRanom(100) < 70 roll;
             // otherwise it just reports message 329.
             if (TrueRandom.GetRanom(100) < 70)
             {
                 int buzhen = TrueRandom.GetRanom(10) + 10;
-                if (num1 != -1)
+                if (countyIndex != -1)
                 {
                     // Field 3 is parsed as an int here, although QuanXiang_PanJun reads it as a
                     // float, so it must hold a whole number. Fields 0 to 2 are rebuilt unchanged.
-                    Mainload.CityData_now[num0][num1 + 1][5] = Mainload.CityData_now[num0][num1 + 1][5].Split('|')[0] + "|" + Mainload.CityData_now[num0][num1 + 1][5].Split('|')[1] + "|" + Mainload.CityData_now[num0][num1 + 1][5].Split('|')[2] + "|" + (int.Parse(Mainload.CityData_now[num0][num1 + 1][5].Split('|')[3]) - buzhen).ToString();
+                    Mainload.CityData_now[cityIndex][countyIndex + 1][5] = Mainload.CityData_now[cityIndex][countyIndex + 1][5].Split('|')[0] + "|" + Mainload.CityData_now[cityIndex][countyIndex + 1][5].Split('|')[1] + "|" + Mainload.CityData_now[cityIndex][countyIndex + 1][5].Split('|')[2] + "|" + (int.Parse(Mainload.CityData_now[cityIndex][countyIndex + 1][5].Split('|')[3]) - buzhen).ToString();
                 }
                 else
                 {
-                    Mainload.CityData_now[num0][0][0] = Mainload.CityData_now[num0][0][0].Split('|')[0] + "|" + Mainload.CityData_now[num0][0][0].Split('|')[1] + "|" + Mainload.CityData_now[num0][0][0].Split('|')[2] + "|" + (int.Parse(Mainload.CityData_now[num0][0][0].Split('|')[3]) - buzhen).ToString();
+                    Mainload.CityData_now[cityIndex][0][0] = Mainload.CityData_now[cityIndex][0][0].Split('|')[0] + "|" + Mainload.CityData_now[cityIndex][0][0].Split('|')[1] + "|" + Mainload.CityData_now[cityIndex][0][0].Split('|')[2] + "|" + (int.Parse(Mainload.CityData_now[cityIndex][0][0].Split('|')[3]) - buzhen).ToString();
                 }
                 result = AllText.Text_JiaoHuJinDu[328][Mainload.SetData[4]].Replace("@", buzhen.ToString());
             }
@@ -231,21 +231,21 @@ public partial class FormuAct : MonoBehaviour
 
             // The last successful target is stored as { clan, city, county }. A failed attempt
             // leaves the previous value in place.
-            Mainload.SaoRao_ShiJia = new List<int> { shijiaIndex, num0, num1 };
+            Mainload.SaoRao_ShiJia = new List<int> { shijiaIndex, cityIndex, countyIndex };
         }
         else
         {
             // A failed attempt still lowers field 3, by GetRanom(2) + 1.
-            int num = TrueRandom.GetRanom(2) + 1;
-            if (num1 != -1)
+            int fieldDrop = TrueRandom.GetRanom(2) + 1;
+            if (countyIndex != -1)
             {
-                Mainload.CityData_now[num0][num1 + 1][5] = Mainload.CityData_now[num0][num1 + 1][5].Split('|')[0] + "|" + Mainload.CityData_now[num0][num1 + 1][5].Split('|')[1] + "|" + Mainload.CityData_now[num0][num1 + 1][5].Split('|')[2] + "|" + (int.Parse(Mainload.CityData_now[num0][num1 + 1][5].Split('|')[3]) - num).ToString();
+                Mainload.CityData_now[cityIndex][countyIndex + 1][5] = Mainload.CityData_now[cityIndex][countyIndex + 1][5].Split('|')[0] + "|" + Mainload.CityData_now[cityIndex][countyIndex + 1][5].Split('|')[1] + "|" + Mainload.CityData_now[cityIndex][countyIndex + 1][5].Split('|')[2] + "|" + (int.Parse(Mainload.CityData_now[cityIndex][countyIndex + 1][5].Split('|')[3]) - fieldDrop).ToString();
             }
             else
             {
-                Mainload.CityData_now[num0][0][0] = Mainload.CityData_now[num0][0][0].Split('|')[0] + "|" + Mainload.CityData_now[num0][0][0].Split('|')[1] + "|" + Mainload.CityData_now[num0][0][0].Split('|')[2] + "|" + (int.Parse(Mainload.CityData_now[num0][0][0].Split('|')[3]) - num).ToString();
+                Mainload.CityData_now[cityIndex][0][0] = Mainload.CityData_now[cityIndex][0][0].Split('|')[0] + "|" + Mainload.CityData_now[cityIndex][0][0].Split('|')[1] + "|" + Mainload.CityData_now[cityIndex][0][0].Split('|')[2] + "|" + (int.Parse(Mainload.CityData_now[cityIndex][0][0].Split('|')[3]) - fieldDrop).ToString();
             }
-            result = AllText.Text_JiaoHuJinDu[330][Mainload.SetData[4]].Replace("@", num.ToString());
+            result = AllText.Text_JiaoHuJinDu[330][Mainload.SetData[4]].Replace("@", fieldDrop.ToString());
         }
     
 
@@ -260,7 +260,7 @@ public partial class FormuAct : MonoBehaviour
     public static string Zhi_Liao(int MemberClass,string MemberIndexAct,int MemberIndexBeActed,int ShijiaIndex,int EventIndex)
     {
         string result = AllText.Text_JiaoHuJinDu[320][Mainload.SetData[4]];
-        int num1 = 0;
+        int successChance = 0;
         // Family healers pay stamina and get 15 points of chance per point of their skill field.
         // Doctors pay no stamina and get 20 per point. Example: skill 4 gives 60 as a family
         // healer and 80 as a doctor, both against GetRanom(100).
@@ -268,18 +268,18 @@ public partial class FormuAct : MonoBehaviour
         {
             Mainload.Member_now[int.Parse(MemberIndexAct.Split('|')[0])][30] = (int.Parse(Mainload.Member_now[int.Parse(MemberIndexAct.Split('|')[0])][30] )- Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
 
-            num1 = int.Parse(Mainload.Member_now[int.Parse(MemberIndexAct.Split('|')[0])][33]) * 15;
+            successChance = int.Parse(Mainload.Member_now[int.Parse(MemberIndexAct.Split('|')[0])][33]) * 15;
         }
         else if (MemberIndexAct.Split('|')[1] == "1")
         {
             Mainload.Member_qu[int.Parse(MemberIndexAct.Split('|')[0])][20] = (int.Parse(Mainload.Member_qu[int.Parse(MemberIndexAct.Split('|')[0])][20]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
-            num1 = int.Parse(Mainload.Member_qu[int.Parse(MemberIndexAct.Split('|')[0])][23]) * 15;
+            successChance = int.Parse(Mainload.Member_qu[int.Parse(MemberIndexAct.Split('|')[0])][23]) * 15;
         }
         else if (MemberIndexAct.Split('|')[1] == "-1")
         {
-            num1 = int.Parse(Mainload.Doctor_now[int.Parse(MemberIndexAct.Split('|')[2])][int.Parse(MemberIndexAct.Split('|')[0])][2].Split('|')[4]) * 20;
+            successChance = int.Parse(Mainload.Doctor_now[int.Parse(MemberIndexAct.Split('|')[2])][int.Parse(MemberIndexAct.Split('|')[0])][2].Split('|')[4]) * 20;
         }
-        if (TrueRandom.GetRanom(100)<num1)
+        if (TrueRandom.GetRanom(100)<successChance)
         {
 
             // Classes 5 and 6 are the player's own members. 59 and 77 belong to another clan, and
@@ -356,7 +356,7 @@ public partial class FormuAct : MonoBehaviour
     public static string Bao_Guan(int MemberClass, string MemberIndexAct, int MemberIndexBeActed, int ShijiaIndex, int EventIndex)
     {
         string result = AllText.Text_JiaoHuJinDu[322][Mainload.SetData[4]];
-        float num1 = 0;
+        float successChance = 0;
         int djtype = 0;
         int djindex = 0;
         if (ShijiaIndex==-1)
@@ -380,84 +380,84 @@ public partial class FormuAct : MonoBehaviour
         }
 
         // Field 0 of the location record holds a clan index. A negative value gives a certain
-        // success (num1 = 100). Otherwise chance = clan field 3 * 2 + 60 + FamilyData[4] * 10.
+        // success (successChance = 100). Otherwise chance = clan field 3 * 2 + 60 + FamilyData[4] * 10.
         // Example: 5 and 2 give 10 + 60 + 20 = 90 out of 100.
-        int num2 = int.Parse(Mainload.CityData_now[djtype][djindex + 1][0].Split('|')[0]);
+        int holderClanIndex = int.Parse(Mainload.CityData_now[djtype][djindex + 1][0].Split('|')[0]);
 
-        if (num2 < 0)
+        if (holderClanIndex < 0)
         {
-            num1 = 100;
+            successChance = 100;
         }
-        else if (num2 >= 0)
+        else if (holderClanIndex >= 0)
         {
-            num1 =  float.Parse(Mainload.ShiJia_Now[num2][3])*2 + 60 + float.Parse(Mainload.FamilyData[4]) * 10;
+            successChance =  float.Parse(Mainload.ShiJia_Now[holderClanIndex][3])*2 + 60 + float.Parse(Mainload.FamilyData[4]) * 10;
         }
 
-        if (TrueRandom.GetRanom(100) <num1)
+        if (TrueRandom.GetRanom(100) <successChance)
         {
             string zllog = "null";
 
             if (MemberClass == 100)
             {
-                // strt is one "@"-separated event entry. Part 0 is the event id, and parts 1 and 2
+                // eventEntry is one "@"-separated event entry. Part 0 is the event id, and parts 1 and 2
                 // go both to the task call and to the log.
-                string strt = Mainload.Member_now[MemberIndexBeActed][24].Split('|')[EventIndex];
+                string eventEntry = Mainload.Member_now[MemberIndexBeActed][24].Split('|')[EventIndex];
 
                 //病死
-                CreateMemberEvent.FinishTask_Yanshi("51", Mainload.Member_now[MemberIndexBeActed][0], strt.Split('@')[2], strt.Split('@')[0]);
+                CreateMemberEvent.FinishTask_Yanshi("51", Mainload.Member_now[MemberIndexBeActed][0], eventEntry.Split('@')[2], eventEntry.Split('@')[0]);
 
 
-                zllog = "L~" + strt.Split('@')[0] + "~5@1@1@" + djtype.ToString() + "@" + djindex.ToString() + "~1^0^6^" + ShijiaIndex.ToString() + "^" + Mainload.Member_now[MemberIndexBeActed][0] + "^" + strt.Split('@')[1] + "^" + strt.Split('@')[2];
+                zllog = "L~" + eventEntry.Split('@')[0] + "~5@1@1@" + djtype.ToString() + "@" + djindex.ToString() + "~1^0^6^" + ShijiaIndex.ToString() + "^" + Mainload.Member_now[MemberIndexBeActed][0] + "^" + eventEntry.Split('@')[1] + "^" + eventEntry.Split('@')[2];
                 CreateMemberEvent.RemoveMember_Event(ShijiaIndex, MemberIndexBeActed, 0, EventIndex);
             }
             else if (MemberClass == 101)
             {
-                string strt = Mainload.Member_qu[MemberIndexBeActed][17].Split('|')[EventIndex];
+                string eventEntry = Mainload.Member_qu[MemberIndexBeActed][17].Split('|')[EventIndex];
                 //病死
-                CreateMemberEvent.FinishTask_Yanshi("51", Mainload.Member_qu[MemberIndexBeActed][0], strt.Split('@')[2], strt.Split('@')[0]);
+                CreateMemberEvent.FinishTask_Yanshi("51", Mainload.Member_qu[MemberIndexBeActed][0], eventEntry.Split('@')[2], eventEntry.Split('@')[0]);
 
-                zllog = "L~" + strt.Split('@')[0] + "~5@1@1@" + djtype.ToString() + "@" + djindex.ToString() + "~1^0^6^" + ShijiaIndex.ToString() + "^" + Mainload.Member_qu[MemberIndexBeActed][0] + "^" + strt.Split('@')[1] + "^" + strt.Split('@')[2]; ;
+                zllog = "L~" + eventEntry.Split('@')[0] + "~5@1@1@" + djtype.ToString() + "@" + djindex.ToString() + "~1^0^6^" + ShijiaIndex.ToString() + "^" + Mainload.Member_qu[MemberIndexBeActed][0] + "^" + eventEntry.Split('@')[1] + "^" + eventEntry.Split('@')[2]; ;
                 CreateMemberEvent.RemoveMember_Event(ShijiaIndex, MemberIndexBeActed, 1, EventIndex);
             }
             else if (MemberClass == 102)
             {
-                string strt = Mainload.Member_other[ShijiaIndex][MemberIndexBeActed][13].Split('|')[EventIndex];
-                float num3 = 0;
+                string eventEntry = Mainload.Member_other[ShijiaIndex][MemberIndexBeActed][13].Split('|')[EventIndex];
+                float relationChange = 0;
                 // When part 1 of the event is "-1" relations change by 0.5, otherwise by 4. The
                 // tip text shows that value and a fixed 5.
-                if (strt.Split('@')[1] == "-1")
+                if (eventEntry.Split('@')[1] == "-1")
                 {
-                    num3 = FormulaData.RelaxChangeShiJia(MemberIndexBeActed, 0.5f, ShijiaIndex, 0);
+                    relationChange = FormulaData.RelaxChangeShiJia(MemberIndexBeActed, 0.5f, ShijiaIndex, 0);
                 }
                 else
                 {
-                    num3 = FormulaData.RelaxChangeShiJia(MemberIndexBeActed, 4, ShijiaIndex, 0);
+                    relationChange = FormulaData.RelaxChangeShiJia(MemberIndexBeActed, 4, ShijiaIndex, 0);
                 }
-                Mainload.Tip_Show.Add(new List<string>() { "0", AllText.Text_JiaoHuJinDu[234][Mainload.SetData[4]].Replace("@", num3.ToString()).Replace("$", 5.ToString()) });
+                Mainload.Tip_Show.Add(new List<string>() { "0", AllText.Text_JiaoHuJinDu[234][Mainload.SetData[4]].Replace("@", relationChange.ToString()).Replace("$", 5.ToString()) });
 
 
                 //病死
-                CreateMemberEvent.FinishTask_Yanshi("51", Mainload.Member_other[ShijiaIndex][MemberIndexBeActed][0], strt.Split('@')[2], strt.Split('@')[0]);
-                zllog = "L~" + strt.Split('@')[0] + "~5@1@1@" + djtype.ToString() + "@" + djindex.ToString() + "~1^0^6^" + ShijiaIndex.ToString() + "^" + Mainload.Member_other[ShijiaIndex][MemberIndexBeActed][0] + "^" + strt.Split('@')[1] + "^" + strt.Split('@')[2];
+                CreateMemberEvent.FinishTask_Yanshi("51", Mainload.Member_other[ShijiaIndex][MemberIndexBeActed][0], eventEntry.Split('@')[2], eventEntry.Split('@')[0]);
+                zllog = "L~" + eventEntry.Split('@')[0] + "~5@1@1@" + djtype.ToString() + "@" + djindex.ToString() + "~1^0^6^" + ShijiaIndex.ToString() + "^" + Mainload.Member_other[ShijiaIndex][MemberIndexBeActed][0] + "^" + eventEntry.Split('@')[1] + "^" + eventEntry.Split('@')[2];
                 CreateMemberEvent.RemoveMember_Event(ShijiaIndex, MemberIndexBeActed, 0, EventIndex);
             }
             else if (MemberClass == 103)
             {
-                string strt = Mainload.Member_Other_qu[ShijiaIndex][MemberIndexBeActed][14].Split('|')[EventIndex];
-                float num3 = 0;
-                if (strt.Split('@')[1] == "-1")
+                string eventEntry = Mainload.Member_Other_qu[ShijiaIndex][MemberIndexBeActed][14].Split('|')[EventIndex];
+                float relationChange = 0;
+                if (eventEntry.Split('@')[1] == "-1")
                 {
-                    num3 = FormulaData.RelaxChangeShiJia(MemberIndexBeActed, 0.5f, ShijiaIndex, 1);
+                    relationChange = FormulaData.RelaxChangeShiJia(MemberIndexBeActed, 0.5f, ShijiaIndex, 1);
                 }
                 else
                 {
-                    num3 = FormulaData.RelaxChangeShiJia(MemberIndexBeActed, 4, ShijiaIndex, 1);
+                    relationChange = FormulaData.RelaxChangeShiJia(MemberIndexBeActed, 4, ShijiaIndex, 1);
                 }
-                Mainload.Tip_Show.Add(new List<string>() { "0", AllText.Text_JiaoHuJinDu[234][Mainload.SetData[4]].Replace("@", num3.ToString()).Replace("$", 5.ToString()) });
+                Mainload.Tip_Show.Add(new List<string>() { "0", AllText.Text_JiaoHuJinDu[234][Mainload.SetData[4]].Replace("@", relationChange.ToString()).Replace("$", 5.ToString()) });
 
                 //病死
-                CreateMemberEvent.FinishTask_Yanshi("51", Mainload.Member_Other_qu[ShijiaIndex][MemberIndexBeActed][0], strt.Split('@')[2],strt.Split('@')[0]);
-                zllog = "L~" + strt.Split('@')[0] + "~5@1@1@" + djtype.ToString() + "@" + djindex.ToString() + "~1^0^6^" + ShijiaIndex.ToString() + "^" + Mainload.Member_Other_qu[ShijiaIndex][MemberIndexBeActed][0] + "^" + strt.Split('@')[1] + "^" + strt.Split('@')[2];
+                CreateMemberEvent.FinishTask_Yanshi("51", Mainload.Member_Other_qu[ShijiaIndex][MemberIndexBeActed][0], eventEntry.Split('@')[2],eventEntry.Split('@')[0]);
+                zllog = "L~" + eventEntry.Split('@')[0] + "~5@1@1@" + djtype.ToString() + "@" + djindex.ToString() + "~1^0^6^" + ShijiaIndex.ToString() + "^" + Mainload.Member_Other_qu[ShijiaIndex][MemberIndexBeActed][0] + "^" + eventEntry.Split('@')[1] + "^" + eventEntry.Split('@')[2];
                 CreateMemberEvent.RemoveMember_Event(ShijiaIndex, MemberIndexBeActed, 1, EventIndex);
             }
 
@@ -489,9 +489,9 @@ public partial class FormuAct : MonoBehaviour
     public static string TaiZi_King_TuiJian(int MemberIndex_taizi)
     {
         string result = AllText.Text_JiaoHuJinDu[436][Mainload.SetData[4]];
-        // num4 sums five stat fields and num3 is field 16 times three. Both count only when part 4
+        // statSum sums five stat fields and num3 is field 16 times three. Both count only when part 4
         // of field 2 is "0", because num5_addwang is otherwise 0.
-        float num4 = float.Parse(Mainload.Member_King[MemberIndex_taizi][4])+float.Parse(Mainload.Member_King[MemberIndex_taizi][5])+float.Parse(Mainload.Member_King[MemberIndex_taizi][6])+float.Parse(Mainload.Member_King[MemberIndex_taizi][7])+ float.Parse(Mainload.Member_King[MemberIndex_taizi][21]);
+        float statSum = float.Parse(Mainload.Member_King[MemberIndex_taizi][4])+float.Parse(Mainload.Member_King[MemberIndex_taizi][5])+float.Parse(Mainload.Member_King[MemberIndex_taizi][6])+float.Parse(Mainload.Member_King[MemberIndex_taizi][7])+ float.Parse(Mainload.Member_King[MemberIndex_taizi][21]);
         float num3 =float.Parse(Mainload.Member_King[MemberIndex_taizi][16])*3;
 
         float num5_addwang = 0;
@@ -503,7 +503,7 @@ public partial class FormuAct : MonoBehaviour
         // FamilyData[9] adds 10000 per point against a GetRanom(400) roll, so any positive value
         // there guarantees success. Example: stats 300 with the multiplier 0.2 and FamilyData[9] =
         // 0 gives 60 out of 400.
-        if (TrueRandom.GetRanom(400)< (num4+ num3) * num5_addwang + int.Parse(Mainload.FamilyData[9]) * 10000)
+        if (TrueRandom.GetRanom(400)< (statSum+ num3) * num5_addwang + int.Parse(Mainload.FamilyData[9]) * 10000)
         {
             
             // FanWang_Rem runs before field 9 is overwritten with the crown-prince status.
@@ -542,7 +542,7 @@ public partial class FormuAct : MonoBehaviour
     public static string JingGuan_King_TuiJian(int ShijiaIndex, int memberIndex, int GuanLv,int GuanIndex)
     {
         string result = AllText.Text_JiaoHuJinDu[440][Mainload.SetData[4]];
-        float num3 = 0;
+        float statSum = 0;
         float num4 = 0;
         string []towhere = new string[0];
         string shijianame = "null";
@@ -550,20 +550,20 @@ public partial class FormuAct : MonoBehaviour
         {
             shijianame = Mainload.Member_now[memberIndex][4].Split('|')[0];
             towhere = Mainload.Member_now[memberIndex][12].Split('|')[0].Split('@');
-            num3 = float.Parse(Mainload.Member_now[memberIndex][7])+ float.Parse(Mainload.Member_now[memberIndex][8])+ float.Parse(Mainload.Member_now[memberIndex][9])+ float.Parse(Mainload.Member_now[memberIndex][10])+ float.Parse(Mainload.Member_now[memberIndex][27]);
+            statSum = float.Parse(Mainload.Member_now[memberIndex][7])+ float.Parse(Mainload.Member_now[memberIndex][8])+ float.Parse(Mainload.Member_now[memberIndex][9])+ float.Parse(Mainload.Member_now[memberIndex][10])+ float.Parse(Mainload.Member_now[memberIndex][27]);
             num4 =float.Parse(Mainload.Member_now[memberIndex][16])*3;
         }
         else if (ShijiaIndex >= 0)
         {
             shijianame = Mainload.Member_other[ShijiaIndex][memberIndex][2].Split('|')[0];
             towhere = Mainload.Member_other[ShijiaIndex][memberIndex][9].Split('|')[0].Split('@');
-            num3 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][4]) + float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][5]) + float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][6]) + float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][7])+ float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][22]);
+            statSum = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][4]) + float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][5]) + float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][6]) + float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][7])+ float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][22]);
             num4 = float.Parse(Mainload.Member_other[ShijiaIndex][memberIndex][17]) * 3;
         }
 
         // Chance is five stats plus field 16 or 17 times three, against GetRanom(400). Example:
         // 250 + 60 gives 310 out of 400.
-        if (TrueRandom.GetRanom(400)< (num3 + num4) )
+        if (TrueRandom.GetRanom(400)< (statSum + num4) )
         {
             // A buff is possible only when the new level is higher than the current one, or equal
             // with part 2 of the current post at "0". It is then granted on an 80 percent roll,
