@@ -20,13 +20,13 @@ public partial class FormulaData : MonoBehaviour
 				{
 					// This reads the current state id from field 15, so it must run before field
 					// 15 is overwritten below.
-					List<int> list = new List<int>
+					List<int> oldStateValues = new List<int>
 					{
 						int.Parse(Mainload.AllMemberState[int.Parse(Mainload.Member_King[MemberIndex][15])][0]),
 						int.Parse(Mainload.AllMemberState[int.Parse(Mainload.Member_King[MemberIndex][15])][2]),
 						int.Parse(Mainload.AllMemberState[int.Parse(Mainload.Member_King[MemberIndex][15])][1])
 					};
-					List<int> list2 = new List<int>
+					List<int> newStateValues = new List<int>
 					{
 						int.Parse(Mainload.AllMemberState[StateID_New][0]),
 						int.Parse(Mainload.AllMemberState[StateID_New][2]),
@@ -34,25 +34,25 @@ public partial class FormulaData : MonoBehaviour
 					};
 					// Each state row adds fixed amounts to this stat string. The old state's
 					// values are taken off and the new state's are added, so repeated changes
-					// never stack. The lists hold row columns in the order 0, 2, 1, so list[1]
-					// carries column 2 and list[2] carries column 1. Fields 3 to 6 are copied
+					// never stack. The lists hold row columns in the order 0, 2, 1, so oldStateValues[1]
+					// carries column 2 and oldStateValues[2] carries column 1. Fields 3 to 6 are copied
 					// unchanged.
 					Mainload.Member_King[MemberIndex][22] = string.Concat(new string[]
 					{
 						(int.Parse(Mainload.Member_King[MemberIndex][22].Split(new char[]
 						{
 							'|'
-						})[0]) + list2[0] - list[0]).ToString(),
+						})[0]) + newStateValues[0] - oldStateValues[0]).ToString(),
 						"|",
 						(float.Parse(Mainload.Member_King[MemberIndex][22].Split(new char[]
 						{
 							'|'
-						})[1]) + list2[1] - (float)list[1]).ToString(),
+						})[1]) + newStateValues[1] - (float)oldStateValues[1]).ToString(),
 						"|",
 						(int.Parse(Mainload.Member_King[MemberIndex][22].Split(new char[]
 						{
 							'|'
-						})[2]) + list2[2] - list[2]).ToString(),
+						})[2]) + newStateValues[2] - oldStateValues[2]).ToString(),
 						"|",
 						Mainload.Member_King[MemberIndex][22].Split(new char[]
 						{
@@ -82,13 +82,13 @@ public partial class FormulaData : MonoBehaviour
 				}
 				if (MemberClass == 1)
 				{
-					List<int> list3 = new List<int>
+					List<int> oldStateValues = new List<int>
 					{
 						int.Parse(Mainload.AllMemberState[int.Parse(Mainload.Member_King_qu[MemberIndex][9])][0]),
 						int.Parse(Mainload.AllMemberState[int.Parse(Mainload.Member_King_qu[MemberIndex][9])][2]),
 						int.Parse(Mainload.AllMemberState[int.Parse(Mainload.Member_King_qu[MemberIndex][9])][1])
 					};
-					List<int> list4 = new List<int>
+					List<int> newStateValues = new List<int>
 					{
 						int.Parse(Mainload.AllMemberState[StateID_New][0]),
 						int.Parse(Mainload.AllMemberState[StateID_New][2]),
@@ -99,17 +99,17 @@ public partial class FormulaData : MonoBehaviour
 						(int.Parse(Mainload.Member_King_qu[MemberIndex][19].Split(new char[]
 						{
 							'|'
-						})[0]) + list4[0] - list3[0]).ToString(),
+						})[0]) + newStateValues[0] - oldStateValues[0]).ToString(),
 						"|",
 						(float.Parse(Mainload.Member_King_qu[MemberIndex][19].Split(new char[]
 						{
 							'|'
-						})[1]) + list4[1] - (float)list3[1]).ToString(),
+						})[1]) + newStateValues[1] - (float)oldStateValues[1]).ToString(),
 						"|",
 						(int.Parse(Mainload.Member_King_qu[MemberIndex][19].Split(new char[]
 						{
 							'|'
-						})[2]) + list4[2] - list3[2]).ToString(),
+						})[2]) + newStateValues[2] - oldStateValues[2]).ToString(),
 						"|",
 						Mainload.Member_King_qu[MemberIndex][19].Split(new char[]
 						{
@@ -140,13 +140,13 @@ public partial class FormulaData : MonoBehaviour
 			{
 				if (MemberClass == 0)
 				{
-					List<int> list5 = new List<int>
+					List<int> oldStateValues = new List<int>
 					{
 						int.Parse(Mainload.AllMemberState[int.Parse(Mainload.Member_now[MemberIndex][15])][0]),
 						int.Parse(Mainload.AllMemberState[int.Parse(Mainload.Member_now[MemberIndex][15])][2]),
 						int.Parse(Mainload.AllMemberState[int.Parse(Mainload.Member_now[MemberIndex][15])][1])
 					};
-					List<int> list6 = new List<int>
+					List<int> newStateValues = new List<int>
 					{
 						int.Parse(Mainload.AllMemberState[StateID_New][0]),
 						int.Parse(Mainload.AllMemberState[StateID_New][2]),
@@ -157,17 +157,17 @@ public partial class FormulaData : MonoBehaviour
 						(int.Parse(Mainload.Member_now[MemberIndex][31].Split(new char[]
 						{
 							'|'
-						})[0]) + list6[0] - list5[0]).ToString(),
+						})[0]) + newStateValues[0] - oldStateValues[0]).ToString(),
 						"|",
 						(float.Parse(Mainload.Member_now[MemberIndex][31].Split(new char[]
 						{
 							'|'
-						})[1]) + list6[1] - (float)list5[1]).ToString(),
+						})[1]) + newStateValues[1] - (float)oldStateValues[1]).ToString(),
 						"|",
 						(int.Parse(Mainload.Member_now[MemberIndex][31].Split(new char[]
 						{
 							'|'
-						})[2]) + list6[2] - list5[2]).ToString(),
+						})[2]) + newStateValues[2] - oldStateValues[2]).ToString(),
 						"|",
 						Mainload.Member_now[MemberIndex][31].Split(new char[]
 						{
@@ -215,38 +215,38 @@ public partial class FormulaData : MonoBehaviour
 						if (Mainload.Member_now[MemberIndex][15] == "11" && TrueRandom.GetRanom(100) < 15)
 						{
 							// A roll of 0 is skipped, so skill index 0 is never granted here.
-							int num = TrueRandom.GetRanom(Mainload.AllMemberSkilldata.Count);
-							if (num > 0)
+							int skillIndex = TrueRandom.GetRanom(Mainload.AllMemberSkilldata.Count);
+							if (skillIndex > 0)
 							{
-								string[] array = Mainload.Member_now[MemberIndex][4].Split(new char[]
+								string[] infoParts = Mainload.Member_now[MemberIndex][4].Split(new char[]
 								{
 									'|'
 								});
 								// A skill is granted only if slot 6 of field 4 is still "0". An
 								// existing skill is never replaced.
-								if (array[6] == "0")
+								if (infoParts[6] == "0")
 								{
 									Mainload.Member_now[MemberIndex][4] = string.Concat(new string[]
 									{
-										array[0],
+										infoParts[0],
 										"|",
-										array[1],
+										infoParts[1],
 										"|",
-										array[2],
+										infoParts[2],
 										"|",
-										array[3],
+										infoParts[3],
 										"|",
-										array[4],
+										infoParts[4],
 										"|",
-										array[5],
+										infoParts[5],
 										"|",
-										num.ToString(),
+										skillIndex.ToString(),
 										"|",
-										array[7],
+										infoParts[7],
 										"|",
-										array[8],
+										infoParts[8],
 										"|",
-										array[9]
+										infoParts[9]
 									});
 									// Field 33 gets a base value from GetRanom(3) + 1. With a 20
 									// percent roll it also gets GetRanom(7) + 1 added on top.
@@ -255,7 +255,7 @@ public partial class FormulaData : MonoBehaviour
 									{
 										Mainload.Member_now[MemberIndex][33] = (int.Parse(Mainload.Member_now[MemberIndex][33]) + (TrueRandom.GetRanom(7) + 1)).ToString();
 									}
-									string text = AllText.Text_AllMemberSkill[num][Mainload.SetData[4]];
+									string skillName = AllText.Text_AllMemberSkill[skillIndex][Mainload.SetData[4]];
 									Mainload.Event_Tip.Add(new List<string>
 									{
 										"0",
@@ -263,7 +263,7 @@ public partial class FormulaData : MonoBehaviour
 										AllText.Text_JiaoHuJinDu[367][Mainload.SetData[4]].Replace("@", Mainload.Member_now[MemberIndex][4].Split(new char[]
 										{
 											'|'
-										})[0]).Replace("$", text),
+										})[0]).Replace("$", skillName),
 										"0"
 									});
 								}
@@ -276,12 +276,12 @@ public partial class FormulaData : MonoBehaviour
 							'|'
 						})[0] == "M")
 						{
-							string item = "0";
+							string adultMark = "0";
 							// Members whose age in field 6 is at or above OldFenjie[1] are flagged
 							// "1" in the display entry, and younger members are flagged "0".
 							if (int.Parse(Mainload.Member_now[MemberIndex][6]) >= Mainload.OldFenjie[1])
 							{
-								item = "1";
+								adultMark = "1";
 							}
 							string guanFuShowID_MemberQ = FormulaData.GetGuanFuShowID_MemberQ(Mainload.Member_now[MemberIndex][12].Split(new char[]
 							{
@@ -296,7 +296,7 @@ public partial class FormulaData : MonoBehaviour
 									'|'
 								})[4],
 								"|",
-								item,
+								adultMark,
 								"|",
 								Mainload.Member_now[MemberIndex][1].Split(new char[]
 								{
@@ -318,7 +318,7 @@ public partial class FormulaData : MonoBehaviour
 					{
 						// Entering state 2 replaces the four bonus parts of field 32 with the
 						// school's values, then pays that school's fee and records a story.
-						List<float> list7 = FormulaData.SchoolDataAdd(int.Parse(Mainload.Member_now[MemberIndex][17]), "1");
+						List<float> schoolBonuses = FormulaData.SchoolDataAdd(int.Parse(Mainload.Member_now[MemberIndex][17]), "1");
 						Mainload.Member_now[MemberIndex][32] = string.Concat(new string[]
 						{
 							Mainload.Member_now[MemberIndex][32].Split(new char[]
@@ -331,13 +331,13 @@ public partial class FormulaData : MonoBehaviour
 								'|'
 							})[1],
 							"|",
-							list7[0].ToString(),
+							schoolBonuses[0].ToString(),
 							"|",
-							list7[1].ToString(),
+							schoolBonuses[1].ToString(),
 							"|",
-							list7[2].ToString(),
+							schoolBonuses[2].ToString(),
 							"|",
-							list7[3].ToString()
+							schoolBonuses[3].ToString()
 						});
 						// The fee is the first '|' part of column 1 in the school row, and it is
 						// subtracted from coins.
@@ -357,7 +357,7 @@ public partial class FormulaData : MonoBehaviour
 						{
 							'~'
 						})[0], "null");
-						List<float> list8 = Mainload.AllCityAdd_YouLi[int.Parse(Mainload.Member_now[MemberIndex][28])];
+						List<float> travelBonuses = Mainload.AllCityAdd_YouLi[int.Parse(Mainload.Member_now[MemberIndex][28])];
 						Mainload.Member_now[MemberIndex][32] = string.Concat(new string[]
 						{
 							Mainload.Member_now[MemberIndex][32].Split(new char[]
@@ -370,13 +370,13 @@ public partial class FormulaData : MonoBehaviour
 								'|'
 							})[1],
 							"|",
-							list8[0].ToString(),
+							travelBonuses[0].ToString(),
 							"|",
-							list8[1].ToString(),
+							travelBonuses[1].ToString(),
 							"|",
-							list8[2].ToString(),
+							travelBonuses[2].ToString(),
 							"|",
-							list8[3].ToString()
+							travelBonuses[3].ToString()
 						});
 						Mainload.QMemberID_Remove.Add(Mainload.Member_now[MemberIndex][0]);
 					}
@@ -398,13 +398,13 @@ public partial class FormulaData : MonoBehaviour
 				}
 				if (MemberClass == 1)
 				{
-					List<int> list9 = new List<int>
+					List<int> oldStateValues = new List<int>
 					{
 						int.Parse(Mainload.AllMemberState[int.Parse(Mainload.Member_qu[MemberIndex][11])][0]),
 						int.Parse(Mainload.AllMemberState[int.Parse(Mainload.Member_qu[MemberIndex][11])][2]),
 						int.Parse(Mainload.AllMemberState[int.Parse(Mainload.Member_qu[MemberIndex][11])][1])
 					};
-					List<int> list10 = new List<int>
+					List<int> newStateValues = new List<int>
 					{
 						int.Parse(Mainload.AllMemberState[StateID_New][0]),
 						int.Parse(Mainload.AllMemberState[StateID_New][2]),
@@ -415,17 +415,17 @@ public partial class FormulaData : MonoBehaviour
 						(int.Parse(Mainload.Member_qu[MemberIndex][21].Split(new char[]
 						{
 							'|'
-						})[0]) + list10[0] - list9[0]).ToString(),
+						})[0]) + newStateValues[0] - oldStateValues[0]).ToString(),
 						"|",
 						(float.Parse(Mainload.Member_qu[MemberIndex][21].Split(new char[]
 						{
 							'|'
-						})[1]) + list10[1] - (float)list9[1]).ToString(),
+						})[1]) + newStateValues[1] - (float)oldStateValues[1]).ToString(),
 						"|",
 						(int.Parse(Mainload.Member_qu[MemberIndex][21].Split(new char[]
 						{
 							'|'
-						})[2]) + list10[2] - list9[2]).ToString(),
+						})[2]) + newStateValues[2] - oldStateValues[2]).ToString(),
 						"|",
 						Mainload.Member_qu[MemberIndex][21].Split(new char[]
 						{
@@ -497,13 +497,13 @@ public partial class FormulaData : MonoBehaviour
 			{
 				if (MemberClass == 0)
 				{
-					List<int> list11 = new List<int>
+					List<int> oldStateValues = new List<int>
 					{
 						int.Parse(Mainload.AllMemberState[int.Parse(Mainload.Member_other[ShijiaIndex][MemberIndex][16])][0]),
 						int.Parse(Mainload.AllMemberState[int.Parse(Mainload.Member_other[ShijiaIndex][MemberIndex][16])][2]),
 						int.Parse(Mainload.AllMemberState[int.Parse(Mainload.Member_other[ShijiaIndex][MemberIndex][16])][1])
 					};
-					List<int> list12 = new List<int>
+					List<int> newStateValues = new List<int>
 					{
 						int.Parse(Mainload.AllMemberState[StateID_New][0]),
 						int.Parse(Mainload.AllMemberState[StateID_New][2]),
@@ -514,17 +514,17 @@ public partial class FormulaData : MonoBehaviour
 						(int.Parse(Mainload.Member_other[ShijiaIndex][MemberIndex][24].Split(new char[]
 						{
 							'|'
-						})[0]) + list12[0] - list11[0]).ToString(),
+						})[0]) + newStateValues[0] - oldStateValues[0]).ToString(),
 						"|",
 						(float.Parse(Mainload.Member_other[ShijiaIndex][MemberIndex][24].Split(new char[]
 						{
 							'|'
-						})[1]) + list12[1] - (float)list11[1]).ToString(),
+						})[1]) + newStateValues[1] - (float)oldStateValues[1]).ToString(),
 						"|",
 						(int.Parse(Mainload.Member_other[ShijiaIndex][MemberIndex][24].Split(new char[]
 						{
 							'|'
-						})[2]) + list12[2] - list11[2]).ToString(),
+						})[2]) + newStateValues[2] - oldStateValues[2]).ToString(),
 						"|",
 						Mainload.Member_other[ShijiaIndex][MemberIndex][24].Split(new char[]
 						{
@@ -565,13 +565,13 @@ public partial class FormulaData : MonoBehaviour
 				}
 				if (MemberClass == 1)
 				{
-					List<int> list13 = new List<int>
+					List<int> oldStateValues = new List<int>
 					{
 						int.Parse(Mainload.AllMemberState[int.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberIndex][9])][0]),
 						int.Parse(Mainload.AllMemberState[int.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberIndex][9])][2]),
 						int.Parse(Mainload.AllMemberState[int.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberIndex][9])][1])
 					};
-					List<int> list14 = new List<int>
+					List<int> newStateValues = new List<int>
 					{
 						int.Parse(Mainload.AllMemberState[StateID_New][0]),
 						int.Parse(Mainload.AllMemberState[StateID_New][2]),
@@ -582,17 +582,17 @@ public partial class FormulaData : MonoBehaviour
 						(int.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberIndex][18].Split(new char[]
 						{
 							'|'
-						})[0]) + list14[0] - list13[0]).ToString(),
+						})[0]) + newStateValues[0] - oldStateValues[0]).ToString(),
 						"|",
 						(float.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberIndex][18].Split(new char[]
 						{
 							'|'
-						})[1]) + list14[1] - (float)list13[1]).ToString(),
+						})[1]) + newStateValues[1] - (float)oldStateValues[1]).ToString(),
 						"|",
 						(int.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberIndex][18].Split(new char[]
 						{
 							'|'
-						})[2]) + list14[2] - list13[2]).ToString(),
+						})[2]) + newStateValues[2] - oldStateValues[2]).ToString(),
 						"|",
 						Mainload.Member_Other_qu[ShijiaIndex][MemberIndex][18].Split(new char[]
 						{
