@@ -643,50 +643,50 @@ public partial class FormulaData : MonoBehaviour
 	/// </summary>
 	public static List<int> ShijiaIndexCanBuildPlan(string ShopID)
 	{
-		string text = Mainload.SceneID.Split(new char[]
+		string cityId = Mainload.SceneID.Split(new char[]
 		{
 			'|'
 		})[1];
-		string[] array = Mainload.CityData_now[int.Parse(text)][0][12].Split(new char[]
+		string[] cityShops = Mainload.CityData_now[int.Parse(cityId)][0][12].Split(new char[]
 		{
 			'|'
 		});
 		// This stays 0 if the shop id is not found in the city's "id@count" list.
-		int num = 0;
-		for (int i = 0; i < array.Length; i++)
+		int shopCount = 0;
+		for (int i = 0; i < cityShops.Length; i++)
 		{
-			if (array[i].Split(new char[]
+			if (cityShops[i].Split(new char[]
 			{
 				'@'
 			})[0] == ShopID)
 			{
-				num = int.Parse(array[i].Split(new char[]
+				shopCount = int.Parse(cityShops[i].Split(new char[]
 				{
 					'@'
 				})[1]);
 				break;
 			}
 		}
-		List<int> list = new List<int>();
+		List<int> clanIndices = new List<int>();
 		for (int i = 0; i < Mainload.ShiJia_Now.Count; i++)
 		{
 			if (Mainload.ShiJia_Now[i][0] == "0" && Mainload.ShiJia_Now[i][5].Split(new char[]
 			{
 				'|'
-			})[0] == text)
+			})[0] == cityId)
 			{
-				float num2 = (float)TrueRandom.GetRanom(100);
+				float chanceRoll = (float)TrueRandom.GetRanom(100);
 				// Each shop already present lowers the chance by 10. For example, field 3 set to
 				// 30 with 7 shops gives 30 + 30 = 60. With 10 shops only field 3 counts, and with
 				// more than 10 the bonus turns negative.
-				float num3 = float.Parse(Mainload.ShiJia_Now[i][3]) + (float)((10 - num) * 10);
-				if (num2 < num3)
+				float buildChance = float.Parse(Mainload.ShiJia_Now[i][3]) + (float)((10 - shopCount) * 10);
+				if (chanceRoll < buildChance)
 				{
-					list.Add(i);
+					clanIndices.Add(i);
 				}
 			}
 		}
-		return list;
+		return clanIndices;
 	}
 
 	/// <summary>
@@ -695,8 +695,8 @@ public partial class FormulaData : MonoBehaviour
 	/// </summary>
 	public static void GetCoinsAutoOutLineMenkeCity(int CityID)
 	{
-		int num = 0;
-		int num2 = 0;
+		int firstIncome = 0;
+		int secondIncome = 0;
 		if (Mainload.SceneID.Split(new char[]
 		{
 			'|'
@@ -742,32 +742,32 @@ public partial class FormulaData : MonoBehaviour
 					'|'
 				})[3];
 			}
-			float num3 = float.Parse(Mainload.CityData_now[CityID][0][16].Split(new char[]
+			float firstPart = float.Parse(Mainload.CityData_now[CityID][0][16].Split(new char[]
 			{
 				'|'
 			})[0]);
 			// The first part is capped at twice field 10 and the second at half of it. For
 			// example, with field 10 set to 50 the caps are 100 and 25.
-			float num4 = float.Parse(Mainload.CityData_now[CityID][0][10]) * 2f;
-			float num5 = float.Parse(Mainload.CityData_now[CityID][0][16].Split(new char[]
+			float firstCap = float.Parse(Mainload.CityData_now[CityID][0][10]) * 2f;
+			float secondPart = float.Parse(Mainload.CityData_now[CityID][0][16].Split(new char[]
 			{
 				'|'
 			})[1]);
-			float num6 = float.Parse(Mainload.CityData_now[CityID][0][10]) * 0.5f;
-			if (num3 > num4)
+			float secondCap = float.Parse(Mainload.CityData_now[CityID][0][10]) * 0.5f;
+			if (firstPart > firstCap)
 			{
-				num3 = num4;
+				firstPart = firstCap;
 			}
-			if (num5 > num6)
+			if (secondPart > secondCap)
 			{
-				num5 = num6;
+				secondPart = secondCap;
 			}
 			// Integer income rounds up. With a capped 100 and field 10 set to 50, 5000 is divided
 			// by GetRanom(80) + 120.
-			num = Mathf.CeilToInt(num3 * float.Parse(Mainload.CityData_now[CityID][0][10]) / (float)(TrueRandom.GetRanom(80) + 120));
+			firstIncome = Mathf.CeilToInt(firstPart * float.Parse(Mainload.CityData_now[CityID][0][10]) / (float)(TrueRandom.GetRanom(80) + 120));
 			// The second income also scales with FamilyData[2] and uses a larger divisor of
 			// GetRanom(80) + 200.
-			num2 = Mathf.CeilToInt(num5 * float.Parse(Mainload.CityData_now[CityID][0][10]) * float.Parse(Mainload.FamilyData[2]) / (float)(TrueRandom.GetRanom(80) + 200));
+			secondIncome = Mathf.CeilToInt(secondPart * float.Parse(Mainload.CityData_now[CityID][0][10]) * float.Parse(Mainload.FamilyData[2]) / (float)(TrueRandom.GetRanom(80) + 200));
 		}
 		else
 		{
@@ -803,38 +803,38 @@ public partial class FormulaData : MonoBehaviour
 					'|'
 				})[3];
 			}
-			float num7 = float.Parse(Mainload.CityData_now[CityID][0][16].Split(new char[]
+			float firstPart = float.Parse(Mainload.CityData_now[CityID][0][16].Split(new char[]
 			{
 				'|'
 			})[0]);
-			float num8 = float.Parse(Mainload.CityData_now[CityID][0][10]) * 2f;
-			float num9 = float.Parse(Mainload.CityData_now[CityID][0][16].Split(new char[]
+			float firstCap = float.Parse(Mainload.CityData_now[CityID][0][10]) * 2f;
+			float secondPart = float.Parse(Mainload.CityData_now[CityID][0][16].Split(new char[]
 			{
 				'|'
 			})[1]);
-			float num10 = float.Parse(Mainload.CityData_now[CityID][0][10]) * 0.5f;
-			if (num7 > num8)
+			float secondCap = float.Parse(Mainload.CityData_now[CityID][0][10]) * 0.5f;
+			if (firstPart > firstCap)
 			{
-				num7 = num8;
+				firstPart = firstCap;
 			}
-			if (num9 > num10)
+			if (secondPart > secondCap)
 			{
-				num9 = num10;
+				secondPart = secondCap;
 			}
 			// The time ratio is scaled by 0.6, so the shown city earns a share of the off-screen
 			// rate.
-			float num11 = (float)Mainload.TimeForUpdateLuRenIncity / (float)Mainload.AllTimeUpDateLuRen * 0.6f;
+			float timeScale = (float)Mainload.TimeForUpdateLuRenIncity / (float)Mainload.AllTimeUpDateLuRen * 0.6f;
 			// When PlayTimeRun[0] is 0 the scale is forced to 1, so the shown city earns the full
 			// amount.
 			if (Mainload.PlayTimeRun[0] == 0)
 			{
-				num11 = 1f;
+				timeScale = 1f;
 			}
-			num = Mathf.CeilToInt(num7 * float.Parse(Mainload.CityData_now[CityID][0][10]) * num11 / (float)(TrueRandom.GetRanom(80) + 120));
-			num2 = Mathf.CeilToInt(num9 * float.Parse(Mainload.CityData_now[CityID][0][10]) * float.Parse(Mainload.FamilyData[2]) * num11 / (float)(TrueRandom.GetRanom(80) + 200));
+			firstIncome = Mathf.CeilToInt(firstPart * float.Parse(Mainload.CityData_now[CityID][0][10]) * timeScale / (float)(TrueRandom.GetRanom(80) + 120));
+			secondIncome = Mathf.CeilToInt(secondPart * float.Parse(Mainload.CityData_now[CityID][0][10]) * float.Parse(Mainload.FamilyData[2]) * timeScale / (float)(TrueRandom.GetRanom(80) + 200));
 		}
-		FormulaData.ChangeCoins(num + num2);
-		FormulaData.Update_GetMoneyMonth(1, num + num2);
+		FormulaData.ChangeCoins(firstIncome + secondIncome);
+		FormulaData.Update_GetMoneyMonth(1, firstIncome + secondIncome);
 	}
 
 	public static int GetCoinsAutoTradeQMem()
@@ -850,19 +850,19 @@ public partial class FormulaData : MonoBehaviour
 
 	public static int ShopNumMaxPerCity()
 	{
-		int num = 0;
+		int maxShops = 0;
 		int num2 = int.Parse(Mainload.FamilyData[2]);
 		if (num2 <= 8)
 		{
-			num = num2;
+			maxShops = num2;
 		}
 		else
 		{
 			// Above 8, each further 2 points add one shop slot. For example, 12 gives 8 + 2 = 10,
 			// and 9 gives 8.
-			num = 8 + Mathf.FloorToInt((float)(num2 - 8) / 2f);
+			maxShops = 8 + Mathf.FloorToInt((float)(num2 - 8) / 2f);
 		}
-		return num;
+		return maxShops;
 	}
 
 	/// <summary>
@@ -873,7 +873,7 @@ public partial class FormulaData : MonoBehaviour
 	public static bool isHaveHouseMemberNowForGuoji(int MemberIndex)
 	{
 		bool result = true;
-		string text = Mainload.Member_now[MemberIndex][3].Split(new char[]
+		string houseId = Mainload.Member_now[MemberIndex][3].Split(new char[]
 		{
 			'|'
 		})[1];
@@ -881,7 +881,7 @@ public partial class FormulaData : MonoBehaviour
 		{
 			'|'
 		})[1]);
-		if (text == "null")
+		if (houseId == "null")
 		{
 			result = false;
 		}
@@ -894,7 +894,7 @@ public partial class FormulaData : MonoBehaviour
 				if (i != MemberIndex && Mainload.Member_now[i][3].Split(new char[]
 				{
 					'|'
-				})[1] == text && int.Parse(Mainload.Member_now[i][4].Split(new char[]
+				})[1] == houseId && int.Parse(Mainload.Member_now[i][4].Split(new char[]
 				{
 					'|'
 				})[1]) <= num)
@@ -913,7 +913,7 @@ public partial class FormulaData : MonoBehaviour
 				if (Mainload.Member_qu[j][4].Split(new char[]
 				{
 					'|'
-				})[1] == text && Mainload.Member_qu[j][2].Split(new char[]
+				})[1] == houseId && Mainload.Member_qu[j][2].Split(new char[]
 				{
 					'|'
 				})[9] != Mainload.Member_now[MemberIndex][0])
@@ -929,7 +929,7 @@ public partial class FormulaData : MonoBehaviour
 	public static bool isHaveHouseMemberNow_ZhuZhai(int MemberIndex)
 	{
 		bool result = true;
-		string text = Mainload.Member_now[MemberIndex][3].Split(new char[]
+		string houseId = Mainload.Member_now[MemberIndex][3].Split(new char[]
 		{
 			'|'
 		})[1];
@@ -937,7 +937,7 @@ public partial class FormulaData : MonoBehaviour
 		{
 			'|'
 		})[1]);
-		if (text == "null")
+		if (houseId == "null")
 		{
 			result = false;
 		}
@@ -948,7 +948,7 @@ public partial class FormulaData : MonoBehaviour
 				if (i != MemberIndex && Mainload.Member_now[i][3].Split(new char[]
 				{
 					'|'
-				})[1] == text && int.Parse(Mainload.Member_now[i][4].Split(new char[]
+				})[1] == houseId && int.Parse(Mainload.Member_now[i][4].Split(new char[]
 				{
 					'|'
 				})[1]) <= num)
@@ -965,7 +965,7 @@ public partial class FormulaData : MonoBehaviour
 				if (Mainload.Member_qu[j][4].Split(new char[]
 				{
 					'|'
-				})[1] == text && Mainload.Member_qu[j][2].Split(new char[]
+				})[1] == houseId && Mainload.Member_qu[j][2].Split(new char[]
 				{
 					'|'
 				})[9] != Mainload.Member_now[MemberIndex][0])
@@ -980,8 +980,8 @@ public partial class FormulaData : MonoBehaviour
 
 	public static bool isHaveHouseMemberNow(int MemberIndex)
 	{
-		bool flag = true;
-		string text = Mainload.Member_now[MemberIndex][3].Split(new char[]
+		bool isHouseHead = true;
+		string houseId = Mainload.Member_now[MemberIndex][3].Split(new char[]
 		{
 			'|'
 		})[1];
@@ -989,50 +989,50 @@ public partial class FormulaData : MonoBehaviour
 		{
 			'|'
 		})[1]);
-		if (text == "null")
+		if (houseId == "null")
 		{
-			flag = false;
+			isHouseHead = false;
 		}
 		// The ownership checks apply only at or above the OldFenjie[1] age. A younger member with
 		// a non-null house always returns true.
 		if (int.Parse(Mainload.Member_now[MemberIndex][6]) >= Mainload.OldFenjie[1])
 		{
-			if (flag)
+			if (isHouseHead)
 			{
 				for (int i = 0; i < Mainload.Member_now.Count; i++)
 				{
 					if (i != MemberIndex && Mainload.Member_now[i][3].Split(new char[]
 					{
 						'|'
-					})[1] == text && int.Parse(Mainload.Member_now[i][4].Split(new char[]
+					})[1] == houseId && int.Parse(Mainload.Member_now[i][4].Split(new char[]
 					{
 						'|'
 					})[1]) <= num)
 					{
-						flag = false;
+						isHouseHead = false;
 						break;
 					}
 				}
 			}
-			if (flag)
+			if (isHouseHead)
 			{
 				for (int j = 0; j < Mainload.Member_qu.Count; j++)
 				{
 					if (Mainload.Member_qu[j][4].Split(new char[]
 					{
 						'|'
-					})[1] == text && Mainload.Member_qu[j][2].Split(new char[]
+					})[1] == houseId && Mainload.Member_qu[j][2].Split(new char[]
 					{
 						'|'
 					})[9] != Mainload.Member_now[MemberIndex][0])
 					{
-						flag = false;
+						isHouseHead = false;
 						break;
 					}
 				}
 			}
 		}
-		return flag;
+		return isHouseHead;
 	}
 
 	public static float GetAddYiForXiTai(float MenKe_Yi, float XiQu_Yi)
@@ -1044,11 +1044,11 @@ public partial class FormulaData : MonoBehaviour
 	public static bool Beida_NoHuanZhai(float Shili_ZhaiZhu, float Shili_ZhaiWu)
 	{
 		bool result = false;
-		float num = (float)TrueRandom.GetRanom(100);
+		float chanceRoll = (float)TrueRandom.GetRanom(100);
 		// The chance starts at 50 and moves by 20 points per unit of difference. A difference of 1
 		// gives 70, and a difference of -2.5 gives 0.
-		float num2 = 50f + (Shili_ZhaiZhu - Shili_ZhaiWu) * 20f;
-		if (num < num2)
+		float successChance = 50f + (Shili_ZhaiZhu - Shili_ZhaiWu) * 20f;
+		if (chanceRoll < successChance)
 		{
 			result = true;
 		}
