@@ -205,7 +205,7 @@ public class EventGInfoPanelA : MonoBehaviour
             Event_Data = Mainload.CityData_now[CityID][0][6].Split('|')[EventIndex].Split('^');
             ShijiaIndex_Guan = int.Parse(Mainload.CityData_now[CityID][0][1].Split('|')[0]);
         }
-        List<string> list = new List<string>();
+        List<string> postCodes = new List<string>();
         // For D events the official is whoever holds one of two post codes built from this region.
         // Example: CityID 3, XianID 1, subtype "1" gives "5@1@1@3@1" and "5@0@1@3@1". Subtype "2"
         // changes the second code's third field to 2. City-level events use a different pair of
@@ -214,30 +214,30 @@ public class EventGInfoPanelA : MonoBehaviour
         {
             if (XianID != -1)
             {
-                List<string> list2 = new List<string>();
-                list2.Add("5@1@1@" + CityID + "@" + XianID);
-                list2.Add("5@0@1@" + CityID + "@" + XianID);
-                list = list2;
+                List<string> countyCodes = new List<string>();
+                countyCodes.Add("5@1@1@" + CityID + "@" + XianID);
+                countyCodes.Add("5@0@1@" + CityID + "@" + XianID);
+                postCodes = countyCodes;
                 if (Event_Data[0].Split('~')[1] == "2")
                 {
-                    List<string> list3 = new List<string>();
-                    list3.Add("5@1@1@" + CityID + "@" + XianID);
-                    list3.Add("5@0@2@" + CityID + "@" + XianID);
-                    list = list3;
+                    List<string> countyCodesType2 = new List<string>();
+                    countyCodesType2.Add("5@1@1@" + CityID + "@" + XianID);
+                    countyCodesType2.Add("5@0@2@" + CityID + "@" + XianID);
+                    postCodes = countyCodesType2;
                 }
             }
             else
             {
-                List<string> list4 = new List<string>();
-                list4.Add("5@3@1@" + CityID + "@" + XianID);
-                list4.Add("5@2@1@" + CityID + "@" + XianID);
-                list = list4;
+                List<string> cityCodes = new List<string>();
+                cityCodes.Add("5@3@1@" + CityID + "@" + XianID);
+                cityCodes.Add("5@2@1@" + CityID + "@" + XianID);
+                postCodes = cityCodes;
                 if (Event_Data[0].Split('~')[1] == "2")
                 {
-                    List<string> list5 = new List<string>();
-                    list5.Add("5@3@1@" + CityID + "@" + XianID);
-                    list5.Add("5@2@2@" + CityID + "@" + XianID);
-                    list = list5;
+                    List<string> cityCodesType2 = new List<string>();
+                    cityCodesType2.Add("5@3@1@" + CityID + "@" + XianID);
+                    cityCodesType2.Add("5@2@2@" + CityID + "@" + XianID);
+                    postCodes = cityCodesType2;
                 }
             }
         }
@@ -265,7 +265,7 @@ public class EventGInfoPanelA : MonoBehaviour
             {
                 for (int j = 0; j < Mainload.Member_now.Count; j++)
                 {
-                    if (list.Contains(Mainload.Member_now[j][12].Split('|')[0]))
+                    if (postCodes.Contains(Mainload.Member_now[j][12].Split('|')[0]))
                     {
                         isCanAct = true;
                         MemberIndex_Guan = j;
@@ -291,7 +291,7 @@ public class EventGInfoPanelA : MonoBehaviour
             {
                 for (int l = 0; l < Mainload.Member_other[ShijiaIndex_Guan].Count; l++)
                 {
-                    if (list.Contains(Mainload.Member_other[ShijiaIndex_Guan][l][9].Split('|')[0]))
+                    if (postCodes.Contains(Mainload.Member_other[ShijiaIndex_Guan][l][9].Split('|')[0]))
                     {
                         MemberIndex_Guan = l;
                         break;
@@ -316,7 +316,7 @@ public class EventGInfoPanelA : MonoBehaviour
             {
                 for (int n = 0; n < Mainload.Member_Hanmen.Count; n++)
                 {
-                    if (list.Contains(Mainload.Member_Hanmen[n][9].Split('|')[0]))
+                    if (postCodes.Contains(Mainload.Member_Hanmen[n][9].Split('|')[0]))
                     {
                         MemberIndex_Guan = n;
                         break;
@@ -333,13 +333,13 @@ public class EventGInfoPanelA : MonoBehaviour
         else if (Event_Data[0].Split('~')[0] == "D")
         {
             EventClassID = Event_Data[0].Split('~')[1];
-            string text = "null";
+            string regionName = "null";
             // The Text_City entry splits on '~' into the city name and a '|' list of county names
             // indexed by XianID.
-            text = ((XianID != -1) ? AllText.Text_City[CityID][Mainload.SetData[4]].Split('~')[1].Split('|')[XianID] : AllText.Text_City[CityID][Mainload.SetData[4]].Split('~')[0]);
+            regionName = ((XianID != -1) ? AllText.Text_City[CityID][Mainload.SetData[4]].Split('~')[1].Split('|')[XianID] : AllText.Text_City[CityID][Mainload.SetData[4]].Split('~')[0]);
             // In the template, "@" becomes the region name and "$" the formatted amount from
             // Event_Data[1].
-            InfoText = AllText.AllGuanEvent[int.Parse(EventClassID)][Mainload.SetData[4]].Replace("@", text).Replace("$", FormulaData.NumShow(int.Parse(Event_Data[1])));
+            InfoText = AllText.AllGuanEvent[int.Parse(EventClassID)][Mainload.SetData[4]].Replace("@", regionName).Replace("$", FormulaData.NumShow(int.Parse(Event_Data[1])));
         }
         // Event_Data holds the amount in [1], one party's family index and member id in [3]/[4],
         // and the other party's in [5]/[6]. Side C always follows the [3]/[4] party.
@@ -362,30 +362,30 @@ public class EventGInfoPanelA : MonoBehaviour
                 // Member_now, where it is field 4.
                 if (ShijiaIndex_B >= 0)
                 {
-                    bool flag = false;
-                    for (int num = 0; num < Mainload.Member_other[ShijiaIndex_B].Count; num++)
+                    bool isFound = false;
+                    for (int memberIndex = 0; memberIndex < Mainload.Member_other[ShijiaIndex_B].Count; memberIndex++)
                     {
-                        if (Event_Data[4] == Mainload.Member_other[ShijiaIndex_B][num][0])
+                        if (Event_Data[4] == Mainload.Member_other[ShijiaIndex_B][memberIndex][0])
                         {
-                            flag = true;
+                            isFound = true;
                             MemberClass_B = 0;
-                            MemberName_B = Mainload.Member_other[ShijiaIndex_B][num][2].Split('|')[0];
-                            MemberIndex_B = num;
-                            MemberIndex_C = num;
+                            MemberName_B = Mainload.Member_other[ShijiaIndex_B][memberIndex][2].Split('|')[0];
+                            MemberIndex_B = memberIndex;
+                            MemberIndex_C = memberIndex;
                             MemberClass_C = 0;
                             break;
                         }
                     }
-                    if (!flag)
+                    if (!isFound)
                     {
-                        for (int num2 = 0; num2 < Mainload.Member_Other_qu[ShijiaIndex_B].Count; num2++)
+                        for (int memberIndex = 0; memberIndex < Mainload.Member_Other_qu[ShijiaIndex_B].Count; memberIndex++)
                         {
-                            if (Event_Data[4] == Mainload.Member_Other_qu[ShijiaIndex_B][num2][0])
+                            if (Event_Data[4] == Mainload.Member_Other_qu[ShijiaIndex_B][memberIndex][0])
                             {
                                 MemberClass_B = 1;
-                                MemberName_B = Mainload.Member_Other_qu[ShijiaIndex_B][num2][2].Split('|')[0];
-                                MemberIndex_B = num2;
-                                MemberIndex_C = num2;
+                                MemberName_B = Mainload.Member_Other_qu[ShijiaIndex_B][memberIndex][2].Split('|')[0];
+                                MemberIndex_B = memberIndex;
+                                MemberIndex_C = memberIndex;
                                 MemberClass_C = 1;
                                 break;
                             }
@@ -394,31 +394,31 @@ public class EventGInfoPanelA : MonoBehaviour
                 }
                 else
                 {
-                    bool flag2 = false;
-                    for (int num3 = 0; num3 < Mainload.Member_now.Count; num3++)
+                    bool isFound = false;
+                    for (int memberIndex = 0; memberIndex < Mainload.Member_now.Count; memberIndex++)
                     {
-                        if (Event_Data[4] == Mainload.Member_now[num3][0])
+                        if (Event_Data[4] == Mainload.Member_now[memberIndex][0])
                         {
-                            flag2 = true;
+                            isFound = true;
                             MemberClass_B = 2;
-                            MemberName_B = Mainload.Member_now[num3][4].Split('|')[0];
-                            MemberIndex_B = num3;
-                            MemberIndex_C = num3;
+                            MemberName_B = Mainload.Member_now[memberIndex][4].Split('|')[0];
+                            MemberIndex_B = memberIndex;
+                            MemberIndex_C = memberIndex;
                             MemberClass_C = 2;
                             break;
                         }
                     }
-                    if (!flag2)
+                    if (!isFound)
                     {
                         // This loop has no break, so when ids repeat the last matching entry wins.
-                        for (int num4 = 0; num4 < Mainload.Member_qu.Count; num4++)
+                        for (int memberIndex = 0; memberIndex < Mainload.Member_qu.Count; memberIndex++)
                         {
-                            if (Event_Data[4] == Mainload.Member_qu[num4][0])
+                            if (Event_Data[4] == Mainload.Member_qu[memberIndex][0])
                             {
                                 MemberClass_B = 3;
-                                MemberName_B = Mainload.Member_qu[num4][2].Split('|')[0];
-                                MemberIndex_B = num4;
-                                MemberIndex_C = num4;
+                                MemberName_B = Mainload.Member_qu[memberIndex][2].Split('|')[0];
+                                MemberIndex_B = memberIndex;
+                                MemberIndex_C = memberIndex;
                                 MemberClass_C = 3;
                             }
                         }
@@ -427,27 +427,27 @@ public class EventGInfoPanelA : MonoBehaviour
                 ShijiaName_A = FormulaData.GetShijiaName(ShijiaIndex_A, false);
                 if (ShijiaIndex_A >= 0)
                 {
-                    bool flag3 = false;
-                    for (int num5 = 0; num5 < Mainload.Member_other[ShijiaIndex_A].Count; num5++)
+                    bool isFound = false;
+                    for (int memberIndex = 0; memberIndex < Mainload.Member_other[ShijiaIndex_A].Count; memberIndex++)
                     {
-                        if (Event_Data[6] == Mainload.Member_other[ShijiaIndex_A][num5][0])
+                        if (Event_Data[6] == Mainload.Member_other[ShijiaIndex_A][memberIndex][0])
                         {
-                            flag3 = true;
+                            isFound = true;
                             MemberClass_A = 0;
-                            MemberName_A = Mainload.Member_other[ShijiaIndex_A][num5][2].Split('|')[0];
-                            MemberIndex_A = num5;
+                            MemberName_A = Mainload.Member_other[ShijiaIndex_A][memberIndex][2].Split('|')[0];
+                            MemberIndex_A = memberIndex;
                             break;
                         }
                     }
-                    if (!flag3)
+                    if (!isFound)
                     {
-                        for (int num6 = 0; num6 < Mainload.Member_Other_qu[ShijiaIndex_A].Count; num6++)
+                        for (int memberIndex = 0; memberIndex < Mainload.Member_Other_qu[ShijiaIndex_A].Count; memberIndex++)
                         {
-                            if (Event_Data[6] == Mainload.Member_Other_qu[ShijiaIndex_A][num6][0])
+                            if (Event_Data[6] == Mainload.Member_Other_qu[ShijiaIndex_A][memberIndex][0])
                             {
                                 MemberClass_A = 1;
-                                MemberName_A = Mainload.Member_Other_qu[ShijiaIndex_A][num6][2].Split('|')[0];
-                                MemberIndex_A = num6;
+                                MemberName_A = Mainload.Member_Other_qu[ShijiaIndex_A][memberIndex][2].Split('|')[0];
+                                MemberIndex_A = memberIndex;
                                 // These returns end OnEnableData. The side-A lookup is the last
                                 // step, so nothing is skipped today, but code added after the
                                 // party lookups would not run on these paths.
@@ -459,27 +459,27 @@ public class EventGInfoPanelA : MonoBehaviour
                 }
                 else
                 {
-                    bool flag4 = false;
-                    for (int num7 = 0; num7 < Mainload.Member_now.Count; num7++)
+                    bool isFound = false;
+                    for (int memberIndex = 0; memberIndex < Mainload.Member_now.Count; memberIndex++)
                     {
-                        if (Event_Data[6] == Mainload.Member_now[num7][0])
+                        if (Event_Data[6] == Mainload.Member_now[memberIndex][0])
                         {
-                            flag4 = true;
+                            isFound = true;
                             MemberClass_A = 2;
-                            MemberName_A = Mainload.Member_now[num7][4].Split('|')[0];
-                            MemberIndex_A = num7;
+                            MemberName_A = Mainload.Member_now[memberIndex][4].Split('|')[0];
+                            MemberIndex_A = memberIndex;
                             break;
                         }
                     }
-                    if (!flag4)
+                    if (!isFound)
                     {
-                        for (int num8 = 0; num8 < Mainload.Member_qu.Count; num8++)
+                        for (int memberIndex = 0; memberIndex < Mainload.Member_qu.Count; memberIndex++)
                         {
-                            if (Event_Data[6] == Mainload.Member_qu[num8][0])
+                            if (Event_Data[6] == Mainload.Member_qu[memberIndex][0])
                             {
                                 MemberClass_A = 3;
-                                MemberName_A = Mainload.Member_qu[num8][2].Split('|')[0];
-                                MemberIndex_A = num8;
+                                MemberName_A = Mainload.Member_qu[memberIndex][2].Split('|')[0];
+                                MemberIndex_A = memberIndex;
                             }
                         }
                         return;
@@ -495,27 +495,27 @@ public class EventGInfoPanelA : MonoBehaviour
                 ShijiaName_B = FormulaData.GetShijiaName(ShijiaIndex_B, false);
                 if (ShijiaIndex_B >= 0)
                 {
-                    bool flag5 = false;
-                    for (int num9 = 0; num9 < Mainload.Member_other[ShijiaIndex_B].Count; num9++)
+                    bool isFound = false;
+                    for (int memberIndex = 0; memberIndex < Mainload.Member_other[ShijiaIndex_B].Count; memberIndex++)
                     {
-                        if (Event_Data[6] == Mainload.Member_other[ShijiaIndex_B][num9][0])
+                        if (Event_Data[6] == Mainload.Member_other[ShijiaIndex_B][memberIndex][0])
                         {
-                            flag5 = true;
+                            isFound = true;
                             MemberClass_B = 0;
-                            MemberName_B = Mainload.Member_other[ShijiaIndex_B][num9][2].Split('|')[0];
-                            MemberIndex_B = num9;
+                            MemberName_B = Mainload.Member_other[ShijiaIndex_B][memberIndex][2].Split('|')[0];
+                            MemberIndex_B = memberIndex;
                             break;
                         }
                     }
-                    if (!flag5)
+                    if (!isFound)
                     {
-                        for (int num10 = 0; num10 < Mainload.Member_Other_qu[ShijiaIndex_B].Count; num10++)
+                        for (int memberIndex = 0; memberIndex < Mainload.Member_Other_qu[ShijiaIndex_B].Count; memberIndex++)
                         {
-                            if (Event_Data[6] == Mainload.Member_Other_qu[ShijiaIndex_B][num10][0])
+                            if (Event_Data[6] == Mainload.Member_Other_qu[ShijiaIndex_B][memberIndex][0])
                             {
                                 MemberClass_B = 1;
-                                MemberName_B = Mainload.Member_Other_qu[ShijiaIndex_B][num10][2].Split('|')[0];
-                                MemberIndex_B = num10;
+                                MemberName_B = Mainload.Member_Other_qu[ShijiaIndex_B][memberIndex][2].Split('|')[0];
+                                MemberIndex_B = memberIndex;
                                 break;
                             }
                         }
@@ -523,27 +523,27 @@ public class EventGInfoPanelA : MonoBehaviour
                 }
                 else
                 {
-                    bool flag6 = false;
-                    for (int num11 = 0; num11 < Mainload.Member_now.Count; num11++)
+                    bool isFound = false;
+                    for (int memberIndex = 0; memberIndex < Mainload.Member_now.Count; memberIndex++)
                     {
-                        if (Event_Data[6] == Mainload.Member_now[num11][0])
+                        if (Event_Data[6] == Mainload.Member_now[memberIndex][0])
                         {
-                            flag6 = true;
+                            isFound = true;
                             MemberClass_B = 2;
-                            MemberName_B = Mainload.Member_now[num11][4].Split('|')[0];
-                            MemberIndex_B = num11;
+                            MemberName_B = Mainload.Member_now[memberIndex][4].Split('|')[0];
+                            MemberIndex_B = memberIndex;
                             break;
                         }
                     }
-                    if (!flag6)
+                    if (!isFound)
                     {
-                        for (int num12 = 0; num12 < Mainload.Member_qu.Count; num12++)
+                        for (int memberIndex = 0; memberIndex < Mainload.Member_qu.Count; memberIndex++)
                         {
-                            if (Event_Data[6] == Mainload.Member_qu[num12][0])
+                            if (Event_Data[6] == Mainload.Member_qu[memberIndex][0])
                             {
                                 MemberClass_B = 3;
-                                MemberName_B = Mainload.Member_qu[num12][2].Split('|')[0];
-                                MemberIndex_B = num12;
+                                MemberName_B = Mainload.Member_qu[memberIndex][2].Split('|')[0];
+                                MemberIndex_B = memberIndex;
                             }
                         }
                     }
@@ -551,30 +551,30 @@ public class EventGInfoPanelA : MonoBehaviour
                 ShijiaName_A = FormulaData.GetShijiaName(ShijiaIndex_A, false);
                 if (ShijiaIndex_A >= 0)
                 {
-                    bool flag7 = false;
-                    for (int num13 = 0; num13 < Mainload.Member_other[ShijiaIndex_A].Count; num13++)
+                    bool isFound = false;
+                    for (int memberIndex = 0; memberIndex < Mainload.Member_other[ShijiaIndex_A].Count; memberIndex++)
                     {
-                        if (Event_Data[4] == Mainload.Member_other[ShijiaIndex_A][num13][0])
+                        if (Event_Data[4] == Mainload.Member_other[ShijiaIndex_A][memberIndex][0])
                         {
-                            flag7 = true;
+                            isFound = true;
                             MemberClass_A = 0;
-                            MemberName_A = Mainload.Member_other[ShijiaIndex_A][num13][2].Split('|')[0];
-                            MemberIndex_A = num13;
-                            MemberIndex_C = num13;
+                            MemberName_A = Mainload.Member_other[ShijiaIndex_A][memberIndex][2].Split('|')[0];
+                            MemberIndex_A = memberIndex;
+                            MemberIndex_C = memberIndex;
                             MemberClass_C = 0;
                             break;
                         }
                     }
-                    if (!flag7)
+                    if (!isFound)
                     {
-                        for (int num14 = 0; num14 < Mainload.Member_Other_qu[ShijiaIndex_A].Count; num14++)
+                        for (int memberIndex = 0; memberIndex < Mainload.Member_Other_qu[ShijiaIndex_A].Count; memberIndex++)
                         {
-                            if (Event_Data[4] == Mainload.Member_Other_qu[ShijiaIndex_A][num14][0])
+                            if (Event_Data[4] == Mainload.Member_Other_qu[ShijiaIndex_A][memberIndex][0])
                             {
                                 MemberClass_A = 1;
-                                MemberName_A = Mainload.Member_Other_qu[ShijiaIndex_A][num14][2].Split('|')[0];
-                                MemberIndex_A = num14;
-                                MemberIndex_C = num14;
+                                MemberName_A = Mainload.Member_Other_qu[ShijiaIndex_A][memberIndex][2].Split('|')[0];
+                                MemberIndex_A = memberIndex;
+                                MemberIndex_C = memberIndex;
                                 MemberClass_C = 1;
                                 // As above, this return exits OnEnableData, so anything placed
                                 // after the lookups would be skipped here.
@@ -586,30 +586,30 @@ public class EventGInfoPanelA : MonoBehaviour
                 }
                 else
                 {
-                    bool flag8 = false;
-                    for (int num15 = 0; num15 < Mainload.Member_now.Count; num15++)
+                    bool isFound = false;
+                    for (int memberIndex = 0; memberIndex < Mainload.Member_now.Count; memberIndex++)
                     {
-                        if (Event_Data[4] == Mainload.Member_now[num15][0])
+                        if (Event_Data[4] == Mainload.Member_now[memberIndex][0])
                         {
-                            flag8 = true;
+                            isFound = true;
                             MemberClass_A = 2;
-                            MemberName_A = Mainload.Member_now[num15][4].Split('|')[0];
-                            MemberIndex_A = num15;
-                            MemberIndex_C = num15;
+                            MemberName_A = Mainload.Member_now[memberIndex][4].Split('|')[0];
+                            MemberIndex_A = memberIndex;
+                            MemberIndex_C = memberIndex;
                             MemberClass_C = 2;
                             break;
                         }
                     }
-                    if (!flag8)
+                    if (!isFound)
                     {
-                        for (int num16 = 0; num16 < Mainload.Member_qu.Count; num16++)
+                        for (int memberIndex = 0; memberIndex < Mainload.Member_qu.Count; memberIndex++)
                         {
-                            if (Event_Data[4] == Mainload.Member_qu[num16][0])
+                            if (Event_Data[4] == Mainload.Member_qu[memberIndex][0])
                             {
                                 MemberClass_A = 3;
-                                MemberName_A = Mainload.Member_qu[num16][2].Split('|')[0];
-                                MemberIndex_A = num16;
-                                MemberIndex_C = num16;
+                                MemberName_A = Mainload.Member_qu[memberIndex][2].Split('|')[0];
+                                MemberIndex_A = memberIndex;
+                                MemberIndex_C = memberIndex;
                                 MemberClass_C = 3;
                             }
                         }
@@ -680,111 +680,111 @@ public class EventGInfoPanelA : MonoBehaviour
             // object name carries the index.
             if (ShijiaIndex_Guan == -1)
             {
-                GameObject gameObject = UnityEngine.Object.Instantiate(PerMemberBTA);
-                gameObject.name = MemberIndex_Guan.ToString();
-                gameObject.transform.GetComponent<PerMemberBT>().ShowId = 15;
+                GameObject officialButton = UnityEngine.Object.Instantiate(PerMemberBTA);
+                officialButton.name = MemberIndex_Guan.ToString();
+                officialButton.transform.GetComponent<PerMemberBT>().ShowId = 15;
                 // SetParent keeps the world transform by default, so scale and local position are
                 // reset afterwards to place the button at the slot's origin.
-                gameObject.transform.SetParent(base.transform.Find("0").Find("MemberG"));
-                gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-                gameObject.transform.localPosition = new Vector3(0f, 0f, 0f);
+                officialButton.transform.SetParent(base.transform.Find("0").Find("MemberG"));
+                officialButton.transform.localScale = new Vector3(1f, 1f, 1f);
+                officialButton.transform.localPosition = new Vector3(0f, 0f, 0f);
             }
             else if (ShijiaIndex_Guan == -100)
             {
-                GameObject gameObject2 = UnityEngine.Object.Instantiate(PerMemberBTA);
-                gameObject2.name = MemberIndex_Guan.ToString();
-                gameObject2.transform.GetComponent<PerMemberBT>().ShowId = 1;
-                gameObject2.transform.SetParent(base.transform.Find("0").Find("MemberG"));
-                gameObject2.transform.localScale = new Vector3(1f, 1f, 1f);
-                gameObject2.transform.localPosition = new Vector3(0f, 0f, 0f);
+                GameObject officialButton = UnityEngine.Object.Instantiate(PerMemberBTA);
+                officialButton.name = MemberIndex_Guan.ToString();
+                officialButton.transform.GetComponent<PerMemberBT>().ShowId = 1;
+                officialButton.transform.SetParent(base.transform.Find("0").Find("MemberG"));
+                officialButton.transform.localScale = new Vector3(1f, 1f, 1f);
+                officialButton.transform.localPosition = new Vector3(0f, 0f, 0f);
             }
             else if (ShijiaIndex_Guan >= 0)
             {
-                GameObject gameObject3 = UnityEngine.Object.Instantiate(PerMemberBTA);
-                gameObject3.name = MemberIndex_Guan.ToString();
-                gameObject3.transform.GetComponent<PerMemberBT>().ShowId = 14;
-                gameObject3.transform.GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex_Guan;
-                gameObject3.transform.SetParent(base.transform.Find("0").Find("MemberG"));
-                gameObject3.transform.localScale = new Vector3(1f, 1f, 1f);
-                gameObject3.transform.localPosition = new Vector3(0f, 0f, 0f);
+                GameObject officialButton = UnityEngine.Object.Instantiate(PerMemberBTA);
+                officialButton.name = MemberIndex_Guan.ToString();
+                officialButton.transform.GetComponent<PerMemberBT>().ShowId = 14;
+                officialButton.transform.GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex_Guan;
+                officialButton.transform.SetParent(base.transform.Find("0").Find("MemberG"));
+                officialButton.transform.localScale = new Vector3(1f, 1f, 1f);
+                officialButton.transform.localPosition = new Vector3(0f, 0f, 0f);
             }
             // Party buttons pick ShowId by MemberClass: 0 gives 14 and 1 gives 61, both with the
             // family index, while 2 gives 15 and 3 gives 7.
             if (MemberClass_A == 0)
             {
-                GameObject gameObject4 = UnityEngine.Object.Instantiate(PerMemberBTA);
-                gameObject4.name = MemberIndex_A.ToString();
-                gameObject4.transform.GetComponent<PerMemberBT>().ShowId = 14;
-                gameObject4.transform.GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex_A;
-                gameObject4.transform.SetParent(base.transform.Find("0").Find("MemberA"));
-                gameObject4.transform.localScale = new Vector3(1f, 1f, 1f);
-                gameObject4.transform.localPosition = new Vector3(0f, 0f, 0f);
+                GameObject memberAButton = UnityEngine.Object.Instantiate(PerMemberBTA);
+                memberAButton.name = MemberIndex_A.ToString();
+                memberAButton.transform.GetComponent<PerMemberBT>().ShowId = 14;
+                memberAButton.transform.GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex_A;
+                memberAButton.transform.SetParent(base.transform.Find("0").Find("MemberA"));
+                memberAButton.transform.localScale = new Vector3(1f, 1f, 1f);
+                memberAButton.transform.localPosition = new Vector3(0f, 0f, 0f);
             }
             else if (MemberClass_A == 1)
             {
-                GameObject gameObject5 = UnityEngine.Object.Instantiate(PerMemberBTA);
-                gameObject5.name = MemberIndex_A.ToString();
-                gameObject5.transform.GetComponent<PerMemberBT>().ShowId = 61;
-                gameObject5.transform.GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex_A;
-                gameObject5.transform.SetParent(base.transform.Find("0").Find("MemberA"));
-                gameObject5.transform.localScale = new Vector3(1f, 1f, 1f);
-                gameObject5.transform.localPosition = new Vector3(0f, 0f, 0f);
+                GameObject memberAButton = UnityEngine.Object.Instantiate(PerMemberBTA);
+                memberAButton.name = MemberIndex_A.ToString();
+                memberAButton.transform.GetComponent<PerMemberBT>().ShowId = 61;
+                memberAButton.transform.GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex_A;
+                memberAButton.transform.SetParent(base.transform.Find("0").Find("MemberA"));
+                memberAButton.transform.localScale = new Vector3(1f, 1f, 1f);
+                memberAButton.transform.localPosition = new Vector3(0f, 0f, 0f);
             }
             else if (MemberClass_A == 2)
             {
-                GameObject gameObject6 = UnityEngine.Object.Instantiate(PerMemberBTA);
-                gameObject6.name = MemberIndex_A.ToString();
-                gameObject6.transform.GetComponent<PerMemberBT>().ShowId = 15;
-                gameObject6.transform.SetParent(base.transform.Find("0").Find("MemberA"));
-                gameObject6.transform.localScale = new Vector3(1f, 1f, 1f);
-                gameObject6.transform.localPosition = new Vector3(0f, 0f, 0f);
+                GameObject memberAButton = UnityEngine.Object.Instantiate(PerMemberBTA);
+                memberAButton.name = MemberIndex_A.ToString();
+                memberAButton.transform.GetComponent<PerMemberBT>().ShowId = 15;
+                memberAButton.transform.SetParent(base.transform.Find("0").Find("MemberA"));
+                memberAButton.transform.localScale = new Vector3(1f, 1f, 1f);
+                memberAButton.transform.localPosition = new Vector3(0f, 0f, 0f);
             }
             else if (MemberClass_A == 3)
             {
-                GameObject gameObject7 = UnityEngine.Object.Instantiate(PerMemberBTA);
-                gameObject7.name = MemberIndex_A.ToString();
-                gameObject7.transform.GetComponent<PerMemberBT>().ShowId = 7;
-                gameObject7.transform.SetParent(base.transform.Find("0").Find("MemberA"));
-                gameObject7.transform.localScale = new Vector3(1f, 1f, 1f);
-                gameObject7.transform.localPosition = new Vector3(0f, 0f, 0f);
+                GameObject memberAButton = UnityEngine.Object.Instantiate(PerMemberBTA);
+                memberAButton.name = MemberIndex_A.ToString();
+                memberAButton.transform.GetComponent<PerMemberBT>().ShowId = 7;
+                memberAButton.transform.SetParent(base.transform.Find("0").Find("MemberA"));
+                memberAButton.transform.localScale = new Vector3(1f, 1f, 1f);
+                memberAButton.transform.localPosition = new Vector3(0f, 0f, 0f);
             }
             if (MemberClass_B == 0)
             {
-                GameObject gameObject8 = UnityEngine.Object.Instantiate(PerMemberBTA);
-                gameObject8.name = MemberIndex_B.ToString();
-                gameObject8.transform.GetComponent<PerMemberBT>().ShowId = 14;
-                gameObject8.transform.GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex_B;
-                gameObject8.transform.SetParent(base.transform.Find("0").Find("MemberB"));
-                gameObject8.transform.localScale = new Vector3(1f, 1f, 1f);
-                gameObject8.transform.localPosition = new Vector3(0f, 0f, 0f);
+                GameObject memberBButton = UnityEngine.Object.Instantiate(PerMemberBTA);
+                memberBButton.name = MemberIndex_B.ToString();
+                memberBButton.transform.GetComponent<PerMemberBT>().ShowId = 14;
+                memberBButton.transform.GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex_B;
+                memberBButton.transform.SetParent(base.transform.Find("0").Find("MemberB"));
+                memberBButton.transform.localScale = new Vector3(1f, 1f, 1f);
+                memberBButton.transform.localPosition = new Vector3(0f, 0f, 0f);
             }
             else if (MemberClass_B == 1)
             {
-                GameObject gameObject9 = UnityEngine.Object.Instantiate(PerMemberBTA);
-                gameObject9.name = MemberIndex_B.ToString();
-                gameObject9.transform.GetComponent<PerMemberBT>().ShowId = 61;
-                gameObject9.transform.GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex_B;
-                gameObject9.transform.SetParent(base.transform.Find("0").Find("MemberB"));
-                gameObject9.transform.localScale = new Vector3(1f, 1f, 1f);
-                gameObject9.transform.localPosition = new Vector3(0f, 0f, 0f);
+                GameObject memberBButton = UnityEngine.Object.Instantiate(PerMemberBTA);
+                memberBButton.name = MemberIndex_B.ToString();
+                memberBButton.transform.GetComponent<PerMemberBT>().ShowId = 61;
+                memberBButton.transform.GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex_B;
+                memberBButton.transform.SetParent(base.transform.Find("0").Find("MemberB"));
+                memberBButton.transform.localScale = new Vector3(1f, 1f, 1f);
+                memberBButton.transform.localPosition = new Vector3(0f, 0f, 0f);
             }
             else if (MemberClass_B == 2)
             {
-                GameObject gameObject10 = UnityEngine.Object.Instantiate(PerMemberBTA);
-                gameObject10.name = MemberIndex_B.ToString();
-                gameObject10.transform.GetComponent<PerMemberBT>().ShowId = 15;
-                gameObject10.transform.SetParent(base.transform.Find("0").Find("MemberB"));
-                gameObject10.transform.localScale = new Vector3(1f, 1f, 1f);
-                gameObject10.transform.localPosition = new Vector3(0f, 0f, 0f);
+                GameObject memberBButton = UnityEngine.Object.Instantiate(PerMemberBTA);
+                memberBButton.name = MemberIndex_B.ToString();
+                memberBButton.transform.GetComponent<PerMemberBT>().ShowId = 15;
+                memberBButton.transform.SetParent(base.transform.Find("0").Find("MemberB"));
+                memberBButton.transform.localScale = new Vector3(1f, 1f, 1f);
+                memberBButton.transform.localPosition = new Vector3(0f, 0f, 0f);
             }
             else if (MemberClass_B == 3)
             {
-                GameObject gameObject11 = UnityEngine.Object.Instantiate(PerMemberBTA);
-                gameObject11.name = MemberIndex_B.ToString();
-                gameObject11.transform.GetComponent<PerMemberBT>().ShowId = 7;
-                gameObject11.transform.SetParent(base.transform.Find("0").Find("MemberB"));
-                gameObject11.transform.localScale = new Vector3(1f, 1f, 1f);
-                gameObject11.transform.localPosition = new Vector3(0f, 0f, 0f);
+                GameObject memberBButton = UnityEngine.Object.Instantiate(PerMemberBTA);
+                memberBButton.name = MemberIndex_B.ToString();
+                memberBButton.transform.GetComponent<PerMemberBT>().ShowId = 7;
+                memberBButton.transform.SetParent(base.transform.Find("0").Find("MemberB"));
+                memberBButton.transform.localScale = new Vector3(1f, 1f, 1f);
+                memberBButton.transform.localPosition = new Vector3(0f, 0f, 0f);
             }
             // The ruling buttons appear only when the player's own member holds the office.
             // Otherwise only the two actions are offered.
