@@ -307,16 +307,16 @@ public class Event_11_PanelA : MonoBehaviour
             {
                 UnityEngine.Object.Destroy(transform.Find("ShowA").Find("MemberA").GetChild(i).gameObject);
             }
-            GameObject gameObject = UnityEngine.Object.Instantiate(PerMemberA);
+            GameObject memberCard = UnityEngine.Object.Instantiate(PerMemberA);
             // The member index is carried in the card's name and the clan index on its component.
-            gameObject.name = MemberIndex.ToString();
-            gameObject.transform.GetComponent<PerMemberBT>().ShowId = ShowId;
-            gameObject.transform.GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex;
+            memberCard.name = MemberIndex.ToString();
+            memberCard.transform.GetComponent<PerMemberBT>().ShowId = ShowId;
+            memberCard.transform.GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex;
             // SetParent keeps the world transform by default. Scale and local position are reset
             // afterwards so the card sits at the slot's origin at normal size.
-            gameObject.transform.SetParent(transform.Find("ShowA").Find("MemberA"));
-            gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-            gameObject.transform.localPosition = new Vector3(0f, 0f, 0f);
+            memberCard.transform.SetParent(transform.Find("ShowA").Find("MemberA"));
+            memberCard.transform.localScale = new Vector3(1f, 1f, 1f);
+            memberCard.transform.localPosition = new Vector3(0f, 0f, 0f);
             return;
         }
         // Prefecture deputy, button B and slot MemberB. The steps are the same as for the head
@@ -346,13 +346,13 @@ public class Event_11_PanelA : MonoBehaviour
             {
                 UnityEngine.Object.Destroy(transform.Find("ShowA").Find("MemberB").GetChild(i).gameObject);
             }
-            GameObject gameObject = UnityEngine.Object.Instantiate(PerMemberA);
-            gameObject.name = MemberIndex.ToString();
-            gameObject.transform.GetComponent<PerMemberBT>().ShowId = ShowId;
-            gameObject.transform.GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex;
-            gameObject.transform.SetParent(transform.Find("ShowA").Find("MemberB"));
-            gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-            gameObject.transform.localPosition = new Vector3(0f, 0f, 0f);
+            GameObject memberCard = UnityEngine.Object.Instantiate(PerMemberA);
+            memberCard.name = MemberIndex.ToString();
+            memberCard.transform.GetComponent<PerMemberBT>().ShowId = ShowId;
+            memberCard.transform.GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex;
+            memberCard.transform.SetParent(transform.Find("ShowA").Find("MemberB"));
+            memberCard.transform.localScale = new Vector3(1f, 1f, 1f);
+            memberCard.transform.localPosition = new Vector3(0f, 0f, 0f);
             return;
         }
         // Prefecture deputy, button C and slot MemberC.
@@ -381,13 +381,13 @@ public class Event_11_PanelA : MonoBehaviour
             {
                 UnityEngine.Object.Destroy(transform.Find("ShowA").Find("MemberC").GetChild(i).gameObject);
             }
-            GameObject gameObject = UnityEngine.Object.Instantiate(PerMemberA);
-            gameObject.name = MemberIndex.ToString();
-            gameObject.transform.GetComponent<PerMemberBT>().ShowId = ShowId;
-            gameObject.transform.GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex;
-            gameObject.transform.SetParent(transform.Find("ShowA").Find("MemberC"));
-            gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-            gameObject.transform.localPosition = new Vector3(0f, 0f, 0f);
+            GameObject memberCard = UnityEngine.Object.Instantiate(PerMemberA);
+            memberCard.name = MemberIndex.ToString();
+            memberCard.transform.GetComponent<PerMemberBT>().ShowId = ShowId;
+            memberCard.transform.GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex;
+            memberCard.transform.SetParent(transform.Find("ShowA").Find("MemberC"));
+            memberCard.transform.localScale = new Vector3(1f, 1f, 1f);
+            memberCard.transform.localPosition = new Vector3(0f, 0f, 0f);
             return;
         }
         // Prefecture deputy, button D and slot MemberD.
@@ -416,13 +416,13 @@ public class Event_11_PanelA : MonoBehaviour
             {
                 UnityEngine.Object.Destroy(transform.Find("ShowA").Find("MemberD").GetChild(i).gameObject);
             }
-            GameObject gameObject = UnityEngine.Object.Instantiate(PerMemberA);
-            gameObject.name = MemberIndex.ToString();
-            gameObject.transform.GetComponent<PerMemberBT>().ShowId = ShowId;
-            gameObject.transform.GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex;
-            gameObject.transform.SetParent(transform.Find("ShowA").Find("MemberD"));
-            gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-            gameObject.transform.localPosition = new Vector3(0f, 0f, 0f);
+            GameObject memberCard = UnityEngine.Object.Instantiate(PerMemberA);
+            memberCard.name = MemberIndex.ToString();
+            memberCard.transform.GetComponent<PerMemberBT>().ShowId = ShowId;
+            memberCard.transform.GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex;
+            memberCard.transform.SetParent(transform.Find("ShowA").Find("MemberD"));
+            memberCard.transform.localScale = new Vector3(1f, 1f, 1f);
+            memberCard.transform.localPosition = new Vector3(0f, 0f, 0f);
             return;
         }
         // County head, on the ShowB side, button A and slot MemberA.
@@ -451,13 +451,13 @@ public class Event_11_PanelA : MonoBehaviour
             {
                 UnityEngine.Object.Destroy(transform.Find("ShowB").Find("MemberA").GetChild(i).gameObject);
             }
-            GameObject gameObject = UnityEngine.Object.Instantiate(PerMemberA);
-            gameObject.name = MemberIndex.ToString();
-            gameObject.transform.GetComponent<PerMemberBT>().ShowId = ShowId;
-            gameObject.transform.GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex;
-            gameObject.transform.SetParent(transform.Find("ShowB").Find("MemberA"));
-            gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-            gameObject.transform.localPosition = new Vector3(0f, 0f, 0f);
+            GameObject memberCard = UnityEngine.Object.Instantiate(PerMemberA);
+            memberCard.name = MemberIndex.ToString();
+            memberCard.transform.GetComponent<PerMemberBT>().ShowId = ShowId;
+            memberCard.transform.GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex;
+            memberCard.transform.SetParent(transform.Find("ShowB").Find("MemberA"));
+            memberCard.transform.localScale = new Vector3(1f, 1f, 1f);
+            memberCard.transform.localPosition = new Vector3(0f, 0f, 0f);
             return;
         }
         // County deputy, ShowB button B and slot MemberB.
@@ -486,13 +486,13 @@ public class Event_11_PanelA : MonoBehaviour
             {
                 UnityEngine.Object.Destroy(transform.Find("ShowB").Find("MemberB").GetChild(i).gameObject);
             }
-            GameObject gameObject = UnityEngine.Object.Instantiate(PerMemberA);
-            gameObject.name = MemberIndex.ToString();
-            gameObject.transform.GetComponent<PerMemberBT>().ShowId = ShowId;
-            gameObject.transform.GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex;
-            gameObject.transform.SetParent(transform.Find("ShowB").Find("MemberB"));
-            gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-            gameObject.transform.localPosition = new Vector3(0f, 0f, 0f);
+            GameObject memberCard = UnityEngine.Object.Instantiate(PerMemberA);
+            memberCard.name = MemberIndex.ToString();
+            memberCard.transform.GetComponent<PerMemberBT>().ShowId = ShowId;
+            memberCard.transform.GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex;
+            memberCard.transform.SetParent(transform.Find("ShowB").Find("MemberB"));
+            memberCard.transform.localScale = new Vector3(1f, 1f, 1f);
+            memberCard.transform.localPosition = new Vector3(0f, 0f, 0f);
             return;
         }
         // County deputy, ShowB button C and slot MemberC.
@@ -521,13 +521,13 @@ public class Event_11_PanelA : MonoBehaviour
             {
                 UnityEngine.Object.Destroy(transform.Find("ShowB").Find("MemberC").GetChild(i).gameObject);
             }
-            GameObject gameObject = UnityEngine.Object.Instantiate(PerMemberA);
-            gameObject.name = MemberIndex.ToString();
-            gameObject.transform.GetComponent<PerMemberBT>().ShowId = ShowId;
-            gameObject.transform.GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex;
-            gameObject.transform.SetParent(transform.Find("ShowB").Find("MemberC"));
-            gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-            gameObject.transform.localPosition = new Vector3(0f, 0f, 0f);
+            GameObject memberCard = UnityEngine.Object.Instantiate(PerMemberA);
+            memberCard.name = MemberIndex.ToString();
+            memberCard.transform.GetComponent<PerMemberBT>().ShowId = ShowId;
+            memberCard.transform.GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex;
+            memberCard.transform.SetParent(transform.Find("ShowB").Find("MemberC"));
+            memberCard.transform.localScale = new Vector3(1f, 1f, 1f);
+            memberCard.transform.localPosition = new Vector3(0f, 0f, 0f);
         }
     }
 
@@ -695,7 +695,7 @@ public class Event_11_PanelA : MonoBehaviour
                     '@'
                 })[2] != "0")
                 {
-                    string[] array = Mainload.Member_now[int.Parse(Member_JunShou[1])][12].Split(new char[]
+                    string[] oldPost = Mainload.Member_now[int.Parse(Member_JunShou[1])][12].Split(new char[]
                     {
                         '|'
                     })[0].Split(new char[]
@@ -704,7 +704,7 @@ public class Event_11_PanelA : MonoBehaviour
                     });
                     // Player's clan members take their name from field 4. Members of other clans
                     // and commoners take it from field 2, in both cases up to the first '|'.
-                    FormulaData.GuanZhi_Null(int.Parse(array[1]), int.Parse(array[2]), int.Parse(array[3]), int.Parse(array[4]), Mainload.Member_now[int.Parse(Member_JunShou[1])][4].Split(new char[]
+                    FormulaData.GuanZhi_Null(int.Parse(oldPost[1]), int.Parse(oldPost[2]), int.Parse(oldPost[3]), int.Parse(oldPost[4]), Mainload.Member_now[int.Parse(Member_JunShou[1])][4].Split(new char[]
                     {
                         '|'
                     })[0], 2, int.Parse(Member_JunShou[1]));
@@ -756,7 +756,7 @@ public class Event_11_PanelA : MonoBehaviour
                     // Relations with the candidate's clan are scaled by a factor of (GetRanom(40)
                     // + 80) / 100. If GetRanom(40) yields 0 to 39, that factor falls between 0.80
                     // and 1.19. The float returned is what the tip prints.
-                    float num = FormulaData.RelaxChangeShiJia(int.Parse(Member_JunShou[1]), (float)(TrueRandom.GetRanom(40) + 80) / 100f, int.Parse(Member_JunShou[0]), 0);
+                    float relationChange = FormulaData.RelaxChangeShiJia(int.Parse(Member_JunShou[1]), (float)(TrueRandom.GetRanom(40) + 80) / 100f, int.Parse(Member_JunShou[0]), 0);
                     // Tip text 103 puts the member's name in place of "@" and the amount, with two
                     // decimals, in place of "$". A return value of 12.5 shows as "12.50". This tip
                     // and the relation change happen only inside the level test, so a candidate
@@ -767,7 +767,7 @@ public class Event_11_PanelA : MonoBehaviour
                         AllText.Text_TipShow[103][Mainload.SetData[4]].Replace("@", Mainload.Member_other[int.Parse(Member_JunShou[0])][int.Parse(Member_JunShou[1])][2].Split(new char[]
                         {
                             '|'
-                        })[0]).Replace("$", num.ToString("f2"))
+                        })[0]).Replace("$", relationChange.ToString("f2"))
                     });
                 }
                 // Releases the post the other-clan candidate held. This uses field 9 instead of
@@ -780,14 +780,14 @@ public class Event_11_PanelA : MonoBehaviour
                     '@'
                 })[2] != "0")
                 {
-                    string[] array2 = Mainload.Member_other[int.Parse(Member_JunShou[0])][int.Parse(Member_JunShou[1])][9].Split(new char[]
+                    string[] oldPost = Mainload.Member_other[int.Parse(Member_JunShou[0])][int.Parse(Member_JunShou[1])][9].Split(new char[]
                     {
                         '|'
                     })[0].Split(new char[]
                     {
                         '@'
                     });
-                    FormulaData.GuanZhi_Null(int.Parse(array2[1]), int.Parse(array2[2]), int.Parse(array2[3]), int.Parse(array2[4]), Mainload.Member_other[int.Parse(Member_JunShou[0])][int.Parse(Member_JunShou[1])][2].Split(new char[]
+                    FormulaData.GuanZhi_Null(int.Parse(oldPost[1]), int.Parse(oldPost[2]), int.Parse(oldPost[3]), int.Parse(oldPost[4]), Mainload.Member_other[int.Parse(Member_JunShou[0])][int.Parse(Member_JunShou[1])][2].Split(new char[]
                     {
                         '|'
                     })[0], 2, int.Parse(Member_JunShou[1]));
@@ -836,15 +836,15 @@ public class Event_11_PanelA : MonoBehaviour
                     // Commoners have no clan relation to change. Instead, field 15 of their own
                     // row is adjusted by GetRanom(10) + 20, which is 20 to 29 if the draw is 0 to
                     // 9. For example, a draw of 5 adds "25" and the tip shows "25.00".
-                    float num = (float)(TrueRandom.GetRanom(10) + 20);
-                    Mainload.Member_Hanmen[int.Parse(Member_JunShou[1])][15] = FormulaData.YiBaiNumChange(Mainload.Member_Hanmen[int.Parse(Member_JunShou[1])][15], num.ToString(), true);
+                    float field15Change = (float)(TrueRandom.GetRanom(10) + 20);
+                    Mainload.Member_Hanmen[int.Parse(Member_JunShou[1])][15] = FormulaData.YiBaiNumChange(Mainload.Member_Hanmen[int.Parse(Member_JunShou[1])][15], field15Change.ToString(), true);
                     Mainload.Tip_Show.Add(new List<string>
                     {
                         "0",
                         AllText.Text_TipShow[103][Mainload.SetData[4]].Replace("@", Mainload.Member_Hanmen[int.Parse(Member_JunShou[1])][2].Split(new char[]
                         {
                             '|'
-                        })[0]).Replace("$", num.ToString("f2"))
+                        })[0]).Replace("$", field15Change.ToString("f2"))
                     });
                 }
                 // Releases the post the commoner held, again from field 9.
@@ -856,14 +856,14 @@ public class Event_11_PanelA : MonoBehaviour
                     '@'
                 })[2] != "0")
                 {
-                    string[] array3 = Mainload.Member_Hanmen[int.Parse(Member_JunShou[1])][9].Split(new char[]
+                    string[] oldPost = Mainload.Member_Hanmen[int.Parse(Member_JunShou[1])][9].Split(new char[]
                     {
                         '|'
                     })[0].Split(new char[]
                     {
                         '@'
                     });
-                    FormulaData.GuanZhi_Null(int.Parse(array3[1]), int.Parse(array3[2]), int.Parse(array3[3]), int.Parse(array3[4]), Mainload.Member_Hanmen[int.Parse(Member_JunShou[1])][2].Split(new char[]
+                    FormulaData.GuanZhi_Null(int.Parse(oldPost[1]), int.Parse(oldPost[2]), int.Parse(oldPost[3]), int.Parse(oldPost[4]), Mainload.Member_Hanmen[int.Parse(Member_JunShou[1])][2].Split(new char[]
                     {
                         '|'
                     })[0], 2, int.Parse(Member_JunShou[1]));
@@ -918,14 +918,14 @@ public class Event_11_PanelA : MonoBehaviour
                     '@'
                 })[2] != "0")
                 {
-                    string[] array4 = Mainload.Member_now[int.Parse(Member_JunCheng[1])][12].Split(new char[]
+                    string[] oldPost = Mainload.Member_now[int.Parse(Member_JunCheng[1])][12].Split(new char[]
                     {
                         '|'
                     })[0].Split(new char[]
                     {
                         '@'
                     });
-                    FormulaData.GuanZhi_Null(int.Parse(array4[1]), int.Parse(array4[2]), int.Parse(array4[3]), int.Parse(array4[4]), Mainload.Member_now[int.Parse(Member_JunCheng[1])][4].Split(new char[]
+                    FormulaData.GuanZhi_Null(int.Parse(oldPost[1]), int.Parse(oldPost[2]), int.Parse(oldPost[3]), int.Parse(oldPost[4]), Mainload.Member_now[int.Parse(Member_JunCheng[1])][4].Split(new char[]
                     {
                         '|'
                     })[0], 2, int.Parse(Member_JunCheng[1]));
@@ -967,14 +967,14 @@ public class Event_11_PanelA : MonoBehaviour
                             FormulaData.CreatMemberBuff_HouTian(int.Parse(Member_JunCheng[0]), 0, int.Parse(Member_JunCheng[1]), 14);
                         }
                     }
-                    float num2 = FormulaData.RelaxChangeShiJia(int.Parse(Member_JunCheng[1]), (float)(TrueRandom.GetRanom(40) + 80) / 100f, int.Parse(Member_JunCheng[0]), 0);
+                    float relationChange = FormulaData.RelaxChangeShiJia(int.Parse(Member_JunCheng[1]), (float)(TrueRandom.GetRanom(40) + 80) / 100f, int.Parse(Member_JunCheng[0]), 0);
                     Mainload.Tip_Show.Add(new List<string>
                     {
                         "0",
                         AllText.Text_TipShow[103][Mainload.SetData[4]].Replace("@", Mainload.Member_other[int.Parse(Member_JunCheng[0])][int.Parse(Member_JunCheng[1])][2].Split(new char[]
                         {
                             '|'
-                        })[0]).Replace("$", num2.ToString("f2"))
+                        })[0]).Replace("$", relationChange.ToString("f2"))
                     });
                 }
                 if (Mainload.Member_other[int.Parse(Member_JunCheng[0])][int.Parse(Member_JunCheng[1])][9].Split(new char[]
@@ -985,14 +985,14 @@ public class Event_11_PanelA : MonoBehaviour
                     '@'
                 })[2] != "0")
                 {
-                    string[] array5 = Mainload.Member_other[int.Parse(Member_JunCheng[0])][int.Parse(Member_JunCheng[1])][9].Split(new char[]
+                    string[] oldPost = Mainload.Member_other[int.Parse(Member_JunCheng[0])][int.Parse(Member_JunCheng[1])][9].Split(new char[]
                     {
                         '|'
                     })[0].Split(new char[]
                     {
                         '@'
                     });
-                    FormulaData.GuanZhi_Null(int.Parse(array5[1]), int.Parse(array5[2]), int.Parse(array5[3]), int.Parse(array5[4]), Mainload.Member_other[int.Parse(Member_JunCheng[0])][int.Parse(Member_JunCheng[1])][2].Split(new char[]
+                    FormulaData.GuanZhi_Null(int.Parse(oldPost[1]), int.Parse(oldPost[2]), int.Parse(oldPost[3]), int.Parse(oldPost[4]), Mainload.Member_other[int.Parse(Member_JunCheng[0])][int.Parse(Member_JunCheng[1])][2].Split(new char[]
                     {
                         '|'
                     })[0], 2, int.Parse(Member_JunCheng[1]));
@@ -1033,15 +1033,15 @@ public class Event_11_PanelA : MonoBehaviour
                             FormulaData.CreatMemberBuff_HouTian(int.Parse(Member_JunCheng[0]), 0, int.Parse(Member_JunCheng[1]), 14);
                         }
                     }
-                    float num = (float)(TrueRandom.GetRanom(10) + 20);
-                    Mainload.Member_Hanmen[int.Parse(Member_JunCheng[1])][15] = FormulaData.YiBaiNumChange(Mainload.Member_Hanmen[int.Parse(Member_JunCheng[1])][15], num.ToString(), true);
+                    float field15Change = (float)(TrueRandom.GetRanom(10) + 20);
+                    Mainload.Member_Hanmen[int.Parse(Member_JunCheng[1])][15] = FormulaData.YiBaiNumChange(Mainload.Member_Hanmen[int.Parse(Member_JunCheng[1])][15], field15Change.ToString(), true);
                     Mainload.Tip_Show.Add(new List<string>
                     {
                         "0",
                         AllText.Text_TipShow[103][Mainload.SetData[4]].Replace("@", Mainload.Member_Hanmen[int.Parse(Member_JunCheng[1])][2].Split(new char[]
                         {
                             '|'
-                        })[0]).Replace("$", num.ToString("f2"))
+                        })[0]).Replace("$", field15Change.ToString("f2"))
                     });
                 }
                 if (Mainload.Member_Hanmen[int.Parse(Member_JunCheng[1])][9].Split(new char[]
@@ -1052,14 +1052,14 @@ public class Event_11_PanelA : MonoBehaviour
                     '@'
                 })[2] != "0")
                 {
-                    string[] array6 = Mainload.Member_Hanmen[int.Parse(Member_JunCheng[1])][9].Split(new char[]
+                    string[] oldPost = Mainload.Member_Hanmen[int.Parse(Member_JunCheng[1])][9].Split(new char[]
                     {
                         '|'
                     })[0].Split(new char[]
                     {
                         '@'
                     });
-                    FormulaData.GuanZhi_Null(int.Parse(array6[1]), int.Parse(array6[2]), int.Parse(array6[3]), int.Parse(array6[4]), Mainload.Member_Hanmen[int.Parse(Member_JunCheng[1])][2].Split(new char[]
+                    FormulaData.GuanZhi_Null(int.Parse(oldPost[1]), int.Parse(oldPost[2]), int.Parse(oldPost[3]), int.Parse(oldPost[4]), Mainload.Member_Hanmen[int.Parse(Member_JunCheng[1])][2].Split(new char[]
                     {
                         '|'
                     })[0], 2, int.Parse(Member_JunCheng[1]));
@@ -1112,14 +1112,14 @@ public class Event_11_PanelA : MonoBehaviour
                     '@'
                 })[2] != "0")
                 {
-                    string[] array7 = Mainload.Member_now[int.Parse(Member_JunWei[1])][12].Split(new char[]
+                    string[] oldPost = Mainload.Member_now[int.Parse(Member_JunWei[1])][12].Split(new char[]
                     {
                         '|'
                     })[0].Split(new char[]
                     {
                         '@'
                     });
-                    FormulaData.GuanZhi_Null(int.Parse(array7[1]), int.Parse(array7[2]), int.Parse(array7[3]), int.Parse(array7[4]), Mainload.Member_now[int.Parse(Member_JunWei[1])][4].Split(new char[]
+                    FormulaData.GuanZhi_Null(int.Parse(oldPost[1]), int.Parse(oldPost[2]), int.Parse(oldPost[3]), int.Parse(oldPost[4]), Mainload.Member_now[int.Parse(Member_JunWei[1])][4].Split(new char[]
                     {
                         '|'
                     })[0], 2, int.Parse(Member_JunWei[1]));
@@ -1160,14 +1160,14 @@ public class Event_11_PanelA : MonoBehaviour
                             FormulaData.CreatMemberBuff_HouTian(int.Parse(Member_JunWei[0]), 0, int.Parse(Member_JunWei[1]), 14);
                         }
                     }
-                    float num3 = FormulaData.RelaxChangeShiJia(int.Parse(Member_JunWei[1]), (float)(TrueRandom.GetRanom(40) + 80) / 100f, int.Parse(Member_JunWei[0]), 0);
+                    float relationChange = FormulaData.RelaxChangeShiJia(int.Parse(Member_JunWei[1]), (float)(TrueRandom.GetRanom(40) + 80) / 100f, int.Parse(Member_JunWei[0]), 0);
                     Mainload.Tip_Show.Add(new List<string>
                     {
                         "0",
                         AllText.Text_TipShow[103][Mainload.SetData[4]].Replace("@", Mainload.Member_other[int.Parse(Member_JunWei[0])][int.Parse(Member_JunWei[1])][2].Split(new char[]
                         {
                             '|'
-                        })[0]).Replace("$", num3.ToString("f2"))
+                        })[0]).Replace("$", relationChange.ToString("f2"))
                     });
                 }
                 if (Mainload.Member_other[int.Parse(Member_JunWei[0])][int.Parse(Member_JunWei[1])][9].Split(new char[]
@@ -1178,14 +1178,14 @@ public class Event_11_PanelA : MonoBehaviour
                     '@'
                 })[2] != "0")
                 {
-                    string[] array8 = Mainload.Member_other[int.Parse(Member_JunWei[0])][int.Parse(Member_JunWei[1])][9].Split(new char[]
+                    string[] oldPost = Mainload.Member_other[int.Parse(Member_JunWei[0])][int.Parse(Member_JunWei[1])][9].Split(new char[]
                     {
                         '|'
                     })[0].Split(new char[]
                     {
                         '@'
                     });
-                    FormulaData.GuanZhi_Null(int.Parse(array8[1]), int.Parse(array8[2]), int.Parse(array8[3]), int.Parse(array8[4]), Mainload.Member_other[int.Parse(Member_JunWei[0])][int.Parse(Member_JunWei[1])][2].Split(new char[]
+                    FormulaData.GuanZhi_Null(int.Parse(oldPost[1]), int.Parse(oldPost[2]), int.Parse(oldPost[3]), int.Parse(oldPost[4]), Mainload.Member_other[int.Parse(Member_JunWei[0])][int.Parse(Member_JunWei[1])][2].Split(new char[]
                     {
                         '|'
                     })[0], 2, int.Parse(Member_JunWei[1]));
@@ -1226,15 +1226,15 @@ public class Event_11_PanelA : MonoBehaviour
                             FormulaData.CreatMemberBuff_HouTian(int.Parse(Member_JunWei[0]), 0, int.Parse(Member_JunWei[1]), 14);
                         }
                     }
-                    float num2 = (float)(TrueRandom.GetRanom(10) + 20);
-                    Mainload.Member_Hanmen[int.Parse(Member_JunWei[1])][15] = FormulaData.YiBaiNumChange(Mainload.Member_Hanmen[int.Parse(Member_JunWei[1])][15], num2.ToString(), true);
+                    float field15Change = (float)(TrueRandom.GetRanom(10) + 20);
+                    Mainload.Member_Hanmen[int.Parse(Member_JunWei[1])][15] = FormulaData.YiBaiNumChange(Mainload.Member_Hanmen[int.Parse(Member_JunWei[1])][15], field15Change.ToString(), true);
                     Mainload.Tip_Show.Add(new List<string>
                     {
                         "0",
                         AllText.Text_TipShow[103][Mainload.SetData[4]].Replace("@", Mainload.Member_Hanmen[int.Parse(Member_JunWei[1])][2].Split(new char[]
                         {
                             '|'
-                        })[0]).Replace("$", num2.ToString("f2"))
+                        })[0]).Replace("$", field15Change.ToString("f2"))
                     });
                 }
                 if (Mainload.Member_Hanmen[int.Parse(Member_JunWei[1])][9].Split(new char[]
@@ -1245,14 +1245,14 @@ public class Event_11_PanelA : MonoBehaviour
                     '@'
                 })[2] != "0")
                 {
-                    string[] array9 = Mainload.Member_Hanmen[int.Parse(Member_JunWei[1])][9].Split(new char[]
+                    string[] oldPost = Mainload.Member_Hanmen[int.Parse(Member_JunWei[1])][9].Split(new char[]
                     {
                         '|'
                     })[0].Split(new char[]
                     {
                         '@'
                     });
-                    FormulaData.GuanZhi_Null(int.Parse(array9[1]), int.Parse(array9[2]), int.Parse(array9[3]), int.Parse(array9[4]), Mainload.Member_Hanmen[int.Parse(Member_JunWei[1])][2].Split(new char[]
+                    FormulaData.GuanZhi_Null(int.Parse(oldPost[1]), int.Parse(oldPost[2]), int.Parse(oldPost[3]), int.Parse(oldPost[4]), Mainload.Member_Hanmen[int.Parse(Member_JunWei[1])][2].Split(new char[]
                     {
                         '|'
                     })[0], 2, int.Parse(Member_JunWei[1]));
@@ -1306,14 +1306,14 @@ public class Event_11_PanelA : MonoBehaviour
                     '@'
                 })[2] != "0")
                 {
-                    string[] array10 = Mainload.Member_now[int.Parse(Member_JianYuShi[1])][12].Split(new char[]
+                    string[] oldPost = Mainload.Member_now[int.Parse(Member_JianYuShi[1])][12].Split(new char[]
                     {
                         '|'
                     })[0].Split(new char[]
                     {
                         '@'
                     });
-                    FormulaData.GuanZhi_Null(int.Parse(array10[1]), int.Parse(array10[2]), int.Parse(array10[3]), int.Parse(array10[4]), Mainload.Member_now[int.Parse(Member_JianYuShi[1])][4].Split(new char[]
+                    FormulaData.GuanZhi_Null(int.Parse(oldPost[1]), int.Parse(oldPost[2]), int.Parse(oldPost[3]), int.Parse(oldPost[4]), Mainload.Member_now[int.Parse(Member_JianYuShi[1])][4].Split(new char[]
                     {
                         '|'
                     })[0], 2, int.Parse(Member_JianYuShi[1]));
@@ -1354,14 +1354,14 @@ public class Event_11_PanelA : MonoBehaviour
                             FormulaData.CreatMemberBuff_HouTian(int.Parse(Member_JianYuShi[0]), 0, int.Parse(Member_JianYuShi[1]), 14);
                         }
                     }
-                    float num4 = FormulaData.RelaxChangeShiJia(int.Parse(Member_JianYuShi[1]), (float)(TrueRandom.GetRanom(40) + 80) / 100f, int.Parse(Member_JianYuShi[0]), 0);
+                    float relationChange = FormulaData.RelaxChangeShiJia(int.Parse(Member_JianYuShi[1]), (float)(TrueRandom.GetRanom(40) + 80) / 100f, int.Parse(Member_JianYuShi[0]), 0);
                     Mainload.Tip_Show.Add(new List<string>
                     {
                         "0",
                         AllText.Text_TipShow[103][Mainload.SetData[4]].Replace("@", Mainload.Member_other[int.Parse(Member_JianYuShi[0])][int.Parse(Member_JianYuShi[1])][2].Split(new char[]
                         {
                             '|'
-                        })[0]).Replace("$", num4.ToString("f2"))
+                        })[0]).Replace("$", relationChange.ToString("f2"))
                     });
                 }
                 if (Mainload.Member_other[int.Parse(Member_JianYuShi[0])][int.Parse(Member_JianYuShi[1])][9].Split(new char[]
@@ -1372,14 +1372,14 @@ public class Event_11_PanelA : MonoBehaviour
                     '@'
                 })[2] != "0")
                 {
-                    string[] array11 = Mainload.Member_other[int.Parse(Member_JianYuShi[0])][int.Parse(Member_JianYuShi[1])][9].Split(new char[]
+                    string[] oldPost = Mainload.Member_other[int.Parse(Member_JianYuShi[0])][int.Parse(Member_JianYuShi[1])][9].Split(new char[]
                     {
                         '|'
                     })[0].Split(new char[]
                     {
                         '@'
                     });
-                    FormulaData.GuanZhi_Null(int.Parse(array11[1]), int.Parse(array11[2]), int.Parse(array11[3]), int.Parse(array11[4]), Mainload.Member_other[int.Parse(Member_JianYuShi[0])][int.Parse(Member_JianYuShi[1])][2].Split(new char[]
+                    FormulaData.GuanZhi_Null(int.Parse(oldPost[1]), int.Parse(oldPost[2]), int.Parse(oldPost[3]), int.Parse(oldPost[4]), Mainload.Member_other[int.Parse(Member_JianYuShi[0])][int.Parse(Member_JianYuShi[1])][2].Split(new char[]
                     {
                         '|'
                     })[0], 2, int.Parse(Member_JianYuShi[1]));
@@ -1420,15 +1420,15 @@ public class Event_11_PanelA : MonoBehaviour
                             FormulaData.CreatMemberBuff_HouTian(int.Parse(Member_JianYuShi[0]), 0, int.Parse(Member_JianYuShi[1]), 14);
                         }
                     }
-                    float num2 = (float)(TrueRandom.GetRanom(10) + 20);
-                    Mainload.Member_Hanmen[int.Parse(Member_JianYuShi[1])][15] = FormulaData.YiBaiNumChange(Mainload.Member_Hanmen[int.Parse(Member_JianYuShi[1])][15], num2.ToString(), true);
+                    float field15Change = (float)(TrueRandom.GetRanom(10) + 20);
+                    Mainload.Member_Hanmen[int.Parse(Member_JianYuShi[1])][15] = FormulaData.YiBaiNumChange(Mainload.Member_Hanmen[int.Parse(Member_JianYuShi[1])][15], field15Change.ToString(), true);
                     Mainload.Tip_Show.Add(new List<string>
                     {
                         "0",
                         AllText.Text_TipShow[103][Mainload.SetData[4]].Replace("@", Mainload.Member_Hanmen[int.Parse(Member_JianYuShi[1])][2].Split(new char[]
                         {
                             '|'
-                        })[0]).Replace("$", num2.ToString("f2"))
+                        })[0]).Replace("$", field15Change.ToString("f2"))
                     });
                 }
                 if (Mainload.Member_Hanmen[int.Parse(Member_JianYuShi[1])][9].Split(new char[]
@@ -1439,14 +1439,14 @@ public class Event_11_PanelA : MonoBehaviour
                     '@'
                 })[2] != "0")
                 {
-                    string[] array12 = Mainload.Member_Hanmen[int.Parse(Member_JianYuShi[1])][9].Split(new char[]
+                    string[] oldPost = Mainload.Member_Hanmen[int.Parse(Member_JianYuShi[1])][9].Split(new char[]
                     {
                         '|'
                     })[0].Split(new char[]
                     {
                         '@'
                     });
-                    FormulaData.GuanZhi_Null(int.Parse(array12[1]), int.Parse(array12[2]), int.Parse(array12[3]), int.Parse(array12[4]), Mainload.Member_Hanmen[int.Parse(Member_JianYuShi[1])][2].Split(new char[]
+                    FormulaData.GuanZhi_Null(int.Parse(oldPost[1]), int.Parse(oldPost[2]), int.Parse(oldPost[3]), int.Parse(oldPost[4]), Mainload.Member_Hanmen[int.Parse(Member_JianYuShi[1])][2].Split(new char[]
                     {
                         '|'
                     })[0], 2, int.Parse(Member_JianYuShi[1]));
@@ -1500,14 +1500,14 @@ public class Event_11_PanelA : MonoBehaviour
                     '@'
                 })[2] != "0")
                 {
-                    string[] array13 = Mainload.Member_now[int.Parse(Member_XianLing[1])][12].Split(new char[]
+                    string[] oldPost = Mainload.Member_now[int.Parse(Member_XianLing[1])][12].Split(new char[]
                     {
                         '|'
                     })[0].Split(new char[]
                     {
                         '@'
                     });
-                    FormulaData.GuanZhi_Null(int.Parse(array13[1]), int.Parse(array13[2]), int.Parse(array13[3]), int.Parse(array13[4]), Mainload.Member_now[int.Parse(Member_XianLing[1])][4].Split(new char[]
+                    FormulaData.GuanZhi_Null(int.Parse(oldPost[1]), int.Parse(oldPost[2]), int.Parse(oldPost[3]), int.Parse(oldPost[4]), Mainload.Member_now[int.Parse(Member_XianLing[1])][4].Split(new char[]
                     {
                         '|'
                     })[0], 2, int.Parse(Member_XianLing[1]));
@@ -1549,14 +1549,14 @@ public class Event_11_PanelA : MonoBehaviour
                             FormulaData.CreatMemberBuff_HouTian(int.Parse(Member_XianLing[0]), 0, int.Parse(Member_XianLing[1]), 14);
                         }
                     }
-                    float num5 = FormulaData.RelaxChangeShiJia(int.Parse(Member_XianLing[1]), (float)(TrueRandom.GetRanom(40) + 80) / 100f, int.Parse(Member_XianLing[0]), 0);
+                    float relationChange = FormulaData.RelaxChangeShiJia(int.Parse(Member_XianLing[1]), (float)(TrueRandom.GetRanom(40) + 80) / 100f, int.Parse(Member_XianLing[0]), 0);
                     Mainload.Tip_Show.Add(new List<string>
                     {
                         "0",
                         AllText.Text_TipShow[103][Mainload.SetData[4]].Replace("@", Mainload.Member_other[int.Parse(Member_XianLing[0])][int.Parse(Member_XianLing[1])][2].Split(new char[]
                         {
                             '|'
-                        })[0]).Replace("$", num5.ToString("f2"))
+                        })[0]).Replace("$", relationChange.ToString("f2"))
                     });
                 }
                 if (Mainload.Member_other[int.Parse(Member_XianLing[0])][int.Parse(Member_XianLing[1])][9].Split(new char[]
@@ -1567,14 +1567,14 @@ public class Event_11_PanelA : MonoBehaviour
                     '@'
                 })[2] != "0")
                 {
-                    string[] array14 = Mainload.Member_other[int.Parse(Member_XianLing[0])][int.Parse(Member_XianLing[1])][9].Split(new char[]
+                    string[] oldPost = Mainload.Member_other[int.Parse(Member_XianLing[0])][int.Parse(Member_XianLing[1])][9].Split(new char[]
                     {
                         '|'
                     })[0].Split(new char[]
                     {
                         '@'
                     });
-                    FormulaData.GuanZhi_Null(int.Parse(array14[1]), int.Parse(array14[2]), int.Parse(array14[3]), int.Parse(array14[4]), Mainload.Member_other[int.Parse(Member_XianLing[0])][int.Parse(Member_XianLing[1])][2].Split(new char[]
+                    FormulaData.GuanZhi_Null(int.Parse(oldPost[1]), int.Parse(oldPost[2]), int.Parse(oldPost[3]), int.Parse(oldPost[4]), Mainload.Member_other[int.Parse(Member_XianLing[0])][int.Parse(Member_XianLing[1])][2].Split(new char[]
                     {
                         '|'
                     })[0], 2, int.Parse(Member_XianLing[1]));
@@ -1615,15 +1615,15 @@ public class Event_11_PanelA : MonoBehaviour
                             FormulaData.CreatMemberBuff_HouTian(int.Parse(Member_XianLing[0]), 0, int.Parse(Member_XianLing[1]), 14);
                         }
                     }
-                    float num5 = (float)(TrueRandom.GetRanom(10) + 20);
-                    Mainload.Member_Hanmen[int.Parse(Member_XianLing[1])][15] = FormulaData.YiBaiNumChange(Mainload.Member_Hanmen[int.Parse(Member_XianLing[1])][15], num5.ToString(), true);
+                    float field15Change = (float)(TrueRandom.GetRanom(10) + 20);
+                    Mainload.Member_Hanmen[int.Parse(Member_XianLing[1])][15] = FormulaData.YiBaiNumChange(Mainload.Member_Hanmen[int.Parse(Member_XianLing[1])][15], field15Change.ToString(), true);
                     Mainload.Tip_Show.Add(new List<string>
                     {
                         "0",
                         AllText.Text_TipShow[103][Mainload.SetData[4]].Replace("@", Mainload.Member_Hanmen[int.Parse(Member_XianLing[1])][2].Split(new char[]
                         {
                             '|'
-                        })[0]).Replace("$", num5.ToString("f2"))
+                        })[0]).Replace("$", field15Change.ToString("f2"))
                     });
                 }
                 if (Mainload.Member_Hanmen[int.Parse(Member_XianLing[1])][9].Split(new char[]
@@ -1634,14 +1634,14 @@ public class Event_11_PanelA : MonoBehaviour
                     '@'
                 })[2] != "0")
                 {
-                    string[] array15 = Mainload.Member_Hanmen[int.Parse(Member_XianLing[1])][9].Split(new char[]
+                    string[] oldPost = Mainload.Member_Hanmen[int.Parse(Member_XianLing[1])][9].Split(new char[]
                     {
                         '|'
                     })[0].Split(new char[]
                     {
                         '@'
                     });
-                    FormulaData.GuanZhi_Null(int.Parse(array15[1]), int.Parse(array15[2]), int.Parse(array15[3]), int.Parse(array15[4]), Mainload.Member_Hanmen[int.Parse(Member_XianLing[1])][2].Split(new char[]
+                    FormulaData.GuanZhi_Null(int.Parse(oldPost[1]), int.Parse(oldPost[2]), int.Parse(oldPost[3]), int.Parse(oldPost[4]), Mainload.Member_Hanmen[int.Parse(Member_XianLing[1])][2].Split(new char[]
                     {
                         '|'
                     })[0], 2, int.Parse(Member_XianLing[1]));
@@ -1684,14 +1684,14 @@ public class Event_11_PanelA : MonoBehaviour
                     '@'
                 })[2] != "0")
                 {
-                    string[] array16 = Mainload.Member_now[int.Parse(Member_XianCheng[1])][12].Split(new char[]
+                    string[] oldPost = Mainload.Member_now[int.Parse(Member_XianCheng[1])][12].Split(new char[]
                     {
                         '|'
                     })[0].Split(new char[]
                     {
                         '@'
                     });
-                    FormulaData.GuanZhi_Null(int.Parse(array16[1]), int.Parse(array16[2]), int.Parse(array16[3]), int.Parse(array16[4]), Mainload.Member_now[int.Parse(Member_XianCheng[1])][4].Split(new char[]
+                    FormulaData.GuanZhi_Null(int.Parse(oldPost[1]), int.Parse(oldPost[2]), int.Parse(oldPost[3]), int.Parse(oldPost[4]), Mainload.Member_now[int.Parse(Member_XianCheng[1])][4].Split(new char[]
                     {
                         '|'
                     })[0], 2, int.Parse(Member_XianCheng[1]));
@@ -1723,14 +1723,14 @@ public class Event_11_PanelA : MonoBehaviour
                             FormulaData.CreatMemberBuff_HouTian(int.Parse(Member_XianCheng[0]), 0, int.Parse(Member_XianCheng[1]), 14);
                         }
                     }
-                    float num6 = FormulaData.RelaxChangeShiJia(int.Parse(Member_XianCheng[1]), (float)(TrueRandom.GetRanom(40) + 80) / 100f, int.Parse(Member_XianCheng[0]), 0);
+                    float relationChange = FormulaData.RelaxChangeShiJia(int.Parse(Member_XianCheng[1]), (float)(TrueRandom.GetRanom(40) + 80) / 100f, int.Parse(Member_XianCheng[0]), 0);
                     Mainload.Tip_Show.Add(new List<string>
                     {
                         "0",
                         AllText.Text_TipShow[103][Mainload.SetData[4]].Replace("@", Mainload.Member_other[int.Parse(Member_XianCheng[0])][int.Parse(Member_XianCheng[1])][2].Split(new char[]
                         {
                             '|'
-                        })[0]).Replace("$", num6.ToString("f2"))
+                        })[0]).Replace("$", relationChange.ToString("f2"))
                     });
                 }
                 if (Mainload.Member_other[int.Parse(Member_XianCheng[0])][int.Parse(Member_XianCheng[1])][9].Split(new char[]
@@ -1741,14 +1741,14 @@ public class Event_11_PanelA : MonoBehaviour
                     '@'
                 })[2] != "0")
                 {
-                    string[] array17 = Mainload.Member_other[int.Parse(Member_XianCheng[0])][int.Parse(Member_XianCheng[1])][9].Split(new char[]
+                    string[] oldPost = Mainload.Member_other[int.Parse(Member_XianCheng[0])][int.Parse(Member_XianCheng[1])][9].Split(new char[]
                     {
                         '|'
                     })[0].Split(new char[]
                     {
                         '@'
                     });
-                    FormulaData.GuanZhi_Null(int.Parse(array17[1]), int.Parse(array17[2]), int.Parse(array17[3]), int.Parse(array17[4]), Mainload.Member_other[int.Parse(Member_XianCheng[0])][int.Parse(Member_XianCheng[1])][2].Split(new char[]
+                    FormulaData.GuanZhi_Null(int.Parse(oldPost[1]), int.Parse(oldPost[2]), int.Parse(oldPost[3]), int.Parse(oldPost[4]), Mainload.Member_other[int.Parse(Member_XianCheng[0])][int.Parse(Member_XianCheng[1])][2].Split(new char[]
                     {
                         '|'
                     })[0], 2, int.Parse(Member_XianCheng[1]));
@@ -1777,15 +1777,15 @@ public class Event_11_PanelA : MonoBehaviour
                             FormulaData.CreatMemberBuff_HouTian(int.Parse(Member_XianCheng[0]), 0, int.Parse(Member_XianCheng[1]), 14);
                         }
                     }
-                    float num6 = (float)(TrueRandom.GetRanom(10) + 20);
-                    Mainload.Member_Hanmen[int.Parse(Member_XianCheng[1])][15] = FormulaData.YiBaiNumChange(Mainload.Member_Hanmen[int.Parse(Member_XianCheng[1])][15], num6.ToString(), true);
+                    float field15Change = (float)(TrueRandom.GetRanom(10) + 20);
+                    Mainload.Member_Hanmen[int.Parse(Member_XianCheng[1])][15] = FormulaData.YiBaiNumChange(Mainload.Member_Hanmen[int.Parse(Member_XianCheng[1])][15], field15Change.ToString(), true);
                     Mainload.Tip_Show.Add(new List<string>
                     {
                         "0",
                         AllText.Text_TipShow[103][Mainload.SetData[4]].Replace("@", Mainload.Member_Hanmen[int.Parse(Member_XianCheng[1])][2].Split(new char[]
                         {
                             '|'
-                        })[0]).Replace("$", num6.ToString("f2"))
+                        })[0]).Replace("$", field15Change.ToString("f2"))
                     });
                 }
                 if (Mainload.Member_Hanmen[int.Parse(Member_XianCheng[1])][9].Split(new char[]
@@ -1796,14 +1796,14 @@ public class Event_11_PanelA : MonoBehaviour
                     '@'
                 })[2] != "0")
                 {
-                    string[] array18 = Mainload.Member_Hanmen[int.Parse(Member_XianCheng[1])][9].Split(new char[]
+                    string[] oldPost = Mainload.Member_Hanmen[int.Parse(Member_XianCheng[1])][9].Split(new char[]
                     {
                         '|'
                     })[0].Split(new char[]
                     {
                         '@'
                     });
-                    FormulaData.GuanZhi_Null(int.Parse(array18[1]), int.Parse(array18[2]), int.Parse(array18[3]), int.Parse(array18[4]), Mainload.Member_Hanmen[int.Parse(Member_XianCheng[1])][2].Split(new char[]
+                    FormulaData.GuanZhi_Null(int.Parse(oldPost[1]), int.Parse(oldPost[2]), int.Parse(oldPost[3]), int.Parse(oldPost[4]), Mainload.Member_Hanmen[int.Parse(Member_XianCheng[1])][2].Split(new char[]
                     {
                         '|'
                     })[0], 2, int.Parse(Member_XianCheng[1]));
@@ -1841,14 +1841,14 @@ public class Event_11_PanelA : MonoBehaviour
                     '@'
                 })[2] != "0")
                 {
-                    string[] array19 = Mainload.Member_now[int.Parse(Member_XianWei[1])][12].Split(new char[]
+                    string[] oldPost = Mainload.Member_now[int.Parse(Member_XianWei[1])][12].Split(new char[]
                     {
                         '|'
                     })[0].Split(new char[]
                     {
                         '@'
                     });
-                    FormulaData.GuanZhi_Null(int.Parse(array19[1]), int.Parse(array19[2]), int.Parse(array19[3]), int.Parse(array19[4]), Mainload.Member_now[int.Parse(Member_XianWei[1])][4].Split(new char[]
+                    FormulaData.GuanZhi_Null(int.Parse(oldPost[1]), int.Parse(oldPost[2]), int.Parse(oldPost[3]), int.Parse(oldPost[4]), Mainload.Member_now[int.Parse(Member_XianWei[1])][4].Split(new char[]
                     {
                         '|'
                     })[0], 2, int.Parse(Member_XianWei[1]));
@@ -1880,14 +1880,14 @@ public class Event_11_PanelA : MonoBehaviour
                             FormulaData.CreatMemberBuff_HouTian(int.Parse(Member_XianWei[0]), 0, int.Parse(Member_XianWei[1]), 14);
                         }
                     }
-                    float num7 = FormulaData.RelaxChangeShiJia(int.Parse(Member_XianWei[1]), (float)(TrueRandom.GetRanom(40) + 80) / 100f, int.Parse(Member_XianWei[0]), 0);
+                    float relationChange = FormulaData.RelaxChangeShiJia(int.Parse(Member_XianWei[1]), (float)(TrueRandom.GetRanom(40) + 80) / 100f, int.Parse(Member_XianWei[0]), 0);
                     Mainload.Tip_Show.Add(new List<string>
                     {
                         "0",
                         AllText.Text_TipShow[103][Mainload.SetData[4]].Replace("@", Mainload.Member_other[int.Parse(Member_XianWei[0])][int.Parse(Member_XianWei[1])][2].Split(new char[]
                         {
                             '|'
-                        })[0]).Replace("$", num7.ToString("f2"))
+                        })[0]).Replace("$", relationChange.ToString("f2"))
                     });
                 }
                 if (Mainload.Member_other[int.Parse(Member_XianWei[0])][int.Parse(Member_XianWei[1])][9].Split(new char[]
@@ -1898,14 +1898,14 @@ public class Event_11_PanelA : MonoBehaviour
                     '@'
                 })[2] != "0")
                 {
-                    string[] array20 = Mainload.Member_other[int.Parse(Member_XianWei[0])][int.Parse(Member_XianWei[1])][9].Split(new char[]
+                    string[] oldPost = Mainload.Member_other[int.Parse(Member_XianWei[0])][int.Parse(Member_XianWei[1])][9].Split(new char[]
                     {
                         '|'
                     })[0].Split(new char[]
                     {
                         '@'
                     });
-                    FormulaData.GuanZhi_Null(int.Parse(array20[1]), int.Parse(array20[2]), int.Parse(array20[3]), int.Parse(array20[4]), Mainload.Member_other[int.Parse(Member_XianWei[0])][int.Parse(Member_XianWei[1])][2].Split(new char[]
+                    FormulaData.GuanZhi_Null(int.Parse(oldPost[1]), int.Parse(oldPost[2]), int.Parse(oldPost[3]), int.Parse(oldPost[4]), Mainload.Member_other[int.Parse(Member_XianWei[0])][int.Parse(Member_XianWei[1])][2].Split(new char[]
                     {
                         '|'
                     })[0], 2, int.Parse(Member_XianWei[1]));
@@ -1935,15 +1935,15 @@ public class Event_11_PanelA : MonoBehaviour
                             FormulaData.CreatMemberBuff_HouTian(int.Parse(Member_XianWei[0]), 0, int.Parse(Member_XianWei[1]), 14);
                         }
                     }
-                    float num8 = (float)(TrueRandom.GetRanom(10) + 20);
-                    Mainload.Member_Hanmen[int.Parse(Member_XianWei[1])][15] = FormulaData.YiBaiNumChange(Mainload.Member_Hanmen[int.Parse(Member_XianWei[1])][15], num8.ToString(), true);
+                    float field15Change = (float)(TrueRandom.GetRanom(10) + 20);
+                    Mainload.Member_Hanmen[int.Parse(Member_XianWei[1])][15] = FormulaData.YiBaiNumChange(Mainload.Member_Hanmen[int.Parse(Member_XianWei[1])][15], field15Change.ToString(), true);
                     Mainload.Tip_Show.Add(new List<string>
                     {
                         "0",
                         AllText.Text_TipShow[103][Mainload.SetData[4]].Replace("@", Mainload.Member_Hanmen[int.Parse(Member_XianWei[1])][2].Split(new char[]
                         {
                             '|'
-                        })[0]).Replace("$", num8.ToString("f2"))
+                        })[0]).Replace("$", field15Change.ToString("f2"))
                     });
                 }
                 if (Mainload.Member_Hanmen[int.Parse(Member_XianWei[1])][9].Split(new char[]
@@ -1954,14 +1954,14 @@ public class Event_11_PanelA : MonoBehaviour
                     '@'
                 })[2] != "0")
                 {
-                    string[] array21 = Mainload.Member_Hanmen[int.Parse(Member_XianWei[1])][9].Split(new char[]
+                    string[] oldPost = Mainload.Member_Hanmen[int.Parse(Member_XianWei[1])][9].Split(new char[]
                     {
                         '|'
                     })[0].Split(new char[]
                     {
                         '@'
                     });
-                    FormulaData.GuanZhi_Null(int.Parse(array21[1]), int.Parse(array21[2]), int.Parse(array21[3]), int.Parse(array21[4]), Mainload.Member_Hanmen[int.Parse(Member_XianWei[1])][2].Split(new char[]
+                    FormulaData.GuanZhi_Null(int.Parse(oldPost[1]), int.Parse(oldPost[2]), int.Parse(oldPost[3]), int.Parse(oldPost[4]), Mainload.Member_Hanmen[int.Parse(Member_XianWei[1])][2].Split(new char[]
                     {
                         '|'
                     })[0], 2, int.Parse(Member_XianWei[1]));
