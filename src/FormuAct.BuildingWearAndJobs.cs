@@ -17,14 +17,14 @@ public partial class FormuAct : MonoBehaviour
 			// of the building type's data field 3. Example: field 8 = 200 and that part = 10 gives
 			// 100 - 200/50 = 96. Higher field 8 lowers the chance, and it can go negative, in
 			// which case the roll never hits.
-			float num2 = 100f - (float)num / (5f * (float)int.Parse(Mainload.AllBuilddata[int.Parse(Mainload.BuildInto_s[Bindex][1])][3].Split('|')[1]));
+			float decayChance = 100f - (float)num / (5f * (float)int.Parse(Mainload.AllBuilddata[int.Parse(Mainload.BuildInto_s[Bindex][1])][3].Split('|')[1]));
 			// Loss per hit is the chance divided by ten, rounded up, so 96 gives 10 and 5 gives 1.
 			// A chance of zero or less gives a loss of zero or less, but the roll never passes
 			// then.
-			int num3 = Mathf.CeilToInt(num2 / 10f);
-			if (TrueRandom.GetRanom(100) < num2)
+			int durabilityLoss = Mathf.CeilToInt(decayChance / 10f);
+			if (TrueRandom.GetRanom(100) < decayChance)
 			{
-				Mainload.BuildInto_s[Bindex][3] = (int.Parse(Mainload.BuildInto_s[Bindex][3]) - num3).ToString();
+				Mainload.BuildInto_s[Bindex][3] = (int.Parse(Mainload.BuildInto_s[Bindex][3]) - durabilityLoss).ToString();
 				// Field 3 is clamped at zero so a large loss never leaves a negative durability.
 				if (int.Parse(Mainload.BuildInto_s[Bindex][3]) < 0)
 				{
@@ -79,31 +79,31 @@ public partial class FormuAct : MonoBehaviour
 	public static string XieSuZhuang_Work(int MemberClass_Worker, int MemberIndex_Worker, string WorkData)
 	{
 		string result = "null|" + AllText.Text_JiaoHuJinDu[465][Mainload.SetData[4]];
-		float num = 0f;
+		float skillGain = 0f;
 		if (TrueRandom.GetRanom(100) < 40)
 		{
-			num = 0.05f;
+			skillGain = 0.05f;
 		}
 		if (MemberClass_Worker == 0)
 		{
 			Mainload.Member_now[MemberIndex_Worker][30] = (int.Parse(Mainload.Member_now[MemberIndex_Worker][30]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
-			Mainload.Member_now[MemberIndex_Worker][7] = (float.Parse(Mainload.Member_now[MemberIndex_Worker][7]) + num).ToString();
+			Mainload.Member_now[MemberIndex_Worker][7] = (float.Parse(Mainload.Member_now[MemberIndex_Worker][7]) + skillGain).ToString();
 		}
 		else if (MemberClass_Worker == 1)
 		{
 			Mainload.Member_qu[MemberIndex_Worker][20] = (int.Parse(Mainload.Member_qu[MemberIndex_Worker][20]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
-			Mainload.Member_qu[MemberIndex_Worker][6] = (float.Parse(Mainload.Member_qu[MemberIndex_Worker][6]) + num).ToString();
+			Mainload.Member_qu[MemberIndex_Worker][6] = (float.Parse(Mainload.Member_qu[MemberIndex_Worker][6]) + skillGain).ToString();
 		}
 		else if (MemberClass_Worker == 2)
 		{
 			Mainload.MenKe_Now[MemberIndex_Worker][19] = (int.Parse(Mainload.MenKe_Now[MemberIndex_Worker][19]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
-			Mainload.MenKe_Now[MemberIndex_Worker][4] = (float.Parse(Mainload.MenKe_Now[MemberIndex_Worker][4]) + num).ToString();
+			Mainload.MenKe_Now[MemberIndex_Worker][4] = (float.Parse(Mainload.MenKe_Now[MemberIndex_Worker][4]) + skillGain).ToString();
 		}
 		FormulaData.ChangeCoins(int.Parse(WorkData.Split('|')[1]));
 		Mainload.Tip_Show.Add(new List<string>
 		{
 			"0",
-			AllText.Text_TipShow[77][Mainload.SetData[4]].Replace("@", WorkData.Split('|')[1]).Replace("$", num.ToString("f2"))
+			AllText.Text_TipShow[77][Mainload.SetData[4]].Replace("@", WorkData.Split('|')[1]).Replace("$", skillGain.ToString("f2"))
 		});
 		Mainload.isTimeGoDay = true;
 		return result;
@@ -115,31 +115,31 @@ public partial class FormuAct : MonoBehaviour
 	public static string XieXin_Work(int MemberClass_Worker, int MemberIndex_Worker, string WorkData)
 	{
 		string result = "null|" + AllText.Text_JiaoHuJinDu[66][Mainload.SetData[4]];
-		float num = 0f;
+		float skillGain = 0f;
 		if (TrueRandom.GetRanom(100) < 40)
 		{
-			num = 0.02f;
+			skillGain = 0.02f;
 		}
 		if (MemberClass_Worker == 0)
 		{
 			Mainload.Member_now[MemberIndex_Worker][30] = (int.Parse(Mainload.Member_now[MemberIndex_Worker][30]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
-			Mainload.Member_now[MemberIndex_Worker][7] = (float.Parse(Mainload.Member_now[MemberIndex_Worker][7]) + num).ToString();
+			Mainload.Member_now[MemberIndex_Worker][7] = (float.Parse(Mainload.Member_now[MemberIndex_Worker][7]) + skillGain).ToString();
 		}
 		else if (MemberClass_Worker == 1)
 		{
 			Mainload.Member_qu[MemberIndex_Worker][20] = (int.Parse(Mainload.Member_qu[MemberIndex_Worker][20]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
-			Mainload.Member_qu[MemberIndex_Worker][6] = (float.Parse(Mainload.Member_qu[MemberIndex_Worker][6]) + num).ToString();
+			Mainload.Member_qu[MemberIndex_Worker][6] = (float.Parse(Mainload.Member_qu[MemberIndex_Worker][6]) + skillGain).ToString();
 		}
 		else if (MemberClass_Worker == 2)
 		{
 			Mainload.MenKe_Now[MemberIndex_Worker][19] = (int.Parse(Mainload.MenKe_Now[MemberIndex_Worker][19]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
-			Mainload.MenKe_Now[MemberIndex_Worker][4] = (float.Parse(Mainload.MenKe_Now[MemberIndex_Worker][4]) + num).ToString();
+			Mainload.MenKe_Now[MemberIndex_Worker][4] = (float.Parse(Mainload.MenKe_Now[MemberIndex_Worker][4]) + skillGain).ToString();
 		}
 		FormulaData.ChangeCoins(int.Parse(WorkData.Split('|')[1]));
 		Mainload.Tip_Show.Add(new List<string>
 		{
 			"0",
-			AllText.Text_TipShow[77][Mainload.SetData[4]].Replace("@", WorkData.Split('|')[1]).Replace("$", num.ToString("f2"))
+			AllText.Text_TipShow[77][Mainload.SetData[4]].Replace("@", WorkData.Split('|')[1]).Replace("$", skillGain.ToString("f2"))
 		});
 		Mainload.isTimeGoDay = true;
 		return result;
@@ -151,31 +151,31 @@ public partial class FormuAct : MonoBehaviour
 	public static string XieHuaBen_Work(int MemberClass_Worker, int MemberIndex_Worker, string WorkData)
 	{
 		string result = "null|" + AllText.Text_JiaoHuJinDu[453][Mainload.SetData[4]];
-		float num = 0f;
+		float skillGain = 0f;
 		if (TrueRandom.GetRanom(100) < 40)
 		{
-			num = 0.1f;
+			skillGain = 0.1f;
 		}
 		if (MemberClass_Worker == 0)
 		{
 			Mainload.Member_now[MemberIndex_Worker][30] = (int.Parse(Mainload.Member_now[MemberIndex_Worker][30]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
-			Mainload.Member_now[MemberIndex_Worker][7] = (float.Parse(Mainload.Member_now[MemberIndex_Worker][7]) + num).ToString();
+			Mainload.Member_now[MemberIndex_Worker][7] = (float.Parse(Mainload.Member_now[MemberIndex_Worker][7]) + skillGain).ToString();
 		}
 		else if (MemberClass_Worker == 1)
 		{
 			Mainload.Member_qu[MemberIndex_Worker][20] = (int.Parse(Mainload.Member_qu[MemberIndex_Worker][20]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
-			Mainload.Member_qu[MemberIndex_Worker][6] = (float.Parse(Mainload.Member_qu[MemberIndex_Worker][6]) + num).ToString();
+			Mainload.Member_qu[MemberIndex_Worker][6] = (float.Parse(Mainload.Member_qu[MemberIndex_Worker][6]) + skillGain).ToString();
 		}
 		else if (MemberClass_Worker == 2)
 		{
 			Mainload.MenKe_Now[MemberIndex_Worker][19] = (int.Parse(Mainload.MenKe_Now[MemberIndex_Worker][19]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
-			Mainload.MenKe_Now[MemberIndex_Worker][4] = (float.Parse(Mainload.MenKe_Now[MemberIndex_Worker][4]) + num).ToString();
+			Mainload.MenKe_Now[MemberIndex_Worker][4] = (float.Parse(Mainload.MenKe_Now[MemberIndex_Worker][4]) + skillGain).ToString();
 		}
 		FormulaData.ChangeCoins(int.Parse(WorkData.Split('|')[1]));
 		Mainload.Tip_Show.Add(new List<string>
 		{
 			"0",
-			AllText.Text_TipShow[77][Mainload.SetData[4]].Replace("@", WorkData.Split('|')[1]).Replace("$", num.ToString("f2"))
+			AllText.Text_TipShow[77][Mainload.SetData[4]].Replace("@", WorkData.Split('|')[1]).Replace("$", skillGain.ToString("f2"))
 		});
 		Mainload.isTimeGoDay = true;
 		return result;
@@ -188,10 +188,10 @@ public partial class FormuAct : MonoBehaviour
 	public static string JiNaDaoFei_Work(int MemberClass_Worker, int MemberIndex_Worker, string WorkData)
 	{
 		string result = "null|" + AllText.Text_JiaoHuJinDu[455][Mainload.SetData[4]];
-		float num = 0f;
+		float skillGain = 0f;
 		if (TrueRandom.GetRanom(100) < 50)
 		{
-			num = 0.1f;
+			skillGain = 0.1f;
 		}
 		if (MemberClass_Worker == 0)
 		{
@@ -204,8 +204,8 @@ public partial class FormuAct : MonoBehaviour
 				// Damage uses the rounded skill: 30 - 12 = 18 is taken from health. Stamina has
 				// already been spent above, so a hurt worker still pays it but earns no coins and
 				// gains no skill.
-				int num2 = int.Parse(WorkData.Split('|')[3]) - Mathf.RoundToInt(float.Parse(Mainload.Member_now[MemberIndex_Worker][8]));
-				Mainload.Member_now[MemberIndex_Worker][21] = (int.Parse(Mainload.Member_now[MemberIndex_Worker][21]) - num2).ToString();
+				int healthLoss = int.Parse(WorkData.Split('|')[3]) - Mathf.RoundToInt(float.Parse(Mainload.Member_now[MemberIndex_Worker][8]));
+				Mainload.Member_now[MemberIndex_Worker][21] = (int.Parse(Mainload.Member_now[MemberIndex_Worker][21]) - healthLoss).ToString();
 				// Health above zero means wounded; zero or below calls the death routine with
 				// cause "6". The result prefix 7 or 8 tells the caller which outcome happened.
 				if (int.Parse(Mainload.Member_now[MemberIndex_Worker][21]) > 0)
@@ -222,12 +222,12 @@ public partial class FormuAct : MonoBehaviour
 			{
 				// Skill rises only on the safe path, by 0.1 on half of the rolls. The bonus was
 				// rolled before the danger roll, so both outcomes use up the same random draws.
-				Mainload.Member_now[MemberIndex_Worker][8] = (float.Parse(Mainload.Member_now[MemberIndex_Worker][8]) + num).ToString();
+				Mainload.Member_now[MemberIndex_Worker][8] = (float.Parse(Mainload.Member_now[MemberIndex_Worker][8]) + skillGain).ToString();
 				FormulaData.ChangeCoins(int.Parse(WorkData.Split('|')[1]));
 				Mainload.Tip_Show.Add(new List<string>
 				{
 					"0",
-					AllText.Text_TipShow[76][Mainload.SetData[4]].Replace("@", WorkData.Split('|')[1]).Replace("$", num.ToString("f2"))
+					AllText.Text_TipShow[76][Mainload.SetData[4]].Replace("@", WorkData.Split('|')[1]).Replace("$", skillGain.ToString("f2"))
 				});
 			}
 		}
@@ -236,8 +236,8 @@ public partial class FormuAct : MonoBehaviour
 			Mainload.Member_qu[MemberIndex_Worker][20] = (int.Parse(Mainload.Member_qu[MemberIndex_Worker][20]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
 			if (TrueRandom.GetRanom(100) < (float)int.Parse(WorkData.Split('|')[3]) - float.Parse(Mainload.Member_qu[MemberIndex_Worker][7]))
 			{
-				int num2 = int.Parse(WorkData.Split('|')[3]) - Mathf.RoundToInt(float.Parse(Mainload.Member_qu[MemberIndex_Worker][7]));
-				Mainload.Member_qu[MemberIndex_Worker][16] = (int.Parse(Mainload.Member_qu[MemberIndex_Worker][16]) - num2).ToString();
+				int healthLoss = int.Parse(WorkData.Split('|')[3]) - Mathf.RoundToInt(float.Parse(Mainload.Member_qu[MemberIndex_Worker][7]));
+				Mainload.Member_qu[MemberIndex_Worker][16] = (int.Parse(Mainload.Member_qu[MemberIndex_Worker][16]) - healthLoss).ToString();
 				if (int.Parse(Mainload.Member_qu[MemberIndex_Worker][16]) > 0)
 				{
 					// Wounded spouses also get a status entry appended to field 17; the other two
@@ -253,12 +253,12 @@ public partial class FormuAct : MonoBehaviour
 			}
 			else
 			{
-				Mainload.Member_qu[MemberIndex_Worker][7] = (float.Parse(Mainload.Member_qu[MemberIndex_Worker][7]) + num).ToString();
+				Mainload.Member_qu[MemberIndex_Worker][7] = (float.Parse(Mainload.Member_qu[MemberIndex_Worker][7]) + skillGain).ToString();
 				FormulaData.ChangeCoins(int.Parse(WorkData.Split('|')[1]));
 				Mainload.Tip_Show.Add(new List<string>
 				{
 					"0",
-					AllText.Text_TipShow[76][Mainload.SetData[4]].Replace("@", WorkData.Split('|')[1]).Replace("$", num.ToString("f2"))
+					AllText.Text_TipShow[76][Mainload.SetData[4]].Replace("@", WorkData.Split('|')[1]).Replace("$", skillGain.ToString("f2"))
 				});
 			}
 		}
@@ -267,8 +267,8 @@ public partial class FormuAct : MonoBehaviour
 			Mainload.MenKe_Now[MemberIndex_Worker][19] = (int.Parse(Mainload.MenKe_Now[MemberIndex_Worker][19]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
 			if (TrueRandom.GetRanom(100) < (float)int.Parse(WorkData.Split('|')[3]) - float.Parse(Mainload.MenKe_Now[MemberIndex_Worker][5]))
 			{
-				int num2 = int.Parse(WorkData.Split('|')[3]) - Mathf.RoundToInt(float.Parse(Mainload.MenKe_Now[MemberIndex_Worker][5]));
-				Mainload.MenKe_Now[MemberIndex_Worker][14] = (int.Parse(Mainload.MenKe_Now[MemberIndex_Worker][14]) - num2).ToString();
+				int healthLoss = int.Parse(WorkData.Split('|')[3]) - Mathf.RoundToInt(float.Parse(Mainload.MenKe_Now[MemberIndex_Worker][5]));
+				Mainload.MenKe_Now[MemberIndex_Worker][14] = (int.Parse(Mainload.MenKe_Now[MemberIndex_Worker][14]) - healthLoss).ToString();
 				if (int.Parse(Mainload.MenKe_Now[MemberIndex_Worker][14]) > 0)
 				{
 					result = "7@0@0@0@0|" + AllText.Text_JiaoHuJinDu[456][Mainload.SetData[4]];
@@ -282,12 +282,12 @@ public partial class FormuAct : MonoBehaviour
 			}
 			else
 			{
-				Mainload.MenKe_Now[MemberIndex_Worker][5] = (float.Parse(Mainload.MenKe_Now[MemberIndex_Worker][5]) + num).ToString();
+				Mainload.MenKe_Now[MemberIndex_Worker][5] = (float.Parse(Mainload.MenKe_Now[MemberIndex_Worker][5]) + skillGain).ToString();
 				FormulaData.ChangeCoins(int.Parse(WorkData.Split('|')[1]));
 				Mainload.Tip_Show.Add(new List<string>
 				{
 					"0",
-					AllText.Text_TipShow[76][Mainload.SetData[4]].Replace("@", WorkData.Split('|')[1]).Replace("$", num.ToString("f2"))
+					AllText.Text_TipShow[76][Mainload.SetData[4]].Replace("@", WorkData.Split('|')[1]).Replace("$", skillGain.ToString("f2"))
 				});
 			}
 		}
@@ -302,10 +302,10 @@ public partial class FormuAct : MonoBehaviour
 	public static string YaBiao_Work(int MemberClass_Worker, int MemberIndex_Worker, string WorkData)
 	{
 		string result = "null|" + AllText.Text_JiaoHuJinDu[67][Mainload.SetData[4]];
-		float num = 0f;
+		float skillGain = 0f;
 		if (TrueRandom.GetRanom(100) < 40)
 		{
-			num = 0.05f;
+			skillGain = 0.05f;
 		}
 		if (MemberClass_Worker == 0)
 		{
@@ -314,8 +314,8 @@ public partial class FormuAct : MonoBehaviour
 			// damage equal to danger minus the rounded skill.
 			if (TrueRandom.GetRanom(100) < (float)int.Parse(WorkData.Split('|')[3]) - float.Parse(Mainload.Member_now[MemberIndex_Worker][8]))
 			{
-				int num2 = int.Parse(WorkData.Split('|')[3]) - Mathf.RoundToInt(float.Parse(Mainload.Member_now[MemberIndex_Worker][8]));
-				Mainload.Member_now[MemberIndex_Worker][21] = (int.Parse(Mainload.Member_now[MemberIndex_Worker][21]) - num2).ToString();
+				int healthLoss = int.Parse(WorkData.Split('|')[3]) - Mathf.RoundToInt(float.Parse(Mainload.Member_now[MemberIndex_Worker][8]));
+				Mainload.Member_now[MemberIndex_Worker][21] = (int.Parse(Mainload.Member_now[MemberIndex_Worker][21]) - healthLoss).ToString();
 				if (int.Parse(Mainload.Member_now[MemberIndex_Worker][21]) > 0)
 				{
 					// Escort outcomes use prefixes 2 (wounded) and 3 (dead) with their own texts,
@@ -331,12 +331,12 @@ public partial class FormuAct : MonoBehaviour
 			else
 			{
 				// A safe escort raises the skill by 0.05 on 40 percent of the rolls.
-				Mainload.Member_now[MemberIndex_Worker][8] = (float.Parse(Mainload.Member_now[MemberIndex_Worker][8]) + num).ToString();
+				Mainload.Member_now[MemberIndex_Worker][8] = (float.Parse(Mainload.Member_now[MemberIndex_Worker][8]) + skillGain).ToString();
 				FormulaData.ChangeCoins(int.Parse(WorkData.Split('|')[1]));
 				Mainload.Tip_Show.Add(new List<string>
 				{
 					"0",
-					AllText.Text_TipShow[76][Mainload.SetData[4]].Replace("@", WorkData.Split('|')[1]).Replace("$", num.ToString("f2"))
+					AllText.Text_TipShow[76][Mainload.SetData[4]].Replace("@", WorkData.Split('|')[1]).Replace("$", skillGain.ToString("f2"))
 				});
 			}
 		}
@@ -345,8 +345,8 @@ public partial class FormuAct : MonoBehaviour
 			Mainload.Member_qu[MemberIndex_Worker][20] = (int.Parse(Mainload.Member_qu[MemberIndex_Worker][20]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
 			if (TrueRandom.GetRanom(100) < (float)int.Parse(WorkData.Split('|')[3]) - float.Parse(Mainload.Member_qu[MemberIndex_Worker][7]))
 			{
-				int num2 = int.Parse(WorkData.Split('|')[3]) - Mathf.RoundToInt(float.Parse(Mainload.Member_qu[MemberIndex_Worker][7]));
-				Mainload.Member_qu[MemberIndex_Worker][16] = (int.Parse(Mainload.Member_qu[MemberIndex_Worker][16]) - num2).ToString();
+				int healthLoss = int.Parse(WorkData.Split('|')[3]) - Mathf.RoundToInt(float.Parse(Mainload.Member_qu[MemberIndex_Worker][7]));
+				Mainload.Member_qu[MemberIndex_Worker][16] = (int.Parse(Mainload.Member_qu[MemberIndex_Worker][16]) - healthLoss).ToString();
 				if (int.Parse(Mainload.Member_qu[MemberIndex_Worker][16]) > 0)
 				{
 					Mainload.Member_qu[MemberIndex_Worker][17] = (Mainload.Member_qu[MemberIndex_Worker][17] == "null" ? "" : Mainload.Member_qu[MemberIndex_Worker][17] + "|") + "35@0@null@0@1@1@0";
@@ -360,12 +360,12 @@ public partial class FormuAct : MonoBehaviour
 			}
 			else
 			{
-				Mainload.Member_qu[MemberIndex_Worker][7] = (float.Parse(Mainload.Member_qu[MemberIndex_Worker][7]) + num).ToString();
+				Mainload.Member_qu[MemberIndex_Worker][7] = (float.Parse(Mainload.Member_qu[MemberIndex_Worker][7]) + skillGain).ToString();
 				FormulaData.ChangeCoins(int.Parse(WorkData.Split('|')[1]));
 				Mainload.Tip_Show.Add(new List<string>
 				{
 					"0",
-					AllText.Text_TipShow[76][Mainload.SetData[4]].Replace("@", WorkData.Split('|')[1]).Replace("$", num.ToString("f2"))
+					AllText.Text_TipShow[76][Mainload.SetData[4]].Replace("@", WorkData.Split('|')[1]).Replace("$", skillGain.ToString("f2"))
 				});
 			}
 		}
@@ -374,8 +374,8 @@ public partial class FormuAct : MonoBehaviour
 			Mainload.MenKe_Now[MemberIndex_Worker][19] = (int.Parse(Mainload.MenKe_Now[MemberIndex_Worker][19]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
 			if (TrueRandom.GetRanom(100) < (float)int.Parse(WorkData.Split('|')[3]) - float.Parse(Mainload.MenKe_Now[MemberIndex_Worker][5]))
 			{
-				int num2 = int.Parse(WorkData.Split('|')[3]) - Mathf.RoundToInt(float.Parse(Mainload.MenKe_Now[MemberIndex_Worker][5]));
-				Mainload.MenKe_Now[MemberIndex_Worker][14] = (int.Parse(Mainload.MenKe_Now[MemberIndex_Worker][14]) - num2).ToString();
+				int healthLoss = int.Parse(WorkData.Split('|')[3]) - Mathf.RoundToInt(float.Parse(Mainload.MenKe_Now[MemberIndex_Worker][5]));
+				Mainload.MenKe_Now[MemberIndex_Worker][14] = (int.Parse(Mainload.MenKe_Now[MemberIndex_Worker][14]) - healthLoss).ToString();
 				if (int.Parse(Mainload.MenKe_Now[MemberIndex_Worker][14]) > 0)
 				{
 					result = "2@0@0@0@0|" + AllText.Text_JiaoHuJinDu[68][Mainload.SetData[4]];
@@ -388,12 +388,12 @@ public partial class FormuAct : MonoBehaviour
 			}
 			else
 			{
-				Mainload.MenKe_Now[MemberIndex_Worker][5] = (float.Parse(Mainload.MenKe_Now[MemberIndex_Worker][5]) + num).ToString();
+				Mainload.MenKe_Now[MemberIndex_Worker][5] = (float.Parse(Mainload.MenKe_Now[MemberIndex_Worker][5]) + skillGain).ToString();
 				FormulaData.ChangeCoins(int.Parse(WorkData.Split('|')[1]));
 				Mainload.Tip_Show.Add(new List<string>
 				{
 					"0",
-					AllText.Text_TipShow[76][Mainload.SetData[4]].Replace("@", WorkData.Split('|')[1]).Replace("$", num.ToString("f2"))
+					AllText.Text_TipShow[76][Mainload.SetData[4]].Replace("@", WorkData.Split('|')[1]).Replace("$", skillGain.ToString("f2"))
 				});
 			}
 		}
