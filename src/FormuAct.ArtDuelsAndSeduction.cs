@@ -15,8 +15,8 @@ public partial class FormuAct : MonoBehaviour
         string tip = AllText.Text_JiaoHuJinDu[249][Mainload.SetData[4]];
         int tril = 0;
         float num = 0;
-        float num2 = 0;
-        float num3 = 0;
+        float targetBonus = 0;
+        float otherStat = 0;
         List<string> eventlist = new List<string>();
         string relationid = "0";
         string docid = "0";
@@ -79,12 +79,12 @@ public partial class FormuAct : MonoBehaviour
             nowlv = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
             otherqinmi = int.Parse(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][19]);
 			membernowclan = Mainload.Member_other[ShijiaIndex][MemberOtherIndex][2].Split('|')[4];
-            num3 = float.Parse(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][15]);
-            num2 = num3 + nowlv;
+            otherStat = float.Parse(Mainload.Member_other[ShijiaIndex][MemberOtherIndex][15]);
+            targetBonus = otherStat + nowlv;
             // The roll succeeds when a 0–99 draw falls below 40 + family-rank term + target stat
-            // sum. Example: FamilyData[4]=3, ShiJia_Now[7]=2 gives num=10; with num3=5 and
+            // sum. Example: FamilyData[4]=3, ShiJia_Now[7]=2 gives num=10; with otherStat=5 and
             // nowlv=10 the chance is 40+10+15 = 65 in 100. A sum of 100 or more always succeeds.
-            if (TrueRandom.GetRanom(100) < tril + num + num2)
+            if (TrueRandom.GetRanom(100) < tril + num + targetBonus)
             {
                 if (MemberNowClassID == 0)
                 {
@@ -210,10 +210,10 @@ public partial class FormuAct : MonoBehaviour
                 nowlv = float.Parse(Mainload.ShiJia_Now[ShijiaIndex][3]);
                 otherqinmi = int.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][15]);
 				membernowclan = Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][2].Split('|')[4];
-                num3 = float.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][12]);
-                num2 = num3 + nowlv;
+                otherStat = float.Parse(Mainload.Member_Other_qu[ShijiaIndex][MemberOtherIndex][12]);
+                targetBonus = otherStat + nowlv;
 
-                if (TrueRandom.GetRanom(100) < tril + num+ num2)
+                if (TrueRandom.GetRanom(100) < tril + num+ targetBonus)
                 {
                     if (MemberNowClassID == 0)
                     {
@@ -309,9 +309,9 @@ public partial class FormuAct : MonoBehaviour
         // when that roll failed, so the events below can only fire on a failed attempt.
         if (TrueRandom.GetRanom(100) < 30)
         {
-            // Events need the target's num3 below 20, ActPosi other than 3, and a recorded failed
+            // Events need the target's otherStat below 20, ActPosi other than 3, and a recorded failed
             // target.
-            if (ActPosi != 3 && num3 < 20 && canBi_zhangfu!="null")
+            if (ActPosi != 3 && otherStat < 20 && canBi_zhangfu!="null")
             {
                 // Event 67 needs the target family ranked above ours, the member's value below the
                 // target's, and the target family value below 20.
