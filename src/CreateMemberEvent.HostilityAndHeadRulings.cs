@@ -23,80 +23,80 @@ public partial class CreateMemberEvent : MonoBehaviour
         if (Mainload.Member_other[ShijiaIndex][MemberIndex][9].Split('|')[0] == "5@4@2@-1@-1")
         {
             // Count is tested before indexing below, so an empty list never reaches
-            // Member_now[num].
-            int num = TrueRandom.GetRanom(Mainload.Member_now.Count);
+            // Member_now[victimIndex].
+            int victimIndex = TrueRandom.GetRanom(Mainload.Member_now.Count);
 
             // The target must hold a category 5 post at level 3 or lower, have state 0 or 16, and
             // match one of the listed level and sub-rank pairs.
-            if (Mainload.Member_now.Count > 0 && Mainload.Member_now[num][12].Split('|')[0].Split('@')[0] == "5" && (int.Parse(Mainload.Member_now[num][12].Split('|')[0].Split('@')[1]) <= 3) && (Mainload.Member_now[num][15] == "0" || Mainload.Member_now[num][15] == "16") && (((Mainload.Member_now[num][12].Split('|')[0].Split('@'))[1] == "0" && ((Mainload.Member_now[num][12].Split('|')[0].Split('@'))[2] == "1" || (Mainload.Member_now[num][12].Split('|')[0].Split('@'))[2] == "2")) || (Mainload.Member_now[num][12].Split('|')[0].Split('@')[1] == "1" && (Mainload.Member_now[num][12].Split('|')[0].Split('@'))[2] == "1") || (Mainload.Member_now[num][12].Split('|')[0].Split('@')[1] == "2" && ((Mainload.Member_now[num][12].Split('|')[0].Split('@'))[2] == "1" || (Mainload.Member_now[num][12].Split('|')[0].Split('@'))[2] == "2" || (Mainload.Member_now[num][12].Split('|')[0].Split('@'))[2] == "3") || (Mainload.Member_now[num][12].Split('|')[0].Split('@')[1] == "3" && (Mainload.Member_now[num][12].Split('|')[0].Split('@'))[2] == "1"))))
+            if (Mainload.Member_now.Count > 0 && Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@')[0] == "5" && (int.Parse(Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@')[1]) <= 3) && (Mainload.Member_now[victimIndex][15] == "0" || Mainload.Member_now[victimIndex][15] == "16") && (((Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@'))[1] == "0" && ((Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@'))[2] == "1" || (Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@'))[2] == "2")) || (Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@')[1] == "1" && (Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@'))[2] == "1") || (Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@')[1] == "2" && ((Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@'))[2] == "1" || (Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@'))[2] == "2" || (Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@'))[2] == "3") || (Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@')[1] == "3" && (Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@'))[2] == "1"))))
             {
                 // 获取要显示的城镇
-                string text = "null";
+                string placeName = "null";
                 // Levels 0 and 1 name a sub-place chosen by field 4 from the part after '~';
                 // higher levels use the city name before '~'.
-                if (int.Parse(Mainload.Member_now[num][12].Split('|')[0].Split('@')[1]) <= 1)
+                if (int.Parse(Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@')[1]) <= 1)
                 {
-                    text = AllText.Text_City[int.Parse(Mainload.Member_now[num][12].Split('|')[0].Split('@')[3])][Mainload.SetData[4]].Split('~')[1].Split('|')[int.Parse(Mainload.Member_now[num][12].Split('|')[0].Split('@')[4])];
+                    placeName = AllText.Text_City[int.Parse(Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@')[3])][Mainload.SetData[4]].Split('~')[1].Split('|')[int.Parse(Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@')[4])];
                 }
                 else
                 {
-                    text = AllText.Text_City[int.Parse(Mainload.Member_now[num][12].Split('|')[0].Split('@')[3])][Mainload.SetData[4]].Split('~')[0];
+                    placeName = AllText.Text_City[int.Parse(Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@')[3])][Mainload.SetData[4]].Split('~')[0];
                 }
 
                 // The '@' in the rank title template is replaced by the place name.
-                string text2 = AllText.Text_AllShenFen[5][int.Parse(Mainload.Member_now[num][12].Split('|')[0].Split('@')[1])][Mainload.SetData[4]].Split('|')[int.Parse(Mainload.Member_now[num][12].Split('|')[0].Split('@')[2])].Replace("@", text);
+                string rankTitle = AllText.Text_AllShenFen[5][int.Parse(Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@')[1])][Mainload.SetData[4]].Split('|')[int.Parse(Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@')[2])].Replace("@", placeName);
 
                 // 生成事件
-                Mainload.Event_now.Add(new List<string> { "20", "176|-1@0@" + Mainload.Member_now[num][0] + "|" + ShijiaIndex + "@0@" + Mainload.Member_other[ShijiaIndex][MemberIndex][0] + "|10@" + text2 + "@0|0" });
+                Mainload.Event_now.Add(new List<string> { "20", "176|-1@0@" + Mainload.Member_now[victimIndex][0] + "|" + ShijiaIndex + "@0@" + Mainload.Member_other[ShijiaIndex][MemberIndex][0] + "|10@" + rankTitle + "@0|0" });
                 // Parsed before field 12 is overwritten, so GuanZhi_Null receives the old post.
-                string[] array = Mainload.Member_now[num][12].Split('|')[0].Split('@');
+                string[] oldPost = Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@');
 
                 // 成员降级
-                int num2 = int.Parse(array[1]) - 1;
-                FormulaData.GuanZhi_Null(int.Parse(array[1]), int.Parse(array[2]), int.Parse(array[3]), int.Parse(array[4]), Mainload.Member_now[num][4].Split('|')[0], 1, num);
+                int newLevel = int.Parse(oldPost[1]) - 1;
+                FormulaData.GuanZhi_Null(int.Parse(oldPost[1]), int.Parse(oldPost[2]), int.Parse(oldPost[3]), int.Parse(oldPost[4]), Mainload.Member_now[victimIndex][4].Split('|')[0], 1, victimIndex);
                 // One level down, e.g. level 2 becomes "5@1@0@-1@-1|0"; level 0 drops out of
                 // category 5 entirely.
-                if (num2 >= 0)
+                if (newLevel >= 0)
                 {
-                    Mainload.Member_now[num][12] = "5@" + num2 + "@0@-1@-1|0";
+                    Mainload.Member_now[victimIndex][12] = "5@" + newLevel + "@0@-1@-1|0";
                 }
                 else
                 {
-                    Mainload.Member_now[num][12] = "0@0@0@-1@-1|0";
+                    Mainload.Member_now[victimIndex][12] = "0@0@0@-1@-1|0";
                 }
 
                 // 修改心情
-                Mainload.Member_now[num][11] = FormulaData.YiBaiNumChange(Mainload.Member_now[num][11], (-TrueRandom.GetRanom(30) - 30).ToString(), false);
+                Mainload.Member_now[victimIndex][11] = FormulaData.YiBaiNumChange(Mainload.Member_now[victimIndex][11], (-TrueRandom.GetRanom(30) - 30).ToString(), false);
 
                 // 刷新成员状态
-                FormulaData.MemberDataChangeForState(0, 1, -1, 0, num);
+                FormulaData.MemberDataChangeForState(0, 1, -1, 0, victimIndex);
             }
         }
         else if (Mainload.Member_other[ShijiaIndex][MemberIndex][9].Split('|')[0] == "5@4@3@-1@-1")
         {
-            int num3 = TrueRandom.GetRanom(Mainload.Member_now.Count);
+            int victimIndex = TrueRandom.GetRanom(Mainload.Member_now.Count);
 
-            if (Mainload.Member_now.Count > 0 && Mainload.Member_now[num3][12].Split('|')[0].Split('@')[0] == "5" && (int.Parse(Mainload.Member_now[num3][12].Split('|')[0].Split('@')[1]) <= 3) && (Mainload.Member_now[num3][15] == "0" || Mainload.Member_now[num3][15] == "16") && (((Mainload.Member_now[num3][12].Split('|')[0].Split('@'))[1] == "0" && ((Mainload.Member_now[num3][12].Split('|')[0].Split('@'))[2] == "1" || (Mainload.Member_now[num3][12].Split('|')[0].Split('@'))[2] == "2")) || (Mainload.Member_now[num3][12].Split('|')[0].Split('@')[1] == "1" && (Mainload.Member_now[num3][12].Split('|')[0].Split('@'))[2] == "1") || (Mainload.Member_now[num3][12].Split('|')[0].Split('@')[1] == "2" && ((Mainload.Member_now[num3][12].Split('|')[0].Split('@'))[2] == "1" || (Mainload.Member_now[num3][12].Split('|')[0].Split('@'))[2] == "2" || (Mainload.Member_now[num3][12].Split('|')[0].Split('@'))[2] == "3") || (Mainload.Member_now[num3][12].Split('|')[0].Split('@')[1] == "3" && (Mainload.Member_now[num3][12].Split('|')[0].Split('@'))[2] == "1"))))
+            if (Mainload.Member_now.Count > 0 && Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@')[0] == "5" && (int.Parse(Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@')[1]) <= 3) && (Mainload.Member_now[victimIndex][15] == "0" || Mainload.Member_now[victimIndex][15] == "16") && (((Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@'))[1] == "0" && ((Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@'))[2] == "1" || (Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@'))[2] == "2")) || (Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@')[1] == "1" && (Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@'))[2] == "1") || (Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@')[1] == "2" && ((Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@'))[2] == "1" || (Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@'))[2] == "2" || (Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@'))[2] == "3") || (Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@')[1] == "3" && (Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@'))[2] == "1"))))
             {
                 // 获取要显示的城镇
-                string text3 = "null";
-                if (int.Parse(Mainload.Member_now[num3][12].Split('|')[0].Split('@')[1]) <= 1)
+                string placeName = "null";
+                if (int.Parse(Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@')[1]) <= 1)
                 {
-                    text3 = AllText.Text_City[int.Parse(Mainload.Member_now[num3][12].Split('|')[0].Split('@')[3])][Mainload.SetData[4]].Split('~')[1].Split('|')[int.Parse(Mainload.Member_now[num3][12].Split('|')[0].Split('@')[4])];
+                    placeName = AllText.Text_City[int.Parse(Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@')[3])][Mainload.SetData[4]].Split('~')[1].Split('|')[int.Parse(Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@')[4])];
                 }
                 else
                 {
-                    text3 = AllText.Text_City[int.Parse(Mainload.Member_now[num3][12].Split('|')[0].Split('@')[3])][Mainload.SetData[4]].Split('~')[0];
+                    placeName = AllText.Text_City[int.Parse(Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@')[3])][Mainload.SetData[4]].Split('~')[0];
                 }
 
                 // 生成事件
-                Mainload.Event_now.Add(new List<string> { "20", "175|-1@0@" + Mainload.Member_now[num3][0] + "|" + ShijiaIndex + "@0@" + Mainload.Member_other[ShijiaIndex][MemberIndex][0] + "|10@" + text3 + "@0|0" });
+                Mainload.Event_now.Add(new List<string> { "20", "175|-1@0@" + Mainload.Member_now[victimIndex][0] + "|" + ShijiaIndex + "@0@" + Mainload.Member_other[ShijiaIndex][MemberIndex][0] + "|10@" + placeName + "@0|0" });
                 // Only the part of the official's field 2 before '|' goes into the story.
-                string text4 = Mainload.Member_other[ShijiaIndex][MemberIndex][2].Split('|')[0];
-                FormulaData.AddMemberStory(0, -1, num3, FormulaData.GetTanheID(8), FormulaData.GetShijiaName(ShijiaIndex), text4);
+                string officialName = Mainload.Member_other[ShijiaIndex][MemberIndex][2].Split('|')[0];
+                FormulaData.AddMemberStory(0, -1, victimIndex, FormulaData.GetTanheID(8), FormulaData.GetShijiaName(ShijiaIndex), officialName);
                 // Impeachment only records the event and story here; it does not change the
                 // target's post.
-                AddEvent_TanHe("8", -1, 0, num3, ShijiaIndex, Mainload.Member_other[ShijiaIndex][MemberIndex][0]);
+                AddEvent_TanHe("8", -1, 0, victimIndex, ShijiaIndex, Mainload.Member_other[ShijiaIndex][MemberIndex][0]);
             }
         }
         else
@@ -107,32 +107,32 @@ public partial class CreateMemberEvent : MonoBehaviour
             }
 
             // Count is tested first, so field 13 is never read from an empty list.
-            int num4 = TrueRandom.GetRanom(Mainload.Member_now.Count);
+            int victimIndex = TrueRandom.GetRanom(Mainload.Member_now.Count);
 
             // 随机到的成员存在
-            if (Mainload.Member_now.Count <= 0 || Mainload.Member_now[num4][13] == "0")
+            if (Mainload.Member_now.Count <= 0 || Mainload.Member_now[victimIndex][13] == "0")
             {
                 return;
             }
 
-            if (Mainload.Member_now[num4][15] != "0" && Mainload.Member_now[num4][15] != "16")
+            if (Mainload.Member_now[victimIndex][15] != "0" && Mainload.Member_now[victimIndex][15] != "16")
             {
                 return;
             }
 
             // Passes when the target is outside category 5, or is in it at level 4 or lower.
-            if (Mainload.Member_now[num4][12].Split('|')[0].Split('@')[0] != "5" || (Mainload.Member_now[num4][12].Split('|')[0].Split('@')[0] == "5" && int.Parse(Mainload.Member_now[num4][12].Split('|')[0].Split('@')[1]) <= 4))
+            if (Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@')[0] != "5" || (Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@')[0] == "5" && int.Parse(Mainload.Member_now[victimIndex][12].Split('|')[0].Split('@')[1]) <= 4))
             {
                 // 生成事件
-                Mainload.Event_now.Add(new List<string> { "20", "174|-1@0@" + Mainload.Member_now[num4][0] + "|" + ShijiaIndex + "@0@" + Mainload.Member_other[ShijiaIndex][MemberIndex][0] + "|10@" + AllText.Text_All_GongMing[int.Parse(Mainload.Member_now[num4][13])][Mainload.SetData[4]] + "@0|0" });
+                Mainload.Event_now.Add(new List<string> { "20", "174|-1@0@" + Mainload.Member_now[victimIndex][0] + "|" + ShijiaIndex + "@0@" + Mainload.Member_other[ShijiaIndex][MemberIndex][0] + "|10@" + AllText.Text_All_GongMing[int.Parse(Mainload.Member_now[victimIndex][13])][Mainload.SetData[4]] + "@0|0" });
 
                 // 成员解除内聘类职位削除
-                FormulaData.AddMemberStory(0, -1, num4, "100", AllText.Text_All_GongMing[int.Parse(Mainload.Member_now[num4][13])][Mainload.SetData[4]], "null");
+                FormulaData.AddMemberStory(0, -1, victimIndex, "100", AllText.Text_All_GongMing[int.Parse(Mainload.Member_now[victimIndex][13])][Mainload.SetData[4]], "null");
                 // Cleared after the story entry, which reads the title name from field 13.
-                Mainload.Member_now[num4][13] = "0";
+                Mainload.Member_now[victimIndex][13] = "0";
 
                 // 修改心情
-                Mainload.Member_now[num4][11] = FormulaData.YiBaiNumChange(Mainload.Member_now[num4][11], (-TrueRandom.GetRanom(50) - 50).ToString(), false);
+                Mainload.Member_now[victimIndex][11] = FormulaData.YiBaiNumChange(Mainload.Member_now[victimIndex][11], (-TrueRandom.GetRanom(50) - 50).ToString(), false);
             }
         }
     }
@@ -206,17 +206,17 @@ public partial class CreateMemberEvent : MonoBehaviour
         }
 
         // Offers are '|'-separated "target@value" entries; one is picked at random.
-        string[] array = Mainload.ShiJia_Now[ShijiaIndex][8].Split('|');
-        string text = array[TrueRandom.GetRanom(array.Length)];
+        string[] offerEntries = Mainload.ShiJia_Now[ShijiaIndex][8].Split('|');
+        string pickedOffer = offerEntries[TrueRandom.GetRanom(offerEntries.Length)];
         // Proceeds only for negative values, e.g. value -40 gives threshold 20. The family also
         // needs members, a first member whose field 3 reaches OldFenjie[1], and at least 1000 in
         // field 11.
-        if (TrueRandom.GetRanom(100) >= (-(float.Parse(text.Split('@')[1]) * 0.5f)) || Mainload.Member_other[ShijiaIndex].Count <= 0 || int.Parse(Mainload.Member_other[ShijiaIndex][0][3]) < Mainload.OldFenjie[1] || !(float.Parse(Mainload.ShiJia_Now[ShijiaIndex][11].Split('|')[0]) >= 1000f))
+        if (TrueRandom.GetRanom(100) >= (-(float.Parse(pickedOffer.Split('@')[1]) * 0.5f)) || Mainload.Member_other[ShijiaIndex].Count <= 0 || int.Parse(Mainload.Member_other[ShijiaIndex][0][3]) < Mainload.OldFenjie[1] || !(float.Parse(Mainload.ShiJia_Now[ShijiaIndex][11].Split('|')[0]) >= 1000f))
         {
             return;
         }
 
-        if (text.Split('@')[0] == "-2")
+        if (pickedOffer.Split('@')[0] == "-2")
         {
             if (TrueRandom.GetRanom(10) < 3)
             {
@@ -225,49 +225,49 @@ public partial class CreateMemberEvent : MonoBehaviour
                 if (list[0] > 0)
                 {
                     // 计算购物价格
-                    int num = Mathf.CeilToInt((float)list[0] + float.Parse(Mainload.ShiJia_Now[ShijiaIndex][11].Split('|')[0]) - 10f);
-                    string arg = num.ToString();
-                    string arg2 = AllText.Text_PanJun[list[3]][Mainload.SetData[4]];
-                    string arg3 = AllText.Text_City[list[1]][Mainload.SetData[4]].Split('~')[0];
+                    int rebelPrice = Mathf.CeilToInt((float)list[0] + float.Parse(Mainload.ShiJia_Now[ShijiaIndex][11].Split('|')[0]) - 10f);
+                    string rebelPriceText = rebelPrice.ToString();
+                    string panJunName = AllText.Text_PanJun[list[3]][Mainload.SetData[4]];
+                    string placeName = AllText.Text_City[list[1]][Mainload.SetData[4]].Split('~')[0];
                     // A non-negative list[2] selects a sub-place instead of the city name.
                     if (list[2] >= 0)
                     {
-                        arg3 = AllText.Text_City[list[1]][Mainload.SetData[4]].Split('~')[1].Split('|')[list[2]];
+                        placeName = AllText.Text_City[list[1]][Mainload.SetData[4]].Split('~')[1].Split('|')[list[2]];
                     }
 
                     // 生成事件
-                    Mainload.Event_now.Add(new List<string> { "20", "180|2|" + ShijiaIndex + "@0@null|38@" + arg + "@" + text.Split('@')[0] + "@" + AllText.Text_UIA[1089][Mainload.SetData[4]].Replace("@", arg3).Replace("$", arg2) + "|0" });
+                    Mainload.Event_now.Add(new List<string> { "20", "180|2|" + ShijiaIndex + "@0@null|38@" + rebelPriceText + "@" + pickedOffer.Split('@')[0] + "@" + AllText.Text_UIA[1089][Mainload.SetData[4]].Replace("@", placeName).Replace("$", panJunName) + "|0" });
                     return;
                 }
 
                 // 计算购物价格
-                int num2 = Mathf.CeilToInt(float.Parse(Mainload.ShiJia_Now[ShijiaIndex][11].Split('|')[0]) - 10f);
-                string arg4 = num2.ToString();
+                int price = Mathf.CeilToInt(float.Parse(Mainload.ShiJia_Now[ShijiaIndex][11].Split('|')[0]) - 10f);
+                string priceText = price.ToString();
 
                 // 生成事件
-                Mainload.Event_now.Add(new List<string> { "20", "115|2|" + ShijiaIndex + "@0@null|32@" + arg4 + "@" + text.Split('@')[0] + "|0" });
+                Mainload.Event_now.Add(new List<string> { "20", "115|2|" + ShijiaIndex + "@0@null|32@" + priceText + "@" + pickedOffer.Split('@')[0] + "|0" });
             }
         }
         else
         {
             // Counts both member lists of the target family; larger families make an offer more
             // likely, e.g. a = 5 passes on rolls below 8.
-            int a = Mainload.Member_other[int.Parse(text.Split('@')[0])].Count + Mainload.Member_Other_qu[int.Parse(text.Split('@')[0])].Count;
+            int a = Mainload.Member_other[int.Parse(pickedOffer.Split('@')[0])].Count + Mainload.Member_Other_qu[int.Parse(pickedOffer.Split('@')[0])].Count;
             if (TrueRandom.GetRanom(30) >= a + 3)
             {
                 return;
             }
 
-            string text2 = FormulaData.MemberZhuDongAutoEvent();
+            string sideA = FormulaData.MemberZhuDongAutoEvent();
             // "null" means no member produced an offer, so nothing is posted.
-            if (text2 != "null")
+            if (sideA != "null")
             {
                 // 计算购物价格
-                int num3 = Mathf.CeilToInt(float.Parse(Mainload.ShiJia_Now[ShijiaIndex][11].Split('|')[0]) * ((float)(TrueRandom.GetRanom(4) + 7) / 10f));
-                string arg5 = num3.ToString();
+                int price = Mathf.CeilToInt(float.Parse(Mainload.ShiJia_Now[ShijiaIndex][11].Split('|')[0]) * ((float)(TrueRandom.GetRanom(4) + 7) / 10f));
+                string priceText = price.ToString();
 
                 // 生成事件
-                Mainload.Event_now.Add(new List<string> { "20", "115|" + text2 + "|" + ShijiaIndex + "@0@null|32@" + arg5 + "@" + text.Split('@')[0] + "|0" });
+                Mainload.Event_now.Add(new List<string> { "20", "115|" + sideA + "|" + ShijiaIndex + "@0@null|32@" + priceText + "@" + pickedOffer.Split('@')[0] + "|0" });
             }
         }
     }
