@@ -61,30 +61,30 @@ public class Act_MemberHDPanelH : MonoBehaviour
 					.GetChild(num)
 					.gameObject);
 			}
-			int num2 = 0;
+			int shownCount = 0;
 			for (num = 0; num < Mainload.Member_King.Count; num++)
 			{
 				// Skips the member at the parent's MemberIndexA and anyone whose field 15 is not
 				// "0".
 				if (num != base.transform.parent.GetComponent<Act_MemberHD>().MemberIndexA && Mainload.Member_King[num][15] == "0")
 				{
-					GameObject gameObject = Object.Instantiate(perMemberBTA);
+					GameObject memberButton = Object.Instantiate(perMemberBTA);
 					// The button's name keeps the source list index, not its position in the grid.
-					gameObject.name = num.ToString();
-					gameObject.transform.GetComponent<PerMemberBT>().ShowId = 81;
-					gameObject.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-					gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-					// Four columns 92 apart and rows 115 apart. For example, the 6th button (num2
+					memberButton.name = num.ToString();
+					memberButton.transform.GetComponent<PerMemberBT>().ShowId = 81;
+					memberButton.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+					memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
+					// Four columns 92 apart and rows 115 apart. For example, the 6th button (shownCount
 					// = 5) sits at column 1, row 1, which is (144, -180).
-					gameObject.transform.localPosition = new Vector3(52 + 92 * (num2 % 4), -65 - 115 * Mathf.FloorToInt((float)num2 / 4f), 0f);
-					num2++;
+					memberButton.transform.localPosition = new Vector3(52 + 92 * (shownCount % 4), -65 - 115 * Mathf.FloorToInt((float)shownCount / 4f), 0f);
+					shownCount++;
 				}
 			}
 			// Content height is 100 + 115 per started row. Five buttons take 2 rows, giving 330;
 			// an empty list still gets 100.
 			base.transform.Find("AllMember").Find("Viewport").Find("Content")
 				.GetComponent<RectTransform>()
-				.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 100 + 115 * Mathf.CeilToInt((float)num2 / 4f));
+				.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 100 + 115 * Mathf.CeilToInt((float)shownCount / 4f));
 		}
 		else if (id == 1)
 		{
@@ -96,24 +96,24 @@ public class Act_MemberHDPanelH : MonoBehaviour
 					.GetChild(num)
 					.gameObject);
 			}
-			int num3 = 0;
+			int shownCount = 0;
 			for (num = 0; num < Mainload.Member_now.Count; num++)
 			{
 				// Field 15 may be "0" or "16" here, while the Member_King list accepts only "0".
 				if (Mainload.Member_now[num][15] == "0" || Mainload.Member_now[num][15] == "16")
 				{
-					GameObject gameObject2 = Object.Instantiate(perMemberBTA);
-					gameObject2.name = num.ToString();
-					gameObject2.transform.GetComponent<PerMemberBT>().ShowId = 112;
-					gameObject2.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-					gameObject2.transform.localScale = new Vector3(1f, 1f, 1f);
-					gameObject2.transform.localPosition = new Vector3(52 + 92 * (num3 % 4), -65 - 115 * Mathf.FloorToInt((float)num3 / 4f), 0f);
-					num3++;
+					GameObject memberButton = Object.Instantiate(perMemberBTA);
+					memberButton.name = num.ToString();
+					memberButton.transform.GetComponent<PerMemberBT>().ShowId = 112;
+					memberButton.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+					memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
+					memberButton.transform.localPosition = new Vector3(52 + 92 * (shownCount % 4), -65 - 115 * Mathf.FloorToInt((float)shownCount / 4f), 0f);
+					shownCount++;
 				}
 			}
 			base.transform.Find("AllMember").Find("Viewport").Find("Content")
 				.GetComponent<RectTransform>()
-				.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 100 + 115 * Mathf.CeilToInt((float)num3 / 4f));
+				.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 100 + 115 * Mathf.CeilToInt((float)shownCount / 4f));
 		}
 		else
 		{
@@ -130,33 +130,33 @@ public class Act_MemberHDPanelH : MonoBehaviour
 					.GetChild(num)
 					.gameObject);
 			}
-			int num4 = 0;
+			int shownCount = 0;
 			// Holds the index of the first listed clan, so its members are shown without a click.
-			int num5 = -1;
+			int firstShijia = -1;
 			for (num = 0; num < Mainload.ShiJia_Now.Count; num++)
 			{
 				if (Mainload.ShiJia_Now[num][0] == "0")
 				{
-					if (num5 < 0)
+					if (firstShijia < 0)
 					{
-						num5 = num;
+						firstShijia = num;
 					}
-					GameObject gameObject3 = Object.Instantiate(PerShijiaForKingA);
-					gameObject3.name = num.ToString();
-					gameObject3.transform.SetParent(base.transform.Find("OtherShijia").Find("AllShijia").Find("Viewport")
+					GameObject shijiaButton = Object.Instantiate(PerShijiaForKingA);
+					shijiaButton.name = num.ToString();
+					shijiaButton.transform.SetParent(base.transform.Find("OtherShijia").Find("AllShijia").Find("Viewport")
 						.Find("Content"));
-					gameObject3.transform.localScale = new Vector3(1f, 1f, 1f);
+					shijiaButton.transform.localScale = new Vector3(1f, 1f, 1f);
 					// One clan per row, 50 apart. The content height 40 + 50n matches that
 					// spacing.
-					gameObject3.transform.localPosition = new Vector3(0f, -30 - 50 * num4, 0f);
-					num4++;
+					shijiaButton.transform.localPosition = new Vector3(0f, -30 - 50 * shownCount, 0f);
+					shownCount++;
 				}
 			}
 			base.transform.Find("OtherShijia").Find("AllShijia").Find("Viewport")
 				.Find("Content")
 				.GetComponent<RectTransform>()
-				.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 40 + 50 * num4);
-			MemerShow_OtherShijia(num5);
+				.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 40 + 50 * shownCount);
+			MemerShow_OtherShijia(firstShijia);
 		}
 	}
 
@@ -174,25 +174,25 @@ public class Act_MemberHDPanelH : MonoBehaviour
 				.GetChild(i)
 				.gameObject);
 		}
-		int num = 0;
+		int shownCount = 0;
 		for (int i = 0; ShijiaIndex >= 0 && i < Mainload.Member_other[ShijiaIndex].Count; i++)
 		{
-			GameObject gameObject = Object.Instantiate(perMemberBTA);
-			gameObject.name = i.ToString();
-			gameObject.transform.GetComponent<PerMemberBT>().ShowId = 113;
+			GameObject memberButton = Object.Instantiate(perMemberBTA);
+			memberButton.name = i.ToString();
+			memberButton.transform.GetComponent<PerMemberBT>().ShowId = 113;
 			// Each button carries its clan index so the selection can report which clan it came
 			// from.
-			gameObject.transform.GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex;
-			gameObject.transform.SetParent(base.transform.Find("OtherShijia").Find("AllMember").Find("Viewport")
+			memberButton.transform.GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex;
+			memberButton.transform.SetParent(base.transform.Find("OtherShijia").Find("AllMember").Find("Viewport")
 				.Find("Content"));
-			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-			gameObject.transform.localPosition = new Vector3(52 + 92 * (num % 4), -65 - 115 * Mathf.FloorToInt((float)num / 4f), 0f);
-			num++;
+			memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
+			memberButton.transform.localPosition = new Vector3(52 + 92 * (shownCount % 4), -65 - 115 * Mathf.FloorToInt((float)shownCount / 4f), 0f);
+			shownCount++;
 		}
 		base.transform.Find("OtherShijia").Find("AllMember").Find("Viewport")
 			.Find("Content")
 			.GetComponent<RectTransform>()
-			.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 100 + 115 * Mathf.CeilToInt((float)num / 4f));
+			.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 100 + 115 * Mathf.CeilToInt((float)shownCount / 4f));
 	}
 
 	/// <summary>
