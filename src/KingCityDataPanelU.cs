@@ -82,28 +82,25 @@ public class KingCityDataPanelU : MonoBehaviour
 	// Token: 0x06000115 RID: 277 RVA: 0x00015D88 File Offset: 0x00013F88
 	private void initData()
 	{
-		List<List<string>> list = new List<List<string>>();
-		List<List<string>> list2 = list;
-		List<string> list3 = new List<string>();
-		list3.Add(AllText.Text_JiaoHuJinDu[579][Mainload.SetData[4]]);
-		list3.Add(AllText.Text_JiaoHuJinDu[580][Mainload.SetData[4]]);
-		list3.Add(AllText.Text_JiaoHuJinDu[581][Mainload.SetData[4]]);
-		list2.Add(list3);
-		List<List<string>> list4 = list;
-		List<string> list5 = new List<string>();
-		list5.Add(AllText.Text_JiaoHuJinDu[584][Mainload.SetData[4]]);
-		list5.Add(AllText.Text_JiaoHuJinDu[585][Mainload.SetData[4]]);
-		list5.Add(AllText.Text_JiaoHuJinDu[586][Mainload.SetData[4]]);
-		list4.Add(list5);
+		List<List<string>> tipLines = new List<List<string>>();
+		List<string> linesA = new List<string>();
+		linesA.Add(AllText.Text_JiaoHuJinDu[579][Mainload.SetData[4]]);
+		linesA.Add(AllText.Text_JiaoHuJinDu[580][Mainload.SetData[4]]);
+		linesA.Add(AllText.Text_JiaoHuJinDu[581][Mainload.SetData[4]]);
+		tipLines.Add(linesA);
+		List<string> linesB = new List<string>();
+		linesB.Add(AllText.Text_JiaoHuJinDu[584][Mainload.SetData[4]]);
+		linesB.Add(AllText.Text_JiaoHuJinDu[585][Mainload.SetData[4]]);
+		linesB.Add(AllText.Text_JiaoHuJinDu[586][Mainload.SetData[4]]);
+		tipLines.Add(linesB);
 		// ShowID 1 and 2 use the same three lines. ShowTip is indexed by ShowID, so ShowID must
 		// stay within 0..2.
-		List<List<string>> list6 = list;
-		List<string> list7 = new List<string>();
-		list7.Add(AllText.Text_JiaoHuJinDu[584][Mainload.SetData[4]]);
-		list7.Add(AllText.Text_JiaoHuJinDu[585][Mainload.SetData[4]]);
-		list7.Add(AllText.Text_JiaoHuJinDu[586][Mainload.SetData[4]]);
-		list6.Add(list7);
-		ShowTip = list;
+		List<string> linesC = new List<string>();
+		linesC.Add(AllText.Text_JiaoHuJinDu[584][Mainload.SetData[4]]);
+		linesC.Add(AllText.Text_JiaoHuJinDu[585][Mainload.SetData[4]]);
+		linesC.Add(AllText.Text_JiaoHuJinDu[586][Mainload.SetData[4]]);
+		tipLines.Add(linesC);
+		ShowTip = tipLines;
 	}
 
 	// Token: 0x06000116 RID: 278 RVA: 0x00015E41 File Offset: 0x00014041
@@ -118,19 +115,19 @@ public class KingCityDataPanelU : MonoBehaviour
 		// The three delayed TipShow calls advance this from 0 to 3. Resetting it here lets the
 		// sequence replay on every enable.
 		TipShowIndex = 0;
-		int num = -1;
+		int shangShuIndex = -1;
 		if (ShowID == 0)
 		{
 			// The official entry is '|'-separated and field 1 is passed as the member key. A
 			// result below 0 means no member was found.
-			num = FormulaData.Get_Memberindex(-1, 0, Mainload.Guan_JingCheng[0][2].Split(new char[]
+			shangShuIndex = FormulaData.Get_Memberindex(-1, 0, Mainload.Guan_JingCheng[0][2].Split(new char[]
 			{
 				'|'
 			})[1]);
 		}
 		else if (ShowID == 1 || ShowID == 2)
 		{
-			num = FormulaData.Get_Memberindex(-1, 0, Mainload.Guan_JingCheng[0][6].Split(new char[]
+			shangShuIndex = FormulaData.Get_Memberindex(-1, 0, Mainload.Guan_JingCheng[0][6].Split(new char[]
 			{
 				'|'
 			})[1]);
@@ -138,13 +135,13 @@ public class KingCityDataPanelU : MonoBehaviour
 		// Defaults to "1" when no member is found, so the icon lookup "0_" + sex still names an
 		// existing child.
 		SexID_LiBuShangShu = "1";
-		if (num >= 0)
+		if (shangShuIndex >= 0)
 		{
-			Name_LiBuShangShu = Mainload.Member_now[num][4].Split(new char[]
+			Name_LiBuShangShu = Mainload.Member_now[shangShuIndex][4].Split(new char[]
 			{
 				'|'
 			})[0];
-			SexID_LiBuShangShu = Mainload.Member_now[num][4].Split(new char[]
+			SexID_LiBuShangShu = Mainload.Member_now[shangShuIndex][4].Split(new char[]
 			{
 				'|'
 			})[4];
@@ -209,12 +206,12 @@ public class KingCityDataPanelU : MonoBehaviour
 		{
 			// The result has the form "flag|text". Only flag "1" counts as a successful
 			// recommendation and is passed on to PanelE.
-			string[] array = FormuAct.JingGuan_JuJian(GuanLv_TuiJian, ShijiaIndex_TuiJian, MemberIndex_TuiJian).Split(new char[]
+			string[] resultParts = FormuAct.JingGuan_JuJian(GuanLv_TuiJian, ShijiaIndex_TuiJian, MemberIndex_TuiJian).Split(new char[]
 			{
 				'|'
 			});
-			transform.Find("TipD").GetComponent<Text>().text = array[1];
-			if (array[0] == "1")
+			transform.Find("TipD").GetComponent<Text>().text = resultParts[1];
+			if (resultParts[0] == "1")
 			{
 				transform.parent.Find("PanelE").GetComponent<KingCityDataPanelE>().Sucess_Tuijian(ShijiaIndex_TuiJian, MemberIndex_TuiJian);
 			}
