@@ -76,48 +76,48 @@ public class FruitStateShow : MonoBehaviour
 		this.ZhangChengTime = int.Parse(Mainload.AllBuilddata[this.BuildClassID][3].Split('|')[0]);
 		this.GetPropTime = int.Parse(Mainload.AllBuilddata[this.BuildClassID][3].Split('|')[1]);
 		this.PlantTime = Mainload.BuildInto_z[base.transform.parent.GetSiblingIndex()][6].Split('|');
-		string[] array = Mainload.BuildInto_z[base.transform.parent.GetSiblingIndex()][8].Split('|');
-		int num = 0;
-		List<string> list = new List<string>
+		string[] harvestStamp = Mainload.BuildInto_z[base.transform.parent.GetSiblingIndex()][8].Split('|');
+		int harvestsDue = 0;
+		List<string> stampBase = new List<string>
 		{
-			array[0],
-			array[1]
+			harvestStamp[0],
+			harvestStamp[1]
 		};
 		// A stamp year at or below NongZ_now field 25 counts as cleared. Catch-up then counts from
 		// that year, month 12, and the stamp is rewritten to match.
-		if (int.Parse(array[0]) > int.Parse(Mainload.NongZ_now[this.SceneIndex][this.NongZindex][25]))
+		if (int.Parse(harvestStamp[0]) > int.Parse(Mainload.NongZ_now[this.SceneIndex][this.NongZindex][25]))
 		{
 			// Counts only whole years since the last harvest stamp. For example, stamp "3|5" and
 			// now year 5 month 4 gives (2*12 - 1) / 12 = 23/12, which floors to 1 harvest.
-			num = Mathf.FloorToInt(((float)(Mainload.Time_now[0] - int.Parse(array[0])) * 12f + (float)(Mainload.Time_now[1] - int.Parse(array[1]))) / 12f);
+			harvestsDue = Mathf.FloorToInt(((float)(Mainload.Time_now[0] - int.Parse(harvestStamp[0])) * 12f + (float)(Mainload.Time_now[1] - int.Parse(harvestStamp[1]))) / 12f);
 		}
 		else
 		{
-			list = new List<string>
+			stampBase = new List<string>
 			{
 				Mainload.NongZ_now[this.SceneIndex][this.NongZindex][25],
 				"12"
 			};
-			num = Mathf.FloorToInt((float)((Mainload.Time_now[0] - int.Parse(Mainload.NongZ_now[this.SceneIndex][this.NongZindex][25])) * 12 + (Mainload.Time_now[1] - 12)) / 12f);
+			harvestsDue = Mathf.FloorToInt((float)((Mainload.Time_now[0] - int.Parse(Mainload.NongZ_now[this.SceneIndex][this.NongZindex][25])) * 12 + (Mainload.Time_now[1] - 12)) / 12f);
 			Mainload.BuildInto_z[base.transform.parent.GetSiblingIndex()][8] = Mainload.NongZ_now[this.SceneIndex][this.NongZindex][25] + "|" + 12.ToString();
 		}
-		if (num > 0)
+		if (harvestsDue > 0)
 		{
 			if (Mainload.BuildInto_z[base.transform.parent.GetSiblingIndex()][8] != Mainload.Time_now[0].ToString() + "|" + Mainload.Time_now[1].ToString())
 			{
-				Mainload.BuildInto_z[base.transform.parent.GetSiblingIndex()][7] = (int.Parse(Mainload.BuildInto_z[base.transform.parent.GetSiblingIndex()][7]) + num * FormulaData.NongZZhongZhiOut(int.Parse(Mainload.AllBuilddata[this.BuildClassID][3].Split('|')[2].Split('@')[0].Split('~')[1]), float.Parse(Mainload.BuildInto_z[base.transform.parent.GetSiblingIndex()][5]), int.Parse(Mainload.NongZ_now[this.SceneIndex][this.NongZindex][3]))).ToString();
+				Mainload.BuildInto_z[base.transform.parent.GetSiblingIndex()][7] = (int.Parse(Mainload.BuildInto_z[base.transform.parent.GetSiblingIndex()][7]) + harvestsDue * FormulaData.NongZZhongZhiOut(int.Parse(Mainload.AllBuilddata[this.BuildClassID][3].Split('|')[2].Split('@')[0].Split('~')[1]), float.Parse(Mainload.BuildInto_z[base.transform.parent.GetSiblingIndex()][5]), int.Parse(Mainload.NongZ_now[this.SceneIndex][this.NongZindex][3]))).ToString();
 				this.Prop_Out[1] = Mainload.BuildInto_z[base.transform.parent.GetSiblingIndex()][7];
 				// Moves the stamp forward by whole years and keeps its month, so a leftover
-				// part-year still counts toward the next catch-up. With stamp "3|5" and num 1, the
+				// part-year still counts toward the next catch-up. With stamp "3|5" and harvestsDue 1, the
 				// new stamp is "4|5".
-				Mainload.BuildInto_z[base.transform.parent.GetSiblingIndex()][8] = (int.Parse(list[0]) + num).ToString() + "|" + list[1];
+				Mainload.BuildInto_z[base.transform.parent.GetSiblingIndex()][8] = (int.Parse(stampBase[0]) + harvestsDue).ToString() + "|" + stampBase[1];
 				return;
 			}
 		}
 		else
 		{
 			// A cleared stamp with no full year since then also means no fruit is stored.
-			if (int.Parse(array[0]) <= int.Parse(Mainload.NongZ_now[this.SceneIndex][this.NongZindex][25]))
+			if (int.Parse(harvestStamp[0]) <= int.Parse(Mainload.NongZ_now[this.SceneIndex][this.NongZindex][25]))
 			{
 				Mainload.BuildInto_z[base.transform.parent.GetSiblingIndex()][7] = "0";
 			}
@@ -334,24 +334,24 @@ public class FruitStateShow : MonoBehaviour
 
 	private void GetPropBT()
 	{
-		int num = 0;
+		int takenCount = 0;
 		// FamilyData[5] is the free storage. If the whole stock fits, it is all moved and the task
 		// counter is raised.
 		if (int.Parse(this.Prop_Out[1]) <= int.Parse(Mainload.FamilyData[5]))
 		{
-			bool flag = false;
+			bool isHeld = false;
 			int i = 0;
 			while (i < Mainload.Prop_have.Count)
 			{
 				if (Mainload.Prop_have[i][0] == this.Prop_Out[0])
 				{
-					flag = true;
+					isHeld = true;
 					Mainload.Prop_have[i][1] = (int.Parse(Mainload.Prop_have[i][1]) + int.Parse(this.Prop_Out[1])).ToString();
 					break;
 				}
 				i++;
 			}
-			if (!flag)
+			if (!isHeld)
 			{
 				Mainload.Prop_have.Add(new List<string>
 				{
@@ -359,7 +359,7 @@ public class FruitStateShow : MonoBehaviour
 					this.Prop_Out[1]
 				});
 			}
-			num = int.Parse(this.Prop_Out[1]);
+			takenCount = int.Parse(this.Prop_Out[1]);
 			FormulaData.TaskOrder_AddNum(26, 1);
 			Mainload.BuildInto_z[base.transform.parent.GetSiblingIndex()][7] = "0";
 			Mainload.FamilyData[5] = (int.Parse(Mainload.FamilyData[5]) - int.Parse(this.Prop_Out[1])).ToString();
@@ -373,19 +373,19 @@ public class FruitStateShow : MonoBehaviour
 		{
 			// Only the free storage is taken. The rest stays in the plot, free storage drops to 0,
 			// and a second tip is added.
-			bool flag2 = false;
+			bool isHeld = false;
 			int j = 0;
 			while (j < Mainload.Prop_have.Count)
 			{
 				if (Mainload.Prop_have[j][0] == this.Prop_Out[0])
 				{
-					flag2 = true;
+					isHeld = true;
 					Mainload.Prop_have[j][1] = (int.Parse(Mainload.Prop_have[j][1]) + int.Parse(Mainload.FamilyData[5])).ToString();
 					break;
 				}
 				j++;
 			}
-			if (!flag2)
+			if (!isHeld)
 			{
 				Mainload.Prop_have.Add(new List<string>
 				{
@@ -393,13 +393,13 @@ public class FruitStateShow : MonoBehaviour
 					Mainload.FamilyData[5]
 				});
 			}
-			num = int.Parse(Mainload.FamilyData[5]);
+			takenCount = int.Parse(Mainload.FamilyData[5]);
 			Mainload.BuildInto_z[base.transform.parent.GetSiblingIndex()][7] = (int.Parse(Mainload.BuildInto_z[base.transform.parent.GetSiblingIndex()][7]) - int.Parse(Mainload.FamilyData[5])).ToString();
 			Mainload.FamilyData[5] = "0";
 			Mainload.Tip_Show.Add(new List<string>
 			{
 				"0",
-				"$ +@".Replace("$", AllText.Text_AllProp[int.Parse(this.Prop_Out[0])][Mainload.SetData[4]]).Replace("@", num.ToString())
+				"$ +@".Replace("$", AllText.Text_AllProp[int.Parse(this.Prop_Out[0])][Mainload.SetData[4]]).Replace("@", takenCount.ToString())
 			});
 			Mainload.Tip_Show.Add(new List<string>
 			{
@@ -411,50 +411,50 @@ public class FruitStateShow : MonoBehaviour
 		// -1 never equals a month, so the next FixedUpdate redraws the fruit model for the reduced
 		// stock.
 		this.MonthLast = -1;
-		if (num > 0)
+		if (takenCount > 0)
 		{
 			// Field 14 is a "|"-joined list of "@" records whose first part is a prop id. The
 			// collected amount is added to part 5 of the matching record. If no record matches,
 			// the string is rebuilt unchanged.
-			string[] array = Mainload.NongZ_now[this.SceneIndex][this.NongZindex][14].Split('|');
-			string text = "null";
-			for (int k = 0; k < array.Length; k++)
+			string[] propRecords = Mainload.NongZ_now[this.SceneIndex][this.NongZindex][14].Split('|');
+			string joinedRecords = "null";
+			for (int k = 0; k < propRecords.Length; k++)
 			{
-				if (array[k].Split('@')[0] == this.Prop_Out[0])
+				if (propRecords[k].Split('@')[0] == this.Prop_Out[0])
 				{
-					array[k] = string.Concat(new string[]
+					propRecords[k] = string.Concat(new string[]
 					{
-						array[k].Split('@')[0],
+						propRecords[k].Split('@')[0],
 						"@",
-						array[k].Split('@')[1],
+						propRecords[k].Split('@')[1],
 						"@",
-						array[k].Split('@')[2],
+						propRecords[k].Split('@')[2],
 						"@",
-						array[k].Split('@')[3],
+						propRecords[k].Split('@')[3],
 						"@",
-						array[k].Split('@')[4],
+						propRecords[k].Split('@')[4],
 						"@",
-						(int.Parse(array[k].Split('@')[5]) + num).ToString()
+						(int.Parse(propRecords[k].Split('@')[5]) + takenCount).ToString()
 					});
-					if (text == "null")
+					if (joinedRecords == "null")
 					{
-						text = array[k];
+						joinedRecords = propRecords[k];
 					}
 					else
 					{
-						text = text + "|" + array[k];
+						joinedRecords = joinedRecords + "|" + propRecords[k];
 					}
 				}
-				else if (text == "null")
+				else if (joinedRecords == "null")
 				{
-					text = array[k];
+					joinedRecords = propRecords[k];
 				}
 				else
 				{
-					text = text + "|" + array[k];
+					joinedRecords = joinedRecords + "|" + propRecords[k];
 				}
 			}
-			Mainload.NongZ_now[this.SceneIndex][this.NongZindex][14] = text;
+			Mainload.NongZ_now[this.SceneIndex][this.NongZindex][14] = joinedRecords;
 		}
 	}
 
