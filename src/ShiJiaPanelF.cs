@@ -80,10 +80,10 @@ public class ShiJiaPanelF : MonoBehaviour
 			this.MemberData = new List<string>();
 			// One threshold is shared by both lists and drops by 20 per pick (80, 60, 40, 20, 0).
 			// Members of Member_other are checked first and use up chances before Member_Other_qu.
-			int num = 80;
+			int pickChance = 80;
 			for (int j = 0; j < Mainload.Member_other[Mainload.ShijiaIndex_click].Count; j++)
 			{
-				if (TrueRandom.GetRanom(100) < num && Mainload.Member_other[Mainload.ShijiaIndex_click][j][16] == "0")
+				if (TrueRandom.GetRanom(100) < pickChance && Mainload.Member_other[Mainload.ShijiaIndex_click][j][16] == "0")
 				{
 					// Entry format is "list|id|state". List 0 is Member_other and 1 is
 					// Member_Other_qu. SureBT removes only entries whose state is "0".
@@ -94,12 +94,12 @@ public class ShiJiaPanelF : MonoBehaviour
 						"|",
 						TrueRandom.GetRanom(2).ToString()
 					}));
-					num -= 20;
+					pickChance -= 20;
 				}
 			}
 			for (int k = 0; k < Mainload.Member_Other_qu[Mainload.ShijiaIndex_click].Count; k++)
 			{
-				if (TrueRandom.GetRanom(100) < num && Mainload.Member_Other_qu[Mainload.ShijiaIndex_click][k][9] == "0")
+				if (TrueRandom.GetRanom(100) < pickChance && Mainload.Member_Other_qu[Mainload.ShijiaIndex_click][k][9] == "0")
 				{
 					this.MemberData.Add(string.Concat(new string[]
 					{
@@ -108,7 +108,7 @@ public class ShiJiaPanelF : MonoBehaviour
 						"|",
 						TrueRandom.GetRanom(2).ToString()
 					}));
-					num -= 20;
+					pickChance -= 20;
 				}
 			}
 		}
@@ -148,15 +148,15 @@ public class ShiJiaPanelF : MonoBehaviour
 		}
 		for (int j = 0; j < this.GetPropData.Count; j++)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>((GameObject)Resources.Load("AllProp/" + this.GetPropData[j][0].ToString()));
-			gameObject.name = this.GetPropData[j][0].ToString();
-			gameObject.transform.GetComponent<PerProp>().ShowId = 54;
-			gameObject.transform.GetComponent<PerProp>().PriceInit = "1";
-			gameObject.transform.Find("Num").GetComponent<Text>().text = this.GetPropData[j][1].ToString();
-			gameObject.transform.SetParent(this.transform.Find("AllShow").Find("Viewport").Find("Content"));
-			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+			GameObject propIcon = UnityEngine.Object.Instantiate<GameObject>((GameObject)Resources.Load("AllProp/" + this.GetPropData[j][0].ToString()));
+			propIcon.name = this.GetPropData[j][0].ToString();
+			propIcon.transform.GetComponent<PerProp>().ShowId = 54;
+			propIcon.transform.GetComponent<PerProp>().PriceInit = "1";
+			propIcon.transform.Find("Num").GetComponent<Text>().text = this.GetPropData[j][1].ToString();
+			propIcon.transform.SetParent(this.transform.Find("AllShow").Find("Viewport").Find("Content"));
+			propIcon.transform.localScale = new Vector3(1f, 1f, 1f);
 			// Eight columns on a 70-unit grid. Item 9 goes to column 1, row 1, at (115, -110).
-			gameObject.transform.localPosition = new Vector3((float)(45 + 70 * (j % 8)), (float)(-40 - 70 * Mathf.FloorToInt((float)(j / 8))), 0f);
+			propIcon.transform.localPosition = new Vector3((float)(45 + 70 * (j % 8)), (float)(-40 - 70 * Mathf.FloorToInt((float)(j / 8))), 0f);
 		}
 		// Height is 50 plus 70 per row. Nine items make two rows, so the height is 190.
 		this.transform.Find("AllShow").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(50 + 70 * Mathf.CeilToInt((float)this.GetPropData.Count / 8f)));
@@ -171,28 +171,28 @@ public class ShiJiaPanelF : MonoBehaviour
 		}
 		for (int j = 0; j < this.MemberData.Count; j++)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberHuoPinA);
-			gameObject.transform.GetComponent<PerMemberHuoPin>().ShijiaIndex = Mainload.ShijiaIndex_click;
-			gameObject.transform.GetComponent<PerMemberHuoPin>().MemberClass = int.Parse(this.MemberData[j].Split(new char[]
+			GameObject memberCard = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberHuoPinA);
+			memberCard.transform.GetComponent<PerMemberHuoPin>().ShijiaIndex = Mainload.ShijiaIndex_click;
+			memberCard.transform.GetComponent<PerMemberHuoPin>().MemberClass = int.Parse(this.MemberData[j].Split(new char[]
 			{
 				'|'
 			})[0]);
-			gameObject.transform.GetComponent<PerMemberHuoPin>().MemberIndex = FormulaData.Get_Memberindex(Mainload.ShijiaIndex_click, int.Parse(this.MemberData[j].Split(new char[]
+			memberCard.transform.GetComponent<PerMemberHuoPin>().MemberIndex = FormulaData.Get_Memberindex(Mainload.ShijiaIndex_click, int.Parse(this.MemberData[j].Split(new char[]
 			{
 				'|'
 			})[0]), this.MemberData[j].Split(new char[]
 			{
 				'|'
 			})[1]);
-			gameObject.transform.GetComponent<PerMemberHuoPin>().StateID = int.Parse(this.MemberData[j].Split(new char[]
+			memberCard.transform.GetComponent<PerMemberHuoPin>().StateID = int.Parse(this.MemberData[j].Split(new char[]
 			{
 				'|'
 			})[2]);
-			gameObject.transform.SetParent(this.transform.Find("AllShow").Find("Viewport").Find("Content"));
-			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+			memberCard.transform.SetParent(this.transform.Find("AllShow").Find("Viewport").Find("Content"));
+			memberCard.transform.localScale = new Vector3(1f, 1f, 1f);
 			// Five columns, 115 wide and 190 tall. Item 6 sits at (175, -260). The height below is
 			// 80 plus 190 per row.
-			gameObject.transform.localPosition = new Vector3((float)(60 + 115 * (j % 5)), (float)(-70 - 190 * Mathf.FloorToInt((float)(j / 5))), 0f);
+			memberCard.transform.localPosition = new Vector3((float)(60 + 115 * (j % 5)), (float)(-70 - 190 * Mathf.FloorToInt((float)(j / 5))), 0f);
 		}
 		this.transform.Find("AllShow").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(80 + 190 * Mathf.CeilToInt((float)this.MemberData.Count / 5f)));
 	}
@@ -203,27 +203,27 @@ public class ShiJiaPanelF : MonoBehaviour
 	public void Click_Left(int PropID)
 	{
 		this.transform.parent.Find("PanelG").gameObject.SetActive(false);
-		int num = Mainload.SelectNumPerAct[3];
+		int sellCount = Mainload.SelectNumPerAct[3];
 		for (int i = 0; i < this.GetPropData.Count; i++)
 		{
 			if (PropID == this.GetPropData[i][0])
 			{
-				this.GetPropData[i][1] = this.GetPropData[i][1] - num;
+				this.GetPropData[i][1] = this.GetPropData[i][1] - sellCount;
 				if (this.GetPropData[i][1] <= 0)
 				{
 					// Caps the sale at what was left. A stack of 3 with a chosen 5 ends at -2, so
-					// num becomes 3 and the stack is dropped.
-					num += this.GetPropData[i][1];
+					// sellCount becomes 3 and the stack is dropped.
+					sellCount += this.GetPropData[i][1];
 					this.GetPropData.RemoveAt(i);
 				}
 				break;
 			}
 		}
-		FormulaData.ChangeCoins(int.Parse(Mainload.AllPropdata[PropID][0]) * num);
+		FormulaData.ChangeCoins(int.Parse(Mainload.AllPropdata[PropID][0]) * sellCount);
 		Mainload.Tip_Show.Add(new List<string>
 		{
 			"0",
-			AllText.Text_TipShow[13][Mainload.SetData[4]].Replace("@", (int.Parse(Mainload.AllPropdata[PropID][0]) * num).ToString())
+			AllText.Text_TipShow[13][Mainload.SetData[4]].Replace("@", (int.Parse(Mainload.AllPropdata[PropID][0]) * sellCount).ToString())
 		});
 		this.PropShow();
 	}
@@ -263,30 +263,30 @@ public class ShiJiaPanelF : MonoBehaviour
 	private void GetAll()
 	{
 		this.transform.parent.Find("PanelG").gameObject.SetActive(false);
-		int num = 0;
+		int totalCount = 0;
 		for (int i = 0; i < this.GetPropData.Count; i++)
 		{
-			num += this.GetPropData[i][1];
+			totalCount += this.GetPropData[i][1];
 		}
-		if (num <= int.Parse(Mainload.FamilyData[5]))
+		if (totalCount <= int.Parse(Mainload.FamilyData[5]))
 		{
 			for (int j = 0; j < this.GetPropData.Count; j++)
 			{
 				// A rolled quantity can be zero. Such entries are not added to storage.
 				if (this.GetPropData[j][1] > 0)
 				{
-					bool flag = false;
+					bool isHeld = false;
 					for (int k = 0; k < Mainload.Prop_have.Count; k++)
 					{
 						// Stacks merge by prop id. An id that is not yet held gets a new entry.
 						if (this.GetPropData[j][0].ToString() == Mainload.Prop_have[k][0])
 						{
-							flag = true;
+							isHeld = true;
 							Mainload.Prop_have[k][1] = (int.Parse(Mainload.Prop_have[k][1]) + this.GetPropData[j][1]).ToString();
 							break;
 						}
 					}
-					if (!flag)
+					if (!isHeld)
 					{
 						Mainload.Prop_have.Add(new List<string>
 						{
@@ -296,8 +296,8 @@ public class ShiJiaPanelF : MonoBehaviour
 					}
 				}
 			}
-			Mainload.FamilyData[5] = (int.Parse(Mainload.FamilyData[5]) - num).ToString();
-			if (num > 0)
+			Mainload.FamilyData[5] = (int.Parse(Mainload.FamilyData[5]) - totalCount).ToString();
+			if (totalCount > 0)
 			{
 				Mainload.Tip_Show.Add(new List<string>
 				{
@@ -322,19 +322,19 @@ public class ShiJiaPanelF : MonoBehaviour
 	private void SellAll()
 	{
 		this.transform.parent.Find("PanelG").gameObject.SetActive(false);
-		int num = 0;
+		int totalCoins = 0;
 		for (int i = 0; i < this.GetPropData.Count; i++)
 		{
-			num += int.Parse(Mainload.AllPropdata[this.GetPropData[i][0]][0]) * this.GetPropData[i][1];
+			totalCoins += int.Parse(Mainload.AllPropdata[this.GetPropData[i][0]][0]) * this.GetPropData[i][1];
 		}
-		FormulaData.ChangeCoins(num);
+		FormulaData.ChangeCoins(totalCoins);
 		// The coin tip is shown only when something was actually sold.
-		if (num > 0)
+		if (totalCoins > 0)
 		{
 			Mainload.Tip_Show.Add(new List<string>
 			{
 				"0",
-				AllText.Text_TipShow[13][Mainload.SetData[4]].Replace("@", FormulaData.NumShow(num))
+				AllText.Text_TipShow[13][Mainload.SetData[4]].Replace("@", FormulaData.NumShow(totalCoins))
 			});
 		}
 		this.transform.parent.Find("PanelD").GetComponent<ShiJiaPanelD>().BackSiBing(this.SiBing_Last);
