@@ -356,12 +356,12 @@ public class Event_20_PanelZ : MonoBehaviour
 		// Member_other and Member_Other_qu.
 		if (this.EventG_Data[3] == "-1")
 		{
-			bool flag = false;
+			bool isFoundA = false;
 			for (int i = 0; i < Mainload.Member_now.Count; i++)
 			{
 				if (this.EventG_Data[4] == Mainload.Member_now[i][0])
 				{
-					flag = true;
+					isFoundA = true;
 					this.MemberClass_A = 0;
 					this.memberIndex_A = i;
 					this.ShiJiaIndex_A = -1;
@@ -390,7 +390,7 @@ public class Event_20_PanelZ : MonoBehaviour
 			}
 			// This is the fallback list, giving class 1. There is no break, so the last matching
 			// entry is the one kept, and the official flag is never set from this list.
-			if (!flag)
+			if (!isFoundA)
 			{
 				for (int j = 0; j < Mainload.Member_qu.Count; j++)
 				{
@@ -405,12 +405,12 @@ public class Event_20_PanelZ : MonoBehaviour
 		}
 		else
 		{
-			bool flag2 = false;
+			bool isFoundA = false;
 			for (int k = 0; k < Mainload.Member_other[int.Parse(this.EventG_Data[3])].Count; k++)
 			{
 				if (this.EventG_Data[4] == Mainload.Member_other[int.Parse(this.EventG_Data[3])][k][0])
 				{
-					flag2 = true;
+					isFoundA = true;
 					this.MemberClass_A = 0;
 					this.memberIndex_A = k;
 					this.ShiJiaIndex_A = int.Parse(this.EventG_Data[3]);
@@ -436,7 +436,7 @@ public class Event_20_PanelZ : MonoBehaviour
 					break;
 				}
 			}
-			if (!flag2)
+			if (!isFoundA)
 			{
 				for (int l = 0; l < Mainload.Member_Other_qu[int.Parse(this.EventG_Data[3])].Count; l++)
 				{
@@ -452,12 +452,12 @@ public class Event_20_PanelZ : MonoBehaviour
 		// Party B is found the same way using EventG_Data[5] and [6], and it sets isGuan_GuanLian.
 		if (this.EventG_Data[5] == "-1")
 		{
-			bool flag3 = false;
+			bool isFoundB = false;
 			for (int m = 0; m < Mainload.Member_now.Count; m++)
 			{
 				if (this.EventG_Data[6] == Mainload.Member_now[m][0])
 				{
-					flag3 = true;
+					isFoundB = true;
 					this.MemberClass_B = 0;
 					this.memberIndex_B = m;
 					this.ShiJiaIndex_B = -1;
@@ -481,7 +481,7 @@ public class Event_20_PanelZ : MonoBehaviour
 					break;
 				}
 			}
-			if (!flag3)
+			if (!isFoundB)
 			{
 				for (int n = 0; n < Mainload.Member_qu.Count; n++)
 				{
@@ -496,12 +496,12 @@ public class Event_20_PanelZ : MonoBehaviour
 		}
 		else
 		{
-			bool flag4 = false;
+			bool isFoundB = false;
 			for (int num = 0; num < Mainload.Member_other[int.Parse(this.EventG_Data[5])].Count; num++)
 			{
 				if (this.EventG_Data[6] == Mainload.Member_other[int.Parse(this.EventG_Data[5])][num][0])
 				{
-					flag4 = true;
+					isFoundB = true;
 					this.MemberClass_B = 0;
 					this.memberIndex_B = num;
 					this.ShiJiaIndex_B = int.Parse(this.EventG_Data[5]);
@@ -525,7 +525,7 @@ public class Event_20_PanelZ : MonoBehaviour
 					break;
 				}
 			}
-			if (!flag4)
+			if (!isFoundB)
 			{
 				for (int num2 = 0; num2 < Mainload.Member_Other_qu[int.Parse(this.EventG_Data[5])].Count; num2++)
 				{
