@@ -126,7 +126,7 @@ public class WarEventInfoPanelB : MonoBehaviour
 			{
 				UnityEngine.Object.Destroy(base.transform.Find("AllMember").Find("Viewport").Find("Content").GetChild(i).gameObject);
 			}
-			int num = 0;
+			int shownCount = 0;
 			if (id == 0)
 			{
 				for (int j = 0; j < Mainload.Member_now.Count; j++)
@@ -136,17 +136,17 @@ public class WarEventInfoPanelB : MonoBehaviour
 						'|'
 					})[6] == "4" && int.Parse(Mainload.Member_now[j][6]) >= Mainload.OldFenjie[0])
 					{
-						GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
+						GameObject memberButton = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
 						// The name holds the row index in Member_now. ShowId 184 tells this entry
 						// apart from Member_qu entries (77) that share the same index range.
-						gameObject.name = j.ToString();
-						gameObject.transform.GetComponent<PerMemberBT>().ShowId = 184;
-						gameObject.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-						gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+						memberButton.name = j.ToString();
+						memberButton.transform.GetComponent<PerMemberBT>().ShowId = 184;
+						memberButton.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+						memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
 						// Five-column grid with a 95 px column step and a 120 px row step. For
-						// example, num 7 gives column 2 and row 1, so the position is (245, -185).
-						gameObject.transform.localPosition = new Vector3((float)(55 + 95 * (num % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)num / 5f)), 0f);
-						num++;
+						// example, shownCount 7 gives column 2 and row 1, so the position is (245, -185).
+						memberButton.transform.localPosition = new Vector3((float)(55 + 95 * (shownCount % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)shownCount / 5f)), 0f);
+						shownCount++;
 					}
 				}
 				for (int k = 0; k < Mainload.Member_qu.Count; k++)
@@ -156,13 +156,13 @@ public class WarEventInfoPanelB : MonoBehaviour
 						'|'
 					})[6] == "4")
 					{
-						GameObject gameObject2 = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
-						gameObject2.name = k.ToString();
-						gameObject2.transform.GetComponent<PerMemberBT>().ShowId = 77;
-						gameObject2.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-						gameObject2.transform.localScale = new Vector3(1f, 1f, 1f);
-						gameObject2.transform.localPosition = new Vector3((float)(55 + 95 * (num % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)num / 5f)), 0f);
-						num++;
+						GameObject memberButton = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
+						memberButton.name = k.ToString();
+						memberButton.transform.GetComponent<PerMemberBT>().ShowId = 77;
+						memberButton.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+						memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
+						memberButton.transform.localPosition = new Vector3((float)(55 + 95 * (shownCount % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)shownCount / 5f)), 0f);
+						shownCount++;
 					}
 				}
 			}
@@ -175,19 +175,19 @@ public class WarEventInfoPanelB : MonoBehaviour
 						'|'
 					})[6] == "4")
 					{
-						GameObject gameObject3 = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
-						gameObject3.name = l.ToString();
-						gameObject3.transform.GetComponent<PerMemberBT>().ShowId = 99;
-						gameObject3.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-						gameObject3.transform.localScale = new Vector3(1f, 1f, 1f);
-						gameObject3.transform.localPosition = new Vector3((float)(55 + 95 * (num % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)num / 5f)), 0f);
-						num++;
+						GameObject memberButton = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
+						memberButton.name = l.ToString();
+						memberButton.transform.GetComponent<PerMemberBT>().ShowId = 99;
+						memberButton.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+						memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
+						memberButton.transform.localPosition = new Vector3((float)(55 + 95 * (shownCount % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)shownCount / 5f)), 0f);
+						shownCount++;
 					}
 				}
 			}
-			// Content height is 65 + 115 × ceil(num / 4). For example, 9 entries give 3 rows and a
+			// Content height is 65 + 115 × ceil(shownCount / 4). For example, 9 entries give 3 rows and a
 			// height of 410.
-			base.transform.Find("AllMember").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(65 + 115 * Mathf.CeilToInt((float)num / 4f)));
+			base.transform.Find("AllMember").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(65 + 115 * Mathf.CeilToInt((float)shownCount / 4f)));
 		}
 	}
 
@@ -207,7 +207,7 @@ public class WarEventInfoPanelB : MonoBehaviour
 			{
 				UnityEngine.Object.Destroy(base.transform.Find("AllMemberB").Find("Viewport").Find("Content").GetChild(j).gameObject);
 			}
-			int num = 0;
+			int shownCount = 0;
 			if (id == 0)
 			{
 				if (this.ShowID == 0)
@@ -238,19 +238,19 @@ public class WarEventInfoPanelB : MonoBehaviour
 							'@'
 						})[2]) >= 1 && (Mainload.Member_now[k][15] == "16" || Mainload.Member_now[k][15] == "0"))
 						{
-							GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
-							gameObject.name = k.ToString();
-							gameObject.transform.GetComponent<PerMemberBT>().ShowId = 73;
-							gameObject.transform.SetParent(base.transform.Find("AllMemberB").Find("Viewport").Find("Content"));
-							gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+							GameObject memberButton = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
+							memberButton.name = k.ToString();
+							memberButton.transform.GetComponent<PerMemberBT>().ShowId = 73;
+							memberButton.transform.SetParent(base.transform.Find("AllMemberB").Find("Viewport").Find("Content"));
+							memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
 							// Four-column grid with a 92 px column step and a 115 px row step. For
-							// example, num 5 gives column 1 and row 1, so the position is (144,
+							// example, shownCount 5 gives column 1 and row 1, so the position is (144,
 							// -180).
-							gameObject.transform.localPosition = new Vector3((float)(52 + 92 * (num % 4)), (float)(-65 - 115 * Mathf.FloorToInt((float)num / 4f)), 0f);
-							num++;
+							memberButton.transform.localPosition = new Vector3((float)(52 + 92 * (shownCount % 4)), (float)(-65 - 115 * Mathf.FloorToInt((float)shownCount / 4f)), 0f);
+							shownCount++;
 						}
 					}
-					base.transform.Find("AllMemberB").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(65 + 115 * Mathf.CeilToInt((float)num / 4f)));
+					base.transform.Find("AllMemberB").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(65 + 115 * Mathf.CeilToInt((float)shownCount / 4f)));
 				}
 				else if (this.ShowID == 1)
 				{
@@ -315,13 +315,13 @@ public class WarEventInfoPanelB : MonoBehaviour
 							// threshold is OldFenjie[1], while MemberShowB uses OldFenjie[0].
 							if (int.Parse(Mainload.Member_now[l][6]) >= Mainload.OldFenjie[1])
 							{
-								GameObject gameObject2 = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
-								gameObject2.name = l.ToString();
-								gameObject2.transform.GetComponent<PerMemberBT>().ShowId = 73;
-								gameObject2.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-								gameObject2.transform.localScale = new Vector3(1f, 1f, 1f);
-								gameObject2.transform.localPosition = new Vector3((float)(52 + 92 * (num % 4)), (float)(-65 - 115 * Mathf.FloorToInt((float)num / 4f)), 0f);
-								num++;
+								GameObject memberButton = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
+								memberButton.name = l.ToString();
+								memberButton.transform.GetComponent<PerMemberBT>().ShowId = 73;
+								memberButton.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+								memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
+								memberButton.transform.localPosition = new Vector3((float)(52 + 92 * (shownCount % 4)), (float)(-65 - 115 * Mathf.FloorToInt((float)shownCount / 4f)), 0f);
+								shownCount++;
 							}
 						}
 					}
@@ -345,17 +345,17 @@ public class WarEventInfoPanelB : MonoBehaviour
 						{
 							if (Mainload.Member_qu[m][11] == "0")
 							{
-								GameObject gameObject3 = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
-								gameObject3.name = m.ToString();
-								gameObject3.transform.GetComponent<PerMemberBT>().ShowId = 77;
-								gameObject3.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-								gameObject3.transform.localScale = new Vector3(1f, 1f, 1f);
-								gameObject3.transform.localPosition = new Vector3((float)(52 + 92 * (num % 4)), (float)(-65 - 115 * Mathf.FloorToInt((float)num / 4f)), 0f);
-								num++;
+								GameObject memberButton = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
+								memberButton.name = m.ToString();
+								memberButton.transform.GetComponent<PerMemberBT>().ShowId = 77;
+								memberButton.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+								memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
+								memberButton.transform.localPosition = new Vector3((float)(52 + 92 * (shownCount % 4)), (float)(-65 - 115 * Mathf.FloorToInt((float)shownCount / 4f)), 0f);
+								shownCount++;
 							}
 						}
 					}
-					base.transform.Find("AllMember").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(65 + 115 * Mathf.CeilToInt((float)num / 4f)));
+					base.transform.Find("AllMember").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(65 + 115 * Mathf.CeilToInt((float)shownCount / 4f)));
 				}
 				else if (this.ShowID == 2)
 				{
@@ -379,18 +379,18 @@ public class WarEventInfoPanelB : MonoBehaviour
 							{
 								if (Mainload.Member_now[n][15] == "0")
 								{
-									GameObject gameObject4 = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
-									gameObject4.name = n.ToString();
-									gameObject4.transform.GetComponent<PerMemberBT>().ShowId = 74;
-									gameObject4.transform.SetParent(base.transform.Find("AllMemberB").Find("Viewport").Find("Content"));
-									gameObject4.transform.localScale = new Vector3(1f, 1f, 1f);
-									gameObject4.transform.localPosition = new Vector3((float)(52 + 92 * (num % 4)), (float)(-65 - 115 * Mathf.FloorToInt((float)num / 4f)), 0f);
-									num++;
+									GameObject memberButton = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
+									memberButton.name = n.ToString();
+									memberButton.transform.GetComponent<PerMemberBT>().ShowId = 74;
+									memberButton.transform.SetParent(base.transform.Find("AllMemberB").Find("Viewport").Find("Content"));
+									memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
+									memberButton.transform.localPosition = new Vector3((float)(52 + 92 * (shownCount % 4)), (float)(-65 - 115 * Mathf.FloorToInt((float)shownCount / 4f)), 0f);
+									shownCount++;
 								}
 							}
 						}
 					}
-					base.transform.Find("AllMemberB").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(65 + 115 * Mathf.CeilToInt((float)num / 4f)));
+					base.transform.Find("AllMemberB").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(65 + 115 * Mathf.CeilToInt((float)shownCount / 4f)));
 				}
 				else if (this.ShowID == 3)
 				{
@@ -449,13 +449,13 @@ public class WarEventInfoPanelB : MonoBehaviour
 						{
 							if (int.Parse(Mainload.Member_now[num2][6]) >= Mainload.OldFenjie[1])
 							{
-								GameObject gameObject5 = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
-								gameObject5.name = num2.ToString();
-								gameObject5.transform.GetComponent<PerMemberBT>().ShowId = 76;
-								gameObject5.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-								gameObject5.transform.localScale = new Vector3(1f, 1f, 1f);
-								gameObject5.transform.localPosition = new Vector3((float)(52 + 92 * (num % 4)), (float)(-65 - 115 * Mathf.FloorToInt((float)num / 4f)), 0f);
-								num++;
+								GameObject memberButton = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
+								memberButton.name = num2.ToString();
+								memberButton.transform.GetComponent<PerMemberBT>().ShowId = 76;
+								memberButton.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+								memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
+								memberButton.transform.localPosition = new Vector3((float)(52 + 92 * (shownCount % 4)), (float)(-65 - 115 * Mathf.FloorToInt((float)shownCount / 4f)), 0f);
+								shownCount++;
 							}
 						}
 					}
@@ -477,17 +477,17 @@ public class WarEventInfoPanelB : MonoBehaviour
 						{
 							if (Mainload.Member_qu[num3][11] == "0")
 							{
-								GameObject gameObject6 = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
-								gameObject6.name = num3.ToString();
-								gameObject6.transform.GetComponent<PerMemberBT>().ShowId = 75;
-								gameObject6.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-								gameObject6.transform.localScale = new Vector3(1f, 1f, 1f);
-								gameObject6.transform.localPosition = new Vector3((float)(52 + 92 * (num % 4)), (float)(-65 - 115 * Mathf.FloorToInt((float)num / 4f)), 0f);
-								num++;
+								GameObject memberButton = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
+								memberButton.name = num3.ToString();
+								memberButton.transform.GetComponent<PerMemberBT>().ShowId = 75;
+								memberButton.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+								memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
+								memberButton.transform.localPosition = new Vector3((float)(52 + 92 * (shownCount % 4)), (float)(-65 - 115 * Mathf.FloorToInt((float)shownCount / 4f)), 0f);
+								shownCount++;
 							}
 						}
 					}
-					base.transform.Find("AllMember").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(65 + 115 * Mathf.CeilToInt((float)num / 4f)));
+					base.transform.Find("AllMember").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(65 + 115 * Mathf.CeilToInt((float)shownCount / 4f)));
 				}
 			}
 			else if (id == 1)
@@ -503,16 +503,16 @@ public class WarEventInfoPanelB : MonoBehaviour
 						'|'
 					})[2] == "null" && Mainload.MenKe_Now[num4][10] == "0")
 					{
-						GameObject gameObject7 = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
-						gameObject7.name = num4.ToString();
-						gameObject7.transform.GetComponent<PerMemberBT>().ShowId = 99;
-						gameObject7.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-						gameObject7.transform.localScale = new Vector3(1f, 1f, 1f);
-						gameObject7.transform.localPosition = new Vector3((float)(52 + 92 * (num % 4)), (float)(-65 - 115 * Mathf.FloorToInt((float)num / 4f)), 0f);
-						num++;
+						GameObject memberButton = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
+						memberButton.name = num4.ToString();
+						memberButton.transform.GetComponent<PerMemberBT>().ShowId = 99;
+						memberButton.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+						memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
+						memberButton.transform.localPosition = new Vector3((float)(52 + 92 * (shownCount % 4)), (float)(-65 - 115 * Mathf.FloorToInt((float)shownCount / 4f)), 0f);
+						shownCount++;
 					}
 				}
-				base.transform.Find("AllMember").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(65 + 115 * Mathf.CeilToInt((float)num / 4f)));
+				base.transform.Find("AllMember").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(65 + 115 * Mathf.CeilToInt((float)shownCount / 4f)));
 			}
 		}
 	}
@@ -597,7 +597,7 @@ public class WarEventInfoPanelB : MonoBehaviour
 		base.transform.Find("SelectA").GetComponent<Button>().interactable = true;
 		base.transform.Find("SelectB").GetComponent<Button>().interactable = true;
 		base.transform.Find("SelectC").GetComponent<Button>().interactable = false;
-		bool flag = false;
+		bool hasFudiInCity = false;
 		for (int i = 0; i < Mainload.Fudi_now.Count; i++)
 		{
 			if (Mainload.Fudi_now[i][0].Split(new char[]
@@ -605,13 +605,13 @@ public class WarEventInfoPanelB : MonoBehaviour
 				'|'
 			})[0] == this.ComeToCityID)
 			{
-				flag = true;
+				hasFudiInCity = true;
 				break;
 			}
 		}
 		// The cost mode is 0 when any Fudi_now entry lies in the event city and 1 otherwise. With
 		// an empty Fudi_now the mode is 1.
-		if (flag)
+		if (hasFudiInCity)
 		{
 			Mainload.TiliCostIndex = 0;
 		}
