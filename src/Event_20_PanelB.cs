@@ -57,7 +57,7 @@ public class Event_20_PanelB : MonoBehaviour
 		{
 			UnityEngine.Object.Destroy(base.transform.Find("AllMember").Find("Viewport").Find("Content").GetChild(i).gameObject);
 		}
-		int num = 0;
+		int shownCount = 0;
 		if (this.ShiajiaEventID == 10 || this.ShiajiaEventID == 11)
 		{
 			// The city to compare against is the first '|' part of field 5 of a ShiJia_Now entry.
@@ -98,21 +98,21 @@ public class Event_20_PanelB : MonoBehaviour
 					// Field 6 must reach OldFenjie[1] here, whereas MemberShowB uses OldFenjie[0].
 					if (int.Parse(Mainload.Member_now[j][6]) >= Mainload.OldFenjie[1])
 					{
-						GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
+						GameObject memberButton = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
 						// The name carries the index j into Member_now, and ShowId 125 goes with
 						// that list. Member_qu entries use 126 and MenKe_Now entries use 180, so
 						// name and ShowId must always come from the same list.
-						gameObject.name = j.ToString();
-						gameObject.transform.GetComponent<PerMemberBT>().ShowId = 125;
+						memberButton.name = j.ToString();
+						memberButton.transform.GetComponent<PerMemberBT>().ShowId = 125;
 						// SetParent keeps the world transform by default, which can alter the
 						// local scale under a scaled canvas. The next line puts it back to 1.
-						gameObject.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-						gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+						memberButton.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+						memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
 						// Grid of five per row: columns 95 apart from x 55, rows 120 apart from y
-						// -65. For example num 6 gives column 1, row 1, which is (150, -185). This
+						// -65. For example shownCount 6 gives column 1, row 1, which is (150, -185). This
 						// must stay in step with the Content height set after the loops.
-						gameObject.transform.localPosition = new Vector3((float)(55 + 95 * (num % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)(num / 5))), 0f);
-						num++;
+						memberButton.transform.localPosition = new Vector3((float)(55 + 95 * (shownCount % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)(shownCount / 5))), 0f);
+						shownCount++;
 					}
 				}
 			}
@@ -148,13 +148,13 @@ public class Event_20_PanelB : MonoBehaviour
 				{
 					if (int.Parse(Mainload.Member_now[j][6]) >= Mainload.OldFenjie[1])
 					{
-						GameObject gameObject2 = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
-						gameObject2.name = j.ToString();
-						gameObject2.transform.GetComponent<PerMemberBT>().ShowId = 125;
-						gameObject2.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-						gameObject2.transform.localScale = new Vector3(1f, 1f, 1f);
-						gameObject2.transform.localPosition = new Vector3((float)(55 + 95 * (num % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)(num / 5))), 0f);
-						num++;
+						GameObject memberButton = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
+						memberButton.name = j.ToString();
+						memberButton.transform.GetComponent<PerMemberBT>().ShowId = 125;
+						memberButton.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+						memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
+						memberButton.transform.localPosition = new Vector3((float)(55 + 95 * (shownCount % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)(shownCount / 5))), 0f);
+						shownCount++;
 					}
 				}
 			}
@@ -178,13 +178,13 @@ public class Event_20_PanelB : MonoBehaviour
 				{
 					if (Mainload.Member_qu[j][11] == "0")
 					{
-						GameObject gameObject3 = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
-						gameObject3.name = j.ToString();
-						gameObject3.transform.GetComponent<PerMemberBT>().ShowId = 126;
-						gameObject3.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-						gameObject3.transform.localScale = new Vector3(1f, 1f, 1f);
-						gameObject3.transform.localPosition = new Vector3((float)(55 + 95 * (num % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)(num / 5))), 0f);
-						num++;
+						GameObject memberButton = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
+						memberButton.name = j.ToString();
+						memberButton.transform.GetComponent<PerMemberBT>().ShowId = 126;
+						memberButton.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+						memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
+						memberButton.transform.localPosition = new Vector3((float)(55 + 95 * (shownCount % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)(shownCount / 5))), 0f);
+						shownCount++;
 					}
 				}
 			}
@@ -220,13 +220,13 @@ public class Event_20_PanelB : MonoBehaviour
 				{
 					if (int.Parse(Mainload.Member_now[j][6]) >= Mainload.OldFenjie[1])
 					{
-						GameObject gameObject4 = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
-						gameObject4.name = j.ToString();
-						gameObject4.transform.GetComponent<PerMemberBT>().ShowId = 125;
-						gameObject4.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-						gameObject4.transform.localScale = new Vector3(1f, 1f, 1f);
-						gameObject4.transform.localPosition = new Vector3((float)(55 + 95 * (num % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)(num / 5))), 0f);
-						num++;
+						GameObject memberButton = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
+						memberButton.name = j.ToString();
+						memberButton.transform.GetComponent<PerMemberBT>().ShowId = 125;
+						memberButton.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+						memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
+						memberButton.transform.localPosition = new Vector3((float)(55 + 95 * (shownCount % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)(shownCount / 5))), 0f);
+						shownCount++;
 					}
 				}
 			}
@@ -248,13 +248,13 @@ public class Event_20_PanelB : MonoBehaviour
 				{
 					if (Mainload.Member_qu[j][11] == "0")
 					{
-						GameObject gameObject5 = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
-						gameObject5.name = j.ToString();
-						gameObject5.transform.GetComponent<PerMemberBT>().ShowId = 126;
-						gameObject5.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-						gameObject5.transform.localScale = new Vector3(1f, 1f, 1f);
-						gameObject5.transform.localPosition = new Vector3((float)(55 + 95 * (num % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)(num / 5))), 0f);
-						num++;
+						GameObject memberButton = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
+						memberButton.name = j.ToString();
+						memberButton.transform.GetComponent<PerMemberBT>().ShowId = 126;
+						memberButton.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+						memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
+						memberButton.transform.localPosition = new Vector3((float)(55 + 95 * (shownCount % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)(shownCount / 5))), 0f);
+						shownCount++;
 					}
 				}
 			}
@@ -290,13 +290,13 @@ public class Event_20_PanelB : MonoBehaviour
 				{
 					if (int.Parse(Mainload.Member_now[j][6]) >= Mainload.OldFenjie[1])
 					{
-						GameObject gameObject6 = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
-						gameObject6.name = j.ToString();
-						gameObject6.transform.GetComponent<PerMemberBT>().ShowId = 125;
-						gameObject6.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-						gameObject6.transform.localScale = new Vector3(1f, 1f, 1f);
-						gameObject6.transform.localPosition = new Vector3((float)(55 + 95 * (num % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)(num / 5))), 0f);
-						num++;
+						GameObject memberButton = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
+						memberButton.name = j.ToString();
+						memberButton.transform.GetComponent<PerMemberBT>().ShowId = 125;
+						memberButton.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+						memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
+						memberButton.transform.localPosition = new Vector3((float)(55 + 95 * (shownCount % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)(shownCount / 5))), 0f);
+						shownCount++;
 					}
 				}
 			}
@@ -318,13 +318,13 @@ public class Event_20_PanelB : MonoBehaviour
 				{
 					if (Mainload.Member_qu[j][11] == "0")
 					{
-						GameObject gameObject7 = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
-						gameObject7.name = j.ToString();
-						gameObject7.transform.GetComponent<PerMemberBT>().ShowId = 126;
-						gameObject7.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-						gameObject7.transform.localScale = new Vector3(1f, 1f, 1f);
-						gameObject7.transform.localPosition = new Vector3((float)(55 + 95 * (num % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)(num / 5))), 0f);
-						num++;
+						GameObject memberButton = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
+						memberButton.name = j.ToString();
+						memberButton.transform.GetComponent<PerMemberBT>().ShowId = 126;
+						memberButton.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+						memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
+						memberButton.transform.localPosition = new Vector3((float)(55 + 95 * (shownCount % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)(shownCount / 5))), 0f);
+						shownCount++;
 					}
 				}
 			}
@@ -360,13 +360,13 @@ public class Event_20_PanelB : MonoBehaviour
 				{
 					if (int.Parse(Mainload.Member_now[j][6]) >= Mainload.OldFenjie[1])
 					{
-						GameObject gameObject8 = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
-						gameObject8.name = j.ToString();
-						gameObject8.transform.GetComponent<PerMemberBT>().ShowId = 125;
-						gameObject8.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-						gameObject8.transform.localScale = new Vector3(1f, 1f, 1f);
-						gameObject8.transform.localPosition = new Vector3((float)(55 + 95 * (num % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)(num / 5))), 0f);
-						num++;
+						GameObject memberButton = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
+						memberButton.name = j.ToString();
+						memberButton.transform.GetComponent<PerMemberBT>().ShowId = 125;
+						memberButton.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+						memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
+						memberButton.transform.localPosition = new Vector3((float)(55 + 95 * (shownCount % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)(shownCount / 5))), 0f);
+						shownCount++;
 					}
 				}
 			}
@@ -388,13 +388,13 @@ public class Event_20_PanelB : MonoBehaviour
 				{
 					if (Mainload.Member_qu[j][11] == "0")
 					{
-						GameObject gameObject9 = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
-						gameObject9.name = j.ToString();
-						gameObject9.transform.GetComponent<PerMemberBT>().ShowId = 126;
-						gameObject9.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-						gameObject9.transform.localScale = new Vector3(1f, 1f, 1f);
-						gameObject9.transform.localPosition = new Vector3((float)(55 + 95 * (num % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)(num / 5))), 0f);
-						num++;
+						GameObject memberButton = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
+						memberButton.name = j.ToString();
+						memberButton.transform.GetComponent<PerMemberBT>().ShowId = 126;
+						memberButton.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+						memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
+						memberButton.transform.localPosition = new Vector3((float)(55 + 95 * (shownCount % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)(shownCount / 5))), 0f);
+						shownCount++;
 					}
 				}
 			}
@@ -436,24 +436,24 @@ public class Event_20_PanelB : MonoBehaviour
 						'|'
 					})[4] == "1" && Mainload.Member_now[j][26] != "1" && Mainload.Member_now[j][26] != "3")
 					{
-						GameObject gameObject10 = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
-						gameObject10.name = j.ToString();
-						gameObject10.transform.GetComponent<PerMemberBT>().ShowId = 125;
-						gameObject10.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-						gameObject10.transform.localScale = new Vector3(1f, 1f, 1f);
-						gameObject10.transform.localPosition = new Vector3((float)(55 + 95 * (num % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)(num / 5))), 0f);
-						num++;
+						GameObject memberButton = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
+						memberButton.name = j.ToString();
+						memberButton.transform.GetComponent<PerMemberBT>().ShowId = 125;
+						memberButton.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+						memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
+						memberButton.transform.localPosition = new Vector3((float)(55 + 95 * (shownCount % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)(shownCount / 5))), 0f);
+						shownCount++;
 					}
 				}
 			}
 		}
 		else if (this.ShiajiaEventID == 45)
 		{
-			int num2 = 0;
+			int fudiIndex = 0;
 			// Event 45 takes the city from one person instead of from a ShiJia_Now entry. The
 			// second '@' part selects the list, "0" for Member_now or "1" for Member_qu. The third
 			// part goes to Get_Memberindex.
-			int num3 = FormulaData.Get_Memberindex(-1, int.Parse(Mainload.Event_now[0][1].Split(new char[]
+			int personIndex = FormulaData.Get_Memberindex(-1, int.Parse(Mainload.Event_now[0][1].Split(new char[]
 			{
 				'|'
 			})[1].Split(new char[]
@@ -466,7 +466,7 @@ public class Event_20_PanelB : MonoBehaviour
 			{
 				'@'
 			})[2]);
-			// Any other flag leaves num2 at 0, so the city of Fudi_now[0] is used.
+			// Any other flag leaves fudiIndex at 0, so the city of Fudi_now[0] is used.
 			if (Mainload.Event_now[0][1].Split(new char[]
 			{
 				'|'
@@ -475,7 +475,7 @@ public class Event_20_PanelB : MonoBehaviour
 				'@'
 			})[1] == "0")
 			{
-				num2 = int.Parse(Mainload.Member_now[num3][3].Split(new char[]
+				fudiIndex = int.Parse(Mainload.Member_now[personIndex][3].Split(new char[]
 				{
 					'|'
 				})[0]);
@@ -488,12 +488,12 @@ public class Event_20_PanelB : MonoBehaviour
 				'@'
 			})[1] == "1")
 			{
-				num2 = int.Parse(Mainload.Member_qu[num3][4].Split(new char[]
+				fudiIndex = int.Parse(Mainload.Member_qu[personIndex][4].Split(new char[]
 				{
 					'|'
 				})[0]);
 			}
-			this.MemberOtherCityID = Mainload.Fudi_now[num2][0].Split(new char[]
+			this.MemberOtherCityID = Mainload.Fudi_now[fudiIndex][0].Split(new char[]
 			{
 				'|'
 			})[0];
@@ -516,13 +516,13 @@ public class Event_20_PanelB : MonoBehaviour
 				{
 					if (int.Parse(Mainload.Member_now[j][6]) >= Mainload.OldFenjie[1])
 					{
-						GameObject gameObject11 = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
-						gameObject11.name = j.ToString();
-						gameObject11.transform.GetComponent<PerMemberBT>().ShowId = 125;
-						gameObject11.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-						gameObject11.transform.localScale = new Vector3(1f, 1f, 1f);
-						gameObject11.transform.localPosition = new Vector3((float)(55 + 95 * (num % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)(num / 5))), 0f);
-						num++;
+						GameObject memberButton = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
+						memberButton.name = j.ToString();
+						memberButton.transform.GetComponent<PerMemberBT>().ShowId = 125;
+						memberButton.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+						memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
+						memberButton.transform.localPosition = new Vector3((float)(55 + 95 * (shownCount % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)(shownCount / 5))), 0f);
+						shownCount++;
 					}
 				}
 			}
@@ -544,20 +544,20 @@ public class Event_20_PanelB : MonoBehaviour
 				{
 					if (Mainload.Member_qu[j][11] == "0")
 					{
-						GameObject gameObject12 = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
-						gameObject12.name = j.ToString();
-						gameObject12.transform.GetComponent<PerMemberBT>().ShowId = 126;
-						gameObject12.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-						gameObject12.transform.localScale = new Vector3(1f, 1f, 1f);
-						gameObject12.transform.localPosition = new Vector3((float)(55 + 95 * (num % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)(num / 5))), 0f);
-						num++;
+						GameObject memberButton = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
+						memberButton.name = j.ToString();
+						memberButton.transform.GetComponent<PerMemberBT>().ShowId = 126;
+						memberButton.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+						memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
+						memberButton.transform.localPosition = new Vector3((float)(55 + 95 * (shownCount % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)(shownCount / 5))), 0f);
+						shownCount++;
 					}
 				}
 			}
 		}
 		// Content height is 70 plus 120 per started row. For example 0 buttons give 70, 5 give 190
 		// and 6 give 310. Without this the scroll view would not reach the last row.
-		base.transform.Find("AllMember").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(70 + 120 * Mathf.CeilToInt(num / 5f)));
+		base.transform.Find("AllMember").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(70 + 120 * Mathf.CeilToInt(shownCount / 5f)));
 	}
 
 	private void MemberShowB()
@@ -565,7 +565,7 @@ public class Event_20_PanelB : MonoBehaviour
 		if (this.ShiajiaEventID == 104)
 		{
 			base.transform.Find("TipA").GetComponent<Text>().text = AllText.Text_UIA[1616][Mainload.SetData[4]];
-			int num = 0;
+			int shownCount = 0;
 			for (int i = 0; i < Mainload.Member_now.Count; i++)
 			{
 				// A Member_now entry qualifies when the seventh '|' part of field 4 is "4" and
@@ -576,13 +576,13 @@ public class Event_20_PanelB : MonoBehaviour
 					'|'
 				})[6] == "4" && int.Parse(Mainload.Member_now[i][6]) >= Mainload.OldFenjie[0])
 				{
-					GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
-					gameObject.name = i.ToString();
-					gameObject.transform.GetComponent<PerMemberBT>().ShowId = 125;
-					gameObject.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-					gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-					gameObject.transform.localPosition = new Vector3((float)(55 + 95 * (num % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)(num / 5))), 0f);
-					num++;
+					GameObject memberButton = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
+					memberButton.name = i.ToString();
+					memberButton.transform.GetComponent<PerMemberBT>().ShowId = 125;
+					memberButton.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+					memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
+					memberButton.transform.localPosition = new Vector3((float)(55 + 95 * (shownCount % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)(shownCount / 5))), 0f);
+					shownCount++;
 				}
 			}
 			for (int i = 0; i < Mainload.Member_qu.Count; i++)
@@ -592,21 +592,21 @@ public class Event_20_PanelB : MonoBehaviour
 					'|'
 				})[6] == "4")
 				{
-					GameObject gameObject2 = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
-					gameObject2.name = i.ToString();
-					gameObject2.transform.GetComponent<PerMemberBT>().ShowId = 126;
-					gameObject2.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-					gameObject2.transform.localScale = new Vector3(1f, 1f, 1f);
-					gameObject2.transform.localPosition = new Vector3((float)(55 + 95 * (num % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)(num / 5))), 0f);
-					num++;
+					GameObject memberButton = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
+					memberButton.name = i.ToString();
+					memberButton.transform.GetComponent<PerMemberBT>().ShowId = 126;
+					memberButton.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+					memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
+					memberButton.transform.localPosition = new Vector3((float)(55 + 95 * (shownCount % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)(shownCount / 5))), 0f);
+					shownCount++;
 				}
 			}
-			base.transform.Find("AllMember").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(70 + 120 * Mathf.CeilToInt(num / 5f)));
+			base.transform.Find("AllMember").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(70 + 120 * Mathf.CeilToInt(shownCount / 5f)));
 		}
 		else if (this.ShiajiaEventID == 112)
 		{
 			base.transform.Find("TipA").GetComponent<Text>().text = AllText.Text_UIA[1600][Mainload.SetData[4]];
-			int num2 = 0;
+			int shownCount = 0;
 			for (int j = 0; j < Mainload.Member_now.Count; j++)
 			{
 				// Same rule as event 104, but the seventh part must be "3".
@@ -615,13 +615,13 @@ public class Event_20_PanelB : MonoBehaviour
 					'|'
 				})[6] == "3" && int.Parse(Mainload.Member_now[j][6]) >= Mainload.OldFenjie[0])
 				{
-					GameObject gameObject3 = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
-					gameObject3.name = j.ToString();
-					gameObject3.transform.GetComponent<PerMemberBT>().ShowId = 125;
-					gameObject3.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-					gameObject3.transform.localScale = new Vector3(1f, 1f, 1f);
-					gameObject3.transform.localPosition = new Vector3((float)(55 + 95 * (num2 % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)(num2 / 5))), 0f);
-					num2++;
+					GameObject memberButton = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
+					memberButton.name = j.ToString();
+					memberButton.transform.GetComponent<PerMemberBT>().ShowId = 125;
+					memberButton.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+					memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
+					memberButton.transform.localPosition = new Vector3((float)(55 + 95 * (shownCount % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)(shownCount / 5))), 0f);
+					shownCount++;
 				}
 			}
 			for (int j = 0; j < Mainload.Member_qu.Count; j++)
@@ -631,16 +631,16 @@ public class Event_20_PanelB : MonoBehaviour
 					'|'
 				})[6] == "3")
 				{
-					GameObject gameObject4 = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
-					gameObject4.name = j.ToString();
-					gameObject4.transform.GetComponent<PerMemberBT>().ShowId = 126;
-					gameObject4.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-					gameObject4.transform.localScale = new Vector3(1f, 1f, 1f);
-					gameObject4.transform.localPosition = new Vector3((float)(55 + 95 * (num2 % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)(num2 / 5))), 0f);
-					num2++;
+					GameObject memberButton = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
+					memberButton.name = j.ToString();
+					memberButton.transform.GetComponent<PerMemberBT>().ShowId = 126;
+					memberButton.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+					memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
+					memberButton.transform.localPosition = new Vector3((float)(55 + 95 * (shownCount % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)(shownCount / 5))), 0f);
+					shownCount++;
 				}
 			}
-			base.transform.Find("AllMember").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(70 + 120 * Mathf.CeilToInt(num2 / 5f)));
+			base.transform.Find("AllMember").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(70 + 120 * Mathf.CeilToInt(shownCount / 5f)));
 		}
 	}
 
@@ -649,7 +649,7 @@ public class Event_20_PanelB : MonoBehaviour
 		if (this.ShiajiaEventID == 104)
 		{
 			base.transform.Find("TipA").GetComponent<Text>().text = AllText.Text_UIA[1616][Mainload.SetData[4]];
-			int num = 0;
+			int shownCount = 0;
 			for (int i = 0; i < Mainload.MenKe_Now.Count; i++)
 			{
 				// A retainer qualifies when the seventh '|' part of field 2 is "4" for event 104,
@@ -659,21 +659,21 @@ public class Event_20_PanelB : MonoBehaviour
 					'|'
 				})[6] == "4")
 				{
-					GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
-					gameObject.name = i.ToString();
-					gameObject.transform.GetComponent<PerMemberBT>().ShowId = 180;
-					gameObject.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-					gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-					gameObject.transform.localPosition = new Vector3((float)(55 + 95 * (num % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)(num / 5))), 0f);
-					num++;
+					GameObject memberButton = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
+					memberButton.name = i.ToString();
+					memberButton.transform.GetComponent<PerMemberBT>().ShowId = 180;
+					memberButton.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+					memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
+					memberButton.transform.localPosition = new Vector3((float)(55 + 95 * (shownCount % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)(shownCount / 5))), 0f);
+					shownCount++;
 				}
 			}
-			base.transform.Find("AllMember").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(70 + 120 * Mathf.CeilToInt(num / 5f)));
+			base.transform.Find("AllMember").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(70 + 120 * Mathf.CeilToInt(shownCount / 5f)));
 		}
 		else if (this.ShiajiaEventID == 112)
 		{
 			base.transform.Find("TipA").GetComponent<Text>().text = AllText.Text_UIA[1600][Mainload.SetData[4]];
-			int num2 = 0;
+			int shownCount = 0;
 			for (int j = 0; j < Mainload.MenKe_Now.Count; j++)
 			{
 				if (Mainload.MenKe_Now[j][2].Split(new char[]
@@ -681,16 +681,16 @@ public class Event_20_PanelB : MonoBehaviour
 					'|'
 				})[6] == "3")
 				{
-					GameObject gameObject2 = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
-					gameObject2.name = j.ToString();
-					gameObject2.transform.GetComponent<PerMemberBT>().ShowId = 180;
-					gameObject2.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-					gameObject2.transform.localScale = new Vector3(1f, 1f, 1f);
-					gameObject2.transform.localPosition = new Vector3((float)(55 + 95 * (num2 % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)(num2 / 5))), 0f);
-					num2++;
+					GameObject memberButton = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
+					memberButton.name = j.ToString();
+					memberButton.transform.GetComponent<PerMemberBT>().ShowId = 180;
+					memberButton.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+					memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
+					memberButton.transform.localPosition = new Vector3((float)(55 + 95 * (shownCount % 5)), (float)(-65 - 120 * Mathf.FloorToInt((float)(shownCount / 5))), 0f);
+					shownCount++;
 				}
 			}
-			base.transform.Find("AllMember").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(70 + 120 * Mathf.CeilToInt(num2 / 5f)));
+			base.transform.Find("AllMember").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(70 + 120 * Mathf.CeilToInt(shownCount / 5f)));
 		}
 	}
 
