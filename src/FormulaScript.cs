@@ -79,14 +79,14 @@ public class Event_3_PanelC : MonoBehaviour
 		base.transform.Find("AllMember").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(60 + 115 * Mathf.CeilToInt((float)this.AllKeJuReSult.Count / 6f)));
 		for (int j = 0; j < this.AllKeJuReSult.Count; j++)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
-			gameObject.name = this.AllKeJuReSult[j][0];
-			gameObject.transform.GetComponent<PerMemberBT>().ShowId = 15;
-			gameObject.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+			GameObject memberButton = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
+			memberButton.name = this.AllKeJuReSult[j][0];
+			memberButton.transform.GetComponent<PerMemberBT>().ShowId = 15;
+			memberButton.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+			memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
 			// Cell j sits in column j % 6 and row j / 6. For example, j = 7 gives x = 55 + 94 =
 			// 149 and y = -60 - 115 = -175.
-			gameObject.transform.localPosition = new Vector3((float)(55 + 94 * (j % 6)), (float)(-60 - 115 * Mathf.FloorToInt((float)((int)((double)j / 6.0)))), 0f);
+			memberButton.transform.localPosition = new Vector3((float)(55 + 94 * (j % 6)), (float)(-60 - 115 * Mathf.FloorToInt((float)((int)((double)j / 6.0)))), 0f);
 		}
 	}
 
@@ -111,32 +111,32 @@ public class Event_3_PanelC : MonoBehaviour
 		{
 			UnityEngine.Object.Destroy(base.transform.Find("AllMember").Find("Viewport").Find("Content").GetChild(i).gameObject);
 		}
-		// num counts only the members actually shown, so skipped members leave no gaps in the grid
-		// and the height uses num, not the selected count.
-		int num = 0;
+		// shownCount counts only the members actually shown, so skipped members leave no gaps in the grid
+		// and the height uses shownCount, not the selected count.
+		int shownCount = 0;
 		for (int j = 0; j < this.MemberIndex_selected.Count; j++)
 		{
-			bool flag = false;
+			bool hasResult = false;
 			for (int k = 0; k < this.AllKeJuReSult.Count; k++)
 			{
 				if (this.MemberIndex_selected[j].ToString() == this.AllKeJuReSult[k][0])
 				{
-					flag = true;
+					hasResult = true;
 					break;
 				}
 			}
-			if (!flag)
+			if (!hasResult)
 			{
-				GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
-				gameObject.name = this.MemberIndex_selected[j].ToString();
-				gameObject.transform.GetComponent<PerMemberBT>().ShowId = 145;
-				gameObject.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-				gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-				gameObject.transform.localPosition = new Vector3((float)(55 + 94 * (num % 6)), (float)(-60 - 115 * Mathf.FloorToInt((float)((int)((double)num / 6.0)))), 0f);
-				num++;
+				GameObject memberButton = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
+				memberButton.name = this.MemberIndex_selected[j].ToString();
+				memberButton.transform.GetComponent<PerMemberBT>().ShowId = 145;
+				memberButton.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+				memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
+				memberButton.transform.localPosition = new Vector3((float)(55 + 94 * (shownCount % 6)), (float)(-60 - 115 * Mathf.FloorToInt((float)((int)((double)shownCount / 6.0)))), 0f);
+				shownCount++;
 			}
 		}
-		base.transform.Find("AllMember").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(60 + 115 * Mathf.CeilToInt((float)num / 6f)));
+		base.transform.Find("AllMember").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(60 + 115 * Mathf.CeilToInt((float)shownCount / 6f)));
 	}
 
 	/// <summary>
@@ -146,14 +146,14 @@ public class Event_3_PanelC : MonoBehaviour
 	/// </summary>
 	public void ChangeSelectMemberBT(int MemberIndex)
 	{
-		List<string> list = FormulaData.KeJu_Result(this.KejuID, MemberIndex, -1, false, true);
-		if (list[0] != "null")
+		List<string> keJuResult = FormulaData.KeJu_Result(this.KejuID, MemberIndex, -1, false, true);
+		if (keJuResult[0] != "null")
 		{
 			this.AllKeJuReSult.Add(new List<string>
 			{
 				MemberIndex.ToString(),
-				list[0],
-				list[1]
+				keJuResult[0],
+				keJuResult[1]
 			});
 		}
 		this.ResultShow();
@@ -164,10 +164,10 @@ public class Event_3_PanelC : MonoBehaviour
 	{
 		if (KejuID == 3)
 		{
-			List<int> list = new List<int>();
-			List<int> list2 = new List<int>();
-			List<int> list3 = new List<int>();
-			List<int> list4 = new List<int>();
+			List<int> tier9 = new List<int>();
+			List<int> tier8 = new List<int>();
+			List<int> tier7 = new List<int>();
+			List<int> tier6 = new List<int>();
 			for (int i = 0; i < this.AllKeJuReSult.Count; i++)
 			{
 				// Results are bucketed by the value in slot 1 in pairs, from the highest bucket
@@ -175,24 +175,24 @@ public class Event_3_PanelC : MonoBehaviour
 				// 6/15 bucket picks a random member instead.
 				if (this.AllKeJuReSult[i][1] == "9" || this.AllKeJuReSult[i][1] == "18")
 				{
-					list.Add(int.Parse(this.AllKeJuReSult[i][0]));
+					tier9.Add(int.Parse(this.AllKeJuReSult[i][0]));
 				}
 				else if (this.AllKeJuReSult[i][1] == "8" || this.AllKeJuReSult[i][1] == "17")
 				{
-					list2.Add(int.Parse(this.AllKeJuReSult[i][0]));
+					tier8.Add(int.Parse(this.AllKeJuReSult[i][0]));
 				}
 				else if (this.AllKeJuReSult[i][1] == "7" || this.AllKeJuReSult[i][1] == "16")
 				{
-					list3.Add(int.Parse(this.AllKeJuReSult[i][0]));
+					tier7.Add(int.Parse(this.AllKeJuReSult[i][0]));
 				}
 				else if (this.AllKeJuReSult[i][1] == "6" || this.AllKeJuReSult[i][1] == "15")
 				{
-					list4.Add(int.Parse(this.AllKeJuReSult[i][0]));
+					tier6.Add(int.Parse(this.AllKeJuReSult[i][0]));
 				}
 			}
 			// Holds {member index, family index, partner index}. A family index of -2 selects
 			// Member_King instead of Member_other. An empty list means no match was found.
-			List<int> list5 = new List<int>();
+			List<int> matchData = new List<int>();
 			if ((float.Parse(Mainload.ShiJia_king[2]) >= 0f && Mainload.FamilyData[9] == "0"))
 			{
 				for (int k = 0; k < Mainload.Member_King.Count; k++)
@@ -220,19 +220,19 @@ public class Event_3_PanelC : MonoBehaviour
 						'|'
 					})[0] != "4")
 					{
-						if (list.Count > 0)
+						if (tier9.Count > 0)
 						{
 							// The candidate needs flag 4 of field 4 set to "1" and field 6 within
 							// [OldFenjie[1], OldFenjie[2]), with the lower bound inclusive and the
 							// upper bound exclusive. The same checks repeat for every tier below.
-							if (Mainload.Member_now[list[0]][4].Split(new char[]
+							if (Mainload.Member_now[tier9[0]][4].Split(new char[]
 							{
 								'|'
-							})[4] == "1" && int.Parse(Mainload.Member_now[list[0]][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[list[0]][6]) < Mainload.OldFenjie[2])
+							})[4] == "1" && int.Parse(Mainload.Member_now[tier9[0]][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[tier9[0]][6]) < Mainload.OldFenjie[2])
 							{
-								list5 = new List<int>
+								matchData = new List<int>
 								{
-									list[0],
+									tier9[0],
 									-2,
 									k
 								};
@@ -240,108 +240,108 @@ public class Event_3_PanelC : MonoBehaviour
 							// Each tier list is emptied after its one attempt, whether or not it
 							// matched. A candidate who fails against the King partner is therefore
 							// not retried in the other-family search below.
-							list = new List<int>();
+							tier9 = new List<int>();
 						}
-						if (list2.Count > 0 && list5.Count <= 0)
+						if (tier8.Count > 0 && matchData.Count <= 0)
 						{
-							if (Mainload.Member_now[list2[0]][4].Split(new char[]
+							if (Mainload.Member_now[tier8[0]][4].Split(new char[]
 							{
 								'|'
-							})[4] == "1" && int.Parse(Mainload.Member_now[list2[0]][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[list2[0]][6]) < Mainload.OldFenjie[2])
+							})[4] == "1" && int.Parse(Mainload.Member_now[tier8[0]][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[tier8[0]][6]) < Mainload.OldFenjie[2])
 							{
-								list5 = new List<int>
+								matchData = new List<int>
 								{
-									list2[0],
+									tier8[0],
 									-2,
 									k
 								};
 							}
-							list2 = new List<int>();
+							tier8 = new List<int>();
 						}
-						if (list3.Count <= 0 || list5.Count > 0)
+						if (tier7.Count <= 0 || matchData.Count > 0)
 						{
 							break;
 						}
-						if (Mainload.Member_now[list3[0]][4].Split(new char[]
+						if (Mainload.Member_now[tier7[0]][4].Split(new char[]
 						{
 							'|'
-						})[4] == "1" && int.Parse(Mainload.Member_now[list3[0]][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[list3[0]][6]) < Mainload.OldFenjie[2])
+						})[4] == "1" && int.Parse(Mainload.Member_now[tier7[0]][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[tier7[0]][6]) < Mainload.OldFenjie[2])
 						{
-							list5 = new List<int>
+							matchData = new List<int>
 							{
-								list3[0],
+								tier7[0],
 								-2,
 								k
 							};
 						}
-						list3 = new List<int>();
+						tier7 = new List<int>();
 						break;
 					}
 				}
 			}
-			if (list5.Count <= 0)
+			if (matchData.Count <= 0)
 			{
-				// The same id indexes both ShiJia_Now and Member_other, so the family record and
+				// The same familyIndex indexes both ShiJia_Now and Member_other, so the family record and
 				// its member list stay paired.
-				int id = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count);
-				if (float.Parse(Mainload.ShiJia_Now[id][3]) >= 0f)
+				int familyIndex = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count);
+				if (float.Parse(Mainload.ShiJia_Now[familyIndex][3]) >= 0f)
 				{
-					for (int l = 0; l < Mainload.Member_other[id].Count; l++)
+					for (int l = 0; l < Mainload.Member_other[familyIndex].Count; l++)
 					{
-						if (Mainload.Member_other[id][l][2].Split(new char[]
+						if (Mainload.Member_other[familyIndex][l][2].Split(new char[]
 						{
 							'|'
-						})[4] == "0" && Mainload.Member_other[id][l][16] == "0" && Mainload.Member_other[id][l][21] == "0" && int.Parse(Mainload.Member_other[id][l][3]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_other[id][l][3]) < Mainload.OldFenjie[2])
+						})[4] == "0" && Mainload.Member_other[familyIndex][l][16] == "0" && Mainload.Member_other[familyIndex][l][21] == "0" && int.Parse(Mainload.Member_other[familyIndex][l][3]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_other[familyIndex][l][3]) < Mainload.OldFenjie[2])
 						{
-							if (list.Count > 0)
+							if (tier9.Count > 0)
 							{
-								if (Mainload.Member_now[list[0]][4].Split(new char[]
+								if (Mainload.Member_now[tier9[0]][4].Split(new char[]
 								{
 									'|'
-								})[4] == "1" && int.Parse(Mainload.Member_now[list[0]][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[list[0]][6]) < Mainload.OldFenjie[2])
+								})[4] == "1" && int.Parse(Mainload.Member_now[tier9[0]][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[tier9[0]][6]) < Mainload.OldFenjie[2])
 								{
-									list5 = new List<int>
+									matchData = new List<int>
 									{
-										list[0],
-										id,
+										tier9[0],
+										familyIndex,
 										l
 									};
 								}
-								list = new List<int>();
+								tier9 = new List<int>();
 							}
-							if (list2.Count > 0 && list5.Count <= 0)
+							if (tier8.Count > 0 && matchData.Count <= 0)
 							{
-								if (Mainload.Member_now[list2[0]][4].Split(new char[]
+								if (Mainload.Member_now[tier8[0]][4].Split(new char[]
 								{
 									'|'
-								})[4] == "1" && int.Parse(Mainload.Member_now[list2[0]][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[list2[0]][6]) < Mainload.OldFenjie[2])
+								})[4] == "1" && int.Parse(Mainload.Member_now[tier8[0]][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[tier8[0]][6]) < Mainload.OldFenjie[2])
 								{
-									list5 = new List<int>
+									matchData = new List<int>
 									{
-										list2[0],
-										id,
+										tier8[0],
+										familyIndex,
 										l
 									};
 								}
-								list2 = new List<int>();
+								tier8 = new List<int>();
 							}
-							if (list3.Count <= 0 || list5.Count > 0)
+							if (tier7.Count <= 0 || matchData.Count > 0)
 							{
 								break;
 							}
-							if (Mainload.Member_now[list3[0]][4].Split(new char[]
+							if (Mainload.Member_now[tier7[0]][4].Split(new char[]
 							{
 								'|'
-							})[4] == "1" && int.Parse(Mainload.Member_now[list3[0]][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[list3[0]][6]) < Mainload.OldFenjie[2])
+							})[4] == "1" && int.Parse(Mainload.Member_now[tier7[0]][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[tier7[0]][6]) < Mainload.OldFenjie[2])
 							{
-								list5 = new List<int>
+								matchData = new List<int>
 								{
-									list3[0],
-									id,
+									tier7[0],
+									familyIndex,
 									l
 								};
 							}
-							list3 = new List<int>();
+							tier7 = new List<int>();
 							break;
 						}
 					}
@@ -349,28 +349,28 @@ public class Event_3_PanelC : MonoBehaviour
 			}
 			// Runs only when the higher tiers produced nothing. It draws a random candidate and a
 			// random family independently and takes the first eligible partner of that family.
-			if (list4.Count > 0 && list5.Count <= 0)
+			if (tier6.Count > 0 && matchData.Count <= 0)
 			{
-				int num = TrueRandom.GetRanom(list4.Count);
-				if (Mainload.Member_now[list4[num]][4].Split(new char[]
+				int pickIndex = TrueRandom.GetRanom(tier6.Count);
+				if (Mainload.Member_now[tier6[pickIndex]][4].Split(new char[]
 				{
 					'|'
-				})[4] == "1" && int.Parse(Mainload.Member_now[list4[num]][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[list4[num]][6]) < Mainload.OldFenjie[2])
+				})[4] == "1" && int.Parse(Mainload.Member_now[tier6[pickIndex]][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[tier6[pickIndex]][6]) < Mainload.OldFenjie[2])
 				{
-					int id2 = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count);
-					if (float.Parse(Mainload.ShiJia_Now[id2][3]) >= 0f)
+					int familyIndex = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count);
+					if (float.Parse(Mainload.ShiJia_Now[familyIndex][3]) >= 0f)
 					{
-						for (int m = 0; m < Mainload.Member_other[id2].Count; m++)
+						for (int m = 0; m < Mainload.Member_other[familyIndex].Count; m++)
 						{
-							if (Mainload.Member_other[id2][m][2].Split(new char[]
+							if (Mainload.Member_other[familyIndex][m][2].Split(new char[]
 							{
 								'|'
-							})[4] == "0" && Mainload.Member_other[id2][m][16] == "0" && Mainload.Member_other[id2][m][21] == "0" && int.Parse(Mainload.Member_other[id2][m][3]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_other[id2][m][3]) < Mainload.OldFenjie[2])
+							})[4] == "0" && Mainload.Member_other[familyIndex][m][16] == "0" && Mainload.Member_other[familyIndex][m][21] == "0" && int.Parse(Mainload.Member_other[familyIndex][m][3]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_other[familyIndex][m][3]) < Mainload.OldFenjie[2])
 							{
-								list5 = new List<int>
+								matchData = new List<int>
 								{
-									list4[num],
-									id2,
+									tier6[pickIndex],
+									familyIndex,
 									m
 								};
 								break;
@@ -379,12 +379,12 @@ public class Event_3_PanelC : MonoBehaviour
 					}
 				}
 			}
-			if (list5.Count > 0)
+			if (matchData.Count > 0)
 			{
 				// PanelD's OnEnable reads TiQinData as soon as SetActive(true) runs, so the data
 				// must be assigned before activating it. The event is not removed here; PanelD
 				// removes it when it closes.
-				base.transform.parent.Find("PanelD").GetComponent<Event_3_PanelD>().TiQinData = list5;
+				base.transform.parent.Find("PanelD").GetComponent<Event_3_PanelD>().TiQinData = matchData;
 				base.transform.parent.Find("PanelD").gameObject.SetActive(true);
 				base.gameObject.SetActive(false);
 				return;
@@ -485,28 +485,28 @@ public class Event_3_PanelD : MonoBehaviour
 		{
 			UnityEngine.Object.Destroy(base.transform.Find("MemberB").GetChild(j).gameObject);
 		}
-		GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
-		gameObject.name = this.TiQinData[0].ToString();
-		gameObject.transform.GetComponent<PerMemberBT>().ShowId = 15;
-		gameObject.transform.SetParent(base.transform.Find("MemberA"));
-		gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-		gameObject.transform.localPosition = new Vector3(0f, 0f, 0f);
-		GameObject gameObject2 = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
-		gameObject2.name = this.TiQinData[2].ToString();
-		gameObject2.transform.GetComponent<PerMemberBT>().ShijiaIndex = this.TiQinData[1];
+		GameObject memberButtonA = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
+		memberButtonA.name = this.TiQinData[0].ToString();
+		memberButtonA.transform.GetComponent<PerMemberBT>().ShowId = 15;
+		memberButtonA.transform.SetParent(base.transform.Find("MemberA"));
+		memberButtonA.transform.localScale = new Vector3(1f, 1f, 1f);
+		memberButtonA.transform.localPosition = new Vector3(0f, 0f, 0f);
+		GameObject memberButtonB = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
+		memberButtonB.name = this.TiQinData[2].ToString();
+		memberButtonB.transform.GetComponent<PerMemberBT>().ShijiaIndex = this.TiQinData[1];
 		// -2 marks a King-family partner, whose data lives in Member_King rather than
 		// Member_other.
 		if (this.TiQinData[1] == -2)
 		{
-			gameObject2.transform.GetComponent<PerMemberBT>().ShowId = 58;
+			memberButtonB.transform.GetComponent<PerMemberBT>().ShowId = 58;
 		}
 		else
 		{
-			gameObject2.transform.GetComponent<PerMemberBT>().ShowId = 14;
+			memberButtonB.transform.GetComponent<PerMemberBT>().ShowId = 14;
 		}
-		gameObject2.transform.SetParent(base.transform.Find("MemberB"));
-		gameObject2.transform.localScale = new Vector3(1f, 1f, 1f);
-		gameObject2.transform.localPosition = new Vector3(0f, 0f, 0f);
+		memberButtonB.transform.SetParent(base.transform.Find("MemberB"));
+		memberButtonB.transform.localScale = new Vector3(1f, 1f, 1f);
+		memberButtonB.transform.localPosition = new Vector3(0f, 0f, 0f);
 		if (this.TiQinData[1] == -2)
 		{
 			// The template's "@", "$" and "^" are replaced with the family name, the candidate's
