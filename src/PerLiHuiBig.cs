@@ -602,46 +602,46 @@ public class PerLiHuiBig : MonoBehaviour, IPointerEnterHandler, IEventSystemHand
 
 	private void initShow()
 	{
-		string text = "0";
-		string text2 = "0";
-		string text3 = "0";
-		string text4 = "0";
-		string text5 = "0";
+		string backHairAge = "0";
+		string bodyAge = "0";
+		string headAge = "0";
+		string expressionAge = "0";
+		string frontHairAge = "0";
 		// Age bands from the three OldFenjie thresholds: below [0] is band 0, [0] up to [1] is
 		// band 1, [1] up to [2] is band 2, and [2] or more is band 3. Only back and front hair
 		// have a band-3 folder; body, head and expression stay in band 2. For example, an OldNum
 		// equal to OldFenjie[2] loads hair from folder 3 and the other layers from folder 2.
 		if (this.OldNum < Mainload.OldFenjie[0])
 		{
-			text = "0";
-			text2 = "0";
-			text3 = "0";
-			text4 = "0";
-			text5 = "0";
+			backHairAge = "0";
+			bodyAge = "0";
+			headAge = "0";
+			expressionAge = "0";
+			frontHairAge = "0";
 		}
 		else if (this.OldNum >= Mainload.OldFenjie[0] && this.OldNum < Mainload.OldFenjie[1])
 		{
-			text = "1";
-			text2 = "1";
-			text3 = "1";
-			text4 = "1";
-			text5 = "1";
+			backHairAge = "1";
+			bodyAge = "1";
+			headAge = "1";
+			expressionAge = "1";
+			frontHairAge = "1";
 		}
 		else if (this.OldNum >= Mainload.OldFenjie[1] && this.OldNum < Mainload.OldFenjie[2])
 		{
-			text = "2";
-			text2 = "2";
-			text3 = "2";
-			text4 = "2";
-			text5 = "2";
+			backHairAge = "2";
+			bodyAge = "2";
+			headAge = "2";
+			expressionAge = "2";
+			frontHairAge = "2";
 		}
 		else
 		{
-			text = "3";
-			text2 = "2";
-			text3 = "2";
-			text4 = "2";
-			text5 = "3";
+			backHairAge = "3";
+			bodyAge = "2";
+			headAge = "2";
+			expressionAge = "2";
+			frontHairAge = "3";
 		}
 		if (this.ShowID == 6)
 		{
@@ -683,7 +683,7 @@ public class PerLiHuiBig : MonoBehaviour, IPointerEnterHandler, IEventSystemHand
 					"AllLooks/King_B/HD/",
 					this.Sex,
 					"/",
-					text,
+					backHairAge,
 					"/houfa/0"
 				});
 				this.ResoceShowID_QF = string.Concat(new string[]
@@ -691,7 +691,7 @@ public class PerLiHuiBig : MonoBehaviour, IPointerEnterHandler, IEventSystemHand
 					"AllLooks/King_B/HD/",
 					this.Sex,
 					"/",
-					text5,
+					frontHairAge,
 					"/qianfa/0"
 				});
 				this.ResoceShowID_Shen = string.Concat(new string[]
@@ -699,7 +699,7 @@ public class PerLiHuiBig : MonoBehaviour, IPointerEnterHandler, IEventSystemHand
 					"AllLooks/King_B/HD/",
 					this.Sex,
 					"/",
-					text2,
+					bodyAge,
 					"/shen/0"
 				});
 			}
@@ -710,7 +710,7 @@ public class PerLiHuiBig : MonoBehaviour, IPointerEnterHandler, IEventSystemHand
 					"AllLooks/Member_B/",
 					this.Sex,
 					"/",
-					text,
+					backHairAge,
 					"/houfa/",
 					this.LiHuiID.Split(new char[]
 					{
@@ -722,7 +722,7 @@ public class PerLiHuiBig : MonoBehaviour, IPointerEnterHandler, IEventSystemHand
 					"AllLooks/Member_B/",
 					this.Sex,
 					"/",
-					text5,
+					frontHairAge,
 					"/qianfa/",
 					this.LiHuiID.Split(new char[]
 					{
@@ -734,7 +734,7 @@ public class PerLiHuiBig : MonoBehaviour, IPointerEnterHandler, IEventSystemHand
 					"AllLooks/Member_B/",
 					this.Sex,
 					"/",
-					text2,
+					bodyAge,
 					"/shen/",
 					this.LiHuiID.Split(new char[]
 					{
@@ -747,7 +747,7 @@ public class PerLiHuiBig : MonoBehaviour, IPointerEnterHandler, IEventSystemHand
 				"AllLooks/Member_B/",
 				this.Sex,
 				"/",
-				text3,
+				headAge,
 				"/tou/",
 				this.LiHuiID.Split(new char[]
 				{
@@ -759,7 +759,7 @@ public class PerLiHuiBig : MonoBehaviour, IPointerEnterHandler, IEventSystemHand
 				"AllLooks/Member_B/",
 				this.Sex,
 				"/",
-				text4,
+				expressionAge,
 				"/PX/",
 				this.PX_ID
 			});
@@ -773,7 +773,7 @@ public class PerLiHuiBig : MonoBehaviour, IPointerEnterHandler, IEventSystemHand
 				"AllLooks/ZhuangTou_B/",
 				this.Sex,
 				"/",
-				text,
+				backHairAge,
 				"/houfa/",
 				this.LiHuiID.Split(new char[]
 				{
@@ -785,7 +785,7 @@ public class PerLiHuiBig : MonoBehaviour, IPointerEnterHandler, IEventSystemHand
 				"AllLooks/ZhuangTou_B/",
 				this.Sex,
 				"/",
-				text2,
+				bodyAge,
 				"/shen/",
 				this.LiHuiID.Split(new char[]
 				{
@@ -797,7 +797,7 @@ public class PerLiHuiBig : MonoBehaviour, IPointerEnterHandler, IEventSystemHand
 				"AllLooks/Member_B/",
 				this.Sex,
 				"/",
-				text3,
+				headAge,
 				"/tou/",
 				this.LiHuiID.Split(new char[]
 				{
@@ -809,7 +809,7 @@ public class PerLiHuiBig : MonoBehaviour, IPointerEnterHandler, IEventSystemHand
 				"AllLooks/Member_B/",
 				this.Sex,
 				"/",
-				text4,
+				expressionAge,
 				"/PX/",
 				this.PX_ID
 			});
@@ -818,7 +818,7 @@ public class PerLiHuiBig : MonoBehaviour, IPointerEnterHandler, IEventSystemHand
 				"AllLooks/ZhuangTou_B/",
 				this.Sex,
 				"/",
-				text5,
+				frontHairAge,
 				"/qianfa/",
 				this.LiHuiID.Split(new char[]
 				{
@@ -841,9 +841,9 @@ public class PerLiHuiBig : MonoBehaviour, IPointerEnterHandler, IEventSystemHand
 				'|'
 			})[4] == "0")
 			{
-				this.ResoceShowID_HF = "AllLooks/King_B/HH/" + text + "/houfa/0";
-				this.ResoceShowID_QF = "AllLooks/King_B/HH/" + text5 + "/qianfa/0";
-				this.ResoceShowID_Shen = "AllLooks/King_B/HH/" + text2 + "/shen/0";
+				this.ResoceShowID_HF = "AllLooks/King_B/HH/" + backHairAge + "/houfa/0";
+				this.ResoceShowID_QF = "AllLooks/King_B/HH/" + frontHairAge + "/qianfa/0";
+				this.ResoceShowID_Shen = "AllLooks/King_B/HH/" + bodyAge + "/shen/0";
 			}
 			else
 			{
@@ -852,7 +852,7 @@ public class PerLiHuiBig : MonoBehaviour, IPointerEnterHandler, IEventSystemHand
 					"AllLooks/Member_B/",
 					this.Sex,
 					"/",
-					text,
+					backHairAge,
 					"/houfa/",
 					this.LiHuiID.Split(new char[]
 					{
@@ -864,7 +864,7 @@ public class PerLiHuiBig : MonoBehaviour, IPointerEnterHandler, IEventSystemHand
 					"AllLooks/Member_B/",
 					this.Sex,
 					"/",
-					text5,
+					frontHairAge,
 					"/qianfa/",
 					this.LiHuiID.Split(new char[]
 					{
@@ -876,7 +876,7 @@ public class PerLiHuiBig : MonoBehaviour, IPointerEnterHandler, IEventSystemHand
 					"AllLooks/Member_B/",
 					this.Sex,
 					"/",
-					text2,
+					bodyAge,
 					"/shen/",
 					this.LiHuiID.Split(new char[]
 					{
@@ -889,7 +889,7 @@ public class PerLiHuiBig : MonoBehaviour, IPointerEnterHandler, IEventSystemHand
 				"AllLooks/Member_B/",
 				this.Sex,
 				"/",
-				text3,
+				headAge,
 				"/tou/",
 				this.LiHuiID.Split(new char[]
 				{
@@ -901,7 +901,7 @@ public class PerLiHuiBig : MonoBehaviour, IPointerEnterHandler, IEventSystemHand
 				"AllLooks/Member_B/",
 				this.Sex,
 				"/",
-				text4,
+				expressionAge,
 				"/PX/",
 				this.PX_ID
 			});
@@ -913,7 +913,7 @@ public class PerLiHuiBig : MonoBehaviour, IPointerEnterHandler, IEventSystemHand
 				"AllLooks/Member_B/",
 				this.Sex,
 				"/",
-				text,
+				backHairAge,
 				"/houfa/",
 				this.LiHuiID.Split(new char[]
 				{
@@ -934,7 +934,7 @@ public class PerLiHuiBig : MonoBehaviour, IPointerEnterHandler, IEventSystemHand
 					"AllLooks/Member_B/",
 					this.Sex,
 					"/",
-					text2,
+					bodyAge,
 					"/shen/",
 					this.LiHuiID.Split(new char[]
 					{
@@ -947,7 +947,7 @@ public class PerLiHuiBig : MonoBehaviour, IPointerEnterHandler, IEventSystemHand
 				"AllLooks/Member_B/",
 				this.Sex,
 				"/",
-				text3,
+				headAge,
 				"/tou/",
 				this.LiHuiID.Split(new char[]
 				{
@@ -959,7 +959,7 @@ public class PerLiHuiBig : MonoBehaviour, IPointerEnterHandler, IEventSystemHand
 				"AllLooks/Member_B/",
 				this.Sex,
 				"/",
-				text4,
+				expressionAge,
 				"/PX/",
 				this.PX_ID
 			});
@@ -968,7 +968,7 @@ public class PerLiHuiBig : MonoBehaviour, IPointerEnterHandler, IEventSystemHand
 				"AllLooks/Member_B/",
 				this.Sex,
 				"/",
-				text5,
+				frontHairAge,
 				"/qianfa/",
 				this.LiHuiID.Split(new char[]
 				{
@@ -981,28 +981,28 @@ public class PerLiHuiBig : MonoBehaviour, IPointerEnterHandler, IEventSystemHand
 		// top, so reordering these blocks changes which layer covers which. Each path must name a
 		// prefab under a Resources folder. Otherwise Load returns null and Instantiate throws,
 		// leaving a partial portrait.
-		GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>((GameObject)Resources.Load(this.ResoceShowID_HF));
-		gameObject.transform.SetParent(base.transform);
+		GameObject backHairLayer = UnityEngine.Object.Instantiate<GameObject>((GameObject)Resources.Load(this.ResoceShowID_HF));
+		backHairLayer.transform.SetParent(base.transform);
 		// SetParent keeps the world transform by default, so scale and position are reset to make
 		// every layer sit exactly on the parent's origin at the parent's scale.
-		gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-		gameObject.transform.localPosition = new Vector3(0f, 0f, 0f);
-		GameObject gameObject2 = UnityEngine.Object.Instantiate<GameObject>((GameObject)Resources.Load(this.ResoceShowID_Shen));
-		gameObject2.transform.SetParent(base.transform);
-		gameObject2.transform.localScale = new Vector3(1f, 1f, 1f);
-		gameObject2.transform.localPosition = new Vector3(0f, 0f, 0f);
-		GameObject gameObject3 = UnityEngine.Object.Instantiate<GameObject>((GameObject)Resources.Load(this.ResoceShowID_Tou));
-		gameObject3.transform.SetParent(base.transform);
-		gameObject3.transform.localScale = new Vector3(1f, 1f, 1f);
-		gameObject3.transform.localPosition = new Vector3(0f, 0f, 0f);
-		GameObject gameObject4 = UnityEngine.Object.Instantiate<GameObject>((GameObject)Resources.Load(this.ResoceShowID_PX));
-		gameObject4.transform.SetParent(base.transform);
-		gameObject4.transform.localScale = new Vector3(1f, 1f, 1f);
-		gameObject4.transform.localPosition = new Vector3(0f, 0f, 0f);
-		GameObject gameObject5 = UnityEngine.Object.Instantiate<GameObject>((GameObject)Resources.Load(this.ResoceShowID_QF));
-		gameObject5.transform.SetParent(base.transform);
-		gameObject5.transform.localScale = new Vector3(1f, 1f, 1f);
-		gameObject5.transform.localPosition = new Vector3(0f, 0f, 0f);
+		backHairLayer.transform.localScale = new Vector3(1f, 1f, 1f);
+		backHairLayer.transform.localPosition = new Vector3(0f, 0f, 0f);
+		GameObject bodyLayer = UnityEngine.Object.Instantiate<GameObject>((GameObject)Resources.Load(this.ResoceShowID_Shen));
+		bodyLayer.transform.SetParent(base.transform);
+		bodyLayer.transform.localScale = new Vector3(1f, 1f, 1f);
+		bodyLayer.transform.localPosition = new Vector3(0f, 0f, 0f);
+		GameObject headLayer = UnityEngine.Object.Instantiate<GameObject>((GameObject)Resources.Load(this.ResoceShowID_Tou));
+		headLayer.transform.SetParent(base.transform);
+		headLayer.transform.localScale = new Vector3(1f, 1f, 1f);
+		headLayer.transform.localPosition = new Vector3(0f, 0f, 0f);
+		GameObject expressionLayer = UnityEngine.Object.Instantiate<GameObject>((GameObject)Resources.Load(this.ResoceShowID_PX));
+		expressionLayer.transform.SetParent(base.transform);
+		expressionLayer.transform.localScale = new Vector3(1f, 1f, 1f);
+		expressionLayer.transform.localPosition = new Vector3(0f, 0f, 0f);
+		GameObject frontHairLayer = UnityEngine.Object.Instantiate<GameObject>((GameObject)Resources.Load(this.ResoceShowID_QF));
+		frontHairLayer.transform.SetParent(base.transform);
+		frontHairLayer.transform.localScale = new Vector3(1f, 1f, 1f);
+		frontHairLayer.transform.localPosition = new Vector3(0f, 0f, 0f);
 	}
 
 	public void OnPointerEnter(PointerEventData eventData)
