@@ -220,19 +220,19 @@ public partial class CreateMemberEvent : MonoBehaviour
         {
             if (TrueRandom.GetRanom(10) < 3)
             {
-                List<int> list = FormuAct.LianHePanJun_Shijia(ShijiaIndex);
-                // A positive list[0] adds it to the price, e.g. 200 + 1500 - 10 = 1690.
-                if (list[0] > 0)
+                List<int> rebelData = FormuAct.LianHePanJun_Shijia(ShijiaIndex);
+                // A positive rebelData[0] adds it to the price, e.g. 200 + 1500 - 10 = 1690.
+                if (rebelData[0] > 0)
                 {
                     // 计算购物价格
-                    int rebelPrice = Mathf.CeilToInt((float)list[0] + float.Parse(Mainload.ShiJia_Now[ShijiaIndex][11].Split('|')[0]) - 10f);
+                    int rebelPrice = Mathf.CeilToInt((float)rebelData[0] + float.Parse(Mainload.ShiJia_Now[ShijiaIndex][11].Split('|')[0]) - 10f);
                     string rebelPriceText = rebelPrice.ToString();
-                    string panJunName = AllText.Text_PanJun[list[3]][Mainload.SetData[4]];
-                    string placeName = AllText.Text_City[list[1]][Mainload.SetData[4]].Split('~')[0];
-                    // A non-negative list[2] selects a sub-place instead of the city name.
-                    if (list[2] >= 0)
+                    string panJunName = AllText.Text_PanJun[rebelData[3]][Mainload.SetData[4]];
+                    string placeName = AllText.Text_City[rebelData[1]][Mainload.SetData[4]].Split('~')[0];
+                    // A non-negative rebelData[2] selects a sub-place instead of the city name.
+                    if (rebelData[2] >= 0)
                     {
-                        placeName = AllText.Text_City[list[1]][Mainload.SetData[4]].Split('~')[1].Split('|')[list[2]];
+                        placeName = AllText.Text_City[rebelData[1]][Mainload.SetData[4]].Split('~')[1].Split('|')[rebelData[2]];
                     }
 
                     // 生成事件
