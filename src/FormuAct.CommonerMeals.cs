@@ -15,20 +15,20 @@ public partial class FormuAct : MonoBehaviour
 	public static string YinShiZuoFu_HanMen(int MemberClass, int MemberIndex, List<string> HanMenMemberData)
 	{
 		string result = AllText.Text_JiaoHuJinDu[109][Mainload.SetData[4]];
-		int num = int.Parse(Mainload.FamilyData[2]);
-		float num2 = 0f;
+		int familyRank = int.Parse(Mainload.FamilyData[2]);
+		float memberAttribute = 0f;
 		if (MemberClass == 0)
 		{
-			num2 = float.Parse(Mainload.Member_now[MemberIndex][7]);
+			memberAttribute = float.Parse(Mainload.Member_now[MemberIndex][7]);
 		}
 		else
 		{
-			num2 = float.Parse(Mainload.Member_qu[MemberIndex][6]);
+			memberAttribute = float.Parse(Mainload.Member_qu[MemberIndex][6]);
 		}
-		float num3 = float.Parse(HanMenMemberData[4]);
+		float otherAttribute = float.Parse(HanMenMemberData[4]);
 		// Chance grows 30 per family rank plus the attribute gap, e.g. rank 1, member 40, other 50
 		// gives 30 - 10 = 20, so a roll under 20 succeeds.
-		if (TrueRandom.GetRanom(100) < num * 30 + (num2 - num3))
+		if (TrueRandom.GetRanom(100) < familyRank * 30 + (memberAttribute - otherAttribute))
 		{
 			if (MemberClass == 0)
 			{
@@ -38,19 +38,19 @@ public partial class FormuAct : MonoBehaviour
 			{
 				Mainload.Member_qu[MemberIndex][20] = (int.Parse(Mainload.Member_qu[MemberIndex][20]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
 			}
-			if (num2 < num3)
+			if (memberAttribute < otherAttribute)
 			{
 				// Gain is a two-hundredth of the gap: 50 vs 40 gives 0.05.
-				float num4 = (num3 - num2) / 200f;
+				float attributeGain = (otherAttribute - memberAttribute) / 200f;
 				if (MemberClass == 0)
 				{
-					Mainload.Member_now[MemberIndex][7] = FormulaData.YiBaiNumChange(Mainload.Member_now[MemberIndex][7], num4.ToString(), true);
-					result = AllText.Text_JiaoHuJinDu[110][Mainload.SetData[4]].Replace("$", Mainload.Member_now[MemberIndex][4].Split('|')[0]).Replace("@", num4.ToString("f2"));
+					Mainload.Member_now[MemberIndex][7] = FormulaData.YiBaiNumChange(Mainload.Member_now[MemberIndex][7], attributeGain.ToString(), true);
+					result = AllText.Text_JiaoHuJinDu[110][Mainload.SetData[4]].Replace("$", Mainload.Member_now[MemberIndex][4].Split('|')[0]).Replace("@", attributeGain.ToString("f2"));
 				}
 				else
 				{
-					Mainload.Member_qu[MemberIndex][6] = FormulaData.YiBaiNumChange(Mainload.Member_qu[MemberIndex][6], num4.ToString(), true);
-					result = AllText.Text_JiaoHuJinDu[110][Mainload.SetData[4]].Replace("$", Mainload.Member_qu[MemberIndex][2].Split('|')[0]).Replace("@", num4.ToString("f2"));
+					Mainload.Member_qu[MemberIndex][6] = FormulaData.YiBaiNumChange(Mainload.Member_qu[MemberIndex][6], attributeGain.ToString(), true);
+					result = AllText.Text_JiaoHuJinDu[110][Mainload.SetData[4]].Replace("$", Mainload.Member_qu[MemberIndex][2].Split('|')[0]).Replace("@", attributeGain.ToString("f2"));
 				}
 			}
 			else
