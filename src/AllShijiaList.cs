@@ -49,14 +49,14 @@ public class AllShijiaList : MonoBehaviour, IPointerEnterHandler, IEventSystemHa
 				});
 				continue;
 			}
-			bool flag = false;
+			bool isInserted = false;
 			for (int j = 0; j < ShijiaIndex_Order.Count; j++)
 			{
 				// Strict "<" places a new clan after existing equal scores, so ties keep list
 				// order: scores 5, 8, 5 give 8 (clan 1), 5 (clan 0), 5 (clan 2).
 				if (float.Parse(ShijiaIndex_Order[j][0]) < float.Parse(Mainload.ShiJia_Now[i][7]))
 				{
-					flag = true;
+					isInserted = true;
 					ShijiaIndex_Order.Insert(j, new List<string>
 					{
 						Mainload.ShiJia_Now[i][7].ToString(),
@@ -65,7 +65,7 @@ public class AllShijiaList : MonoBehaviour, IPointerEnterHandler, IEventSystemHa
 					break;
 				}
 			}
-			if (!flag)
+			if (!isInserted)
 			{
 				ShijiaIndex_Order.Add(new List<string>
 				{
@@ -83,29 +83,29 @@ public class AllShijiaList : MonoBehaviour, IPointerEnterHandler, IEventSystemHa
 		for (int k = 0; k < ShijiaIndex_Order.Count; k++)
 		{
 			Dropdown.OptionData optionData = new Dropdown.OptionData();
-			int num = int.Parse(ShijiaIndex_Order[k][1]);
-			if (Mainload.ShiJia_Now[num][0] == "0")
+			int clanIndex = int.Parse(ShijiaIndex_Order[k][1]);
+			if (Mainload.ShiJia_Now[clanIndex][0] == "0")
 			{
 				// A second figure of exactly "0" is shown as stored; any other value is shown with
 				// two decimals.
-				if (Mainload.ShiJia_Now[num][3] == "0")
+				if (Mainload.ShiJia_Now[clanIndex][3] == "0")
 				{
-					optionData.text = AllText.Text_UIA[1416][Mainload.SetData[4]].Replace("@", FormulaData.GetShijiaName(num, false)).Replace("$", Mainload.ShiJia_Now[num][3])
+					optionData.text = AllText.Text_UIA[1416][Mainload.SetData[4]].Replace("@", FormulaData.GetShijiaName(clanIndex, false)).Replace("$", Mainload.ShiJia_Now[clanIndex][3])
 						.Replace("^", float.Parse(ShijiaIndex_Order[k][0]).ToString("f1"));
 				}
 				else
 				{
-					optionData.text = AllText.Text_UIA[1416][Mainload.SetData[4]].Replace("@", FormulaData.GetShijiaName(num, false)).Replace("$", float.Parse(Mainload.ShiJia_Now[num][3]).ToString("f2"))
+					optionData.text = AllText.Text_UIA[1416][Mainload.SetData[4]].Replace("@", FormulaData.GetShijiaName(clanIndex, false)).Replace("$", float.Parse(Mainload.ShiJia_Now[clanIndex][3]).ToString("f2"))
 						.Replace("^", float.Parse(ShijiaIndex_Order[k][0]).ToString("f1"));
 				}
 			}
-			else if (Mainload.ShiJia_Now[num][3] == "0")
+			else if (Mainload.ShiJia_Now[clanIndex][3] == "0")
 			{
-				optionData.text = "<color=#ffffff88>" + AllText.Text_UIA[1416][Mainload.SetData[4]].Replace("@", FormulaData.GetShijiaName(num, false)).Replace("$", Mainload.ShiJia_Now[num][3]).Replace("^", float.Parse(ShijiaIndex_Order[k][0]).ToString("f1")) + "</color>";
+				optionData.text = "<color=#ffffff88>" + AllText.Text_UIA[1416][Mainload.SetData[4]].Replace("@", FormulaData.GetShijiaName(clanIndex, false)).Replace("$", Mainload.ShiJia_Now[clanIndex][3]).Replace("^", float.Parse(ShijiaIndex_Order[k][0]).ToString("f1")) + "</color>";
 			}
 			else
 			{
-				optionData.text = "<color=#ffffff88>" + AllText.Text_UIA[1416][Mainload.SetData[4]].Replace("@", FormulaData.GetShijiaName(num, false)).Replace("$", float.Parse(Mainload.ShiJia_Now[num][3]).ToString("f2")).Replace("^", float.Parse(ShijiaIndex_Order[k][0]).ToString("f1")) + "</color>";
+				optionData.text = "<color=#ffffff88>" + AllText.Text_UIA[1416][Mainload.SetData[4]].Replace("@", FormulaData.GetShijiaName(clanIndex, false)).Replace("$", float.Parse(Mainload.ShiJia_Now[clanIndex][3]).ToString("f2")).Replace("^", float.Parse(ShijiaIndex_Order[k][0]).ToString("f1")) + "</color>";
 			}
 			base.transform.GetComponent<Dropdown>().options.Add(optionData);
 		}
@@ -133,11 +133,11 @@ public class AllShijiaList : MonoBehaviour, IPointerEnterHandler, IEventSystemHa
 	{
 		if (base.transform.GetComponent<Dropdown>().value > 0)
 		{
-			int num = int.Parse(ShijiaIndex_Order[base.transform.GetComponent<Dropdown>().value - 1][1]);
+			int pickedClan = int.Parse(ShijiaIndex_Order[base.transform.GetComponent<Dropdown>().value - 1][1]);
 			// Only clans with column 0 equal to "0" open the detail panel; greyed rows do nothing.
-			if (Mainload.ShiJia_Now[num][0] == "0")
+			if (Mainload.ShiJia_Now[pickedClan][0] == "0")
 			{
-				Mainload.ShijiaIndex_click = num;
+				Mainload.ShijiaIndex_click = pickedClan;
 				Mainload.isShijiaPanelOpen = true;
 			}
 			// Returning to the header lets the same clan be picked again.
