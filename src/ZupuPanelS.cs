@@ -74,46 +74,46 @@ public class ZupuPanelS : MonoBehaviour {
         transform.Find("AllSelected").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 50 + 70 * (Mathf.CeilToInt(PropSelected.Count / 5f)));
         for (int i = 0; i < PropCanSelect.Count; i++)
         {
-            GameObject asd = (GameObject)Instantiate(Resources.Load("AllProp/" + PropCanSelect[i][0].ToString()));
-            asd.name = PropCanSelect[i][0].ToString();
+            GameObject propIcon = (GameObject)Instantiate(Resources.Load("AllProp/" + PropCanSelect[i][0].ToString()));
+            propIcon.name = PropCanSelect[i][0].ToString();
             // Candidates use ShowId 3 and selected items use 11, so each icon is tied to the list
             // it sits in.
-            asd.transform.GetComponent<PerProp>().ShowId = 3;
-            asd.transform.GetComponent<PerProp>().PriceInit = "1";
-            asd.transform.Find("Num").GetComponent<Text>().text = PropCanSelect[i][1].ToString();
-            asd.transform.SetParent(transform.Find("AllCanSelect").Find("Viewport").Find("Content"));
-            asd.transform.localScale = new Vector3(1, 1, 1);
+            propIcon.transform.GetComponent<PerProp>().ShowId = 3;
+            propIcon.transform.GetComponent<PerProp>().PriceInit = "1";
+            propIcon.transform.Find("Num").GetComponent<Text>().text = PropCanSelect[i][1].ToString();
+            propIcon.transform.SetParent(transform.Find("AllCanSelect").Find("Viewport").Find("Content"));
+            propIcon.transform.localScale = new Vector3(1, 1, 1);
             // Five-column grid. For example, i = 7 is at column 2, row 1, which is (189, -110).
-            asd.transform.localPosition = new Vector3(45 + 72 * (i % 5), -40 - 70 * Mathf.FloorToInt(i / 5f), 0f);
+            propIcon.transform.localPosition = new Vector3(45 + 72 * (i % 5), -40 - 70 * Mathf.FloorToInt(i / 5f), 0f);
         }
         for (int i = 0; i < PropSelected.Count; i++)
         {
-            GameObject asd = (GameObject)Instantiate(Resources.Load("AllProp/" + PropSelected[i][0].ToString()));
-            asd.name = PropSelected[i][0].ToString();
-            asd.transform.GetComponent<PerProp>().ShowId = 11;
-            asd.transform.GetComponent<PerProp>().PriceInit = "1";
-            asd.transform.Find("Num").GetComponent<Text>().text = PropSelected[i][1].ToString();
-            asd.transform.SetParent(transform.Find("AllSelected").Find("Viewport").Find("Content"));
-            asd.transform.localScale = new Vector3(1, 1, 1);
-            asd.transform.localPosition = new Vector3(45 + 72 * (i % 5), -40 - 70 * Mathf.FloorToInt(i / 5f), 0f);
+            GameObject propIcon = (GameObject)Instantiate(Resources.Load("AllProp/" + PropSelected[i][0].ToString()));
+            propIcon.name = PropSelected[i][0].ToString();
+            propIcon.transform.GetComponent<PerProp>().ShowId = 11;
+            propIcon.transform.GetComponent<PerProp>().PriceInit = "1";
+            propIcon.transform.Find("Num").GetComponent<Text>().text = PropSelected[i][1].ToString();
+            propIcon.transform.SetParent(transform.Find("AllSelected").Find("Viewport").Find("Content"));
+            propIcon.transform.localScale = new Vector3(1, 1, 1);
+            propIcon.transform.localPosition = new Vector3(45 + 72 * (i % 5), -40 - 70 * Mathf.FloorToInt(i / 5f), 0f);
         }
     }
     public void AddPropBT(string propID)
     {
         transform.parent.Find("PanelD").gameObject.SetActive(false);
         // The per-click amount is slot 9, the same slot SelectNumBT sets as PanelP's ActID.
-        int num = Mainload.SelectNumPerAct[9];
+        int moveAmount = Mainload.SelectNumPerAct[9];
         for (int i = 0; i < PropCanSelect.Count; i++)
         {
             if (propID == PropCanSelect[i][0].ToString())
             {
-                // If the amount exceeds what is left, num is cut back by the overshoot so only the
-                // remainder moves. For example, 3 left and num 5 gives -2, so num becomes 3 and
+                // If the amount exceeds what is left, moveAmount is cut back by the overshoot so only the
+                // remainder moves. For example, 3 left and moveAmount 5 gives -2, so moveAmount becomes 3 and
                 // the entry is removed. The break right after RemoveAt keeps the loop index valid.
-                PropCanSelect[i][1] = PropCanSelect[i][1] - num;
+                PropCanSelect[i][1] = PropCanSelect[i][1] - moveAmount;
                 if (PropCanSelect[i][1] <= 0)
                 {
-                    num = num + PropCanSelect[i][1];
+                    moveAmount = moveAmount + PropCanSelect[i][1];
                     PropCanSelect.RemoveAt(i);
                 }
                 break;
@@ -125,26 +125,26 @@ public class ZupuPanelS : MonoBehaviour {
             if (propID == PropSelected[i][0].ToString())
             {
                 isaddin = true;
-                PropSelected[i][1] = PropSelected[i][1] + num;
+                PropSelected[i][1] = PropSelected[i][1] + moveAmount;
                 break;
             }
         }
         // A new entry is appended, so selected items appear in the order they were first added.
-        if (!isaddin) PropSelected.Add(new List<int>() { int.Parse(propID), num });
+        if (!isaddin) PropSelected.Add(new List<int>() { int.Parse(propID), moveAmount });
         updatePropShow();
     }
     public void RemovePropBT(string propID)
     {
         transform.parent.Find("PanelD").gameObject.SetActive(false);
-        int num = Mainload.SelectNumPerAct[9];
+        int returnAmount = Mainload.SelectNumPerAct[9];
         for (int i = 0; i < PropSelected.Count; i++)
         {
             if (propID == PropSelected[i][0].ToString())
             {
-                PropSelected[i][1] = PropSelected[i][1] - num;
+                PropSelected[i][1] = PropSelected[i][1] - returnAmount;
                 if (PropSelected[i][1] <= 0)
                 {
-                    num = num + PropSelected[i][1];
+                    returnAmount = returnAmount + PropSelected[i][1];
                     PropSelected.RemoveAt(i);
                 }
                 break;
@@ -156,11 +156,11 @@ public class ZupuPanelS : MonoBehaviour {
             if (propID == PropCanSelect[i][0].ToString())
             {
                 isaddin = true;
-                PropCanSelect[i][1] = PropCanSelect[i][1] + num;
+                PropCanSelect[i][1] = PropCanSelect[i][1] + returnAmount;
                 break;
             }
         }
-        if (!isaddin) PropCanSelect.Add(new List<int>() { int.Parse(propID), num });
+        if (!isaddin) PropCanSelect.Add(new List<int>() { int.Parse(propID), returnAmount });
         updatePropShow();
     }
     void SelectNumBT()
