@@ -49,23 +49,23 @@ public class H_XiTai_PanelB : MonoBehaviour
 
 	private void ChangeFudiData(int id)
 	{
-		float num = 0f;
-		float num2 = 0f;
+		float memberTotal = 0f;
+		float playTotal = 0f;
 		for (int i = 0; i < Mainload.XiQuHave_Now.Count; i++)
 		{
-			bool flag = false;
-			string[] array = Mainload.XiQuHave_Now[i][1].Split('|');
-			for (int j = 0; j < array.Length; j++)
+			bool isAtThisBuilding = false;
+			string[] buildingIds = Mainload.XiQuHave_Now[i][1].Split('|');
+			for (int j = 0; j < buildingIds.Length; j++)
 			{
-				if (array[j] == Mainload.BuildInto_m[Mainload.BuildIndex_click][0])
+				if (buildingIds[j] == Mainload.BuildInto_m[Mainload.BuildIndex_click][0])
 				{
-					flag = true;
-					num2 += float.Parse(Mainload.AllXiQu[int.Parse(Mainload.XiQuHave_Now[i][0])][0]);
+					isAtThisBuilding = true;
+					playTotal += float.Parse(Mainload.AllXiQu[int.Parse(Mainload.XiQuHave_Now[i][0])][0]);
 					this.Qu_Selected.Add(Mainload.XiQuHave_Now[i][0]);
 					break;
 				}
 			}
-			if (!flag)
+			if (!isAtThisBuilding)
 			{
 				this.Qu_CanSelect.Add(Mainload.XiQuHave_Now[i][0]);
 			}
@@ -74,10 +74,10 @@ public class H_XiTai_PanelB : MonoBehaviour
 		{
 			if (Mainload.MenKe_Now[k][9].Split('|')[1] == Mainload.BuildInto_m[Mainload.BuildIndex_click][0])
 			{
-				num += float.Parse(Mainload.MenKe_Now[k][7]);
+				memberTotal += float.Parse(Mainload.MenKe_Now[k][7]);
 				// Field [20] of each assigned member holds that member's own bonus, computed
 				// against the total play value of this building.
-				Mainload.MenKe_Now[k][20] = FormulaData.GetAddYiForXiTai(float.Parse(Mainload.MenKe_Now[k][7]), num2).ToString();
+				Mainload.MenKe_Now[k][20] = FormulaData.GetAddYiForXiTai(float.Parse(Mainload.MenKe_Now[k][7]), playTotal).ToString();
 			}
 			else if (Mainload.MenKe_Now[k][9].Split('|')[1] == "null" && Mainload.MenKe_Now[k][9].Split('|')[2] == "null" && Mainload.MenKe_Now[k][10] == "0")
 			{
@@ -86,8 +86,8 @@ public class H_XiTai_PanelB : MonoBehaviour
 				Mainload.MenKe_Now[k][20] = "0";
 			}
 		}
-		float num3 = FormulaData.GetAddYiForXiTai(num, num2);
-		Mainload.Fudi_now[this.SceneIndex][9] = (float.Parse(Mainload.Fudi_now[this.SceneIndex][9]) + (float)id * num3).ToString();
+		float buildingBonus = FormulaData.GetAddYiForXiTai(memberTotal, playTotal);
+		Mainload.Fudi_now[this.SceneIndex][9] = (float.Parse(Mainload.Fudi_now[this.SceneIndex][9]) + (float)id * buildingBonus).ToString();
 	}
 
 	private void OnEnableShow()
@@ -106,14 +106,14 @@ public class H_XiTai_PanelB : MonoBehaviour
 		base.transform.Find("AllCanSelect").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(70 + 120 * Mathf.CeilToInt((float)this.Qu_CanSelect.Count / 3f)));
 		for (int j = 0; j < this.Qu_CanSelect.Count; j++)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>((GameObject)Resources.Load("AllQu/BT/" + this.Qu_CanSelect[j]));
-			gameObject.name = this.Qu_CanSelect[j];
-			gameObject.transform.GetComponent<PerQu>().ShowId = 2;
-			gameObject.transform.SetParent(base.transform.Find("AllCanSelect").Find("Viewport").Find("Content"));
-			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+			GameObject playButton = UnityEngine.Object.Instantiate<GameObject>((GameObject)Resources.Load("AllQu/BT/" + this.Qu_CanSelect[j]));
+			playButton.name = this.Qu_CanSelect[j];
+			playButton.transform.GetComponent<PerQu>().ShowId = 2;
+			playButton.transform.SetParent(base.transform.Find("AllCanSelect").Find("Viewport").Find("Content"));
+			playButton.transform.localScale = new Vector3(1f, 1f, 1f);
 			// Item j sits in column j % 3 and row j / 3. For example, j = 4 gives x = 190 and y =
 			// -185.
-			gameObject.transform.localPosition = new Vector3((float)(70 + 120 * (j % 3)), (float)(-65 - 120 * Mathf.FloorToInt((float)j / 3f)), 0f);
+			playButton.transform.localPosition = new Vector3((float)(70 + 120 * (j % 3)), (float)(-65 - 120 * Mathf.FloorToInt((float)j / 3f)), 0f);
 		}
 	}
 
@@ -170,23 +170,23 @@ public class H_XiTai_PanelB : MonoBehaviour
 					{
 						// Rebuilds the list without this building's id. When nothing is left, the
 						// value becomes "null" again.
-						string text = "null";
-						string[] array = Mainload.XiQuHave_Now[j][1].Split('|');
-						for (int k = 0; k < array.Length; k++)
+						string keptIds = "null";
+						string[] oldIds = Mainload.XiQuHave_Now[j][1].Split('|');
+						for (int k = 0; k < oldIds.Length; k++)
 						{
-							if (array[k] != Mainload.BuildInto_m[Mainload.BuildIndex_click][0])
+							if (oldIds[k] != Mainload.BuildInto_m[Mainload.BuildIndex_click][0])
 							{
-								if (text == "null")
+								if (keptIds == "null")
 								{
-									text = array[k];
+									keptIds = oldIds[k];
 								}
 								else
 								{
-									text = text + "|" + array[k];
+									keptIds = keptIds + "|" + oldIds[k];
 								}
 							}
 						}
-						Mainload.XiQuHave_Now[j][1] = text;
+						Mainload.XiQuHave_Now[j][1] = keptIds;
 						break;
 					}
 				}
