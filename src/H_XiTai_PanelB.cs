@@ -28,7 +28,7 @@ public class H_XiTai_PanelB : MonoBehaviour
 
 	private void initShow()
 	{
-		base.transform.Find("TipA").GetComponent<Text>().text = AllText.Text_UIA[714][(int)Mainload.SetData[4]];
+		base.transform.Find("TipA").GetComponent<Text>().text = AllText.Text_UIA[714][Mainload.SetData[4]];
 	}
 
 	/// <summary>
@@ -154,7 +154,7 @@ public class H_XiTai_PanelB : MonoBehaviour
 		Mainload.Tip_Show.Add(new List<string>
 		{
 			"1",
-			AllText.Text_TipShow[95][(int)Mainload.SetData[4]]
+			AllText.Text_TipShow[95][Mainload.SetData[4]]
 		});
 	}
 
