@@ -55,25 +55,25 @@ public class Act_MemberHDQiuCiHun : MonoBehaviour
 				.GetChild(i)
 				.gameObject);
 		}
-		int num = 0;
+		int memberCount = 0;
 		for (int i = 0; i < Mainload.Member_now.Count; i++)
 		{
 			// Field 6 must parse as an integer (int.Parse throws otherwise) and be at least
 			// OldFenjie[1]. Field 26 must not be "1" or "3", and field 15 must be "0" or "16".
 			if (int.Parse(Mainload.Member_now[i][6]) >= Mainload.OldFenjie[1] && Mainload.Member_now[i][26] != "1" && Mainload.Member_now[i][26] != "3" && (Mainload.Member_now[i][15] == "0" || Mainload.Member_now[i][15] == "16"))
 			{
-				GameObject gameObject = Object.Instantiate(PerMemberBTA);
-				gameObject.name = i.ToString();
-				gameObject.transform.GetComponent<PerMemberBT>().ShowId = 195;
-				gameObject.transform.SetParent(base.transform.Find("AllSelect").Find("Viewport").Find("Content"));
-				gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-				gameObject.transform.localPosition = new Vector3(52 + 92 * (num % 4), -65 - 115 * Mathf.FloorToInt((float)num / 4f), 0f);
-				num++;
+				GameObject memberButton = Object.Instantiate(PerMemberBTA);
+				memberButton.name = i.ToString();
+				memberButton.transform.GetComponent<PerMemberBT>().ShowId = 195;
+				memberButton.transform.SetParent(base.transform.Find("AllSelect").Find("Viewport").Find("Content"));
+				memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
+				memberButton.transform.localPosition = new Vector3(52 + 92 * (memberCount % 4), -65 - 115 * Mathf.FloorToInt((float)memberCount / 4f), 0f);
+				memberCount++;
 			}
 		}
 		base.transform.Find("AllSelect").Find("Viewport").Find("Content")
 			.GetComponent<RectTransform>()
-			.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 100 + 115 * Mathf.CeilToInt((float)num / 4f));
+			.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 100 + 115 * Mathf.CeilToInt((float)memberCount / 4f));
 	}
 
 	private void Shijia_Show()
@@ -87,24 +87,24 @@ public class Act_MemberHDQiuCiHun : MonoBehaviour
 				.GetChild(i)
 				.gameObject);
 		}
-		int num = 0;
+		int clanCount = 0;
 		for (int i = 0; i < Mainload.ShiJia_Now.Count; i++)
 		{
 			if (Mainload.ShiJia_Now[i][0] == "0")
 			{
-				GameObject gameObject = Object.Instantiate(PerShijiaBTA);
-				gameObject.name = i.ToString();
-				gameObject.transform.GetComponent<PerShijiaBT>().ShowID = 8;
-				gameObject.transform.SetParent(base.transform.Find("AllSelect").Find("Viewport").Find("Content"));
-				gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+				GameObject clanButton = Object.Instantiate(PerShijiaBTA);
+				clanButton.name = i.ToString();
+				clanButton.transform.GetComponent<PerShijiaBT>().ShowID = 8;
+				clanButton.transform.SetParent(base.transform.Find("AllSelect").Find("Viewport").Find("Content"));
+				clanButton.transform.localScale = new Vector3(1f, 1f, 1f);
 				// Clan rows are 55 apart at x = 190, and the height 50 + 55n follows that spacing.
-				gameObject.transform.localPosition = new Vector3(190f, -30 - 55 * num, 0f);
-				num++;
+				clanButton.transform.localPosition = new Vector3(190f, -30 - 55 * clanCount, 0f);
+				clanCount++;
 			}
 		}
 		base.transform.Find("AllSelect").Find("Viewport").Find("Content")
 			.GetComponent<RectTransform>()
-			.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 50 + 55 * num);
+			.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 50 + 55 * clanCount);
 	}
 
 	private void MemberOther_Show(int ShijiaIndex)
@@ -118,7 +118,7 @@ public class Act_MemberHDQiuCiHun : MonoBehaviour
 				.GetChild(i)
 				.gameObject);
 		}
-		int num = 0;
+		int candidateCount = 0;
 		for (int i = 0; i < Mainload.Member_other[ShijiaIndex].Count; i++)
 		{
 			// This is the same test as the own-member filter, but on Member_other's field
@@ -127,19 +127,19 @@ public class Act_MemberHDQiuCiHun : MonoBehaviour
 			// "5" are excluded.
 			if (int.Parse(Mainload.Member_other[ShijiaIndex][i][3]) >= Mainload.OldFenjie[1] && Mainload.Member_other[ShijiaIndex][i][21] != "1" && Mainload.Member_other[ShijiaIndex][i][21] != "3" && SexID_MemberNow != Mainload.Member_other[ShijiaIndex][i][2].Split(new char[1] { '|' })[4] && (Mainload.Member_other[ShijiaIndex][i][16] == "0" || Mainload.Member_other[ShijiaIndex][i][16] == "16") && (!isGuan_MemberNow || Mainload.Member_other[ShijiaIndex][i][9].Split(new char[1] { '|' })[0].Split(new char[1] { '@' })[0] != "5"))
 			{
-				GameObject gameObject = Object.Instantiate(PerMemberBTA);
-				gameObject.name = i.ToString();
-				gameObject.transform.GetComponent<PerMemberBT>().ShowId = 196;
-				gameObject.transform.GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex;
-				gameObject.transform.SetParent(base.transform.Find("AllSelect").Find("Viewport").Find("Content"));
-				gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-				gameObject.transform.localPosition = new Vector3(52 + 92 * (num % 4), -65 - 115 * Mathf.FloorToInt((float)num / 4f), 0f);
-				num++;
+				GameObject candidateButton = Object.Instantiate(PerMemberBTA);
+				candidateButton.name = i.ToString();
+				candidateButton.transform.GetComponent<PerMemberBT>().ShowId = 196;
+				candidateButton.transform.GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex;
+				candidateButton.transform.SetParent(base.transform.Find("AllSelect").Find("Viewport").Find("Content"));
+				candidateButton.transform.localScale = new Vector3(1f, 1f, 1f);
+				candidateButton.transform.localPosition = new Vector3(52 + 92 * (candidateCount % 4), -65 - 115 * Mathf.FloorToInt((float)candidateCount / 4f), 0f);
+				candidateCount++;
 			}
 		}
 		base.transform.Find("AllSelect").Find("Viewport").Find("Content")
 			.GetComponent<RectTransform>()
-			.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 50 + 55 * num);
+			.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 50 + 55 * candidateCount);
 	}
 
 	/// <summary>
