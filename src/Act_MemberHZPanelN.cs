@@ -59,7 +59,7 @@ public class Act_MemberHZPanelN : MonoBehaviour
                 base.transform.Find("TipA").GetComponent<Text>().text = AllText.Text_UIA[1631][Mainload.SetData[4]];
                 base.transform.Find("AllFanWei").gameObject.SetActive(true);
                 base.transform.Find("AllMember").gameObject.SetActive(false);
-                int num = 0;
+                int fiefCount = 0;
                 // CityData_now is read with the same k, so it needs at least as many entries as
                 // WangGData_now. An entry is listed when its WangGData_now field 0 is "null" and
                 // the first '|' part of its city data is "-1".
@@ -70,24 +70,24 @@ public class Act_MemberHZPanelN : MonoBehaviour
                         '|'
                     })[0] == "-1")
                     {
-                        GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.PerWangGKongA);
-                        gameObject.name = k.ToString();
-                        gameObject.transform.SetParent(base.transform.Find("AllFanWei").Find("Viewport").Find("Content"));
-                        gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+                        GameObject fiefButton = UnityEngine.Object.Instantiate<GameObject>(this.PerWangGKongA);
+                        fiefButton.name = k.ToString();
+                        fiefButton.transform.SetParent(base.transform.Find("AllFanWei").Find("Viewport").Find("Content"));
+                        fiefButton.transform.localScale = new Vector3(1f, 1f, 1f);
                         // Single column from y = -30 in steps of 55. The content height is 50 +
-                        // 55*num, which is 50 when the list is empty.
-                        gameObject.transform.localPosition = new Vector3(0f, (float)(-30 - 55 * num), 0f);
-                        num++;
+                        // 55*fiefCount, which is 50 when the list is empty.
+                        fiefButton.transform.localPosition = new Vector3(0f, (float)(-30 - 55 * fiefCount), 0f);
+                        fiefCount++;
                     }
                 }
-                base.transform.Find("AllFanWei").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(50 + 55 * num));
+                base.transform.Find("AllFanWei").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(50 + 55 * fiefCount));
             }
             else if (this.ShowIndex == 1)
             {
                 base.transform.Find("TipA").GetComponent<Text>().text = AllText.Text_UIA[1826][Mainload.SetData[4]];
                 base.transform.Find("AllFanWei").gameObject.SetActive(false);
                 base.transform.Find("AllMember").gameObject.SetActive(true);
-                int num2 = 0;
+                int memberCount = 0;
                 for (int l = 0; l < Mainload.Member_King.Count; l++)
                 {
                     // Leaves out members with either of two field-9 codes or with field-10 code
@@ -103,16 +103,16 @@ public class Act_MemberHZPanelN : MonoBehaviour
                         '|'
                     })[0] != "4")
                     {
-                        GameObject gameObject2 = UnityEngine.Object.Instantiate<GameObject>(this.perMemberBTA);
-                        gameObject2.name = l.ToString();
-                        gameObject2.transform.GetComponent<PerMemberBT>().ShowId = 205;
-                        gameObject2.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-                        gameObject2.transform.localScale = new Vector3(1f, 1f, 1f);
-                        gameObject2.transform.localPosition = new Vector3((float)(52 + 92 * (num2 % 4)), (float)(-65 - 115 * Mathf.FloorToInt((float)num2 / 4f)), 0f);
-                        num2++;
+                        GameObject memberButton = UnityEngine.Object.Instantiate<GameObject>(this.perMemberBTA);
+                        memberButton.name = l.ToString();
+                        memberButton.transform.GetComponent<PerMemberBT>().ShowId = 205;
+                        memberButton.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+                        memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
+                        memberButton.transform.localPosition = new Vector3((float)(52 + 92 * (memberCount % 4)), (float)(-65 - 115 * Mathf.FloorToInt((float)memberCount / 4f)), 0f);
+                        memberCount++;
                     }
                 }
-                base.transform.Find("AllMember").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(100 + 115 * Mathf.CeilToInt((float)num2 / 4f)));
+                base.transform.Find("AllMember").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(100 + 115 * Mathf.CeilToInt((float)memberCount / 4f)));
             }
         }
         else if (this.ShowID == 1)
@@ -120,7 +120,7 @@ public class Act_MemberHZPanelN : MonoBehaviour
             base.transform.Find("TipA").GetComponent<Text>().text = AllText.Text_UIA[1838][Mainload.SetData[4]];
             base.transform.Find("AllFanWei").gameObject.SetActive(false);
             base.transform.Find("AllMember").gameObject.SetActive(true);
-            int num3 = 0;
+            int shownMemberCount = 0;
             for (int m = 0; m < Mainload.Member_King.Count; m++)
             {
                 // Only members with field-10 code "4", minus one field-9 code.
@@ -132,16 +132,16 @@ public class Act_MemberHZPanelN : MonoBehaviour
                     '|'
                 })[0] != "6@5@0@-1@-1")
                 {
-                    GameObject gameObject3 = UnityEngine.Object.Instantiate<GameObject>(this.perMemberBTA);
-                    gameObject3.name = m.ToString();
-                    gameObject3.transform.GetComponent<PerMemberBT>().ShowId = 205;
-                    gameObject3.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-                    gameObject3.transform.localScale = new Vector3(1f, 1f, 1f);
-                    gameObject3.transform.localPosition = new Vector3((float)(52 + 92 * (num3 % 4)), (float)(-65 - 115 * Mathf.FloorToInt((float)num3 / 4f)), 0f);
-                    num3++;
+                    GameObject shownMemberButton = UnityEngine.Object.Instantiate<GameObject>(this.perMemberBTA);
+                    shownMemberButton.name = m.ToString();
+                    shownMemberButton.transform.GetComponent<PerMemberBT>().ShowId = 205;
+                    shownMemberButton.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+                    shownMemberButton.transform.localScale = new Vector3(1f, 1f, 1f);
+                    shownMemberButton.transform.localPosition = new Vector3((float)(52 + 92 * (shownMemberCount % 4)), (float)(-65 - 115 * Mathf.FloorToInt((float)shownMemberCount / 4f)), 0f);
+                    shownMemberCount++;
                 }
             }
-            base.transform.Find("AllMember").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(100 + 115 * Mathf.CeilToInt((float)num3 / 4f)));
+            base.transform.Find("AllMember").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(100 + 115 * Mathf.CeilToInt((float)shownMemberCount / 4f)));
         }
     }
 
