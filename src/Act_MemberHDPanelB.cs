@@ -42,7 +42,7 @@ public class Act_MemberHDPanelB : MonoBehaviour
 
     void OnEanbleShow()
     {
-        int num = 0;
+        int buttonCount = 0;
         // Destroy is deferred to the end of the frame, so childCount stays fixed and this loop
         // reaches every old button.
         for (int i = 0; i < transform.Find("AllMember").Find("Viewport").Find("Content").childCount; i++)
@@ -82,10 +82,10 @@ public class Act_MemberHDPanelB : MonoBehaviour
                             PerMemberBT.transform.GetComponent<PerMemberBT>().ShowId = 79;
                             PerMemberBT.transform.SetParent(transform.Find("AllMember").Find("Viewport").Find("Content"));
                             PerMemberBT.transform.localScale = new Vector3(1, 1, 1);
-                            // Four columns, 92 apart, with rows 115 apart. For example, num = 5
+                            // Four columns, 92 apart, with rows 115 apart. For example, buttonCount = 5
                             // gives (144, -180).
-                            PerMemberBT.transform.localPosition = new Vector3(52 + 92 * (num % 4), -65 - 115 * Mathf.FloorToInt(num / 4), 0);
-                            num += 1;
+                            PerMemberBT.transform.localPosition = new Vector3(52 + 92 * (buttonCount % 4), -65 - 115 * Mathf.FloorToInt(buttonCount / 4), 0);
+                            buttonCount += 1;
                         }
                     }
                 }
@@ -104,8 +104,8 @@ public class Act_MemberHDPanelB : MonoBehaviour
                     PerMemberBT.transform.GetComponent<PerMemberBT>().ShowId = 148;
                     PerMemberBT.transform.SetParent(transform.Find("AllMember").Find("Viewport").Find("Content"));
                     PerMemberBT.transform.localScale = new Vector3(1, 1, 1);
-                    PerMemberBT.transform.localPosition = new Vector3(52 + 92 * (num % 4), -65 - 115 * Mathf.FloorToInt(num / 4), 0);
-                    num += 1;
+                    PerMemberBT.transform.localPosition = new Vector3(52 + 92 * (buttonCount % 4), -65 - 115 * Mathf.FloorToInt(buttonCount / 4), 0);
+                    buttonCount += 1;
                 }
             }
         }
@@ -129,8 +129,8 @@ public class Act_MemberHDPanelB : MonoBehaviour
                             PerMemberBT.transform.GetComponent<PerMemberBT>().ShowId = 79;
                             PerMemberBT.transform.SetParent(transform.Find("AllMember").Find("Viewport").Find("Content"));
                             PerMemberBT.transform.localScale = new Vector3(1, 1, 1);
-                            PerMemberBT.transform.localPosition = new Vector3(52 + 92 * (num % 4), -65 - 115 * Mathf.FloorToInt(num / 4), 0);
-                            num += 1;
+                            PerMemberBT.transform.localPosition = new Vector3(52 + 92 * (buttonCount % 4), -65 - 115 * Mathf.FloorToInt(buttonCount / 4), 0);
+                            buttonCount += 1;
                         }
                     }
                 }
@@ -159,16 +159,16 @@ public class Act_MemberHDPanelB : MonoBehaviour
                         PerMemberBT.transform.GetComponent<PerMemberBT>().ShijiaIndex = -2;
                         PerMemberBT.transform.SetParent(transform.Find("AllMember").Find("Viewport").Find("Content"));
                         PerMemberBT.transform.localScale = new Vector3(1, 1, 1);
-                        PerMemberBT.transform.localPosition = new Vector3(52 + 92 * (num % 4), -65 - 115 * Mathf.FloorToInt(num / 4), 0);
-                        num += 1;
+                        PerMemberBT.transform.localPosition = new Vector3(52 + 92 * (buttonCount % 4), -65 - 115 * Mathf.FloorToInt(buttonCount / 4), 0);
+                        buttonCount += 1;
                     }
                 }
             }
         }
 
-        // The height fits ceil(num/4) rows plus a 100 margin. For example, 5 buttons give 330 and
+        // The height fits ceil(buttonCount/4) rows plus a 100 margin. For example, 5 buttons give 330 and
         // none gives 100.
-        transform.Find("AllMember").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 100 + 115 * Mathf.CeilToInt(num / 4f));
+        transform.Find("AllMember").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 100 + 115 * Mathf.CeilToInt(buttonCount / 4f));
     }
 
     //选择按钮，激活界面表达征召过程
