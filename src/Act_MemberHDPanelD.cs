@@ -145,82 +145,82 @@ public class Act_MemberHDPanelD : MonoBehaviour
 			.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 100 + 115 * Mathf.CeilToInt((float)(Mainload.Member_King.Count + Mainload.Member_King_qu.Count - 1) / 4f));
 		// One slot counter for all groups, so each group continues on the same row where the
 		// previous one ended, in loop order.
-		int num = 0;
+		int nextSlot = 0;
 		for (int j = 0; j < MemberIndex_TaiHou.Count; j++)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(PerMemberBTA);
+			GameObject taiHouButton = UnityEngine.Object.Instantiate(PerMemberBTA);
 			// The name carries an index into a source list, and ShowId tells which one: 83 for
 			// Member_King_qu, 82 for Member_King.
-			gameObject.name = MemberIndex_TaiHou[j].ToString();
-			gameObject.transform.GetComponent<PerMemberBT>().ShowId = 83;
-			gameObject.transform.SetParent(base.transform.Find("AllMemberKing_Qu").Find("Viewport").Find("Content"));
+			taiHouButton.name = MemberIndex_TaiHou[j].ToString();
+			taiHouButton.transform.GetComponent<PerMemberBT>().ShowId = 83;
+			taiHouButton.transform.SetParent(base.transform.Find("AllMemberKing_Qu").Find("Viewport").Find("Content"));
 			// SetParent keeps the world transform by default, so local scale is reset to undo the
 			// parent's scaling.
-			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+			taiHouButton.transform.localScale = new Vector3(1f, 1f, 1f);
 			// Four columns 92 apart and rows 115 apart, so slot 5 lands in column 1, row 1 at
 			// (144, -180). This group's y starts at -60, while the other groups use -65.
-			gameObject.transform.localPosition = new Vector3(52 + 92 * (num % 4), -60 - 115 * Mathf.FloorToInt((float)num / 4f), 0f);
-			num++;
+			taiHouButton.transform.localPosition = new Vector3(52 + 92 * (nextSlot % 4), -60 - 115 * Mathf.FloorToInt((float)nextSlot / 4f), 0f);
+			nextSlot++;
 		}
 		for (int k = 0; k < MemberIndex_HuangHou.Count; k++)
 		{
-			GameObject gameObject2 = UnityEngine.Object.Instantiate(PerMemberBTA);
-			gameObject2.name = MemberIndex_HuangHou[k].ToString();
-			gameObject2.transform.GetComponent<PerMemberBT>().ShowId = 83;
-			gameObject2.transform.SetParent(base.transform.Find("AllMemberKing_Qu").Find("Viewport").Find("Content"));
-			gameObject2.transform.localScale = new Vector3(1f, 1f, 1f);
-			gameObject2.transform.localPosition = new Vector3(52 + 92 * (num % 4), -65 - 115 * Mathf.FloorToInt((float)num / 4f), 0f);
-			num++;
+			GameObject huangHouButton = UnityEngine.Object.Instantiate(PerMemberBTA);
+			huangHouButton.name = MemberIndex_HuangHou[k].ToString();
+			huangHouButton.transform.GetComponent<PerMemberBT>().ShowId = 83;
+			huangHouButton.transform.SetParent(base.transform.Find("AllMemberKing_Qu").Find("Viewport").Find("Content"));
+			huangHouButton.transform.localScale = new Vector3(1f, 1f, 1f);
+			huangHouButton.transform.localPosition = new Vector3(52 + 92 * (nextSlot % 4), -65 - 115 * Mathf.FloorToInt((float)nextSlot / 4f), 0f);
+			nextSlot++;
 		}
 		for (int l = 0; l < MemberIndex_HuangFei.Count; l++)
 		{
-			GameObject gameObject3 = UnityEngine.Object.Instantiate(PerMemberBTA);
-			gameObject3.name = MemberIndex_HuangFei[l].ToString();
-			gameObject3.transform.GetComponent<PerMemberBT>().ShowId = 83;
-			gameObject3.transform.SetParent(base.transform.Find("AllMemberKing_Qu").Find("Viewport").Find("Content"));
-			gameObject3.transform.localScale = new Vector3(1f, 1f, 1f);
-			gameObject3.transform.localPosition = new Vector3(52 + 92 * (num % 4), -65 - 115 * Mathf.FloorToInt((float)num / 4f), 0f);
-			num++;
+			GameObject huangFeiButton = UnityEngine.Object.Instantiate(PerMemberBTA);
+			huangFeiButton.name = MemberIndex_HuangFei[l].ToString();
+			huangFeiButton.transform.GetComponent<PerMemberBT>().ShowId = 83;
+			huangFeiButton.transform.SetParent(base.transform.Find("AllMemberKing_Qu").Find("Viewport").Find("Content"));
+			huangFeiButton.transform.localScale = new Vector3(1f, 1f, 1f);
+			huangFeiButton.transform.localPosition = new Vector3(52 + 92 * (nextSlot % 4), -65 - 115 * Mathf.FloorToInt((float)nextSlot / 4f), 0f);
+			nextSlot++;
 		}
 		for (int m = 0; m < MemberIndex_HuangZi_GongZhu.Count; m++)
 		{
-			GameObject gameObject4 = UnityEngine.Object.Instantiate(PerMemberBTA);
-			gameObject4.name = MemberIndex_HuangZi_GongZhu[m].ToString();
-			gameObject4.transform.GetComponent<PerMemberBT>().ShowId = 82;
-			gameObject4.transform.SetParent(base.transform.Find("AllMemberKing_Qu").Find("Viewport").Find("Content"));
-			gameObject4.transform.localScale = new Vector3(1f, 1f, 1f);
-			gameObject4.transform.localPosition = new Vector3(52 + 92 * (num % 4), -65 - 115 * Mathf.FloorToInt((float)num / 4f), 0f);
-			num++;
+			GameObject huangZiButton = UnityEngine.Object.Instantiate(PerMemberBTA);
+			huangZiButton.name = MemberIndex_HuangZi_GongZhu[m].ToString();
+			huangZiButton.transform.GetComponent<PerMemberBT>().ShowId = 82;
+			huangZiButton.transform.SetParent(base.transform.Find("AllMemberKing_Qu").Find("Viewport").Find("Content"));
+			huangZiButton.transform.localScale = new Vector3(1f, 1f, 1f);
+			huangZiButton.transform.localPosition = new Vector3(52 + 92 * (nextSlot % 4), -65 - 115 * Mathf.FloorToInt((float)nextSlot / 4f), 0f);
+			nextSlot++;
 		}
 		for (int n = 0; n < MemberIndex_HuangZiFei.Count; n++)
 		{
-			GameObject gameObject5 = UnityEngine.Object.Instantiate(PerMemberBTA);
-			gameObject5.name = MemberIndex_HuangZiFei[n].ToString();
-			gameObject5.transform.GetComponent<PerMemberBT>().ShowId = 83;
-			gameObject5.transform.SetParent(base.transform.Find("AllMemberKing_Qu").Find("Viewport").Find("Content"));
-			gameObject5.transform.localScale = new Vector3(1f, 1f, 1f);
-			gameObject5.transform.localPosition = new Vector3(52 + 92 * (num % 4), -65 - 115 * Mathf.FloorToInt((float)num / 4f), 0f);
-			num++;
+			GameObject huangZiFeiButton = UnityEngine.Object.Instantiate(PerMemberBTA);
+			huangZiFeiButton.name = MemberIndex_HuangZiFei[n].ToString();
+			huangZiFeiButton.transform.GetComponent<PerMemberBT>().ShowId = 83;
+			huangZiFeiButton.transform.SetParent(base.transform.Find("AllMemberKing_Qu").Find("Viewport").Find("Content"));
+			huangZiFeiButton.transform.localScale = new Vector3(1f, 1f, 1f);
+			huangZiFeiButton.transform.localPosition = new Vector3(52 + 92 * (nextSlot % 4), -65 - 115 * Mathf.FloorToInt((float)nextSlot / 4f), 0f);
+			nextSlot++;
 		}
 		for (int num2 = 0; num2 < MemberIndex_OtherKing.Count; num2++)
 		{
-			GameObject gameObject6 = UnityEngine.Object.Instantiate(PerMemberBTA);
-			gameObject6.name = MemberIndex_OtherKing[num2].ToString();
-			gameObject6.transform.GetComponent<PerMemberBT>().ShowId = 82;
-			gameObject6.transform.SetParent(base.transform.Find("AllMemberKing_Qu").Find("Viewport").Find("Content"));
-			gameObject6.transform.localScale = new Vector3(1f, 1f, 1f);
-			gameObject6.transform.localPosition = new Vector3(52 + 92 * (num % 4), -65 - 115 * Mathf.FloorToInt((float)num / 4f), 0f);
-			num++;
+			GameObject otherKingButton = UnityEngine.Object.Instantiate(PerMemberBTA);
+			otherKingButton.name = MemberIndex_OtherKing[num2].ToString();
+			otherKingButton.transform.GetComponent<PerMemberBT>().ShowId = 82;
+			otherKingButton.transform.SetParent(base.transform.Find("AllMemberKing_Qu").Find("Viewport").Find("Content"));
+			otherKingButton.transform.localScale = new Vector3(1f, 1f, 1f);
+			otherKingButton.transform.localPosition = new Vector3(52 + 92 * (nextSlot % 4), -65 - 115 * Mathf.FloorToInt((float)nextSlot / 4f), 0f);
+			nextSlot++;
 		}
 		for (int num3 = 0; num3 < MemberIndex_OtherKingQu.Count; num3++)
 		{
-			GameObject gameObject7 = UnityEngine.Object.Instantiate(PerMemberBTA);
-			gameObject7.name = MemberIndex_OtherKingQu[num3].ToString();
-			gameObject7.transform.GetComponent<PerMemberBT>().ShowId = 83;
-			gameObject7.transform.SetParent(base.transform.Find("AllMemberKing_Qu").Find("Viewport").Find("Content"));
-			gameObject7.transform.localScale = new Vector3(1f, 1f, 1f);
-			gameObject7.transform.localPosition = new Vector3(52 + 92 * (num % 4), -65 - 115 * Mathf.FloorToInt((float)num / 4f), 0f);
-			num++;
+			GameObject otherKingQuButton = UnityEngine.Object.Instantiate(PerMemberBTA);
+			otherKingQuButton.name = MemberIndex_OtherKingQu[num3].ToString();
+			otherKingQuButton.transform.GetComponent<PerMemberBT>().ShowId = 83;
+			otherKingQuButton.transform.SetParent(base.transform.Find("AllMemberKing_Qu").Find("Viewport").Find("Content"));
+			otherKingQuButton.transform.localScale = new Vector3(1f, 1f, 1f);
+			otherKingQuButton.transform.localPosition = new Vector3(52 + 92 * (nextSlot % 4), -65 - 115 * Mathf.FloorToInt((float)nextSlot / 4f), 0f);
+			nextSlot++;
 		}
 	}
 
