@@ -115,83 +115,83 @@ public class EventTipInfoPanelB : MonoBehaviour
     {
         // PanelC is opened only by SelectNumBT, and every change to the selection closes it.
         transform.parent.Find("PanelC").gameObject.SetActive(false);
-        // flag starts as the per-click step and ends as the amount actually moved.
-        int flag = Mainload.SelectNumPerAct[7];
+        // moveAmount starts as the per-click step and ends as the amount actually moved.
+        int moveAmount = Mainload.SelectNumPerAct[7];
         for (int i = 0; i < this.PropCanSelect.Count; i++)
         {
             if (PropID == this.PropCanSelect[i][0])
             {
-                this.PropCanSelect[i][1] = this.PropCanSelect[i][1] - flag;
+                this.PropCanSelect[i][1] = this.PropCanSelect[i][1] - moveAmount;
                 if (this.PropCanSelect[i][1] > 0)
                 {
                     break;
                 }
-                // The remainder here is zero or negative, so adding it caps flag at what was held.
-                // Holding 3 with a step of 5 leaves -2, flag becomes 3, and the entry is removed.
-                flag = flag + this.PropCanSelect[i][1];
+                // The remainder here is zero or negative, so adding it caps moveAmount at what was held.
+                // Holding 3 with a step of 5 leaves -2, moveAmount becomes 3, and the entry is removed.
+                moveAmount = moveAmount + this.PropCanSelect[i][1];
                 this.PropCanSelect.RemoveAt(i);
                 break;
             }
         }
-        bool haveFlag = false;
+        bool isAlreadySelected = false;
         for (int a = 0; a < this.PropSelected.Count; a++)
         {
             if (PropID == this.PropSelected[a][0])
             {
-                this.PropSelected[a][1] = this.PropSelected[a][1] + flag;
-                haveFlag = true;
+                this.PropSelected[a][1] = this.PropSelected[a][1] + moveAmount;
+                isAlreadySelected = true;
                 break;
             }
         }
-        if (!haveFlag)
+        if (!isAlreadySelected)
         {
             this.PropSelected.Add(new List<int>
             {
                 PropID,
-                flag
+                moveAmount
             });
         }
-        this.PropNum += flag;
+        this.PropNum += moveAmount;
         this.PropShow();
     }
     public void RemovePropBT(int PropID)
     {
         transform.parent.Find("PanelC").gameObject.SetActive(false);
         // This mirrors AddPropBT: it moves up to one step back, capped at the selected amount.
-        int flag = Mainload.SelectNumPerAct[7];
+        int returnAmount = Mainload.SelectNumPerAct[7];
         for (int i = 0; i < this.PropSelected.Count; i++)
         {
             if (PropID == this.PropSelected[i][0])
             {
-                this.PropSelected[i][1] = this.PropSelected[i][1] - flag;
+                this.PropSelected[i][1] = this.PropSelected[i][1] - returnAmount;
                 if (this.PropSelected[i][1] > 0)
                 {
                     break;
                 }
-                flag += this.PropSelected[i][1];
+                returnAmount += this.PropSelected[i][1];
                 this.PropSelected.RemoveAt(i);
                 break;
             }
         }
-        bool haveFlag = false;
+        bool isAlreadyListed = false;
         for (int a = 0; a < this.PropCanSelect.Count; a++)
         {
             if (PropID == this.PropCanSelect[a][0])
             {
-                this.PropCanSelect[a][1] = this.PropCanSelect[a][1] + flag;
-                haveFlag = true;
+                this.PropCanSelect[a][1] = this.PropCanSelect[a][1] + returnAmount;
+                isAlreadyListed = true;
                 break;
             }
         }
-        if (!haveFlag)
+        if (!isAlreadyListed)
         {
             this.PropCanSelect.Add(new List<int>
             {
                 PropID,
-                flag
+                returnAmount
             });
         }
-        this.PropNum -= flag;
+        this.PropNum -= returnAmount;
         this.PropShow();
     }
     void SureBT()
