@@ -139,18 +139,18 @@ public class Event_20_PanelYZ : MonoBehaviour
         transform.Find("SelectNumSetPanel").gameObject.SetActive(false);
         // Slot 5 of SelectNumPerAct belongs to this panel; SelectNumBT gives the number panel
         // ActID 5.
-        int num = Mainload.SelectNumPerAct[5];
+        int moveAmount = Mainload.SelectNumPerAct[5];
         for (int i = 0;i< Prop_CanSelect.Count; i++)
         {
             if (propID == Prop_CanSelect[i][0])
             {
-                Prop_CanSelect[i][1]-=num;
+                Prop_CanSelect[i][1]-=moveAmount;
                 if (Prop_CanSelect[i][1] <= 0)
                 {
-                    // The remainder is zero or negative here, so num shrinks to what was really
-                    // left. Holding 3 and asking for 5 gives 3-5=-2 and num=5-2=3, and only 3 move
+                    // The remainder is zero or negative here, so moveAmount shrinks to what was really
+                    // left. Holding 3 and asking for 5 gives 3-5=-2 and moveAmount=5-2=3, and only 3 move
                     // to the selected list.
-                    num += Prop_CanSelect[i][1];
+                    moveAmount += Prop_CanSelect[i][1];
                     Prop_CanSelect.RemoveAt(i);
                 }
                 break;
@@ -162,30 +162,30 @@ public class Event_20_PanelYZ : MonoBehaviour
             if (propID == Prop_Selected[i][0])
             {
                 haveHad = true;
-                Prop_Selected[i][1]+=num;
+                Prop_Selected[i][1]+=moveAmount;
                 break;
             }
         }
         if (!haveHad)
         {
-            Prop_Selected.Add(new List<int>() { propID , num });
+            Prop_Selected.Add(new List<int>() { propID , moveAmount });
         }
         updatePropShow();
     }
     public void RemovePropBT(int propID)
     {
         transform.Find("SelectNumSetPanel").gameObject.SetActive(false);
-        int num = Mainload.SelectNumPerAct[5];
+        int returnAmount = Mainload.SelectNumPerAct[5];
         for (int i = 0; i < Prop_Selected.Count; i++)
         {
             if (propID == Prop_Selected[i][0])
             {
-                Prop_Selected[i][1] -= num;
+                Prop_Selected[i][1] -= returnAmount;
                 if (Prop_Selected[i][1] <= 0)
                 {
                     // Same clamp in reverse: only the amount actually held in the selected list
                     // goes back to the offer list.
-                    num += Prop_Selected[i][1];
+                    returnAmount += Prop_Selected[i][1];
                     Prop_Selected.RemoveAt(i);
                 }
                 break;
@@ -197,13 +197,13 @@ public class Event_20_PanelYZ : MonoBehaviour
             if (propID == Prop_CanSelect[i][0])
             {
                 haveHad = true;
-                Prop_CanSelect[i][1] += num;
+                Prop_CanSelect[i][1] += returnAmount;
                 break;
             }
         }
         if (!haveHad)
         {
-            Prop_CanSelect.Add(new List<int>() { propID, num });
+            Prop_CanSelect.Add(new List<int>() { propID, returnAmount });
         }
         updatePropShow();
     }
