@@ -56,34 +56,34 @@ public class Act_MemberHZPanelL : MonoBehaviour
         {
             UnityEngine.Object.Destroy(base.transform.Find("AllSelect").Find("Viewport").Find("Content").GetChild(i).gameObject);
         }
-        int num = 0;
+        int rowCount = 0;
         if (this.ShowID == 0 || (this.ShowID == 2 && this.ShijiaIndexC_Select != -1))
         {
-            GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.PerShijiaBTA);
-            gameObject.name = "-1";
-            gameObject.transform.GetComponent<PerShijiaBT>().ShowID = 14;
-            gameObject.transform.SetParent(base.transform.Find("AllSelect").Find("Viewport").Find("Content"));
-            gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+            GameObject ownFamilyButton = UnityEngine.Object.Instantiate<GameObject>(this.PerShijiaBTA);
+            ownFamilyButton.name = "-1";
+            ownFamilyButton.transform.GetComponent<PerShijiaBT>().ShowID = 14;
+            ownFamilyButton.transform.SetParent(base.transform.Find("AllSelect").Find("Viewport").Find("Content"));
+            ownFamilyButton.transform.localScale = new Vector3(1f, 1f, 1f);
             // One row every 55 units from y = -30. With 3 rows the last one sits at -140, and the
             // content height below is 50 + 55*3 = 215.
-            gameObject.transform.localPosition = new Vector3(190f, (float)(-30 - 55 * num), 0f);
-            num++;
+            ownFamilyButton.transform.localPosition = new Vector3(190f, (float)(-30 - 55 * rowCount), 0f);
+            rowCount++;
         }
         for (int j = 0; j < Mainload.ShiJia_Now.Count; j++)
         {
             // Only families whose field 0 is "0" are offered.
             if (Mainload.ShiJia_Now[j][0] == "0" && ((this.ShowID == 0 || (this.ShowID == 2 && this.ShijiaIndexC_Select != j))))
             {
-                GameObject gameObject2 = UnityEngine.Object.Instantiate<GameObject>(this.PerShijiaBTA);
-                gameObject2.name = j.ToString();
-                gameObject2.transform.GetComponent<PerShijiaBT>().ShowID = 14;
-                gameObject2.transform.SetParent(base.transform.Find("AllSelect").Find("Viewport").Find("Content"));
-                gameObject2.transform.localScale = new Vector3(1f, 1f, 1f);
-                gameObject2.transform.localPosition = new Vector3(190f, (float)(-30 - 55 * num), 0f);
-                num++;
+                GameObject clanButton = UnityEngine.Object.Instantiate<GameObject>(this.PerShijiaBTA);
+                clanButton.name = j.ToString();
+                clanButton.transform.GetComponent<PerShijiaBT>().ShowID = 14;
+                clanButton.transform.SetParent(base.transform.Find("AllSelect").Find("Viewport").Find("Content"));
+                clanButton.transform.localScale = new Vector3(1f, 1f, 1f);
+                clanButton.transform.localPosition = new Vector3(190f, (float)(-30 - 55 * rowCount), 0f);
+                rowCount++;
             }
         }
-        base.transform.Find("AllSelect").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(50 + 55 * num));
+        base.transform.Find("AllSelect").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(50 + 55 * rowCount));
     }
 
     /// <summary>
@@ -96,7 +96,7 @@ public class Act_MemberHZPanelL : MonoBehaviour
         {
             UnityEngine.Object.Destroy(base.transform.Find("AllSelect").Find("Viewport").Find("Content").GetChild(i).gameObject);
         }
-        int num = 0;
+        int memberCount = 0;
         for (int j = 0; j < Mainload.Member_now.Count; j++)
         {
             // Eligible: field 6 at least Mainload.OldFenjie[1], field 26 neither "1" nor "3", and
@@ -114,20 +114,20 @@ public class Act_MemberHZPanelL : MonoBehaviour
                 '@'
             })[0] != "5") || !this.IsGuan_C))))
             {
-                GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberBTA);
-                gameObject.name = j.ToString();
-                gameObject.transform.GetComponent<PerMemberBT>().ShowId = 206;
-                gameObject.transform.SetParent(base.transform.Find("AllSelect").Find("Viewport").Find("Content"));
-                gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+                GameObject memberButton = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberBTA);
+                memberButton.name = j.ToString();
+                memberButton.transform.GetComponent<PerMemberBT>().ShowId = 206;
+                memberButton.transform.SetParent(base.transform.Find("AllSelect").Find("Viewport").Find("Content"));
+                memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
                 // Four-column grid: button number 5 lands at x = 52 + 92*1 = 144 and y = -65 -
                 // 115*1 = -180.
-                gameObject.transform.localPosition = new Vector3((float)(52 + 92 * (num % 4)), (float)(-65 - 115 * Mathf.FloorToInt((float)num / 4f)), 0f);
-                num++;
+                memberButton.transform.localPosition = new Vector3((float)(52 + 92 * (memberCount % 4)), (float)(-65 - 115 * Mathf.FloorToInt((float)memberCount / 4f)), 0f);
+                memberCount++;
             }
         }
         // Rows are rounded up. Five buttons need 2 rows, giving a height of 100 + 230 = 330; with
         // no buttons the height is 100.
-        base.transform.Find("AllSelect").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(100 + 115 * Mathf.CeilToInt((float)num / 4f)));
+        base.transform.Find("AllSelect").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(100 + 115 * Mathf.CeilToInt((float)memberCount / 4f)));
     }
 
     /// <summary>
@@ -141,7 +141,7 @@ public class Act_MemberHZPanelL : MonoBehaviour
         {
             UnityEngine.Object.Destroy(base.transform.Find("AllSelect").Find("Viewport").Find("Content").GetChild(i).gameObject);
         }
-        int num = 0;
+        int otherMemberCount = 0;
         for (int j = 0; j < Mainload.Member_other[ShijiaIndex].Count; j++)
         {
             if (int.Parse(Mainload.Member_other[ShijiaIndex][j][3]) >= Mainload.OldFenjie[1] && Mainload.Member_other[ShijiaIndex][j][21] != "1" && Mainload.Member_other[ShijiaIndex][j][21] != "3" && (Mainload.Member_other[ShijiaIndex][j][16] == "0" || Mainload.Member_other[ShijiaIndex][j][16] == "16") && (this.ShowID == 1 || (this.ShowID == 3 && this.SexID_C != Mainload.Member_other[ShijiaIndex][j][2].Split(new char[]
@@ -155,17 +155,17 @@ public class Act_MemberHZPanelL : MonoBehaviour
                 '@'
             })[0] != "5") || !this.IsGuan_C))))
             {
-                GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberBTA);
-                gameObject.name = j.ToString();
-                gameObject.transform.GetComponent<PerMemberBT>().ShowId = 207;
-                gameObject.transform.GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex;
-                gameObject.transform.SetParent(base.transform.Find("AllSelect").Find("Viewport").Find("Content"));
-                gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-                gameObject.transform.localPosition = new Vector3((float)(52 + 92 * (num % 4)), (float)(-65 - 115 * Mathf.FloorToInt((float)num / 4f)), 0f);
-                num++;
+                GameObject otherMemberButton = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberBTA);
+                otherMemberButton.name = j.ToString();
+                otherMemberButton.transform.GetComponent<PerMemberBT>().ShowId = 207;
+                otherMemberButton.transform.GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex;
+                otherMemberButton.transform.SetParent(base.transform.Find("AllSelect").Find("Viewport").Find("Content"));
+                otherMemberButton.transform.localScale = new Vector3(1f, 1f, 1f);
+                otherMemberButton.transform.localPosition = new Vector3((float)(52 + 92 * (otherMemberCount % 4)), (float)(-65 - 115 * Mathf.FloorToInt((float)otherMemberCount / 4f)), 0f);
+                otherMemberCount++;
             }
         }
-        base.transform.Find("AllSelect").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(100 + 115 * Mathf.CeilToInt((float)num / 4f)));
+        base.transform.Find("AllSelect").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(100 + 115 * Mathf.CeilToInt((float)otherMemberCount / 4f)));
     }
 
     /// <summary>
