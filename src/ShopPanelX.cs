@@ -80,24 +80,24 @@ public class ShopPanelX : MonoBehaviour
       this.Change_TimeLast = Mainload.Time_now[1];
       for (int index = 0; index < Mainload.Trade_Playershop[this.ShopStreetIndex][Mainload.BuildIndex_click].Count; ++index)
       {
-        int num = 0;
+        int yearOffset = 0;
         if (Mainload.Trade_Playershop[this.ShopStreetIndex][Mainload.BuildIndex_click][index][4].Split('|')[0] != Mainload.Time_now[0].ToString())
-          num = 12;
+          yearOffset = 12;
         // Elapsed time since the order was placed, from its "Time_now[0]|Time_now[1]" stamp. It is
         // the absolute difference in Time_now[1], plus 12 when Time_now[0] differs. Placed "3|5"
         // and read at "3|8" gives 3; placed "2|10" and read at "3|4" gives 12 + 10 - 4 = 18.
-        int min = int.Parse(Mainload.Trade_Playershop[this.ShopStreetIndex][Mainload.BuildIndex_click][index][4].Split('|')[1]) <= Mainload.Time_now[1] ? num + Mainload.Time_now[1] - int.Parse(Mainload.Trade_Playershop[this.ShopStreetIndex][Mainload.BuildIndex_click][index][4].Split('|')[1]) : num + int.Parse(Mainload.Trade_Playershop[this.ShopStreetIndex][Mainload.BuildIndex_click][index][4].Split('|')[1]) - Mainload.Time_now[1];
-        if (min > 0)
+        int elapsed = int.Parse(Mainload.Trade_Playershop[this.ShopStreetIndex][Mainload.BuildIndex_click][index][4].Split('|')[1]) <= Mainload.Time_now[1] ? yearOffset + Mainload.Time_now[1] - int.Parse(Mainload.Trade_Playershop[this.ShopStreetIndex][Mainload.BuildIndex_click][index][4].Split('|')[1]) : yearOffset + int.Parse(Mainload.Trade_Playershop[this.ShopStreetIndex][Mainload.BuildIndex_click][index][4].Split('|')[1]) - Mainload.Time_now[1];
+        if (elapsed > 0)
         {
-          // f is the order's total value: the item's AllPropdata field [0] times the ordered
+          // orderValue is the order's total value: the item's AllPropdata field [0] times the ordered
           // quantity.
-          float f = float.Parse(Mainload.AllPropdata[int.Parse(Mainload.Trade_Playershop[this.ShopStreetIndex][Mainload.BuildIndex_click][index][1])][0]) * float.Parse(Mainload.Trade_Playershop[this.ShopStreetIndex][Mainload.BuildIndex_click][index][2]);
+          float orderValue = float.Parse(Mainload.AllPropdata[int.Parse(Mainload.Trade_Playershop[this.ShopStreetIndex][Mainload.BuildIndex_click][index][1])][0]) * float.Parse(Mainload.Trade_Playershop[this.ShopStreetIndex][Mainload.BuildIndex_click][index][2]);
           // The fill chance rises as the order's value falls and as time passes. Price 2000 times
-          // 500 items gives f = 1,000,000, so the threshold is 100 + 5 × min. An order already
+          // 500 items gives orderValue = 1,000,000, so the threshold is 100 + 5 × elapsed. An order already
           // marked "1" can be rolled again but stays "1".
-          if (Mainload.Trade_Playershop[this.ShopStreetIndex][Mainload.BuildIndex_click][index][0] == "0" && TrueRandom.GetRanom(100) < 1E+08f / f + min * 5)
+          if (Mainload.Trade_Playershop[this.ShopStreetIndex][Mainload.BuildIndex_click][index][0] == "0" && TrueRandom.GetRanom(100) < 1E+08f / orderValue + elapsed * 5)
             Mainload.Trade_Playershop[this.ShopStreetIndex][Mainload.BuildIndex_click][index][3] = "1";
-          else if (Mainload.Trade_Playershop[this.ShopStreetIndex][Mainload.BuildIndex_click][index][0] == "1" && TrueRandom.GetRanom(100) < 1E+08f / f + min * 5)
+          else if (Mainload.Trade_Playershop[this.ShopStreetIndex][Mainload.BuildIndex_click][index][0] == "1" && TrueRandom.GetRanom(100) < 1E+08f / orderValue + elapsed * 5)
             Mainload.Trade_Playershop[this.ShopStreetIndex][Mainload.BuildIndex_click][index][3] = "1";
         }
       }
@@ -145,11 +145,11 @@ public class ShopPanelX : MonoBehaviour
     this.gameObject.transform.Find("AllTrade").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float) (50 + 80 * Mainload.Trade_Playershop[this.ShopStreetIndex][Mainload.BuildIndex_click].Count));
     for (int index = 0; index < Mainload.Trade_Playershop[this.ShopStreetIndex][Mainload.BuildIndex_click].Count; ++index)
     {
-      GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.PerTradeCreateA);
-      ((UnityEngine.Object) gameObject).name = index.ToString();
-      gameObject.transform.SetParent(this.gameObject.transform.Find("AllTrade").Find("Viewport").Find("Content"));
-      gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-      gameObject.transform.localPosition = new Vector3(0.0f, (float) (-45 - 80 * index), 0.0f);
+      GameObject orderRow = UnityEngine.Object.Instantiate<GameObject>(this.PerTradeCreateA);
+      ((UnityEngine.Object) orderRow).name = index.ToString();
+      orderRow.transform.SetParent(this.gameObject.transform.Find("AllTrade").Find("Viewport").Find("Content"));
+      orderRow.transform.localScale = new Vector3(1f, 1f, 1f);
+      orderRow.transform.localPosition = new Vector3(0.0f, (float) (-45 - 80 * index), 0.0f);
     }
   }
 
@@ -163,37 +163,37 @@ public class ShopPanelX : MonoBehaviour
       inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
     if (this.TradeClass_Create == "0")
     {
-      int num = 0;
+      int ownedCount = 0;
       for (int index = 0; index < Mainload.Prop_have.Count; ++index)
       {
         if (this.PropID_Create == Mainload.Prop_have[index][0])
         {
-          num = int.Parse(Mainload.Prop_have[index][1]);
+          ownedCount = int.Parse(Mainload.Prop_have[index][1]);
           break;
         }
       }
       if (this.gameObject.transform.Find("Num").GetComponent<InputField>().text != "")
       {
-        if (inputValue <= this.TradeNumMax(Mainload.BuildInto_s[Mainload.BuildIndex_click][2]) && inputValue <= num)
+        if (inputValue <= this.TradeNumMax(Mainload.BuildInto_s[Mainload.BuildIndex_click][2]) && inputValue <= ownedCount)
           this.PropNum_Create = inputValue;
-        else if (inputValue <= this.TradeNumMax(Mainload.BuildInto_s[Mainload.BuildIndex_click][2]) && inputValue > num)
+        else if (inputValue <= this.TradeNumMax(Mainload.BuildInto_s[Mainload.BuildIndex_click][2]) && inputValue > ownedCount)
         {
-          this.PropNum_Create = num;
+          this.PropNum_Create = ownedCount;
           this.gameObject.transform.Find("Num").GetComponent<InputField>().text = this.PropNum_Create.ToString();
         }
-        else if (inputValue > this.TradeNumMax(Mainload.BuildInto_s[Mainload.BuildIndex_click][2]) && inputValue <= num)
+        else if (inputValue > this.TradeNumMax(Mainload.BuildInto_s[Mainload.BuildIndex_click][2]) && inputValue <= ownedCount)
         {
           this.PropNum_Create = this.TradeNumMax(Mainload.BuildInto_s[Mainload.BuildIndex_click][2]);
           this.gameObject.transform.Find("Num").GetComponent<InputField>().text = this.PropNum_Create.ToString();
         }
-        else if (num > this.TradeNumMax(Mainload.BuildInto_s[Mainload.BuildIndex_click][2]))
+        else if (ownedCount > this.TradeNumMax(Mainload.BuildInto_s[Mainload.BuildIndex_click][2]))
         {
           this.PropNum_Create = this.TradeNumMax(Mainload.BuildInto_s[Mainload.BuildIndex_click][2]);
           this.gameObject.transform.Find("Num").GetComponent<InputField>().text = this.PropNum_Create.ToString();
         }
-        else if (num <= this.TradeNumMax(Mainload.BuildInto_s[Mainload.BuildIndex_click][2]))
+        else if (ownedCount <= this.TradeNumMax(Mainload.BuildInto_s[Mainload.BuildIndex_click][2]))
         {
-          this.PropNum_Create = num;
+          this.PropNum_Create = ownedCount;
           this.gameObject.transform.Find("Num").GetComponent<InputField>().text = this.PropNum_Create.ToString();
         }
       }
@@ -327,12 +327,12 @@ public class ShopPanelX : MonoBehaviour
     {
       if (this.TradeClass_Create == "0")
       {
-        int num = 0;
+        int ownedAmount = 0;
         for (int index = 0; index < Mainload.Prop_have.Count; ++index)
         {
           if (this.PropID_Create == Mainload.Prop_have[index][0])
           {
-            num = int.Parse(Mainload.Prop_have[index][1]);
+            ownedAmount = int.Parse(Mainload.Prop_have[index][1]);
             break;
           }
         }
@@ -342,14 +342,14 @@ public class ShopPanelX : MonoBehaviour
         {
           // Class "0" steps stop at the owned amount, and a last short step fills the remainder
           // exactly.
-          if (num - this.PropNum_Create >= Mainload.PerTradeAddPropNum)
+          if (ownedAmount - this.PropNum_Create >= Mainload.PerTradeAddPropNum)
           {
             this.PropNum_Create += Mainload.PerTradeAddPropNum;
             this.PropNumShow();
           }
-          else if (num - this.PropNum_Create < Mainload.PerTradeAddPropNum && num - this.PropNum_Create > 0)
+          else if (ownedAmount - this.PropNum_Create < Mainload.PerTradeAddPropNum && ownedAmount - this.PropNum_Create > 0)
           {
-            this.PropNum_Create += num - this.PropNum_Create;
+            this.PropNum_Create += ownedAmount - this.PropNum_Create;
             this.PropNumShow();
           }
           else
