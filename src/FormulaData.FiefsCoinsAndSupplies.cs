@@ -532,15 +532,15 @@ public partial class FormulaData : MonoBehaviour
     public static bool KingJunToWar()
     {
         bool isWar = false;
-        float num = Mainload.ShiJia_Now.Count - 1;
+        float familyFactor = Mainload.ShiJia_Now.Count - 1;
         // With fewer than three families the divisor stays at 2000*2.
-        if (num < 2)
+        if (familyFactor < 2)
         {
-            num = 2;
+            familyFactor = 2;
         }
-        // Percent chance of war. Example: 60000 in the first field and 5 families gives num 4,
+        // Percent chance of war. Example: 60000 in the first field and 5 families gives familyFactor 4,
         // (60000-20000)/8000 = 5, so 5 percent. At 20000 or below the value is zero or negative.
-        float value = (float.Parse(Mainload.KingCityData_now[0].Split('|')[0]) - 20000) / (2000 * num);
+        float value = (float.Parse(Mainload.KingCityData_now[0].Split('|')[0]) - 20000) / (2000 * familyFactor);
         if (TrueRandom.GetRanom(100) < value)
         {
             isWar = true;
