@@ -1473,7 +1473,7 @@ public class ActShowPanelA : MonoBehaviour
         // SexB "0" loads "AllAct/32_1_0". A prefab must exist under Resources for every
         // combination a ShowID can produce, including codes "2" and "3" from the King branches.
         // Resources.Load returns null for a missing path, and Instantiate then throws.
-        GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(Resources.Load<GameObject>(string.Concat(new string[]
+        GameObject actIllustration = UnityEngine.Object.Instantiate<GameObject>(Resources.Load<GameObject>(string.Concat(new string[]
         {
             "AllAct/",
             this.ShowID.ToString(),
@@ -1484,9 +1484,9 @@ public class ActShowPanelA : MonoBehaviour
         })));
         // The clone is parented first, then its scale and position are reset so it sits at the
         // IconShow origin at its own size.
-        gameObject.transform.SetParent(base.transform.Find("IconShow"));
-        gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-        gameObject.transform.localPosition = new Vector3(0f, 0f, 0f);
+        actIllustration.transform.SetParent(base.transform.Find("IconShow"));
+        actIllustration.transform.localScale = new Vector3(1f, 1f, 1f);
+        actIllustration.transform.localPosition = new Vector3(0f, 0f, 0f);
     }
     /// <summary>
     /// Names are looked up again on every call, so each line shows the names as they are at that
@@ -1970,15 +1970,15 @@ public class ActShowPanelA : MonoBehaviour
                 {
                     if (Mainload.Member_other[this.ShijiaIndexA].Count > 0)
                     {
-                        int num = TrueRandom.GetRanom(Mainload.Member_other[this.ShijiaIndexA].Count);
+                        int candidateIndex = TrueRandom.GetRanom(Mainload.Member_other[this.ShijiaIndexA].Count);
                         // A candidate qualifies only if column 3 is at least OldFenjie[0] and
                         // column 15 parses to 0. int.Parse and float.Parse throw FormatException
                         // on a malformed column, and float.Parse follows the current culture.
-                        if (int.Parse(Mainload.Member_other[this.ShijiaIndexA][num][3]) >= Mainload.OldFenjie[0] && float.Parse(Mainload.Member_other[this.ShijiaIndexA][num][15]) == 0f)
+                        if (int.Parse(Mainload.Member_other[this.ShijiaIndexA][candidateIndex][3]) >= Mainload.OldFenjie[0] && float.Parse(Mainload.Member_other[this.ShijiaIndexA][candidateIndex][15]) == 0f)
                         {
                             result = true;
                             base.transform.parent.Find("MeetNewMemberRand").GetComponent<MeetNewMemberRand>().ShijiaIndex_Meet = this.ShijiaIndexA;
-                            base.transform.parent.Find("MeetNewMemberRand").GetComponent<MeetNewMemberRand>().MemberClass_Meet = num;
+                            base.transform.parent.Find("MeetNewMemberRand").GetComponent<MeetNewMemberRand>().MemberClass_Meet = candidateIndex;
                             base.transform.parent.Find("MeetNewMemberRand").GetComponent<MeetNewMemberRand>().MemberClass_Meet = 0;
                             base.transform.parent.Find("MeetNewMemberRand").gameObject.SetActive(true);
                         }
@@ -1986,14 +1986,14 @@ public class ActShowPanelA : MonoBehaviour
                 }
                 else if (Mainload.Member_Other_qu[this.ShijiaIndexA].Count > 0)
                 {
-                    int num2 = TrueRandom.GetRanom(Mainload.Member_Other_qu[this.ShijiaIndexA].Count);
+                    int quCandidateIndex = TrueRandom.GetRanom(Mainload.Member_Other_qu[this.ShijiaIndexA].Count);
                     // Members of the _qu list are checked on column 12 alone, with no OldFenjie
                     // threshold.
-                    if (float.Parse(Mainload.Member_Other_qu[this.ShijiaIndexA][num2][12]) == 0f)
+                    if (float.Parse(Mainload.Member_Other_qu[this.ShijiaIndexA][quCandidateIndex][12]) == 0f)
                     {
                         result = true;
                         base.transform.parent.Find("MeetNewMemberRand").GetComponent<MeetNewMemberRand>().ShijiaIndex_Meet = this.ShijiaIndexA;
-                        base.transform.parent.Find("MeetNewMemberRand").GetComponent<MeetNewMemberRand>().MemberClass_Meet = num2;
+                        base.transform.parent.Find("MeetNewMemberRand").GetComponent<MeetNewMemberRand>().MemberClass_Meet = quCandidateIndex;
                         base.transform.parent.Find("MeetNewMemberRand").GetComponent<MeetNewMemberRand>().MemberClass_Meet = 1;
                         base.transform.parent.Find("MeetNewMemberRand").gameObject.SetActive(true);
                     }
@@ -2007,14 +2007,14 @@ public class ActShowPanelA : MonoBehaviour
                 {
                     if (Mainload.Member_King.Count > 0)
                     {
-                        int num3 = TrueRandom.GetRanom(Mainload.Member_King.Count);
+                        int kingCandidateIndex = TrueRandom.GetRanom(Mainload.Member_King.Count);
                         // Member_King records hold the tested value in column 14, where
                         // Member_other uses column 15.
-                        if (int.Parse(Mainload.Member_King[num3][3]) >= Mainload.OldFenjie[0] && float.Parse(Mainload.Member_King[num3][14]) == 0f)
+                        if (int.Parse(Mainload.Member_King[kingCandidateIndex][3]) >= Mainload.OldFenjie[0] && float.Parse(Mainload.Member_King[kingCandidateIndex][14]) == 0f)
                         {
                             result = true;
                             base.transform.parent.Find("MeetNewMemberRand").GetComponent<MeetNewMemberRand>().ShijiaIndex_Meet = this.ShijiaIndexA;
-                            base.transform.parent.Find("MeetNewMemberRand").GetComponent<MeetNewMemberRand>().MemberClass_Meet = num3;
+                            base.transform.parent.Find("MeetNewMemberRand").GetComponent<MeetNewMemberRand>().MemberClass_Meet = kingCandidateIndex;
                             base.transform.parent.Find("MeetNewMemberRand").GetComponent<MeetNewMemberRand>().MemberClass_Meet = 0;
                             base.transform.parent.Find("MeetNewMemberRand").gameObject.SetActive(true);
                         }
@@ -2022,13 +2022,13 @@ public class ActShowPanelA : MonoBehaviour
                 }
                 else if (Mainload.Member_King_qu.Count > 0)
                 {
-                    int num4 = TrueRandom.GetRanom(Mainload.Member_King_qu.Count);
+                    int kingQuCandidateIndex = TrueRandom.GetRanom(Mainload.Member_King_qu.Count);
                     // As with clan _qu members, only column 12 is tested.
-                    if (float.Parse(Mainload.Member_King_qu[num4][12]) == 0f)
+                    if (float.Parse(Mainload.Member_King_qu[kingQuCandidateIndex][12]) == 0f)
                     {
                         result = true;
                         base.transform.parent.Find("MeetNewMemberRand").GetComponent<MeetNewMemberRand>().ShijiaIndex_Meet = this.ShijiaIndexA;
-                        base.transform.parent.Find("MeetNewMemberRand").GetComponent<MeetNewMemberRand>().MemberClass_Meet = num4;
+                        base.transform.parent.Find("MeetNewMemberRand").GetComponent<MeetNewMemberRand>().MemberClass_Meet = kingQuCandidateIndex;
                         base.transform.parent.Find("MeetNewMemberRand").GetComponent<MeetNewMemberRand>().MemberClass_Meet = 1;
                         base.transform.parent.Find("MeetNewMemberRand").gameObject.SetActive(true);
                     }
