@@ -3774,36 +3774,36 @@ public partial class CreateMemberEvent : MonoBehaviour
 						'|'
 					})[4] == "1" && Mainload.Member_now[memberIndex][15] == "0")
 					{
-						int ranom32 = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count);
-						if (Mainload.Member_other[ranom32].Count > 0 && float.Parse(Mainload.ShiJia_Now[ranom32][3]) >= 0f)
+						int event127Shijia = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count);
+						if (Mainload.Member_other[event127Shijia].Count > 0 && float.Parse(Mainload.ShiJia_Now[event127Shijia][3]) >= 0f)
 						{
-							int ranom33 = TrueRandom.GetRanom(Mainload.Member_other[ranom32].Count);
-							if (int.Parse(Mainload.Member_other[ranom32][ranom33][3]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_other[ranom32][ranom33][3]) < Mainload.OldFenjie[2] && Mainload.Member_other[ranom32][ranom33][9].Split(new char[]
+							int event127MemberIndex = TrueRandom.GetRanom(Mainload.Member_other[event127Shijia].Count);
+							if (int.Parse(Mainload.Member_other[event127Shijia][event127MemberIndex][3]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_other[event127Shijia][event127MemberIndex][3]) < Mainload.OldFenjie[2] && Mainload.Member_other[event127Shijia][event127MemberIndex][9].Split(new char[]
 							{
 								'|'
 							})[0].Split(new char[]
 							{
 								'@'
-							})[0] != "5" && Mainload.Member_other[ranom32][ranom33][16] == "0" && Mainload.Member_other[ranom32][ranom33][21] == "0" && Mainload.Member_other[ranom32][ranom33][2].Split(new char[]
+							})[0] != "5" && Mainload.Member_other[event127Shijia][event127MemberIndex][16] == "0" && Mainload.Member_other[event127Shijia][event127MemberIndex][21] == "0" && Mainload.Member_other[event127Shijia][event127MemberIndex][2].Split(new char[]
 							{
 								'|'
-							})[4] == "0" && float.Parse(Mainload.Member_other[ranom32][ranom33][15]) >= 0f && FormulaData.isHaveHouseMemberNow(memberIndex))
+							})[4] == "0" && float.Parse(Mainload.Member_other[event127Shijia][event127MemberIndex][15]) >= 0f && FormulaData.isHaveHouseMemberNow(memberIndex))
 							{
 								List<List<string>> event_now57 = Mainload.Event_now;
-								List<string> list64 = new List<string>();
-								list64.Add("20");
-								list64.Add(string.Concat(new string[]
+								List<string> event127Entry = new List<string>();
+								event127Entry.Add("20");
+								event127Entry.Add(string.Concat(new string[]
 								{
 									eventId.ToString(),
 									"|",
-									ranom32.ToString(),
+									event127Shijia.ToString(),
 									"@0@",
-									Mainload.Member_other[ranom32][ranom33][0],
+									Mainload.Member_other[event127Shijia][event127MemberIndex][0],
 									"|-1@0@",
 									Mainload.Member_now[memberIndex][0],
 									"|null|0"
 								}));
-								event_now57.Add(list64);
+								event_now57.Add(event127Entry);
 								// Only events 127 and 128 add progress to task counter 48 after
 								// queuing.
 								FormulaData.TaskOrder_AddNum(48, 1);
@@ -3819,36 +3819,36 @@ public partial class CreateMemberEvent : MonoBehaviour
 						'|'
 					})[4] == "1" && Mainload.Member_now[memberIndex][15] == "0")
 					{
-						int ranom34 = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count);
-						if (Mainload.Member_other[ranom34].Count > 0 && float.Parse(Mainload.ShiJia_Now[ranom34][3]) >= 0f)
+						int event128Shijia = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count);
+						if (Mainload.Member_other[event128Shijia].Count > 0 && float.Parse(Mainload.ShiJia_Now[event128Shijia][3]) >= 0f)
 						{
-							int ranom35 = TrueRandom.GetRanom(Mainload.Member_other[ranom34].Count);
-							if (int.Parse(Mainload.Member_other[ranom34][ranom35][3]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_other[ranom34][ranom35][3]) < Mainload.OldFenjie[2] && Mainload.Member_other[ranom34][ranom35][9].Split(new char[]
+							int event128MemberIndex = TrueRandom.GetRanom(Mainload.Member_other[event128Shijia].Count);
+							if (int.Parse(Mainload.Member_other[event128Shijia][event128MemberIndex][3]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_other[event128Shijia][event128MemberIndex][3]) < Mainload.OldFenjie[2] && Mainload.Member_other[event128Shijia][event128MemberIndex][9].Split(new char[]
 							{
 								'|'
 							})[0].Split(new char[]
 							{
 								'@'
-							})[0] != "5" && Mainload.Member_other[ranom34][ranom35][16] == "0" && Mainload.Member_other[ranom34][ranom35][21] == "0" && Mainload.Member_other[ranom34][ranom35][2].Split(new char[]
+							})[0] != "5" && Mainload.Member_other[event128Shijia][event128MemberIndex][16] == "0" && Mainload.Member_other[event128Shijia][event128MemberIndex][21] == "0" && Mainload.Member_other[event128Shijia][event128MemberIndex][2].Split(new char[]
 							{
 								'|'
-							})[4] == "0" && float.Parse(Mainload.Member_other[ranom34][ranom35][15]) >= 0f && FormulaData.isHaveHouseMemberNow(memberIndex))
+							})[4] == "0" && float.Parse(Mainload.Member_other[event128Shijia][event128MemberIndex][15]) >= 0f && FormulaData.isHaveHouseMemberNow(memberIndex))
 							{
 								List<List<string>> event_now58 = Mainload.Event_now;
-								List<string> list65 = new List<string>();
-								list65.Add("20");
-								list65.Add(string.Concat(new string[]
+								List<string> event128Entry = new List<string>();
+								event128Entry.Add("20");
+								event128Entry.Add(string.Concat(new string[]
 								{
 									eventId.ToString(),
 									"|",
-									ranom34.ToString(),
+									event128Shijia.ToString(),
 									"@0@",
-									Mainload.Member_other[ranom34][ranom35][0],
+									Mainload.Member_other[event128Shijia][event128MemberIndex][0],
 									"|-1@0@",
 									Mainload.Member_now[memberIndex][0],
 									"|null|0"
 								}));
-								event_now58.Add(list65);
+								event_now58.Add(event128Entry);
 								FormulaData.TaskOrder_AddNum(48, 1);
 								return;
 							}
@@ -3868,30 +3868,30 @@ public partial class CreateMemberEvent : MonoBehaviour
 						'|'
 					})[6] == "2" && TrueRandom.GetRanom(60) < float.Parse(Mainload.Member_now[memberIndex][33]) && Mainload.Member_now[memberIndex][15] == "0")
 					{
-						int ranom36 = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count);
-						if (Mainload.Member_other[ranom36].Count > 0 && float.Parse(Mainload.ShiJia_Now[ranom36][3]) >= 0f)
+						int event129Shijia = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count);
+						if (Mainload.Member_other[event129Shijia].Count > 0 && float.Parse(Mainload.ShiJia_Now[event129Shijia][3]) >= 0f)
 						{
-							int ranom37 = TrueRandom.GetRanom(Mainload.Member_other[ranom36].Count);
+							int event129MemberIndex = TrueRandom.GetRanom(Mainload.Member_other[event129Shijia].Count);
 							// The target must be at least OldFenjie[2] in age. The actor must have
 							// field 4 sub-field 6 equal to "2", with the chance equal to field 33
 							// out of 60.
-							if (int.Parse(Mainload.Member_other[ranom36][ranom37][3]) >= Mainload.OldFenjie[2] && Mainload.Member_other[ranom36][ranom37][16] == "0" && float.Parse(Mainload.Member_other[ranom36][ranom37][15]) >= 0f)
+							if (int.Parse(Mainload.Member_other[event129Shijia][event129MemberIndex][3]) >= Mainload.OldFenjie[2] && Mainload.Member_other[event129Shijia][event129MemberIndex][16] == "0" && float.Parse(Mainload.Member_other[event129Shijia][event129MemberIndex][15]) >= 0f)
 							{
 								List<List<string>> event_now59 = Mainload.Event_now;
-								List<string> list66 = new List<string>();
-								list66.Add("20");
-								list66.Add(string.Concat(new string[]
+								List<string> event129Entry = new List<string>();
+								event129Entry.Add("20");
+								event129Entry.Add(string.Concat(new string[]
 								{
 									eventId.ToString(),
 									"|",
-									ranom36.ToString(),
+									event129Shijia.ToString(),
 									"@0@",
-									Mainload.Member_other[ranom36][ranom37][0],
+									Mainload.Member_other[event129Shijia][event129MemberIndex][0],
 									"|-1@0@",
 									Mainload.Member_now[memberIndex][0],
 									"|null|0"
 								}));
-								event_now59.Add(list66);
+								event_now59.Add(event129Entry);
 								return;
 							}
 						}
@@ -3901,33 +3901,33 @@ public partial class CreateMemberEvent : MonoBehaviour
 				{
 					if (ShijiaIndex == -1 && MemberClass == 0 && Mainload.Member_now.Count > 0 && int.Parse(Mainload.Member_now[memberIndex][6]) >= Mainload.OldFenjie[1] && int.Parse(Mainload.Member_now[memberIndex][6]) < Mainload.OldFenjie[2] && TrueRandom.GetRanom(100) < 5 && float.Parse(Mainload.Member_now[memberIndex][8]) > 30f && Mainload.Member_now[memberIndex][15] == "0")
 					{
-						int ranom38 = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count);
-						if (Mainload.Member_other[ranom38].Count > 0 && float.Parse(Mainload.ShiJia_Now[ranom38][3]) >= 0f)
+						int event130Shijia = TrueRandom.GetRanom(Mainload.ShiJia_Now.Count);
+						if (Mainload.Member_other[event130Shijia].Count > 0 && float.Parse(Mainload.ShiJia_Now[event130Shijia][3]) >= 0f)
 						{
-							int ranom39 = TrueRandom.GetRanom(Mainload.Member_other[ranom38].Count);
-							if (int.Parse(Mainload.Member_other[ranom38][ranom39][3]) >= Mainload.OldFenjie[1] && float.Parse(Mainload.Member_other[ranom38][ranom39][5]) < 20f && Mainload.Member_other[ranom38][ranom39][9].Split(new char[]
+							int event130MemberIndex = TrueRandom.GetRanom(Mainload.Member_other[event130Shijia].Count);
+							if (int.Parse(Mainload.Member_other[event130Shijia][event130MemberIndex][3]) >= Mainload.OldFenjie[1] && float.Parse(Mainload.Member_other[event130Shijia][event130MemberIndex][5]) < 20f && Mainload.Member_other[event130Shijia][event130MemberIndex][9].Split(new char[]
 							{
 								'|'
 							})[0].Split(new char[]
 							{
 								'@'
-							})[0] != "5" && Mainload.Member_other[ranom38][ranom39][16] == "0" && float.Parse(Mainload.Member_other[ranom38][ranom39][15]) >= 0f)
+							})[0] != "5" && Mainload.Member_other[event130Shijia][event130MemberIndex][16] == "0" && float.Parse(Mainload.Member_other[event130Shijia][event130MemberIndex][15]) >= 0f)
 							{
 								List<List<string>> event_now60 = Mainload.Event_now;
-								List<string> list67 = new List<string>();
-								list67.Add("20");
-								list67.Add(string.Concat(new string[]
+								List<string> event130Entry = new List<string>();
+								event130Entry.Add("20");
+								event130Entry.Add(string.Concat(new string[]
 								{
 									eventId.ToString(),
 									"|",
-									ranom38.ToString(),
+									event130Shijia.ToString(),
 									"@0@",
-									Mainload.Member_other[ranom38][ranom39][0],
+									Mainload.Member_other[event130Shijia][event130MemberIndex][0],
 									"|-1@0@",
 									Mainload.Member_now[memberIndex][0],
 									"|null|0"
 								}));
-								event_now60.Add(list67);
+								event_now60.Add(event130Entry);
 								return;
 							}
 						}
