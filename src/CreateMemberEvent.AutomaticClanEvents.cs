@@ -3946,112 +3946,112 @@ public partial class CreateMemberEvent : MonoBehaviour
 						'@'
 					})[0] != "5" && Mainload.Member_now[memberIndex][15] == "0" && (Mainload.Member_now[memberIndex][5] == "3" || Mainload.Member_now[memberIndex][5] == "5" || Mainload.Member_now[memberIndex][5] == "6"))
 					{
-						int num113 = -1;
-						int num114 = -1;
+						int event131ChangedCity = -1;
+						int event131ChangedArea = -1;
 						if (Mainload.CityID_CanAttack.Count > 0)
 						{
-							int num115 = Mainload.CityID_CanAttack[TrueRandom.GetRanom(Mainload.CityID_CanAttack.Count)];
-							List<int> list68 = new List<int>();
-							for (int num116 = 1; num116 < Mainload.CityData_now[num115].Count; num116++)
+							int event131City = Mainload.CityID_CanAttack[TrueRandom.GetRanom(Mainload.CityID_CanAttack.Count)];
+							List<int> event131Areas = new List<int>();
+							for (int event131AreaSlot = 1; event131AreaSlot < Mainload.CityData_now[event131City].Count; event131AreaSlot++)
 							{
-								if (Mainload.CityData_now[num115][num116][5].Split(new char[]
+								if (Mainload.CityData_now[event131City][event131AreaSlot][5].Split(new char[]
 								{
 									'|'
 								})[0] != "-1")
 								{
-									list68.Add(num116 - 1);
+									event131Areas.Add(event131AreaSlot - 1);
 								}
 							}
-							if (list68.Count > 0)
+							if (event131Areas.Count > 0)
 							{
-								int num117 = list68[TrueRandom.GetRanom(list68.Count)];
+								int event131Area = event131Areas[TrueRandom.GetRanom(event131Areas.Count)];
 								// This needs sub-area field 5 part 3 to be below 50. That part is
 								// then changed through YiBaiNumChange with 30..49, even before the
 								// event is queued.
-								if (float.Parse(Mainload.CityData_now[num115][num117 + 1][5].Split(new char[]
+								if (float.Parse(Mainload.CityData_now[event131City][event131Area + 1][5].Split(new char[]
 								{
 									'|'
 								})[3]) < 50f)
 								{
-									num113 = num115;
-									num114 = num117;
-									Mainload.CityData_now[num115][num117 + 1][5] = string.Concat(new string[]
+									event131ChangedCity = event131City;
+									event131ChangedArea = event131Area;
+									Mainload.CityData_now[event131City][event131Area + 1][5] = string.Concat(new string[]
 									{
-										Mainload.CityData_now[num115][num117 + 1][5].Split(new char[]
+										Mainload.CityData_now[event131City][event131Area + 1][5].Split(new char[]
 										{
 											'|'
 										})[0],
 										"|",
-										Mainload.CityData_now[num115][num117 + 1][5].Split(new char[]
+										Mainload.CityData_now[event131City][event131Area + 1][5].Split(new char[]
 										{
 											'|'
 										})[1],
 										"|",
-										Mainload.CityData_now[num115][num117 + 1][5].Split(new char[]
+										Mainload.CityData_now[event131City][event131Area + 1][5].Split(new char[]
 										{
 											'|'
 										})[2],
 										"|",
-										FormulaData.YiBaiNumChange(Mainload.CityData_now[num115][num117 + 1][5].Split(new char[]
+										FormulaData.YiBaiNumChange(Mainload.CityData_now[event131City][event131Area + 1][5].Split(new char[]
 										{
 											'|'
 										})[3], (TrueRandom.GetRanom(20) + 30).ToString(), true)
 									});
 								}
 							}
-							else if (Mainload.CityData_now[num115][0][0].Split(new char[]
+							else if (Mainload.CityData_now[event131City][0][0].Split(new char[]
 							{
 								'|'
-							})[0] != "-1" && float.Parse(Mainload.CityData_now[num115][0][0].Split(new char[]
+							})[0] != "-1" && float.Parse(Mainload.CityData_now[event131City][0][0].Split(new char[]
 							{
 								'|'
 							})[3]) < 50f)
 							{
-								num113 = num115;
-								num114 = -1;
-								Mainload.CityData_now[num115][0][0] = string.Concat(new string[]
+								event131ChangedCity = event131City;
+								event131ChangedArea = -1;
+								Mainload.CityData_now[event131City][0][0] = string.Concat(new string[]
 								{
-									Mainload.CityData_now[num115][0][0].Split(new char[]
+									Mainload.CityData_now[event131City][0][0].Split(new char[]
 									{
 										'|'
 									})[0],
 									"|",
-									Mainload.CityData_now[num115][0][0].Split(new char[]
+									Mainload.CityData_now[event131City][0][0].Split(new char[]
 									{
 										'|'
 									})[1],
 									"|",
-									Mainload.CityData_now[num115][0][0].Split(new char[]
+									Mainload.CityData_now[event131City][0][0].Split(new char[]
 									{
 										'|'
 									})[2],
 									"|",
-									FormulaData.YiBaiNumChange(Mainload.CityData_now[num115][0][0].Split(new char[]
+									FormulaData.YiBaiNumChange(Mainload.CityData_now[event131City][0][0].Split(new char[]
 									{
 										'|'
 									})[3], (TrueRandom.GetRanom(20) + 30).ToString(), true)
 								});
 							}
 						}
-						// num113 is set only when a place was actually changed, so the event and
+						// event131ChangedCity is set only when a place was actually changed, so the event and
 						// the change always go together.
-						if (num113 != -1)
+						if (event131ChangedCity != -1)
 						{
 							List<List<string>> event_now61 = Mainload.Event_now;
-							List<string> list69 = new List<string>();
-							list69.Add("20");
-							list69.Add(string.Concat(new object[]
+							List<string> event131Entry = new List<string>();
+							event131Entry.Add("20");
+							event131Entry.Add(string.Concat(new object[]
 							{
 								eventId,
 								"|-1@0@",
 								Mainload.Member_now[memberIndex][0],
 								"|null|33@",
-								num113,
+								event131ChangedCity,
 								"@",
-								num114,
+								event131ChangedArea,
 								"|0"
 							}));
-							event_now61.Add(list69);
+							event_now61.Add(event131Entry);
 							return;
 						}
 					}
