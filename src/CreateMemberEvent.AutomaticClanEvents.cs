@@ -4066,9 +4066,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 					})[1] == "-1" && Mainload.Member_Other_qu[ShijiaIndex][memberIndex][9] == "0" && float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][8]) < 50f && TrueRandom.GetRanom(100) < 90f - float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][8]))
 					{
 						List<List<string>> event_now62 = Mainload.Event_now;
-						List<string> list70 = new List<string>();
-						list70.Add("20");
-						list70.Add(string.Concat(new string[]
+						List<string> event161Entry = new List<string>();
+						event161Entry.Add("20");
+						event161Entry.Add(string.Concat(new string[]
 						{
 							eventId.ToString(),
 							"|",
@@ -4079,7 +4079,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 							FormulaData.GetShijiaName(ShijiaIndex, false),
 							"@0|0"
 						}));
-						event_now62.Add(list70);
+						event_now62.Add(event161Entry);
 						return;
 					}
 				}
@@ -4091,9 +4091,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 					})[1] == "-1" && Mainload.Member_Other_qu[ShijiaIndex][memberIndex][9] == "0" && float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][16]) < 50f && TrueRandom.GetRanom(100) < 90f - float.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][16]))
 					{
 						List<List<string>> event_now63 = Mainload.Event_now;
-						List<string> list71 = new List<string>();
-						list71.Add("20");
-						list71.Add(string.Concat(new string[]
+						List<string> event162Entry = new List<string>();
+						event162Entry.Add("20");
+						event162Entry.Add(string.Concat(new string[]
 						{
 							eventId.ToString(),
 							"|",
@@ -4104,7 +4104,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 							FormulaData.GetShijiaName(ShijiaIndex, false),
 							"@0|0"
 						}));
-						event_now63.Add(list71);
+						event_now63.Add(event162Entry);
 						return;
 					}
 				}
@@ -4121,9 +4121,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 					})[4] == "0" && Mainload.Member_Other_qu[ShijiaIndex][memberIndex][9] == "0" && Mainload.Member_Other_qu[ShijiaIndex][memberIndex][13] == "-1" && Mainload.Member_Other_qu[ShijiaIndex][memberIndex][23] == "null" && TrueRandom.GetRanom(100) < int.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][3]) && int.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][3]) >= 30 && int.Parse(Mainload.Member_Other_qu[ShijiaIndex][memberIndex][3]) <= Mainload.OldFenjie[2])
 					{
 						List<List<string>> event_now64 = Mainload.Event_now;
-						List<string> list72 = new List<string>();
-						list72.Add("20");
-						list72.Add(string.Concat(new string[]
+						List<string> event163Entry = new List<string>();
+						event163Entry.Add("20");
+						event163Entry.Add(string.Concat(new string[]
 						{
 							eventId.ToString(),
 							"|",
@@ -4134,7 +4134,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 							FormulaData.GetShijiaName(ShijiaIndex, false),
 							"@0|0"
 						}));
-						event_now64.Add(list72);
+						event_now64.Add(event163Entry);
 						return;
 					}
 				}
@@ -4149,9 +4149,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 					})[4] == "0" && Mainload.Member_King_qu[memberIndex][9] == "0" && Mainload.Member_King_qu[memberIndex][23] == "null" && TrueRandom.GetRanom(100) < int.Parse(Mainload.Member_King_qu[memberIndex][3]) && int.Parse(Mainload.Member_King_qu[memberIndex][3]) >= 30 && int.Parse(Mainload.Member_King_qu[memberIndex][3]) <= Mainload.OldFenjie[2])
 					{
 						List<List<string>> event_now65 = Mainload.Event_now;
-						List<string> list73 = new List<string>();
-						list73.Add("20");
-						list73.Add(string.Concat(new string[]
+						List<string> event166Entry = new List<string>();
+						event166Entry.Add("20");
+						event166Entry.Add(string.Concat(new string[]
 						{
 							eventId.ToString(),
 							"|",
@@ -4162,7 +4162,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 							FormulaData.GetShijiaName(ShijiaIndex, false),
 							"@0|0"
 						}));
-						event_now65.Add(list73);
+						event_now65.Add(event166Entry);
 						return;
 					}
 				}
@@ -4172,9 +4172,9 @@ public partial class CreateMemberEvent : MonoBehaviour
 				})[1] == "-1" && Mainload.Member_King_qu[memberIndex][9] == "0" && float.Parse(Mainload.Member_King_qu[memberIndex][8]) < 50f && TrueRandom.GetRanom(100) < 90f - float.Parse(Mainload.Member_King_qu[memberIndex][8]))
 				{
 					List<List<string>> event_now66 = Mainload.Event_now;
-					List<string> list74 = new List<string>();
-					list74.Add("20");
-					list74.Add(string.Concat(new string[]
+					List<string> event167Entry = new List<string>();
+					event167Entry.Add("20");
+					event167Entry.Add(string.Concat(new string[]
 					{
 						eventId.ToString(),
 						"|",
@@ -4185,7 +4185,7 @@ public partial class CreateMemberEvent : MonoBehaviour
 						FormulaData.GetShijiaName(ShijiaIndex, false),
 						"@0|0"
 					}));
-					event_now66.Add(list74);
+					event_now66.Add(event167Entry);
 				}
 			}
 		}
