@@ -132,16 +132,16 @@ public partial class FormuAct : MonoBehaviour
             // stack. Codes "0" and "1" mark B for the pairing rule below.
             if (MemberClassB == 0)
             {
-                string[] temp1 = Mainload.Member_now[MemberIndexB][23].Split('|');
-                if (temp1[0] != "null")
+                string[] feastStatusesB = Mainload.Member_now[MemberIndexB][23].Split('|');
+                if (feastStatusesB[0] != "null")
                 {
-                    for (int e = 0; e < temp1.Length; e++)
+                    for (int e = 0; e < feastStatusesB.Length; e++)
                     {
-                        if (temp1[e].Split('@')[0] == "2" || temp1[e].Split('@')[0] == "10")
+                        if (feastStatusesB[e].Split('@')[0] == "2" || feastStatusesB[e].Split('@')[0] == "10")
                         {
                             zhuangtaiPDs = 50;
                         }
-                        else if (temp1[e].Split('@')[0] == "0" || temp1[e].Split('@')[0] == "1")
+                        else if (feastStatusesB[e].Split('@')[0] == "0" || feastStatusesB[e].Split('@')[0] == "1")
                         {
                             bBuhuaiPanD = true;
                         }
@@ -150,16 +150,16 @@ public partial class FormuAct : MonoBehaviour
             }
             else
             {
-                string[] temp1 = Mainload.Member_qu[MemberIndexB][27].Split('|');
-                if (temp1[0] != "null")
+                string[] feastStatusesB = Mainload.Member_qu[MemberIndexB][27].Split('|');
+                if (feastStatusesB[0] != "null")
                 {
-                    for (int e = 0; e < temp1.Length; e++)
+                    for (int e = 0; e < feastStatusesB.Length; e++)
                     {
-                        if (temp1[e].Split('@')[0] == "2" || temp1[e].Split('@')[0] == "10")
+                        if (feastStatusesB[e].Split('@')[0] == "2" || feastStatusesB[e].Split('@')[0] == "10")
                         {
                             zhuangtaiPDs = 50;
                         }
-                        else if (temp1[e].Split('@')[0] == "0" || temp1[e].Split('@')[0] == "1")
+                        else if (feastStatusesB[e].Split('@')[0] == "0" || feastStatusesB[e].Split('@')[0] == "1")
                         {
                             bBuhuaiPanD = true;
                         }
@@ -189,18 +189,18 @@ public partial class FormuAct : MonoBehaviour
                         qiShiSex = Mainload.Member_other[ShijiaIndex_A][qiShiClassA][2].Split('|')[4];
                         qiShiName = Mainload.Member_other[ShijiaIndex_A][qiShiClassA][2].Split('|')[0];
                         qiShiILC = Mainload.Member_other[ShijiaIndex_A][qiShiClassA][0];
-                        string[] temp1 = Mainload.Member_other[ShijiaIndex_A][qiShiClassA][29].Split('|');
-                        if (temp1[0] != "null")
+                        string[] feastPartnerStatuses = Mainload.Member_other[ShijiaIndex_A][qiShiClassA][29].Split('|');
+                        if (feastPartnerStatuses[0] != "null")
                         {
-                            for (int e = 0; e < temp1.Length; e++)
+                            for (int e = 0; e < feastPartnerStatuses.Length; e++)
                             {
-                                if (temp1[e].Split('@')[0] == "2" || temp1[e].Split('@')[0] == "10")
+                                if (feastPartnerStatuses[e].Split('@')[0] == "2" || feastPartnerStatuses[e].Split('@')[0] == "10")
                                 {
                                     // Partner status adds to B's bonus with +=, so each "2" or
                                     // "10" entry stacks 50 more.
                                     zhuangtaiPDs += 50;
                                 }
-                                else if (temp1[e].Split('@')[0] == "0" || temp1[e].Split('@')[0] == "1")
+                                else if (feastPartnerStatuses[e].Split('@')[0] == "0" || feastPartnerStatuses[e].Split('@')[0] == "1")
                                 {
                                     qiShiHuaiPD = true;
                                 }
@@ -223,16 +223,16 @@ public partial class FormuAct : MonoBehaviour
                     qiShiSex = Mainload.Member_Other_qu[ShijiaIndex_A][qiShiClassA][2].Split('|')[4];
                     qiShiName = Mainload.Member_Other_qu[ShijiaIndex_A][qiShiClassA][2].Split('|')[0];
                     qiShiILC = Mainload.Member_Other_qu[ShijiaIndex_A][qiShiClassA][0];
-                    string[] temp1 = Mainload.Member_Other_qu[ShijiaIndex_A][qiShiClassA][24].Split('|');
-                    if (temp1[0] != "null")
+                    string[] feastPartnerStatuses = Mainload.Member_Other_qu[ShijiaIndex_A][qiShiClassA][24].Split('|');
+                    if (feastPartnerStatuses[0] != "null")
                     {
-                        for (int e = 0; e < temp1.Length; e++)
+                        for (int e = 0; e < feastPartnerStatuses.Length; e++)
                         {
-                            if (temp1[e].Split('@')[0] == "2" || temp1[e].Split('@')[0] == "10")
+                            if (feastPartnerStatuses[e].Split('@')[0] == "2" || feastPartnerStatuses[e].Split('@')[0] == "10")
                             {
                                 zhuangtaiPDs += 50;
                             }
-                            else if (temp1[e].Split('@')[0] == "0" || temp1[e].Split('@')[0] == "1")
+                            else if (feastPartnerStatuses[e].Split('@')[0] == "0" || feastPartnerStatuses[e].Split('@')[0] == "1")
                             {
                                 qiShiHuaiPD = true;
                             }
@@ -420,16 +420,16 @@ public partial class FormuAct : MonoBehaviour
             // assign 50, partner entries add 50, and the pairing rule overrides both.
             if (MemberClassB == 0)
             {
-                string[] temp1 = Mainload.Member_now[MemberIndexB][23].Split('|');
-                if (temp1[0] != "null")
+                string[] gatheringStatusesB = Mainload.Member_now[MemberIndexB][23].Split('|');
+                if (gatheringStatusesB[0] != "null")
                 {
-                    for (int e = 0; e < temp1.Length; e++)
+                    for (int e = 0; e < gatheringStatusesB.Length; e++)
                     {
-                        if (temp1[e].Split('@')[0] == "2" || temp1[e].Split('@')[0] == "10")
+                        if (gatheringStatusesB[e].Split('@')[0] == "2" || gatheringStatusesB[e].Split('@')[0] == "10")
                         {
                             zhuangtaiPDs = 50;
                         }
-                        else if (temp1[e].Split('@')[0] == "0" || temp1[e].Split('@')[0] == "1")
+                        else if (gatheringStatusesB[e].Split('@')[0] == "0" || gatheringStatusesB[e].Split('@')[0] == "1")
                         {
                             bBuhuaiPanD = true;
                         }
@@ -438,16 +438,16 @@ public partial class FormuAct : MonoBehaviour
             }
             else
             {
-                string[] temp1 = Mainload.Member_qu[MemberIndexB][27].Split('|');
-                if (temp1[0] != "null")
+                string[] gatheringStatusesB = Mainload.Member_qu[MemberIndexB][27].Split('|');
+                if (gatheringStatusesB[0] != "null")
                 {
-                    for (int e = 0; e < temp1.Length; e++)
+                    for (int e = 0; e < gatheringStatusesB.Length; e++)
                     {
-                        if (temp1[e].Split('@')[0] == "2" || temp1[e].Split('@')[0] == "10")
+                        if (gatheringStatusesB[e].Split('@')[0] == "2" || gatheringStatusesB[e].Split('@')[0] == "10")
                         {
                             zhuangtaiPDs = 50;
                         }
-                        else if (temp1[e].Split('@')[0] == "0" || temp1[e].Split('@')[0] == "1")
+                        else if (gatheringStatusesB[e].Split('@')[0] == "0" || gatheringStatusesB[e].Split('@')[0] == "1")
                         {
                             bBuhuaiPanD = true;
                         }
@@ -471,16 +471,16 @@ public partial class FormuAct : MonoBehaviour
                         qiShiSex = Mainload.Member_other[ShijiaIndex_A][qiShiClassA][2].Split('|')[4];
                         qiShiName = Mainload.Member_other[ShijiaIndex_A][qiShiClassA][2].Split('|')[0];
                         qiShiILC = Mainload.Member_other[ShijiaIndex_A][qiShiClassA][0];
-                        string[] temp1 = Mainload.Member_other[ShijiaIndex_A][qiShiClassA][29].Split('|');
-                        if (temp1[0] != "null")
+                        string[] gatheringPartnerStatuses = Mainload.Member_other[ShijiaIndex_A][qiShiClassA][29].Split('|');
+                        if (gatheringPartnerStatuses[0] != "null")
                         {
-                            for (int e = 0; e < temp1.Length; e++)
+                            for (int e = 0; e < gatheringPartnerStatuses.Length; e++)
                             {
-                                if (temp1[e].Split('@')[0] == "2" || temp1[e].Split('@')[0] == "10")
+                                if (gatheringPartnerStatuses[e].Split('@')[0] == "2" || gatheringPartnerStatuses[e].Split('@')[0] == "10")
                                 {
                                     zhuangtaiPDs += 50;
                                 }
-                                else if (temp1[e].Split('@')[0] == "0" || temp1[e].Split('@')[0] == "1")
+                                else if (gatheringPartnerStatuses[e].Split('@')[0] == "0" || gatheringPartnerStatuses[e].Split('@')[0] == "1")
                                 {
                                     qiShiHuaiPD = true;
                                 }
@@ -503,16 +503,16 @@ public partial class FormuAct : MonoBehaviour
                     qiShiSex = Mainload.Member_Other_qu[ShijiaIndex_A][qiShiClassA][2].Split('|')[4];
                     qiShiName = Mainload.Member_Other_qu[ShijiaIndex_A][qiShiClassA][2].Split('|')[0];
                     qiShiILC = Mainload.Member_Other_qu[ShijiaIndex_A][qiShiClassA][0];
-                    string[] temp1 = Mainload.Member_Other_qu[ShijiaIndex_A][qiShiClassA][24].Split('|');
-                    if (temp1[0] != "null")
+                    string[] gatheringPartnerStatuses = Mainload.Member_Other_qu[ShijiaIndex_A][qiShiClassA][24].Split('|');
+                    if (gatheringPartnerStatuses[0] != "null")
                     {
-                        for (int e = 0; e < temp1.Length; e++)
+                        for (int e = 0; e < gatheringPartnerStatuses.Length; e++)
                         {
-                            if (temp1[e].Split('@')[0] == "2" || temp1[e].Split('@')[0] == "10")
+                            if (gatheringPartnerStatuses[e].Split('@')[0] == "2" || gatheringPartnerStatuses[e].Split('@')[0] == "10")
                             {
                                 zhuangtaiPDs += 50;
                             }
-                            else if (temp1[e].Split('@')[0] == "0" || temp1[e].Split('@')[0] == "1")
+                            else if (gatheringPartnerStatuses[e].Split('@')[0] == "0" || gatheringPartnerStatuses[e].Split('@')[0] == "1")
                             {
                                 qiShiHuaiPD = true;
                             }
