@@ -670,12 +670,12 @@ public partial class FormuAct : MonoBehaviour
             // their column-6 age lies in [OldFenjie[1], OldFenjie[2]).
             PD2A = TrueRandom.GetRanom(Mainload.Member_now.Count);
             bool laofengB = false;
-            string[] temp1 = Mainload.Member_now[PD2A][23].Split('|');
-            if (temp1[0] != "null")
+            string[] crushCandidateStatuses = Mainload.Member_now[PD2A][23].Split('|');
+            if (crushCandidateStatuses[0] != "null")
             {
-                for (int a = 0; a < temp1.Length; a++)
+                for (int a = 0; a < crushCandidateStatuses.Length; a++)
                 {
-                    if (temp1[a].Split('@')[0] == "0" || temp1[a].Split('@')[0] == "1")
+                    if (crushCandidateStatuses[a].Split('@')[0] == "0" || crushCandidateStatuses[a].Split('@')[0] == "1")
                     {
                         laofengB = true;
                         // One "0" or "1" entry is enough to disqualify, so the scan stops early.
@@ -698,16 +698,16 @@ public partial class FormuAct : MonoBehaviour
             float B2 = 0;
             bool huaiB = false;
             string sexB = Mainload.Member_qu[PD2B][2].Split('|')[4];
-            string[] temp1 = Mainload.Member_qu[PD2B][27].Split('|');
-            if (temp1[0] != "null")
+            string[] affairCandidateStatuses = Mainload.Member_qu[PD2B][27].Split('|');
+            if (affairCandidateStatuses[0] != "null")
             {
-                for (int a = 0; a < temp1.Length; a++)
+                for (int a = 0; a < affairCandidateStatuses.Length; a++)
                 {
-                    if (temp1[a].Split('@')[0] == "2" || temp1[a].Split('@')[0] == "10")
+                    if (affairCandidateStatuses[a].Split('@')[0] == "2" || affairCandidateStatuses[a].Split('@')[0] == "10")
                     {
                         PD2B2 += 50;
                     }
-                    else if (temp1[a].Split('@')[0] == "0" || temp1[a].Split('@')[0] == "1")
+                    else if (affairCandidateStatuses[a].Split('@')[0] == "0" || affairCandidateStatuses[a].Split('@')[0] == "1")
                     {
                         huaiB = true;
                     }
@@ -774,60 +774,60 @@ public partial class FormuAct : MonoBehaviour
         }//没发现有机会的人
         else if (TrueRandom.GetRanom(100) < 10)
         {
-            int NumB = TrueRandom.GetRanom(4) + 2;
+            int standingLoss = TrueRandom.GetRanom(4) + 2;
             if (ShijiaIndexA == -2)
             {
                 if (MemberClassA == 0)
                 {
-                    Mainload.Member_King[MemberIndexA][14] = FormulaData.YiBaiNumChange(Mainload.Member_King[MemberIndexA][14], (-NumB).ToString(), true);
+                    Mainload.Member_King[MemberIndexA][14] = FormulaData.YiBaiNumChange(Mainload.Member_King[MemberIndexA][14], (-standingLoss).ToString(), true);
                 }
                 else if (MemberClassA == 1)
                 {
-                    Mainload.Member_King_qu[MemberIndexA][12] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[MemberIndexA][12], (-NumB).ToString(), true);
+                    Mainload.Member_King_qu[MemberIndexA][12] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[MemberIndexA][12], (-standingLoss).ToString(), true);
                 }
             }
             else if (ShijiaIndexA >= 0)
             {
                 if (MemberClassA == 0)
                 {
-                    Mainload.Member_other[ShijiaIndexA][MemberIndexA][15] = FormulaData.YiBaiNumChange(Mainload.Member_other[ShijiaIndexA][MemberIndexA][15], (-NumB).ToString(), true);
+                    Mainload.Member_other[ShijiaIndexA][MemberIndexA][15] = FormulaData.YiBaiNumChange(Mainload.Member_other[ShijiaIndexA][MemberIndexA][15], (-standingLoss).ToString(), true);
                 }
                 else if (MemberClassA == 1)
                 {
-                    Mainload.Member_Other_qu[ShijiaIndexA][MemberIndexA][12] = FormulaData.YiBaiNumChange(Mainload.Member_Other_qu[ShijiaIndexA][MemberIndexA][12], (-NumB).ToString(), true);
+                    Mainload.Member_Other_qu[ShijiaIndexA][MemberIndexA][12] = FormulaData.YiBaiNumChange(Mainload.Member_Other_qu[ShijiaIndexA][MemberIndexA][12], (-standingLoss).ToString(), true);
                 }
             }
             // Text 409 shows the loss, and "@" is replaced by the amount.
-            T = AllText.Text_JiaoHuJinDu[409][Mainload.SetData[4]].Replace("@", NumB.ToString());
+            T = AllText.Text_JiaoHuJinDu[409][Mainload.SetData[4]].Replace("@", standingLoss.ToString());
         }
         else
         {
             // In every other case the same field gains the same range of amount, and text 410
             // reports it. This makes the last branch the catch-all, so T never stays " ".
-            int NumB = TrueRandom.GetRanom(4) + 2;
+            int standingGain = TrueRandom.GetRanom(4) + 2;
             if (ShijiaIndexA == -2)
             {
                 if (MemberClassA == 0)
                 {
-                    Mainload.Member_King[MemberIndexA][14] = FormulaData.YiBaiNumChange(Mainload.Member_King[MemberIndexA][14], NumB.ToString(), true);
+                    Mainload.Member_King[MemberIndexA][14] = FormulaData.YiBaiNumChange(Mainload.Member_King[MemberIndexA][14], standingGain.ToString(), true);
                 }
                 else if (MemberClassA == 1)
                 {
-                    Mainload.Member_King_qu[MemberIndexA][12] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[MemberIndexA][12], NumB.ToString(), true);
+                    Mainload.Member_King_qu[MemberIndexA][12] = FormulaData.YiBaiNumChange(Mainload.Member_King_qu[MemberIndexA][12], standingGain.ToString(), true);
                 }
             }
             else if (ShijiaIndexA >= 0)
             {
                 if (MemberClassA == 0)
                 {
-                    Mainload.Member_other[ShijiaIndexA][MemberIndexA][15] = FormulaData.YiBaiNumChange(Mainload.Member_other[ShijiaIndexA][MemberIndexA][15], NumB.ToString(), true);
+                    Mainload.Member_other[ShijiaIndexA][MemberIndexA][15] = FormulaData.YiBaiNumChange(Mainload.Member_other[ShijiaIndexA][MemberIndexA][15], standingGain.ToString(), true);
                 }
                 else if (MemberClassA == 1)
                 {
-                    Mainload.Member_Other_qu[ShijiaIndexA][MemberIndexA][12] = FormulaData.YiBaiNumChange(Mainload.Member_Other_qu[ShijiaIndexA][MemberIndexA][12], NumB.ToString(), true);
+                    Mainload.Member_Other_qu[ShijiaIndexA][MemberIndexA][12] = FormulaData.YiBaiNumChange(Mainload.Member_Other_qu[ShijiaIndexA][MemberIndexA][12], standingGain.ToString(), true);
                 }
             }
-            T = AllText.Text_JiaoHuJinDu[410][Mainload.SetData[4]].Replace("@", NumB.ToString());
+            T = AllText.Text_JiaoHuJinDu[410][Mainload.SetData[4]].Replace("@", standingGain.ToString());
         }
         return T;
     }
