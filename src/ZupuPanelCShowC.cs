@@ -105,7 +105,7 @@ public class ZupuPanelCShowC : MonoBehaviour
             Destroy(transform.Find("ZB_A").Find("Show").GetChild(i).gameObject);
         }
 
-        bool havenot = true;
+        bool hasNoHorse = true;
         for (int i = 0; i < Mainload.Horse_Have.Count; i++)
         {
             // Column 6 of a Horse_Have row holds the owner's member ID. Every matching horse gets
@@ -113,18 +113,18 @@ public class ZupuPanelCShowC : MonoBehaviour
             // the horse ID.
             if (Mainload.Horse_Have[i][6] == MemberID)
             {
-                GameObject obj = Instantiate((GameObject)Resources.Load("AllHorse/Icon/" + Mainload.Horse_Have[i][0]));
-                obj.name = i.ToString();
-                obj.transform.GetComponent<PerHorseBT>().ShowID = 6;
-                obj.transform.SetParent(transform.Find("ZB_A").Find("Show"));
-                obj.transform.localScale = new Vector3(0.8f, 0.8f, 1);
-                obj.transform.localPosition = new Vector3(0, 0, 0);
+                GameObject horseIcon = Instantiate((GameObject)Resources.Load("AllHorse/Icon/" + Mainload.Horse_Have[i][0]));
+                horseIcon.name = i.ToString();
+                horseIcon.transform.GetComponent<PerHorseBT>().ShowID = 6;
+                horseIcon.transform.SetParent(transform.Find("ZB_A").Find("Show"));
+                horseIcon.transform.localScale = new Vector3(0.8f, 0.8f, 1);
+                horseIcon.transform.localPosition = new Vector3(0, 0, 0);
 
-                havenot = false;
+                hasNoHorse = false;
             }
         }
         // The add button shows only when no horse belongs to this member.
-        transform.Find("ZB_A").Find("AddBT").gameObject.SetActive(havenot);
+        transform.Find("ZB_A").Find("AddBT").gameObject.SetActive(hasNoHorse);
     }
 
 
@@ -143,63 +143,63 @@ public class ZupuPanelCShowC : MonoBehaviour
             Destroy(transform.Find("ZB_D").Find("Show").GetChild(i).gameObject);
         }
 
-        bool havenot1 = true;
+        bool isSlotBEmpty = true;
         if (ZBData[0] != "null")
         {
             // Each gear slot passes its own ShowId to PerProp (39, 40, 41 for B, C, D), and its
             // count label is blanked to a space.
-            GameObject obj = Instantiate((GameObject)Resources.Load("AllProp/" + ZBData[0]));
-            obj.name = ZBData[0];
-            obj.transform.GetComponent<PerProp>().ShowId = 39;
-            obj.transform.GetComponent<PerProp>().PriceInit = "1";
-            obj.transform.Find("Num").GetComponent<Text>().text = " ";
+            GameObject gearIcon = Instantiate((GameObject)Resources.Load("AllProp/" + ZBData[0]));
+            gearIcon.name = ZBData[0];
+            gearIcon.transform.GetComponent<PerProp>().ShowId = 39;
+            gearIcon.transform.GetComponent<PerProp>().PriceInit = "1";
+            gearIcon.transform.Find("Num").GetComponent<Text>().text = " ";
 
 
-            obj.transform.SetParent(transform.Find("ZB_B").Find("Show"));
-            obj.transform.localScale = new Vector3(1f, 1f, 1);
-            obj.transform.localPosition = new Vector3(0, 0, 0);
+            gearIcon.transform.SetParent(transform.Find("ZB_B").Find("Show"));
+            gearIcon.transform.localScale = new Vector3(1f, 1f, 1);
+            gearIcon.transform.localPosition = new Vector3(0, 0, 0);
 
-            havenot1 = false;
+            isSlotBEmpty = false;
         }
 
-        bool havenot2 = true;
+        bool isSlotCEmpty = true;
         if (ZBData[1] != "null")
         {
-            GameObject obj = Instantiate((GameObject)Resources.Load("AllProp/" + ZBData[1]));
-            obj.name = ZBData[1];
-            obj.transform.GetComponent<PerProp>().ShowId = 40;
-            obj.transform.GetComponent<PerProp>().PriceInit = "1";
-            obj.transform.Find("Num").GetComponent<Text>().text = " ";
+            GameObject gearIcon = Instantiate((GameObject)Resources.Load("AllProp/" + ZBData[1]));
+            gearIcon.name = ZBData[1];
+            gearIcon.transform.GetComponent<PerProp>().ShowId = 40;
+            gearIcon.transform.GetComponent<PerProp>().PriceInit = "1";
+            gearIcon.transform.Find("Num").GetComponent<Text>().text = " ";
 
 
-            obj.transform.SetParent(transform.Find("ZB_C").Find("Show"));
-            obj.transform.localScale = new Vector3(1f, 1f, 1);
-            obj.transform.localPosition = new Vector3(0, 0, 0);
+            gearIcon.transform.SetParent(transform.Find("ZB_C").Find("Show"));
+            gearIcon.transform.localScale = new Vector3(1f, 1f, 1);
+            gearIcon.transform.localPosition = new Vector3(0, 0, 0);
 
-            havenot2 = false;
+            isSlotCEmpty = false;
         }
 
-        bool havenot3 = true;
+        bool isSlotDEmpty = true;
         if (ZBData[2] != "null")
         {
-            GameObject obj = Instantiate((GameObject)Resources.Load("AllProp/" + ZBData[2]));
-            obj.name = ZBData[2];
-            obj.transform.GetComponent<PerProp>().ShowId = 41;
-            obj.transform.GetComponent<PerProp>().PriceInit = "1";
-            obj.transform.Find("Num").GetComponent<Text>().text = " ";
+            GameObject gearIcon = Instantiate((GameObject)Resources.Load("AllProp/" + ZBData[2]));
+            gearIcon.name = ZBData[2];
+            gearIcon.transform.GetComponent<PerProp>().ShowId = 41;
+            gearIcon.transform.GetComponent<PerProp>().PriceInit = "1";
+            gearIcon.transform.Find("Num").GetComponent<Text>().text = " ";
 
 
-            obj.transform.SetParent(transform.Find("ZB_D").Find("Show"));
-            obj.transform.localScale = new Vector3(1f, 1f, 1);
-            obj.transform.localPosition = new Vector3(0, 0, 0);
+            gearIcon.transform.SetParent(transform.Find("ZB_D").Find("Show"));
+            gearIcon.transform.localScale = new Vector3(1f, 1f, 1);
+            gearIcon.transform.localPosition = new Vector3(0, 0, 0);
 
-            havenot3 = false;
+            isSlotDEmpty = false;
         }
 
 
-        transform.Find("ZB_B").Find("AddBT").gameObject.SetActive(havenot1);
-        transform.Find("ZB_C").Find("AddBT").gameObject.SetActive(havenot2);
-        transform.Find("ZB_D").Find("AddBT").gameObject.SetActive(havenot3);
+        transform.Find("ZB_B").Find("AddBT").gameObject.SetActive(isSlotBEmpty);
+        transform.Find("ZB_C").Find("AddBT").gameObject.SetActive(isSlotCEmpty);
+        transform.Find("ZB_D").Find("AddBT").gameObject.SetActive(isSlotDEmpty);
     }
 
     /// <summary>
