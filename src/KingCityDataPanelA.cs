@@ -234,11 +234,11 @@ public class KingCityDataPanelA : MonoBehaviour
                 // Element 0 of each level list is never drawn.
                 for (int j = 1; j < Mainload.Guan_JingCheng[i].Count; j++)
                 {
-                    GameObject obj = Instantiate(PerWenGuanPosiA);
-                    obj.transform.GetComponent<PerWenGuanPosi>().JingGuanLv = i;
-                    obj.transform.GetComponent<PerWenGuanPosi>().JingGuanIndex = j;
-                    obj.transform.SetParent(this.transform.Find("AllGuan").Find("Viewport").Find("Content"));
-                    obj.transform.localScale = new Vector3(1f, 1f, 1f);
+                    GameObject wenGuanEntry = Instantiate(PerWenGuanPosiA);
+                    wenGuanEntry.transform.GetComponent<PerWenGuanPosi>().JingGuanLv = i;
+                    wenGuanEntry.transform.GetComponent<PerWenGuanPosi>().JingGuanIndex = j;
+                    wenGuanEntry.transform.SetParent(this.transform.Find("AllGuan").Find("Viewport").Find("Content"));
+                    wenGuanEntry.transform.localScale = new Vector3(1f, 1f, 1f);
                     // Two columns at x = 100 and 285. Level 2 is centred at x = 195.
                     float PosiX = 100f + 185 * ((j - 1) % 2);
                     if (i == 2)
@@ -247,7 +247,7 @@ public class KingCityDataPanelA : MonoBehaviour
                     }
                     // Row = (2 - i) + floor((j - 1) / 2). Example: i = 1, j = 3 gives row 2, so y
                     // = -75 - 300 = -375.
-                    obj.transform.localPosition = new Vector3(PosiX, -75 - 150 * (2 - i + Mathf.FloorToInt((j - 1) / 2f)), 0f);
+                    wenGuanEntry.transform.localPosition = new Vector3(PosiX, -75 - 150 * (2 - i + Mathf.FloorToInt((j - 1) / 2f)), 0f);
 
                     // The height is overwritten on every pass, so the last entry placed (level 0,
                     // highest index) decides it.
@@ -262,13 +262,13 @@ public class KingCityDataPanelA : MonoBehaviour
 
             for (int j = 0; j < 12; j++)
             {
-                GameObject obj = Instantiate(PerWuGuanPosiA);
+                GameObject wuGuanEntry = Instantiate(PerWuGuanPosiA);
                 // GuanIndex is 1-based.
-                obj.transform.GetComponent<PerWuGuanPosi>().GuanIndex = j + 1;
-                obj.transform.SetParent(this.transform.Find("AllGuan").Find("Viewport").Find("Content"));
-                obj.transform.localScale = new Vector3(1f, 1f, 1f);
+                wuGuanEntry.transform.GetComponent<PerWuGuanPosi>().GuanIndex = j + 1;
+                wuGuanEntry.transform.SetParent(this.transform.Find("AllGuan").Find("Viewport").Find("Content"));
+                wuGuanEntry.transform.localScale = new Vector3(1f, 1f, 1f);
                 // Example: j = 5 gives x = 285 and row 2, so y = -375.
-                obj.transform.localPosition = new Vector3(100 + 185 * (j % 2), -75 - 150 * Mathf.FloorToInt(j / 2f), 0f);
+                wuGuanEntry.transform.localPosition = new Vector3(100 + 185 * (j % 2), -75 - 150 * Mathf.FloorToInt(j / 2f), 0f);
             }
         }
     }
@@ -283,19 +283,19 @@ public class KingCityDataPanelA : MonoBehaviour
         // The literal "null" means no events. Otherwise there is one entry per '|'-separated item.
         if (Mainload.KingCityData_now[14] != "null")
         {
-            string[] A = Mainload.KingCityData_now[14].Split('|');
-            for (int i = 0; i < A.Length; i++)
+            string[] eventItems = Mainload.KingCityData_now[14].Split('|');
+            for (int i = 0; i < eventItems.Length; i++)
             {
-                GameObject obj = Instantiate(PerEventGA);
+                GameObject eventEntry = Instantiate(PerEventGA);
                 // The object's name carries the event's index in the '|' list.
-                obj.name = i.ToString();
-                obj.transform.GetComponent<PerEventG>().CityID = -1;
-                obj.transform.GetComponent<PerEventG>().XianID = -1;
-                obj.transform.SetParent(this.transform.Find("AllEvent").Find("Viewport").Find("Content"));
-                obj.transform.localScale = new Vector3(1f, 1f, 1f);
+                eventEntry.name = i.ToString();
+                eventEntry.transform.GetComponent<PerEventG>().CityID = -1;
+                eventEntry.transform.GetComponent<PerEventG>().XianID = -1;
+                eventEntry.transform.SetParent(this.transform.Find("AllEvent").Find("Viewport").Find("Content"));
+                eventEntry.transform.localScale = new Vector3(1f, 1f, 1f);
                 // This is only a provisional spacing of EventHigt per row. SetSize restacks the
                 // entries by their real heights.
-                obj.transform.localPosition = new Vector3(0f, -10 - EventHigt * i, 0f);
+                eventEntry.transform.localPosition = new Vector3(0f, -10 - EventHigt * i, 0f);
             }
             // The 0.5 s delay lets the entries take their final sizes and lets the destroyed old
             // entries leave the hierarchy first. The method is called by name, so renaming SetSize
