@@ -396,11 +396,11 @@ public class KingCityDataPanelA : MonoBehaviour
         {
             // This is the shared list itself, not a copy, so the Add below queues the tip in
             // Mainload.Tip_Show.
-            List<List<string>> NewTip1 = Mainload.Tip_Show;
-            List<string> NewTip2 = new List<string>();
-            NewTip2.Add("1");
-            NewTip2.Add(AllText.Text_TipShow[258][Mainload.SetData[4]]);
-            NewTip1.Add(NewTip2);
+            List<List<string>> tipShow = Mainload.Tip_Show;
+            List<string> newTip = new List<string>();
+            newTip.Add("1");
+            newTip.Add(AllText.Text_TipShow[258][Mainload.SetData[4]]);
+            tipShow.Add(newTip);
         }
     }
 
