@@ -55,56 +55,56 @@ public class TaskInfoPanelA : MonoBehaviour {
             // Field 0 is the event id. It selects a template in Text_AllShijiaEvent_Auto, and the
             // body is the text after the first '|'. Placeholders are '@' family name, '$' member
             // name and '^' an extra value.
-            int temp = int.Parse(Mainload.TaskYanShi_Now[taskindex][0]);
+            int eventId = int.Parse(Mainload.TaskYanShi_Now[taskindex][0]);
             // In this list only id 32 gets a confirm button.
-            if (temp == 32)
+            if (eventId == 32)
             {
                 transform.Find("SureBT").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[1337][Mainload.SetData[4]];
                 isShowBT = true;
                 // Fields are '@'-separated: part 0 is the family index and part 2 the member key.
                 // Field 2 part 1 is the coin amount, which is shown in '^' and checked again in
                 // SureBT.
-                int first = int.Parse(Mainload.TaskYanShi_Now[taskindex][1].Split('@')[0]);
-                string secm = Mainload.TaskYanShi_Now[taskindex][1].Split('@')[2];
-                string PartName = FormulaData.GetShijiaName(first);
-                string MemName = FormulaData.GetMemberName_MemberIndex(first,secm)[0];
+                int shijiaIndex = int.Parse(Mainload.TaskYanShi_Now[taskindex][1].Split('@')[0]);
+                string memKey = Mainload.TaskYanShi_Now[taskindex][1].Split('@')[2];
+                string PartName = FormulaData.GetShijiaName(shijiaIndex);
+                string MemName = FormulaData.GetMemberName_MemberIndex(shijiaIndex,memKey)[0];
                 // A name equal to the string "null" is treated as a member that no longer exists.
                 if (MemName == "null")
                 {
                     isEnd = true;
                 }
-                TaskInfo = AllText.Text_AllShijiaEvent_Auto[temp][Mainload.SetData[4]].Split('|')[1].Replace("@", PartName).Replace("$", MemName).Replace("^", Mainload.TaskYanShi_Now[taskindex][2].Split('@')[1]);
+                TaskInfo = AllText.Text_AllShijiaEvent_Auto[eventId][Mainload.SetData[4]].Split('|')[1].Replace("@", PartName).Replace("$", MemName).Replace("^", Mainload.TaskYanShi_Now[taskindex][2].Split('@')[1]);
             }
-            else if (temp == 47)
+            else if (eventId == 47)
             {
                 // Id 47 reads its member from field 2 instead of field 1.
-                int first = int.Parse(Mainload.TaskYanShi_Now[taskindex][2].Split('@')[0]);
-                string secm = Mainload.TaskYanShi_Now[taskindex][2].Split('@')[2];
-                string PartName = FormulaData.GetShijiaName(first);
-                string MemName = FormulaData.GetMemberName_MemberIndex(first, secm)[0];
+                int shijiaIndex = int.Parse(Mainload.TaskYanShi_Now[taskindex][2].Split('@')[0]);
+                string memKey = Mainload.TaskYanShi_Now[taskindex][2].Split('@')[2];
+                string PartName = FormulaData.GetShijiaName(shijiaIndex);
+                string MemName = FormulaData.GetMemberName_MemberIndex(shijiaIndex, memKey)[0];
                 if (MemName == "null")
                 {
                     isEnd = true;
                 }
-                TaskInfo = AllText.Text_AllShijiaEvent_Auto[temp][Mainload.SetData[4]].Split('|')[1].Replace("@", PartName).Replace("$", MemName);
+                TaskInfo = AllText.Text_AllShijiaEvent_Auto[eventId][Mainload.SetData[4]].Split('|')[1].Replace("@", PartName).Replace("$", MemName);
             }
-            else if (temp == 48 || temp == 49 || temp == 50|| temp == 51)
+            else if (eventId == 48 || eventId == 49 || eventId == 50|| eventId == 51)
             {
-                int first = int.Parse(Mainload.TaskYanShi_Now[taskindex][2].Split('@')[0]);
-                string secm = Mainload.TaskYanShi_Now[taskindex][2].Split('@')[2];
-                string MemName = FormulaData.GetMemberName_MemberIndex(first, secm)[0];
+                int shijiaIndex = int.Parse(Mainload.TaskYanShi_Now[taskindex][2].Split('@')[0]);
+                string memKey = Mainload.TaskYanShi_Now[taskindex][2].Split('@')[2];
+                string MemName = FormulaData.GetMemberName_MemberIndex(shijiaIndex, memKey)[0];
                 if (MemName == "null")
                 {
                     isEnd = true;
                 }
                 // For id 51, field 2 part 3 is "taskIdx^familyIndex^memberKey" for a second
                 // member. Its event text is filled first and then nested into '^'.
-                if (temp == 51)
+                if (eventId == 51)
                 {
                     int ShijiaIndex_B = int.Parse(Mainload.TaskYanShi_Now[taskindex][2].Split('@')[3].Split('^')[1]);
                     int TaskIDX = int.Parse(Mainload.TaskYanShi_Now[taskindex][2].Split('@')[3].Split('^')[0]);
-                    string secm_B = Mainload.TaskYanShi_Now[taskindex][2].Split('@')[3].Split('^')[2];
-                    string MemName_B = FormulaData.GetMemberName_MemberIndex(ShijiaIndex_B, secm_B)[0];
+                    string memKey_B = Mainload.TaskYanShi_Now[taskindex][2].Split('@')[3].Split('^')[2];
+                    string MemName_B = FormulaData.GetMemberName_MemberIndex(ShijiaIndex_B, memKey_B)[0];
                     if (MemName_B == "null")
                     {
                         isEnd = true;
@@ -112,7 +112,7 @@ public class TaskInfoPanelA : MonoBehaviour {
                     string TaskIDinfo = AllText.Text_AllMemberEvent[TaskIDX][Mainload.SetData[4]].Split('|')[0].Replace("@", FormulaData.GetShijiaName(ShijiaIndex_B)).Replace("$", MemName_B);
                     // '^' is replaced last, so any '@' or '$' inside the nested text is not
                     // substituted again.
-                    TaskInfo = AllText.Text_AllShijiaEvent_Auto[temp][Mainload.SetData[4]].Split('|')[1].Replace("@", FormulaData.GetShijiaName(first)).Replace("$", MemName).Replace("^", TaskIDinfo);
+                    TaskInfo = AllText.Text_AllShijiaEvent_Auto[eventId][Mainload.SetData[4]].Split('|')[1].Replace("@", FormulaData.GetShijiaName(shijiaIndex)).Replace("$", MemName).Replace("^", TaskIDinfo);
                 }
                 else
                 {
@@ -120,26 +120,26 @@ public class TaskInfoPanelA : MonoBehaviour {
                     // without filling its own placeholders.
                     int TaskIDX = int.Parse(Mainload.TaskYanShi_Now[taskindex][2].Split('@')[3]);
                     string TaskIDinfo = AllText.Text_AllMemberEvent[TaskIDX][Mainload.SetData[4]].Split('|')[0];
-                    TaskInfo = AllText.Text_AllShijiaEvent_Auto[temp][Mainload.SetData[4]].Split('|')[1].Replace("@", FormulaData.GetShijiaName(first)).Replace("$", MemName).Replace("^", TaskIDinfo);
+                    TaskInfo = AllText.Text_AllShijiaEvent_Auto[eventId][Mainload.SetData[4]].Split('|')[1].Replace("@", FormulaData.GetShijiaName(shijiaIndex)).Replace("$", MemName).Replace("^", TaskIDinfo);
                 }
 
             }
-            else if (temp ==75)
+            else if (eventId ==75)
             {
                 // Id 75 names two members: A from field 1 goes into '^', and B from field 2
                 // supplies '$' and the family name '@'. If either is missing, the entry ends.
-                int first_A = int.Parse(Mainload.TaskYanShi_Now[taskindex][1].Split('@')[0]);
-                string secm_A = Mainload.TaskYanShi_Now[taskindex][1].Split('@')[2];
-                int first_B = int.Parse(Mainload.TaskYanShi_Now[taskindex][2].Split('@')[0]);
-                string secm_B = Mainload.TaskYanShi_Now[taskindex][2].Split('@')[2];
-                string PartName = FormulaData.GetShijiaName(first_B);
-                string MemName1 = FormulaData.GetMemberName_MemberIndex(first_B, secm_B)[0];
-                string MemName2 = FormulaData.GetMemberName_MemberIndex(first_A, secm_A)[0];
+                int shijiaIndexA = int.Parse(Mainload.TaskYanShi_Now[taskindex][1].Split('@')[0]);
+                string memKeyA = Mainload.TaskYanShi_Now[taskindex][1].Split('@')[2];
+                int shijiaIndexB = int.Parse(Mainload.TaskYanShi_Now[taskindex][2].Split('@')[0]);
+                string memKeyB = Mainload.TaskYanShi_Now[taskindex][2].Split('@')[2];
+                string PartName = FormulaData.GetShijiaName(shijiaIndexB);
+                string MemName1 = FormulaData.GetMemberName_MemberIndex(shijiaIndexB, memKeyB)[0];
+                string MemName2 = FormulaData.GetMemberName_MemberIndex(shijiaIndexA, memKeyA)[0];
                 if (MemName1 == "null"|| MemName2 == "null")
                 {
                     isEnd = true;
                 }
-                TaskInfo = AllText.Text_AllShijiaEvent_Auto[temp][Mainload.SetData[4]].Split('|')[1].Replace("@", PartName).Replace("^", MemName2).Replace("$", MemName1);
+                TaskInfo = AllText.Text_AllShijiaEvent_Auto[eventId][Mainload.SetData[4]].Split('|')[1].Replace("@", PartName).Replace("^", MemName2).Replace("$", MemName1);
             }
         }
         else if (ShowID == "1")
