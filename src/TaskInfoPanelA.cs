@@ -148,35 +148,35 @@ public class TaskInfoPanelA : MonoBehaviour {
             isEnd = false;
             // Stays "null" for ids not handled below and when the city is gone. In the second case
             // Info is hidden anyway.
-            string temp = "null";
+            string extraText = "null";
             if (Mainload.TaskHD_Now[taskindex][0] == "86" || Mainload.TaskHD_Now[taskindex][0] == "87")
             {
                 // Field 1 is "city|slot". Slot -1 checks the city row itself. Otherwise row
                 // slot+1, column 5 is checked and the slot-th name after '~' is used. For example,
                 // "4|2" checks CityData_now[4][3][5] and takes the third name.
-                int first = int.Parse(Mainload.TaskHD_Now[taskindex][1].Split('|')[0]);
-                int second = int.Parse(Mainload.TaskHD_Now[taskindex][1].Split('|')[1]);
-                if (second == -1)
+                int cityIndex = int.Parse(Mainload.TaskHD_Now[taskindex][1].Split('|')[0]);
+                int slotIndex = int.Parse(Mainload.TaskHD_Now[taskindex][1].Split('|')[1]);
+                if (slotIndex == -1)
                 {
-                    if (Mainload.CityData_now[first][0][0].Split('|')[0] == "-1")
+                    if (Mainload.CityData_now[cityIndex][0][0].Split('|')[0] == "-1")
                     {
                         isEnd = true;
                     }
                     else
                     {
-                        temp = AllText.Text_City[first][Mainload.SetData[4]].Split('~')[0];
+                        extraText = AllText.Text_City[cityIndex][Mainload.SetData[4]].Split('~')[0];
                     }
 
                 }
                 else
                 {
-                    if (Mainload.CityData_now[first][second + 1][5].Split('|')[0] == "-1")
+                    if (Mainload.CityData_now[cityIndex][slotIndex + 1][5].Split('|')[0] == "-1")
                     {
                         isEnd = true;
                     }
                     else
                     {
-                        temp = AllText.Text_City[first][Mainload.SetData[4]].Split('~')[1].Split('|')[second];
+                        extraText = AllText.Text_City[cityIndex][Mainload.SetData[4]].Split('~')[1].Split('|')[slotIndex];
                     }
                 }
             }
@@ -186,7 +186,7 @@ public class TaskInfoPanelA : MonoBehaviour {
                 isShowBT = true;
                 // Field 1 is "propId|count". '$' gets the prop name and '@' the count. SureBT
                 // consumes the same pair.
-                temp = AllText.Text_UIA[1335][Mainload.SetData[4]].Replace("$", AllText.Text_AllProp[int.Parse(Mainload.TaskHD_Now[taskindex][1].Split('|')[0])][Mainload.SetData[4]]).Replace("@", Mainload.TaskHD_Now[taskindex][1].Split('|')[1]);
+                extraText = AllText.Text_UIA[1335][Mainload.SetData[4]].Replace("$", AllText.Text_AllProp[int.Parse(Mainload.TaskHD_Now[taskindex][1].Split('|')[0])][Mainload.SetData[4]]).Replace("@", Mainload.TaskHD_Now[taskindex][1].Split('|')[1]);
             }
             else if (Mainload.TaskHD_Now[taskindex][0] == "78")
             {
@@ -194,10 +194,10 @@ public class TaskInfoPanelA : MonoBehaviour {
                 isShowBT = true;
                 // For id 78, field 1 is the coin amount itself. It is shown here and charged in
                 // SureBT.
-                temp = Mainload.TaskHD_Now[taskindex][1];
+                extraText = Mainload.TaskHD_Now[taskindex][1];
             }
             // The template comes from the same table as list 0, indexed by this entry's id.
-            TaskInfo = AllText.Text_AllShijiaEvent_Auto[int.Parse(Mainload.TaskHD_Now[taskindex][0])][Mainload.SetData[4]].Split('|')[1].Replace("^", temp);
+            TaskInfo = AllText.Text_AllShijiaEvent_Auto[int.Parse(Mainload.TaskHD_Now[taskindex][0])][Mainload.SetData[4]].Split('|')[1].Replace("^", extraText);
         }
     }
     void OnEnableShow()
