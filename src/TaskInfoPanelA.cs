@@ -246,28 +246,28 @@ public class TaskInfoPanelA : MonoBehaviour {
             if (Mainload.TaskHD_Now[taskindex][0] == "76")
             {
                 bool HaveProp = false;
-                string Tid = Mainload.TaskHD_Now[taskindex][1].Split('|')[0];
-                int TNum = int.Parse(Mainload.TaskHD_Now[taskindex][1].Split('|')[1]);
+                string needPropId = Mainload.TaskHD_Now[taskindex][1].Split('|')[0];
+                int needPropCount = int.Parse(Mainload.TaskHD_Now[taskindex][1].Split('|')[1]);
                 // The loop stops at the first row with this prop id. An insufficient count there
                 // shows the tip without looking further.
                 for (int i = 0; i < Mainload.Prop_have.Count; i++)
                 {
-                    if (Tid == Mainload.Prop_have[i][0])
+                    if (needPropId == Mainload.Prop_have[i][0])
                     {
 
-                        if (int.Parse(Mainload.Prop_have[i][1]) >= TNum)
+                        if (int.Parse(Mainload.Prop_have[i][1]) >= needPropCount)
                         {
                             HaveProp = true;
                             // Holding 5 and handing in 3 leaves 2. Holding 3 leaves 0 and the row
                             // is removed. The break that follows keeps RemoveAt from disturbing
                             // the loop index.
-                            Mainload.Prop_have[i][1] = (int.Parse(Mainload.Prop_have[i][1]) - TNum).ToString();
+                            Mainload.Prop_have[i][1] = (int.Parse(Mainload.Prop_have[i][1]) - needPropCount).ToString();
                             if (int.Parse(Mainload.Prop_have[i][1]) <= 0)
                             {
                                 Mainload.Prop_have.RemoveAt(i);
                             }
                             // FamilyData[5] grows by the number of items handed in.
-                            Mainload.FamilyData[5] = (int.Parse(Mainload.FamilyData[5])+TNum).ToString();
+                            Mainload.FamilyData[5] = (int.Parse(Mainload.FamilyData[5])+needPropCount).ToString();
                             CreateMemberEvent.FinishTask_HD("76", Mainload.TaskHD_Now[taskindex][1]);
                             Mainload.isTaskInfoPanelOpen = false;
                             break;
