@@ -129,13 +129,13 @@ public partial class MainUpdate : MonoBehaviour
             // at most one decree per call.
             if (!IsEvent && TrueRandom.GetRanom(200) < Math.Min((Mainload.ShiJia_Now.Count - 9), 2))
             {
-                string temp = TrueRandom.GetRanom(2).ToString();
+                string rolledDecree = TrueRandom.GetRanom(2).ToString();
                 // An event is raised only when the rolled value differs from the current decree,
                 // so a repeat roll changes nothing.
-                if (Mainload.ZhengLing_Now[1] != temp)
+                if (Mainload.ZhengLing_Now[1] != rolledDecree)
                 {
                     IsEvent = true;
-                    Mainload.ZhengLing_Now[1] = temp;
+                    Mainload.ZhengLing_Now[1] = rolledDecree;
                     if (Mainload.ZhengLing_Now[1] == "0")
                     {
                         Mainload.Event_now.Add(new List<string> { { "20" }, { "149|0|null|null|0" } });
@@ -149,42 +149,42 @@ public partial class MainUpdate : MonoBehaviour
 
             if (!IsEvent && TrueRandom.GetRanom(200) < Math.Min((Mainload.ShiJia_Now.Count - 9), 2))
             {
-                int temp = TrueRandom.GetRanom(6);
+                int rolledRate = TrueRandom.GetRanom(6);
                 // Rolls above 3 fold into 0, so "no decree" is weighted more heavily than any
                 // single rate. The stored value is the roll × 10.
-                if (temp > 3)
+                if (rolledRate > 3)
                 {
-                    temp = 0;
+                    rolledRate = 0;
                 }
-                temp = temp * 10;
-                if (Mainload.ZhengLing_Now[2] != temp.ToString())
+                rolledRate = rolledRate * 10;
+                if (Mainload.ZhengLing_Now[2] != rolledRate.ToString())
                 {
                     IsEvent = true;
-                    Mainload.ZhengLing_Now[2] = temp.ToString();
+                    Mainload.ZhengLing_Now[2] = rolledRate.ToString();
                     if (Mainload.ZhengLing_Now[2] == "0")
                     {
                         Mainload.Event_now.Add(new List<string> { { "20" }, { "150|0|null|null|0" } });
                     }
                     else
                     {
-                        Mainload.Event_now.Add(new List<string> { { "20" }, { "151|0|null|10@" + temp.ToString() + "@null|0" } });
+                        Mainload.Event_now.Add(new List<string> { { "20" }, { "151|0|null|10@" + rolledRate.ToString() + "@null|0" } });
                     }
                 }
             }
 
             if (!IsEvent && TrueRandom.GetRanom(200) < Math.Min((Mainload.ShiJia_Now.Count - 8), 2))
             {
-                string temp = "0|0";
+                string rolledRateAndAmount = "0|0";
                 // A 60% roll gives a "rate|amount" pair, such as "20|15000". Otherwise "0|0"
                 // clears the decree.
                 if (TrueRandom.GetRanom(100) < 60)
                 {
-                    temp = (TrueRandom.GetRanom(20) + 15).ToString() + "|" + ((TrueRandom.GetRanom(8) + 1) * 5000).ToString();
+                    rolledRateAndAmount = (TrueRandom.GetRanom(20) + 15).ToString() + "|" + ((TrueRandom.GetRanom(8) + 1) * 5000).ToString();
                 }
-                if (Mainload.ZhengLing_Now[3] != temp)
+                if (Mainload.ZhengLing_Now[3] != rolledRateAndAmount)
                 {
                     IsEvent = true;
-                    Mainload.ZhengLing_Now[3] = temp;
+                    Mainload.ZhengLing_Now[3] = rolledRateAndAmount;
                     if (Mainload.ZhengLing_Now[3] == "0|0")
                     {
                         Mainload.Event_now.Add(new List<string> { { "20" }, { "152|0|null|null|0" } });
