@@ -220,7 +220,7 @@ public partial class MainUpdate : MonoBehaviour
         {
             if (Mainload.ShiJia_Now[i][0] == "0")
             {
-                bool IsBool = false;
+                bool revoltRolled = false;
                 // There is a 30% chance of a troop adjustment. Troops below the target from
                 // JunNum_Shijia_Update grow in steps of 100. Troops at or above it shrink in steps
                 // of 50 with a 40% chance. The troop type is always replaced by the target's type.
@@ -260,14 +260,14 @@ public partial class MainUpdate : MonoBehaviour
                         Mainload.Event_now.Add(new List<string> { { "20" }, { "114|" + EventType + "|" + i.ToString() + "@0@null|31@" + needMoney + "@" + menID + "|0" } });
                     }
 
-                    // IsBool and IsEvent are set even when no event type comes back. This clan
+                    // revoltRolled and IsEvent are set even when no event type comes back. This clan
                     // then skips HuoPinShijia this month, and later clans cannot revolt in this
                     // call.
-                    IsBool = true;
+                    revoltRolled = true;
                     IsEvent = true;
                 }
 
-                if (!IsBool)
+                if (!revoltRolled)
                 {
                     CreateMemberEvent.HuoPinShijia(i);
                 }
