@@ -294,13 +294,13 @@ public partial class MainUpdate : MonoBehaviour
             {
                 // Level input = field 7 × 10 + field 9 × 50 + 10, capped at 40. For example, field
                 // 7 = 1.5 with field 9 = 0 gives 25. Field 9 = 1 always reaches the cap.
-                int num_temp = Mathf.RoundToInt((float.Parse(Mainload.ShiJia_Now[i][7])) * 10) + int.Parse(Mainload.ShiJia_Now[i][9]) * 50 + 10;
-                if (num_temp > 40)
+                int levelInput = Mathf.RoundToInt((float.Parse(Mainload.ShiJia_Now[i][7])) * 10) + int.Parse(Mainload.ShiJia_Now[i][9]) * 50 + 10;
+                if (levelInput > 40)
                 {
-                    num_temp = 40;
+                    levelInput = 40;
                 }
 
-                FormulaData.ShijiaOtherLvSW(num_temp, i);
+                FormulaData.ShijiaOtherLvSW(levelInput, i);
 
                 if (TrueRandom.GetRanom(10) < 3)
                 {
@@ -336,17 +336,17 @@ public partial class MainUpdate : MonoBehaviour
                 // twice the negative standing in percent, so positive standing gives no chance.
                 if (Mainload.ShiJia_Now[i][9] == "1" && Mainload.Member_now.Count > 0 && TrueRandom.GetRanom(100) < (-float.Parse(Mainload.ShiJia_Now[i][3]) * 2))
                 {
-                    int rint = TrueRandom.GetRanom(Mainload.Member_now.Count);
-                    string[] temp_gz = Mainload.Member_now[rint][12].Split('|')[0].Split('@');
+                    int memberIndex = TrueRandom.GetRanom(Mainload.Member_now.Count);
+                    string[] guanZhiParts = Mainload.Member_now[memberIndex][12].Split('|')[0].Split('@');
                     // Only office type "5" with a non-zero second part is affected. The event
-                    // string is built from temp_gz before the post is cleared and the record
+                    // string is built from guanZhiParts before the post is cleared and the record
                     // reset, so that order must be kept.
-                    if (temp_gz[0] == "5" && temp_gz[2] != "0")
+                    if (guanZhiParts[0] == "5" && guanZhiParts[2] != "0")
                     {
-                        Mainload.Event_now.Add(new List<string> { { "20" }, { "99|-1@0@" + Mainload.Member_now[rint][0] + "|null|25@" + i.ToString() + "@" + temp_gz[0]+ "@" + temp_gz[1] + "@" + temp_gz[2] + "@"+ temp_gz[3] + "@" + temp_gz[4] + "|0" } });
-                        FormulaData.GuanZhi_Null(int.Parse(temp_gz[1]), int.Parse(temp_gz[2]), int.Parse(temp_gz[3]), int.Parse(temp_gz[4]), Mainload.Member_now[rint][4].Split('|')[0], 1, rint);
-                        Mainload.Member_now[rint][12] = "0@0@0@-1@-1|0";
-                        FormulaData.MemberDataChangeForState(0, 1, -1, 0, rint);
+                        Mainload.Event_now.Add(new List<string> { { "20" }, { "99|-1@0@" + Mainload.Member_now[memberIndex][0] + "|null|25@" + i.ToString() + "@" + guanZhiParts[0]+ "@" + guanZhiParts[1] + "@" + guanZhiParts[2] + "@"+ guanZhiParts[3] + "@" + guanZhiParts[4] + "|0" } });
+                        FormulaData.GuanZhi_Null(int.Parse(guanZhiParts[1]), int.Parse(guanZhiParts[2]), int.Parse(guanZhiParts[3]), int.Parse(guanZhiParts[4]), Mainload.Member_now[memberIndex][4].Split('|')[0], 1, memberIndex);
+                        Mainload.Member_now[memberIndex][12] = "0@0@0@-1@-1|0";
+                        FormulaData.MemberDataChangeForState(0, 1, -1, 0, memberIndex);
                     }
                 }
             }
