@@ -365,16 +365,16 @@ public partial class MainUpdate : MonoBehaviour
 
             if (Mainload.Member_now.Count > 0 && Mainload.FamilyData[9] == "0")
             {
-                int rint = TrueRandom.GetRanom(Mainload.Member_now.Count);
-                string[] temp_gz = Mainload.Member_now[rint][12].Split('|')[0].Split('@');
-                if (temp_gz[0] == "5" && temp_gz[2] != "0")
+                int pickedMemberIndex = TrueRandom.GetRanom(Mainload.Member_now.Count);
+                string[] officeParts = Mainload.Member_now[pickedMemberIndex][12].Split('|')[0].Split('@');
+                if (officeParts[0] == "5" && officeParts[2] != "0")
                 {
                     // -2 takes the place that the clan index holds in the clan-triggered demotion
                     // event.
-                    Mainload.Event_now.Add(new List<string>{{"20"}, { "99|-1@0@" + Mainload.Member_now[rint][0] + "|null|25@-2@" + temp_gz[0] + "@" + temp_gz[1] + "@" + temp_gz[2] + "@" + temp_gz[3] + "@" + temp_gz[4] + "|0" } });
-                    FormulaData.GuanZhi_Null(int.Parse(temp_gz[1]), int.Parse(temp_gz[2]), int.Parse(temp_gz[3]), int.Parse(temp_gz[4]), Mainload.Member_now[rint][4].Split('|')[0], 1, rint);
-                    Mainload.Member_now[rint][12] = "0@0@0@-1@-1|0";
-                    FormulaData.MemberDataChangeForState(0, 1, -1, 0, rint);
+                    Mainload.Event_now.Add(new List<string>{{"20"}, { "99|-1@0@" + Mainload.Member_now[pickedMemberIndex][0] + "|null|25@-2@" + officeParts[0] + "@" + officeParts[1] + "@" + officeParts[2] + "@" + officeParts[3] + "@" + officeParts[4] + "|0" } });
+                    FormulaData.GuanZhi_Null(int.Parse(officeParts[1]), int.Parse(officeParts[2]), int.Parse(officeParts[3]), int.Parse(officeParts[4]), Mainload.Member_now[pickedMemberIndex][4].Split('|')[0], 1, pickedMemberIndex);
+                    Mainload.Member_now[pickedMemberIndex][12] = "0@0@0@-1@-1|0";
+                    FormulaData.MemberDataChangeForState(0, 1, -1, 0, pickedMemberIndex);
                 }
             }
 
@@ -383,56 +383,56 @@ public partial class MainUpdate : MonoBehaviour
         }
         else if (TrueRandom.GetRanom(100) < (shijia_down * 2))
         {
-            int rint = TrueRandom.GetRanom(Mainload.Member_now.Count);
-            string[] temp_gz = Mainload.Member_now[rint][12].Split('|')[0].Split('@');
-            if (temp_gz[0] == "5" && temp_gz[2] != "0")
+            int pickedMemberIndex = TrueRandom.GetRanom(Mainload.Member_now.Count);
+            string[] officeParts = Mainload.Member_now[pickedMemberIndex][12].Split('|')[0].Split('@');
+            if (officeParts[0] == "5" && officeParts[2] != "0")
             {
                 // The reward adds ceil(standing × 25) to the count after '|'. For example,
                 // standing 1.2 adds 30.
-                Mainload.Member_now[rint][12] = Mainload.Member_now[rint][12].Split('|')[0] + "|" + (int.Parse(Mainload.Member_now[rint][12].Split('|')[1]) + Mathf.CeilToInt(shijia_down * 25)).ToString();
+                Mainload.Member_now[pickedMemberIndex][12] = Mainload.Member_now[pickedMemberIndex][12].Split('|')[0] + "|" + (int.Parse(Mainload.Member_now[pickedMemberIndex][12].Split('|')[1]) + Mathf.CeilToInt(shijia_down * 25)).ToString();
             }
         }
 
         if (Mainload.ShiJia_king[5] != "null")
         {
-            string[] otherText;
+            string[] clanStandings;
             // Entries are "clanIndex@standing" separated by '|'. Only one randomly chosen entry is
             // processed per call.
-            otherText = Mainload.ShiJia_king[5].Split('|');
-            int rint = TrueRandom.GetRanom(otherText.Length);
-            int index_ns = int.Parse(otherText[rint].Split('@')[0]);
-            float shijia_downs = float.Parse(otherText[rint].Split('@')[1]);
+            clanStandings = Mainload.ShiJia_king[5].Split('|');
+            int pickedEntry = TrueRandom.GetRanom(clanStandings.Length);
+            int otherClanIndex = int.Parse(clanStandings[pickedEntry].Split('@')[0]);
+            float shijia_downs = float.Parse(clanStandings[pickedEntry].Split('@')[1]);
             if (TrueRandom.GetRanom(100) < (-shijia_downs * 2))
             {
 
-                if (Mainload.Member_other[index_ns].Count > 0)
+                if (Mainload.Member_other[otherClanIndex].Count > 0)
                 {
-                    int indexshijia_member = TrueRandom.GetRanom(Mainload.Member_other[index_ns].Count);
-                    string[] temp_gz = Mainload.Member_other[index_ns][indexshijia_member][9].Split('|')[0].Split('@');
-                    if (temp_gz[0] == "5" && temp_gz[2] != "0")
+                    int indexshijia_member = TrueRandom.GetRanom(Mainload.Member_other[otherClanIndex].Count);
+                    string[] officeParts = Mainload.Member_other[otherClanIndex][indexshijia_member][9].Split('|')[0].Split('@');
+                    if (officeParts[0] == "5" && officeParts[2] != "0")
                     {
                         // The template's "$" becomes the clan name and "@" the member name. The
                         // notice goes to the tip list, not to the event queue.
-                        string event_texts = AllText.Text_UIA[1212][Mainload.SetData[4]].Replace("$", FormulaData.GetShijiaName(index_ns, false)).Replace("@", Mainload.Member_other[index_ns][indexshijia_member][2].Split('|')[0]);
+                        string event_texts = AllText.Text_UIA[1212][Mainload.SetData[4]].Replace("$", FormulaData.GetShijiaName(otherClanIndex, false)).Replace("@", Mainload.Member_other[otherClanIndex][indexshijia_member][2].Split('|')[0]);
                         Mainload.Event_Tip.Add(new List<string>{"0", "null", event_texts, "0" });
-                        FormulaData.GuanZhi_Null(int.Parse(temp_gz[1]), int.Parse(temp_gz[2]), int.Parse(temp_gz[3]), int.Parse(temp_gz[4]), Mainload.Member_other[index_ns][indexshijia_member][2].Split('|')[0], 1, indexshijia_member);
-                        Mainload.Member_other[index_ns][indexshijia_member][9] = "0@0@0@-1@-1|0";
-                        FormulaData.MemberDataChangeForState(0, 1, index_ns, 0, indexshijia_member);
+                        FormulaData.GuanZhi_Null(int.Parse(officeParts[1]), int.Parse(officeParts[2]), int.Parse(officeParts[3]), int.Parse(officeParts[4]), Mainload.Member_other[otherClanIndex][indexshijia_member][2].Split('|')[0], 1, indexshijia_member);
+                        Mainload.Member_other[otherClanIndex][indexshijia_member][9] = "0@0@0@-1@-1|0";
+                        FormulaData.MemberDataChangeForState(0, 1, otherClanIndex, 0, indexshijia_member);
                     }
                 }
                 
             }
             else if (TrueRandom.GetRanom(100) < (shijia_downs * 2))
             {
-                if (Mainload.Member_other[index_ns].Count > 0)
+                if (Mainload.Member_other[otherClanIndex].Count > 0)
                 {
-                    int indexshijia_member = TrueRandom.GetRanom(Mainload.Member_other[index_ns].Count);
-                    string[] temp_gz = Mainload.Member_other[index_ns][indexshijia_member][9].Split('|')[0].Split('@');
-                    if (temp_gz[0] == "5" && temp_gz[2] != "0")
+                    int indexshijia_member = TrueRandom.GetRanom(Mainload.Member_other[otherClanIndex].Count);
+                    string[] officeParts = Mainload.Member_other[otherClanIndex][indexshijia_member][9].Split('|')[0].Split('@');
+                    if (officeParts[0] == "5" && officeParts[2] != "0")
                     {
                         // This is the same reward rule applied to the other clan's member, using
                         // its own standing.
-                        Mainload.Member_other[index_ns][indexshijia_member][9] = Mainload.Member_other[index_ns][indexshijia_member][9].Split('|')[0] + "|" + (int.Parse(Mainload.Member_other[index_ns][indexshijia_member][9].Split('|')[1]) + Mathf.CeilToInt(shijia_downs * 25)).ToString();
+                        Mainload.Member_other[otherClanIndex][indexshijia_member][9] = Mainload.Member_other[otherClanIndex][indexshijia_member][9].Split('|')[0] + "|" + (int.Parse(Mainload.Member_other[otherClanIndex][indexshijia_member][9].Split('|')[1]) + Mathf.CeilToInt(shijia_downs * 25)).ToString();
                     }
                 }
                 
