@@ -88,26 +88,26 @@ public class Act_MemberHD_BO : MonoBehaviour {
         transform.Find("AllCanSelect").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical,50+70*Mathf.CeilToInt(PropCanSelect.Count/5f));
         transform.Find("AllSelected").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical,50+70*Mathf.CeilToInt(PropSelected.Count/5f));
         for(int i=0 ; i<PropCanSelect.Count ; i++){
-            GameObject temp = Instantiate(Resources.Load("AllProp/"+PropCanSelect[i][0].ToString())) as GameObject;
-            temp.name = PropCanSelect[i][0].ToString();
-            temp.transform.GetComponent<PerProp>().ShowId = 57;
-            temp.transform.GetComponent<PerProp>().PriceInit = "1";
-            temp.transform.Find("Num").GetComponent<Text>().text = PropCanSelect[i][1].ToString();
-            temp.transform.SetParent(transform.Find("AllCanSelect").Find("Viewport").Find("Content"));
-            temp.transform.localScale = new Vector3(1f,1f,1);
+            GameObject propIcon = Instantiate(Resources.Load("AllProp/"+PropCanSelect[i][0].ToString())) as GameObject;
+            propIcon.name = PropCanSelect[i][0].ToString();
+            propIcon.transform.GetComponent<PerProp>().ShowId = 57;
+            propIcon.transform.GetComponent<PerProp>().PriceInit = "1";
+            propIcon.transform.Find("Num").GetComponent<Text>().text = PropCanSelect[i][1].ToString();
+            propIcon.transform.SetParent(transform.Find("AllCanSelect").Find("Viewport").Find("Content"));
+            propIcon.transform.localScale = new Vector3(1f,1f,1);
             // Five columns 72 apart and rows 70 apart. For example, i = 7 is column 2, row 1, at
             // (189, -110).
-            temp.transform.localPosition = new Vector3(45+72*(i%5),-40-70*(Mathf.FloorToInt(i/5f)),0);
+            propIcon.transform.localPosition = new Vector3(45+72*(i%5),-40-70*(Mathf.FloorToInt(i/5f)),0);
         }
         for(int i=0 ; i<PropSelected.Count ; i++){
-            GameObject temp = Instantiate(Resources.Load("AllProp/"+PropSelected[i][0].ToString())) as GameObject;
-            temp.name = PropSelected[i][0].ToString();
-            temp.transform.GetComponent<PerProp>().ShowId = 58;
-            temp.transform.GetComponent<PerProp>().PriceInit = "1";
-            temp.transform.Find("Num").GetComponent<Text>().text = PropSelected[i][1].ToString();
-            temp.transform.SetParent(transform.Find("AllSelected").Find("Viewport").Find("Content"));
-            temp.transform.localScale = new Vector3(1f,1f,1);
-            temp.transform.localPosition = new Vector3(42+72*(i%5),-40-70*(Mathf.FloorToInt(i/5f)),0);
+            GameObject propIcon = Instantiate(Resources.Load("AllProp/"+PropSelected[i][0].ToString())) as GameObject;
+            propIcon.name = PropSelected[i][0].ToString();
+            propIcon.transform.GetComponent<PerProp>().ShowId = 58;
+            propIcon.transform.GetComponent<PerProp>().PriceInit = "1";
+            propIcon.transform.Find("Num").GetComponent<Text>().text = PropSelected[i][1].ToString();
+            propIcon.transform.SetParent(transform.Find("AllSelected").Find("Viewport").Find("Content"));
+            propIcon.transform.localScale = new Vector3(1f,1f,1);
+            propIcon.transform.localPosition = new Vector3(42+72*(i%5),-40-70*(Mathf.FloorToInt(i/5f)),0);
         }
         HaoGanShow();
     }
