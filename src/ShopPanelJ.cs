@@ -75,26 +75,26 @@ public class ShopPanelJ : MonoBehaviour {
         //商店
         for (int i=0;i< Mainload.Horse_Shop_Temp[SceneIndex][Mainload.BuildIndex_click].Count;i++)
         {
-            GameObject obj = GameObject.Instantiate((GameObject)Resources.Load("AllHorse/Icon/"+ Mainload.Horse_Shop_Temp[SceneIndex][Mainload.BuildIndex_click][i][0]));
+            GameObject horseIcon = GameObject.Instantiate((GameObject)Resources.Load("AllHorse/Icon/"+ Mainload.Horse_Shop_Temp[SceneIndex][Mainload.BuildIndex_click][i][0]));
             // The name is the list index. Indexes shift after each RemoveAt, so the icons are
             // rebuilt after every move.
-            obj.name = i.ToString();
-            obj.transform.GetComponent<PerHorseBT>().ShowID = 0;         
-            obj.transform.SetParent(transform.Find("AllHorseShop").Find("Viewport").Find("Content"));
-            obj.transform.localScale = new Vector3(1, 1, 1);
+            horseIcon.name = i.ToString();
+            horseIcon.transform.GetComponent<PerHorseBT>().ShowID = 0;         
+            horseIcon.transform.SetParent(transform.Find("AllHorseShop").Find("Viewport").Find("Content"));
+            horseIcon.transform.localScale = new Vector3(1, 1, 1);
             // Three columns at x 70, 190 and 310, with rows 110 apart. For example, i=4 goes to
             // (190, -170).
-            obj.transform.localPosition = new Vector3(70 + 120 * (i % 3),-60 - 110 * Mathf.FloorToInt(i/3f),0);
+            horseIcon.transform.localPosition = new Vector3(70 + 120 * (i % 3),-60 - 110 * Mathf.FloorToInt(i/3f),0);
         }
         //仓库
         for(int i=0;i< Mainload.Horse_Have.Count; i++)
         {
-            GameObject obj = GameObject.Instantiate((GameObject)Resources.Load("AllHorse/Icon/" + Mainload.Horse_Have[i][0]));
-            obj.name = i.ToString();
-            obj.transform.GetComponent<PerHorseBT>().ShowID = 1;
-            obj.transform.SetParent(transform.Find("AllHorseKu").Find("Viewport").Find("Content"));
-            obj.transform.localScale = new Vector3(1, 1, 1);
-            obj.transform.localPosition = new Vector3(70 + 120 * (i % 3), -60 - 110 * Mathf.FloorToInt(i / 3f), 0);
+            GameObject horseIcon = GameObject.Instantiate((GameObject)Resources.Load("AllHorse/Icon/" + Mainload.Horse_Have[i][0]));
+            horseIcon.name = i.ToString();
+            horseIcon.transform.GetComponent<PerHorseBT>().ShowID = 1;
+            horseIcon.transform.SetParent(transform.Find("AllHorseKu").Find("Viewport").Find("Content"));
+            horseIcon.transform.localScale = new Vector3(1, 1, 1);
+            horseIcon.transform.localPosition = new Vector3(70 + 120 * (i % 3), -60 - 110 * Mathf.FloorToInt(i / 3f), 0);
         }
     }
     //添加马匹到商店里面
