@@ -38,25 +38,25 @@ public class KingCityDataPanelZ : MonoBehaviour
 		{
 			Object.Destroy(base.transform.Find("AllSelect").Find("Viewport").Find("Content").GetChild(i).gameObject);
 		}
-		int num = 0;
+		int rowCount = 0;
 		for (int i = 0; i < Mainload.CityData_now.Count; i++)
 		{
 			// Cities whose field [0][15] is "0" are left out of the list.
 			if (Mainload.CityData_now[i][0][15] != "0")
 			{
-				GameObject gameObject = Object.Instantiate<GameObject>(this.PerCityXianShowHuA);
-				gameObject.transform.GetComponent<PerCityXianShowHu>().ShowID = 0;
-				gameObject.transform.GetComponent<PerCityXianShowHu>().CityID = i;
-				gameObject.transform.GetComponent<PerCityXianShowHu>().XianID = -1;
-				gameObject.transform.SetParent(base.transform.Find("AllSelect").Find("Viewport").Find("Content"));
-				gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+				GameObject newRow = Object.Instantiate<GameObject>(this.PerCityXianShowHuA);
+				newRow.transform.GetComponent<PerCityXianShowHu>().ShowID = 0;
+				newRow.transform.GetComponent<PerCityXianShowHu>().CityID = i;
+				newRow.transform.GetComponent<PerCityXianShowHu>().XianID = -1;
+				newRow.transform.SetParent(base.transform.Find("AllSelect").Find("Viewport").Find("Content"));
+				newRow.transform.localScale = new Vector3(1f, 1f, 1f);
 				// Rows are 50 units apart from -30 downward, so the third row sits at -130. The
-				// content height below, 50 + 50 * num, gives 200 for three rows.
-				gameObject.transform.localPosition = new Vector3(0f, (float)(-30 - 50 * num), 0f);
-				num++;
+				// content height below, 50 + 50 * rowCount, gives 200 for three rows.
+				newRow.transform.localPosition = new Vector3(0f, (float)(-30 - 50 * rowCount), 0f);
+				rowCount++;
 			}
 		}
-		base.transform.Find("AllSelect").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(50 + 50 * num));
+		base.transform.Find("AllSelect").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(50 + 50 * rowCount));
 	}
 
 	public void CityXianShow(int CityId)
@@ -67,7 +67,7 @@ public class KingCityDataPanelZ : MonoBehaviour
 		{
 			Object.Destroy(base.transform.Find("AllSelect").Find("Viewport").Find("Content").GetChild(i).gameObject);
 		}
-		int num = 0;
+		int rowCount = 0;
 		// Row 0 is the city-level entry and rows 1 onward are counties, so a county's XianID is
 		// its row index minus one. A row is listed only when the first '|' field checked is "-1".
 		for (int i = 0; i < Mainload.CityData_now[CityId].Count; i++)
@@ -79,14 +79,14 @@ public class KingCityDataPanelZ : MonoBehaviour
 					'|'
 				})[0] == "-1")
 				{
-					GameObject gameObject = Object.Instantiate<GameObject>(this.PerCityXianShowHuA);
-					gameObject.transform.GetComponent<PerCityXianShowHu>().ShowID = 1;
-					gameObject.transform.GetComponent<PerCityXianShowHu>().CityID = CityId;
-					gameObject.transform.GetComponent<PerCityXianShowHu>().XianID = -1;
-					gameObject.transform.SetParent(base.transform.Find("AllSelect").Find("Viewport").Find("Content"));
-					gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-					gameObject.transform.localPosition = new Vector3(0f, (float)(-30 - 50 * num), 0f);
-					num++;
+					GameObject newRow = Object.Instantiate<GameObject>(this.PerCityXianShowHuA);
+					newRow.transform.GetComponent<PerCityXianShowHu>().ShowID = 1;
+					newRow.transform.GetComponent<PerCityXianShowHu>().CityID = CityId;
+					newRow.transform.GetComponent<PerCityXianShowHu>().XianID = -1;
+					newRow.transform.SetParent(base.transform.Find("AllSelect").Find("Viewport").Find("Content"));
+					newRow.transform.localScale = new Vector3(1f, 1f, 1f);
+					newRow.transform.localPosition = new Vector3(0f, (float)(-30 - 50 * rowCount), 0f);
+					rowCount++;
 				}
 			}
 			else if (Mainload.CityData_now[CityId][i][5].Split(new char[]
@@ -94,17 +94,17 @@ public class KingCityDataPanelZ : MonoBehaviour
 				'|'
 			})[0] == "-1")
 			{
-				GameObject gameObject = Object.Instantiate<GameObject>(this.PerCityXianShowHuA);
-				gameObject.transform.GetComponent<PerCityXianShowHu>().ShowID = 1;
-				gameObject.transform.GetComponent<PerCityXianShowHu>().CityID = CityId;
-				gameObject.transform.GetComponent<PerCityXianShowHu>().XianID = i - 1;
-				gameObject.transform.SetParent(base.transform.Find("AllSelect").Find("Viewport").Find("Content"));
-				gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-				gameObject.transform.localPosition = new Vector3(0f, (float)(-30 - 50 * num), 0f);
-				num++;
+				GameObject newRow = Object.Instantiate<GameObject>(this.PerCityXianShowHuA);
+				newRow.transform.GetComponent<PerCityXianShowHu>().ShowID = 1;
+				newRow.transform.GetComponent<PerCityXianShowHu>().CityID = CityId;
+				newRow.transform.GetComponent<PerCityXianShowHu>().XianID = i - 1;
+				newRow.transform.SetParent(base.transform.Find("AllSelect").Find("Viewport").Find("Content"));
+				newRow.transform.localScale = new Vector3(1f, 1f, 1f);
+				newRow.transform.localPosition = new Vector3(0f, (float)(-30 - 50 * rowCount), 0f);
+				rowCount++;
 			}
 		}
-		base.transform.Find("AllSelect").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(50 + 50 * num));
+		base.transform.Find("AllSelect").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(50 + 50 * rowCount));
 	}
 
 	public void SelectCityXian(int CityID, int XianID)
