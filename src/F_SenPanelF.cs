@@ -138,7 +138,7 @@ public class F_SenPanelF : MonoBehaviour
         transform.parent.Find("PanelG").gameObject.SetActive(false);
 
         // Items move SelectNumPerAct[4] at a time.
-        int num = Mainload.SelectNumPerAct[4];
+        int moveCount = Mainload.SelectNumPerAct[4];
         // Goes ahead only while pending storage is below free space. Otherwise nothing moves and
         // tip 21 shows.
         if ((int.Parse(Mainload.FamilyData[5]) - propNum_ToCang) > 0)
@@ -147,12 +147,12 @@ public class F_SenPanelF : MonoBehaviour
             {
                 if (propID == PropGet[i][0])
                 {
-                    PropGet[i][1] -= num;
+                    PropGet[i][1] -= moveCount;
                     if (PropGet[i][1] <= 0)
                     {
-                        // Clamps to what was there: holding 3 with a step of 5 gives -2, so num
+                        // Clamps to what was there: holding 3 with a step of 5 gives -2, so moveCount
                         // becomes 3 and the row is removed.
-                        num += PropGet[i][1];
+                        moveCount += PropGet[i][1];
                         PropGet.RemoveAt(i);
                     }
                     break;
@@ -166,13 +166,13 @@ public class F_SenPanelF : MonoBehaviour
                 if (propID == PropToCang[i][0])
                 {
                     isHave = true;
-                    PropToCang[i][1] += num;
+                    PropToCang[i][1] += moveCount;
                     break;
                 }
             }
             if (!isHave)
             {
-                PropToCang.Add(new List<int>() { propID, num });
+                PropToCang.Add(new List<int>() { propID, moveCount });
             }
 
             PropShow();
@@ -188,17 +188,17 @@ public class F_SenPanelF : MonoBehaviour
         // Mirrors AddBT without a space check, since moving items back only frees space.
         transform.parent.Find("PanelG").gameObject.SetActive(false);
 
-        int num = Mainload.SelectNumPerAct[4];
+        int moveCount = Mainload.SelectNumPerAct[4];
         for (int i = 0; i < PropToCang.Count; i++)
         {
             if (propID == PropToCang[i][0])
             {
-                PropToCang[i][1] -= num;
+                PropToCang[i][1] -= moveCount;
                 if (PropToCang[i][1] <= 0)
                 {
                     // Same clamp as AddBT: a step larger than the stored count moves only that
                     // count.
-                    num += PropToCang[i][1];
+                    moveCount += PropToCang[i][1];
                     PropToCang.RemoveAt(i);
                 }
                 break;
@@ -212,13 +212,13 @@ public class F_SenPanelF : MonoBehaviour
             if (propID == PropGet[i][0])
             {
                 isHave = true;
-                PropGet[i][1] += num;
+                PropGet[i][1] += moveCount;
                 break;
             }
         }
         if (!isHave)
         {
-            PropGet.Add(new List<int>() { propID, num });
+            PropGet.Add(new List<int>() { propID, moveCount });
         }
 
         PropShow();
