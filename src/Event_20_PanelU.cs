@@ -73,14 +73,14 @@ public class Event_20_PanelU : MonoBehaviour
 			// gets the "higher" case.
 			if (Mainload.Member_now[j][12].Split('|')[0].Split('@')[0] == "5" && (Mainload.Member_now[j][12].Split('|')[0].Split('@')[1] == this.GuanData_RenMing.Split('@')[1] || (int.Parse(Mainload.Member_now[j][12].Split('|')[0].Split('@')[1]) > int.Parse(this.GuanData_RenMing.Split('@')[1]) && Mainload.Member_now[j][12].Split('|')[0].Split('@')[2] == "0") || (int.Parse(Mainload.Member_now[j][12].Split('|')[0].Split('@')[1]) == int.Parse(this.GuanData_RenMing.Split('@')[1]) - 1 && Mainload.Member_now[j][12].Split('|')[0].Split('@')[2] != "0")) && Mainload.Member_now[j][15] != "10")
 			{
-				GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
+				GameObject memberCard = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
 				// The object name carries the index into Member_now.
-				gameObject.name = j.ToString();
-				gameObject.transform.GetComponent<PerMemberBT>().ShowId = 135;
-				gameObject.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-				gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+				memberCard.name = j.ToString();
+				memberCard.transform.GetComponent<PerMemberBT>().ShowId = 135;
+				memberCard.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+				memberCard.transform.localScale = new Vector3(1f, 1f, 1f);
 				// Five cards per row at 95 by 115. For example, card 7 sits at (245, -175).
-				gameObject.transform.localPosition = new Vector3((float)(55 + 95 * (this.AddNum % 5)), (float)(-60 - 115 * Mathf.FloorToInt((float)this.AddNum / 5f)), 0f);
+				memberCard.transform.localPosition = new Vector3((float)(55 + 95 * (this.AddNum % 5)), (float)(-60 - 115 * Mathf.FloorToInt((float)this.AddNum / 5f)), 0f);
 				this.AddNum++;
 			}
 		}
@@ -119,12 +119,12 @@ public class Event_20_PanelU : MonoBehaviour
 			// case.
 			if (Mainload.Member_Hanmen[j][9].Split('|')[0].Split('@')[0] == "5" && (Mainload.Member_Hanmen[j][9].Split('|')[0].Split('@')[1] == this.GuanData_RenMing.Split('@')[1] || (int.Parse(Mainload.Member_Hanmen[j][9].Split('|')[0].Split('@')[1]) == int.Parse(this.GuanData_RenMing.Split('@')[1]) - 1 && Mainload.Member_Hanmen[j][9].Split('|')[0].Split('@')[2] != "0")) && Mainload.Member_Hanmen[j][16] != "10")
 			{
-				GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
-				gameObject.name = j.ToString();
-				gameObject.transform.GetComponent<PerMemberBT>().ShowId = 137;
-				gameObject.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-				gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-				gameObject.transform.localPosition = new Vector3((float)(55 + 95 * (this.AddNum % 5)), (float)(-60 - 115 * Mathf.FloorToInt((float)this.AddNum / 5f)), 0f);
+				GameObject memberCard = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
+				memberCard.name = j.ToString();
+				memberCard.transform.GetComponent<PerMemberBT>().ShowId = 137;
+				memberCard.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+				memberCard.transform.localScale = new Vector3(1f, 1f, 1f);
+				memberCard.transform.localPosition = new Vector3((float)(55 + 95 * (this.AddNum % 5)), (float)(-60 - 115 * Mathf.FloorToInt((float)this.AddNum / 5f)), 0f);
 				this.AddNum++;
 			}
 		}
@@ -140,15 +140,15 @@ public class Event_20_PanelU : MonoBehaviour
 			{
 				if (Mainload.Member_other[j][i][9].Split('|')[0].Split('@')[0] == "5" && (Mainload.Member_other[j][i][9].Split('|')[0].Split('@')[1] == this.GuanData_RenMing.Split('@')[1] || (int.Parse(Mainload.Member_other[j][i][9].Split('|')[0].Split('@')[1]) == int.Parse(this.GuanData_RenMing.Split('@')[1]) - 1 && Mainload.Member_other[j][i][9].Split('|')[0].Split('@')[2] != "0")) && Mainload.Member_other[j][i][16] != "10")
 				{
-					GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
+					GameObject memberCard = UnityEngine.Object.Instantiate<GameObject>(this.PerMemberA);
 					// The name holds the member index within its clan, and ShijiaIndex holds the
 					// clan.
-					gameObject.name = i.ToString();
-					gameObject.transform.GetComponent<PerMemberBT>().ShowId = 136;
-					gameObject.transform.GetComponent<PerMemberBT>().ShijiaIndex = j;
-					gameObject.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
-					gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-					gameObject.transform.localPosition = new Vector3((float)(55 + 95 * (this.AddNum % 5)), (float)(-60 - 115 * Mathf.FloorToInt((float)this.AddNum / 5f)), 0f);
+					memberCard.name = i.ToString();
+					memberCard.transform.GetComponent<PerMemberBT>().ShowId = 136;
+					memberCard.transform.GetComponent<PerMemberBT>().ShijiaIndex = j;
+					memberCard.transform.SetParent(base.transform.Find("AllMember").Find("Viewport").Find("Content"));
+					memberCard.transform.localScale = new Vector3(1f, 1f, 1f);
+					memberCard.transform.localPosition = new Vector3((float)(55 + 95 * (this.AddNum % 5)), (float)(-60 - 115 * Mathf.FloorToInt((float)this.AddNum / 5f)), 0f);
 					this.AddNum++;
 				}
 			}
@@ -185,8 +185,8 @@ public class Event_20_PanelU : MonoBehaviour
 		// A held post is released before GuanZhi_Get assigns the new one.
 		if (Mainload.Member_now[index][12].Split('|')[0].Split('@')[2] != "0")
 		{
-			string[] array = Mainload.Member_now[index][12].Split('|')[0].Split('@');
-			FormulaData.GuanZhi_Null(int.Parse(array[1]), int.Parse(array[2]), int.Parse(array[3]), int.Parse(array[4]), Mainload.Member_now[index][4].Split('|')[0], 2, index);
+			string[] heldPost = Mainload.Member_now[index][12].Split('|')[0].Split('@');
+			FormulaData.GuanZhi_Null(int.Parse(heldPost[1]), int.Parse(heldPost[2]), int.Parse(heldPost[3]), int.Parse(heldPost[4]), Mainload.Member_now[index][4].Split('|')[0], 2, index);
 		}
 		FormulaData.TaskOrder_AddNum(65, 1);
 		FormulaData.GuanZhi_Get(int.Parse(this.GuanData_RenMing.Split('@')[1]), int.Parse(this.GuanData_RenMing.Split('@')[2]), int.Parse(this.GuanData_RenMing.Split('@')[3]), int.Parse(this.GuanData_RenMing.Split('@')[4]), -1, index, true);
@@ -215,17 +215,17 @@ public class Event_20_PanelU : MonoBehaviour
 					}
 				}
 				// The factor is (GetRanom(40) + 80) / 100. For example, a roll of 25 gives 1.05.
-				float num = FormulaData.RelaxChangeShiJia(Memberindex, (float)(TrueRandom.GetRanom(40) + 80) / 100f, shijiaIndex, 0);
+				float relationGain = FormulaData.RelaxChangeShiJia(Memberindex, (float)(TrueRandom.GetRanom(40) + 80) / 100f, shijiaIndex, 0);
 				Mainload.Tip_Show.Add(new List<string>
 				{
 					"0",
-					AllText.Text_TipShow[103][(int)Mainload.SetData[4]].Replace("@", Mainload.Member_other[shijiaIndex][Memberindex][2].Split('|')[0]).Replace("$", num.ToString("f2"))
+					AllText.Text_TipShow[103][(int)Mainload.SetData[4]].Replace("@", Mainload.Member_other[shijiaIndex][Memberindex][2].Split('|')[0]).Replace("$", relationGain.ToString("f2"))
 				});
 			}
 			if (Mainload.Member_other[shijiaIndex][Memberindex][9].Split('|')[0].Split('@')[2] != "0")
 			{
-				string[] array = Mainload.Member_other[shijiaIndex][Memberindex][9].Split('|')[0].Split('@');
-				FormulaData.GuanZhi_Null(int.Parse(array[1]), int.Parse(array[2]), int.Parse(array[3]), int.Parse(array[4]), Mainload.Member_other[shijiaIndex][Memberindex][2].Split('|')[0], 2, Memberindex);
+				string[] heldPost = Mainload.Member_other[shijiaIndex][Memberindex][9].Split('|')[0].Split('@');
+				FormulaData.GuanZhi_Null(int.Parse(heldPost[1]), int.Parse(heldPost[2]), int.Parse(heldPost[3]), int.Parse(heldPost[4]), Mainload.Member_other[shijiaIndex][Memberindex][2].Split('|')[0], 2, Memberindex);
 			}
 		}
 		else if (shijiaIndex == -100)
@@ -245,18 +245,18 @@ public class Event_20_PanelU : MonoBehaviour
 				}
 				// Commoners instead get GetRanom(10) + 20 added to field 15. For example, a roll
 				// of 5 adds 25, shown as "25.00".
-				float num2 = (float)(TrueRandom.GetRanom(10) + 20);
-				Mainload.Member_Hanmen[Memberindex][15] = FormulaData.YiBaiNumChange(Mainload.Member_Hanmen[Memberindex][15], num2.ToString(), true);
+				float relationGain = (float)(TrueRandom.GetRanom(10) + 20);
+				Mainload.Member_Hanmen[Memberindex][15] = FormulaData.YiBaiNumChange(Mainload.Member_Hanmen[Memberindex][15], relationGain.ToString(), true);
 				Mainload.Tip_Show.Add(new List<string>
 				{
 					"0",
-					AllText.Text_TipShow[103][(int)Mainload.SetData[4]].Replace("@", Mainload.Member_Hanmen[Memberindex][2].Split('|')[0]).Replace("$", num2.ToString("f2"))
+					AllText.Text_TipShow[103][(int)Mainload.SetData[4]].Replace("@", Mainload.Member_Hanmen[Memberindex][2].Split('|')[0]).Replace("$", relationGain.ToString("f2"))
 				});
 			}
 			if (Mainload.Member_Hanmen[Memberindex][9].Split('|')[0].Split('@')[2] != "0")
 			{
-				string[] array2 = Mainload.Member_Hanmen[Memberindex][9].Split('|')[0].Split('@');
-				FormulaData.GuanZhi_Null(int.Parse(array2[1]), int.Parse(array2[2]), int.Parse(array2[3]), int.Parse(array2[4]), Mainload.Member_Hanmen[Memberindex][2].Split('|')[0], 2, Memberindex);
+				string[] heldPost = Mainload.Member_Hanmen[Memberindex][9].Split('|')[0].Split('@');
+				FormulaData.GuanZhi_Null(int.Parse(heldPost[1]), int.Parse(heldPost[2]), int.Parse(heldPost[3]), int.Parse(heldPost[4]), Mainload.Member_Hanmen[Memberindex][2].Split('|')[0], 2, Memberindex);
 			}
 		}
 		FormulaData.GuanZhi_Get(int.Parse(this.GuanData_RenMing.Split('@')[1]), int.Parse(this.GuanData_RenMing.Split('@')[2]), int.Parse(this.GuanData_RenMing.Split('@')[3]), int.Parse(this.GuanData_RenMing.Split('@')[4]), shijiaIndex, Memberindex, true);
