@@ -41,14 +41,14 @@ public class Event_20_PanelU : MonoBehaviour
 
 	private void InitShow()
 	{
-		base.transform.Find("SelectA").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[191][(int)Mainload.SetData[4]];
-		base.transform.Find("SelectB").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[1005][(int)Mainload.SetData[4]];
-		base.transform.Find("SelectC").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[192][(int)Mainload.SetData[4]];
+		base.transform.Find("SelectA").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[191][Mainload.SetData[4]];
+		base.transform.Find("SelectB").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[1005][Mainload.SetData[4]];
+		base.transform.Find("SelectC").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[192][Mainload.SetData[4]];
 	}
 
 	private void OnEnableShow()
 	{
-		base.transform.Find("TipA").GetComponent<Text>().text = AllText.Text_UIA[1351][(int)Mainload.SetData[4]];
+		base.transform.Find("TipA").GetComponent<Text>().text = AllText.Text_UIA[1351][Mainload.SetData[4]];
 		this.SelectABT();
 	}
 
@@ -219,7 +219,7 @@ public class Event_20_PanelU : MonoBehaviour
 				Mainload.Tip_Show.Add(new List<string>
 				{
 					"0",
-					AllText.Text_TipShow[103][(int)Mainload.SetData[4]].Replace("@", Mainload.Member_other[shijiaIndex][Memberindex][2].Split('|')[0]).Replace("$", relationGain.ToString("f2"))
+					AllText.Text_TipShow[103][Mainload.SetData[4]].Replace("@", Mainload.Member_other[shijiaIndex][Memberindex][2].Split('|')[0]).Replace("$", relationGain.ToString("f2"))
 				});
 			}
 			if (Mainload.Member_other[shijiaIndex][Memberindex][9].Split('|')[0].Split('@')[2] != "0")
@@ -250,7 +250,7 @@ public class Event_20_PanelU : MonoBehaviour
 				Mainload.Tip_Show.Add(new List<string>
 				{
 					"0",
-					AllText.Text_TipShow[103][(int)Mainload.SetData[4]].Replace("@", Mainload.Member_Hanmen[Memberindex][2].Split('|')[0]).Replace("$", relationGain.ToString("f2"))
+					AllText.Text_TipShow[103][Mainload.SetData[4]].Replace("@", Mainload.Member_Hanmen[Memberindex][2].Split('|')[0]).Replace("$", relationGain.ToString("f2"))
 				});
 			}
 			if (Mainload.Member_Hanmen[Memberindex][9].Split('|')[0].Split('@')[2] != "0")
