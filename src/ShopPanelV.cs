@@ -103,14 +103,14 @@ public class ShopPanelV : MonoBehaviour
 			.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 50 + 75 * Mainload.OtherTrade_shop_Temp[shopStreetIndex][Mainload.BuildIndex_click].Count);
 		for (int j = 0; j < Mainload.OtherTrade_shop_Temp[shopStreetIndex][Mainload.BuildIndex_click].Count; j++)
 		{
-			GameObject gameObject = Object.Instantiate(PerTradeB);
+			GameObject tradeRow = Object.Instantiate(PerTradeB);
 			// The row name is the offer's index in the full list, not its position on screen. This
 			// keeps filtered rows tied to the right offer.
-			gameObject.name = j.ToString();
-			gameObject.transform.SetParent(base.transform.Find("AllTrade").Find("Viewport").Find("Content"));
-			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+			tradeRow.name = j.ToString();
+			tradeRow.transform.SetParent(base.transform.Find("AllTrade").Find("Viewport").Find("Content"));
+			tradeRow.transform.localScale = new Vector3(1f, 1f, 1f);
 			// Rows step down 75 units from -45: row 0 sits at -45, row 2 at -195.
-			gameObject.transform.localPosition = new Vector3(0f, -45 - 75 * j, 0f);
+			tradeRow.transform.localPosition = new Vector3(0f, -45 - 75 * j, 0f);
 		}
 	}
 
@@ -126,24 +126,24 @@ public class ShopPanelV : MonoBehaviour
 				.GetChild(i)
 				.gameObject);
 		}
-		int num = 0;
+		int shownCount = 0;
 		for (int j = 0; j < Mainload.OtherTrade_shop_Temp[shopStreetIndex][Mainload.BuildIndex_click].Count; j++)
 		{
 			if (Mainload.OtherTrade_shop_Temp[shopStreetIndex][Mainload.BuildIndex_click][j][0] == "1")
 			{
-				GameObject gameObject = Object.Instantiate(PerTradeB);
-				gameObject.name = j.ToString();
-				gameObject.transform.SetParent(base.transform.Find("AllTrade").Find("Viewport").Find("Content"));
-				gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-				// Position uses the visible count num, so filtered rows pack without gaps while
+				GameObject tradeRow = Object.Instantiate(PerTradeB);
+				tradeRow.name = j.ToString();
+				tradeRow.transform.SetParent(base.transform.Find("AllTrade").Find("Viewport").Find("Content"));
+				tradeRow.transform.localScale = new Vector3(1f, 1f, 1f);
+				// Position uses the visible count shownCount, so filtered rows pack without gaps while
 				// the name keeps the full-list index j.
-				gameObject.transform.localPosition = new Vector3(0f, -45 - 75 * num, 0f);
-				num++;
+				tradeRow.transform.localPosition = new Vector3(0f, -45 - 75 * shownCount, 0f);
+				shownCount++;
 			}
 		}
 		base.transform.Find("AllTrade").Find("Viewport").Find("Content")
 			.GetComponent<RectTransform>()
-			.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 50 + 75 * num);
+			.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 50 + 75 * shownCount);
 	}
 
 	private void SelectCBT()
@@ -158,22 +158,22 @@ public class ShopPanelV : MonoBehaviour
 				.GetChild(i)
 				.gameObject);
 		}
-		int num = 0;
+		int shownCount = 0;
 		for (int j = 0; j < Mainload.OtherTrade_shop_Temp[shopStreetIndex][Mainload.BuildIndex_click].Count; j++)
 		{
 			if (Mainload.OtherTrade_shop_Temp[shopStreetIndex][Mainload.BuildIndex_click][j][0] == "0")
 			{
-				GameObject gameObject = Object.Instantiate(PerTradeB);
-				gameObject.name = j.ToString();
-				gameObject.transform.SetParent(base.transform.Find("AllTrade").Find("Viewport").Find("Content"));
-				gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-				gameObject.transform.localPosition = new Vector3(0f, -45 - 75 * num, 0f);
-				num++;
+				GameObject tradeRow = Object.Instantiate(PerTradeB);
+				tradeRow.name = j.ToString();
+				tradeRow.transform.SetParent(base.transform.Find("AllTrade").Find("Viewport").Find("Content"));
+				tradeRow.transform.localScale = new Vector3(1f, 1f, 1f);
+				tradeRow.transform.localPosition = new Vector3(0f, -45 - 75 * shownCount, 0f);
+				shownCount++;
 			}
 		}
 		base.transform.Find("AllTrade").Find("Viewport").Find("Content")
 			.GetComponent<RectTransform>()
-			.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 50 + 75 * num);
+			.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 50 + 75 * shownCount);
 	}
 
 	private void CloseBT()
