@@ -89,27 +89,27 @@ public class H_XiTai_PanelC : MonoBehaviour
 		base.transform.Find("AllCanSelect").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(65 + 115 * Mathf.CeilToInt((float)this.Can_select.Count / 4f)));
 		for (int j = 0; j < this.Can_select.Count; j++)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.perActorC);
-			gameObject.name = this.Can_select[j].ToString();
-			gameObject.transform.GetComponent<PerMemberBT>().ShowId = 52;
-			gameObject.transform.SetParent(base.transform.Find("AllCanSelect").Find("Viewport").Find("Content"));
-			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-			gameObject.transform.localPosition = new Vector3((float)(52 + 92 * (j % 4)), (float)(-65 - 115 * Mathf.FloorToInt((float)j / 4f)), 0f);
+			GameObject memberButton = UnityEngine.Object.Instantiate<GameObject>(this.perActorC);
+			memberButton.name = this.Can_select[j].ToString();
+			memberButton.transform.GetComponent<PerMemberBT>().ShowId = 52;
+			memberButton.transform.SetParent(base.transform.Find("AllCanSelect").Find("Viewport").Find("Content"));
+			memberButton.transform.localScale = new Vector3(1f, 1f, 1f);
+			memberButton.transform.localPosition = new Vector3((float)(52 + 92 * (j % 4)), (float)(-65 - 115 * Mathf.FloorToInt((float)j / 4f)), 0f);
 		}
 	}
 
 	private void ChangeFudiData(int id)
 	{
-		float num = 0f;
-		float num2 = 0f;
+		float memberTotal = 0f;
+		float playTotal = 0f;
 		for (int i = 0; i < Mainload.XiQuHave_Now.Count; i++)
 		{
-			string[] array = Mainload.XiQuHave_Now[i][1].Split('|');
-			for (int j = 0; j < array.Length; j++)
+			string[] buildingIds = Mainload.XiQuHave_Now[i][1].Split('|');
+			for (int j = 0; j < buildingIds.Length; j++)
 			{
-				if (array[j] == Mainload.BuildInto_m[Mainload.BuildIndex_click][0])
+				if (buildingIds[j] == Mainload.BuildInto_m[Mainload.BuildIndex_click][0])
 				{
-					num2 += float.Parse(Mainload.AllXiQu[int.Parse(Mainload.XiQuHave_Now[i][0])][0]);
+					playTotal += float.Parse(Mainload.AllXiQu[int.Parse(Mainload.XiQuHave_Now[i][0])][0]);
 					break;
 				}
 			}
@@ -118,16 +118,16 @@ public class H_XiTai_PanelC : MonoBehaviour
 		{
 			if (Mainload.MenKe_Now[k][9].Split('|')[1] == Mainload.BuildInto_m[Mainload.BuildIndex_click][0])
 			{
-				num += float.Parse(Mainload.MenKe_Now[k][7]);
-				Mainload.MenKe_Now[k][20] = FormulaData.GetAddYiForXiTai(float.Parse(Mainload.MenKe_Now[k][7]), num2).ToString();
+				memberTotal += float.Parse(Mainload.MenKe_Now[k][7]);
+				Mainload.MenKe_Now[k][20] = FormulaData.GetAddYiForXiTai(float.Parse(Mainload.MenKe_Now[k][7]), playTotal).ToString();
 			}
 			else if (Mainload.MenKe_Now[k][9].Split('|')[1] == "null" && Mainload.MenKe_Now[k][9].Split('|')[2] == "null" && Mainload.MenKe_Now[k][10] == "0")
 			{
 				Mainload.MenKe_Now[k][20] = "0";
 			}
 		}
-		float num3 = FormulaData.GetAddYiForXiTai(num, num2);
-		Mainload.Fudi_now[this.SceneIndex][9] = (float.Parse(Mainload.Fudi_now[this.SceneIndex][9]) + (float)id * num3).ToString();
+		float buildingBonus = FormulaData.GetAddYiForXiTai(memberTotal, playTotal);
+		Mainload.Fudi_now[this.SceneIndex][9] = (float.Parse(Mainload.Fudi_now[this.SceneIndex][9]) + (float)id * buildingBonus).ToString();
 	}
 
 	public void AddBT(int actorIndex)
