@@ -19,13 +19,13 @@ public class H_XiTai_PanelC : MonoBehaviour
 		for (int i = 0; i < 6; i++)
 		{
 			Dropdown.OptionData optionData = new Dropdown.OptionData();
-			optionData.text = AllText.Text_UIA[1409 + i][(int)Mainload.SetData[4]];
+			optionData.text = AllText.Text_UIA[1409 + i][Mainload.SetData[4]];
 			base.transform.Find("AllClass").GetComponent<Dropdown>().options.Add(optionData);
 		}
 		for (int j = 0; j < 6; j++)
 		{
 			Dropdown.OptionData optionData2 = new Dropdown.OptionData();
-			optionData2.text = AllText.Text_UIA[1645 + j][(int)Mainload.SetData[4]];
+			optionData2.text = AllText.Text_UIA[1645 + j][Mainload.SetData[4]];
 			base.transform.Find("AllClass").GetComponent<Dropdown>().options.Add(optionData2);
 		}
 		this.SaiXuanID = 0;
@@ -61,7 +61,7 @@ public class H_XiTai_PanelC : MonoBehaviour
 
 	private void initShow()
 	{
-		base.transform.Find("TipA").GetComponent<Text>().text = AllText.Text_UIA[715][(int)Mainload.SetData[4]];
+		base.transform.Find("TipA").GetComponent<Text>().text = AllText.Text_UIA[715][Mainload.SetData[4]];
 	}
 
 	private void OnEnableData()
@@ -148,7 +148,7 @@ public class H_XiTai_PanelC : MonoBehaviour
 		Mainload.Tip_Show.Add(new List<string>
 		{
 			"1",
-			AllText.Text_TipShow[96][(int)Mainload.SetData[4]]
+			AllText.Text_TipShow[96][Mainload.SetData[4]]
 		});
 	}
 
