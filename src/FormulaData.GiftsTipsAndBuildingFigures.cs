@@ -8,13 +8,13 @@ public partial class FormulaData : MonoBehaviour
     {
         // Cap scales with FamilyData[2] at 5000 each and tops out at 100000, e.g. 12 gives 60000
         // and 25 gives 125000, clipped to 100000.
-        int num = int.Parse(Mainload.FamilyData[2]) * 5000;
-        if (num > 100000)
-            num = 100000;
+        int coinsCap = int.Parse(Mainload.FamilyData[2]) * 5000;
+        if (coinsCap > 100000)
+            coinsCap = 100000;
         // A negative family index always yields zero, whatever the cap worked out to.
         if (shijiaindex < 0)
-            num = 0;
-        return num;
+            coinsCap = 0;
+        return coinsCap;
     }
     /// <summary>
     /// Turns the total price of the gift list into a relation gain for both sides of a match, and
@@ -34,11 +34,11 @@ public partial class FormulaData : MonoBehaviour
         if (relaxval > 2)
             relaxval = 2;
         //士女A方
-        float num_m_A = 0;
-        float num_m_B = 0;
+        float gainA = 0;
+        float gainB = 0;
         // The last argument tells RelaxChangeShiJia which side is handled, 0 for A and 1 for B.
-        num_m_A = RelaxChangeShiJia(MemberIndex_A, relaxval, ShijiaIndex, 0);
-        num_m_B = RelaxChangeShiJia(MemberIndex_B, relaxval, ShijiaIndex, 1);
+        gainA = RelaxChangeShiJia(MemberIndex_A, relaxval, ShijiaIndex, 0);
+        gainB = RelaxChangeShiJia(MemberIndex_B, relaxval, ShijiaIndex, 1);
         // "null" is the sentinel for an unresolved name; indices other than -2 or 0 and up leave
         // it, so no tip is shown for that side.
         string A_name = "null";
@@ -57,14 +57,14 @@ public partial class FormulaData : MonoBehaviour
             else if(ShijiaIndex>=0)
                 B_name = Mainload.Member_Other_qu[ShijiaIndex][MemberIndex_B][2].Split('|')[0];
         }
-        if (num_m_A != 0&& A_name!="null")
+        if (gainA != 0&& A_name!="null")
         {
             // Template 103 takes the name at "@" and the gain at "$", printed with two decimals.
-            Mainload.Tip_Show.Add(new List<string> { "0", AllText.Text_TipShow[103][Mainload.SetData[4]].Replace("@", A_name).Replace("$", num_m_A.ToString("f2")) });
+            Mainload.Tip_Show.Add(new List<string> { "0", AllText.Text_TipShow[103][Mainload.SetData[4]].Replace("@", A_name).Replace("$", gainA.ToString("f2")) });
         }
-        if(num_m_B!=0&& B_name != "null")
+        if(gainB!=0&& B_name != "null")
         {
-            Mainload.Tip_Show.Add(new List<string> { "0", AllText.Text_TipShow[103][Mainload.SetData[4]].Replace("@", B_name).Replace("$", num_m_B.ToString("f2")) });
+            Mainload.Tip_Show.Add(new List<string> { "0", AllText.Text_TipShow[103][Mainload.SetData[4]].Replace("@", B_name).Replace("$", gainB.ToString("f2")) });
         }
     }
     //事件Tip显示
@@ -420,14 +420,14 @@ public partial class FormulaData : MonoBehaviour
         // Progress is only recorded once Guide_order is 10000.
         if(Mainload.Guide_order==10000)
         {
-            int num = 0;
+            int shownTaskCount = 0;
             // Only the first TaskOrderShowNum tasks can gain progress; the first matching id gets
             // AddNum and the scan stops.
             if (Mainload.TaskOrderData_Now.Count > Mainload.TaskOrderShowNum)
-                num = Mainload.TaskOrderShowNum;
+                shownTaskCount = Mainload.TaskOrderShowNum;
             else
-                num = Mainload.TaskOrderData_Now.Count;
-            for (int i = 0; i < num; i++)
+                shownTaskCount = Mainload.TaskOrderData_Now.Count;
+            for (int i = 0; i < shownTaskCount; i++)
             {
                 if (TaskId == Mainload.TaskOrderData_Now[i][0])
                 {
