@@ -226,13 +226,13 @@ public class Event_20_PanelL : MonoBehaviour
                 // half speed.
                 if (ZhiChiShowIndex < ShijiaIndex_ZhiChi.Count)
                 {
-                    GameObject obj = Instantiate(PershijiaZCFD_A);
-                    obj.transform.GetComponent<Text>().text = AllText.Text_UIA[878][Mainload.SetData[4]].Replace("@", FormulaData.GetShijiaName(ShijiaIndex_ZhiChi[ZhiChiShowIndex], false));
-                    obj.transform.SetParent(transform.Find("AllShijia").Find("Viewport").Find("Content"));
-                    obj.transform.localScale = new Vector3(1, 1, 1);
+                    GameObject clanRow = Instantiate(PershijiaZCFD_A);
+                    clanRow.transform.GetComponent<Text>().text = AllText.Text_UIA[878][Mainload.SetData[4]].Replace("@", FormulaData.GetShijiaName(ShijiaIndex_ZhiChi[ZhiChiShowIndex], false));
+                    clanRow.transform.SetParent(transform.Find("AllShijia").Find("Viewport").Find("Content"));
+                    clanRow.transform.localScale = new Vector3(1, 1, 1);
                     // Rows sit 30 units apart, support at x -200 and oppose at x 20. Index 2 lands
                     // at y -80.
-                    obj.transform.localPosition = new Vector3(-200, -20 - 30 * ZhiChiShowIndex, 0);
+                    clanRow.transform.localPosition = new Vector3(-200, -20 - 30 * ZhiChiShowIndex, 0);
                     // A negative index can be in a list. It is shown, but it adds no weight.
                     if (ShijiaIndex_ZhiChi[ZhiChiShowIndex] >= 0)
                     {
@@ -247,11 +247,11 @@ public class Event_20_PanelL : MonoBehaviour
             {
                 if (FanDuiShowIndex < ShijiaIndex_FanDui.Count)
                 {
-                    GameObject obj = Instantiate(PershijiaZCFD_A);
-                    obj.transform.GetComponent<Text>().text = AllText.Text_UIA[879][Mainload.SetData[4]].Replace("@", FormulaData.GetShijiaName(ShijiaIndex_FanDui[FanDuiShowIndex], false));
-                    obj.transform.SetParent(transform.Find("AllShijia").Find("Viewport").Find("Content"));
-                    obj.transform.localScale = new Vector3(1, 1, 1);
-                    obj.transform.localPosition = new Vector3(20, -20 - 30 * FanDuiShowIndex, 0);
+                    GameObject clanRow = Instantiate(PershijiaZCFD_A);
+                    clanRow.transform.GetComponent<Text>().text = AllText.Text_UIA[879][Mainload.SetData[4]].Replace("@", FormulaData.GetShijiaName(ShijiaIndex_FanDui[FanDuiShowIndex], false));
+                    clanRow.transform.SetParent(transform.Find("AllShijia").Find("Viewport").Find("Content"));
+                    clanRow.transform.localScale = new Vector3(1, 1, 1);
+                    clanRow.transform.localPosition = new Vector3(20, -20 - 30 * FanDuiShowIndex, 0);
                     if (ShijiaIndex_FanDui[FanDuiShowIndex] >= 0)
                     {
                         FanDuiNum += float.Parse(Mainload.ShiJia_Now[ShijiaIndex_FanDui[FanDuiShowIndex]][7]);
