@@ -110,15 +110,15 @@ public class PanelOpenByFlag : MonoBehaviour
         bool isShow = false;
         for (int i = 0; i < PanelFlags.Length; i++)
         {
-            bool flag = PanelFlags[i].Flag();
-            if (flag != FlagLast[i])
+            bool isOpen = PanelFlags[i].Flag();
+            if (isOpen != FlagLast[i])
             {
-                FlagLast[i] = flag;
+                FlagLast[i] = isOpen;
                 if (Panels[i] == null)
                 {
                     Panels[i] = transform.parent.Find(PanelFlags[i].PanelName).gameObject;
                 }
-                Panels[i].SetActive(flag);
+                Panels[i].SetActive(isOpen);
             }
             if (Panels[i] != null && Panels[i].activeSelf)
             {
