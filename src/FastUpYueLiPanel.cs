@@ -23,28 +23,28 @@ public class FastUpYueLiPanel : MonoBehaviour {
             // Only buildings whose type column is "8" and whose column 6 is not negative are
             // upgraded.
             if (Mainload.AllBuilddata[int.Parse(Mainload.BuildInto_m[i][1])][5] == "8" && int.Parse(Mainload.BuildInto_m[i][6]) >= 0) {
-                List<int> num = new List<int>();
-                List<int> num1 = new List<int>();
+                List<int> quResidents = new List<int>();
+                List<int> nowResidents = new List<int>();
                 for (int j = 0; j < Mainload.Member_qu.Count; j++) {
                     // Residents are matched by the second '|' field of their location string
                     // against the building id.
                     if (Mainload.BuildInto_m[i][0] == Mainload.Member_qu[j][4].Split('|')[1]) {
-                        num.Add(j);
+                        quResidents.Add(j);
                     }
                 }
                 for (int j = 0; j < Mainload.Member_now.Count; j++) {
                     if (Mainload.BuildInto_m[i][0] == Mainload.Member_now[j][3].Split('|')[1]) {
-                        num1.Add(j);
+                        nowResidents.Add(j);
                     }
                 }
 
                 // Level is set before residents are rewritten, since their fourth field copies it.
                 Mainload.BuildInto_m[i][4] = "5";
-                for (int j = 0; j < num1.Count; j++) {
-                    Mainload.Member_now[num1[j]][3] = Mainload.Member_now[num1[j]][3].Split('|')[0] + "|" + Mainload.Member_now[num1[j]][3].Split('|')[1] + "|" + Mainload.Member_now[num1[j]][3].Split('|')[2] + "|" + Mainload.BuildInto_m[i][4];
+                for (int j = 0; j < nowResidents.Count; j++) {
+                    Mainload.Member_now[nowResidents[j]][3] = Mainload.Member_now[nowResidents[j]][3].Split('|')[0] + "|" + Mainload.Member_now[nowResidents[j]][3].Split('|')[1] + "|" + Mainload.Member_now[nowResidents[j]][3].Split('|')[2] + "|" + Mainload.BuildInto_m[i][4];
                 }
-                for (int j = 0; j < num.Count; j++) {
-                    Mainload.Member_qu[num[j]][4] = Mainload.Member_qu[num[j]][4].Split('|')[0] + "|" + Mainload.Member_qu[num[j]][4].Split('|')[1] + "|" + Mainload.Member_qu[num[j]][4].Split('|')[2] + "|" + Mainload.BuildInto_m[i][4];
+                for (int j = 0; j < quResidents.Count; j++) {
+                    Mainload.Member_qu[quResidents[j]][4] = Mainload.Member_qu[quResidents[j]][4].Split('|')[0] + "|" + Mainload.Member_qu[quResidents[j]][4].Split('|')[1] + "|" + Mainload.Member_qu[quResidents[j]][4].Split('|')[2] + "|" + Mainload.BuildInto_m[i][4];
                 }
                 // One frame per upgraded building, otherwise one frame per 50 entries, e.g. yields
                 // after entries 49 and 99.
