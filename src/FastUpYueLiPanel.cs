@@ -55,12 +55,10 @@ public class FastUpYueLiPanel : MonoBehaviour {
 
             // On the last entry the notice is queued, then the panel closes half a second later.
             if (i >= Mainload.BuildInto_m.Count - 1) {
-                List<List<string>> tipList0 = Mainload.Tip_Show;
-                List<string> tipList1 = new List<string> {
+                Mainload.Tip_Show.Add(new List<string> {
                     "1",
                     AllText.Text_TipShow[311][Mainload.SetData[4]]
-                };
-                tipList0.Add(tipList1);
+                });
                 StopCoroutine("OnEnableData");
                 Invoke("EndShow", 0.5f);
                 yield break;
