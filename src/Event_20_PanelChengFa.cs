@@ -64,17 +64,17 @@ public class Event_20_PanelChengFa : MonoBehaviour
         {
             // Member reference format is "shijia@class@key". The key is resolved to a list index
             // here, so the index is only valid for this showing of the panel.
-            string[] text1 = Mainload.Event_now[0][1].Split('|')[1].Split('@');
-            ShijiaIndex = int.Parse(text1[0]);
-            MemberClass = int.Parse(text1[1]);
-            MemberIndex = FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, text1[2]);
+            string[] memberRef = Mainload.Event_now[0][1].Split('|')[1].Split('@');
+            ShijiaIndex = int.Parse(memberRef[0]);
+            MemberClass = int.Parse(memberRef[1]);
+            MemberIndex = FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, memberRef[2]);
         }
         else
         {
-            string[] text1 = Mainload.Event_now[0][1].Split('|')[2].Split('@');
-            ShijiaIndex = int.Parse(text1[0]);
-            MemberClass = int.Parse(text1[1]);
-            MemberIndex = FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, text1[2]);
+            string[] memberRef = Mainload.Event_now[0][1].Split('|')[2].Split('@');
+            ShijiaIndex = int.Parse(memberRef[0]);
+            MemberClass = int.Parse(memberRef[1]);
+            MemberIndex = FormulaData.Get_Memberindex(ShijiaIndex, MemberClass, memberRef[2]);
         }
     }
     private void OnEnableShow()
