@@ -51,7 +51,7 @@ public class ZupuPanelCShowD : MonoBehaviour
     void OnEnableData()
     {
         PropIDSelected = new List<int>();
-        string[] tempa = new string[0];
+        string[] storedIds = new string[0];
 
         if (PosiID == 0)
         {
@@ -59,14 +59,14 @@ public class ZupuPanelCShowD : MonoBehaviour
             {
                 if (Mainload.Member_now[Mainload.MemberIndex_click][38] != "null")
                 {
-                    tempa = Mainload.Member_now[Mainload.MemberIndex_click][38].Split('|');
+                    storedIds = Mainload.Member_now[Mainload.MemberIndex_click][38].Split('|');
                 }
             }
             else if (transform.parent.GetComponent<ZupuPanelC>().ShowID == 1)
             {
                 if (Mainload.Member_qu[Mainload.MemberIndex_click][28] != "null")
                 {
-                    tempa = Mainload.Member_qu[Mainload.MemberIndex_click][28].Split('|');
+                    storedIds = Mainload.Member_qu[Mainload.MemberIndex_click][28].Split('|');
                 }
             }
         }
@@ -74,17 +74,17 @@ public class ZupuPanelCShowD : MonoBehaviour
         {
             if (Mainload.Member_now[Mainload.MemberIndex_click][38] != "null")
             {
-                tempa = Mainload.Member_now[Mainload.MemberIndex_click][38].Split('|');
+                storedIds = Mainload.Member_now[Mainload.MemberIndex_click][38].Split('|');
             }
         }
 
 
 
-        for (int i = 0; i < tempa.Length; i++)
+        for (int i = 0; i < storedIds.Length; i++)
         {
             // int.Parse throws on any entry that is not a whole number, so the stored string may
             // hold only IDs and '|' separators.
-            PropIDSelected.Add(int.Parse(tempa[i]));
+            PropIDSelected.Add(int.Parse(storedIds[i]));
 
         }
 
@@ -109,25 +109,25 @@ public class ZupuPanelCShowD : MonoBehaviour
         for (int i = 0; i < Mainload.PropIDFuFood.Count; i++)
         {
 
-            GameObject obj = Instantiate(PerFuFoodA);
-            obj.transform.GetComponent<PerFuFood>().PropID = Mainload.PropIDFuFood[i].ToString();
+            GameObject foodItem = Instantiate(PerFuFoodA);
+            foodItem.transform.GetComponent<PerFuFood>().PropID = Mainload.PropIDFuFood[i].ToString();
 
             if (PropIDSelected.Contains(Mainload.PropIDFuFood[i]))
             {
-                obj.transform.GetComponent<PerFuFood>().isSelct = true;
+                foodItem.transform.GetComponent<PerFuFood>().isSelct = true;
 
             }
             else
             {
                 isSelectAll = false;
-                obj.transform.GetComponent<PerFuFood>().isSelct = false;
+                foodItem.transform.GetComponent<PerFuFood>().isSelct = false;
             }
 
-            obj.transform.SetParent(transform.Find("AllCanSelect").Find("Viewport").Find("Content"));
-            obj.transform.localScale = new Vector3(1f, 1f, 1);
+            foodItem.transform.SetParent(transform.Find("AllCanSelect").Find("Viewport").Find("Content"));
+            foodItem.transform.localScale = new Vector3(1f, 1f, 1);
             // Column is i%4 and row is i/4. For i = 5: column 1, row 1, so x = 50 + 93 = 143 and y
             // = -75 - 145 = -220.
-            obj.transform.localPosition = new Vector3(50 + 93 * (i % 4), -75 - 145 * Mathf.FloorToInt(i / 4), 0);
+            foodItem.transform.localPosition = new Vector3(50 + 93 * (i % 4), -75 - 145 * Mathf.FloorToInt(i / 4), 0);
         }
         if (isSelectAll)
         {
@@ -152,72 +152,72 @@ public class ZupuPanelCShowD : MonoBehaviour
                 if (transform.parent.GetComponent<ZupuPanelC>().ShowID == 0)
                 {
 
-                    string[] tempa = new string[0];
-                    tempa = Mainload.Member_now[Mainload.MemberIndex_click][38].Split('|');
-                    string tempb = "null";
+                    string[] oldIds = new string[0];
+                    oldIds = Mainload.Member_now[Mainload.MemberIndex_click][38].Split('|');
+                    string keptIds = "null";
 
                     // Rebuilds the string without any entry equal to PropID. If nothing is left,
                     // the field returns to "null", which OnEnableData reads as no selection.
-                    for (int i = 0; i < tempa.Length; i++)
+                    for (int i = 0; i < oldIds.Length; i++)
                     {
-                        if (PropID.ToString() != tempa[i])
+                        if (PropID.ToString() != oldIds[i])
                         {
-                            if (tempb == "null")
+                            if (keptIds == "null")
                             {
-                                tempb = tempa[i];
+                                keptIds = oldIds[i];
                             }
                             else
                             {
-                                tempb = tempb + "|" + tempa[i];
+                                keptIds = keptIds + "|" + oldIds[i];
                             }
                         }
                     }
-                    Mainload.Member_now[Mainload.MemberIndex_click][38] = tempb;
+                    Mainload.Member_now[Mainload.MemberIndex_click][38] = keptIds;
                 }
                 else if (transform.parent.GetComponent<ZupuPanelC>().ShowID == 1)
                 {
-                    string[] tempa = new string[0];
-                    tempa = Mainload.Member_qu[Mainload.MemberIndex_click][28].Split('|');
-                    string tempb = "null";
+                    string[] oldIds = new string[0];
+                    oldIds = Mainload.Member_qu[Mainload.MemberIndex_click][28].Split('|');
+                    string keptIds = "null";
 
-                    for (int i = 0; i < tempa.Length; i++)
+                    for (int i = 0; i < oldIds.Length; i++)
                     {
-                        if (PropID.ToString() != tempa[i])
+                        if (PropID.ToString() != oldIds[i])
                         {
-                            if (tempb == "null")
+                            if (keptIds == "null")
                             {
-                                tempb = tempa[i];
+                                keptIds = oldIds[i];
                             }
                             else
                             {
-                                tempb = tempb + "|" + tempa[i];
+                                keptIds = keptIds + "|" + oldIds[i];
                             }
                         }
                     }
-                    Mainload.Member_qu[Mainload.MemberIndex_click][28] = tempb;
+                    Mainload.Member_qu[Mainload.MemberIndex_click][28] = keptIds;
                 }
             }
             else if (PosiID == 1)
             {
-                string[] tempa = new string[0];
-                tempa = Mainload.Member_now[Mainload.MemberIndex_click][38].Split('|');
-                string tempb = "null";
+                string[] oldIds = new string[0];
+                oldIds = Mainload.Member_now[Mainload.MemberIndex_click][38].Split('|');
+                string keptIds = "null";
 
-                for (int i = 0; i < tempa.Length; i++)
+                for (int i = 0; i < oldIds.Length; i++)
                 {
-                    if (PropID.ToString() != tempa[i])
+                    if (PropID.ToString() != oldIds[i])
                     {
-                        if (tempb == "null")
+                        if (keptIds == "null")
                         {
-                            tempb = tempa[i];
+                            keptIds = oldIds[i];
                         }
                         else
                         {
-                            tempb = tempb + "|" + tempa[i];
+                            keptIds = keptIds + "|" + oldIds[i];
                         }
                     }
                 }
-                Mainload.Member_now[Mainload.MemberIndex_click][38] = tempb;
+                Mainload.Member_now[Mainload.MemberIndex_click][38] = keptIds;
             }
         }
         else if (ActID == 1)
