@@ -157,17 +157,17 @@ public class H_SiShu_PanelA : MonoBehaviour
 
     private void TeacherNum()
     {
-        var num = FormulaData.SiShuTSnum(Mainload.BuildIndex_click);
-        // "$" takes num[0], the same value PanelB uses as the teacher cap.
-        transform.Find("TipA").GetComponent<Text>().text = AllText.Text_UIA[141][Mainload.SetData[4]].Replace("@", num[2].ToString())
-            .Replace("$", num[0].ToString());
+        var seatCounts = FormulaData.SiShuTSnum(Mainload.BuildIndex_click);
+        // "$" takes seatCounts[0], the same value PanelB uses as the teacher cap.
+        transform.Find("TipA").GetComponent<Text>().text = AllText.Text_UIA[141][Mainload.SetData[4]].Replace("@", seatCounts[2].ToString())
+            .Replace("$", seatCounts[0].ToString());
     }
 
     private void StudentsNum()
     {
-        var num = FormulaData.SiShuTSnum(Mainload.BuildIndex_click);
-        transform.Find("TipB").GetComponent<Text>().text = AllText.Text_UIA[142][Mainload.SetData[4]].Replace("@", num[3].ToString())
-            .Replace("$", num[1].ToString());
+        var seatCounts = FormulaData.SiShuTSnum(Mainload.BuildIndex_click);
+        transform.Find("TipB").GetComponent<Text>().text = AllText.Text_UIA[142][Mainload.SetData[4]].Replace("@", seatCounts[3].ToString())
+            .Replace("$", seatCounts[1].ToString());
     }
 
     private void TeacherShow()
@@ -246,15 +246,15 @@ public class H_SiShu_PanelA : MonoBehaviour
             // second part equals this building's id.
             if (Mainload.BuildInto_m[Mainload.BuildIndex_click][0] == Mainload.MenKe_Now[i][9].Split('|')[1])
             {
-                GameObject gb = Instantiate(PerMemberA);
+                GameObject teacherCard = Instantiate(PerMemberA);
                 // The object name carries the MenKe_Now index of the teacher it shows.
-                gb.name = i.ToString();
-                gb.transform.GetComponent<PerMemberBT>().ShowId = 34;
-                gb.transform.SetParent(transform.Find("AllTeacher").Find("Viewport").Find("Content"));
-                gb.transform.localScale = new Vector3(1, 1, 1);
+                teacherCard.name = i.ToString();
+                teacherCard.transform.GetComponent<PerMemberBT>().ShowId = 34;
+                teacherCard.transform.SetParent(transform.Find("AllTeacher").Find("Viewport").Find("Content"));
+                teacherCard.transform.localScale = new Vector3(1, 1, 1);
                 // Cards sit 90 px apart starting at x = 50. With 3 teachers the content width is
                 // 50 + 90·3 = 320.
-                gb.transform.localPosition = new Vector3(50 + 90 * (numshowT), 0, 0);
+                teacherCard.transform.localPosition = new Vector3(50 + 90 * (numshowT), 0, 0);
                 numshowT += 1;
             }
         }
@@ -283,12 +283,12 @@ public class H_SiShu_PanelA : MonoBehaviour
                                              Mainload.Member_now[i][32].Split('|')[1] + "|" + MemberdataAdd[0] + "|" +
                                              MemberdataAdd[1]
                                              + "|" + MemberdataAdd[2] + "|" + MemberdataAdd[3];
-                GameObject gb = Instantiate(PerMemberA);
-                gb.name = i.ToString();
-                gb.transform.GetComponent<PerMemberBT>().ShowId = 4;
-                gb.transform.SetParent(transform.Find("AllStudents").Find("Viewport").Find("Content"));
-                gb.transform.localScale = new Vector3(1, 1, 1);
-                gb.transform.localPosition = new Vector3(50 + 90 * (numshowS), 0, 0);
+                GameObject studentCard = Instantiate(PerMemberA);
+                studentCard.name = i.ToString();
+                studentCard.transform.GetComponent<PerMemberBT>().ShowId = 4;
+                studentCard.transform.SetParent(transform.Find("AllStudents").Find("Viewport").Find("Content"));
+                studentCard.transform.localScale = new Vector3(1, 1, 1);
+                studentCard.transform.localPosition = new Vector3(50 + 90 * (numshowS), 0, 0);
                 numshowS += 1;
             }
         }
