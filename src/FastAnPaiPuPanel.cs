@@ -37,23 +37,23 @@ public class FastAnPaiPuPanel : MonoBehaviour
                 int PuNum_Left = int.Parse(Mainload.Fudi_now[SceneIndex][2]) - int.Parse(Mainload.Fudi_now[SceneIndex][4]);
                 if (PuNum_Left > 0 && int.Parse(Mainload.BuildInto_m[i][3]) < PuNum)
                 {
-                    int num = 0;
+                    int placedNum = 0;
                     // Fill the gap to PuNum when free staff cover it, otherwise place all that
                     // remain and warn. E.g. PuNum 8, [3] at 2 and 5 free: the gap of 6 is not
                     // covered, so 5 are placed.
                     if (PuNum_Left >= PuNum - int.Parse(Mainload.BuildInto_m[i][3]))
                     {
-                        num = PuNum - int.Parse(Mainload.BuildInto_m[i][3]);
+                        placedNum = PuNum - int.Parse(Mainload.BuildInto_m[i][3]);
                     }
                     else
                     {
                         Mainload.Tip_Show.Add(new List<string>() { "1", AllText.Text_TipShow[312][Mainload.SetData[4]] });
-                        num = PuNum_Left;
+                        placedNum = PuNum_Left;
                     }
-                    // Both counters rise by num so the next entry sees the smaller free count.
-                    Mainload.BuildInto_m[i][3] = (int.Parse(Mainload.BuildInto_m[i][3]) + num).ToString();
-                    Mainload.Fudi_now[SceneIndex][4] = (int.Parse(Mainload.Fudi_now[SceneIndex][4]) + num).ToString();
-                    FormulaData.TaskOrder_AddNum(40, num);
+                    // Both counters rise by placedNum so the next entry sees the smaller free count.
+                    Mainload.BuildInto_m[i][3] = (int.Parse(Mainload.BuildInto_m[i][3]) + placedNum).ToString();
+                    Mainload.Fudi_now[SceneIndex][4] = (int.Parse(Mainload.Fudi_now[SceneIndex][4]) + placedNum).ToString();
+                    FormulaData.TaskOrder_AddNum(40, placedNum);
                     yield return null;
                 }
                 else if (PuNum_Left <= 0)
