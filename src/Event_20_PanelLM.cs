@@ -67,15 +67,15 @@ public class Event_20_PanelLM : MonoBehaviour
             {
                 SiBingOut_ForJunYing.Add(new List<int>() { i, j, 0 });
 
-                GameObject obj = Instantiate(PerSiBingCanDiaoA);
-                obj.transform.GetComponent<PerSiBingCanDiao>().ShowID = 2;
-                obj.transform.GetComponent<PerSiBingCanDiao>().FengDiIndex = i;
-                obj.transform.GetComponent<PerSiBingCanDiao>().DiXingIndex = j;
-                obj.transform.SetParent(transform.Find("AllSiBing").Find("Viewport").Find("Content"));
-                obj.transform.localScale = new Vector3(1, 1, 1);
+                GameObject siBingRow = Instantiate(PerSiBingCanDiaoA);
+                siBingRow.transform.GetComponent<PerSiBingCanDiao>().ShowID = 2;
+                siBingRow.transform.GetComponent<PerSiBingCanDiao>().FengDiIndex = i;
+                siBingRow.transform.GetComponent<PerSiBingCanDiao>().DiXingIndex = j;
+                siBingRow.transform.SetParent(transform.Find("AllSiBing").Find("Viewport").Find("Content"));
+                siBingRow.transform.localScale = new Vector3(1, 1, 1);
                 // Rows are 90 units apart from y -50. Content height is 50 + 90 per row, so 3 rows
                 // give 320.
-                obj.transform.localPosition = new Vector3(0, -50 - 90 * HangNum, 0);
+                siBingRow.transform.localPosition = new Vector3(0, -50 - 90 * HangNum, 0);
                 HangNum++;
             }
         }
