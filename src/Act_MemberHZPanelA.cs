@@ -253,10 +253,10 @@ public class Act_MemberHZPanelA : MonoBehaviour
 		}
 		else
 		{
-			int memberIndexA2 = ((Component)((Component)this).transform.parent).GetComponent<Act_MemberHZ>().MemberIndexA;
+			int kingQuIndex = ((Component)((Component)this).transform.parent).GetComponent<Act_MemberHZ>().MemberIndexA;
 			// This is only the starting state for A0. The isCanTingZheng and 1809 cases below can
 			// still enable it.
-			if (isSangOu_KingQu && Mainload.Member_King_qu[memberIndexA2][2].Split('|')[1] != "-1")
+			if (isSangOu_KingQu && Mainload.Member_King_qu[kingQuIndex][2].Split('|')[1] != "-1")
 			{
 				((Selectable)((Component)((Component)this).transform.Find("SelectA0")).GetComponent<Button>()).interactable = true;
 			}
@@ -268,7 +268,7 @@ public class Act_MemberHZPanelA : MonoBehaviour
 			// true. A value left over from an earlier member would misroute the click. It is
 			// assigned only in this branch, and SelectBT reads it only when MemberA_ClassID is 1.
 			isCanTingZheng = false;
-			if (Mainload.Member_King_qu[memberIndexA2][2].Split('|')[1] == "-1")
+			if (Mainload.Member_King_qu[kingQuIndex][2].Split('|')[1] == "-1")
 			{
 				// Only the first Member_King entry whose field 9 head segment is exactly
 				// "6@5@0@-1@-1" is examined, since every path out of the body breaks. If that
@@ -286,10 +286,10 @@ public class Act_MemberHZPanelA : MonoBehaviour
 					}
 					// Column 23 is a '|' list of ids. A match anywhere sets the flag, and
 					// duplicate ids change nothing.
-					string[] array = Mainload.Member_King_qu[memberIndexA2][23].Split('|');
-					foreach (string text in array)
+					string[] listedIds = Mainload.Member_King_qu[kingQuIndex][23].Split('|');
+					foreach (string listedId in listedIds)
 					{
-						if (text == Mainload.Member_King[i][0])
+						if (listedId == Mainload.Member_King[i][0])
 						{
 							isCanTingZheng = true;
 							break;
