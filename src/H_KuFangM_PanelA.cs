@@ -78,13 +78,13 @@ public class H_KuFangM_PanelA : MonoBehaviour
             // loop runs. Every old icon is removed before the new one is added.
             Destroy(transform.Find("IconShow").GetChild(i).gameObject);
         }
-        GameObject temp;
+        GameObject buildIcon;
         // Column 7 of the building row is the resource folder and column 1 is the building type.
         // The cast and Instantiate fail if no prefab exists at that path.
-        temp = Instantiate((GameObject)Resources.Load("AllBuild/" + Mainload.BuildInto_m[Mainload.BuildIndex_click][7] + "/Icon/" + Mainload.BuildInto_m[Mainload.BuildIndex_click][1]));
-        temp.transform.SetParent(transform.Find("IconShow"));
-        temp.transform.localScale = new Vector3(2, 2, 1);
-        temp.transform.localPosition = new Vector3(0, 0, 0);
+        buildIcon = Instantiate((GameObject)Resources.Load("AllBuild/" + Mainload.BuildInto_m[Mainload.BuildIndex_click][7] + "/Icon/" + Mainload.BuildInto_m[Mainload.BuildIndex_click][1]));
+        buildIcon.transform.SetParent(transform.Find("IconShow"));
+        buildIcon.transform.localScale = new Vector3(2, 2, 1);
+        buildIcon.transform.localPosition = new Vector3(0, 0, 0);
     }
 
     void UpdataShow()
