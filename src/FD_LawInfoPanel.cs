@@ -75,24 +75,24 @@ public class FD_LawInfoPanel : MonoBehaviour
             {
                 Data_Law = Mainload.AllFengdiLawdata[Mainload.FengdiLawId_Enter][0];
 
-              string[] temp=  Data_Law.Split('|');
+              string[] lawValues=  Data_Law.Split('|');
 
-                string dtt = null;
-                for (int i = 0; i < temp.Length; i++)
+                string dataLines = null;
+                for (int i = 0; i < lawValues.Length; i++)
                 {
                     // Zero fields are skipped and negatives already carry "-". For example,
                     // "5|0|-3|0" gives label 0 "+5" and label 2 "-3".
-                    if (int.Parse(temp[i]) > 0)
+                    if (int.Parse(lawValues[i]) > 0)
                     {
-                        dtt += DataName[i] + "+" + temp[i] + "\n";
+                        dataLines += DataName[i] + "+" + lawValues[i] + "\n";
                     }
-                    else if (int.Parse(temp[i]) < 0)
+                    else if (int.Parse(lawValues[i]) < 0)
                     {
-                        dtt += DataName[i] + "" + temp[i] + "\n";
+                        dataLines += DataName[i] + "" + lawValues[i] + "\n";
                     }
                 }
 
-                transform.Find("InfoShow").Find("Data").GetComponent<Text>().text = dtt;
+                transform.Find("InfoShow").Find("Data").GetComponent<Text>().text = dataLines;
             }
 
             if (Info_Law != AllText.Text_FengdiLaw[Mainload.FengdiLawId_Enter][Mainload.SetData[4]].Split('|')[1])
