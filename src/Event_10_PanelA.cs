@@ -51,16 +51,16 @@ public class Event_10_PanelA : MonoBehaviour
         transform.Find("AllZhanBao").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 120 + 210 * EventData.Length);
         for (int i = 0; i < EventData.Length; i++)
         {
-            GameObject temp = GameObject.Instantiate(PeZhanBaoA);
-            temp.name = i.ToString();
+            GameObject reportEntry = GameObject.Instantiate(PeZhanBaoA);
+            reportEntry.name = i.ToString();
 
-            temp.transform.GetComponent<PerZhanBao>().ZhanBaoData = EventData[i];
+            reportEntry.transform.GetComponent<PerZhanBao>().ZhanBaoData = EventData[i];
 
-            temp.transform.SetParent(transform.Find("AllZhanBao").Find("Viewport").Find("Content"));
-            temp.transform.localScale = new Vector3(1, 1, 1);
+            reportEntry.transform.SetParent(transform.Find("AllZhanBao").Find("Viewport").Find("Content"));
+            reportEntry.transform.localScale = new Vector3(1, 1, 1);
 
             // Entry i sits at y = -110 - 210*i. For example, i = 2 gives -530.
-            temp.transform.localPosition = new Vector3(0, -110 - 210 * i, 0);
+            reportEntry.transform.localPosition = new Vector3(0, -110 - 210 * i, 0);
 
         }     //添加新面板
     }
