@@ -37,23 +37,23 @@ public class Act_MemberHD_BJ : MonoBehaviour
 		{
 			UnityEngine.Object.Destroy(base.transform.Find("AllFanW").Find("Viewport").Find("Content").GetChild(i).gameObject);
 		}
-		int num = 0;
+		int rowCount = 0;
 		for (int j = 0; j < Mainload.WangGData_now.Count; j++)
 		{
-			bool flag = Mainload.WangGData_now[j][0] != "null" && FormulaData.Get_Memberindex(-2, 0, Mainload.WangGData_now[j][0]) >= 0;
-			if (flag)
+			bool isHeld = Mainload.WangGData_now[j][0] != "null" && FormulaData.Get_Memberindex(-2, 0, Mainload.WangGData_now[j][0]) >= 0;
+			if (isHeld)
 			{
-				GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.PerFanW_HDWarA);
-				gameObject.name = j.ToString();
-				gameObject.transform.SetParent(base.transform.Find("AllFanW").Find("Viewport").Find("Content"));
-				gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+				GameObject fanWRow = UnityEngine.Object.Instantiate<GameObject>(this.PerFanW_HDWarA);
+				fanWRow.name = j.ToString();
+				fanWRow.transform.SetParent(base.transform.Find("AllFanW").Find("Viewport").Find("Content"));
+				fanWRow.transform.localScale = new Vector3(1f, 1f, 1f);
 				// Rows are 50 apart from y = -30. The height is 50 + 50 * n, so 4 rows give 250.
-				gameObject.transform.localPosition = new Vector3(0f, (float)(-30 - 50 * num), 0f);
-				num++;
+				fanWRow.transform.localPosition = new Vector3(0f, (float)(-30 - 50 * rowCount), 0f);
+				rowCount++;
 			}
 		}
 		base.transform.Find("AllFanW").Find("Viewport").Find("Content").GetComponent<RectTransform>()
-			.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(50 + 50 * num));
+			.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, (float)(50 + 50 * rowCount));
 	}
 
 	private void CloseBT()
