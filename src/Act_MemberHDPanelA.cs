@@ -233,16 +233,16 @@ public class Act_MemberHDPanelA : MonoBehaviour
 		{
 			// Counts cities 1..12 whose first field is "-1"; index 0 is skipped. The action opens
 			// only when at least 7 of the 12 match or FamilyData[9] is "1".
-			int num = 0;
+			int cityCountA4 = 0;
 			for (int i = 1; i <= 12; i++)
 			{
 				if (Mainload.KingCityData_now[i].Split('|')[0] == "-1")
 				{
-					num++;
+					cityCountA4++;
 				}
 			}
 			// The city check comes before the stamina check, so tip 253 is shown when both fail.
-			if (num > 6 || Mainload.FamilyData[9] == "1")
+			if (cityCountA4 > 6 || Mainload.FamilyData[9] == "1")
 			{
 				if (Tili_BaiFang >= Mainload.TiliCost[Mainload.TiliCostIndex])
 				{
@@ -279,15 +279,15 @@ public class Act_MemberHDPanelA : MonoBehaviour
 		}
 		if (id == "A5")
 		{
-			int num2 = 0;
+			int cityCountA5 = 0;
 			for (int j = 1; j <= 12; j++)
 			{
 				if (Mainload.KingCityData_now[j].Split('|')[0] == "-1")
 				{
-					num2++;
+					cityCountA5++;
 				}
 			}
-			if (num2 > 6 || Mainload.FamilyData[9] == "1")
+			if (cityCountA5 > 6 || Mainload.FamilyData[9] == "1")
 			{
 				if (Tili_BaiFang >= Mainload.TiliCost[Mainload.TiliCostIndex])
 				{
