@@ -21,13 +21,13 @@ public class InfoTipPanel : MonoBehaviour
     }
     private void initData()
     {
-        List<int> temp1 = new List<int>();
-        temp1.Add(-1);
-        temp1.Add(0);
-        temp1.Add(0);
+        List<int> hiddenTip = new List<int>();
+        hiddenTip.Add(-1);
+        hiddenTip.Add(0);
+        hiddenTip.Add(0);
         // Assigned in Start, so UpdateShow reads this list from the first FixedUpdate on; any
         // caller writing it earlier is overwritten with the hidden state.
-        Mainload.MainUITipShow_Enter = temp1;
+        Mainload.MainUITipShow_Enter = hiddenTip;
     }
     private void UpdateShow()
     {
