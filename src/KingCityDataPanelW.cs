@@ -47,33 +47,33 @@ public class KingCityDataPanelW : MonoBehaviour
 			// this loop.
 			Destroy(transform.Find("AllSelect").Find("Viewport").Find("Content").GetChild(i).gameObject);
 		}
-		int num = 0;
+		int rowCount = 0;
 		for (int j = 0; j < Mainload.ShiJia_Now.Count; j++)
 		{
 			// Only families whose field 0 is "0" are listed.
 			if (Mainload.ShiJia_Now[j][0] == "0")
 			{
-				GameObject gameObject = Instantiate(PerShijiaBTA);
+				GameObject shijiaRow = Instantiate(PerShijiaBTA);
 				if (ShowID == 0)
 				{
-					gameObject.transform.GetComponent<PerShijiaBT>().ShowID = 6;
+					shijiaRow.transform.GetComponent<PerShijiaBT>().ShowID = 6;
 				}
 				else
 				{
-					gameObject.transform.GetComponent<PerShijiaBT>().ShowID = 7;
+					shijiaRow.transform.GetComponent<PerShijiaBT>().ShowID = 7;
 				}
 				// The name carries the ShiJia_Now index j, which can differ from the row position
-				// num.
-				gameObject.gameObject.name = j.ToString();
-				gameObject.transform.SetParent(transform.Find("AllSelect").Find("Viewport").Find("Content"));
-				gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+				// rowCount.
+				shijiaRow.gameObject.name = j.ToString();
+				shijiaRow.transform.SetParent(transform.Find("AllSelect").Find("Viewport").Find("Content"));
+				shijiaRow.transform.localScale = new Vector3(1f, 1f, 1f);
 				// Rows are 50 apart starting at -30. For example, three rows sit at -30, -80 and
 				// -130, and the content height becomes 200.
-				gameObject.transform.localPosition = new Vector3(0f, -30 - 50 * num, 0f);
-				num++;
+				shijiaRow.transform.localPosition = new Vector3(0f, -30 - 50 * rowCount, 0f);
+				rowCount++;
 			}
 		}
-		transform.Find("AllSelect").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 50 + 50 * num);
+		transform.Find("AllSelect").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 50 + 50 * rowCount);
 	}
 
 	// Token: 0x06000124 RID: 292 RVA: 0x000165F0 File Offset: 0x000147F0
