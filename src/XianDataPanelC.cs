@@ -519,19 +519,19 @@ public class XianDataPanelC : MonoBehaviour
     {
         if(Coins_Back > 0)
         {
-            // num is taken while field 7 still holds the funds before the withdrawal. Moving it
+            // minYuanDrop is taken while field 7 still holds the funds before the withdrawal. Moving it
             // below the subtraction changes what it sees.
-            int num = FormulaData.MinYuanChangeForMoney(Coins_Back, CityID, XianID, 1);
+            int minYuanDrop = FormulaData.MinYuanChangeForMoney(Coins_Back, CityID, XianID, 1);
             Mainload.CityData_now[CityID][XianID + 1][7] = (int.Parse(Mainload.CityData_now[CityID][XianID + 1][7]) - Coins_Back).ToString();
-            Mainload.CityData_now[CityID][XianID + 1][4] = (int.Parse(Mainload.CityData_now[CityID][XianID + 1][4]) - num).ToString();
+            Mainload.CityData_now[CityID][XianID + 1][4] = (int.Parse(Mainload.CityData_now[CityID][XianID + 1][4]) - minYuanDrop).ToString();
             // Field 4 is never left negative after a withdrawal.
             if(int.Parse(Mainload.CityData_now[CityID][XianID + 1][4]) < 0)
             {
                 Mainload.CityData_now[CityID][XianID + 1][4] = "0";
             }
-            if(num > 0)
+            if(minYuanDrop > 0)
             {
-                Mainload.Tip_Show.Add(new List<string> { "0", AllText.Text_TipShow[186][Mainload.SetData[4]].Replace("@", num.ToString()) });
+                Mainload.Tip_Show.Add(new List<string> { "0", AllText.Text_TipShow[186][Mainload.SetData[4]].Replace("@", minYuanDrop.ToString()) });
             }
             CloseBT();
         }
