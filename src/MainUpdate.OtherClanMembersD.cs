@@ -70,16 +70,16 @@ public partial class MainUpdate : MonoBehaviour
                             TrueRandom.GetRanom(100) < 40 &&
                             Mainload.Member_other[ShijiaIndex][j][26] != "null")
                         {
-                            var tmp = Mainload.Member_other[ShijiaIndex][j][26].Split('|');
-                            var pick = tmp[TrueRandom.GetRanom(tmp.Length)].Split('@');
-                            var datesplit = Mainload.Member_other[ShijiaIndex][j][2].Split('|');
+                            var hiddenTalents = Mainload.Member_other[ShijiaIndex][j][26].Split('|');
+                            var pick = hiddenTalents[TrueRandom.GetRanom(hiddenTalents.Length)].Split('@');
+                            var field2Slots = Mainload.Member_other[ShijiaIndex][j][2].Split('|');
                             // Only slot 6 of field 2 is replaced by the picked talent; the other
                             // nine slots are rebuilt as they were, so field 2 must keep exactly
                             // ten slots.
                             Mainload.Member_other[ShijiaIndex][j][2] =
-                                datesplit[0] + "|" + datesplit[1] + "|" + datesplit[2] + "|" + datesplit[3] + "|" +
-                                datesplit[4] + "|" + datesplit[5] + "|" + pick[0] + "|" + datesplit[7] + "|" +
-                                datesplit[8] + "|" + datesplit[9];
+                                field2Slots[0] + "|" + field2Slots[1] + "|" + field2Slots[2] + "|" + field2Slots[3] + "|" +
+                                field2Slots[4] + "|" + field2Slots[5] + "|" + pick[0] + "|" + field2Slots[7] + "|" +
+                                field2Slots[8] + "|" + field2Slots[9];
                             // The talent level is 1..cap, e.g. cap 5 gives 1..5. After that, a 20%
                             // chance adds 1..(10 - level), so the level ends at 10 at most; this
                             // relies on level 10 never being followed by a 20% roll with
@@ -104,7 +104,7 @@ public partial class MainUpdate : MonoBehaviour
                     int buff5 = 0, buff6 = 0;
                     float buff7 = 0;
                     int buff9 = 0;
-                    float outText = 1f;
+                    float growthScale = 1f;
 
                     // Only members whose first role entry in field 9 has kind "5" and a non-"0"
                     // third value, and whose field-2 slot 8 is 2, 4 or 5, get a 2% yearly chance
@@ -138,7 +138,7 @@ public partial class MainUpdate : MonoBehaviour
                             {
                                 // Bonus 19 scales all four attribute gains below to 5% for this
                                 // update.
-                                outText = 0.05f;
+                                growthScale = 0.05f;
                             }
 
                             buff1 += float.Parse(Mainload.AllBuffData[int.Parse(parts[0])][2]);
@@ -175,7 +175,7 @@ public partial class MainUpdate : MonoBehaviour
                     AutoGuanNumUp(ShijiaIndex, j, buff9);
 
                     string id = Mainload.Member_other[ShijiaIndex][j][2].Split('|')[2];
-                    float num = float.Parse(Mainload.Member_other[ShijiaIndex][j][2].Split('|')[3]);
+                    float skillLevel = float.Parse(Mainload.Member_other[ShijiaIndex][j][2].Split('|')[3]);
 
                     var addMaxValue = new System.Collections.Generic.List<float>
                     {
@@ -198,22 +198,22 @@ public partial class MainUpdate : MonoBehaviour
                     // in place of field 31 / 100 and the field-24 base.
                     if (id == "1")
                     {
-                        addMaxValue[0] = 1 + num / 70;
+                        addMaxValue[0] = 1 + skillLevel / 70;
                         baseValue[0] = 0.15f;
                     }
                     else if (id == "2")
                     {
-                        addMaxValue[1] = 1 + num / 70;
+                        addMaxValue[1] = 1 + skillLevel / 70;
                         baseValue[1] = 0.15f;
                     }
                     else if (id == "3")
                     {
-                        addMaxValue[2] = 1 + num / 70;
+                        addMaxValue[2] = 1 + skillLevel / 70;
                         baseValue[2] = 0.15f;
                     }
                     else if (id == "4")
                     {
-                        addMaxValue[3] = 1 + num / 70;
+                        addMaxValue[3] = 1 + skillLevel / 70;
                         baseValue[3] = 0.15f;
                     }
 
@@ -228,10 +228,10 @@ public partial class MainUpdate : MonoBehaviour
 
                     var addNum = new System.Collections.Generic.List<float>
                     {
-                        ((baseValue[0] + buff1) * addMaxValue[0] * decline * outText * differ),
-                        ((baseValue[1] + buff2) * addMaxValue[1] * decline * outText * differ),
-                        ((baseValue[2] + buff3) * addMaxValue[2] * decline * outText * differ),
-                        ((baseValue[3] + buff4) * addMaxValue[3] * decline * outText * differ)
+                        ((baseValue[0] + buff1) * addMaxValue[0] * decline * growthScale * differ),
+                        ((baseValue[1] + buff2) * addMaxValue[1] * decline * growthScale * differ),
+                        ((baseValue[2] + buff3) * addMaxValue[2] * decline * growthScale * differ),
+                        ((baseValue[3] + buff4) * addMaxValue[3] * decline * growthScale * differ)
                     };
 
                     Mainload.Member_other[ShijiaIndex][j][4] = FormulaData.YiBaiNumChange(Mainload.Member_other[ShijiaIndex][j][4], addNum[0].ToString(), true);
