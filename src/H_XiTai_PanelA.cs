@@ -117,10 +117,10 @@ public class H_XiTai_PanelA : MonoBehaviour
 		this.Qu_Selected = new List<string>();
 		for (int i = 0; i < Mainload.XiQuHave_Now.Count; i++)
 		{
-			string[] array = Mainload.XiQuHave_Now[i][1].Split('|');
-			foreach (string text in array)
+			string[] buildIds = Mainload.XiQuHave_Now[i][1].Split('|');
+			foreach (string buildId in buildIds)
 			{
-				if (text == Mainload.BuildInto_m[Mainload.BuildIndex_click][0])
+				if (buildId == Mainload.BuildInto_m[Mainload.BuildIndex_click][0])
 				{
 					this.XiQu_Yi += float.Parse(Mainload.AllXiQu[int.Parse(Mainload.XiQuHave_Now[i][0])][0]);
 					this.Qu_Selected.Add(Mainload.XiQuHave_Now[i][0]);
@@ -139,12 +139,12 @@ public class H_XiTai_PanelA : MonoBehaviour
 		base.transform.Find("AllQu").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Horizontal, (float)(55 + 105 * this.Qu_Selected.Count));
 		for (int l = 0; l < this.Qu_Selected.Count; l++)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>((GameObject)Resources.Load("AllQu/BT/" + this.Qu_Selected[l]));
-			gameObject.transform.GetComponent<PerQu>().ShowId = 1;
-			gameObject.name = this.Qu_Selected[l];
-			gameObject.transform.SetParent(base.transform.Find("AllQu").Find("Viewport").Find("Content"));
-			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-			gameObject.transform.localPosition = new Vector3((float)(55 + 105 * l), 0f, 0f);
+			GameObject quButton = UnityEngine.Object.Instantiate<GameObject>((GameObject)Resources.Load("AllQu/BT/" + this.Qu_Selected[l]));
+			quButton.transform.GetComponent<PerQu>().ShowId = 1;
+			quButton.name = this.Qu_Selected[l];
+			quButton.transform.SetParent(base.transform.Find("AllQu").Find("Viewport").Find("Content"));
+			quButton.transform.localScale = new Vector3(1f, 1f, 1f);
+			quButton.transform.localPosition = new Vector3((float)(55 + 105 * l), 0f, 0f);
 		}
 	}
 
@@ -169,12 +169,12 @@ public class H_XiTai_PanelA : MonoBehaviour
 		base.transform.Find("AllActor").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Horizontal, (float)(50 + 90 * this.ActorIndex_Selected.Count));
 		for (int k = 0; k < this.ActorIndex_Selected.Count; k++)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.perMemberB);
-			gameObject.name = this.ActorIndex_Selected[k].ToString();
-			gameObject.transform.GetComponent<PerMemberBT>().ShowId = 53;
-			gameObject.transform.SetParent(base.transform.Find("AllActor").Find("Viewport").Find("Content"));
-			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-			gameObject.transform.localPosition = new Vector3((float)(50 + 90 * k), 0f, 0f);
+			GameObject actorCard = UnityEngine.Object.Instantiate<GameObject>(this.perMemberB);
+			actorCard.name = this.ActorIndex_Selected[k].ToString();
+			actorCard.transform.GetComponent<PerMemberBT>().ShowId = 53;
+			actorCard.transform.SetParent(base.transform.Find("AllActor").Find("Viewport").Find("Content"));
+			actorCard.transform.localScale = new Vector3(1f, 1f, 1f);
+			actorCard.transform.localPosition = new Vector3((float)(50 + 90 * k), 0f, 0f);
 		}
 	}
 
@@ -214,7 +214,7 @@ public class H_XiTai_PanelA : MonoBehaviour
 	{
 		// The cost is for the current level. The max-level check comes before the coin check, so a
 		// maxed building never spends coins.
-		int num = FormulaData.UpBuildCost(int.Parse(Mainload.BuildInto_m[Mainload.BuildIndex_click][1]), int.Parse(Mainload.BuildInto_m[Mainload.BuildIndex_click][2]));
+		int upCost = FormulaData.UpBuildCost(int.Parse(Mainload.BuildInto_m[Mainload.BuildIndex_click][1]), int.Parse(Mainload.BuildInto_m[Mainload.BuildIndex_click][2]));
 		if (int.Parse(Mainload.BuildInto_m[Mainload.BuildIndex_click][2]) >= Mainload.BuildLvMax)
 		{
 			Mainload.Tip_Show.Add(new List<string>
@@ -224,11 +224,11 @@ public class H_XiTai_PanelA : MonoBehaviour
 			});
 			return;
 		}
-		if (FormulaData.GetCoinsNum() >= num)
+		if (FormulaData.GetCoinsNum() >= upCost)
 		{
 			// Coins are deducted before the level is raised. UpShow then shows the cost of the
 			// next level.
-			FormulaData.ChangeCoins(-num);
+			FormulaData.ChangeCoins(-upCost);
 			Mainload.BuildInto_m[Mainload.BuildIndex_click][2] = (int.Parse(Mainload.BuildInto_m[Mainload.BuildIndex_click][2]) + 1).ToString();
 			this.UpShow();
 			return;
