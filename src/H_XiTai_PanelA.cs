@@ -56,17 +56,17 @@ public class H_XiTai_PanelA : MonoBehaviour
 	private void initShow()
 	{
 		// Mainload.SetData[4] selects the language column in every AllText lookup in this class.
-		base.transform.Find("TipD").GetComponent<Text>().text = AllText.Text_UIA[133][(int)Mainload.SetData[4]];
-		base.transform.Find("UpBT").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[130][(int)Mainload.SetData[4]];
-		base.transform.Find("Add_Qu_BT").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[72][(int)Mainload.SetData[4]];
-		base.transform.Find("Add_Actor_BT").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[72][(int)Mainload.SetData[4]];
-		base.transform.Find("TipC").GetComponent<Text>().text = AllText.Text_UIA[147][(int)Mainload.SetData[4]];
+		base.transform.Find("TipD").GetComponent<Text>().text = AllText.Text_UIA[133][Mainload.SetData[4]];
+		base.transform.Find("UpBT").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[130][Mainload.SetData[4]];
+		base.transform.Find("Add_Qu_BT").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[72][Mainload.SetData[4]];
+		base.transform.Find("Add_Actor_BT").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[72][Mainload.SetData[4]];
+		base.transform.Find("TipC").GetComponent<Text>().text = AllText.Text_UIA[147][Mainload.SetData[4]];
 	}
 
 	private void OnEnableShow()
 	{
 		// The building name is the part before the first '|' in the Text_AllBuild entry.
-		base.transform.Find("Title").GetComponent<Text>().text = AllText.Text_AllBuild[int.Parse(Mainload.BuildInto_m[Mainload.BuildIndex_click][1])][(int)Mainload.SetData[4]].Split('|')[0];
+		base.transform.Find("Title").GetComponent<Text>().text = AllText.Text_AllBuild[int.Parse(Mainload.BuildInto_m[Mainload.BuildIndex_click][1])][Mainload.SetData[4]].Split('|')[0];
 		this.QuShow();
 		this.XiZiShow();
 		this.AddYiShow();
@@ -89,7 +89,7 @@ public class H_XiTai_PanelA : MonoBehaviour
 			base.transform.Find("TipD").gameObject.SetActive(false);
 			base.transform.Find("TipC").gameObject.SetActive(true);
 		}
-		base.transform.Find("Lv").GetComponent<Text>().text = AllText.Text_UIA[28][(int)Mainload.SetData[4]].Replace("@", Mainload.BuildInto_m[Mainload.BuildIndex_click][2]);
+		base.transform.Find("Lv").GetComponent<Text>().text = AllText.Text_UIA[28][Mainload.SetData[4]].Replace("@", Mainload.BuildInto_m[Mainload.BuildIndex_click][2]);
 		base.transform.Find("UpBT").Find("Coins").Find("Num").GetComponent<Text>().text = FormulaData.NumShow(FormulaData.UpBuildCost(int.Parse(Mainload.BuildInto_m[Mainload.BuildIndex_click][1]), int.Parse(Mainload.BuildInto_m[Mainload.BuildIndex_click][2])));
 		this.QuNumShow();
 		this.XiZiNumShow();
@@ -99,12 +99,12 @@ public class H_XiTai_PanelA : MonoBehaviour
 	{
 		// QANumForXiTai returns the capacity pair: [0] is the play limit and [1] is the member
 		// limit.
-		base.transform.Find("TipA").GetComponent<Text>().text = AllText.Text_UIA[148][(int)Mainload.SetData[4]].Replace("@", this.Qu_Selected.Count.ToString()).Replace("$", FormulaData.QANumForXiTai(Mainload.BuildIndex_click)[0].ToString());
+		base.transform.Find("TipA").GetComponent<Text>().text = AllText.Text_UIA[148][Mainload.SetData[4]].Replace("@", this.Qu_Selected.Count.ToString()).Replace("$", FormulaData.QANumForXiTai(Mainload.BuildIndex_click)[0].ToString());
 	}
 
 	private void XiZiNumShow()
 	{
-		base.transform.Find("TipB").GetComponent<Text>().text = AllText.Text_UIA[149][(int)Mainload.SetData[4]].Replace("@", this.ActorIndex_Selected.Count.ToString()).Replace("$", FormulaData.QANumForXiTai(Mainload.BuildIndex_click)[1].ToString());
+		base.transform.Find("TipB").GetComponent<Text>().text = AllText.Text_UIA[149][Mainload.SetData[4]].Replace("@", this.ActorIndex_Selected.Count.ToString()).Replace("$", FormulaData.QANumForXiTai(Mainload.BuildIndex_click)[1].ToString());
 	}
 
 	/// <summary>
@@ -193,7 +193,7 @@ public class H_XiTai_PanelA : MonoBehaviour
 		{
 			base.transform.Find("DataA").GetComponent<Text>().DOFade(1f, 0f);
 		}
-		base.transform.Find("DataA").GetComponent<Text>().text = AllText.Text_UIA[1344][(int)Mainload.SetData[4]].Replace("@", this.AddYi.ToString("f2"));
+		base.transform.Find("DataA").GetComponent<Text>().text = AllText.Text_UIA[1344][Mainload.SetData[4]].Replace("@", this.AddYi.ToString("f2"));
 	}
 
 	public void QuMuUpdateShow()
@@ -220,7 +220,7 @@ public class H_XiTai_PanelA : MonoBehaviour
 			Mainload.Tip_Show.Add(new List<string>
 			{
 				"1",
-				AllText.Text_TipShow[85][(int)Mainload.SetData[4]]
+				AllText.Text_TipShow[85][Mainload.SetData[4]]
 			});
 			return;
 		}
@@ -236,7 +236,7 @@ public class H_XiTai_PanelA : MonoBehaviour
 		Mainload.Tip_Show.Add(new List<string>
 		{
 			"1",
-			AllText.Text_TipShow[8][(int)Mainload.SetData[4]]
+			AllText.Text_TipShow[8][Mainload.SetData[4]]
 		});
 	}
 
