@@ -49,26 +49,26 @@ public class H_SiShu_PanelD : MonoBehaviour
             Destroy(transform.Find("AllCanSelect").Find("Viewport").Find("Content").GetChild(a).gameObject);
         }
 
-        // num counts only the shown members, so the grid packs with no gaps even though the names
+        // shownCount counts only the shown members, so the grid packs with no gaps even though the names
         // keep the real Member_now index.
-        int num = 0;
+        int shownCount = 0;
         for (int a = 0; a < Mainload.Member_now.Count; a++)
         {
             // Shows adults (age >= OldFenjie[1]) whose field 26 is neither "1" nor "3".
             if (int.Parse(Mainload.Member_now[a][6]) >= Mainload.OldFenjie[1] && Mainload.Member_now[a][26] != "1" && Mainload.Member_now[a][26] != "3")
             {
-                GameObject G_m = Instantiate(PerMemberBT);
-                G_m.name = a.ToString();
-                G_m.transform.GetComponent<PerMemberBT>().ShowId = 161;
-                G_m.transform.SetParent(transform.Find("AllCanSelect").Find("Viewport").Find("Content"));
-                G_m.transform.localScale = new Vector3(1, 1, 1);
-                G_m.transform.localPosition = new Vector3(52 + 92 * (num % 4), -65 - 115 * Mathf.FloorToInt(((float)num) / 4), 0);  //每行4个
-                num += 1;
+                GameObject memberCard = Instantiate(PerMemberBT);
+                memberCard.name = a.ToString();
+                memberCard.transform.GetComponent<PerMemberBT>().ShowId = 161;
+                memberCard.transform.SetParent(transform.Find("AllCanSelect").Find("Viewport").Find("Content"));
+                memberCard.transform.localScale = new Vector3(1, 1, 1);
+                memberCard.transform.localPosition = new Vector3(52 + 92 * (shownCount % 4), -65 - 115 * Mathf.FloorToInt(((float)shownCount) / 4), 0);  //每行4个
+                shownCount += 1;
             }
         }
         // The height is set after the loop because the shown count is only known then. 0 shown
         // leaves 65.
-        transform.Find("AllCanSelect").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 65 + 115 * Mathf.CeilToInt(((float)num) / 4));
+        transform.Find("AllCanSelect").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 65 + 115 * Mathf.CeilToInt(((float)shownCount) / 4));
     }
 
     public void SelectMemberBT(int MemberIndex)
