@@ -558,14 +558,14 @@ public partial class FormuAct : MonoBehaviour
 				string eventId = eventList[TrueRandom.GetRanom(eventList.Count)];
 				// The event info is eventId@clanIndex@memberId@0@1, because otherKey already holds
 				// two '@'-separated parts.
-				string infos_2 = eventId + "@" + otherKey + "@0@1";
+				string eventInfo = eventId + "@" + otherKey + "@0@1";
 				if (MemberNowClassID == 0)
 				{
-					CreateMemberEvent.AddMemberEvent(infos_2, -1, 0, MemberNowIndex, int.Parse(otherKey.Split('@')[0]), otherKey.Split('@')[1], false, true);
+					CreateMemberEvent.AddMemberEvent(eventInfo, -1, 0, MemberNowIndex, int.Parse(otherKey.Split('@')[0]), otherKey.Split('@')[1], false, true);
 				}
 				else if (MemberNowClassID == 1)
 				{
-					CreateMemberEvent.AddMemberEvent(infos_2, -1, 1, MemberNowIndex, int.Parse(otherKey.Split('@')[0]), otherKey.Split('@')[1], false, true);
+					CreateMemberEvent.AddMemberEvent(eventInfo, -1, 1, MemberNowIndex, int.Parse(otherKey.Split('@')[0]), otherKey.Split('@')[1], false, true);
 				}
 				// A raised event replaces any meal text with text 335 or 336, with @ replaced by
 				// the player member's name.
