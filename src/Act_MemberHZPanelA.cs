@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.Events;
 using UnityEngine.UI;
 /// <summary>
 /// This is the action list shown inside the Act_MemberHZ dialog. The parent supplies
@@ -27,48 +26,48 @@ public class Act_MemberHZPanelA : MonoBehaviour
 	/// </summary>
 	private void Start()
 	{
-		((UnityEvent)((Component)((Component)this).transform.Find("CloseBT")).GetComponent<Button>().onClick).AddListener((UnityAction)closeBT);
-		((UnityEvent)((Component)((Component)this).transform.Find("SelectA0")).GetComponent<Button>().onClick).AddListener((UnityAction)delegate
+		base.transform.Find("CloseBT").GetComponent<Button>().onClick.AddListener(closeBT);
+		base.transform.Find("SelectA0").GetComponent<Button>().onClick.AddListener(delegate
 		{
 			SelectBT("A0");
 		});
-		((UnityEvent)((Component)((Component)this).transform.Find("SelectA1")).GetComponent<Button>().onClick).AddListener((UnityAction)delegate
+		base.transform.Find("SelectA1").GetComponent<Button>().onClick.AddListener(delegate
 		{
 			SelectBT("A1");
 		});
-		((UnityEvent)((Component)((Component)this).transform.Find("SelectA2")).GetComponent<Button>().onClick).AddListener((UnityAction)delegate
+		base.transform.Find("SelectA2").GetComponent<Button>().onClick.AddListener(delegate
 		{
 			SelectBT("A2");
 		});
-		((UnityEvent)((Component)((Component)this).transform.Find("SelectA3")).GetComponent<Button>().onClick).AddListener((UnityAction)delegate
+		base.transform.Find("SelectA3").GetComponent<Button>().onClick.AddListener(delegate
 		{
 			SelectBT("A3");
 		});
-		((UnityEvent)((Component)((Component)this).transform.Find("SelectA4")).GetComponent<Button>().onClick).AddListener((UnityAction)delegate
+		base.transform.Find("SelectA4").GetComponent<Button>().onClick.AddListener(delegate
 		{
 			SelectBT("A4");
 		});
-		((UnityEvent)((Component)((Component)this).transform.Find("SelectA5")).GetComponent<Button>().onClick).AddListener((UnityAction)delegate
+		base.transform.Find("SelectA5").GetComponent<Button>().onClick.AddListener(delegate
 		{
 			SelectBT("A5");
 		});
-		((UnityEvent)((Component)((Component)this).transform.Find("SelectA7")).GetComponent<Button>().onClick).AddListener((UnityAction)delegate
+		base.transform.Find("SelectA7").GetComponent<Button>().onClick.AddListener(delegate
 		{
 			SelectBT("A7");
 		});
-		((UnityEvent)((Component)((Component)this).transform.Find("SelectA8")).GetComponent<Button>().onClick).AddListener((UnityAction)delegate
+		base.transform.Find("SelectA8").GetComponent<Button>().onClick.AddListener(delegate
 		{
 			SelectBT("A8");
 		});
-		((UnityEvent)((Component)((Component)this).transform.Find("SelectA9")).GetComponent<Button>().onClick).AddListener((UnityAction)delegate
+		base.transform.Find("SelectA9").GetComponent<Button>().onClick.AddListener(delegate
 		{
 			SelectBT("A9");
 		});
-		((UnityEvent)((Component)((Component)this).transform.Find("SelectA10")).GetComponent<Button>().onClick).AddListener((UnityAction)delegate
+		base.transform.Find("SelectA10").GetComponent<Button>().onClick.AddListener(delegate
 		{
 			SelectBT("A10");
 		});
-		((UnityEvent)((Component)((Component)this).transform.Find("SelectA11")).GetComponent<Button>().onClick).AddListener((UnityAction)delegate
+		base.transform.Find("SelectA11").GetComponent<Button>().onClick.AddListener(delegate
 		{
 			SelectBT("A11");
 		});
@@ -87,33 +86,33 @@ public class Act_MemberHZPanelA : MonoBehaviour
 	}
 	private void initShow()
 	{
-		((Component)((Component)this).transform.Find("TipA")).GetComponent<Text>().text = AllText.Text_UIA[1006][Mainload.SetData[4]];
-		((Component)((Component)this).transform.Find("SelectA1").Find("Text")).GetComponent<Text>().text = AllText.Text_UIA[1008][Mainload.SetData[4]];
-		((Component)((Component)this).transform.Find("SelectA2").Find("Text")).GetComponent<Text>().text = AllText.Text_UIA[1009][Mainload.SetData[4]];
-		((Component)((Component)this).transform.Find("SelectA3").Find("Text")).GetComponent<Text>().text = AllText.Text_UIA[1010][Mainload.SetData[4]];
-		((Component)((Component)this).transform.Find("SelectA4").Find("Text")).GetComponent<Text>().text = AllText.Text_UIA[1011][Mainload.SetData[4]];
-		((Component)((Component)this).transform.Find("SelectA5").Find("Text")).GetComponent<Text>().text = AllText.Text_UIA[979][Mainload.SetData[4]];
-		((Component)((Component)this).transform.Find("SelectA7").Find("Text")).GetComponent<Text>().text = AllText.Text_UIA[981][Mainload.SetData[4]];
-		((Component)((Component)this).transform.Find("SelectA8").Find("Text")).GetComponent<Text>().text = AllText.Text_UIA[1013][Mainload.SetData[4]];
-		((Component)((Component)this).transform.Find("SelectA9").Find("Text")).GetComponent<Text>().text = AllText.Text_UIA[1014][Mainload.SetData[4]];
-		((Component)((Component)this).transform.Find("SelectA11").Find("Text")).GetComponent<Text>().text = AllText.Text_UIA[1700][Mainload.SetData[4]];
+		base.transform.Find("TipA").GetComponent<Text>().text = AllText.Text_UIA[1006][Mainload.SetData[4]];
+		base.transform.Find("SelectA1").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[1008][Mainload.SetData[4]];
+		base.transform.Find("SelectA2").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[1009][Mainload.SetData[4]];
+		base.transform.Find("SelectA3").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[1010][Mainload.SetData[4]];
+		base.transform.Find("SelectA4").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[1011][Mainload.SetData[4]];
+		base.transform.Find("SelectA5").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[979][Mainload.SetData[4]];
+		base.transform.Find("SelectA7").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[981][Mainload.SetData[4]];
+		base.transform.Find("SelectA8").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[1013][Mainload.SetData[4]];
+		base.transform.Find("SelectA9").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[1014][Mainload.SetData[4]];
+		base.transform.Find("SelectA11").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[1700][Mainload.SetData[4]];
 	}
 	private void OnEnableData()
 	{
 		isSangOu_KingQu = false;
 		// MemberA_ClassID 0 indexes Member_King. Every other value indexes Member_King_qu with the
 		// same MemberIndexA.
-		if (((Component)((Component)this).transform.parent).GetComponent<Act_MemberHZ>().MemberA_ClassID == 0)
+		if (base.transform.parent.GetComponent<Act_MemberHZ>().MemberA_ClassID == 0)
 		{
 			// A10's label is set per enable rather than in initShow, because it depends on the
 			// member being visited.
-			if (Mainload.Member_King[((Component)((Component)this).transform.parent).GetComponent<Act_MemberHZ>().MemberIndexA][2].Split('|')[4] == "0")
+			if (Mainload.Member_King[base.transform.parent.GetComponent<Act_MemberHZ>().MemberIndexA][2].Split('|')[4] == "0")
 			{
-				((Component)((Component)this).transform.Find("SelectA10").Find("Text")).GetComponent<Text>().text = AllText.Text_UIA[1015][Mainload.SetData[4]];
+				base.transform.Find("SelectA10").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[1015][Mainload.SetData[4]];
 			}
 			else
 			{
-				((Component)((Component)this).transform.Find("SelectA10").Find("Text")).GetComponent<Text>().text = AllText.Text_UIA[1016][Mainload.SetData[4]];
+				base.transform.Find("SelectA10").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[1016][Mainload.SetData[4]];
 			}
 		}
 		else
@@ -121,7 +120,7 @@ public class Act_MemberHZPanelA : MonoBehaviour
 			// Starts true and becomes false once segment 9 of field 2 equals the id (column 0) of
 			// any Member_King entry. An empty Member_King therefore leaves it true.
 			isSangOu_KingQu = true;
-			int memberIndexA = ((Component)((Component)this).transform.parent).GetComponent<Act_MemberHZ>().MemberIndexA;
+			int memberIndexA = base.transform.parent.GetComponent<Act_MemberHZ>().MemberIndexA;
 			for (int i = 0; i < Mainload.Member_King.Count; i++)
 			{
 				if (Mainload.Member_King_qu[memberIndexA][2].Split('|')[9] == Mainload.Member_King[i][0])
@@ -130,7 +129,7 @@ public class Act_MemberHZPanelA : MonoBehaviour
 					break;
 				}
 			}
-			((Component)((Component)this).transform.Find("SelectA10").Find("Text")).GetComponent<Text>().text = AllText.Text_UIA[1016][Mainload.SetData[4]];
+			base.transform.Find("SelectA10").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[1016][Mainload.SetData[4]];
 		}
 		// Reset on every enable so values from a previous visitor never carry over. If
 		// MemberClass_BaifangKing is neither 0 nor 1, stamina stays 0 and both flags stay false.
@@ -166,103 +165,103 @@ public class Act_MemberHZPanelA : MonoBehaviour
 	}
 	private void OnEnableShow()
 	{
-		if (((Component)((Component)this).transform.parent).GetComponent<Act_MemberHZ>().MemberA_ClassID == 0)
+		if (base.transform.parent.GetComponent<Act_MemberHZ>().MemberA_ClassID == 0)
 		{
-			((Component)((Component)this).transform.Find("SelectA0").Find("Text")).GetComponent<Text>().text = AllText.Text_UIA[1007][Mainload.SetData[4]];
+			base.transform.Find("SelectA0").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[1007][Mainload.SetData[4]];
 			// Column 3 is compared against two thresholds in three bands. At or above
 			// OldFenjie[1], the per-member rules below decide A0 and A10. At or above
 			// OldFenjie[0], everything except A0 and A10 is enabled. Below that, everything is
 			// disabled. With OldFenjie[0] = 10 and OldFenjie[1] = 16, a value of 12 falls in the
 			// middle band. That band exists only when OldFenjie[0] < OldFenjie[1].
-			if (int.Parse(Mainload.Member_King[((Component)((Component)this).transform.parent).GetComponent<Act_MemberHZ>().MemberIndexA][3]) >= Mainload.OldFenjie[1])
+			if (int.Parse(Mainload.Member_King[base.transform.parent.GetComponent<Act_MemberHZ>().MemberIndexA][3]) >= Mainload.OldFenjie[1])
 			{
 				// When the second '@' part of field 9's first segment is "6", A0 and A10 are
 				// disabled. A1 to A11 are still enabled after this if/else.
-				if (Mainload.Member_King[((Component)((Component)this).transform.parent).GetComponent<Act_MemberHZ>().MemberIndexA][9].Split('|')[0].Split('@')[1] == "6")
+				if (Mainload.Member_King[base.transform.parent.GetComponent<Act_MemberHZ>().MemberIndexA][9].Split('|')[0].Split('@')[1] == "6")
 				{
-					((Selectable)((Component)((Component)this).transform.Find("SelectA0")).GetComponent<Button>()).interactable = false;
-					((Selectable)((Component)((Component)this).transform.Find("SelectA10")).GetComponent<Button>()).interactable = false;
+					((Selectable)base.transform.Find("SelectA0").GetComponent<Button>()).interactable = false;
+					((Selectable)base.transform.Find("SelectA10").GetComponent<Button>()).interactable = false;
 				}
 				else
 				{
 					// This is the same segment-4 test that picks label 1015 or 1016 in
 					// OnEnableData, so the A10 label and its enabled state always agree for class
 					// 0.
-					if (Mainload.Member_King[((Component)((Component)this).transform.parent).GetComponent<Act_MemberHZ>().MemberIndexA][2].Split('|')[4] == "0")
+					if (Mainload.Member_King[base.transform.parent.GetComponent<Act_MemberHZ>().MemberIndexA][2].Split('|')[4] == "0")
 					{
-						((Selectable)((Component)((Component)this).transform.Find("SelectA10")).GetComponent<Button>()).interactable = true;
+						((Selectable)base.transform.Find("SelectA10").GetComponent<Button>()).interactable = true;
 					}
 					else
 					{
-						((Selectable)((Component)((Component)this).transform.Find("SelectA10")).GetComponent<Button>()).interactable = false;
+						((Selectable)base.transform.Find("SelectA10").GetComponent<Button>()).interactable = false;
 					}
 					// A0 is enabled when column 20 is neither "1" nor "3". For "1" or "3", it is
 					// enabled only when segment 4 of field 2 is "1", the opposite of the A10 test
 					// just above.
-					if (Mainload.Member_King[((Component)((Component)this).transform.parent).GetComponent<Act_MemberHZ>().MemberIndexA][20] != "1" && Mainload.Member_King[((Component)((Component)this).transform.parent).GetComponent<Act_MemberHZ>().MemberIndexA][20] != "3")
+					if (Mainload.Member_King[base.transform.parent.GetComponent<Act_MemberHZ>().MemberIndexA][20] != "1" && Mainload.Member_King[base.transform.parent.GetComponent<Act_MemberHZ>().MemberIndexA][20] != "3")
 					{
-						((Selectable)((Component)((Component)this).transform.Find("SelectA0")).GetComponent<Button>()).interactable = true;
+						((Selectable)base.transform.Find("SelectA0").GetComponent<Button>()).interactable = true;
 					}
-					else if (Mainload.Member_King[((Component)((Component)this).transform.parent).GetComponent<Act_MemberHZ>().MemberIndexA][2].Split('|')[4] == "1")
+					else if (Mainload.Member_King[base.transform.parent.GetComponent<Act_MemberHZ>().MemberIndexA][2].Split('|')[4] == "1")
 					{
-						((Selectable)((Component)((Component)this).transform.Find("SelectA0")).GetComponent<Button>()).interactable = true;
+						((Selectable)base.transform.Find("SelectA0").GetComponent<Button>()).interactable = true;
 					}
 					else
 					{
-						((Selectable)((Component)((Component)this).transform.Find("SelectA0")).GetComponent<Button>()).interactable = false;
+						((Selectable)base.transform.Find("SelectA0").GetComponent<Button>()).interactable = false;
 					}
 				}
-				((Selectable)((Component)((Component)this).transform.Find("SelectA1")).GetComponent<Button>()).interactable = true;
-				((Selectable)((Component)((Component)this).transform.Find("SelectA2")).GetComponent<Button>()).interactable = true;
-				((Selectable)((Component)((Component)this).transform.Find("SelectA3")).GetComponent<Button>()).interactable = true;
-				((Selectable)((Component)((Component)this).transform.Find("SelectA4")).GetComponent<Button>()).interactable = true;
-				((Selectable)((Component)((Component)this).transform.Find("SelectA5")).GetComponent<Button>()).interactable = true;
-				((Selectable)((Component)((Component)this).transform.Find("SelectA7")).GetComponent<Button>()).interactable = true;
-				((Selectable)((Component)((Component)this).transform.Find("SelectA8")).GetComponent<Button>()).interactable = true;
-				((Selectable)((Component)((Component)this).transform.Find("SelectA9")).GetComponent<Button>()).interactable = true;
-				((Selectable)((Component)((Component)this).transform.Find("SelectA11")).GetComponent<Button>()).interactable = true;
+				((Selectable)base.transform.Find("SelectA1").GetComponent<Button>()).interactable = true;
+				((Selectable)base.transform.Find("SelectA2").GetComponent<Button>()).interactable = true;
+				((Selectable)base.transform.Find("SelectA3").GetComponent<Button>()).interactable = true;
+				((Selectable)base.transform.Find("SelectA4").GetComponent<Button>()).interactable = true;
+				((Selectable)base.transform.Find("SelectA5").GetComponent<Button>()).interactable = true;
+				((Selectable)base.transform.Find("SelectA7").GetComponent<Button>()).interactable = true;
+				((Selectable)base.transform.Find("SelectA8").GetComponent<Button>()).interactable = true;
+				((Selectable)base.transform.Find("SelectA9").GetComponent<Button>()).interactable = true;
+				((Selectable)base.transform.Find("SelectA11").GetComponent<Button>()).interactable = true;
 			}
-			else if (int.Parse(Mainload.Member_King[((Component)((Component)this).transform.parent).GetComponent<Act_MemberHZ>().MemberIndexA][3]) >= Mainload.OldFenjie[0])
+			else if (int.Parse(Mainload.Member_King[base.transform.parent.GetComponent<Act_MemberHZ>().MemberIndexA][3]) >= Mainload.OldFenjie[0])
 			{
-				((Selectable)((Component)((Component)this).transform.Find("SelectA0")).GetComponent<Button>()).interactable = false;
-				((Selectable)((Component)((Component)this).transform.Find("SelectA10")).GetComponent<Button>()).interactable = false;
-				((Selectable)((Component)((Component)this).transform.Find("SelectA1")).GetComponent<Button>()).interactable = true;
-				((Selectable)((Component)((Component)this).transform.Find("SelectA2")).GetComponent<Button>()).interactable = true;
-				((Selectable)((Component)((Component)this).transform.Find("SelectA3")).GetComponent<Button>()).interactable = true;
-				((Selectable)((Component)((Component)this).transform.Find("SelectA4")).GetComponent<Button>()).interactable = true;
-				((Selectable)((Component)((Component)this).transform.Find("SelectA5")).GetComponent<Button>()).interactable = true;
-				((Selectable)((Component)((Component)this).transform.Find("SelectA7")).GetComponent<Button>()).interactable = true;
-				((Selectable)((Component)((Component)this).transform.Find("SelectA8")).GetComponent<Button>()).interactable = true;
-				((Selectable)((Component)((Component)this).transform.Find("SelectA9")).GetComponent<Button>()).interactable = true;
-				((Selectable)((Component)((Component)this).transform.Find("SelectA11")).GetComponent<Button>()).interactable = true;
+				((Selectable)base.transform.Find("SelectA0").GetComponent<Button>()).interactable = false;
+				((Selectable)base.transform.Find("SelectA10").GetComponent<Button>()).interactable = false;
+				((Selectable)base.transform.Find("SelectA1").GetComponent<Button>()).interactable = true;
+				((Selectable)base.transform.Find("SelectA2").GetComponent<Button>()).interactable = true;
+				((Selectable)base.transform.Find("SelectA3").GetComponent<Button>()).interactable = true;
+				((Selectable)base.transform.Find("SelectA4").GetComponent<Button>()).interactable = true;
+				((Selectable)base.transform.Find("SelectA5").GetComponent<Button>()).interactable = true;
+				((Selectable)base.transform.Find("SelectA7").GetComponent<Button>()).interactable = true;
+				((Selectable)base.transform.Find("SelectA8").GetComponent<Button>()).interactable = true;
+				((Selectable)base.transform.Find("SelectA9").GetComponent<Button>()).interactable = true;
+				((Selectable)base.transform.Find("SelectA11").GetComponent<Button>()).interactable = true;
 			}
 			else
 			{
-				((Selectable)((Component)((Component)this).transform.Find("SelectA0")).GetComponent<Button>()).interactable = false;
-				((Selectable)((Component)((Component)this).transform.Find("SelectA10")).GetComponent<Button>()).interactable = false;
-				((Selectable)((Component)((Component)this).transform.Find("SelectA1")).GetComponent<Button>()).interactable = false;
-				((Selectable)((Component)((Component)this).transform.Find("SelectA2")).GetComponent<Button>()).interactable = false;
-				((Selectable)((Component)((Component)this).transform.Find("SelectA3")).GetComponent<Button>()).interactable = false;
-				((Selectable)((Component)((Component)this).transform.Find("SelectA4")).GetComponent<Button>()).interactable = false;
-				((Selectable)((Component)((Component)this).transform.Find("SelectA5")).GetComponent<Button>()).interactable = false;
-				((Selectable)((Component)((Component)this).transform.Find("SelectA7")).GetComponent<Button>()).interactable = false;
-				((Selectable)((Component)((Component)this).transform.Find("SelectA8")).GetComponent<Button>()).interactable = false;
-				((Selectable)((Component)((Component)this).transform.Find("SelectA9")).GetComponent<Button>()).interactable = false;
-				((Selectable)((Component)((Component)this).transform.Find("SelectA11")).GetComponent<Button>()).interactable = false;
+				((Selectable)base.transform.Find("SelectA0").GetComponent<Button>()).interactable = false;
+				((Selectable)base.transform.Find("SelectA10").GetComponent<Button>()).interactable = false;
+				((Selectable)base.transform.Find("SelectA1").GetComponent<Button>()).interactable = false;
+				((Selectable)base.transform.Find("SelectA2").GetComponent<Button>()).interactable = false;
+				((Selectable)base.transform.Find("SelectA3").GetComponent<Button>()).interactable = false;
+				((Selectable)base.transform.Find("SelectA4").GetComponent<Button>()).interactable = false;
+				((Selectable)base.transform.Find("SelectA5").GetComponent<Button>()).interactable = false;
+				((Selectable)base.transform.Find("SelectA7").GetComponent<Button>()).interactable = false;
+				((Selectable)base.transform.Find("SelectA8").GetComponent<Button>()).interactable = false;
+				((Selectable)base.transform.Find("SelectA9").GetComponent<Button>()).interactable = false;
+				((Selectable)base.transform.Find("SelectA11").GetComponent<Button>()).interactable = false;
 			}
 		}
 		else
 		{
-			int kingQuIndex = ((Component)((Component)this).transform.parent).GetComponent<Act_MemberHZ>().MemberIndexA;
+			int kingQuIndex = base.transform.parent.GetComponent<Act_MemberHZ>().MemberIndexA;
 			// This is only the starting state for A0. The isCanTingZheng and 1809 cases below can
 			// still enable it.
 			if (isSangOu_KingQu && Mainload.Member_King_qu[kingQuIndex][2].Split('|')[1] != "-1")
 			{
-				((Selectable)((Component)((Component)this).transform.Find("SelectA0")).GetComponent<Button>()).interactable = true;
+				((Selectable)base.transform.Find("SelectA0").GetComponent<Button>()).interactable = true;
 			}
 			else
 			{
-				((Selectable)((Component)((Component)this).transform.Find("SelectA0")).GetComponent<Button>()).interactable = false;
+				((Selectable)base.transform.Find("SelectA0").GetComponent<Button>()).interactable = false;
 			}
 			// Reset on every show, because SelectBT routes A0 to Act_MemberHD_B whenever this is
 			// true. A value left over from an earlier member would misroute the click. It is
@@ -300,39 +299,39 @@ public class Act_MemberHZPanelA : MonoBehaviour
 			}
 			if (isCanTingZheng)
 			{
-				((Component)((Component)this).transform.Find("SelectA0").Find("Text")).GetComponent<Text>().text = AllText.Text_UIA[1786][Mainload.SetData[4]];
-				((Selectable)((Component)((Component)this).transform.Find("SelectA0")).GetComponent<Button>()).interactable = true;
+				base.transform.Find("SelectA0").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[1786][Mainload.SetData[4]];
+				((Selectable)base.transform.Find("SelectA0").GetComponent<Button>()).interactable = true;
 			}
 			else
 			{
-				((Component)((Component)this).transform.Find("SelectA0").Find("Text")).GetComponent<Text>().text = AllText.Text_UIA[1007][Mainload.SetData[4]];
+				base.transform.Find("SelectA0").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[1007][Mainload.SetData[4]];
 			}
-			((Selectable)((Component)((Component)this).transform.Find("SelectA10")).GetComponent<Button>()).interactable = false;
-			((Selectable)((Component)((Component)this).transform.Find("SelectA1")).GetComponent<Button>()).interactable = true;
-			((Selectable)((Component)((Component)this).transform.Find("SelectA2")).GetComponent<Button>()).interactable = true;
-			((Selectable)((Component)((Component)this).transform.Find("SelectA3")).GetComponent<Button>()).interactable = true;
-			((Selectable)((Component)((Component)this).transform.Find("SelectA4")).GetComponent<Button>()).interactable = true;
-			((Selectable)((Component)((Component)this).transform.Find("SelectA5")).GetComponent<Button>()).interactable = true;
-			((Selectable)((Component)((Component)this).transform.Find("SelectA7")).GetComponent<Button>()).interactable = true;
-			((Selectable)((Component)((Component)this).transform.Find("SelectA8")).GetComponent<Button>()).interactable = true;
-			((Selectable)((Component)((Component)this).transform.Find("SelectA9")).GetComponent<Button>()).interactable = true;
-			((Selectable)((Component)((Component)this).transform.Find("SelectA11")).GetComponent<Button>()).interactable = true;
+			((Selectable)base.transform.Find("SelectA10").GetComponent<Button>()).interactable = false;
+			((Selectable)base.transform.Find("SelectA1").GetComponent<Button>()).interactable = true;
+			((Selectable)base.transform.Find("SelectA2").GetComponent<Button>()).interactable = true;
+			((Selectable)base.transform.Find("SelectA3").GetComponent<Button>()).interactable = true;
+			((Selectable)base.transform.Find("SelectA4").GetComponent<Button>()).interactable = true;
+			((Selectable)base.transform.Find("SelectA5").GetComponent<Button>()).interactable = true;
+			((Selectable)base.transform.Find("SelectA7").GetComponent<Button>()).interactable = true;
+			((Selectable)base.transform.Find("SelectA8").GetComponent<Button>()).interactable = true;
+			((Selectable)base.transform.Find("SelectA9").GetComponent<Button>()).interactable = true;
+			((Selectable)base.transform.Find("SelectA11").GetComponent<Button>()).interactable = true;
 			// This is the third outcome for A0. Neither flag is set and segment 1 is "-1", so
 			// label 1809 is shown with the button enabled. When isSangOu_KingQu is true and
 			// segment 1 is "-1" but isCanTingZheng is false, A0 keeps label 1007 and stays
 			// disabled from the check above.
-			if (!isSangOu_KingQu && !isCanTingZheng && Mainload.Member_King_qu[((Component)((Component)this).transform.parent).GetComponent<Act_MemberHZ>().MemberIndexA][2].Split('|')[1] == "-1")
+			if (!isSangOu_KingQu && !isCanTingZheng && Mainload.Member_King_qu[base.transform.parent.GetComponent<Act_MemberHZ>().MemberIndexA][2].Split('|')[1] == "-1")
 			{
-				((Component)((Component)this).transform.Find("SelectA0").Find("Text")).GetComponent<Text>().text = AllText.Text_UIA[1809][Mainload.SetData[4]];
-				((Selectable)((Component)((Component)this).transform.Find("SelectA0")).GetComponent<Button>()).interactable = true;
+				base.transform.Find("SelectA0").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[1809][Mainload.SetData[4]];
+				((Selectable)base.transform.Find("SelectA0").GetComponent<Button>()).interactable = true;
 			}
 		}
 		// This override runs last and applies to both member classes. It must stay after the
 		// branches above, or their interactable = true assignments would re-enable A0 and A10.
 		if (Mainload.FamilyData[9] == "1")
 		{
-			((Selectable)((Component)((Component)this).transform.Find("SelectA0")).GetComponent<Button>()).interactable = false;
-			((Selectable)((Component)((Component)this).transform.Find("SelectA10")).GetComponent<Button>()).interactable = false;
+			((Selectable)base.transform.Find("SelectA0").GetComponent<Button>()).interactable = false;
+			((Selectable)base.transform.Find("SelectA10").GetComponent<Button>()).interactable = false;
 		}
 	}
 	private void SelectBT(string id)
@@ -341,32 +340,32 @@ public class Act_MemberHZPanelA : MonoBehaviour
 		{
 			// A0 for class 1 skips the stamina check and does not set ActID_Click. A10, and A0 for
 			// every other class, record the id and open PanelB, also without a stamina check.
-			if (id == "A0" && ((Component)((Component)this).transform.parent).GetComponent<Act_MemberHZ>().MemberA_ClassID == 1)
+			if (id == "A0" && base.transform.parent.GetComponent<Act_MemberHZ>().MemberA_ClassID == 1)
 			{
 				if (isCanTingZheng)
 				{
-					((Component)((Component)this).transform.parent.parent.Find("Act_MemberHD_B")).gameObject.SetActive(true);
-					((Component)((Component)this).transform.parent).gameObject.SetActive(false);
+					base.transform.parent.parent.Find("Act_MemberHD_B").gameObject.SetActive(true);
+					base.transform.parent.gameObject.SetActive(false);
 					// Returning here skips deactivating this panel, so its own active flag stays
 					// on under the now inactive parent. When the parent is shown again, this panel
 					// is the one that reappears and its OnEnable reruns.
 					return;
 				}
-				else if (Mainload.Member_King_qu[((Component)((Component)this).transform.parent).GetComponent<Act_MemberHZ>().MemberIndexA][18].Split('|')[0].Split('@')[1] == "5" || Mainload.Member_King_qu[((Component)((Component)this).transform.parent).GetComponent<Act_MemberHZ>().MemberIndexA][18].Split('|')[0].Split('@')[1] == "8")
+				else if (Mainload.Member_King_qu[base.transform.parent.GetComponent<Act_MemberHZ>().MemberIndexA][18].Split('|')[0].Split('@')[1] == "5" || Mainload.Member_King_qu[base.transform.parent.GetComponent<Act_MemberHZ>().MemberIndexA][18].Split('|')[0].Split('@')[1] == "8")
 				{
-					((Component)((Component)this).transform.parent.Find("PanelH")).gameObject.SetActive(true);
+					base.transform.parent.Find("PanelH").gameObject.SetActive(true);
 				}
 				else
 				{
-					((Component)((Component)this).transform.parent.Find("PanelG")).gameObject.SetActive(true);
+					base.transform.parent.Find("PanelG").gameObject.SetActive(true);
 				}
-				((Component)this).gameObject.SetActive(false);
+				base.gameObject.SetActive(false);
 			}
 			else
 			{
-				((Component)((Component)this).transform.parent).GetComponent<Act_MemberHZ>().ActID_Click = id;
-				((Component)((Component)this).transform.parent.Find("PanelB")).gameObject.SetActive(true);
-				((Component)this).gameObject.SetActive(false);
+				base.transform.parent.GetComponent<Act_MemberHZ>().ActID_Click = id;
+				base.transform.parent.Find("PanelB").gameObject.SetActive(true);
+				base.gameObject.SetActive(false);
 			}
 		}
 		else if (id == "A1")
@@ -375,9 +374,9 @@ public class Act_MemberHZPanelA : MonoBehaviour
 			// of 20, a stamina of 19 only queues tip 163 and nothing opens.
 			if (Tili_BaiFang >= Mainload.TiliCost[Mainload.TiliCostIndex])
 			{
-				((Component)((Component)this).transform.parent).GetComponent<Act_MemberHZ>().ActID_Click = id;
-				((Component)((Component)this).transform.parent.Find("PanelC")).gameObject.SetActive(true);
-				((Component)this).gameObject.SetActive(false);
+				base.transform.parent.GetComponent<Act_MemberHZ>().ActID_Click = id;
+				base.transform.parent.Find("PanelC").gameObject.SetActive(true);
+				base.gameObject.SetActive(false);
 			}
 			else
 			{
@@ -395,26 +394,26 @@ public class Act_MemberHZPanelA : MonoBehaviour
 			// value per member class.
 			if (Tili_BaiFang >= Mainload.TiliCost[Mainload.TiliCostIndex])
 			{
-				((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().ShijiaIndexA = -2;
-				((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().MemberIndexA = ((Component)((Component)this).transform.parent).GetComponent<Act_MemberHZ>().MemberIndexA;
-				((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().ShijiaIndexB = -1;
-				((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().MemberIndexB = Mainload.MemberIndex_BaifangKing;
-				((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().MemberB_ClassID = Mainload.MemberClass_BaifangKing;
+				base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().ShijiaIndexA = -2;
+				base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().MemberIndexA = base.transform.parent.GetComponent<Act_MemberHZ>().MemberIndexA;
+				base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().ShijiaIndexB = -1;
+				base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().MemberIndexB = Mainload.MemberIndex_BaifangKing;
+				base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().MemberB_ClassID = Mainload.MemberClass_BaifangKing;
 				// MemberA_ClassID 0 takes the first ShowID, and any other class takes the second.
 				// The same split recurs in every action below.
-				if (((Component)((Component)this).transform.parent).GetComponent<Act_MemberHZ>().MemberA_ClassID == 0)
+				if (base.transform.parent.GetComponent<Act_MemberHZ>().MemberA_ClassID == 0)
 				{
-					((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().ShowID = 136;
+					base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().ShowID = 136;
 				}
 				else
 				{
-					((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().ShowID = 137;
+					base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().ShowID = 137;
 				}
-				((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).gameObject.SetActive(true);
-				((Component)((Component)this).transform.parent.parent).SendMessage("CloseMemberPanel");
-				((Component)((Component)this).transform.parent.Find("PanelA")).gameObject.SetActive(true);
-				((Component)this).gameObject.SetActive(false);
-				((Component)((Component)this).transform.parent).gameObject.SetActive(false);
+				base.transform.parent.parent.Find("ActShowPanelA").gameObject.SetActive(true);
+				base.transform.parent.parent.SendMessage("CloseMemberPanel");
+				base.transform.parent.Find("PanelA").gameObject.SetActive(true);
+				base.gameObject.SetActive(false);
+				base.transform.parent.gameObject.SetActive(false);
 			}
 			else
 			{
@@ -429,24 +428,24 @@ public class Act_MemberHZPanelA : MonoBehaviour
 		{
 			if (Tili_BaiFang >= Mainload.TiliCost[Mainload.TiliCostIndex])
 			{
-				((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().ShijiaIndexA = -2;
-				((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().MemberIndexA = ((Component)((Component)this).transform.parent).GetComponent<Act_MemberHZ>().MemberIndexA;
-				((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().ShijiaIndexB = -1;
-				((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().MemberIndexB = Mainload.MemberIndex_BaifangKing;
-				((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().MemberB_ClassID = Mainload.MemberClass_BaifangKing;
-				if (((Component)((Component)this).transform.parent).GetComponent<Act_MemberHZ>().MemberA_ClassID == 0)
+				base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().ShijiaIndexA = -2;
+				base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().MemberIndexA = base.transform.parent.GetComponent<Act_MemberHZ>().MemberIndexA;
+				base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().ShijiaIndexB = -1;
+				base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().MemberIndexB = Mainload.MemberIndex_BaifangKing;
+				base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().MemberB_ClassID = Mainload.MemberClass_BaifangKing;
+				if (base.transform.parent.GetComponent<Act_MemberHZ>().MemberA_ClassID == 0)
 				{
-					((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().ShowID = 140;
+					base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().ShowID = 140;
 				}
 				else
 				{
-					((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().ShowID = 141;
+					base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().ShowID = 141;
 				}
-				((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).gameObject.SetActive(true);
-				((Component)((Component)this).transform.parent.parent).SendMessage("CloseMemberPanel");
-				((Component)((Component)this).transform.parent.Find("PanelA")).gameObject.SetActive(true);
-				((Component)this).gameObject.SetActive(false);
-				((Component)((Component)this).transform.parent).gameObject.SetActive(false);
+				base.transform.parent.parent.Find("ActShowPanelA").gameObject.SetActive(true);
+				base.transform.parent.parent.SendMessage("CloseMemberPanel");
+				base.transform.parent.Find("PanelA").gameObject.SetActive(true);
+				base.gameObject.SetActive(false);
+				base.transform.parent.gameObject.SetActive(false);
 			}
 			else
 			{
@@ -461,24 +460,24 @@ public class Act_MemberHZPanelA : MonoBehaviour
 		{
 			if (Tili_BaiFang >= Mainload.TiliCost[Mainload.TiliCostIndex])
 			{
-				((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().ShijiaIndexA = -2;
-				((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().MemberIndexA = ((Component)((Component)this).transform.parent).GetComponent<Act_MemberHZ>().MemberIndexA;
-				((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().ShijiaIndexB = -1;
-				((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().MemberIndexB = Mainload.MemberIndex_BaifangKing;
-				((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().MemberB_ClassID = Mainload.MemberClass_BaifangKing;
-				if (((Component)((Component)this).transform.parent).GetComponent<Act_MemberHZ>().MemberA_ClassID == 0)
+				base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().ShijiaIndexA = -2;
+				base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().MemberIndexA = base.transform.parent.GetComponent<Act_MemberHZ>().MemberIndexA;
+				base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().ShijiaIndexB = -1;
+				base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().MemberIndexB = Mainload.MemberIndex_BaifangKing;
+				base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().MemberB_ClassID = Mainload.MemberClass_BaifangKing;
+				if (base.transform.parent.GetComponent<Act_MemberHZ>().MemberA_ClassID == 0)
 				{
-					((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().ShowID = 144;
+					base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().ShowID = 144;
 				}
 				else
 				{
-					((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().ShowID = 145;
+					base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().ShowID = 145;
 				}
-				((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).gameObject.SetActive(true);
-				((Component)((Component)this).transform.parent.parent).SendMessage("CloseMemberPanel");
-				((Component)((Component)this).transform.parent.Find("PanelA")).gameObject.SetActive(true);
-				((Component)this).gameObject.SetActive(false);
-				((Component)((Component)this).transform.parent).gameObject.SetActive(false);
+				base.transform.parent.parent.Find("ActShowPanelA").gameObject.SetActive(true);
+				base.transform.parent.parent.SendMessage("CloseMemberPanel");
+				base.transform.parent.Find("PanelA").gameObject.SetActive(true);
+				base.gameObject.SetActive(false);
+				base.transform.parent.gameObject.SetActive(false);
 			}
 			else
 			{
@@ -493,24 +492,24 @@ public class Act_MemberHZPanelA : MonoBehaviour
 		{
 			if (Tili_BaiFang >= Mainload.TiliCost[Mainload.TiliCostIndex])
 			{
-				((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().ShijiaIndexA = -2;
-				((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().MemberIndexA = ((Component)((Component)this).transform.parent).GetComponent<Act_MemberHZ>().MemberIndexA;
-				((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().ShijiaIndexB = -1;
-				((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().MemberIndexB = Mainload.MemberIndex_BaifangKing;
-				((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().MemberB_ClassID = Mainload.MemberClass_BaifangKing;
-				if (((Component)((Component)this).transform.parent).GetComponent<Act_MemberHZ>().MemberA_ClassID == 0)
+				base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().ShijiaIndexA = -2;
+				base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().MemberIndexA = base.transform.parent.GetComponent<Act_MemberHZ>().MemberIndexA;
+				base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().ShijiaIndexB = -1;
+				base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().MemberIndexB = Mainload.MemberIndex_BaifangKing;
+				base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().MemberB_ClassID = Mainload.MemberClass_BaifangKing;
+				if (base.transform.parent.GetComponent<Act_MemberHZ>().MemberA_ClassID == 0)
 				{
-					((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().ShowID = 149;
+					base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().ShowID = 149;
 				}
 				else
 				{
-					((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().ShowID = 125;
+					base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().ShowID = 125;
 				}
-				((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).gameObject.SetActive(true);
-				((Component)((Component)this).transform.parent.parent).SendMessage("CloseMemberPanel");
-				((Component)((Component)this).transform.parent.Find("PanelA")).gameObject.SetActive(true);
-				((Component)this).gameObject.SetActive(false);
-				((Component)((Component)this).transform.parent).gameObject.SetActive(false);
+				base.transform.parent.parent.Find("ActShowPanelA").gameObject.SetActive(true);
+				base.transform.parent.parent.SendMessage("CloseMemberPanel");
+				base.transform.parent.Find("PanelA").gameObject.SetActive(true);
+				base.gameObject.SetActive(false);
+				base.transform.parent.gameObject.SetActive(false);
 			}
 			else
 			{
@@ -525,24 +524,24 @@ public class Act_MemberHZPanelA : MonoBehaviour
 		{
 			if (Tili_BaiFang >= Mainload.TiliCost[Mainload.TiliCostIndex])
 			{
-				((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().ShijiaIndexA = -2;
-				((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().MemberIndexA = ((Component)((Component)this).transform.parent).GetComponent<Act_MemberHZ>().MemberIndexA;
-				((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().ShijiaIndexB = -1;
-				((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().MemberIndexB = Mainload.MemberIndex_BaifangKing;
-				((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().MemberB_ClassID = Mainload.MemberClass_BaifangKing;
-				if (((Component)((Component)this).transform.parent).GetComponent<Act_MemberHZ>().MemberA_ClassID == 0)
+				base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().ShijiaIndexA = -2;
+				base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().MemberIndexA = base.transform.parent.GetComponent<Act_MemberHZ>().MemberIndexA;
+				base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().ShijiaIndexB = -1;
+				base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().MemberIndexB = Mainload.MemberIndex_BaifangKing;
+				base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().MemberB_ClassID = Mainload.MemberClass_BaifangKing;
+				if (base.transform.parent.GetComponent<Act_MemberHZ>().MemberA_ClassID == 0)
 				{
-					((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().ShowID = 147;
+					base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().ShowID = 147;
 				}
 				else
 				{
-					((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().ShowID = 126;
+					base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().ShowID = 126;
 				}
-				((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).gameObject.SetActive(true);
-				((Component)((Component)this).transform.parent.parent).SendMessage("CloseMemberPanel");
-				((Component)((Component)this).transform.parent.Find("PanelA")).gameObject.SetActive(true);
-				((Component)this).gameObject.SetActive(false);
-				((Component)((Component)this).transform.parent).gameObject.SetActive(false);
+				base.transform.parent.parent.Find("ActShowPanelA").gameObject.SetActive(true);
+				base.transform.parent.parent.SendMessage("CloseMemberPanel");
+				base.transform.parent.Find("PanelA").gameObject.SetActive(true);
+				base.gameObject.SetActive(false);
+				base.transform.parent.gameObject.SetActive(false);
 			}
 			else
 			{
@@ -559,21 +558,21 @@ public class Act_MemberHZPanelA : MonoBehaviour
 			// member panel is left open.
 			if (Tili_BaiFang >= Mainload.TiliCost[Mainload.TiliCostIndex])
 			{
-				((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().ShijiaIndexA = -2;
-				((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().MemberIndexA = ((Component)((Component)this).transform.parent).GetComponent<Act_MemberHZ>().MemberIndexA;
-				((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().ShijiaIndexB = -1;
-				((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().MemberIndexB = Mainload.MemberIndex_BaifangKing;
-				((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().MemberB_ClassID = Mainload.MemberClass_BaifangKing;
-				if (((Component)((Component)this).transform.parent).GetComponent<Act_MemberHZ>().MemberA_ClassID == 0)
+				base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().ShijiaIndexA = -2;
+				base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().MemberIndexA = base.transform.parent.GetComponent<Act_MemberHZ>().MemberIndexA;
+				base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().ShijiaIndexB = -1;
+				base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().MemberIndexB = Mainload.MemberIndex_BaifangKing;
+				base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().MemberB_ClassID = Mainload.MemberClass_BaifangKing;
+				if (base.transform.parent.GetComponent<Act_MemberHZ>().MemberA_ClassID == 0)
 				{
-					((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().ShowID = 109;
+					base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().ShowID = 109;
 				}
 				else
 				{
-					((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().ShowID = 110;
+					base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().ShowID = 110;
 				}
-				((Component)((Component)this).transform.parent.Find("PanelE")).gameObject.SetActive(true);
-				((Component)this).gameObject.SetActive(false);
+				base.transform.parent.Find("PanelE").gameObject.SetActive(true);
+				base.gameObject.SetActive(false);
 			}
 			else
 			{
@@ -592,24 +591,24 @@ public class Act_MemberHZPanelA : MonoBehaviour
 				// only tip 163, never tip 350.
 				if (ishaveWuShu)
 				{
-					((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().ShijiaIndexA = -2;
-					((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().MemberIndexA = ((Component)((Component)this).transform.parent).GetComponent<Act_MemberHZ>().MemberIndexA;
-					((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().ShijiaIndexB = -1;
-					((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().MemberIndexB = Mainload.MemberIndex_BaifangKing;
-					((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().MemberB_ClassID = Mainload.MemberClass_BaifangKing;
-					if (((Component)((Component)this).transform.parent).GetComponent<Act_MemberHZ>().MemberA_ClassID == 0)
+					base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().ShijiaIndexA = -2;
+					base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().MemberIndexA = base.transform.parent.GetComponent<Act_MemberHZ>().MemberIndexA;
+					base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().ShijiaIndexB = -1;
+					base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().MemberIndexB = Mainload.MemberIndex_BaifangKing;
+					base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().MemberB_ClassID = Mainload.MemberClass_BaifangKing;
+					if (base.transform.parent.GetComponent<Act_MemberHZ>().MemberA_ClassID == 0)
 					{
-						((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().ShowID = 111;
+						base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().ShowID = 111;
 					}
 					else
 					{
-						((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().ShowID = 112;
+						base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().ShowID = 112;
 					}
-					((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).gameObject.SetActive(true);
-					((Component)((Component)this).transform.parent.parent).SendMessage("CloseMemberPanel");
-					((Component)((Component)this).transform.parent.Find("PanelA")).gameObject.SetActive(true);
-					((Component)this).gameObject.SetActive(false);
-					((Component)((Component)this).transform.parent).gameObject.SetActive(false);
+					base.transform.parent.parent.Find("ActShowPanelA").gameObject.SetActive(true);
+					base.transform.parent.parent.SendMessage("CloseMemberPanel");
+					base.transform.parent.Find("PanelA").gameObject.SetActive(true);
+					base.gameObject.SetActive(false);
+					base.transform.parent.gameObject.SetActive(false);
 				}
 				else
 				{
@@ -644,24 +643,24 @@ public class Act_MemberHZPanelA : MonoBehaviour
 				// stamina always gets tip 377 here.
 				if (isLiBuShangShu)
 				{
-					((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().ShijiaIndexA = -2;
-					((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().MemberIndexA = ((Component)((Component)this).transform.parent).GetComponent<Act_MemberHZ>().MemberIndexA;
-					((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().ShijiaIndexB = -1;
-					((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().MemberIndexB = Mainload.MemberIndex_BaifangKing;
-					((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().MemberB_ClassID = Mainload.MemberClass_BaifangKing;
-					if (((Component)((Component)this).transform.parent).GetComponent<Act_MemberHZ>().MemberA_ClassID == 0)
+					base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().ShijiaIndexA = -2;
+					base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().MemberIndexA = base.transform.parent.GetComponent<Act_MemberHZ>().MemberIndexA;
+					base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().ShijiaIndexB = -1;
+					base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().MemberIndexB = Mainload.MemberIndex_BaifangKing;
+					base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().MemberB_ClassID = Mainload.MemberClass_BaifangKing;
+					if (base.transform.parent.GetComponent<Act_MemberHZ>().MemberA_ClassID == 0)
 					{
-						((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().ShowID = 113;
+						base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().ShowID = 113;
 					}
 					else
 					{
-						((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).GetComponent<ActShowPanelA>().ShowID = 114;
+						base.transform.parent.parent.Find("ActShowPanelA").GetComponent<ActShowPanelA>().ShowID = 114;
 					}
-					((Component)((Component)this).transform.parent.parent.Find("ActShowPanelA")).gameObject.SetActive(true);
-					((Component)((Component)this).transform.parent.parent).SendMessage("CloseMemberPanel");
-					((Component)((Component)this).transform.parent.Find("PanelA")).gameObject.SetActive(true);
-					((Component)this).gameObject.SetActive(false);
-					((Component)((Component)this).transform.parent).gameObject.SetActive(false);
+					base.transform.parent.parent.Find("ActShowPanelA").gameObject.SetActive(true);
+					base.transform.parent.parent.SendMessage("CloseMemberPanel");
+					base.transform.parent.Find("PanelA").gameObject.SetActive(true);
+					base.gameObject.SetActive(false);
+					base.transform.parent.gameObject.SetActive(false);
 				}
 				else
 				{
@@ -688,6 +687,6 @@ public class Act_MemberHZPanelA : MonoBehaviour
 	/// </summary>
 	private void closeBT()
 	{
-		((Component)((Component)this).transform.parent).gameObject.SetActive(false);
+		base.transform.parent.gameObject.SetActive(false);
 	}
 }

@@ -1,6 +1,5 @@
 using DG.Tweening;
 using UnityEngine;
-using UnityEngine.Events;
 using UnityEngine.UI;
 
 /// <summary>
@@ -66,12 +65,12 @@ public class Event_20_PanelY : MonoBehaviour
 	/// </summary>
 	private void Start()
 	{
-		((UnityEvent)((Component)base.transform.Find("CloseBT")).GetComponent<Button>().onClick).AddListener(CloseBT);
-		((UnityEvent)((Component)base.transform.Find("SelectA")).GetComponent<Button>().onClick).AddListener(delegate
+		base.transform.Find("CloseBT").GetComponent<Button>().onClick.AddListener(CloseBT);
+		base.transform.Find("SelectA").GetComponent<Button>().onClick.AddListener(delegate
 		{
 			Select_0_A(50);
 		});
-		((UnityEvent)((Component)base.transform.Find("SelectB")).GetComponent<Button>().onClick).AddListener(delegate
+		base.transform.Find("SelectB").GetComponent<Button>().onClick.AddListener(delegate
 		{
 			Select_0_B(50);
 		});
@@ -392,10 +391,10 @@ public class Event_20_PanelY : MonoBehaviour
 
 	private void OnEnableShow()
 	{
-		((Component)base.transform.Find("TipG")).GetComponent<Text>().text = AllText.Text_UIA[595][Mainload.SetData[4]];
-		((Component)base.transform.Find("TipA")).GetComponent<Text>().text = AllText.Text_UIA[596][Mainload.SetData[4]];
-		((Component)base.transform.Find("TipB")).GetComponent<Text>().text = AllText.Text_UIA[597][Mainload.SetData[4]];
-		((Component)base.transform.Find("Info")).GetComponent<Text>().text = AllText.Text_AllMemberEvent[int.Parse(Event_Data[0].Split('~')[1])][Mainload.SetData[4]].Split('|')[2].Replace("@", ShijiaName_A).Replace("$", MemberName_A).Replace("~", ShijiaName_B)
+		base.transform.Find("TipG").GetComponent<Text>().text = AllText.Text_UIA[595][Mainload.SetData[4]];
+		base.transform.Find("TipA").GetComponent<Text>().text = AllText.Text_UIA[596][Mainload.SetData[4]];
+		base.transform.Find("TipB").GetComponent<Text>().text = AllText.Text_UIA[597][Mainload.SetData[4]];
+		base.transform.Find("Info").GetComponent<Text>().text = AllText.Text_AllMemberEvent[int.Parse(Event_Data[0].Split('~')[1])][Mainload.SetData[4]].Split('|')[2].Replace("@", ShijiaName_A).Replace("$", MemberName_A).Replace("~", ShijiaName_B)
 			.Replace("^", MemberName_B)
 			.Replace("￥", Event_Data[1]);
 		// Object.Destroy only removes objects at the end of the frame, so childCount stays fixed
@@ -403,21 +402,21 @@ public class Event_20_PanelY : MonoBehaviour
 		// sit beside the new ones.
 		for (int i = 0; i < base.transform.Find("MemberG").childCount; i++)
 		{
-			Object.Destroy(((Component)base.transform.Find("MemberG").GetChild(i)).gameObject);
+			Object.Destroy(base.transform.Find("MemberG").GetChild(i).gameObject);
 		}
 		for (int j = 0; j < base.transform.Find("MemberA").childCount; j++)
 		{
-			Object.Destroy(((Component)base.transform.Find("MemberA").GetChild(j)).gameObject);
+			Object.Destroy(base.transform.Find("MemberA").GetChild(j).gameObject);
 		}
 		for (int k = 0; k < base.transform.Find("MemberB").childCount; k++)
 		{
-			Object.Destroy(((Component)base.transform.Find("MemberB").GetChild(k)).gameObject);
+			Object.Destroy(base.transform.Find("MemberB").GetChild(k).gameObject);
 		}
 		// The official was found in Member_now, so its card uses ShowId 15, the same as an
 		// own-clan member. Each card's object name carries the list index.
 		GameObject guanMember = Object.Instantiate(PerMemberBTA);
-		((Object)guanMember).name = MemberIndex_Guan.ToString();
-		((Component)guanMember.transform).GetComponent<PerMemberBT>().ShowId = 15;
+		guanMember.name = MemberIndex_Guan.ToString();
+		guanMember.transform.GetComponent<PerMemberBT>().ShowId = 15;
 		guanMember.transform.SetParent(base.transform.Find("MemberG"));
 		// SetParent keeps the world transform by default, so scale and position are reset
 		// afterwards to sit at the holder's origin at unit size.
@@ -428,9 +427,9 @@ public class Event_20_PanelY : MonoBehaviour
 		if (MemberClass_A == 0)
 		{
 			GameObject memberA = Object.Instantiate(PerMemberBTA);
-			((Object)memberA).name = MemberIndex_A.ToString();
-			((Component)memberA.transform).GetComponent<PerMemberBT>().ShowId = 14;
-			((Component)memberA.transform).GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex_A;
+			memberA.name = MemberIndex_A.ToString();
+			memberA.transform.GetComponent<PerMemberBT>().ShowId = 14;
+			memberA.transform.GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex_A;
 			memberA.transform.SetParent(base.transform.Find("MemberA"));
 			memberA.transform.localScale = new Vector3(1f, 1f, 1f);
 			memberA.transform.localPosition = new Vector3(0f, 0f, 0f);
@@ -438,9 +437,9 @@ public class Event_20_PanelY : MonoBehaviour
 		else if (MemberClass_A == 1)
 		{
 			GameObject memberA = Object.Instantiate(PerMemberBTA);
-			((Object)memberA).name = MemberIndex_A.ToString();
-			((Component)memberA.transform).GetComponent<PerMemberBT>().ShowId = 61;
-			((Component)memberA.transform).GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex_A;
+			memberA.name = MemberIndex_A.ToString();
+			memberA.transform.GetComponent<PerMemberBT>().ShowId = 61;
+			memberA.transform.GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex_A;
 			memberA.transform.SetParent(base.transform.Find("MemberA"));
 			memberA.transform.localScale = new Vector3(1f, 1f, 1f);
 			memberA.transform.localPosition = new Vector3(0f, 0f, 0f);
@@ -448,8 +447,8 @@ public class Event_20_PanelY : MonoBehaviour
 		else if (MemberClass_A == 2)
 		{
 			GameObject memberA = Object.Instantiate(PerMemberBTA);
-			((Object)memberA).name = MemberIndex_A.ToString();
-			((Component)memberA.transform).GetComponent<PerMemberBT>().ShowId = 15;
+			memberA.name = MemberIndex_A.ToString();
+			memberA.transform.GetComponent<PerMemberBT>().ShowId = 15;
 			memberA.transform.SetParent(base.transform.Find("MemberA"));
 			memberA.transform.localScale = new Vector3(1f, 1f, 1f);
 			memberA.transform.localPosition = new Vector3(0f, 0f, 0f);
@@ -457,8 +456,8 @@ public class Event_20_PanelY : MonoBehaviour
 		else if (MemberClass_A == 3)
 		{
 			GameObject memberA = Object.Instantiate(PerMemberBTA);
-			((Object)memberA).name = MemberIndex_A.ToString();
-			((Component)memberA.transform).GetComponent<PerMemberBT>().ShowId = 7;
+			memberA.name = MemberIndex_A.ToString();
+			memberA.transform.GetComponent<PerMemberBT>().ShowId = 7;
 			memberA.transform.SetParent(base.transform.Find("MemberA"));
 			memberA.transform.localScale = new Vector3(1f, 1f, 1f);
 			memberA.transform.localPosition = new Vector3(0f, 0f, 0f);
@@ -466,9 +465,9 @@ public class Event_20_PanelY : MonoBehaviour
 		if (MemberClass_B == 0)
 		{
 			GameObject memberB = Object.Instantiate(PerMemberBTA);
-			((Object)memberB).name = MemberIndex_B.ToString();
-			((Component)memberB.transform).GetComponent<PerMemberBT>().ShowId = 14;
-			((Component)memberB.transform).GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex_B;
+			memberB.name = MemberIndex_B.ToString();
+			memberB.transform.GetComponent<PerMemberBT>().ShowId = 14;
+			memberB.transform.GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex_B;
 			memberB.transform.SetParent(base.transform.Find("MemberB"));
 			memberB.transform.localScale = new Vector3(1f, 1f, 1f);
 			memberB.transform.localPosition = new Vector3(0f, 0f, 0f);
@@ -476,9 +475,9 @@ public class Event_20_PanelY : MonoBehaviour
 		else if (MemberClass_B == 1)
 		{
 			GameObject memberB = Object.Instantiate(PerMemberBTA);
-			((Object)memberB).name = MemberIndex_B.ToString();
-			((Component)memberB.transform).GetComponent<PerMemberBT>().ShowId = 61;
-			((Component)memberB.transform).GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex_B;
+			memberB.name = MemberIndex_B.ToString();
+			memberB.transform.GetComponent<PerMemberBT>().ShowId = 61;
+			memberB.transform.GetComponent<PerMemberBT>().ShijiaIndex = ShijiaIndex_B;
 			memberB.transform.SetParent(base.transform.Find("MemberB"));
 			memberB.transform.localScale = new Vector3(1f, 1f, 1f);
 			memberB.transform.localPosition = new Vector3(0f, 0f, 0f);
@@ -486,8 +485,8 @@ public class Event_20_PanelY : MonoBehaviour
 		else if (MemberClass_B == 2)
 		{
 			GameObject memberB = Object.Instantiate(PerMemberBTA);
-			((Object)memberB).name = MemberIndex_B.ToString();
-			((Component)memberB.transform).GetComponent<PerMemberBT>().ShowId = 15;
+			memberB.name = MemberIndex_B.ToString();
+			memberB.transform.GetComponent<PerMemberBT>().ShowId = 15;
 			memberB.transform.SetParent(base.transform.Find("MemberB"));
 			memberB.transform.localScale = new Vector3(1f, 1f, 1f);
 			memberB.transform.localPosition = new Vector3(0f, 0f, 0f);
@@ -495,19 +494,19 @@ public class Event_20_PanelY : MonoBehaviour
 		else if (MemberClass_B == 3)
 		{
 			GameObject memberB = Object.Instantiate(PerMemberBTA);
-			((Object)memberB).name = MemberIndex_B.ToString();
-			((Component)memberB.transform).GetComponent<PerMemberBT>().ShowId = 7;
+			memberB.name = MemberIndex_B.ToString();
+			memberB.transform.GetComponent<PerMemberBT>().ShowId = 7;
 			memberB.transform.SetParent(base.transform.Find("MemberB"));
 			memberB.transform.localScale = new Vector3(1f, 1f, 1f);
 			memberB.transform.localPosition = new Vector3(0f, 0f, 0f);
 		}
-		((Component)base.transform.Find("SelectA").Find("Text")).GetComponent<Text>().text = SelectAText;
-		((Component)base.transform.Find("SelectB").Find("Text")).GetComponent<Text>().text = SelectBText;
+		base.transform.Find("SelectA").Find("Text").GetComponent<Text>().text = SelectAText;
+		base.transform.Find("SelectB").Find("Text").GetComponent<Text>().text = SelectBText;
 	}
 
 	private void CloseBT()
 	{
-		((Component)base.transform.parent.Find("PanelA")).gameObject.SetActive(true);
+		base.transform.parent.Find("PanelA").gameObject.SetActive(true);
 		base.gameObject.SetActive(false);
 	}
 
@@ -518,10 +517,10 @@ public class Event_20_PanelY : MonoBehaviour
 		// against TrueRandom.GetRanom(100).
 		if (TrueRandom.GetRanom(100) < RandSongLi)
 		{
-			((Component)base.transform.parent.Find("PanelAB")).GetComponent<Event_20_PanelAB>().ShowID = 0;
-			((Component)base.transform.parent.Find("PanelAB")).GetComponent<Event_20_PanelAB>().PanJueTip_Gai = SelectBText;
-			((Component)base.transform.parent.Find("PanelAB")).GetComponent<Event_20_PanelAB>().shijiaIndex_Song = ShijiaIndex_A;
-			((Component)base.transform.parent.Find("PanelAB")).gameObject.SetActive(true);
+			base.transform.parent.Find("PanelAB").GetComponent<Event_20_PanelAB>().ShowID = 0;
+			base.transform.parent.Find("PanelAB").GetComponent<Event_20_PanelAB>().PanJueTip_Gai = SelectBText;
+			base.transform.parent.Find("PanelAB").GetComponent<Event_20_PanelAB>().shijiaIndex_Song = ShijiaIndex_A;
+			base.transform.parent.Find("PanelAB").gameObject.SetActive(true);
 			base.gameObject.SetActive(false);
 			return;
 		}
@@ -533,31 +532,31 @@ public class Event_20_PanelY : MonoBehaviour
 		{
 			if (Event_Data[0].Split('~')[3] == "0")
 			{
-				((Component)base.transform.parent.Find("PanelZ")).GetComponent<Event_20_PanelZ>().ResultData = 0;
+				base.transform.parent.Find("PanelZ").GetComponent<Event_20_PanelZ>().ResultData = 0;
 			}
 			else
 			{
-				((Component)base.transform.parent.Find("PanelZ")).GetComponent<Event_20_PanelZ>().ResultData = 1;
+				base.transform.parent.Find("PanelZ").GetComponent<Event_20_PanelZ>().ResultData = 1;
 			}
 		}
 		else if (Mainload.AllMemberEventData[int.Parse(Event_Data[0].Split('~')[1])][9] == "1")
 		{
 			if (Event_Data[0].Split('~')[3] == "0")
 			{
-				((Component)base.transform.parent.Find("PanelZ")).GetComponent<Event_20_PanelZ>().ResultData = 1;
+				base.transform.parent.Find("PanelZ").GetComponent<Event_20_PanelZ>().ResultData = 1;
 			}
 			else
 			{
-				((Component)base.transform.parent.Find("PanelZ")).GetComponent<Event_20_PanelZ>().ResultData = 0;
+				base.transform.parent.Find("PanelZ").GetComponent<Event_20_PanelZ>().ResultData = 0;
 			}
 		}
-		((Component)base.transform.parent.Find("PanelZ")).GetComponent<Event_20_PanelZ>().CityID = CityID;
-		((Component)base.transform.parent.Find("PanelZ")).GetComponent<Event_20_PanelZ>().XianID = XianID;
-		((Component)base.transform.parent.Find("PanelZ")).GetComponent<Event_20_PanelZ>().EventIndex = EventIndex;
-		((Component)base.transform.parent.Find("PanelZ")).GetComponent<Event_20_PanelZ>().ZhiChi_SelectID = 1;
-		((Component)base.transform.parent.Find("PanelZ")).GetComponent<Event_20_PanelZ>().EventG_Data = Event_Data;
-		((Component)base.transform.parent.Find("PanelZ")).GetComponent<Event_20_PanelZ>().MemberIndex_Guan = MemberIndex_Guan;
-		((Component)base.transform.parent.Find("PanelZ")).gameObject.SetActive(true);
+		base.transform.parent.Find("PanelZ").GetComponent<Event_20_PanelZ>().CityID = CityID;
+		base.transform.parent.Find("PanelZ").GetComponent<Event_20_PanelZ>().XianID = XianID;
+		base.transform.parent.Find("PanelZ").GetComponent<Event_20_PanelZ>().EventIndex = EventIndex;
+		base.transform.parent.Find("PanelZ").GetComponent<Event_20_PanelZ>().ZhiChi_SelectID = 1;
+		base.transform.parent.Find("PanelZ").GetComponent<Event_20_PanelZ>().EventG_Data = Event_Data;
+		base.transform.parent.Find("PanelZ").GetComponent<Event_20_PanelZ>().MemberIndex_Guan = MemberIndex_Guan;
+		base.transform.parent.Find("PanelZ").gameObject.SetActive(true);
 		base.gameObject.SetActive(false);
 	}
 
@@ -566,10 +565,10 @@ public class Event_20_PanelY : MonoBehaviour
 		// Mirror of Select_0_A: it passes ShowID 1, the text of verdict A and B's clan index.
 		if (TrueRandom.GetRanom(100) < RandSongLi)
 		{
-			((Component)base.transform.parent.Find("PanelAB")).GetComponent<Event_20_PanelAB>().ShowID = 1;
-			((Component)base.transform.parent.Find("PanelAB")).GetComponent<Event_20_PanelAB>().PanJueTip_Gai = SelectAText;
-			((Component)base.transform.parent.Find("PanelAB")).GetComponent<Event_20_PanelAB>().shijiaIndex_Song = ShijiaIndex_B;
-			((Component)base.transform.parent.Find("PanelAB")).gameObject.SetActive(true);
+			base.transform.parent.Find("PanelAB").GetComponent<Event_20_PanelAB>().ShowID = 1;
+			base.transform.parent.Find("PanelAB").GetComponent<Event_20_PanelAB>().PanJueTip_Gai = SelectAText;
+			base.transform.parent.Find("PanelAB").GetComponent<Event_20_PanelAB>().shijiaIndex_Song = ShijiaIndex_B;
+			base.transform.parent.Find("PanelAB").gameObject.SetActive(true);
 			base.gameObject.SetActive(false);
 			return;
 		}
@@ -577,31 +576,31 @@ public class Event_20_PanelY : MonoBehaviour
 		{
 			if (Event_Data[0].Split('~')[3] == "0")
 			{
-				((Component)base.transform.parent.Find("PanelZ")).GetComponent<Event_20_PanelZ>().ResultData = 1;
+				base.transform.parent.Find("PanelZ").GetComponent<Event_20_PanelZ>().ResultData = 1;
 			}
 			else
 			{
-				((Component)base.transform.parent.Find("PanelZ")).GetComponent<Event_20_PanelZ>().ResultData = 0;
+				base.transform.parent.Find("PanelZ").GetComponent<Event_20_PanelZ>().ResultData = 0;
 			}
 		}
 		else if (Mainload.AllMemberEventData[int.Parse(Event_Data[0].Split('~')[1])][9] == "1")
 		{
 			if (Event_Data[0].Split('~')[3] == "0")
 			{
-				((Component)base.transform.parent.Find("PanelZ")).GetComponent<Event_20_PanelZ>().ResultData = 0;
+				base.transform.parent.Find("PanelZ").GetComponent<Event_20_PanelZ>().ResultData = 0;
 			}
 			else
 			{
-				((Component)base.transform.parent.Find("PanelZ")).GetComponent<Event_20_PanelZ>().ResultData = 1;
+				base.transform.parent.Find("PanelZ").GetComponent<Event_20_PanelZ>().ResultData = 1;
 			}
 		}
-		((Component)base.transform.parent.Find("PanelZ")).GetComponent<Event_20_PanelZ>().CityID = CityID;
-		((Component)base.transform.parent.Find("PanelZ")).GetComponent<Event_20_PanelZ>().XianID = XianID;
-		((Component)base.transform.parent.Find("PanelZ")).GetComponent<Event_20_PanelZ>().EventIndex = EventIndex;
-		((Component)base.transform.parent.Find("PanelZ")).GetComponent<Event_20_PanelZ>().ZhiChi_SelectID = 2;
-		((Component)base.transform.parent.Find("PanelZ")).GetComponent<Event_20_PanelZ>().EventG_Data = Event_Data;
-		((Component)base.transform.parent.Find("PanelZ")).GetComponent<Event_20_PanelZ>().MemberIndex_Guan = MemberIndex_Guan;
-		((Component)base.transform.parent.Find("PanelZ")).gameObject.SetActive(true);
+		base.transform.parent.Find("PanelZ").GetComponent<Event_20_PanelZ>().CityID = CityID;
+		base.transform.parent.Find("PanelZ").GetComponent<Event_20_PanelZ>().XianID = XianID;
+		base.transform.parent.Find("PanelZ").GetComponent<Event_20_PanelZ>().EventIndex = EventIndex;
+		base.transform.parent.Find("PanelZ").GetComponent<Event_20_PanelZ>().ZhiChi_SelectID = 2;
+		base.transform.parent.Find("PanelZ").GetComponent<Event_20_PanelZ>().EventG_Data = Event_Data;
+		base.transform.parent.Find("PanelZ").GetComponent<Event_20_PanelZ>().MemberIndex_Guan = MemberIndex_Guan;
+		base.transform.parent.Find("PanelZ").gameObject.SetActive(true);
 		base.gameObject.SetActive(false);
 	}
 }

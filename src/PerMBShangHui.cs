@@ -18,22 +18,22 @@ public class PerMBShangHui : MonoBehaviour
 	{
 		if (Mainload.SetData[4] == 0)
 		{
-			((Component)transform.Find("Rank").Find("Text")).GetComponent<Text>().fontSize = 16;
-			((Component)transform.Find("EXP").Find("Text")).GetComponent<Text>().fontSize = 16;
-			((Component)transform.Find("EXP")).GetComponent<RectTransform>().sizeDelta = new Vector2(100f, 30f);
+			transform.Find("Rank").Find("Text").GetComponent<Text>().fontSize = 16;
+			transform.Find("EXP").Find("Text").GetComponent<Text>().fontSize = 16;
+			transform.Find("EXP").GetComponent<RectTransform>().sizeDelta = new Vector2(100f, 30f);
 		}
 		else
 		{
-			((Component)transform.Find("Rank").Find("Text")).GetComponent<Text>().fontSize = 14;
-			((Component)transform.Find("EXP").Find("Text")).GetComponent<Text>().fontSize = 14;
-			((Component)transform.Find("EXP")).GetComponent<RectTransform>().sizeDelta = new Vector2(90f, 30f);
+			transform.Find("Rank").Find("Text").GetComponent<Text>().fontSize = 14;
+			transform.Find("EXP").Find("Text").GetComponent<Text>().fontSize = 14;
+			transform.Find("EXP").GetComponent<RectTransform>().sizeDelta = new Vector2(90f, 30f);
 		}
 	}
 
 	private void InitShow()
 	{
-		((Component)transform.Find("Rank").Find("Text")).GetComponent<Text>().text = AllText.Text_UIA[186][Mainload.SetData[4]].Replace("@", Rank.ToString());
-		((Component)transform.Find("EXP").Find("Text")).GetComponent<Text>().text = AllText.Text_UIA[187][Mainload.SetData[4]].Replace("@", float.Parse(MemberData[2]).ToString("f2"));
+		transform.Find("Rank").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[186][Mainload.SetData[4]].Replace("@", Rank.ToString());
+		transform.Find("EXP").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[187][Mainload.SetData[4]].Replace("@", float.Parse(MemberData[2]).ToString("f2"));
 		GameObject val = UnityEngine.Object.Instantiate<GameObject>((GameObject)Resources.Load("PerMemberBT"));
 		val.name = MemberData[3];
 		// "-1" picks the portrait by member type; other values of zero or more use ShowId 14.
@@ -41,25 +41,25 @@ public class PerMBShangHui : MonoBehaviour
 		{
 			if (MemberData[1].Split('^')[0] == "0")
 			{
-				((Component)val.transform).GetComponent<PerMemberBT>().ShowId = 108;
+				val.transform.GetComponent<PerMemberBT>().ShowId = 108;
 			}
 			else if (MemberData[1].Split('^')[0] == "1")
 			{
-				((Component)val.transform).GetComponent<PerMemberBT>().ShowId = 117;
+				val.transform.GetComponent<PerMemberBT>().ShowId = 117;
 			}
 			else if (MemberData[1].Split('^')[0] == "2")
 			{
-				((Component)val.transform).GetComponent<PerMemberBT>().ShowId = 118;
+				val.transform.GetComponent<PerMemberBT>().ShowId = 118;
 			}
 		}
 		else if (int.Parse(MemberData[0]) >= 0)
 		{
-			((Component)val.transform).GetComponent<PerMemberBT>().ShowId = 14;
+			val.transform.GetComponent<PerMemberBT>().ShowId = 14;
 		}
-		((Component)val.transform).GetComponent<PerMemberBT>().ShijiaIndex = int.Parse(MemberData[0]);
+		val.transform.GetComponent<PerMemberBT>().ShijiaIndex = int.Parse(MemberData[0]);
 		// SetParent keeps the world transform by default, so scale and position are reset to
 		// centre the icon.
-		val.transform.SetParent(((Component)transform).transform.Find("Icon"));
+		val.transform.SetParent(transform.Find("Icon"));
 		val.transform.localScale = new Vector3(1f, 1f, 1f);
 		val.transform.localPosition = new Vector3(0f, 0f, 0f);
 	}
@@ -68,7 +68,7 @@ public class PerMBShangHui : MonoBehaviour
 	{
 		// Acts only while PanelB is open. Both panels are found by walking fixed parent levels up
 		// from this entry, so moving the entry in the hierarchy breaks these lookups.
-		if (!((Component)transform.parent.parent.parent.parent.parent.Find("PanelB")).gameObject.activeSelf)
+		if (!transform.parent.parent.parent.parent.parent.Find("PanelB").gameObject.activeSelf)
 		{
 			return;
 		}
@@ -88,7 +88,7 @@ public class PerMBShangHui : MonoBehaviour
 			Mainload.MenKe_Now[int.Parse(MemberData[3])][10] = "0";
 			break;
 		}
-		((Component)transform.parent.parent.parent.parent).GetComponent<CityShangHuiPanelA>().updateShow();
-		((Component)transform.parent.parent.parent.parent.parent.Find("PanelB")).GetComponent<CityShangHuiPanelB>().updateShow();
+		transform.parent.parent.parent.parent.GetComponent<CityShangHuiPanelA>().updateShow();
+		transform.parent.parent.parent.parent.parent.Find("PanelB").GetComponent<CityShangHuiPanelB>().updateShow();
 	}
 }

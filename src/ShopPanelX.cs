@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.Events;
 using UnityEngine.UI;
  
 public class ShopPanelX : MonoBehaviour
@@ -24,9 +23,9 @@ public class ShopPanelX : MonoBehaviour
 
   private void Start()
   {
-    this.gameObject.transform.Find("CloseBT").GetComponent<Button>().onClick.AddListener((UnityAction) (() => this.CloseBT()));
-    this.gameObject.transform.Find("SelectPropBT").GetComponent<Button>().onClick.AddListener((UnityAction) (() => this.SelectPropBT()));
-    this.gameObject.transform.Find("CreateBT").GetComponent<Button>().onClick.AddListener((UnityAction) (() => this.CreateBT()));
+    this.gameObject.transform.Find("CloseBT").GetComponent<Button>().onClick.AddListener(() => this.CloseBT());
+    this.gameObject.transform.Find("SelectPropBT").GetComponent<Button>().onClick.AddListener(() => this.SelectPropBT());
+    this.gameObject.transform.Find("CreateBT").GetComponent<Button>().onClick.AddListener(() => this.CreateBT());
     this.initShow();
   }
 

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityEngine.Events;
 using UnityEngine.UI;
  
 public class ShopPanelY : MonoBehaviour
@@ -9,7 +8,7 @@ public class ShopPanelY : MonoBehaviour
 
   private void Start()
   {
-    this.gameObject.transform.Find("CloseBT").GetComponent<Button>().onClick.AddListener((UnityAction) (() => this.CloseBT()));
+    this.gameObject.transform.Find("CloseBT").GetComponent<Button>().onClick.AddListener(() => this.CloseBT());
     this.InitShow();
   }
 
