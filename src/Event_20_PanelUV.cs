@@ -33,10 +33,10 @@ public class Event_20_PanelUV : MonoBehaviour
 
 	private void InitShow()
 	{
-		base.transform.Find("TipA").GetComponent<Text>().text = AllText.Text_UIA[1587][(int)Mainload.SetData[4]];
-		base.transform.Find("TipB").GetComponent<Text>().text = AllText.Text_UIA[1588][(int)Mainload.SetData[4]];
-		base.transform.Find("CancelBT").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[33][(int)Mainload.SetData[4]];
-		base.transform.Find("SureBT").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[34][(int)Mainload.SetData[4]];
+		base.transform.Find("TipA").GetComponent<Text>().text = AllText.Text_UIA[1587][Mainload.SetData[4]];
+		base.transform.Find("TipB").GetComponent<Text>().text = AllText.Text_UIA[1588][Mainload.SetData[4]];
+		base.transform.Find("CancelBT").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[33][Mainload.SetData[4]];
+		base.transform.Find("SureBT").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[34][Mainload.SetData[4]];
 	}
 
 	private void OnEnableData()
@@ -79,7 +79,7 @@ public class Event_20_PanelUV : MonoBehaviour
 
 	private void LiuMinShow()
 	{
-		base.transform.Find("DataA").GetComponent<Text>().text = AllText.Text_UIA[1589][(int)Mainload.SetData[4]].Replace("@", this.Num_LiuMin.ToString());
+		base.transform.Find("DataA").GetComponent<Text>().text = AllText.Text_UIA[1589][Mainload.SetData[4]].Replace("@", this.Num_LiuMin.ToString());
 	}
 
 	public void ChangeNum(int Num)

@@ -40,8 +40,8 @@ public class Event_9_PanelC : MonoBehaviour
 
 	private void initShow()
 	{
-		base.transform.Find("Title").GetComponent<Text>().text = AllText.Text_UIA[500][(int)Mainload.SetData[4]];
-		base.transform.Find("SureBT").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[303][(int)Mainload.SetData[4]];
+		base.transform.Find("Title").GetComponent<Text>().text = AllText.Text_UIA[500][Mainload.SetData[4]];
+		base.transform.Find("SureBT").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[303][Mainload.SetData[4]];
 	}
 
 	private void initSize()
@@ -201,7 +201,7 @@ public class Event_9_PanelC : MonoBehaviour
 
 	private void OnEnableShow()
 	{
-		base.transform.Find("TipA").GetComponent<Text>().text = AllText.Text_UIA[1384][(int)Mainload.SetData[4]].Replace("@", Mainload.Member_King[this.MemberIndex_JiWei][2].Split(new char[]
+		base.transform.Find("TipA").GetComponent<Text>().text = AllText.Text_UIA[1384][Mainload.SetData[4]].Replace("@", Mainload.Member_King[this.MemberIndex_JiWei][2].Split(new char[]
 		{
 			'|'
 		})[0]);
@@ -210,16 +210,16 @@ public class Event_9_PanelC : MonoBehaviour
 		if (this.MemberIndex_Select == this.MemberIndex_JiWei && this.MemberIndex_Select >= 0)
 		{
 			Mainload.Member_King[this.MemberIndex_JiWei][14] = FormulaData.YiBaiNumChange(Mainload.Member_King[this.MemberIndex_JiWei][14], float.Parse(Mainload.FamilyData[4]).ToString(), true);
-			base.transform.Find("TipB").GetComponent<Text>().text = AllText.Text_UIA[501][(int)Mainload.SetData[4]];
+			base.transform.Find("TipB").GetComponent<Text>().text = AllText.Text_UIA[501][Mainload.SetData[4]];
 		}
 		else if (this.MemberIndex_Select >= 0)
 		{
 			Mainload.Member_King[this.MemberIndex_JiWei][14] = FormulaData.YiBaiNumChange(Mainload.Member_King[this.MemberIndex_JiWei][14], (-float.Parse(Mainload.FamilyData[4])).ToString(), true);
-			base.transform.Find("TipB").GetComponent<Text>().text = AllText.Text_UIA[502][(int)Mainload.SetData[4]];
+			base.transform.Find("TipB").GetComponent<Text>().text = AllText.Text_UIA[502][Mainload.SetData[4]];
 		}
 		else
 		{
-			base.transform.Find("TipB").GetComponent<Text>().text = AllText.Text_UIA[30][(int)Mainload.SetData[4]];
+			base.transform.Find("TipB").GetComponent<Text>().text = AllText.Text_UIA[30][Mainload.SetData[4]];
 		}
 		// Destroy is deferred to the end of the frame, so the children stay in place and indexing
 		// up to childCount holds during the loop.

@@ -33,10 +33,10 @@ public class Event_9_PanelD : MonoBehaviour
 
 	private void InitShow()
 	{
-		base.transform.Find("Title").GetComponent<Text>().text = AllText.Text_UIA[503][(int)Mainload.SetData[4]];
-		base.transform.Find("TipA").GetComponent<Text>().text = AllText.Text_UIA[504][(int)Mainload.SetData[4]];
-		base.transform.Find("CancelBT").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[505][(int)Mainload.SetData[4]];
-		base.transform.Find("SureBT").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[506][(int)Mainload.SetData[4]];
+		base.transform.Find("Title").GetComponent<Text>().text = AllText.Text_UIA[503][Mainload.SetData[4]];
+		base.transform.Find("TipA").GetComponent<Text>().text = AllText.Text_UIA[504][Mainload.SetData[4]];
+		base.transform.Find("CancelBT").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[505][Mainload.SetData[4]];
+		base.transform.Find("SureBT").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[506][Mainload.SetData[4]];
 	}
 
 	private void OnEnableData()

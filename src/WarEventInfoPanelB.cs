@@ -40,8 +40,8 @@ public class WarEventInfoPanelB : MonoBehaviour
 		{
 			if (this.ShowID == 4)
 			{
-				base.transform.Find("SelectA").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[1566][(int)Mainload.SetData[4]];
-				base.transform.Find("SelectB").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[267][(int)Mainload.SetData[4]];
+				base.transform.Find("SelectA").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[1566][Mainload.SetData[4]];
+				base.transform.Find("SelectB").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[267][Mainload.SetData[4]];
 				base.transform.Find("SelectA").gameObject.SetActive(true);
 				base.transform.Find("SelectB").gameObject.SetActive(true);
 				base.transform.Find("SelectC").gameObject.SetActive(false);
@@ -51,9 +51,9 @@ public class WarEventInfoPanelB : MonoBehaviour
 			}
 			else
 			{
-				base.transform.Find("SelectA").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[265][(int)Mainload.SetData[4]];
-				base.transform.Find("SelectB").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[266][(int)Mainload.SetData[4]];
-				base.transform.Find("SelectC").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[267][(int)Mainload.SetData[4]];
+				base.transform.Find("SelectA").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[265][Mainload.SetData[4]];
+				base.transform.Find("SelectB").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[266][Mainload.SetData[4]];
+				base.transform.Find("SelectC").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[267][Mainload.SetData[4]];
 				base.transform.Find("SelectA").gameObject.SetActive(true);
 				base.transform.Find("SelectB").gameObject.SetActive(true);
 				base.transform.Find("SelectC").gameObject.SetActive(true);
@@ -119,7 +119,7 @@ public class WarEventInfoPanelB : MonoBehaviour
 	{
 		if (this.ShowID == 4)
 		{
-			base.transform.Find("TipA").GetComponent<Text>().text = AllText.Text_UIA[1616][(int)Mainload.SetData[4]];
+			base.transform.Find("TipA").GetComponent<Text>().text = AllText.Text_UIA[1616][Mainload.SetData[4]];
 			// Object.Destroy is deferred to the end of the frame, so childCount does not shrink
 			// during this loop and every old child is visited.
 			for (int i = 0; i < base.transform.Find("AllMember").Find("Viewport").Find("Content").childCount; i++)
@@ -212,7 +212,7 @@ public class WarEventInfoPanelB : MonoBehaviour
 			{
 				if (this.ShowID == 0)
 				{
-					base.transform.Find("TipA").GetComponent<Text>().text = AllText.Text_UIA[575][(int)Mainload.SetData[4]];
+					base.transform.Find("TipA").GetComponent<Text>().text = AllText.Text_UIA[575][Mainload.SetData[4]];
 					for (int k = 0; k < Mainload.Member_now.Count; k++)
 					{
 						// Keeps members whose first '|' segment of column 12 has '@' fields [0] ==
@@ -254,7 +254,7 @@ public class WarEventInfoPanelB : MonoBehaviour
 				}
 				else if (this.ShowID == 1)
 				{
-					base.transform.Find("TipA").GetComponent<Text>().text = AllText.Text_UIA[514][(int)Mainload.SetData[4]];
+					base.transform.Find("TipA").GetComponent<Text>().text = AllText.Text_UIA[514][Mainload.SetData[4]];
 					for (int l = 0; l < Mainload.Member_now.Count; l++)
 					{
 						// is_CitySame decides whether a member's city must equal or differ from
@@ -359,7 +359,7 @@ public class WarEventInfoPanelB : MonoBehaviour
 				}
 				else if (this.ShowID == 2)
 				{
-					base.transform.Find("TipA").GetComponent<Text>().text = AllText.Text_UIA[380][(int)Mainload.SetData[4]];
+					base.transform.Find("TipA").GetComponent<Text>().text = AllText.Text_UIA[380][Mainload.SetData[4]];
 					for (int n = 0; n < Mainload.Member_now.Count; n++)
 					{
 						if (int.Parse(Mainload.Member_now[n][6]) >= Mainload.OldFenjie[1])
@@ -394,7 +394,7 @@ public class WarEventInfoPanelB : MonoBehaviour
 				}
 				else if (this.ShowID == 3)
 				{
-					base.transform.Find("TipA").GetComponent<Text>().text = AllText.Text_UIA[514][(int)Mainload.SetData[4]];
+					base.transform.Find("TipA").GetComponent<Text>().text = AllText.Text_UIA[514][Mainload.SetData[4]];
 					for (int num2 = 0; num2 < Mainload.Member_now.Count; num2++)
 					{
 						if ((this.is_CitySame && this.ComeToCityID == Mainload.Fudi_now[int.Parse(Mainload.Member_now[num2][3].Split(new char[]

@@ -19,13 +19,13 @@ public class ZupuPanelA : MonoBehaviour
 		for (int i = 0; i < 6; i++)
 		{
 			Dropdown.OptionData optionData = new Dropdown.OptionData();
-			optionData.text = AllText.Text_UIA[1409 + i][(int)Mainload.SetData[4]];
+			optionData.text = AllText.Text_UIA[1409 + i][Mainload.SetData[4]];
 			this.transform.Find("AllClass").GetComponent<Dropdown>().options.Add(optionData);
 		}
 		for (int j = 0; j < 6; j++)
 		{
 			Dropdown.OptionData optionData = new Dropdown.OptionData();
-			optionData.text = AllText.Text_UIA[1645 + j][(int)Mainload.SetData[4]];
+			optionData.text = AllText.Text_UIA[1645 + j][Mainload.SetData[4]];
 			this.transform.Find("AllClass").GetComponent<Dropdown>().options.Add(optionData);
 		}
 		this.SaiXuanID = 0;
@@ -110,15 +110,15 @@ public class ZupuPanelA : MonoBehaviour
 
 	private void initShow()
 	{
-		this.transform.Find("SelectA").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[129][(int)Mainload.SetData[4]];
-		this.transform.Find("SelectB").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[267][(int)Mainload.SetData[4]];
-		this.transform.Find("TipB").GetComponent<Text>().text = AllText.Text_UIA[1390][(int)Mainload.SetData[4]];
-		this.transform.Find("NameInPut").Find("Placeholder").GetComponent<Text>().text = AllText.Text_UIA[1578][(int)Mainload.SetData[4]];
+		this.transform.Find("SelectA").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[129][Mainload.SetData[4]];
+		this.transform.Find("SelectB").Find("Text").GetComponent<Text>().text = AllText.Text_UIA[267][Mainload.SetData[4]];
+		this.transform.Find("TipB").GetComponent<Text>().text = AllText.Text_UIA[1390][Mainload.SetData[4]];
+		this.transform.Find("NameInPut").Find("Placeholder").GetComponent<Text>().text = AllText.Text_UIA[1578][Mainload.SetData[4]];
 	}
 
 	private void AwakeShow()
 	{
-		this.transform.Find("TipA").GetComponent<Text>().text = AllText.Text_UIA[1379][(int)Mainload.SetData[4]];
+		this.transform.Find("TipA").GetComponent<Text>().text = AllText.Text_UIA[1379][Mainload.SetData[4]];
 	}
 
 	private void OnEanbleData()
