@@ -70,12 +70,7 @@ public class Act_MemberHD_BL3 : MonoBehaviour
     {
         if (transform.Find("NumA").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("NumA").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("NumA").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 MianJi_NoTax = inputValue;
@@ -99,12 +94,7 @@ public class Act_MemberHD_BL3 : MonoBehaviour
     {
         if (transform.Find("NumB").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("NumB").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("NumB").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 TaxNum_Now = inputValue;

@@ -58,12 +58,7 @@ public class Act_MemberHD_BL4 : MonoBehaviour
     {
         if (transform.Find("NumA").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("NumA").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("NumA").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 Years_NoTax = inputValue;

@@ -185,12 +185,7 @@ public class CityDataPanelC : MonoBehaviour
             // Text that is not a whole number, such as a lone minus sign or a number beyond the int
             // range, counts as -1 when it starts with "-" and as int.MaxValue otherwise. Empty text
             // and negative numbers are reset to 0 here.
-            string inputText = transform.Find("CoinsA").Find("Num").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("CoinsA").Find("Num").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 // No upper bound is applied to the amount to add; it is handed to PanelE as it
@@ -216,12 +211,7 @@ public class CityDataPanelC : MonoBehaviour
     {
         if (transform.Find("CoinsB").Find("Num").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("CoinsB").Find("Num").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("CoinsB").Find("Num").GetComponent<InputField>().text);
             //非负数
             if (inputValue >= 0)
             {
@@ -260,12 +250,7 @@ public class CityDataPanelC : MonoBehaviour
     {
         if (transform.Find("CoinsC").Find("Num").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("CoinsC").Find("Num").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("CoinsC").Find("Num").GetComponent<InputField>().text);
             //非负数
             if (inputValue >= 0)
             {
@@ -305,12 +290,7 @@ public class CityDataPanelC : MonoBehaviour
     {
         if (transform.Find("CoinsD").Find("Num").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("CoinsD").Find("Num").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("CoinsD").Find("Num").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 // The amount is capped at the coins the player holds, from

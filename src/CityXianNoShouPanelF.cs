@@ -493,12 +493,7 @@ public class CityXianNoShouPanelF : MonoBehaviour
         {
             // Text that is not an integer in the int range (a lone "-", too many digits) counts as
             // negative when it starts with "-", else as above the requirement.
-            string inputText = transform.Find("Liang").Find("Num_XieDai").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("Liang").Find("Num_XieDai").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 if (inputValue <= LiangNum_Enough)
@@ -534,12 +529,7 @@ public class CityXianNoShouPanelF : MonoBehaviour
     {
         if (transform.Find("Cai").Find("Num_XieDai").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("Cai").Find("Num_XieDai").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("Cai").Find("Num_XieDai").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 if (inputValue <= CaiNum_Enough)
@@ -574,12 +564,7 @@ public class CityXianNoShouPanelF : MonoBehaviour
     {
         if (transform.Find("Rou").Find("Num_XieDai").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("Rou").Find("Num_XieDai").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("Rou").Find("Num_XieDai").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 if (inputValue <= RouNum_Enough)

@@ -543,12 +543,7 @@ public class Event_10_PanelB : MonoBehaviour
         if (transform.Find("Liang").Find("Num_XieDai").GetComponent<InputField>().text != "")
         {
 
-            string inputText = transform.Find("Liang").Find("Num_XieDai").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("Liang").Find("Num_XieDai").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 if (inputValue <= LiangNum_Enough)
@@ -591,12 +586,7 @@ public class Event_10_PanelB : MonoBehaviour
         if (transform.Find("Cai").Find("Num_XieDai").GetComponent<InputField>().text != "")
         {
 
-            string inputText = transform.Find("Cai").Find("Num_XieDai").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("Cai").Find("Num_XieDai").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 if (inputValue <= CaiNum_Enough)
@@ -634,12 +624,7 @@ public class Event_10_PanelB : MonoBehaviour
         if (transform.Find("Rou").Find("Num_XieDai").GetComponent<InputField>().text != "")
         {
 
-            string inputText = transform.Find("Rou").Find("Num_XieDai").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("Rou").Find("Num_XieDai").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 if (inputValue <= RouNum_Enough)

@@ -522,12 +522,7 @@ public class Event_10_PanelM : MonoBehaviour
     {
         if (transform.Find("Liang").Find("Num_XieDai").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("Liang").Find("Num_XieDai").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("Liang").Find("Num_XieDai").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 if (inputValue <= LiangNum_Enough)
@@ -563,12 +558,7 @@ public class Event_10_PanelM : MonoBehaviour
     {
         if (transform.Find("Cai").Find("Num_XieDai").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("Cai").Find("Num_XieDai").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("Cai").Find("Num_XieDai").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 if (inputValue <= CaiNum_Enough)
@@ -603,12 +593,7 @@ public class Event_10_PanelM : MonoBehaviour
     {
         if (transform.Find("Rou").Find("Num_XieDai").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("Rou").Find("Num_XieDai").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("Rou").Find("Num_XieDai").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 if (inputValue <= RouNum_Enough)

@@ -68,12 +68,7 @@ public class Event_20_PanelC : MonoBehaviour
         // balance. The field is rewritten only when the value was changed.
         if (transform.Find("Coins").Find("Num").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("Coins").Find("Num").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("Coins").Find("Num").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 if (inputValue <= FormulaData.GetCoinsNum())

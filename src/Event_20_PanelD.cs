@@ -255,12 +255,7 @@ public class Event_20_PanelD : MonoBehaviour
     {    //输入结束执行--粮
         if (transform.Find("Liang").Find("Num_YuanZhu").GetComponent<InputField>().text != "")
         {          //输入不是空
-            string inputText = transform.Find("Liang").Find("Num_YuanZhu").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("Liang").Find("Num_YuanZhu").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {   //输入在正值
                 if (inputValue < Liang_CunNum)
@@ -291,12 +286,7 @@ public class Event_20_PanelD : MonoBehaviour
     {    //输入结束执行--菜
         if (transform.Find("Cai").Find("Num_YuanZhu").GetComponent<InputField>().text != "")
         {          //输入不是空
-            string inputText = transform.Find("Cai").Find("Num_YuanZhu").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("Cai").Find("Num_YuanZhu").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {   //输入在正值
                 if (inputValue < Cai_CunNum)
@@ -327,12 +317,7 @@ public class Event_20_PanelD : MonoBehaviour
     {    //输入结束执行---肉
         if (transform.Find("Rou").Find("Num_YuanZhu").GetComponent<InputField>().text != "")
         {          //输入不是空
-            string inputText = transform.Find("Rou").Find("Num_YuanZhu").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("Rou").Find("Num_YuanZhu").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {   //输入在正值
                 if (inputValue < Rou_CunNum)

@@ -266,12 +266,7 @@ public class F_HuPanelB : MonoBehaviour
         // result is written back to the field.
         if (transform.Find("NuliRenNum").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("NuliRenNum").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("NuliRenNum").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 if (inputValue <= Mainload.NuLiNum)
@@ -298,12 +293,7 @@ public class F_HuPanelB : MonoBehaviour
         // Same clamping as InputA, with fengdiRen as the cap.
         if (transform.Find("MinRenNum").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("MinRenNum").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("MinRenNum").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 if (inputValue <= fengdiRen)

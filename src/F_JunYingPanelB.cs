@@ -103,12 +103,7 @@ public class F_JunYingPanelB : MonoBehaviour {
         // else as above the cap.
         if (transform.Find("NumA").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("NumA").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("NumA").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 // An in-range value is kept without rewriting the field. An over-cap value is
@@ -139,12 +134,7 @@ public class F_JunYingPanelB : MonoBehaviour {
     {
         if (transform.Find("NumB").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("NumB").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("NumB").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 if (inputValue <= JunNum_Have)
@@ -178,12 +168,7 @@ public class F_JunYingPanelB : MonoBehaviour {
     {
         if (transform.Find("NumC").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("NumC").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("NumC").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 if (inputValue <= Mainload.NuLiNum)

@@ -61,12 +61,7 @@ public class F_JunYingPanelC : MonoBehaviour {
     {
         if (transform.Find("NumA").Find("Num").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("NumA").Find("Num").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("NumA").Find("Num").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 CoinsNum_Now = inputValue;

@@ -563,12 +563,7 @@ public class F_JunYingPanelD : MonoBehaviour
         // keeps 0 <= amount <= maximum.
         if (transform.Find("NumA").Find("Num").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("NumA").Find("Num").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("NumA").Find("Num").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 if (inputValue <= KuangA_Num_Max)
@@ -598,12 +593,7 @@ public class F_JunYingPanelD : MonoBehaviour
     {
         if (transform.Find("NumB").Find("Num").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("NumB").Find("Num").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("NumB").Find("Num").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 if (inputValue <= KuangB_Num_Max)
@@ -631,12 +621,7 @@ public class F_JunYingPanelD : MonoBehaviour
     {
         if (transform.Find("NumC").Find("Num").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("NumC").Find("Num").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("NumC").Find("Num").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 if (inputValue <= KuangC_Num_Max)
@@ -664,12 +649,7 @@ public class F_JunYingPanelD : MonoBehaviour
     {
         if (transform.Find("NumD").Find("Num").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("NumD").Find("Num").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("NumD").Find("Num").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 if (inputValue <= KuangD_Num_Max)
@@ -697,12 +677,7 @@ public class F_JunYingPanelD : MonoBehaviour
     {
         if (transform.Find("NumE").Find("Num").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("NumE").Find("Num").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("NumE").Find("Num").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 if (inputValue <= KuangE_Num_Max)

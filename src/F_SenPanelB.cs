@@ -233,12 +233,7 @@ public class F_SenPanelB : MonoBehaviour
         // Empty text counts as 0. Other values are clamped into 0..NuLiNum and written back.
         if (transform.Find("NuliRenNum").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("NuliRenNum").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("NuliRenNum").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 if (inputValue <= Mainload.NuLiNum)
@@ -266,12 +261,7 @@ public class F_SenPanelB : MonoBehaviour
         // Same clamping as InputA, into 0..fengdiRen.
         if (transform.Find("MinRenNum").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("MinRenNum").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("MinRenNum").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 if (inputValue <= fengdiRen)

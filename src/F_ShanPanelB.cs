@@ -234,12 +234,7 @@ public class F_ShanPanelB : MonoBehaviour
     {
         if (transform.Find("NuliRenNum").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("NuliRenNum").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("NuliRenNum").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 if (inputValue <= Mainload.NuLiNum)
@@ -269,12 +264,7 @@ public class F_ShanPanelB : MonoBehaviour
     {
         if (transform.Find("MinRenNum").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("MinRenNum").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("MinRenNum").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 if (inputValue <= fengdiRen)

@@ -936,4 +936,19 @@ public partial class FormulaData : MonoBehaviour
         }
         return result;
     }
+
+    /// <summary>
+    /// An amount typed into an InputField. Text that is not an int counts as -1 when it starts with
+    /// "-" (a lone "-"), else as int.MaxValue (digits past int's range), so the handler's own below-0
+    /// or above-the-cap branch takes it.
+    /// </summary>
+    public static int InputNum(string text)
+    {
+        int num;
+        if (!int.TryParse(text, out num))
+        {
+            num = text.StartsWith("-") ? -1 : int.MaxValue;
+        }
+        return num;
+    }
 }

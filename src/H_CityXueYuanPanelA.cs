@@ -337,12 +337,7 @@ public class H_CityXueYuanPanelA : MonoBehaviour
         // past int's range too) gives Cost_max.
         if (transform.Find("CostNum").Find("Num").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("CostNum").Find("Num").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("CostNum").Find("Num").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 if (inputValue <= Cost_max)

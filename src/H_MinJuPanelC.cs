@@ -67,12 +67,7 @@ public class H_MinJuPanelC : MonoBehaviour
         {
             // A lone "-" counts as negative and a number past int's range as int.MaxValue; negative
             // values are clamped to 0 and written back to the field.
-            string inputText = transform.Find("Coins").Find("Num").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("Coins").Find("Num").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 CoinsNum = inputValue;

@@ -110,12 +110,7 @@ public class H_PuRoom_PanelD : MonoBehaviour
     {
         if (transform.Find("RenNum").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("RenNum").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("RenNum").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 if (inputValue <= SanNum_Can)

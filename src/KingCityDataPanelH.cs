@@ -97,12 +97,7 @@ public class KingCityDataPanelH : MonoBehaviour
     {
         if (transform.Find("JunNum").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("JunNum").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("JunNum").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 if (inputValue <= JunNum_Max)

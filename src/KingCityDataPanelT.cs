@@ -126,12 +126,7 @@ public class KingCityDataPanelT : MonoBehaviour
     {
         if(this.transform.Find("Coins").Find("Num").GetComponent<InputField>().text != "")
         {
-            string inputText = this.transform.Find("Coins").Find("Num").GetComponent<InputField>().text;
-            int inputValue;
-            if(!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(this.transform.Find("Coins").Find("Num").GetComponent<InputField>().text);
             if(inputValue >= 0)
             {
                 if(inputValue <= FormulaData.GetCoinsNum())

@@ -495,12 +495,7 @@ public class MinJuEventPanelC : MonoBehaviour
     {
         if (transform.Find("XiaZhuA").Find("Coins").Find("Num").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("XiaZhuA").Find("Coins").Find("Num").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("XiaZhuA").Find("Coins").Find("Num").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 if (inputValue <= CoinsMax)
@@ -606,12 +601,7 @@ public class MinJuEventPanelC : MonoBehaviour
     {
         if (transform.Find("XiaZhuB").Find("Coins").Find("Num").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("XiaZhuB").Find("Coins").Find("Num").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("XiaZhuB").Find("Coins").Find("Num").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 if (inputValue <= FormulaData.CoinsJieNumMax(MemberIndex_Zhuang))

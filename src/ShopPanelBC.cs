@@ -63,11 +63,7 @@ public class ShopPanelBC : MonoBehaviour {
         // An empty field is ignored. Text that is not an int counts as -1 when it starts with "-"
         // (a lone "-"), else as int.MaxValue (digits past int's range).
         if(transform.Find("0").Find("YuanBao").Find("Num").GetComponent<InputField>().text != "" && transform.Find("0").Find("YuanBao").Find("Num").GetComponent<InputField>().text != null){
-            string inputText = transform.Find("0").Find("YuanBao").Find("Num").GetComponent<InputField>().text;
-            int inputValue;
-            if(!int.TryParse(inputText, out inputValue)){
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("0").Find("YuanBao").Find("Num").GetComponent<InputField>().text);
             // Clamp to the smaller of holdings and allowance left. With an allowance of 30, 12
             // held and 40 typed, the amount becomes 12. Only clamped values are written back to
             // the field.
@@ -93,11 +89,7 @@ public class ShopPanelBC : MonoBehaviour {
     }
     public void InputB_YB(){
         if(transform.Find("1").Find("YuanBao").Find("Num").GetComponent<InputField>().text != "" && transform.Find("1").Find("YuanBao").Find("Num").GetComponent<InputField>().text != null){
-            string inputText = transform.Find("1").Find("YuanBao").Find("Num").GetComponent<InputField>().text;
-            int inputValue;
-            if(!int.TryParse(inputText, out inputValue)){
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("1").Find("YuanBao").Find("Num").GetComponent<InputField>().text);
             // Clamp to the allowance first, then to what the coins can pay.
             if(inputValue < (FormulaData.YunBaoToCoinsNum(ShopLv) - int.Parse(Mainload.BuildInto_s[Mainload.BuildIndex_click][12]))){
                     YuanBaoB = inputValue;

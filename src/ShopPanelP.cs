@@ -202,11 +202,7 @@ public class ShopPanelP : MonoBehaviour
         if (this.transform.Find("ShowA").Find("Coins_JieDai").Find("Num").GetComponent<InputField>().text != "")
         {
             string inputText = this.transform.Find("ShowA").Find("Coins_JieDai").Find("Num").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(inputText);
             if (inputValue >= 0)
             {
                 if (inputValue <= FormulaData.CanJieCoinsQZ())

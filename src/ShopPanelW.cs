@@ -164,12 +164,7 @@ public class ShopPanelW : MonoBehaviour
 	/// </summary>
 	public void inputA()
 	{
-		string inputText = base.transform.Find("SelectNum").GetComponent<InputField>().text;
-		int inputValue;
-		if (!int.TryParse(inputText, out inputValue))
-		{
-			inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-		}
+		int inputValue = FormulaData.InputNum(base.transform.Find("SelectNum").GetComponent<InputField>().text);
 		if (TradeClass == "1")
 		{
 			if (int.Parse(Mainload.FamilyData[5]) >= PropNum)

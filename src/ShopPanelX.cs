@@ -156,10 +156,7 @@ public class ShopPanelX : MonoBehaviour
   {
     // For class "0" the quantity is held to both the amount owned in Prop_have and TradeNumMax.
     // For class "1" only TradeNumMax applies. Blank input becomes 0.
-    string inputText = this.gameObject.transform.Find("Num").GetComponent<InputField>().text;
-    int inputValue;
-    if (!int.TryParse(inputText, out inputValue))
-      inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+    int inputValue = FormulaData.InputNum(this.gameObject.transform.Find("Num").GetComponent<InputField>().text);
     if (this.TradeClass_Create == "0")
     {
       int ownedCount = 0;
@@ -223,10 +220,7 @@ public class ShopPanelX : MonoBehaviour
       }
     }
     // This runs after either branch, so a negative typed value is reset to 0.
-    inputText = this.gameObject.transform.Find("Num").GetComponent<InputField>().text;
-    if (!int.TryParse(inputText, out inputValue))
-      inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-    if (inputValue >= 0)
+    if (FormulaData.InputNum(this.gameObject.transform.Find("Num").GetComponent<InputField>().text) >= 0)
       return;
     this.PropNum_Create = 0;
     this.gameObject.transform.Find("Num").GetComponent<InputField>().text = this.PropNum_Create.ToString();

@@ -59,12 +59,7 @@ public class TaskJiShiPanelC : MonoBehaviour
         // both cases the field is rewritten to match.
         if (transform.Find("Coins").Find("Num").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("Coins").Find("Num").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("Coins").Find("Num").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 if (inputValue <= FormulaData.GetCoinsNum())

@@ -109,10 +109,7 @@ public class WangGPanelJ : MonoBehaviour
     {
         if (transform.Find("Coins").Find("Num").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("Coins").Find("Num").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
+            int inputValue = FormulaData.InputNum(transform.Find("Coins").Find("Num").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 if (inputValue <= FormulaData.GetCoinsNum())

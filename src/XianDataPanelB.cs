@@ -156,12 +156,7 @@ public class XianDataPanelB : MonoBehaviour
         // too many digits) counts as below 0 when it starts with "-", else as above the garrison.
         if (this.transform.Find("JunDataA_Num").GetComponent<InputField>().text != "")
         {
-            string inputText = this.transform.Find("JunDataA_Num").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(this.transform.Find("JunDataA_Num").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 // Typed amounts above the current garrison are cut to the garrison and written
@@ -197,12 +192,7 @@ public class XianDataPanelB : MonoBehaviour
     {
         if (this.transform.Find("JunDataB_Num").GetComponent<InputField>().text != "")
         {
-            string inputText = this.transform.Find("JunDataB_Num").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(this.transform.Find("JunDataB_Num").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 // The hiring amount is capped at field 3, the same field that Act1_BT adds
@@ -233,12 +223,7 @@ public class XianDataPanelB : MonoBehaviour
     {
         if (this.transform.Find("JunDataC").Find("Num").GetComponent<InputField>().text != "")
         {
-            string inputText = this.transform.Find("JunDataC").Find("Num").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(this.transform.Find("JunDataC").Find("Num").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 // The money amount is capped at field 7, the county money that Act3_BT spends. A

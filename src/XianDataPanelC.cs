@@ -171,12 +171,7 @@ public class XianDataPanelC : MonoBehaviour
         // becomes 0. Unlike B to D, this field has no upper limit.
         if (transform.Find("CoinsA").Find("Num").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("CoinsA").Find("Num").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("CoinsA").Find("Num").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 Coins_Add = inputValue;
@@ -198,12 +193,7 @@ public class XianDataPanelC : MonoBehaviour
     {
         if (transform.Find("CoinsB").Find("Num").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("CoinsB").Find("Num").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("CoinsB").Find("Num").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 if (inputValue <= int.Parse(Mainload.CityData_now[CityID][XianID + 1][7]))
@@ -239,12 +229,7 @@ public class XianDataPanelC : MonoBehaviour
     {
         if (transform.Find("CoinsC").Find("Num").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("CoinsC").Find("Num").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("CoinsC").Find("Num").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 // Collection is capped at a tenth of field 7, floored. For example, 123456 in
@@ -281,12 +266,7 @@ public class XianDataPanelC : MonoBehaviour
     {
         if (transform.Find("CoinsD").Find("Num").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("CoinsD").Find("Num").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("CoinsD").Find("Num").GetComponent<InputField>().text);
             if (inputValue >= 0)
             {
                 // The donation is capped by the player's coins from GetCoinsNum, and a negative

@@ -127,12 +127,7 @@ public class ZhaoPuPanelA : MonoBehaviour
     {
         if (transform.Find("RenNum").GetComponent<InputField>().text!="")
         {
-            string inputText = transform.Find("RenNum").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("RenNum").GetComponent<InputField>().text);
             if(inputValue >= 0)
             {
                 if (inputValue <= ZhaoNum_Can)

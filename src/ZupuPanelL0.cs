@@ -163,12 +163,7 @@ public class ZupuPanelL0 : MonoBehaviour//族谱面板
         {
             if (transform.Find("NumA").GetComponent<InputField>().text != "")
             {
-                string inputText = transform.Find("NumA").GetComponent<InputField>().text;
-                int inputValue;
-                if (!int.TryParse(inputText, out inputValue))
-                {
-                    inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-                }
+                int inputValue = FormulaData.InputNum(transform.Find("NumA").GetComponent<InputField>().text);
                 if (inputValue < 0)
                 {
                     BuyNum = "0" + "|" + BuyNum.Split('|')[1] + "|" + BuyNum.Split('|')[2];
@@ -195,12 +190,7 @@ public class ZupuPanelL0 : MonoBehaviour//族谱面板
         {
             if (transform.Find("NumB").GetComponent<InputField>().text != "")
             {
-                string inputText = transform.Find("NumB").GetComponent<InputField>().text;
-                int inputValue;
-                if (!int.TryParse(inputText, out inputValue))
-                {
-                    inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-                }
+                int inputValue = FormulaData.InputNum(transform.Find("NumB").GetComponent<InputField>().text);
                 if (inputValue < 0)
                 {
                     BuyNum = BuyNum.Split('|')[0] + "|" + "0" + "|" + BuyNum.Split('|')[2];
@@ -226,12 +216,7 @@ public class ZupuPanelL0 : MonoBehaviour//族谱面板
         {
             if (transform.Find("NumC").GetComponent<InputField>().text != "")
             {
-                string inputText = transform.Find("NumC").GetComponent<InputField>().text;
-                int inputValue;
-                if (!int.TryParse(inputText, out inputValue))
-                {
-                    inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-                }
+                int inputValue = FormulaData.InputNum(transform.Find("NumC").GetComponent<InputField>().text);
                 if (inputValue < 0)
                 {
                     BuyNum = BuyNum.Split('|')[0] + "|" + BuyNum.Split('|')[1] + "|" + "0";

@@ -150,12 +150,7 @@ public class ZupuPanelL1 : MonoBehaviour
         // untouched; only clamped values are written back, e.g. 250000 becomes 100000.
         if (transform.Find("Coins").Find("Num").GetComponent<InputField>().text != "")
         {
-            string inputText = transform.Find("Coins").Find("Num").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(transform.Find("Coins").Find("Num").GetComponent<InputField>().text);
             if (inputValue < 0)
             {
                 CoinsNum = 0;

@@ -168,12 +168,7 @@ public class ZupuPanelL3 : MonoBehaviour
         // the int range as above NumMax.
         if (this.transform.Find("Coins").Find("Num").GetComponent<InputField>().text != "")
         {
-            string inputText = this.transform.Find("Coins").Find("Num").GetComponent<InputField>().text;
-            int inputValue;
-            if (!int.TryParse(inputText, out inputValue))
-            {
-                inputValue = inputText.StartsWith("-") ? -1 : int.MaxValue;
-            }
+            int inputValue = FormulaData.InputNum(this.transform.Find("Coins").Find("Num").GetComponent<InputField>().text);
             if (inputValue < 0)
             {
                 CoinsNum = 0; CoinsShow();
