@@ -137,6 +137,9 @@ public class CityTests : OwnDataDir
         string House = Mainload.BuildInto_c.Find(Row => Mainload.AllBuilddata[int.Parse(Row[1])][5] == "26")[0];
         for (int i = 0; i < 50 && Mainload.HanMen_City.Count == 0; i++)
         {
+            // Passers-by use up the walkers' budget too (PLNQCanShowNow) and nobody walks them
+            // off here, so the budget is kept open until a commoner has come.
+            Mainload.PLNQCanShowNow = System.Math.Max(Mainload.PLNQCanShowNow, 1);
             Play.Run("touch " + House + "/Show/OutQHanMenMem/0 Lu/0/Show/Build/-0.5|0.5", "frames 100");
         }
         // A commoner who comes meanwhile redraws the list: its new row is clicked again.
