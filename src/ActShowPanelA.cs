@@ -1978,7 +1978,7 @@ public class ActShowPanelA : MonoBehaviour
                         {
                             result = true;
                             base.transform.parent.Find("MeetNewMemberRand").GetComponent<MeetNewMemberRand>().ShijiaIndex_Meet = this.ShijiaIndexA;
-                            base.transform.parent.Find("MeetNewMemberRand").GetComponent<MeetNewMemberRand>().MemberClass_Meet = candidateIndex;
+                            base.transform.parent.Find("MeetNewMemberRand").GetComponent<MeetNewMemberRand>().MemberIndex_Meet = candidateIndex;
                             base.transform.parent.Find("MeetNewMemberRand").GetComponent<MeetNewMemberRand>().MemberClass_Meet = 0;
                             base.transform.parent.Find("MeetNewMemberRand").gameObject.SetActive(true);
                         }
@@ -1993,7 +1993,7 @@ public class ActShowPanelA : MonoBehaviour
                     {
                         result = true;
                         base.transform.parent.Find("MeetNewMemberRand").GetComponent<MeetNewMemberRand>().ShijiaIndex_Meet = this.ShijiaIndexA;
-                        base.transform.parent.Find("MeetNewMemberRand").GetComponent<MeetNewMemberRand>().MemberClass_Meet = quCandidateIndex;
+                        base.transform.parent.Find("MeetNewMemberRand").GetComponent<MeetNewMemberRand>().MemberIndex_Meet = quCandidateIndex;
                         base.transform.parent.Find("MeetNewMemberRand").GetComponent<MeetNewMemberRand>().MemberClass_Meet = 1;
                         base.transform.parent.Find("MeetNewMemberRand").gameObject.SetActive(true);
                     }
@@ -2014,7 +2014,7 @@ public class ActShowPanelA : MonoBehaviour
                         {
                             result = true;
                             base.transform.parent.Find("MeetNewMemberRand").GetComponent<MeetNewMemberRand>().ShijiaIndex_Meet = this.ShijiaIndexA;
-                            base.transform.parent.Find("MeetNewMemberRand").GetComponent<MeetNewMemberRand>().MemberClass_Meet = kingCandidateIndex;
+                            base.transform.parent.Find("MeetNewMemberRand").GetComponent<MeetNewMemberRand>().MemberIndex_Meet = kingCandidateIndex;
                             base.transform.parent.Find("MeetNewMemberRand").GetComponent<MeetNewMemberRand>().MemberClass_Meet = 0;
                             base.transform.parent.Find("MeetNewMemberRand").gameObject.SetActive(true);
                         }
@@ -2028,7 +2028,7 @@ public class ActShowPanelA : MonoBehaviour
                     {
                         result = true;
                         base.transform.parent.Find("MeetNewMemberRand").GetComponent<MeetNewMemberRand>().ShijiaIndex_Meet = this.ShijiaIndexA;
-                        base.transform.parent.Find("MeetNewMemberRand").GetComponent<MeetNewMemberRand>().MemberClass_Meet = kingQuCandidateIndex;
+                        base.transform.parent.Find("MeetNewMemberRand").GetComponent<MeetNewMemberRand>().MemberIndex_Meet = kingQuCandidateIndex;
                         base.transform.parent.Find("MeetNewMemberRand").GetComponent<MeetNewMemberRand>().MemberClass_Meet = 1;
                         base.transform.parent.Find("MeetNewMemberRand").gameObject.SetActive(true);
                     }

@@ -46,6 +46,34 @@ public class MemberActTests : OwnDataDir
     }
 
     [Fact]
+    public void AChanceMeetingAfterAChatRaisesTheGoodwillOfTheMemberItChose()
+    {
+        // The rival clans' members but their heads (who keep good terms, so the visit is received)
+        // are grown up with goodwill 0, so any of them can be met by chance after an action; their
+        // spouses cannot.
+        Play.SavedGame(() =>
+        {
+            Mainload.Member_other.ForEach(Clan => Clan.ForEach(Member => { Member[3] = Mainload.OldFenjie[0].ToString(); Member[15] = "0"; }));
+            Mainload.Member_other.ForEach(Clan => Clan[0][15] = "10");
+            Mainload.Member_Other_qu.ForEach(Clan => Clan.ForEach(Member => Member[12] = "10"));
+        });
+        Act_MemberOtherOrQu Act = VisitARival();
+        List<List<string>> Clan = Mainload.Member_other[Act.ShijiaIndexA];
+
+        // A chat (SelectA1) and its result's SureBT, until a meeting (15 in 100, half of them in
+        // this list) comes.
+        for (int i = 0; i < 200 && Play.At("ShijiaPanel/MeetNewMemberRand")?.activeSelf != true; i++)
+        {
+            Mainload.Member_now.ForEach(Member => Member[30] = "100");
+            Play.Run("click ShijiaPanel/PanelA/AllMember/Viewport/Content/0", "frames 2", "click ShijiaPanel/PerMemberShijiaPanel/ActBT0", "frames 2",
+                "click ShijiaPanel/Act_MemberOtherOrQu/PanelA/SelectA1", "frames 150", "click ShijiaPanel/ActShowPanelA/SureBT", "frames 2");
+        }
+
+        Assert.True(Play.At("ShijiaPanel/MeetNewMemberRand").activeSelf);
+        Assert.Contains(Clan.GetRange(1, Clan.Count - 1), Member => Member[15] != "0");
+    }
+
+    [Fact]
     public void ACourtshipOfARivalsSpouseWithNoStateIsResolved()
     {
         // A rival clan's spouse (Member_Other_qu) whose state field 20 is "null", as the
