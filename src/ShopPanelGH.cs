@@ -102,14 +102,14 @@ public class ShopPanelGH : MonoBehaviour
         if (int.Parse(Mainload.Member_now[MemberIndex_now][30]) >= Mainload.TiliCost[Mainload.TiliCostIndex])
         {
             isTiliEnough = true;
-            Mainload.Member_now[MemberIndex_now][30] = (int.Parse(Mainload.Member_now[MemberIndex_now][30]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
         }
         if(isTiliEnough)
         {
-            // Equal coins suffice, and the cost is taken before PanelHI opens.
+            // Equal coins suffice, and the cost and the stamina are taken before PanelHI opens.
             if (FormulaData.GetCoinsNum() >= CostNumA)
             {
                 FormulaData.ChangeCoins(-CostNumA);
+                Mainload.Member_now[MemberIndex_now][30] = (int.Parse(Mainload.Member_now[MemberIndex_now][30]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
                 // ShowID 0 marks the first visit. The fields are set before activation so PanelHI
                 // has them when it enables.
                 transform.parent.Find("PanelHI").GetComponent<ShopPanelHI>().ShowID = 0;

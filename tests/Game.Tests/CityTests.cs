@@ -176,4 +176,28 @@ public class CityTests : OwnDataDir
         Assert.Equal("3|2", Mainload.City_XianIndex_Click);
         Assert.Contains("Text_City 3.2", At("CityXianWarPanel/PanelA/CXName").GetComponent<Text>().text);
     }
+
+    /// <summary>
+    /// The house of kind 17 (ShopPanel PanelEF, FG, GH): a member of the clan picks one of its
+    /// women; a visit the coins do not cover is refused and spends none of his stamina.
+    /// </summary>
+    [Fact]
+    public void AVisitInTheCityHouseThatTheCoinsDoNotCoverLeavesTheMembersStamina()
+    {
+        Play.SavedGame(() => Mainload.Guide_order = 10000);
+        Play.Run("pick KuaiToScene 1", "frames 90");
+        string House = Mainload.BuildInto_s.Find(Row => Mainload.AllBuilddata[int.Parse(Row[1])][5] == "17")[0];
+        // A new game's city is of no renown, which allows the house no women (MemberQingLouNumMax).
+        Mainload.CityData_now[0][0][10] = "500";
+        Play.Run("enter " + House + "/Show/UI/OpenBT", "down " + House + "/Show/UI/OpenBT", "up " + House + "/Show/UI/OpenBT", "frames 2");
+        string Member = At("ShopPanel/PanelEF/AllMember/Viewport/Content").transform.GetChild(0).name;
+        Play.Run("click ShopPanel/PanelEF/AllMember/Viewport/Content/" + Member, "frames 2");
+        Play.Run("click ShopPanel/PanelFG/AllNvZi/Viewport/Content/" + At("ShopPanel/PanelFG/AllNvZi/Viewport/Content").transform.GetChild(0).name, "frames 2");
+
+        Mainload.Member_now[int.Parse(Member)][30] = "50";
+        FormulaData.ChangeCoins(-FormulaData.GetCoinsNum());
+        Play.Run("click ShopPanel/PanelGH/SelectA", "frames 2");
+        Assert.True(At("ShopPanel/PanelGH").activeSelf);
+        Assert.Equal("50", Mainload.Member_now[int.Parse(Member)][30]);
+    }
 }
