@@ -135,13 +135,13 @@ public class ShopPanelGH : MonoBehaviour
         if (int.Parse(Mainload.Member_now[MemberIndex_now][30]) >= Mainload.TiliCost[Mainload.TiliCostIndex])
         {
             isTiliEnough = true;
-            Mainload.Member_now[MemberIndex_now][30] = (int.Parse(Mainload.Member_now[MemberIndex_now][30]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
         }
         if (isTiliEnough)
         {
             if (FormulaData.GetCoinsNum() >= CostNumB)
             {
                 FormulaData.ChangeCoins(-CostNumB);
+                Mainload.Member_now[MemberIndex_now][30] = (int.Parse(Mainload.Member_now[MemberIndex_now][30]) - Mainload.TiliCost[Mainload.TiliCostIndex]).ToString();
                 // ShowID 1 marks the second visit, priced by CostNumB.
                 transform.parent.Find("PanelHI").GetComponent<ShopPanelHI>().ShowID = 1;
                 transform.parent.Find("PanelHI").GetComponent<ShopPanelHI>().MemberIndex_QingLou = MemberIndex_QingLou;

@@ -179,7 +179,7 @@ public class CityTests : OwnDataDir
 
     /// <summary>
     /// The house of kind 17 (ShopPanel PanelEF, FG, GH): a member of the clan picks one of its
-    /// women; a visit the coins do not cover is refused and spends none of his stamina.
+    /// women; either visit that the coins do not cover is refused and spends none of his stamina.
     /// </summary>
     [Fact]
     public void AVisitInTheCityHouseThatTheCoinsDoNotCoverLeavesTheMembersStamina()
@@ -196,7 +196,7 @@ public class CityTests : OwnDataDir
 
         Mainload.Member_now[int.Parse(Member)][30] = "50";
         FormulaData.ChangeCoins(-FormulaData.GetCoinsNum());
-        Play.Run("click ShopPanel/PanelGH/SelectA", "frames 2");
+        Play.Run("click ShopPanel/PanelGH/SelectA", "frames 2", "click ShopPanel/PanelGH/SelectB", "frames 2");
         Assert.True(At("ShopPanel/PanelGH").activeSelf);
         Assert.Equal("50", Mainload.Member_now[int.Parse(Member)][30]);
     }
