@@ -110,10 +110,11 @@ public class CityXianWarPanelA : MonoBehaviour
                 {
                     JunName_Our = AllText.Text_UIA[99][Mainload.SetData[4]].Replace("@", FormulaData.GetShijiaName(int.Parse(Mainload.WarEvent_Now[a][0]), false));
                 }
-                // JunName_Enemy is set only when this part is "0". Otherwise it keeps its previous
-                // value.
+                // Only a "0" part names a rebel army from Text_PanJun; any other enemy gets no
+                // name, as in the war reports.
                 if (Mainload.WarEvent_Now[a][6].Split('|')[0] != "0")
                 {
+                    JunName_Enemy = "";
                     break;
                 }
                 else

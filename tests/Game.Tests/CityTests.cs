@@ -200,4 +200,22 @@ public class CityTests : OwnDataDir
         Assert.True(At("ShopPanel/PanelGH").activeSelf);
         Assert.Equal("50", Mainload.Member_now[int.Parse(Member)][30]);
     }
+
+    [Fact]
+    public void AWarPanelOpenedAfterARebelArmysWarKeepsNoRebelNameForAnotherEnemy()
+    {
+        Play.Start("MainScene");
+        // A rebel army (enemy kind 0, rebel 3) at county 2 of city 3, and an enemy of another kind
+        // at city 0.
+        foreach (string[] War in new[] { new[] { "3|2", "0|3" }, new[] { "0|-1", "1|0" } })
+        {
+            Mainload.WarEvent_Now.Add(new List<string> { "-1", "-1|" + Mainload.Member_now[0][0], "0", War[0], "1000", "50", War[1], "0", "0", "0|0|0", "7", "null", "100", "0" });
+        }
+        string Map = "MapPanel/Map/Viewport/AllMap/";
+        Play.Run("key C", "frames 2", "click " + Map + "3/AllXian/0/2", "frames 2");
+        Assert.Contains("Text_PanJun 3", At("CityXianWarPanel/PanelA/JunA/JunName").GetComponent<Text>().text);
+        Play.Run("click CityXianWarPanel/PanelA/CloseBT", "frames 2", "click " + Map + "0/AllStreet/0", "frames 2");
+        Assert.Equal("0|-1", Mainload.City_XianIndex_Click);
+        Assert.DoesNotContain("Text_PanJun", At("CityXianWarPanel/PanelA/JunA/JunName").GetComponent<Text>().text);
+    }
 }
