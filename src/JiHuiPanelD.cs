@@ -4,8 +4,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Arrival step. Works out which guests come, shows them one at a time, and applies the results on
-/// confirm.
+/// Arrival step. Takes the gifts from the storage, works out which guests come, shows them one at
+/// a time, and applies the results on confirm.
 /// </summary>
 public class JiHuiPanelD : MonoBehaviour
 {
@@ -56,6 +56,19 @@ public class JiHuiPanelD : MonoBehaviour
             // Gift worth is each prop's first data value times its count. For example, 3 of a prop
             // worth 100 plus 2 worth 50 gives 400.
             PropNominal += int.Parse(Mainload.AllPropdata[PropSelected[i][0]][0]) * PropSelected[i][1];
+            // The gifts are given: they leave the storage, and a prop used up leaves its row.
+            for (int j = 0; j < Mainload.Prop_have.Count; j++)
+            {
+                if (Mainload.Prop_have[j][0] == PropSelected[i][0].ToString())
+                {
+                    Mainload.Prop_have[j][1] = (int.Parse(Mainload.Prop_have[j][1]) - PropSelected[i][1]).ToString();
+                    if (int.Parse(Mainload.Prop_have[j][1]) <= 0)
+                    {
+                        Mainload.Prop_have.RemoveAt(j);
+                    }
+                    break;
+                }
+            }
         }
         Member_Come = FormulaData.MemberComeJiHui(JiHuiID, PropNominal, ShjiaIndex_Selected, XiQuIndex_Select);
         if (JiHuiID == 3)

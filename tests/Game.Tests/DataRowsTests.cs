@@ -221,4 +221,29 @@ public class DataRowsTests : OwnDataDir
         Assert.Equal("Story", Engine.ActiveScene);
         Assert.DoesNotContain("Exception", printed.ToString());
     }
+
+    [Fact]
+    public void AGatheringsGiftsLeaveTheStorage()
+    {
+        // A saved game holding 5 of prop 9, which gatherings take as gifts, and a clan that can
+        // come.
+        Play.SavedGame(() =>
+        {
+            Mainload.Guide_order = 10000;
+            Mainload.Prop_have.RemoveAll(item => item[0] == "9");
+            Mainload.Prop_have.Add(new List<string> { "9", "5" });
+            Mainload.ShiJia_Now[0][0] = "0";
+        });
+        Play.Run("pick KuaiToScene 1", "frames 90");
+        Open(OfKind(Mainload.BuildInto_c, "1"));
+        Play.Run("frames 10");
+        At("JiHuiPanel/PanelA/AllJiHui/Viewport/Content").transform.GetChild(0).name = "First";
+        // Two of them are given, one family is asked, and the gathering is held.
+        Play.Run("click JiHuiPanel/PanelA/AllJiHui/Viewport/Content/First/MeetBT", "frames 2", "click JiHuiPanel/PanelB/AllCanSelect/Viewport/Content/9", "frames 2",
+            "click JiHuiPanel/PanelB/AllCanSelect/Viewport/Content/9", "frames 2", "click JiHuiPanel/PanelB/SureBT", "frames 2",
+            "toggle JiHuiPanel/PanelC/AllShijia/Viewport/Content/0/SelectBT on", "click JiHuiPanel/PanelC/SureBT", "frames 400", "click JiHuiPanel/PanelD/SureBT", "frames 2");
+
+        Assert.Equal(1, Mainload.JiHuiMeet_now[0]);
+        Assert.Equal("3", Mainload.Prop_have.Find(item => item[0] == "9")[1]);
+    }
 }
