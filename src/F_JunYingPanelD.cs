@@ -990,10 +990,11 @@ public class F_JunYingPanelD : MonoBehaviour
                         }
                     }
 
-                    Mainload.FamilyData[5] = (int.Parse(Mainload.FamilyData[5]) + KuangA_Num_Now + KuangB_Num_Now + KuangC_Num_Now + KuangD_Num_Now + KuangE_Num_Now).ToString();
 
 
                 }
+
+                Mainload.FamilyData[5] = (int.Parse(Mainload.FamilyData[5]) + KuangA_Num_Now + KuangB_Num_Now + KuangC_Num_Now + KuangD_Num_Now + KuangE_Num_Now).ToString();
 
 
 

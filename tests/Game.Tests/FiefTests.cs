@@ -115,4 +115,19 @@ public class FiefTests : OwnDataDir
         Play.Run("enter " + mine + "/KuangBT", "click " + mine + "/KuangBT", "frames 5");
         Assert.True(Shown("F_KuangPanel/PanelA"));
     }
+
+    [Fact]
+    public void OreHandedToACampFreesItsRoomInTheStoreOnce()
+    {
+        int fief = ToFief();
+        Play.Run("click " + Tile("Kong"), "frames 5", "click F_KongPanel/PanelA/ShowA/BuildJunYBT", "frames 2", "type F_KongPanel/PanelE/NameInPut Ying", "click F_KongPanel/PanelE/SureBT", "frames 5");
+        // The camp has soldiers to work the ore, and the store holds 100 of the first ore among its goods.
+        Mainload.JunYing_now[fief][0][2] = "1000";
+        Mainload.Prop_have.Insert(0, new List<string> { "31", "100" });
+        int room = int.Parse(Mainload.FamilyData[5]);
+
+        Play.Run("click " + Tile("JunYing"), "frames 5", "click F_JunYingPanel/PanelA/QiangBT", "frames 2", "click F_JunYingPanel/PanelD/AllSelectBT", "click F_JunYingPanel/PanelD/DaZao_BT", "frames 2");
+        Assert.DoesNotContain(Mainload.Prop_have, prop => prop[0] == "31");
+        Assert.Equal(room + 100, int.Parse(Mainload.FamilyData[5]));
+    }
 }
