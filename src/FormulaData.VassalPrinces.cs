@@ -369,14 +369,14 @@ public partial class FormulaData : MonoBehaviour
 		if(JiCheng==false && Mainload.Member_King[MemberKingIndex][0]!=Mainload.WangGData_now[WangGIndex][2]){
 			Mainload.WangGData_now[WangGIndex][1]=Mainload.Member_King[MemberKingIndex][8];
 			string ff="null";
+			// Field 3 is cleared before the loyalty loop below writes the new holder's families.
+			Mainload.WangGData_now[WangGIndex][3]=ff;
 			for(int ren=0;ren<Mainload.Member_King_qu.Count;ren++){
 				if( Mainload.Member_King_qu[ren][2].Split('|')[9]== Mainload.Member_King[MemberKingIndex][0] && int.Parse(Mainload.Member_King_qu[ren][2].Split('|')[1])>=0){
 					//世家忠诚初始5-10
 					Relax_FanWangShijia(WangGIndex,int.Parse(Mainload.Member_King_qu[ren][2].Split('|')[1]),TrueRandom.GetRanom(5)+5);
 				}
 			}
-			// This writes "null" to field 3 after the loyalty loop above has run.
-			Mainload.WangGData_now[WangGIndex][3]=ff;
 			Mainload.WangGData_now[WangGIndex][4]=ff;
 
 		}

@@ -138,4 +138,34 @@ public class EventTests
         Assert.Single(Mainload.Event_now, e => e[0] == "5");
         Assert.Contains(new List<string> { "5", "S0A" }, Mainload.Event_now);
     }
+
+    [Fact]
+    public void ANewVassalKingsFamiliesKeepTheirFirstLoyalty()
+    {
+        Play.Start("MainScene");
+        // Kingdom 5 is held by a royal, and a second royal of higher standing, whose wife comes
+        // from clan 0, challenges him (event 187). Both are made from the ruler's row, the wife
+        // from the first royal wife's.
+        List<string> Holder = new List<string>(Mainload.Member_King[0]), Challenger = new List<string>(Mainload.Member_King[0]), Wife = new List<string>(Mainload.Member_King_qu[0]);
+        Holder[0] = "Holder";
+        Holder[9] = "6@3@0@-1@-1|0";
+        Holder[10] = "4|5";
+        Challenger[0] = "Challenger";
+        Challenger[9] = "6@3@0@-1@-1|100";
+        Challenger[10] = "0|0";
+        string[] WifeData = Wife[2].Split('|');
+        WifeData[1] = "0";
+        WifeData[9] = Challenger[0];
+        Wife[0] = "Wife";
+        Wife[2] = string.Join("|", WifeData);
+        Mainload.Member_King.AddRange(new[] { Holder, Challenger });
+        Mainload.Member_King_qu.Add(Wife);
+        Mainload.WangGData_now[5][0] = Holder[0];
+        Mainload.Event_now.Add(new List<string> { "20", "187|2|-2@0@" + Challenger[0] + "|34@0@5|0" });
+
+        Play.Run("frames 3", "click EventShow/Event_20_Panel/PanelA/SelectC");
+
+        Assert.Equal(Challenger[0], Mainload.WangGData_now[5][0]);
+        Assert.StartsWith("0@", Mainload.WangGData_now[5][3]);
+    }
 }
