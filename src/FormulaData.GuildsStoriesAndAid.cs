@@ -293,8 +293,10 @@ public partial class FormulaData : MonoBehaviour {
             }
             else
             {
-                if (Word == "null") Word = MemberDataSH[m];
-                else Word = Word + "|" + MemberDataSH[m];
+                // The others are settled as the guild panel settles them, keeping fields 0-2.
+                string[] Settled = AutoUpdateSH_GongXian(MemberDataSH[m].Split('@'), YearNum, CityID).Split('@');
+                if (Word == "null") Word = Settled[0] + "@" + Settled[1] + "@" + Settled[2];
+                else Word = Word + "|" + Settled[0] + "@" + Settled[1] + "@" + Settled[2];
             }
         }
         Mainload.ShangHui_now[CityID][0] = Word;
