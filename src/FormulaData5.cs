@@ -32,9 +32,8 @@ public partial class FormulaData : MonoBehaviour
 			})[1]))
 			{
 				result = AllText.Text_JiaoHuJinDu[515][Mainload.SetData[4]].Replace("@", FormulaData.GetShijiaName(ShijiaIndexB, false));
-				// B's whole army is wiped out before A's loss is worked out. The loss below
-				// therefore reads B's field after this reset.
-				Mainload.ShiJia_Now[ShijiaIndexB][11] = "0|0";
+				// A's loss is B's defence less the extra strength, in A's troops. B's whole army
+				// is wiped out only after this loss is taken from A.
 				int attackerLoss = Mathf.CeilToInt((float.Parse(Mainload.ShiJia_Now[ShijiaIndexB][11].Split(new char[]
 				{
 					'|'
@@ -59,6 +58,7 @@ public partial class FormulaData : MonoBehaviour
 				{
 					'|'
 				})[1];
+				Mainload.ShiJia_Now[ShijiaIndexB][11] = "0|0";
 				// Each death lowers the chance by 20 points: 80, 60, 40, 20, then 0. After four
 				// deaths nobody else in B can die. The chance carries over from the member loop
 				// into the spouse loop.

@@ -62,4 +62,19 @@ public class ClanTests
         Assert.Contains(new List<string> { "3", "0" }, Mainload.Event_now);
         Assert.NotEqual("0", Rival[10]);
     }
+
+    [Fact]
+    public void AClanThatBeatsAnotherLosesTheTroopsItsDefenceCost()
+    {
+        Play.Start("MainScene");
+        // Clan 1 sends 500 of its 1000 troops (power 2) against clan 2's 300 at power 2, as the
+        // head's staying out of event 115 resolves it (Event_20_PanelA.SelectC).
+        Mainload.ShiJia_Now[1][11] = "1000|2";
+        Mainload.ShiJia_Now[2][11] = "300|2";
+
+        FormulaData.HuoPin_Other(1, 500, 2, 0);
+
+        Assert.Equal("700|2", Mainload.ShiJia_Now[1][11]);
+        Assert.Equal("0|0", Mainload.ShiJia_Now[2][11]);
+    }
 }
