@@ -155,11 +155,9 @@ public partial class FormulaData : MonoBehaviour
 			})[1]) + (float)helpPower)
 			{
 				result = helpText + AllText.Text_JiaoHuJinDu[520][Mainload.SetData[4]].Replace("@", FormulaData.GetShijiaName(ShijiaIndexA, false));
-				// The fallen capital gets a fresh garrison of (GetRanom(10) + 10) thousand troops
-				// at power 100. This happens before A's loss is computed, so the loss is measured
-				// against the new garrison.
-				Mainload.KingCityData_now[0] = ((TrueRandom.GetRanom(10) + 10) * 1000).ToString() + "|100";
-				int attackerLoss = Mathf.CeilToInt(((float)JunNumA * float.Parse(Mainload.ShiJia_Now[ShijiaIndexA][11].Split(new char[]
+				// A's loss is the troops sent less those its surplus over the beaten garrison and
+				// helpers keeps, clamped at zero.
+				int attackerLoss = JunNumA - Mathf.CeilToInt(((float)JunNumA * float.Parse(Mainload.ShiJia_Now[ShijiaIndexA][11].Split(new char[]
 				{
 					'|'
 				})[1]) + (float)ZhanLiAll_Your - (float.Parse(Mainload.KingCityData_now[0].Split(new char[]
@@ -172,6 +170,10 @@ public partial class FormulaData : MonoBehaviour
 				{
 					'|'
 				})[1]));
+				if (attackerLoss < 0)
+				{
+					attackerLoss = 0;
+				}
 				Mainload.ShiJia_Now[ShijiaIndexA][11] = (int.Parse(Mainload.ShiJia_Now[ShijiaIndexA][11].Split(new char[]
 				{
 					'|'
@@ -179,6 +181,9 @@ public partial class FormulaData : MonoBehaviour
 				{
 					'|'
 				})[1];
+				// The fallen capital then gets a fresh garrison of (GetRanom(10) + 10) thousand
+				// troops at power 100.
+				Mainload.KingCityData_now[0] = ((TrueRandom.GetRanom(10) + 10) * 1000).ToString() + "|100";
 				// The follow-up event (type 116) is only queued when MemberZhuDongAutoEvent
 				// returns something other than "null".
 				string autoEvent = FormulaData.MemberZhuDongAutoEvent();

@@ -77,4 +77,19 @@ public class ClanTests
         Assert.Equal("700|2", Mainload.ShiJia_Now[1][11]);
         Assert.Equal("0|0", Mainload.ShiJia_Now[2][11]);
     }
+
+    [Fact]
+    public void AClanThatTakesTheCapitalLosesTheTroopsItsGarrisonCost()
+    {
+        Play.Start("MainScene");
+        // Clan 1 sends 500 of its 1000 troops (power 2) against a garrison of 300 at power 2 that
+        // no prince comes to help (no prince has more than 1000 troops).
+        Mainload.ShiJia_Now[1][11] = "1000|2";
+        Mainload.KingCityData_now[0] = "300|2";
+        Mainload.WangGData_now.ForEach(Prince => Prince[5] = "0");
+
+        FormulaData.HuoPin_Other(1, 500, -2, 0);
+
+        Assert.Equal("700|2", Mainload.ShiJia_Now[1][11]);
+    }
 }
