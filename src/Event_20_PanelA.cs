@@ -136,8 +136,9 @@ public partial class Event_20_PanelA : MonoBehaviour {
             }
         }
         // A side's member who has gone (died, left the clan) since the event was queued is not
-        // found: the event is dropped (EndEvent) as a choice drops it, and the next one follows.
-        if ((Member_BeiDong.Length >= 3 && MemberIndex_BeiDong < 0) || (Member_ZhuDong.Length >= 3 && MemberIndex_ZhuDong < 0))
+        // found: the event is dropped (EndEvent) as a choice drops it, and the next one follows. A
+        // side that names no member ("null", the clan itself) is kept.
+        if ((Member_BeiDong.Length >= 3 && Member_BeiDong[2] != "null" && MemberIndex_BeiDong < 0) || (Member_ZhuDong.Length >= 3 && Member_ZhuDong[2] != "null" && MemberIndex_ZhuDong < 0))
         {
             EndEvent();
         }

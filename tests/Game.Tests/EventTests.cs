@@ -55,6 +55,19 @@ public class EventTests
     }
 
     [Fact]
+    public void AClanEventWhoseSideIsAClanWithNoMemberIsShown()
+    {
+        Play.Start("MainScene");
+        // Event 115 as the head's ruling queues it: clan 1 itself, no member, is the other side.
+        Mainload.Event_now.Add(new List<string> { "20", "115|-1@0@" + Mainload.Member_now[0][0] + "|1@0@null|32@500@2|0" });
+
+        Play.Run("frames 3");
+
+        Assert.StartsWith("115|", Mainload.Event_now[0][1]);
+        Assert.Contains("Text_AllShijiaEvent_Auto 115", Play.Run("show EventShow/Event_20_Panel/PanelA/Info"));
+    }
+
+    [Fact]
     public void AClanEventsGiftAmountLeftAsALoneMinusIsResetToNothing()
     {
         Play.Start("MainScene");
