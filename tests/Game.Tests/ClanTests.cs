@@ -72,7 +72,7 @@ public class ClanTests
         Mainload.ShiJia_Now[1][11] = "1000|2";
         Mainload.ShiJia_Now[2][11] = "300|2";
 
-        FormulaData.HuoPin_Other(1, 500, 2, 0);
+        StayOutOf("1@0@null|32@500@2");
 
         Assert.Equal("700|2", Mainload.ShiJia_Now[1][11]);
         Assert.Equal("0|0", Mainload.ShiJia_Now[2][11]);
@@ -82,14 +82,21 @@ public class ClanTests
     public void AClanThatTakesTheCapitalLosesTheTroopsItsGarrisonCost()
     {
         Play.Start("MainScene");
-        // Clan 1 sends 500 of its 1000 troops (power 2) against a garrison of 300 at power 2 that
-        // no prince comes to help (no prince has more than 1000 troops).
+        // Clan 1 sends 500 of its 1000 troops (power 2) against the capital (-2), a garrison of 300
+        // at power 2 that no prince comes to help (no prince has more than 1000 troops).
         Mainload.ShiJia_Now[1][11] = "1000|2";
         Mainload.KingCityData_now[0] = "300|2";
         Mainload.WangGData_now.ForEach(Prince => Prince[5] = "0");
 
-        FormulaData.HuoPin_Other(1, 500, -2, 0);
+        StayOutOf("1@0@null|32@500@-2");
 
         Assert.Equal("700|2", Mainload.ShiJia_Now[1][11]);
+    }
+
+    /// <summary>The head stays out (SelectC) of event 115 between the given sides.</summary>
+    static void StayOutOf(string Sides)
+    {
+        Mainload.Event_now.Add(new List<string> { "20", "115|-1@0@" + Mainload.Member_now[0][0] + "|" + Sides + "|0" });
+        Play.Run("frames 3", "click EventShow/Event_20_Panel/PanelA/SelectC", "frames 2");
     }
 }
